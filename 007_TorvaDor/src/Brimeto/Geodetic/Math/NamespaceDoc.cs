@@ -1,0 +1,9 @@
+namespace Brimeto.Geodetic.Math
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class NamespaceDoc
+    {
+    }
+}

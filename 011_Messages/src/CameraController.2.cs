@@ -1,0 +1,736 @@
+using System;
+using Brimeto.Core.XnpProtocol;
+using TorvaDor;
+using TorvaDor.Interfaces.Calibration;
+using TorvaDor.Interfaces.Tilt;
+using TorvaDor.Interfaces.Vision.Camera;
+
+namespace Messages
+{
+    internal partial class CameraController : RecordWrapper
+    {
+        public double HorizontalStart { get; }
+        public double HorizontalAngle { get; }
+        public double FocalLengthX { get; }
+        public double FocalLengthY { get; }
+        public double DistortionK1 { get; }
+        public double AzimuthStep { get; }
+        public double BoresightX { get; }
+        public double BoresightY { get; }
+        public string CameraName { get; }
+        public string Description { get; }
+        public string FirmwareVersion { get; }
+        public string ModelName { get; }
+        public string ErrorMessage { get; }
+        public int ActiveScanCount { get; }
+        public int FrameHeight { get; }
+
+        internal void GetTiltCalibrationOffset(out TiltOffsetData offset)
+        {
+            GetTiltCalibrationOffsetReply reply;
+            ExecuteRequest<GetTiltCalibrationOffsetReply>(new GetTiltCalibrationOffsetMessage(), out reply);
+            // The reply's Second value is stored in offset.First and its First value in
+            // offset.Second. The two components are swapped in this order.
+            offset.First = (double)reply.TiltCalibrationOffset.Second;
+            offset.Second = (double)reply.TiltCalibrationOffset.First;
+        }
+
+        internal void StartVideo()
+        {
+            TiltCalibrationCompleteMessage complete;
+            // Starts the full tilt-offset calibration and blocks until the completion message
+            // arrives or the 120000 timeout passes. StopVideo sends the matching stop request.
+            RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Full), 120000, out complete);
+        }
+
+        internal void StopVideo()
+        {
+            SendRequest(new StopTiltCalibrationMessage());
+        }
+
+        internal void GetTrackerCollimationError(out CalibrationResult error)
+        {
+            GetTrackerCollimationErrorResponse response;
+            ExecuteRequest<GetTrackerCollimationErrorResponse>(new GetTrackerCollimationErrorCommand(), out response);
+            error.Horizontal = (double)response.CollimationError.First;
+            error.Vertical = (double)response.CollimationError.Second;
+        }
+
+        internal TrackerCollimationErrorCalcCompleteMessage ReadStatus()
+        {
+            TrackerCollimationErrorCalcCompleteMessage complete;
+            // Blocks until the collimation calculation reports completion, with a 30000 timeout,
+            // and returns that completion message.
+            RequestItem<TrackerCollimationErrorCalcCompleteMessage>(new CalculateTrackerCollimationErrorCommand(), 30000, out complete);
+            return complete;
+        }
+
+        internal void Reset()
+        {
+            SendRequest(new StopTrackerCollimationErrorCalcCommand());
+        }
+
+        internal void SetTrackerCollimationError(SlotPair error)
+        {
+            SendRequest(new SetTrackerCollimationErrorCommand(error));
+        }
+
+        internal void ResetConfiguration()
+        {
+            // Writes a zero horizontal and zero vertical collimation error.
+            SetTrackerCollimationErrorCommand command = new SetTrackerCollimationErrorCommand
+            {
+                CollimationError = new SlotPair((DoubleValue)0d, (DoubleValue)0d)
+            };
+            SendRequest(command);
+        }
+
+        internal bool HasCamera()
+        {
+            // True if any one of the four camera feature flags is set.
+            return IsFlagSet(CameraFeature.OverviewCamera)
+                || IsFlagSet(CameraFeature.PrimaryCamera)
+                || IsFlagSet(CameraFeature.TelescopeCamera)
+                || IsFlagSet(CameraFeature.PlummetCamera);
+        }
+
+        internal bool IsCameraSupported(CameraInformation camera)
+        {
+            // Maps CameraInformation values 1 to 4 to the telescope, primary, overview and plummet
+            // feature flags. Any other value is reported as unsupported.
+            switch (camera)
+            {
+                case (CameraInformation)1:
+                    return IsFlagSet(CameraFeature.TelescopeCamera);
+                case (CameraInformation)2:
+                    return IsFlagSet(CameraFeature.PrimaryCamera);
+                case (CameraInformation)3:
+                    return IsFlagSet(CameraFeature.OverviewCamera);
+                case (CameraInformation)4:
+                    return IsFlagSet(CameraFeature.PlummetCamera);
+                default:
+                    return false;
+            }
+        }
+
+        internal void MeasureCalibrationPoints(CameraInformation camera, out double firstX, out double firstY, out double secondX, out double secondY, bool skipDistanceCheck, double? minimumDistance = null)
+        {
+            // Preconditions: batchConfig must be set, and its source camera must match the
+            // requested one. Both failures throw a CalibrationException before any request is
+            // sent.
+            if (batchConfig == null)
+            {
+                throw new CalibrationException("Video is not running.", 1);
+            }
+            if (batchConfig.ListBlock.Source.Camera != ToCameraSource(camera))
+            {
+                throw new CalibrationException("Video is running with different camera.", 1);
+            }
+            // The distance check runs only when a minimum is given and skipDistanceCheck is false.
+            // DistanceStatus must be zero, or the measurement is refused before the distance is
+            // read.
+            if (minimumDistance.HasValue && !skipDistanceCheck)
+            {
+                if ((uint)batchConfig.MetaBlock.DistanceStatus != 0u)
+                {
+                    throw new CalibrationException("Video distance measurement is required.", 1);
+                }
+                // The raw distance is an integer scaled by 100000, so a raw 250000 gives 2.5,
+                // which is compared with minimumDistance.
+                double distance = (int)batchConfig.MetaBlock.Distance / 100000d;
+                if (distance < minimumDistance.Value)
+                {
+                    throw new InvalidCalibrationPositionException(0d, distance, false, true, false, false, false, false, false, false, false, 1);
+                }
+            }
+            // Camera 4 is measured through the rotation-centre (plummet) path. Every other camera
+            // uses the collimation path. The same split on value 4 appears in GetCameraAngles,
+            // SetCalibrationPoints, SetCalibration and SetCameraMode.
+            if (camera == (CameraInformation)4)
+            {
+                MeasurePlummetCalibrationPoints(out firstX, out firstY, out secondX, out secondY);
+                return;
+            }
+            MeasureCameraCollimationPoints(camera, out firstX, out firstY, out secondX, out secondY);
+        }
+
+        private void MeasurePlummetCalibrationPoints(out double firstX, out double firstY, out double secondX, out double secondY)
+        {
+            // Before measuring the rotation centre, the instrument is brought to the face where
+            // IsTiltLevel is true. StartLevel issues a change-face request and waits for its
+            // completion message.
+            if (!IsTiltLevel())
+            {
+                StartLevel();
+            }
+            GetRotationCenterPoints request = new GetRotationCenterPoints { Camera = TransferMode.Finish };
+            RotationCenterCalibrationMeasurementComplete complete;
+            // Both measurement paths wait up to 90000 for the completion message. Each returns two
+            // points taken from that single message.
+            RequestItem<RotationCenterCalibrationMeasurementComplete>(request, 90000, out complete);
+            firstX = (double)complete.FirstResult.Left;
+            firstY = (double)complete.FirstResult.Right;
+            secondX = (double)complete.SecondResult.Left;
+            secondY = (double)complete.SecondResult.Right;
+        }
+
+        private void MeasureCameraCollimationPoints(CameraInformation camera, out double firstX, out double firstY, out double secondX, out double secondY)
+        {
+            GetCameraCollimationPointsV2Request request = new GetCameraCollimationPointsV2Request { Camera = ToCameraSource(camera) };
+            CollimationCalibrationMeasurementComplete complete;
+            RequestItem<CollimationCalibrationMeasurementComplete>(request, 90000, out complete);
+            firstX = (double)complete.FirstMeasurement.First;
+            firstY = (double)complete.FirstMeasurement.Second;
+            secondX = (double)complete.SecondMeasurement.First;
+            secondY = (double)complete.SecondMeasurement.Second;
+        }
+
+        internal void LoadSettings()
+        {
+            StopGetCameraCollimationPoints request = new StopGetCameraCollimationPoints();
+            StopGetCameraCollimationPointsSignal signal;
+            // Sends the stop request for collimation-point measurement and waits for its signal
+            // reply.
+            ExecuteRequest<StopGetCameraCollimationPointsSignal>(request, out signal);
+        }
+
+        /// <summary>
+        /// The division is done in double because focalLength is double, so the short pixel values
+        /// are not truncated.
+        /// </summary>
+        private void ToPixelAngles(short pixelX, short pixelY, double focalLength, out CalibrationResult angles)
+        {
+            // Converts a pixel offset into an angle: atan(pixel / |f|). For example, pixelX 100
+            // with focal length 1000 gives atan(0.1), about 0.0997 rad. Because of Abs, the sign
+            // of the angle follows only the pixel value. A zero focal length gives plus or minus
+            // pi/2 for a nonzero pixel and NaN for a zero pixel.
+            angles.Horizontal = Math.Atan(pixelX / Math.Abs(focalLength));
+            angles.Vertical = Math.Atan(pixelY / Math.Abs(focalLength));
+        }
+
+        internal void GetCameraAngles(CameraInformation camera, double focalLength, out CalibrationResult angles)
+        {
+            if (camera == (CameraInformation)4)
+            {
+                short pixelX, pixelY;
+                ReadPixelPosition(out pixelX, out pixelY);
+                ToPixelAngles(pixelX, pixelY, focalLength, out angles);
+                return;
+            }
+            ReadAngles(camera, out angles);
+        }
+
+        private void ReadPixelPosition(out short pixelX, out short pixelY)
+        {
+            GetRotationCenterCorrectionEmptyMessage request = new GetRotationCenterCorrectionEmptyMessage();
+            GetRotationCenterCorrectionMessage reply;
+            // Plummet requests go through pixelChannel, and other camera collimation requests
+            // through angleChannel. Each failure is turned into an Error-severity request
+            // exception.
+            IOperationResult result = pixelChannel.Request<GetRotationCenterCorrectionMessage>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // The replies are narrowed to short. The plummet correction is carried as integer
+            // pixels, matching the Int16Value fields written in SetPixelMode.
+            pixelX = (short)reply.RotationCenterData;
+            pixelY = (short)reply.BaselineData;
+        }
+
+        private void ReadAngles(CameraInformation camera, out CalibrationResult angles)
+        {
+            GetCameraCollimationCalibrationCommand request = new GetCameraCollimationCalibrationCommand { Calibration = ToCameraSource(camera) };
+            GetCameraCollimationBoundsCommand reply;
+            IOperationResult result = angleChannel.Request<GetCameraCollimationBoundsCommand>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // The reply's LowerBound is stored as the horizontal angle and UpperBound as the
+            // vertical angle. SetCameraAngles writes them in the same order.
+            angles.Horizontal = (double)reply.LowerBound;
+            angles.Vertical = (double)reply.UpperBound;
+        }
+
+        internal void SetCalibrationPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        {
+            if (camera == (CameraInformation)4)
+            {
+                short pixelX, pixelY;
+                SetPixelPosition(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
+                // This path reads batchConfig without the null check used in
+                // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
+                // be set when camera 4 is used here.
+                double focalLength = batchConfig.ListBlock.Optics.FocalLength.Value;
+                ToPixelAngles(pixelX, pixelY, focalLength, out angles);
+                return;
+            }
+            SetCameraPoints(camera, firstX, firstY, secondX, secondY, out angles);
+        }
+
+        private void SetPixelPosition(double firstX, double firstY, double secondX, double secondY, out short pixelX, out short pixelY)
+        {
+            CalculateRotationCenterCorrectionMessage request = new CalculateRotationCenterCorrectionMessage
+            {
+                CorrectionValues = new PairRecord2((DoubleValue)firstX, (DoubleValue)firstY),
+                BaselineCorrection = new PairRecord2((DoubleValue)secondX, (DoubleValue)secondY)
+            };
+            CalculatePlummetCorrectionResponse reply;
+            IOperationResult result = pixelChannel.Request<CalculatePlummetCorrectionResponse>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // The computed rotation-centre correction is returned as pixels and converted to
+            // angles by the caller. Nothing is stored on the instrument until SetCalibration runs.
+            pixelX = (short)reply.RotationCenter;
+            pixelY = (short)reply.CorrectionOffset;
+        }
+
+        private void SetCameraPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        {
+            CalculateCameraCollimationCalibrationCommand request = new CalculateCameraCollimationCalibrationCommand
+            {
+                FirstFrame = new PairContainer((DoubleValue)firstX, (DoubleValue)firstY),
+                SecondFrame = new PairContainer((DoubleValue)secondX, (DoubleValue)secondY),
+                Calibration = ToCameraSource(camera)
+            };
+            CalculateCameraCollimationBoundsCommand reply;
+            IOperationResult result = angleChannel.Request<CalculateCameraCollimationBoundsCommand>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            angles.Horizontal = (double)reply.LowerBound;
+            angles.Vertical = (double)reply.UpperBound;
+        }
+
+        internal void SetCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
+        {
+            if (camera == (CameraInformation)4)
+            {
+                SetBoresightPoints(firstX, firstY, secondX, secondY);
+            }
+            else
+            {
+                SetCameraBoresight(camera, firstX, firstY, secondX, secondY);
+            }
+            // The camera is reset only after the write succeeds. A failed request throws first, so
+            // the reset is skipped.
+            connection.FindInterface<VisionInterface>().ResetCamera(camera);
+        }
+
+        private void SetBoresightPoints(double firstX, double firstY, double secondX, double secondY)
+        {
+            UpdateRotationCenterCorrectionMessage request = new UpdateRotationCenterCorrectionMessage
+            {
+                CorrectionValues = new PairRecord2((DoubleValue)firstX, (DoubleValue)firstY),
+                BaselineCorrection = new PairRecord2((DoubleValue)secondX, (DoubleValue)secondY)
+            };
+            UpdateRotationCenterCorrectionEmptyMessage reply;
+            IOperationResult result = pixelChannel.Request<UpdateRotationCenterCorrectionEmptyMessage>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        private void SetCameraBoresight(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
+        {
+            UpdateCameraCollimationCalibrationCommand request = new UpdateCameraCollimationCalibrationCommand
+            {
+                FirstFrame = new PairContainer((DoubleValue)firstX, (DoubleValue)firstY),
+                SecondFrame = new PairContainer((DoubleValue)secondX, (DoubleValue)secondY),
+                Calibration = ToCameraSource(camera)
+            };
+            UpdateCameraCollimationCalibrationEmptyCommand reply;
+            IOperationResult result = angleChannel.Request<UpdateCameraCollimationCalibrationEmptyCommand>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal void SetCameraMode(CameraInformation camera)
+        {
+            if (camera == (CameraInformation)4)
+            {
+                // Zero rotation-centre and zero offset correction.
+                SetPixelMode(0, 0);
+            }
+            else
+            {
+                SetCameraAngles(camera, 0d, 0d);
+            }
+            // Writing zero angles, or a zero pixel correction for camera 4, puts the camera back
+            // to an uncorrected calibration before the camera is reset.
+            connection.FindInterface<VisionInterface>().ResetCamera(camera);
+        }
+
+        private void SetPixelMode(short pixelX, short pixelY)
+        {
+            SetPlummetCorrectionRequest request = new SetPlummetCorrectionRequest
+            {
+                RotationCenter = (Int16Value)pixelX,
+                CorrectionOffset = (Int16Value)pixelY
+            };
+            SetPlummetCorrectionResponse reply;
+            IOperationResult result = pixelChannel.Request<SetPlummetCorrectionResponse>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        private void SetCameraAngles(CameraInformation camera, double horizontal, double vertical)
+        {
+            SetCameraCollimationCalibrationCommand request = new SetCameraCollimationCalibrationCommand
+            {
+                LowerBound = (DoubleValue)horizontal,
+                UpperBound = (DoubleValue)vertical,
+                Calibration = ToCameraSource(camera)
+            };
+            SetCameraCollimationCalibrationEmptyCommand reply;
+            IOperationResult result = angleChannel.Request<SetCameraCollimationCalibrationEmptyCommand>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal void GetPosition(out double first, out double second)
+        {
+            GetUserAutoFocusCalibrationCommand request = new GetUserAutoFocusCalibrationCommand();
+            GetUserAutoFocusCalibrationReply reply;
+            IOperationResult result = angleChannel.Request<GetUserAutoFocusCalibrationReply>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            first = (double)reply.FirstValue;
+            second = (double)reply.SecondValue;
+        }
+
+        internal void GetZoom(out double value)
+        {
+            CalculateUserAutoFocusCalibrationCommand request = new CalculateUserAutoFocusCalibrationCommand();
+            CalculateUserAutoFocusCalibrationReply reply;
+            IOperationResult result = angleChannel.Request<CalculateUserAutoFocusCalibrationReply>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // Only Value4 of the calculation reply is returned.
+            value = (double)reply.Value4;
+        }
+
+        internal void SetZoom(double first, double second)
+        {
+            SetUserAutoFocusCalibrationCommand request = new SetUserAutoFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
+            SetUserAutoFocusCalibrationReply reply;
+            IOperationResult result = angleChannel.Request<SetUserAutoFocusCalibrationReply>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // Only camera 1 is reset after the autofocus calibration is stored, whichever camera
+            // is active.
+            connection.FindInterface<VisionInterface>().ResetCamera((CameraInformation)1);
+        }
+
+        internal void GetLevel(out double primary, out double secondary)
+        {
+            GetCollimationCalibrationRequest request = new GetCollimationCalibrationRequest();
+            GetCollimationCalibrationMessage reply;
+            // The collimation, level and laser-focus requests go through transferContext. The
+            // tracker and tilt-offset requests use ExecuteRequest.
+            IOperationResult result = transferContext.Request<GetCollimationCalibrationMessage>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            primary = (double)reply.Primary;
+            secondary = (double)reply.Secondary;
+        }
+
+        internal void SetLevel(double firstX, double firstY, double secondX, double secondY, out double primary, out double secondary)
+        {
+            // Computes and returns values only. SetLevelOffset is the call that writes them.
+            CollimationCalculationRequest request = new CollimationCalculationRequest
+            {
+                Primary = new PairContainer((DoubleValue)firstX, (DoubleValue)firstY),
+                Secondary = new PairContainer((DoubleValue)secondX, (DoubleValue)secondY)
+            };
+            CollimationCalculationMessage reply;
+            IOperationResult result = transferContext.Request<CollimationCalculationMessage>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            primary = (double)reply.Primary;
+            secondary = (double)reply.Secondary;
+        }
+
+        internal void SetLevelOffset(double primary, double secondary)
+        {
+            SetCollimationCalibrationRequest request = new SetCollimationCalibrationRequest
+            {
+                Primary = (DoubleValue)primary,
+                Secondary = (DoubleValue)secondary
+            };
+            SetCollimationCalibrationMessage reply;
+            IOperationResult result = transferContext.Request<SetCollimationCalibrationMessage>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal void GetTiltAngles(out double first, out double second)
+        {
+            GetUserLaserFocusCalibrationCommand request = new GetUserLaserFocusCalibrationCommand();
+            GetUserLaserFocusCalibrationReply reply;
+            ExecuteRequest<GetUserLaserFocusCalibrationReply>(request, out reply);
+            first = (double)reply.FirstValue;
+            second = (double)reply.SecondValue;
+        }
+
+        internal void GetTilt(out double value)
+        {
+            CalculateUserLaserFocusCalibrationCommand request = new CalculateUserLaserFocusCalibrationCommand();
+            CalculateUserLaserFocusCalibrationReply reply;
+            IOperationResult result = transferContext.Request<CalculateUserLaserFocusCalibrationReply>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+            // Only Value5 of the calculation reply is returned.
+            value = (double)reply.Value5;
+        }
+
+        internal void SetTilt(double first, double second)
+        {
+            SetUserLaserFocusCalibrationCommand request = new SetUserLaserFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
+            SetUserLaserFocusCalibrationReply reply;
+            IOperationResult result = transferContext.Request<SetUserLaserFocusCalibrationReply>(request, out reply);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal bool IsTiltEnabled()
+        {
+            return IsFlagSet(CameraFeature.TiltSensor);
+        }
+
+        internal bool IsLevelled()
+        {
+            GetTiltCompensationRequest request = new GetTiltCompensationRequest();
+            GetTiltCompensationResponse response;
+            ExecuteRequest<GetTiltCompensationResponse>(request, out response);
+            // Any value other than MarkKind.On, including Off, counts as not levelled.
+            return response.Compensation == MarkKind.On;
+        }
+
+        internal void SetLevelled(bool enabled)
+        {
+            SetTiltCompensationCommand command = new SetTiltCompensationCommand(enabled ? MarkKind.On : MarkKind.Off);
+            SendRequest(command);
+        }
+
+        /// <summary>
+        /// Returns the tilt record carried by the next BubbleTiltUpdateMessage; the stream has to
+        /// be running, which CheckStatus starts and ResetTilt stops.
+        /// </summary>
+        public ObservationRecord GetSphericalAngles()
+        {
+            BubbleTiltUpdateMessage update;
+            GetItem<BubbleTiltUpdateMessage>(out update);
+            return update.Tilt;
+        }
+
+        internal void CheckStatus()
+        {
+            StartBubbleTiltMessage2 request = new StartBubbleTiltMessage2();
+            StartBubbleTiltReply reply;
+            IOperationResult result = transferContext.Request<StartBubbleTiltReply>(request, out reply);
+            // Both status 0 and ClientSoftwareError count as acceptable here. Only other statuses
+            // throw, so a start request answered with ClientSoftwareError continues silently.
+            if ((byte)result.Status != 0 && result.Status != RequestStatus.ClientSoftwareError)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal void ResetTilt()
+        {
+            StopBubbleTiltMessage2 request = new StopBubbleTiltMessage2();
+            SendRequest(request);
+        }
+
+        private void ApplyLevelTilt(ObservationRecord record)
+        {
+            LevelTilt tilt = ConvertLevelTilt(record);
+            // Forwards the converted tilt to the LevelTiltDriver interface found on the
+            // connection.
+            connection.FindInterface<LevelTiltDriver>().SetTilt(tilt.State, tilt.Trunnion, tilt.Sighting);
+        }
+
+        internal static LevelTilt ConvertLevelTilt(ObservationRecord record)
+        {
+            TiltState state;
+            // Maps the tilt region to a TiltState. Ok and Settled both map to 0, NotAvailable to
+            // 4, and OutOfRange and OverRange both to 1. Any other region falls back to 2.
+            switch (record.Mode)
+            {
+                case RegionKind.Ok:
+                case RegionKind.Settled:
+                    state = (TiltState)0;
+                    break;
+                case RegionKind.NotAvailable:
+                    state = (TiltState)4;
+                    break;
+                case RegionKind.OutOfRange:
+                    state = (TiltState)1;
+                    break;
+                case RegionKind.OverRange:
+                    state = (TiltState)1;
+                    break;
+                default:
+                    state = (TiltState)2;
+                    break;
+            }
+            // The record's Start is passed as the trunnion component and its End as the sighting
+            // component.
+            return new LevelTilt(state, (double)record.Start, (double)record.End);
+        }
+
+        internal bool IsLaserEnabled()
+        {
+            return IsFlagSet(CameraFeature.LaserPointer);
+        }
+
+        internal void StartLevel()
+        {
+            ChangeFaceCompleteMessage complete;
+            RequestItem<ChangeFaceCompleteMessage>(new ChangeFaceRequest(), 5000, out complete);
+        }
+
+        public bool IsTiltLevel()
+        {
+            // GetLastResult runs first so that state.VerticalAngle holds the latest reading rather
+            // than an older one.
+            GetLastResult();
+            // Face test on the vertical angle: the truncated count of whole multiples of pi must
+            // be even. Examples: 1.0 rad gives 0 (true), 4.0 gives 1 (false), 7.0 gives 2 (true).
+            // Negatives truncate toward zero: -1.0 gives 0 (true), while -4.0 gives -1, and -1 % 2
+            // is -1, so false.
+            return (int)(state.VerticalAngle / Math.PI) % 2 == 0;
+        }
+
+        internal void SetSphericalAngles(SphericalAngles angles)
+        {
+            // Both angles are normalised before sending. The leading argument of the turn command
+            // is always zero.
+            TurnToCommand command = new TurnToCommand((DoubleValue)0d, (DoubleValue)AngleMath.NormalizeAngle(angles.HorizontalAngle), (DoubleValue)AngleMath.NormalizeAngle(angles.VerticalAngle));
+            TurnToCompleteMessage complete;
+            RequestItem<TurnToCompleteMessage>(command, 5000, out complete);
+        }
+
+        internal void SetHorizontalAngle(double angle)
+        {
+            // Both single-axis turns pass a speed of zero and wait for TurnToCompleteMessage under
+            // the same timeout as the two-axis turn.
+            DoubleValue speed = (DoubleValue)0d;
+            TurnToVaParams command = new TurnToVaParams((DoubleValue)AngleMath.NormalizeAngle(angle), speed);
+            TurnToCompleteMessage complete;
+            RequestItem<TurnToCompleteMessage>(command, 5000, out complete);
+        }
+
+        internal void SetVerticalAngle(double angle)
+        {
+            DoubleValue speed = (DoubleValue)0d;
+            // SetVerticalAngle sends TurnToHaParams, and SetHorizontalAngle sends TurnToVaParams.
+            // The message names are crossed relative to the method names.
+            TurnToHaParams command = new TurnToHaParams((DoubleValue)AngleMath.NormalizeAngle(angle), speed);
+            TurnToCompleteMessage complete;
+            RequestItem<TurnToCompleteMessage>(command, 5000, out complete);
+        }
+
+        public void SetIndex(int position)
+        {
+            // The position is cast to ushort without a range check. -1 becomes 65535 and 70000
+            // wraps to 4464. Callers should stay within the limits returned by GetIndex.
+            IOperationResult result = PrimaryHandle.StepperMoveToPos((UInt16Value)(ushort)position);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        public void GetIndex(out int minimum, out int maximum)
+        {
+            // These limits bound the value that SetIndex can meaningfully send.
+            IOperationResult result = PrimaryHandle.GetStepperLimits(out minimum, out maximum);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        public void GetCount(out int position)
+        {
+            IOperationResult result = PrimaryHandle.GetCurrentStepperPosition(out position);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        public void GetRange(out double distance)
+        {
+            IOperationResult result = PrimaryHandle.GetCurrentStepperDistance(out distance);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+            }
+        }
+
+        internal void SetOffset(double firstRate, double secondRate)
+        {
+            // Rates are sent as they are and not awaited. Motion continues until StopMeasurement
+            // or CancelMeasurement.
+            SendRequest(new JoystickTurnRadPerSecCommand2((DoubleValue)firstRate, (DoubleValue)secondRate));
+        }
+
+        internal void StopMeasurement()
+        {
+            // Waits for the joystick-turn completion message. CancelMeasurement sends the same
+            // stop request without waiting.
+            JoystickTurnCompleteMessage complete;
+            RequestItem<JoystickTurnCompleteMessage>(new StopPositioningRequest(), 5000, out complete);
+        }
+
+        internal void CancelMeasurement()
+        {
+            SendRequest(new StopPositioningRequest());
+        }
+
+        internal bool IsReady()
+        {
+            return IsInActiveState();
+        }
+
+        internal bool IsPowered()
+        {
+            return IsFlagSet(CameraFeature.PowerSupply);
+        }
+
+        internal bool IsConnected()
+        {
+            return IsFlagSet(CameraFeature.Connectivity);
+        }
+    }
+}

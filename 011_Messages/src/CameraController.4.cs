@@ -1,0 +1,537 @@
+using Brimeto.Core.XnpProtocol;
+using TorvaDor;
+using TorvaDor.Connection;
+using TorvaDor.Interfaces;
+using TorvaDor.Interfaces.Vision.Camera;
+using TorvaDor.Interfaces.Vision.CaptureParameter;
+
+namespace Messages
+{
+	internal partial class CameraController : RecordWrapper
+	{
+		private System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.TotalStation.Observations.IObservation> BuildObservations(TrackingRecord record, bool includeAll)
+		{
+			double angleAccuracyFirst = default, angleAccuracySecond = default, firstPrecision = default, secondPrecision = default;
+			// The correction rewrites record.f and record.h in place, so it must run before they
+			// are read below. It applies only when both distance and angles are present.
+			if (record.b && record.c)
+				this.ConfigureObservationRequest(ref record);
+
+			System.Collections.Generic.List<TorvaDor.Interfaces.TotalStation.Observations.IObservation> observations = new System.Collections.Generic.List<TorvaDor.Interfaces.TotalStation.Observations.IObservation>();
+			if (record.a)
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TimeObservation(record.k, record.l));
+
+			// Precision is divided by the distance when one exists, otherwise by 100.
+			double divisor = 100d;
+			if (record.b)
+			{
+				divisor = record.f;
+			}
+
+			if (record.c)
+			{
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleObservation(record.g, record.h));
+				this.ReadAngleAccuracy(state.a, true, out angleAccuracyFirst, out angleAccuracySecond);
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleAccuracyObservation(angleAccuracyFirst, angleAccuracySecond));
+				if (System.Math.Abs(record.j) > 1e-07)
+				{
+					firstPrecision = record.j / divisor;
+					secondPrecision = record.j / divisor;
+					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AnglePrecisionObservation(secondPrecision, firstPrecision));
+					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DirectionalPrecisionObservation(record.j));
+				}
+			}
+
+			if (record.b)
+			{
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceObservation(record.f));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.a, true, record.f)));
+				if (System.Math.Abs(record.i) > 1e-07)
+				{
+					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistancePrecisionObservation(record.i));
+				}
+			}
+
+			if (record.d)
+			{
+				TorvaDor.Interfaces.Tilt.TiltState tiltState = default;
+				if (record.e)
+				{
+					tiltState = TorvaDor.Interfaces.Tilt.TiltState.OutOfTilt;
+				}
+
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TiltObservation(record.m.b, record.m.a, tiltState));
+			}
+
+			return observations;
+		}
+
+		public void ReadMeasurementValues(bool firstTable, bool secondTable, out double firstAngleAccuracy, out double secondAngleAccuracy, out double distanceConstant, out double distanceScale)
+		{
+			// The two flags pick one of four constant/ppm/angle tables. ComputeDistanceAccuracy
+			// and ReadAngleAccuracy must choose the same fields for the same flag pair.
+			if (!firstTable && !secondTable)
+			{
+				firstAngleAccuracy = measurementData.t;
+				secondAngleAccuracy = measurementData.u;
+				// A ppm value becomes a scale factor, so 20 ppm gives 1.00002 and 0 ppm gives 1.
+				distanceScale = measurementData.s / 1000000d + 1d;
+				distanceConstant = measurementData.r;
+			}
+			else if (!firstTable && secondTable)
+			{
+				firstAngleAccuracy = measurementData.x;
+				secondAngleAccuracy = measurementData.y;
+				distanceScale = measurementData.w / 1000000d + 1d;
+				distanceConstant = measurementData.v;
+			}
+			else if (firstTable && !secondTable)
+			{
+				firstAngleAccuracy = measurementData.l;
+				secondAngleAccuracy = measurementData.m;
+				distanceScale = measurementData.k / 1000000d + 1d;
+				distanceConstant = measurementData.j;
+			}
+			else
+			{
+				firstAngleAccuracy = measurementData.p;
+				secondAngleAccuracy = measurementData.q;
+				distanceScale = measurementData.o / 1000000d + 1d;
+				distanceConstant = measurementData.n;
+			}
+		}
+
+		private double ComputeDistanceAccuracy(bool firstTable, bool secondTable, double distance)
+		{
+			double constant = 0, partsPerMillion = 0;
+			if (firstTable)
+				if (!secondTable)
+				{
+					constant = measurementData.j;
+					partsPerMillion = measurementData.k;
+				}
+				else
+				{
+					constant = measurementData.n;
+					partsPerMillion = measurementData.o;
+				}
+			else if (!secondTable)
+			{
+				constant = measurementData.r;
+				partsPerMillion = measurementData.s;
+			}
+			else
+			{
+				constant = measurementData.v;
+				partsPerMillion = measurementData.w;
+			}
+
+			// Accuracy is the constant part plus the absolute distance change that the scale
+			// factor from the ppm value produces on this distance.
+			return constant + System.Math.Abs(distance * AngleMath.ToScaleFactor(partsPerMillion) - distance);
+		}
+
+		private void ReadAngleAccuracy(bool firstTable, bool secondTable, out double firstAccuracy, out double secondAccuracy)
+		{
+			if (firstTable)
+			{
+				if (!secondTable)
+				{
+					firstAccuracy = measurementData.l;
+					secondAccuracy = measurementData.m;
+				}
+				else
+				{
+					firstAccuracy = measurementData.p;
+					secondAccuracy = measurementData.q;
+				}
+			}
+			else if (secondTable)
+			{
+				firstAccuracy = measurementData.x;
+				secondAccuracy = measurementData.y;
+			}
+			else
+			{
+				firstAccuracy = measurementData.t;
+				secondAccuracy = measurementData.u;
+			}
+		}
+
+		private void ApplyConfiguration(bool skipOffset, ConfigurationBundle bundle)
+		{
+			if (!skipOffset)
+			{
+				this.ApplyOffset(bundle.Reference);
+			}
+
+			this.SetLockState(bundle.BaseValue);
+		}
+
+		private static double ToDisplayUnits(double value)
+		{
+			// Raw device distance is scaled down by 100000, so 1234567 becomes 12.34567.
+			return value / 100000d;
+		}
+
+		private static double ToInternalUnits(double value)
+		{
+			return value * 100000d;
+		}
+
+		private void ConfigureObservationRequest(ref TrackingRecord record)
+		{
+			bmv mode = state.e;
+			if (mode == bmv.b)
+			{
+				AngleMath.ProjectPolarCorrected(ref record.f, ref record.h);
+			}
+			else if (mode == bmv.c)
+			{
+				AngleMath.ApplyDistortion(ref record.f, ref record.h, false);
+			}
+		}
+
+		internal bool IsMeasuring()
+		{
+			return state.c;
+		}
+
+		public SessionRecord4 GetLastResult()
+		{
+			TrackingMessage message;
+			this.GetItem<TrackingMessage>(out message);
+
+			return message.Payload.Reference;
+		}
+
+		internal void Start()
+		{
+			this.SendCommand(CornerKind.b, TierKind.a);
+		}
+
+		internal void StartMeasurement(CornerKind corner)
+		{
+			this.SendCommand(corner, TierKind.c);
+			// The measuring flag is set only after the start request returns without throwing.
+			state.c = true;
+		}
+
+		private void SendCommand(CornerKind corner, TierKind tier)
+		{
+			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = corner };
+			IOperationResult result = transferContext.Request<StartTrackingResponse>(command, out var response);
+			// ClientSoftwareError is deliberately not thrown, so the call returns as if it
+			// succeeded.
+			if (!result.Succeeded && result.Status != RequestStatus.ClientSoftwareError)
+			{
+				throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+			}
+		}
+
+		internal void Stop()
+		{
+			this.SendRequest(new StopTrackingCommand());
+			// The flag is cleared after the stop request is sent.
+			state.c = false;
+		}
+
+		private void ProcessMeasurement(SessionBundle2 bundle)
+		{
+			TrackingRecord record = new TrackingRecord();
+			record.a = bundle.Index.IsValid && bundle.Record.IsValid;
+			record.b = bundle.Descriptor.a == FormatKind.a;
+			record.c = bundle.Reference.Id == ModeSwitch.a;
+			record.f = ToDisplayUnits(bundle.Descriptor.b);
+			record.g = AngleMath.NormalizeAngle(bundle.Reference.Start);
+			record.h = AngleMath.NormalizeAngle(bundle.Reference.End);
+			record.i = 0d;
+			record.j = 0d;
+			// Tilt is reported for the default region and regions b and c. Only region c with mark
+			// a flags it as out of tilt.
+			record.d = bundle.Group.a == default(RegionKind) || bundle.Group.a == RegionKind.b || bundle.Group.a == RegionKind.c;
+			record.e = bundle.Group.a == RegionKind.c && bundle.Group.d == MarkKind.a;
+
+			if (record.a)
+			{
+				AngleMath.TryToDateTime(bundle.Index, ErrorSeverity.@as, out record.k);
+				record.l = bundle.Record.Value;
+			}
+
+			if (record.d)
+			{
+				record.m.a = bundle.Group.c;
+				record.m.b = bundle.Group.b;
+			}
+
+			TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.ObservationContainer container = new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.ObservationContainer(this.BuildObservations(record, true));
+
+			// Observations are raised before the idle angles and lock state are updated from the
+			// same message.
+			connection.FindInterface<TrackingDriver>().RaiseNewObservations(container, record.e);
+			this.ApplyOffset(bundle.Reference);
+			this.SetLockState(bundle.BaseValue);
+			// Tilt from this message is applied only while the level tilt driver is not streaming.
+			if (connection.FindInterface<LevelTiltDriver>().StreamingState == StreamingState.Streaming)
+			{
+				return;
+			}
+
+			this.ApplyLevelTilt(bundle.Group);
+		}
+
+		private void ApplyOffset(SessionRecord4 record)
+		{
+			// Idle angles are updated only for the default mode. In mode a the angles travel as
+			// observations instead.
+			if (record.Id == default(ModeSwitch))
+			{
+				IdleAnglesAdapter adapter = connection.FindInterface<IdleAnglesAdapter>();
+				state.h = AngleMath.NormalizeAngle(record.Start);
+				state.i = AngleMath.NormalizeAngle(record.End);
+				adapter.RaiseIdleAnglesChanged(state.h, state.i);
+			}
+		}
+
+		internal bool HasNoCameraFeatures()
+		{
+			if (this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev) || this.IsFlagSet(CameraFeature.ey) || this.IsFlagSet(CameraFeature.eu))
+			{
+				return true;
+			}
+
+			return false;
+		}
+
+		internal bool SupportsCameraInfo(CameraInformation camera)
+		{
+			switch (camera)
+			{
+				case CameraInformation.Fac:
+					return this.IsFlagSet(CameraFeature.eu) || this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+				case CameraInformation.Field:
+					return this.IsFlagSet(CameraFeature.eu);
+				case CameraInformation.FocusForDfc:
+					return this.IsFlagSet(CameraFeature.et);
+				case CameraInformation.FocusForMm:
+					return this.IsFlagSet(CameraFeature.ev);
+				case CameraInformation.FocusForLm:
+					return this.IsFlagSet(CameraFeature.ey);
+				case CameraInformation.FocusForIs4Rgb:
+					return this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+				default:
+					return false;
+			}
+		}
+
+		internal bool CanUseGroup(TransferMode mode)
+		{
+			return mode == TransferMode.Abort && this.IsFastModeEnabled();
+		}
+
+		internal bool IsFastModeEnabled()
+		{
+			return connection.UdpEnabled && this.IsFlagSet(CameraFeature.fv);
+		}
+
+		internal bool SupportsFragments()
+		{
+			return this.IsFlagSet(CameraFeature.fu);
+		}
+
+		internal void StartCameras()
+		{
+			// A previous handle is disposed first, so restarting does not leave a second handle
+			// receiving frames.
+			if (PrimaryHandle != null)
+			{
+				PrimaryHandle.Dispose();
+				PrimaryHandle = null;
+			}
+
+			connection.Connection.w(23, 0u, out angleChannel, false);
+			// Fast mode needs both UDP on the connection and the device flag. Only then is the
+			// second channel opened and wired.
+			if (this.IsFastModeEnabled())
+			{
+				ErrorSeverity.n();
+				connection.Connection.w(23, 0u, out panoramaDevice, true);
+				panoramaDevice.Changed += new NotificationHandler(this.OnNotification);
+			}
+
+			PrimaryHandle = new CameraController2(angleChannel, panoramaDevice, connection);
+			PrimaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			angleChannel.Changed += new NotificationHandler(this.ValidateNotification);
+
+			if (this.SupportsFragments())
+			{
+				// Larger fragments are requested only in fast mode. Both sizes fit in a ushort.
+				ushort fragmentSize = 10000;
+				if (this.IsFastModeEnabled())
+				{
+					fragmentSize = 65000;
+				}
+
+				IOperationResult result = PrimaryHandle.SetMaxFragmentSize(fragmentSize);
+				if (!result.Succeeded)
+				{
+					throw connection.CreateRequestException(result.Status, result.Outcome, "Set camera max fragment size failed;", ErrorSeverity.ay);
+				}
+			}
+		}
+
+		internal void StopCameras()
+		{
+			// Throws if the cameras were never started or were already stopped.
+			if (angleChannel == null)
+			{
+				throw new System.InvalidOperationException("CCB camera Device handler object must not be null.");
+			}
+
+			// Illumination is switched off while the handle still exists, before it is disposed.
+			PrimaryHandle.SetIllumination(LinkMode.Mode2, false, 1);
+			angleChannel.Changed -= new NotificationHandler(this.ValidateNotification);
+			if (this.IsFastModeEnabled())
+			{
+				panoramaDevice.Changed -= new NotificationHandler(this.OnNotification);
+			}
+
+			PrimaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			PrimaryHandle.Dispose();
+			PrimaryHandle = null;
+			// Channels are released on the connection only while ba is set. The fields are cleared
+			// either way, so a later Start opens fresh channels.
+			if (connection.Connection.ba)
+			{
+				connection.Connection.aa(angleChannel);
+				if (this.IsFastModeEnabled())
+				{
+					connection.Connection.aa(panoramaDevice);
+				}
+			}
+
+			angleChannel = null;
+			panoramaDevice = null;
+		}
+
+		internal void StartPlummetCamera()
+		{
+			if (SecondaryHandle != null)
+			{
+				SecondaryHandle.Dispose();
+				SecondaryHandle = null;
+			}
+
+			connection.Connection.w(24, 0u, out pixelChannel, false);
+			SecondaryHandle = new CameraController2(pixelChannel, null, connection);
+			SecondaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			pixelChannel.Changed += new NotificationHandler(this.ValidateNotification);
+		}
+
+		internal void StopPlummetCamera()
+		{
+			// Throws if the plummet camera was never started or was already stopped.
+			if (pixelChannel == null)
+			{
+				throw new System.InvalidOperationException("Plummet camera device handler object must not be null.");
+			}
+
+			pixelChannel.Changed -= new NotificationHandler(this.ValidateNotification);
+			SecondaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			SecondaryHandle.Dispose();
+			SecondaryHandle = null;
+			if (connection.Connection.ba)
+			{
+				connection.Connection.aa(pixelChannel);
+			}
+
+			pixelChannel = null;
+		}
+
+		private CameraController2 GetCameraDevice(CameraInformation camera)
+		{
+			// FocusForLm uses the plummet camera. Every other value uses the main camera handle,
+			// which is null until StartCameras runs.
+			if (camera == CameraInformation.FocusForLm)
+			{
+				return SecondaryHandle;
+			}
+
+			return PrimaryHandle;
+		}
+
+		internal Profile ReadCameraIntrinsics(CameraInformation camera)
+		{
+			CameraController2 device = this.GetCameraDevice(camera);
+			TransferMode source = ToCameraSource(camera);
+			Profile intrinsics = new Profile();
+			IOperationResult result = device.ReadCameraIntrinsic(source, out intrinsics);
+			if (!result.Succeeded)
+			{
+				throw connection.CreateRequestException(result.Status, result.Outcome, "Read camera intrinsic values failed;", ErrorSeverity.ay);
+			}
+
+			return intrinsics;
+		}
+
+		internal System.IO.Stream CaptureImage(ICaptureParameter[] captureParameters, CameraInformation camera, out DocumentRecord header)
+        {
+            CameraController2 device = this.GetCameraDevice(camera);
+            TransferMode source = ToCameraSource(camera);
+            // SingleOrDefault throws if more than one brightness window parameter is passed. With
+            // none, the whole image is used.
+            ICaptureParameterBrightnessReferenceWindow window = System.Linq.Enumerable.SingleOrDefault(System.Linq.Enumerable.OfType<ICaptureParameterBrightnessReferenceWindow>(captureParameters));
+            double centerColumn = 0.5, centerRow = 0.5, windowSize = 1;
+            if (window != null)
+            {
+                centerColumn = window.NormalizedCenterColumn;
+                centerRow = window.NormalizedCenterRow;
+                windowSize = window.NormalizedWindowSize;
+            }
+
+            // The window must lie wholly inside the normalized image. The defaults (centre 0.5,
+            // size 1) fit exactly. A centre of 0.8 with size 0.5 reaches 1.05 and throws.
+            if (centerRow + windowSize / 2 > 1 || centerColumn + windowSize / 2 > 1 || centerRow - windowSize / 2 < 0 || centerColumn - windowSize / 2 < 0)
+            {
+                throw new System.ArgumentOutOfRangeException(nameof(captureParameters), window, "Brightness window exceeds the image size.");
+            }
+
+            // The device takes the window size as a percentage, so a normalized size of 0.25 is
+            // sent as 25.
+            IOperationResult result = device.SetImageWindow(source, windowSize * 100, centerColumn, centerRow);
+            if (!result.Succeeded)
+            {
+                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", ErrorSeverity.ay);
+            }
+
+            TrackerSettings imageParameters = this.BuildImageParameters(captureParameters, source);
+            TrackerSettings currentParameters = this.BuildCurrentParameters(camera);
+            System.IO.MemoryStream imageStream = new System.IO.MemoryStream { Position = 0 };
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(imageStream);
+            ConnectionStateWatcher watcher = new ConnectionStateWatcher();
+            watcher.IsConnected = false;
+            System.EventHandler<ConnectionStateChangedEventArgs> handler = new System.EventHandler<ConnectionStateChangedEventArgs>(watcher.OnConnectionStateChanged);
+            // The handler is attached only for the capture call and removed straight after, so
+            // only state changes during this capture reach the watcher.
+            connection.ConnectionStateChanged += handler;
+            result = device.CaptureImage(imageParameters, currentParameters, out header, out string message, ref writer);
+            connection.ConnectionStateChanged -= handler;
+            if (!result.Succeeded)
+            {
+                // A failed capture is reported as NotConnectedException when the watcher flags a
+                // link change during the call. Otherwise it is reported as a request failure.
+                if (watcher.IsConnected)
+                {
+                    throw new NotConnectedException("Linkdown occured during command.");
+                }
+
+                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", ErrorSeverity.ay);
+            }
+
+            // The writer leaves the stream at its end, so it is rewound for the caller to read
+            // from the start.
+            imageStream.Position = 0;
+            return imageStream;
+        }
+    }
+}

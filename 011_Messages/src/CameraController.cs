@@ -1,0 +1,789 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brimeto.Core.XnpProtocol;
+using TorvaDor;
+using TorvaDor.Interfaces.Scanner;
+using TorvaDor.Interfaces.Scanner.Points;
+using TorvaDor.Interfaces.TotalStation.Observations;
+using TorvaDor.Interfaces.Vision.Camera;
+using TorvaDor.Interfaces.Vision.Panorama;
+
+namespace Messages
+{
+	internal partial class CameraController : RecordWrapper
+	{
+		public CameraController(VisionDriver driver) : base(driver.Connection)
+		{
+			this.connection = driver;
+			this.pointQueue = new ProcessingQueue<ScanUpdateMessage>();
+			this.pointQueue.DoWork += this.OnWorkItemProcessed;
+			this.pointQueue.WorkException += this.OnWorkError;
+			this.cameraQueue = new ProcessingQueue<MeasureEventArgs>();
+			this.cameraQueue.DoWork += this.OnWorkCompleted;
+			this.cameraQueue.WorkException += this.OnWorkFailed;
+			// Caps the camera queue at two pending items.
+			this.cameraQueue.MaxQueueSize = 2;
+			this.eventQueue = new ProcessingQueue<PanoramaUpdateMessage>();
+			this.eventQueue.DoWork += this.HandleWorkCompleted;
+			this.eventQueue.WorkException += this.OnZoomWorkFailed;
+			this.cameraPresets = new Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>>();
+			this.cameraStates = new Dictionary<CameraInformation, CameraSettingsState>();
+			this.headerFileName = "ScanHeaderFile.xnp";
+			// Gives every CameraInformation value its own settings state up front, so a lookup by
+			// camera never misses.
+			foreach (CameraInformation key in Enum.GetValues(typeof(CameraInformation)).Cast<CameraInformation>())
+			{
+				this.cameraStates[key] = new CameraSettingsState();
+			}
+		}
+
+		/// <summary>
+		/// Stops all three queues before clearing presets and disposing the handles. Nothing is
+		/// released when called from the finalizer path.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (!disposing)
+			{
+				return;
+			}
+			this.pointQueue.Stop();
+			this.cameraQueue.Stop();
+			this.eventQueue.Stop();
+			this.cameraPresets.Clear();
+			if (this.PrimaryHandle != null)
+			{
+				this.PrimaryHandle.Dispose();
+			}
+			if (this.SecondaryHandle != null)
+			{
+				this.SecondaryHandle.Dispose();
+			}
+		}
+
+		internal double OriginX
+		{
+			get
+			{
+				return this.measurementData.f;
+			}
+		}
+
+		internal double OriginY
+		{
+			get
+			{
+				return this.measurementData.g;
+			}
+		}
+
+		public double HorizontalStart
+		{
+			get
+			{
+				return 0.0;
+			}
+		}
+
+		public double HorizontalAngle
+		{
+			get
+			{
+				return this.measurementData.a;
+			}
+		}
+
+		public double FocalLengthX
+		{
+			get
+			{
+				return this.measurementData.b;
+			}
+		}
+
+		public double FocalLengthY
+		{
+			get
+			{
+				return 0.0;
+			}
+		}
+
+		public double DistortionK1
+		{
+			get
+			{
+				// A fixed value of 2π.
+				return 6.283185307179586;
+			}
+		}
+
+		public double AzimuthStep
+		{
+			get
+			{
+				return this.measurementData.c;
+			}
+		}
+
+		public double BoresightX
+		{
+			get
+			{
+				return this.measurementData.d;
+			}
+		}
+
+		public double BoresightY
+		{
+			get
+			{
+				return this.measurementData.e;
+			}
+		}
+
+		public string CameraName
+		{
+			get
+			{
+				return this.measurementData.z;
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return this.measurementData.aa;
+			}
+		}
+
+		public string FirmwareVersion
+		{
+			get
+			{
+				return this.measurementData.ad;
+			}
+		}
+
+		public string ModelName
+		{
+			get
+			{
+				return this.measurementData.ac;
+			}
+		}
+
+		public string ErrorMessage
+		{
+			get
+			{
+				return this.measurementData.ab;
+			}
+		}
+
+		public int ActiveScanCount
+		{
+			get
+			{
+				return this.measurementData.af;
+			}
+		}
+
+		public int FrameHeight
+		{
+			get
+			{
+				return this.measurementData.ag;
+			}
+		}
+
+		private CameraController2 PrimaryHandle
+		{
+			get
+			{
+				return this.primaryHandle;
+			}
+			set
+			{
+				this.primaryHandle = value;
+			}
+		}
+
+		private CameraController2 SecondaryHandle
+		{
+			get
+			{
+				return this.secondaryHandle;
+			}
+			set
+			{
+				this.secondaryHandle = value;
+			}
+		}
+
+		/// <summary>
+		/// Restores the defaults used before LoadScanData runs. The state fields f and g start at
+		/// 1013.25 and 20.0, and both origins start at -1.0. Any text field left untouched by
+		/// LoadScanData reads as empty.
+		/// </summary>
+		internal void ResetScanData()
+		{
+			this.state.f = 1013.25;
+			this.state.g = 20.0;
+			this.state.j = 0.001;
+			this.state.k = 0.001;
+			this.state.b = false;
+			this.state.a = false;
+			this.state.c = false;
+			this.state.d = false;
+			this.state.e = bmv.a;
+			this.measurementData.f = -1.0;
+			this.measurementData.g = -1.0;
+			this.measurementData.h = 2.0;
+			this.measurementData.i = 5000.0;
+			this.measurementData.j = 0.0;
+			this.measurementData.k = 0.0;
+			this.measurementData.l = 0.0;
+			this.measurementData.m = 0.0;
+			this.measurementData.n = 0.0;
+			this.measurementData.o = 0.0;
+			this.measurementData.p = 0.0;
+			this.measurementData.q = 0.0;
+			this.measurementData.r = 0.0;
+			this.measurementData.s = 0.0;
+			this.measurementData.t = 0.0;
+			this.measurementData.u = 0.0;
+			this.measurementData.v = 0.0;
+			this.measurementData.w = 0.0;
+			this.measurementData.x = 0.0;
+			this.measurementData.y = 0.0;
+			this.measurementData.z = string.Empty;
+			this.measurementData.aa = string.Empty;
+			this.measurementData.ab = string.Empty;
+			this.measurementData.ac = string.Empty;
+			this.measurementData.ad = string.Empty;
+			this.measurementData.ae = false;
+		}
+
+		internal void LoadScanData()
+		{
+			GetInstrumentLimitsV2Response limits;
+			this.ExecuteRequest<GetInstrumentLimitsV2Response>(new GetInstrumentLimitsV2Command2(), out limits);
+			this.measurementData.a = (double)limits.AxisThreeLimits;
+			this.measurementData.b = (double)limits.AxisOneLimits;
+			this.measurementData.c = (double)limits.AxisTwoLimits;
+			this.measurementData.d = (double)limits.AxisFiveLimits;
+			this.measurementData.e = (double)limits.AxisSixLimits;
+			GetSurveyInstrumentDataMessage2 surveyData;
+			this.ExecuteRequest<GetSurveyInstrumentDataMessage2>(new GetSurveyInstrumentDataParams(), out surveyData);
+			// Both origin values scale the same Checksum by fixed factors. For example, a Checksum
+			// of 100 gives an OriginX of about 26.96 and an OriginY of about 93.18.
+			this.measurementData.f = (double)surveyData.Checksum * 0.2695780903034789;
+			this.measurementData.g = (double)surveyData.Checksum * 0.9317755415316391;
+			this.measurementData.h = (double)surveyData.Status;
+			this.measurementData.i = (double)surveyData.Flags;
+			this.measurementData.j = (double)surveyData.AngleData.c;
+			this.measurementData.k = (double)surveyData.AngleData.d;
+			this.measurementData.l = (double)surveyData.AngleData.a;
+			this.measurementData.m = (double)surveyData.AngleData.b;
+			this.measurementData.n = (double)surveyData.TiltData.c;
+			this.measurementData.o = (double)surveyData.TiltData.d;
+			this.measurementData.p = (double)surveyData.TiltData.a;
+			this.measurementData.q = (double)surveyData.TiltData.b;
+			this.measurementData.r = (double)surveyData.DistanceData.c;
+			this.measurementData.s = (double)surveyData.DistanceData.d;
+			this.measurementData.t = (double)surveyData.DistanceData.a;
+			this.measurementData.u = (double)surveyData.DistanceData.b;
+			this.measurementData.v = (double)surveyData.Extras.c;
+			this.measurementData.w = (double)surveyData.Extras.d;
+			this.measurementData.x = (double)surveyData.Extras.a;
+			this.measurementData.y = (double)surveyData.Extras.b;
+			// Each workspace entry selects a string field by its Options code. An unrecognised
+			// code is ignored, and if a code repeats, the last entry wins.
+			WorkspaceState[] entries = this.Source.aw;
+			int num = 0;
+			while (num < entries.Length)
+			{
+				WorkspaceState entry = entries[num];
+				CameraFeature feature = (CameraFeature)((ushort)entry.Options);
+				switch (feature)
+				{
+				case CameraFeature.r:
+					this.measurementData.ad = (string)entry.Tertiary;
+					break;
+				case CameraFeature.ai:
+					this.measurementData.ac = (string)entry.Tertiary;
+					break;
+				case CameraFeature.aj:
+					this.measurementData.ab = (string)entry.Tertiary;
+					break;
+				case CameraFeature.ak:
+					this.measurementData.z = (string)entry.Tertiary;
+					break;
+				case CameraFeature.al:
+					this.measurementData.aa = (string)entry.Tertiary;
+					break;
+				case CameraFeature.bz:
+					// Set when either the start or the limit return type equals c.
+					this.measurementData.ae = (entry.Start == ReturnType.c || entry.Limit == ReturnType.c);
+					break;
+				}
+				num++;
+			}
+			// Fills af and ag, which are read back as ActiveScanCount and FrameHeight.
+			this.GetIndex(out this.measurementData.af, out this.measurementData.ag);
+		}
+
+		internal void GetCode()
+		{
+			// Opens channel 16 and subscribes to its events. GetLabel undoes both steps and must
+			// be called only after this.
+			this.connection.Connection.x(16, 0U, out this.transferContext);
+			this.transferContext.Changed += this.QueueEvent;
+		}
+
+		internal void GetLabel()
+		{
+			if (this.transferContext == null)
+			{
+				throw new InvalidOperationException("Device handler object must not be null.");
+			}
+			// The channel is closed only while the connection reports ba. The handler is
+			// unsubscribed and the context cleared either way.
+			if (this.connection.Connection.ba)
+			{
+				this.connection.Connection.z(16, 0U);
+			}
+			this.transferContext.Changed -= this.QueueEvent;
+			this.transferContext = null;
+		}
+
+		private bool IsFlagSet(CameraFeature feature)
+		{
+			return this.Matches((CapabilityFlag)feature);
+		}
+
+		/// <summary>
+		/// The flag checks have no effect on the result. This always returns true.
+		/// </summary>
+		internal bool GetSummary()
+		{
+			if (!this.IsFlagSet(CameraFeature.fq) && !this.IsFlagSet(CameraFeature.fa))
+			{
+				this.IsFlagSet(CameraFeature.fo);
+			}
+			return true;
+		}
+
+		internal bool GetItems()
+		{
+			return this.IsFlagSet(CameraFeature.fb);
+		}
+
+		internal bool GetNames()
+		{
+			return this.IsFlagSet(CameraFeature.ft);
+		}
+
+		internal bool Refresh()
+		{
+			return this.IsFlagSet(CameraFeature.fl);
+		}
+
+		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, CommandKind kind)
+		{
+			// True if any running task has the given kind. An empty task list gives false.
+			return runningTasks.Tasks.Any((TaggedPreferences task) => task.Preferences == kind);
+		}
+
+		/// <summary>
+		/// Builds one flag per task kind from a single running-tasks reply. Every flag later read
+		/// in ApplyScanPlan comes from this snapshot, so a task that starts after the query is not
+		/// seen.
+		/// </summary>
+		private FeatureFlags2 BuildScanPlan()
+		{
+			GetRunningTasksReply2 runningTasks;
+			this.ExecuteRequest<GetRunningTasksReply2>(new GetRunningTasksMessage(), out runningTasks);
+			FeatureFlags2 plan = new FeatureFlags2
+			{
+				Option1 = false,
+				Option2 = false,
+				Option4 = this.AnyCameraMatches(runningTasks, CommandKind.e),
+				Option9 = this.AnyCameraMatches(runningTasks, CommandKind.d),
+				Option8 = this.AnyCameraMatches(runningTasks, CommandKind.g),
+				Option7 = this.AnyCameraMatches(runningTasks, CommandKind.f),
+				Option5 = this.AnyCameraMatches(runningTasks, CommandKind.c),
+				Option3 = this.AnyCameraMatches(runningTasks, CommandKind.b),
+				Option10 = this.AnyCameraMatches(runningTasks, CommandKind.h),
+				Option11 = this.AnyCameraMatches(runningTasks, CommandKind.i),
+				Option13 = this.AnyCameraMatches(runningTasks, CommandKind.k),
+				Option12 = this.AnyCameraMatches(runningTasks, CommandKind.j),
+				Option14 = this.AnyCameraMatches(runningTasks, CommandKind.m)
+			};
+			// The scan-state query is skipped while a scan or panorama task is running. In that
+			// case Option6 keeps its default value.
+			if (!plan.Option5 && !plan.Option12)
+			{
+				GetScanStateResponse scanState;
+				this.ExecuteRequest<GetScanStateResponse>(new GetScanStateRequest(), out scanState);
+				plan.Option6 = (scanState.State == LaneKind.b);
+			}
+			// Tracking details are fetched only when a task of kind a is running. Otherwise
+			// Option1 and Option2 stay false, as set in the initializer above.
+			if (this.AnyCameraMatches(runningTasks, CommandKind.a))
+			{
+				GetActiveTrackingReply2 tracking;
+				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
+				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.a);
+				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.c);
+			}
+			return plan;
+		}
+
+		/// <summary>
+		/// Brings each attached driver into line with the tasks the instrument reports as running.
+		/// On a fresh connect (isReconnect false) the drivers take on the instrument's state. On a
+		/// reconnect, stopped work is reloaded or reported instead of being reset to idle.
+		/// </summary>
+		internal void ApplyScanPlan(bool isReconnect)
+		{
+			CameraLookup lookup = new CameraLookup();
+			FeatureFlags2 plan = this.BuildScanPlan();
+			if (!isReconnect)
+			{
+				if (!plan.Option4)
+				{
+					this.ReadDeviceStatus();
+				}
+				MeasurementDriver measurementDriver = this.connection.FindInterface<MeasurementDriver>();
+				// The measurement driver is reset only while no task of kind f is running and its
+				// state is still the default. Because Option7 is false here, the reset is always
+				// called with false.
+				if (measurementDriver != null && !plan.Option7 && measurementDriver.MeasurementState == default(MeasurementState))
+				{
+					measurementDriver.ResetMeasurementState(plan.Option7);
+				}
+				JoystickDriver joystickDriver = this.connection.FindInterface<JoystickDriver>();
+				if (joystickDriver != null)
+				{
+					joystickDriver.UpdateTurningState(plan.Option9);
+				}
+				TurnToServoDriver turnToDriver = this.connection.FindInterface<TurnToServoDriver>();
+				if (turnToDriver != null)
+				{
+					turnToDriver.UpdateTurnToState(plan.Option8);
+				}
+				CalibrationAdapter calibrationAdapter = this.connection.FindInterface<CalibrationAdapter>();
+				if (calibrationAdapter != null)
+				{
+					if (plan.Option10)
+					{
+						this.StopVideo();
+					}
+					if (plan.Option11)
+					{
+						this.Reset();
+					}
+					if (plan.Option14)
+					{
+						this.LoadSettings();
+					}
+					calibrationAdapter.InjectCalibrationStates();
+				}
+				TargetSearch targetSearch = this.connection.FindInterface<TargetSearch>();
+				if (targetSearch != null)
+				{
+					targetSearch.OnManualLockChanged(plan.Option13);
+				}
+			}
+			else
+			{
+				if (plan.Option9)
+				{
+					this.StopMeasurement();
+				}
+				if (plan.Option8)
+				{
+					this.StopMeasurement2();
+				}
+				if (plan.Option4)
+				{
+					this.StartMeasurement();
+				}
+			}
+			LevelTiltDriver levelTiltDriver = this.connection.FindInterface<LevelTiltDriver>();
+			if (levelTiltDriver != null)
+			{
+				levelTiltDriver.UpdateStreamingState(plan.Option3);
+			}
+			TrackingDriver trackingDriver = this.connection.FindInterface<TrackingDriver>();
+			if (trackingDriver != null)
+			{
+				trackingDriver.UpdateTrackingState(plan.Option2);
+			}
+			PointCloudScanner scanner = this.connection.FindInterface<PointCloudScanner>();
+			if (scanner != null)
+			{
+				// Option5 and Option6 can both be set from one plan only if the scan-state query
+				// ran. That query only runs when Option5 is false, so in practice at most one of
+				// these two branches sets a state.
+				if (plan.Option5 && scanner.ScanningState != ScanState.Stopping)
+				{
+					scanner.SetScanState(ScanState.Stopping);
+				}
+				if (plan.Option6 && scanner.ScanningState != ScanState.PausingByStoppingCorrelation)
+				{
+					scanner.SetScanState(ScanState.PausingByStoppingCorrelation);
+				}
+				// The instrument no longer reports a scan task, but the local scanner still shows
+				// Stopping. On reconnect the pending scan is loaded and reported. On a fresh
+				// connect the scanner simply drops back to Idle.
+				if (!plan.Option5 && scanner.ScanningState == ScanState.Stopping)
+				{
+					if (isReconnect)
+					{
+						this.TryLoadPendingScan();
+						this.ReportError(null, WindowKind.b);
+					}
+					else
+					{
+						scanner.SetScanState(ScanState.Idle);
+					}
+				}
+			}
+			lookup.cameraProvider = this.connection.FindInterface<VisionInterface>();
+			if (lookup.cameraProvider != null)
+			{
+				// True when any available camera is panoramic and its panorama feature reports
+				// ready. An empty camera list gives false.
+				bool panoramaActive = lookup.cameraProvider.ListAvailableCameras()
+					.Select((CameraInformation info) => lookup.GetCamera(info))
+					.Where((ICamera camera) => PanoramaCameraFilter.Instance.IsPanoramic(camera))
+					.Select((ICamera camera) => PanoramaCameraFilter.Instance.GetPanoramaFeature(camera))
+					.Any((ICameraFeaturePanorama panorama) => PanoramaCameraFilter.Instance.IsPanoramaReady(panorama));
+				// A panorama task is running but no camera is ready, so the default camera is told
+				// to stop.
+				if (plan.Option12)
+				{
+					if (!panoramaActive)
+					{
+						lookup.cameraProvider.SetPanoramaState(default(CameraInformation), PanoramaState.Stopping);
+					}
+				}
+				// A camera is still ready but no panorama task is running. On reconnect the
+				// panorama files are reloaded. Otherwise every camera with a panorama is set to
+				// Stopped.
+				if (!plan.Option12 && panoramaActive)
+				{
+					if (isReconnect)
+					{
+						this.LoadPanoramaFiles();
+						this.ReportError(null);
+					}
+					else
+					{
+						foreach (CameraInformation camera in lookup.cameraProvider.ListAvailableCameras().Where((CameraInformation info) => lookup.HasPanorama(info)))
+						{
+							lookup.cameraProvider.SetPanoramaState(camera, PanoramaState.Stopped);
+						}
+					}
+				}
+			}
+			ServoFocusDriver servoFocusDriver = this.connection.FindInterface<ServoFocusDriver>();
+			if (servoFocusDriver != null)
+			{
+				// Servo focus is always switched off, whatever the plan holds.
+				servoFocusDriver.UpdateServoFocusState(false);
+			}
+		}
+
+		internal void ReadDeviceStatus()
+		{
+			StartInstrumentStatusResponse response;
+			InstrumentStatusMessage status;
+			// Waits up to 5000 ms for both the start reply and the first status message. A
+			// ClientSoftwareError status does not throw, so in that case the offsets are applied
+			// from whatever status came back.
+			IOperationResult result = this.transferContext.WaitForEvents<StartInstrumentStatusResponse, InstrumentStatusMessage>(new StartInstrumentStatusRequest
+			{
+				Status = AlignKind.d
+			}, 5000, out response, out status);
+			// Any other failure throws with the connection's context.
+			if (!result.Succeeded && result.Status != RequestStatus.ClientSoftwareError)
+			{
+				throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, this.Source.ay);
+			}
+			this.ApplyDeviceOffsets(status);
+		}
+
+		internal void StartMeasurement()
+		{
+			this.SendRequest(new StopInstrumentStatusRequest());
+		}
+
+		internal void StopMeasurement2()
+		{
+			this.SendRequest(new StopPositioningRequest());
+		}
+
+		internal void GetVersion()
+		{
+			this.SendRequest(new StopMeasurementRequest2());
+		}
+
+		internal bool GetConfig()
+		{
+			return this.IsFlagSet(CameraFeature.fp);
+		}
+
+		public DateTime GetScanTimestamp()
+		{
+			DateTime result;
+			// The result is ignored when conversion fails, so the default DateTime may be
+			// returned.
+			AngleMath.TryToDateTime(this.Source.at, TimeSpan.Zero, out result);
+			return result;
+		}
+
+		public bool HasInvalidReturns()
+		{
+			return this.measurementData.ae;
+		}
+
+		/// <summary>
+		/// The connection takes rows before columns, the opposite order to these parameters.
+		/// </summary>
+		internal void GetGridSize(out int columns, out int rows)
+		{
+			this.connection.Connection.ax(out rows, out columns);
+		}
+
+		/// <summary>
+		/// The connection also takes rows first here.
+		/// </summary>
+		public void SetGridSize(int columns, int rows)
+		{
+			this.connection.Connection.ay(rows, columns);
+		}
+
+		internal void ReadDeviceId(out uint deviceId)
+		{
+			deviceId = this.connection.Connection.au();
+		}
+
+		public void SetOutputName(string name)
+		{
+			this.connection.Connection.ac(name);
+		}
+
+		public void GetOutputNames(out string first, out string second)
+		{
+			this.connection.Connection.ae(out first, out second);
+		}
+
+		public PinStatus GetDeviceInfo()
+		{
+			return this.connection.Connection.ad();
+		}
+
+		internal bool IsFinished()
+		{
+			return this.IsFlagSet(CameraFeature.ep);
+		}
+
+		public double GetElevationOffset()
+		{
+			return this.state.f;
+		}
+
+		public double GetAzimuthOffset()
+		{
+			return this.state.g;
+		}
+
+		private void ApplyDeviceOffsets(InstrumentStatusMessage status)
+		{
+			// The raw values are in tenths. Details is read unsigned and Status signed, so 10132
+			// gives 1013.2 and a raw -50 gives -5.0.
+			this.state.f = (ushort)status.Details / 10.0;
+			this.state.g = (short)status.Status / 10.0;
+		}
+
+		/// <summary>
+		/// Returns the horizontal circle adjustment reply, despite the method's name.
+		/// </summary>
+		public double ReadTemperature()
+		{
+			GetHorizontalCircleAdjustReply reply;
+			this.ExecuteRequest<GetHorizontalCircleAdjustReply>(new GetHorizontalCircleAdjustMessage2(), out reply);
+			return (double)reply.Adjustment;
+		}
+
+		/// <summary>
+		/// Sends the value as a horizontal circle adjustment.
+		/// </summary>
+		public void SetAmbientTemperature(double value)
+		{
+			this.SendRequest(new SetHorizontalCircleAdjustMessage2((DoubleValue)value));
+		}
+
+		private readonly VisionDriver connection;
+
+		private readonly List<int> blockedIds;
+
+		private string headerFileName;
+
+		private readonly List<int> pendingIndices;
+
+		private string currentFileName;
+
+		private IDeviceChannel angleChannel;
+
+		private IDeviceChannel panoramaDevice;
+
+		private IDeviceChannel pixelChannel;
+
+		private IDeviceChannel transferContext;
+
+		private PointFormatType pointFormat;
+
+		private SurveyRecord measurementData;
+
+		private ChannelState2 state;
+
+		private bool isModeOne;
+
+		private bool isModeTwo;
+
+		private bool isCancelled;
+
+		private bool isReady;
+
+		private TransferMode activeSource;
+
+		private readonly ProcessingQueue<ScanUpdateMessage> pointQueue;
+
+		private readonly ProcessingQueue<MeasureEventArgs> cameraQueue;
+
+		private readonly ProcessingQueue<PanoramaUpdateMessage> eventQueue;
+
+		private Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>> cameraPresets;
+
+		private Dictionary<CameraInformation, CameraController.CameraSettingsState> cameraStates;
+
+		private CameraController2 primaryHandle;
+
+		private CameraController2 secondaryHandle;
+
+		private const double StandardTemperatureKelvin = 293.15;
+
+		private const double CelsiusToKelvinOffset = 273.15;
+
+		private const double StandardPressureHpa = 1013.25;
+
+		private DocumentRecord batchConfig;
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages;
+
+/// <summary>
+/// Empty reply paired with ContrastCommand through port 10 and label SetContrastSetting.
+/// </summary>
+[Mapping]
+internal class ContrastDescriptor : ReadableValue<ContrastDescriptor>
+{
+	public const byte CommandCodeValue = 10;
+
+	[DefaultValue(false)]
+	public override bool IsDefault => false;
+
+	public override byte Port => 10;
+
+	public override string Label => "SetContrastSetting";
+
+	public override byte Level => 51;
+
+	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+
+	public override void Write(BinaryWriter writer)
+	{
+	}
+
+	/// <summary>
+	/// Nothing is read for this reply, so length is ignored and Kind is set to Loaded.
+	/// </summary>
+	public override void Read(BinaryReader reader, int length)
+	{
+		try
+		{
+			Kind = PacketKind.Loaded;
+		}
+		catch (Exception)
+		{
+			Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}

@@ -1,0 +1,166 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.CompilerServices;
+using Brimeto.Core.FileTransfer;
+using Brimeto.Types;
+namespace Messages
+{
+  /// <summary>
+  /// File copy request on command code 1, the same code its reply CopyFileAck uses; the field
+  /// layout matches CopyFolderRequest.
+  /// </summary>
+  [Sequence]
+  internal class CopyFileRequest : ValueRecord<CopyFileRequest>
+  {
+    private FileArea mFromArea;
+    private AsciiStringValue mFromPath;
+    private FileArea mToArea;
+    private AsciiStringValue mToPath;
+
+    public const byte CommandCode = (byte) 1;
+    public CopyFileRequest()
+    {
+      // Both areas start at FileArea.None and both paths start empty, so every field is non-null
+      // for Write.
+      this.mFromArea = FileArea.None;
+      this.mFromPath = new AsciiStringValue();
+      this.mToArea = FileArea.None;
+      this.mToPath = new AsciiStringValue();
+    }
+
+    public CopyFileRequest(FileArea FromArea, AsciiStringValue FromPath, FileArea ToArea, AsciiStringValue ToPath)
+    {
+      this.mFromArea = FromArea;
+      this.mFromPath = FromPath;
+      this.mToArea = ToArea;
+      this.mToPath = ToPath;
+    }
+
+    public FileArea SourceArea
+    {
+      get
+      {
+        return this.mFromArea;
+      }
+      set
+      {
+        this.mFromArea = value;
+      }
+    }
+
+    public AsciiStringValue SourceInfo
+    {
+      get
+      {
+        return this.mFromPath;
+      }
+      set
+      {
+        this.mFromPath = value;
+      }
+    }
+
+    public FileArea TargetArea
+    {
+      get
+      {
+        return this.mToArea;
+      }
+      set
+      {
+        this.mToArea = value;
+      }
+    }
+
+    public AsciiStringValue TargetInfo
+    {
+      get
+      {
+        return this.mToPath;
+      }
+      set
+      {
+        this.mToPath = value;
+      }
+    }
+
+    [DefaultValue(false)]
+    public override bool IsDefault
+    {
+      get
+      {
+        return false;
+      }
+    }
+
+    public override byte Port
+    {
+      get
+      {
+        return CopyFileRequest.CommandCode;
+      }
+    }
+
+    public override string Label
+    {
+      get
+      {
+        return "CopyFile";
+      }
+    }
+
+    public override byte Level
+    {
+      get
+      {
+        return 16;
+      }
+    }
+
+    public override UInt16Value Descriptor
+    {
+      get
+      {
+        return (UInt16Value) (ushort) 30;
+      }
+    }
+
+    public override void Write(BinaryWriter _oBw)
+    {
+      try
+      {
+        // The wire order is source area, source path, target area, target path. Read must follow
+        // the same sequence.
+        SerializableObject.WriteEnum<FileArea>((object) this.mFromArea, _oBw);
+        this.mFromPath.Write(_oBw);
+        SerializableObject.WriteEnum<FileArea>((object) this.mToArea, _oBw);
+        this.mToPath.Write(_oBw);
+      }
+      catch (Exception ex)
+      {
+        throw;
+      }
+    }
+
+    public override void Read(BinaryReader _oBr, int _uiSize)
+    {
+      try
+      {
+        // Reads mirror Write in order, and a reordering would misparse every field after it.
+        this.mFromArea = (FileArea) SerializableObject.ReadEnum<FileArea>(_oBr);
+        TypeCodes.ReadInstance<AsciiStringValue>(_oBr, out this.mFromPath);
+        this.mToArea = (FileArea) SerializableObject.ReadEnum<FileArea>(_oBr);
+        TypeCodes.ReadInstance<AsciiStringValue>(_oBr, out this.mToPath);
+        this.Kind = PacketKind.Loaded;
+      }
+      catch (Exception ex)
+      {
+        // The packet is marked Faulted before the rethrow, so partial state is never reported as
+        // Loaded.
+        this.Kind = PacketKind.Faulted;
+        throw;
+      }
+    }
+  }
+}

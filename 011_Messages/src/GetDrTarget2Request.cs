@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages
+{
+    /// <summary>
+    /// Query for the distance target. It has no body, only command code 65.
+    /// </summary>
+    [Sequence]
+    internal class GetDrTarget2Request : ValueRecord<GetDrTarget2Request>
+    {
+        public const byte CommandId = 65;
+
+        [DefaultValue(false)]
+        public override bool IsDefault => false;
+
+        public override byte Port => 65;
+
+        public override string Label => "GetDrTarget2";
+
+        public override byte Level => 14;
+
+        public override UInt16Value Descriptor => (UInt16Value)0;
+
+        public override void Write(BinaryWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// Nothing is read. The packet is just marked Loaded.
+        /// </summary>
+        public override void Read(BinaryReader reader, int length)
+        {
+            try
+            {
+                Kind = PacketKind.Loaded;
+            }
+            catch (Exception ex)
+            {
+                // Faulted is set before the rethrow so a failure is visible on the packet.
+                Kind = PacketKind.Faulted;
+                throw;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages;
+
+/// <summary>
+/// Empty query on port 9; the answer is GetInterfaceStateResponse.
+/// </summary>
+[Sequence]
+internal class GetInterfaceStateRequest : ValueRecord<GetInterfaceStateRequest>
+{
+	public const byte CommandIdValue = 9;
+
+	[DefaultValue(false)]
+	public override bool IsDefault => false;
+
+	public override byte Port => 9;
+
+	public override string Label => "GetInterfaceState";
+
+	public override byte Level => 253;
+
+	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+
+	public override void Write(BinaryWriter message_stream)
+	{
+	}
+
+	public override void Read(BinaryReader message_stream, int message_size)
+	{
+		try
+		{
+			Kind = PacketKind.Loaded;
+		}
+		catch (Exception)
+		{
+			Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+using Brimeto.Core.FileTransfer;
+
+namespace Messages
+{
+    /// <summary>
+    /// The request has no payload. It is identified only by code 42.
+    /// </summary>
+    [Sequence]
+    internal class GetLinkTimeRequest
+        : ValueRecord<GetLinkTimeRequest>
+    {
+        public const byte CommandCode = 42;
+                        
+        //------------------------------------------------------------------        
+        // public properties
+        //------------------------------------------------------------------
+
+
+        public override byte Port
+        {
+            get { return CommandCode; }
+        }
+    
+        [DefaultValue(false)]
+        public override bool IsDefault
+        {
+            get { return false; }
+        }
+
+        public override string Label
+        {
+            get { return "GetLinkTime"; }
+        }
+
+        public override byte Level
+        {
+            get { return (byte) 50; }
+        }
+
+        public override UInt16Value Descriptor
+        {
+            get { return (UInt16Value)(ushort)0; }
+        }
+
+        /// <summary>
+        /// Nothing is written, so the body of this request is empty.
+        /// </summary>
+        public override void Write(System.IO.BinaryWriter w)
+        {
+            try
+            {
+            }
+            catch(System.Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// There are no fields to read, so this always marks the packet Loaded.
+        /// </summary>
+        public override void Read(System.IO.BinaryReader r, int bodyLength)
+        {
+            try
+            {
+                
+                Kind = PacketKind.Loaded;
+            }
+            catch(System.Exception)
+            {
+                Kind = PacketKind.Faulted;
+
+                throw;
+            }
+        }
+    
+    }
+}

@@ -1,0 +1,48 @@
+using System.ComponentModel;
+using System.IO;
+using System;
+namespace Messages {
+	/// <summary>
+	/// Request the exact power state from the scanner.
+	/// </summary>
+	[SequenceAttribute]
+	internal class GetPowerStateRequest : ValueRecord<GetPowerStateRequest> {
+		/// <summary>
+		/// The request has no body; the command code alone asks for the state.
+		/// </summary>
+		public const byte CommandCode = 108;
+		/// <summary>
+		/// This constructor instantiates all structs and strings, which are used in the interface.
+		/// When using this constructor the mandatory members need to be assigned before calling a service
+		/// </summary>
+		public GetPowerStateRequest() {
+		}
+
+		/// <summary>
+		/// Indicates if response data should be send as console buffer (text format)
+		/// </summary>
+		[DefaultValue(false)]
+		public override bool IsDefault => false;
+		public override byte Port => GetPowerStateRequest.CommandCode;
+		public override string Label => "GetPowerState";
+		public override byte Level => 1;
+		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		/// <summary>
+		/// Nothing is written because the request carries no fields.
+		/// </summary>
+		public override void Write(BinaryWriter writer) {
+		}
+
+		/// <summary>
+		/// Read consumes no bytes and only sets Kind to Loaded.
+		/// </summary>
+		public override void Read(BinaryReader reader, int length) {
+			try {
+				Kind = PacketKind.Loaded;
+			} catch (Exception) {
+				Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

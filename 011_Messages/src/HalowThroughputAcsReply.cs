@@ -1,0 +1,84 @@
+namespace Messages
+{
+	using System;
+	using System.ComponentModel;
+	using System.IO;
+	using System.Runtime.CompilerServices;
+	using System.Xml.Serialization;
+
+
+	/// <summary>
+	/// Reply to opcode 23 with no body. Write emits nothing, and Read ignores length.
+	/// </summary>
+	[Mapping]
+	internal class HalowThroughputAcsReply : ReadableValue<HalowThroughputAcsReply>
+	{
+		public const byte Opcode = 23;
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="HalowThroughputAcsReply" /> class.
+		/// </summary>
+		public HalowThroughputAcsReply()
+                        : base()
+		{
+		}
+
+		#region Member
+		[DefaultValue(false)]
+		public override bool IsDefault
+		{
+			get { return false; }
+		}
+
+		public override byte Port
+		{
+			get { return Opcode; }
+		}
+
+		public override String Label
+		{
+			get { return "HalowThroughputAcs"; }
+		}
+
+		public override byte Level
+		{
+			get { return 253; }
+		}
+
+		public override UInt16Value Descriptor
+		{
+			get { return (UInt16Value)(ushort)0; }
+		}
+		#endregion
+
+		#region ALaBin
+		public override void Write(System.IO.BinaryWriter r_ABW)
+		{
+			try
+			{
+                           
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+		}
+
+		public override void Read(System.IO.BinaryReader r_ABR, int length)
+		{
+			try
+			{
+				// Only records receipt of the reply.
+				this.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				this.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+
+		#endregion
+	}
+
+}

@@ -1,0 +1,10 @@
+namespace Messages
+{
+    /// <summary>
+    /// Exposes a readable text description.
+    /// </summary>
+    internal interface IDescribable
+    {
+        string Description { get; }
+    }
+}

@@ -1,0 +1,114 @@
+namespace Messages
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using Brimeto.Contracts.SpatialImaging;
+    using TorvaDor;
+    using TorvaDor.DriverCommon.Interfaces.Vision.Image;
+    using TorvaDor.DriverCommon.Interfaces.Vision.Property;
+    using TorvaDor.Interfaces.Vision.Image;
+    using TorvaDor.Interfaces.Vision.Property;
+
+    /// <summary>
+    /// Wraps a captured image stream with the imaging properties gathered from the driver record,
+    /// the caller's property set and the zoom steps.
+    /// </summary>
+    internal class ImageCapture : ImageCaptureBase
+    {
+        private readonly ImageFormatType format;
+        private readonly Stream stream;
+
+        public ImageCapture(ImageFormatType format, Stream stream, WhiteBalanceType whitebalance, DocumentRecord ltp, IEnumerable<IImagingProperty> prop, int DigitalZoom, int OpticalZoom) : base((int) ltp.ValueBlock, (int) ltp.Header, prop)
+        {
+            this.format = format;
+            base.AddProperty(new ImagePropertyWhiteBalance(whitebalance));
+            // Slope distance is attached only when MetaBlock.a is zero; the raw value is divided
+            // by 100000, so 1234567 becomes 12.34567.
+            if (ltp.MetaBlock.a == 0)
+            {
+                base.AddProperty(new ImagePropertySlopeDistance(((double) ltp.MetaBlock.b) / 100000.0));
+            }
+            base.AddProperty(new ImagePropertyFlip(ToFlipType(ltp.Status)));
+            // Properties from the profile replace any of the same type passed in through prop, so
+            // the profile wins over caller-supplied values.
+            foreach (IImagingProperty property in ToImagingProperties(ltp.ListBlock.a))
+            {
+                if (base.HasProperty(property.ImagingPropertyType))
+                {
+                    base.RemoveProperty(base.GetProperty(property.ImagingPropertyType));
+                }
+                base.AddProperty(property);
+            }
+            base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.b.c.a.a, (double)ltp.ListBlock.b.c.a.b, (double)ltp.ListBlock.b.c.a.e, (double)ltp.ListBlock.b.c.b.a, (double)ltp.ListBlock.b.c.b.b, (double)ltp.ListBlock.b.c.b.c, 0.0, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.b.d.a.a, (double)ltp.ListBlock.b.d.a.b, (double)ltp.ListBlock.b.d.a.e, (double)ltp.ListBlock.b.d.b.a, (double)ltp.ListBlock.b.d.b.b, (double)ltp.ListBlock.b.d.b.c, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.a.a.a, (double)ltp.Tags.a.a.b, (double)ltp.Tags.a.a.e, (double)ltp.Tags.a.b.a, (double)ltp.Tags.a.b.b, (double)ltp.Tags.a.b.c));
+            // Short casts keep the sign of IndexBlock and FooterBlock, while ushort casts read the
+            // other four fields as unsigned 16-bit values before widening to int.
+            base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.IndexBlock), (int)((short)ltp.FooterBlock), (int)((ushort)ltp.TrailerBlock), (int)((ushort)ltp.EntryBlock), (int)((ushort)ltp.ValueBlock), (int)((ushort)ltp.Header)));
+            // Zoom steps of zero or below add no property, so an image without zoom carries
+            // neither step.
+            if (OpticalZoom > 0)
+            {
+                base.AddProperty(new ImagePropertyOpticalZoomStep(OpticalZoom));
+            }
+            if (DigitalZoom > 0)
+            {
+                base.AddProperty(new ImagePropertyDigitalZoomStep(DigitalZoom));
+            }
+            this.stream = stream;
+        }
+
+        /// <summary>
+        /// Yields intrinsics, distortion, specs and camera id lazily, in this order; callers
+        /// enumerating twice rebuild the objects.
+        /// </summary>
+        public static IEnumerable<IImagingProperty> ToImagingProperties(Profile profile)
+        {
+            yield return new ImagePropertyIntrinsic((int)profile.Tally, (int)profile.SecondTally, (double) profile.Depth, (double) profile.Length, (double) profile.Width);
+            yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.a, (double) profile.Body.b, (double) profile.Body.c, (double) profile.Body.d, (double) profile.Body.e, (double) profile.Body.f);
+            yield return new ImagePropertyCameraSpecs((double) profile.Weight);
+            // The byte cast keeps only the low eight bits of Kind6 as the camera id.
+            yield return new CameraImagePropertyCameraId((int)(byte) profile.Kind6);
+        }
+
+        /// <summary>
+        /// Disabled maps to Narrow and Enabled to Wide; any other state throws, which aborts
+        /// construction of the capture.
+        /// </summary>
+        private static LensType ToLensType(EnabledState state)
+        {
+            if (state != EnabledState.Disabled)
+            {
+                if (state != EnabledState.Enabled)
+                {
+                    throw new ArgumentException("lensType");
+                }
+                return LensType.Wide;
+            }
+            return LensType.Narrow;
+        }
+
+        /// <summary>
+        /// Hidden means no flip and Visible means a 180 degree rotation; any other state throws.
+        /// </summary>
+        private static FlipType ToFlipType(VisibilityState state)
+        {
+            if (state != VisibilityState.Hidden)
+            {
+                if (state != VisibilityState.Visible)
+                {
+                    throw new ArgumentException("imageOrientation");
+                }
+                return FlipType.Rotate180;
+            }
+            return FlipType.None;
+        }
+
+        public override Stream Stream =>
+            this.stream;
+
+        public override ImageFormatType Format =>
+            this.format;
+    }
+}

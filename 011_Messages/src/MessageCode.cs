@@ -1,0 +1,39 @@
+namespace Messages
+{
+    /// <summary>
+    /// Members are not listed in value order; every value from 1 to 30 is defined exactly once.
+    /// </summary>
+    internal enum MessageCode : byte
+    {
+        Code1 = 1,
+        Code2 = 2,
+        Code3 = 3,
+        Code6 = 6,
+        Code8 = 8,
+        Code9 = 9,
+        Code11 = 11,
+        Code4 = 4,
+        Code5 = 5,
+        Code7 = 7,
+        Code10 = 10,
+        Code12 = 12,
+        Code13 = 13,
+        Code14 = 14,
+        Code16 = 16,
+        Code15 = 15,
+        Code17 = 17,
+        Code18 = 18,
+        Code19 = 19,
+        Code20 = 20,
+        Code21 = 21,
+        Code22 = 22,
+        Code23 = 23,
+        Code24 = 24,
+        Code25 = 25,
+        Code26 = 26,
+        Code27 = 27,
+        Code28 = 28,
+        Code29 = 29,
+        Code30 = 30
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Messages
+{
+	internal class NamePairMap : Dictionary<uint, NamePair>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Messages {
+	/// <summary>
+	/// The only member is 1, so a default zero value has no name.
+	/// </summary>
+	internal enum OnlyMode : uint {
+		Default = 1U
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using Brimeto.Types;
+
+namespace Messages
+{
+	/// <summary>
+	/// Record with type id 65282 holding a stamp followed by a nested PairRecord7.
+	/// </summary>
+	[Data]
+	internal class PairRecord4 : SerializableValue
+	{
+		public const ushort TypeId7 = 65282;
+
+		private UInt32Value stamp;
+
+		private PairRecord7 detail;
+
+		public UInt32Value Stamp
+		{
+			get
+			{
+				return stamp;
+			}
+			set
+			{
+				stamp = value;
+			}
+		}
+
+		public PairRecord7 Detail
+		{
+			get
+			{
+				return detail;
+			}
+			set
+			{
+				detail = value;
+			}
+		}
+
+		/// <summary>
+		/// Keep this in step with TypeId7; both hold 65282.
+		/// </summary>
+		public override ushort TypeId => 65282;
+
+		public PairRecord4()
+		{
+			stamp = new UInt32Value();
+			detail = new PairRecord7();
+		}
+
+		public PairRecord4(UInt32Value stamp, PairRecord7 detail)
+		{
+			this.stamp = stamp;
+			this.detail = detail;
+		}
+
+		/// <summary>
+		/// A constant hash puts all instances in one bucket; Equals decides.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return 0;
+		}
+
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			// Only an exact PairRecord4 is compared field by field.
+			if (obj.GetType() == typeof(PairRecord4))
+			{
+				PairRecord4 other = (PairRecord4)obj;
+				if (!stamp.Equals(other.stamp))
+				{
+					return false;
+				}
+				if (!detail.Equals(other.detail))
+				{
+					return false;
+				}
+				return true;
+			}
+			return base.Equals(obj);
+		}
+
+		public static bool operator ==(PairRecord4 left, PairRecord4 right)
+		{
+			if (object.Equals(left, null) && object.Equals(right, null))
+			{
+				return true;
+			}
+			if (object.Equals(left, null))
+			{
+				return false;
+			}
+			return left.Equals(right);
+		}
+
+		public static bool operator !=(PairRecord4 left, PairRecord4 right)
+		{
+			return !(left == right);
+		}
+
+		public override void Write(BinaryWriter writer)
+		{
+			try
+			{
+				// The stamp precedes the detail on the wire, and Read relies on this order.
+				stamp.Write(writer);
+				detail.Write(writer);
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+		}
+
+		public override void Read(BinaryReader reader, int length)
+		{
+			try
+			{
+				TypeCodes.ReadInstance<UInt32Value>(reader, out stamp);
+				TypeCodes.ReadInstance<PairRecord7>(reader, out detail);
+				// Kind is set to Loaded only after both fields have been read.
+				base.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				// Faulted is recorded before the exception is passed on to the caller.
+				base.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

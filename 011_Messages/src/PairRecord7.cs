@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+
+namespace Messages;
+
+/// <summary>
+/// Record type 57: a single byte followed by a 32-bit value.
+/// </summary>
+[Brimeto.Types.Data]
+internal class PairRecord7 : SerializableValue
+{
+    /// <summary>
+    /// Must stay equal to the TypeId override below.
+    /// </summary>
+    public const ushort TypeId12 = 57;
+ 
+    private ByteValue position;
+ 
+    private UInt32Value offset;
+ 
+    public ByteValue Position
+    {
+      get
+      {
+        return position;
+      }
+      set
+      {
+        position = value;
+      }
+    }
+ 
+    public UInt32Value Offset
+    {
+      get
+      {
+        return offset;
+      }
+      set
+      {
+        offset = value;
+      }
+    }
+ 
+    /// <summary>
+    /// Literal duplicate of TypeId12; keep both at 57.
+    /// </summary>
+    public override ushort TypeId => 57;
+ 
+    public PairRecord7()
+    {
+      position = new ByteValue();
+      offset = new UInt32Value();
+    }
+ 
+    public PairRecord7(ByteValue positionValue, UInt32Value offsetValue)
+    {
+      position = positionValue;
+      offset = offsetValue;
+    }
+ 
+    /// <summary>
+    /// Constant hash: equal records always hash alike, but every record shares one bucket.
+    /// </summary>
+    public override int GetHashCode()
+    {
+      return 0;
+    }
+ 
+    public override bool Equals(object obj)
+    {
+      if (obj == null)
+      {
+        return false;
+      }
+      // Compares fields only when obj is exactly a PairRecord7.
+      if (obj.GetType() == typeof(PairRecord7))
+      {
+        PairRecord7 other = (PairRecord7)obj;
+        if (!position.Equals(other.position))
+        {
+          return false;
+        }
+        if (!offset.Equals(other.offset))
+        {
+          return false;
+        }
+        return true;
+      }
+      return base.Equals(obj);
+    }
+ 
+    public static bool operator ==(PairRecord7 left, PairRecord7 right)
+    {
+      if ((object)left == null && (object)right == null)
+      {
+        return true;
+      }
+      if ((object)left == null)
+      {
+        return false;
+      }
+      return left.Equals(right);
+    }
+ 
+    public static bool operator !=(PairRecord7 left, PairRecord7 right)
+    {
+      return !(left == right);
+    }
+ 
+    /// <summary>
+    /// Byte first, then the 32-bit value; Read must follow the same order.
+    /// </summary>
+    public override void Write(BinaryWriter writer)
+    {
+      try
+      {
+        position.Write(writer);
+        offset.Write(writer);
+      }
+      catch
+      {
+        throw;
+      }
+    }
+ 
+    public override void Read(BinaryReader reader, int size)
+    {
+      try
+      {
+        // The size argument is not consulted; each field reads its own encoded length.
+        TypeCodes.ReadInto<ByteValue>(reader, out position);
+        TypeCodes.ReadInto<UInt32Value>(reader, out offset);
+        Kind = PacketKind.Loaded;
+      }
+      catch (Exception)
+      {
+        // Marks the record Faulted and lets the exception propagate.
+        Kind = PacketKind.Faulted;
+        throw;
+      }
+    }
+}

@@ -1,0 +1,46 @@
+namespace Messages
+{
+    /// <summary>
+    /// A Prepare message with no body; Write puts no bytes on the wire and Read takes none from it.
+    /// </summary>
+    [Mapping]
+    internal class PrepareStubMessage : ReadableValue<PrepareStubMessage>
+    {
+        public const byte Code = 1;
+
+        public PrepareStubMessage()
+        {
+        }
+
+        [System.ComponentModel.DefaultValue(false)]
+        public override bool IsDefault => false;
+
+        public override byte Port => 1;
+
+        public override string Label => "Prepare";
+
+        public override byte Level => 252;
+
+        public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+
+        public override void Write(System.IO.BinaryWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// Nothing is read here, so it always ends Loaded; the size argument is ignored.
+        /// </summary>
+        public override void Read(System.IO.BinaryReader reader, int size)
+        {
+            try
+            {
+                this.Kind = PacketKind.Loaded;
+            }
+            catch (System.Exception)
+            {
+                this.Kind = PacketKind.Faulted;
+                throw;
+            }
+        }
+    }
+}

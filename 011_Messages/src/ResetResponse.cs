@@ -1,0 +1,73 @@
+using System;
+namespace Messages
+{
+    /// <summary>
+    /// This is the empty reply to ResetRequest. Its identifying values match that request.
+    /// </summary>
+    [Mapping]
+    internal class ResetResponse: ReadableValue<ResetResponse>
+    {
+        public const byte Id = 2;
+
+        [System.ComponentModel.DefaultValue(false)]
+        public override bool IsDefault
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override byte Port
+        {
+            get
+            {
+                return 2;
+            }
+        }
+
+        public override string Label
+        {
+            get
+            {
+                return "Reset";
+            }
+        }
+
+        public override byte Level
+        {
+            get
+            {
+                return 19;
+            }
+        }
+
+        public override UInt16Value Descriptor
+        {
+            get
+            {
+                return (UInt16Value)(ushort)0;
+            }
+        }
+
+        /// <summary>
+        /// Nothing is carried in the reply body.
+        /// </summary>
+        public override void Write(System.IO.BinaryWriter writer)
+        {
+        }
+
+        public override void Read(System.IO.BinaryReader reader, int maxMessageSize)
+        {
+            try
+            {
+                this.Kind = PacketKind.Loaded;
+            }
+            catch (Exception ex)
+            {
+                this.Kind = PacketKind.Faulted;
+                throw;
+            }
+        }
+    }
+}

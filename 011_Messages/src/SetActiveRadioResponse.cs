@@ -1,0 +1,42 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages;
+
+/// <summary>
+/// Empty acknowledgement for command 13.
+/// </summary>
+[Mapping]
+internal class SetActiveRadioResponse : ReadableValue<SetActiveRadioResponse>
+{
+	public const byte CommandIdValue = 13;
+
+	[DefaultValue(false)]
+	public override bool IsDefault => false;
+
+	public override byte Port => 13;
+
+	public override string Label => "SetActiveRadio";
+
+	public override byte Level => 253;
+
+	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+
+	public override void Write(BinaryWriter message_stream)
+	{
+	}
+
+	public override void Read(BinaryReader message_stream, int message_size)
+	{
+		try
+		{
+			Kind = PacketKind.Loaded;
+		}
+		catch (Exception)
+		{
+			Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+
+namespace Messages
+{
+  /// <summary>
+  /// Empty reply for opcode 26; only its arrival is meaningful.
+  /// </summary>
+  [Mapping]
+  internal class SetSurePointMessage : ReadableValue<SetSurePointMessage>
+  {
+    public const byte OpCode = (byte) 26;
+
+    public SetSurePointMessage()
+    {
+    }
+
+    [DefaultValue(false)]
+    public override bool IsDefault => false;
+
+    public override byte Port => (byte) 26;
+
+    public override string Label => "SetSurePoint";
+
+    public override byte Level => (byte) 48;
+
+    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+
+    public override void Write(BinaryWriter writer)
+    {
+    }
+
+    /// <summary>
+    /// No payload is consumed; the packet is marked Loaded.
+    /// </summary>
+    public override void Read(BinaryReader reader, int dataLength)
+    {
+      try
+      {
+        this.Kind = PacketKind.Loaded;
+      }
+      catch (Exception ex)
+      {
+        this.Kind = PacketKind.Faulted;
+        throw;
+      }
+    }
+  }
+}

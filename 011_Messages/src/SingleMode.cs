@@ -1,0 +1,8 @@
+namespace Messages {
+	/// <summary>
+	/// The only member is zero, which is also the default value.
+	/// </summary>
+	internal enum SingleMode : uint {
+		Default = 0U
+	}
+}

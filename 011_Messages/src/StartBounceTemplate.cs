@@ -1,0 +1,69 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages
+{
+    #region StartBounceTemplate
+
+    /// <summary>
+    /// Confirmation for StartBounce. It shares that message's port, code, label and level but
+    /// carries no payload.
+    /// </summary>
+    [Mapping]
+    internal class StartBounceTemplate : ReadableValue<StartBounceTemplate>
+    {
+        #region Fields
+
+        public const byte MessageCode = 1;
+
+        #endregion
+        #region Constructors
+
+        public StartBounceTemplate()
+        {
+            
+        }
+        #endregion
+
+        #region Overrides
+
+        [DefaultValue(false)]
+        public override Boolean IsDefault { get { return false; } }
+
+        public override Byte Port { get { return 1; } }
+
+        public override String Label { get { return "StartBounce"; } }
+
+        public override Byte Level { get { return 26; } }
+
+        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+
+        /// <summary>
+        /// Nothing is written, because the confirmation has no body.
+        /// </summary>
+        public override void Write(BinaryWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// No bytes are read. Any message that arrives is marked Loaded.
+        /// </summary>
+        public override void Read(BinaryReader reader, int messageSize)
+        {
+            try
+            {
+                Kind = PacketKind.Loaded;
+            }
+            catch (Exception ex)
+            {
+                Kind = PacketKind.Faulted;
+                throw;
+            }
+        }
+
+        #endregion
+    }
+
+    #endregion
+}

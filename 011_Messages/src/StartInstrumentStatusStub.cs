@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Runtime.CompilerServices;
+using TorvaDor.Core;
+using TorvaDor.Interfaces;
+using TorvaDor.Interfaces.Scanner;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.Vision;
+
+namespace Messages
+{
+	/// <summary>
+	/// Empty acknowledgement for StartInstrumentStatus on port 20.
+	/// </summary>
+	[Mapping]
+	internal class StartInstrumentStatusStub : ReadableValue<StartInstrumentStatusStub>
+	{
+		public const byte Id = 20;
+
+		[DefaultValue(false)]
+		public override bool IsDefault
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override byte Port
+		{
+			get
+			{
+				return 20;
+			}
+		}
+
+		public override string Label
+		{
+			get
+			{
+				return "StartInstrumentStatus";
+			}
+		}
+
+		public override byte Level
+		{
+			get
+			{
+				return 48;
+			}
+		}
+
+		public override UInt16Value Descriptor
+		{
+			get
+			{
+				return (UInt16Value)(ushort)0;
+			}
+		}
+
+		public StartInstrumentStatusStub()
+		{
+		}
+
+		/// <summary>
+		/// Nothing to write because the reply has no fields.
+		/// </summary>
+		public override void Write(BinaryWriter writer)
+		{
+		}
+
+		/// <summary>
+		/// Reads no bytes and always marks itself Loaded.
+		/// </summary>
+		public override void Read(BinaryReader reader, int size)
+		{
+			try
+			{
+				this.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				this.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

@@ -1,0 +1,53 @@
+namespace Messages;
+
+/// <summary>
+/// Class representing the StartMeasureStaticControl command (CommandId = 8).
+/// </summary>
+[Mapping]
+class StartMeasureStaticControlReply : ReadableValue<StartMeasureStaticControlReply>
+{
+
+    /// <summary>
+    /// Command ID for this command.
+    /// </summary>
+    public const byte Code = 8;
+
+    /// <summary>
+    /// Default constructor.
+    /// </summary>
+    public StartMeasureStaticControlReply()
+    {
+    }
+
+    /// <summary>
+    /// This reply shares code 8 with StartMeasureStaticControlRequest and carries no payload.
+    /// </summary>
+    public override byte Port => Code;
+    
+    [System.ComponentModel.DefaultValue(false)]
+    public override bool IsDefault => false;
+    public override byte Level => 17;
+
+    public override string Label => "StartMeasureStaticControl";
+
+    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    
+    public override void Write(System.IO.BinaryWriter writer)
+    {
+    }
+
+    public override void Read(System.IO.BinaryReader reader, int payloadSize)
+    {
+        try
+        {
+
+            // Nothing is read, so payloadSize is ignored and the reply is always marked Loaded.
+            Kind = PacketKind.Loaded;
+        }
+        catch (System.Exception)
+        {
+            Kind = PacketKind.Faulted;
+            throw;
+        }
+    }
+}

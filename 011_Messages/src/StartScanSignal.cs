@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+
+namespace Messages
+{
+	/// <summary>
+	/// Reply to StartScan on port 1 with no payload.
+	/// </summary>
+	[Mapping]
+	internal class StartScanSignal : ReadableValue<StartScanSignal>
+	{
+		public const byte TypeCode = 1;
+
+		[DefaultValue(false)]
+		public override bool IsDefault => false;
+
+		public override byte Port => 1;
+
+		public override string Label => "StartScan";
+
+		public override byte Level => 11;
+
+		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+
+		/// <summary>
+		/// Writes nothing.
+		/// </summary>
+		public override void Write(BinaryWriter outStrm)
+		{
+		}
+
+		/// <summary>
+		/// Reads no bytes and always ends Loaded.
+		/// </summary>
+		public override void Read(BinaryReader inStrm, int msgLenBytes)
+		{
+			try
+			{
+				Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Runtime.CompilerServices;
+using TorvaDor.Core;
+using TorvaDor.Interfaces;
+using TorvaDor.Interfaces.Scanner;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.Vision;
+
+namespace Messages
+{
+	/// <summary>
+	/// Empty acknowledgement for StartTracking on port 3; it carries no payload.
+	/// </summary>
+	[Mapping]
+	internal class StartTrackingStub : ReadableValue<StartTrackingStub>
+	{
+		public const byte Id = 3;
+
+		[DefaultValue(false)]
+		public override bool IsDefault
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override byte Port
+		{
+			get
+			{
+				return 3;
+			}
+		}
+
+		public override string Label
+		{
+			get
+			{
+				return "StartTracking";
+			}
+		}
+
+		public override byte Level
+		{
+			get
+			{
+				return 48;
+			}
+		}
+
+		public override UInt16Value Descriptor
+		{
+			get
+			{
+				return (UInt16Value)(ushort)0;
+			}
+		}
+
+		public StartTrackingStub()
+		{
+		}
+
+		/// <summary>
+		/// Nothing is written because the reply has no fields.
+		/// </summary>
+		public override void Write(BinaryWriter writer)
+		{
+		}
+
+		/// <summary>
+		/// Read consumes no bytes and always marks the reply Loaded.
+		/// </summary>
+		public override void Read(BinaryReader reader, int size)
+		{
+			try
+			{
+				this.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				this.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+
+namespace Messages
+{
+  /// <summary>
+  /// Request for opcode 31 with no payload; it is the counterpart of StartBubbleTiltCommand.
+  /// </summary>
+  [Sequence]
+  internal class StopBubbleTiltCommand : ValueRecord<StopBubbleTiltCommand>
+  {
+    public const byte OpCode = (byte) 31;
+
+    public StopBubbleTiltCommand()
+    {
+    }
+
+    [DefaultValue(false)]
+    public override bool IsDefault => false;
+
+    public override byte Port => (byte) 31;
+
+    public override string Label => "StopBubbleTilt";
+
+    public override byte Level => (byte) 48;
+
+    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+
+    /// <summary>
+    /// There is no body, so nothing is written.
+    /// </summary>
+    public override void Write(BinaryWriter writer)
+    {
+    }
+
+    /// <summary>
+    /// Nothing is read; the packet is marked Loaded, and Faulted if that throws.
+    /// </summary>
+    public override void Read(BinaryReader reader, int dataLength)
+    {
+      try
+      {
+        this.Kind = PacketKind.Loaded;
+      }
+      catch (Exception ex)
+      {
+        this.Kind = PacketKind.Faulted;
+        throw;
+      }
+    }
+  }
+}

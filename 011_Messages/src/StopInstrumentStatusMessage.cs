@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Runtime.CompilerServices;
+using TorvaDor.Core;
+using TorvaDor.Interfaces;
+using TorvaDor.Interfaces.Scanner;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.Vision;
+
+namespace Messages
+{
+	/// <summary>
+	/// Stops instrument status streaming on port 21; no payload.
+	/// </summary>
+	[Sequence]
+	internal class StopInstrumentStatusMessage : ValueRecord<StopInstrumentStatusMessage>
+	{
+		public const byte Id = 21;
+
+		[DefaultValue(false)]
+		public override bool IsDefault
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override byte Port
+		{
+			get
+			{
+				return 21;
+			}
+		}
+
+		public override string Label
+		{
+			get
+			{
+				return "StopInstrumentStatus";
+			}
+		}
+
+		public override byte Level
+		{
+			get
+			{
+				return 48;
+			}
+		}
+
+		public override UInt16Value Descriptor
+		{
+			get
+			{
+				return (UInt16Value)(ushort)0;
+			}
+		}
+
+		public StopInstrumentStatusMessage()
+		{
+		}
+
+		/// <summary>
+		/// No fields, so nothing is written.
+		/// </summary>
+		public override void Write(BinaryWriter writer)
+		{
+		}
+
+		/// <summary>
+		/// Reads no bytes; Loaded as soon as it arrives.
+		/// </summary>
+		public override void Read(BinaryReader reader, int size)
+		{
+			try
+			{
+				this.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				this.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

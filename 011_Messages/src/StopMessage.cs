@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Runtime.CompilerServices;
+using TorvaDor.Core;
+using TorvaDor.Interfaces;
+using TorvaDor.Interfaces.Scanner;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.Vision;
+
+namespace Messages
+{
+	/// <summary>
+	/// Stop command on port 2 with no payload; marked Obsolete, so uses draw compiler warnings.
+	/// </summary>
+	[Obsolete]
+	[Sequence]
+	internal class StopMessage : ValueRecord<StopMessage>
+	{
+		public const byte Id = 2;
+
+		[DefaultValue(false)]
+		public override bool IsDefault
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override byte Port
+		{
+			get
+			{
+				return 2;
+			}
+		}
+
+		public override string Label
+		{
+			get
+			{
+				return "Stop";
+			}
+		}
+
+		public override byte Level
+		{
+			get
+			{
+				return 48;
+			}
+		}
+
+		public override UInt16Value Descriptor
+		{
+			get
+			{
+				return (UInt16Value)(ushort)0;
+			}
+		}
+
+		public StopMessage()
+		{
+		}
+
+		/// <summary>
+		/// No fields, so nothing is written.
+		/// </summary>
+		public override void Write(BinaryWriter writer)
+		{
+		}
+
+		/// <summary>
+		/// Reads no bytes; Loaded as soon as it arrives.
+		/// </summary>
+		public override void Read(BinaryReader reader, int size)
+		{
+			try
+			{
+				this.Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				this.Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+	}
+}

@@ -1,0 +1,104 @@
+using System;
+
+namespace Messages
+{
+	/// <summary>
+	/// Command that informs the instrument when to stop its tilt calibration process.
+	/// </summary>
+	[Sequence]
+	class StopTiltCalibrationMessage : ValueRecord<StopTiltCalibrationMessage>
+	{
+		#region Constructors
+		/// <summary>
+		/// This request has no fields and is identified by code 36 alone.
+		/// </summary>
+		public StopTiltCalibrationMessage()
+			: base()
+		{
+		}
+
+		#endregion
+
+		#region Properties
+		#endregion
+
+		#region ImplementationBase Impl
+        /// <summary>
+        /// Always false for this command.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public override bool IsDefault
+        {
+            get { return false; }
+        }
+
+		/// <summary>
+		/// The id of this command for the command message.
+		/// </summary>
+		public override byte Port
+		{
+			get { return CommandCode; }
+		}
+
+        /// <summary>
+        /// This command's name.
+        /// </summary>
+	    public override string Label
+	    {
+	        get { return "StopTiltCalibration"; }
+	    }
+
+		/// <summary>
+		/// The version that this serialized command is supported in.
+		/// </summary>
+		public override byte Level
+		{
+			get { return 14; }
+		}
+
+		/// <summary>
+		/// This command's category identifier.
+		/// </summary>
+		public override UInt16Value Descriptor
+		{
+			get { return (UInt16Value)(ushort)0; }
+		}
+
+		/// <summary>
+		/// Writes the command to the message stream.
+		/// </summary>
+		/// <param name="w">The writer that can be used to stream this command.</param>
+		public override void Write(System.IO.BinaryWriter w)
+		{
+		}
+		
+		/// <summary>
+		/// Reads the command from the message. This method assumes that the command
+		/// id has been read from the stream, but nothing else.
+		/// </summary>
+		/// <param name="stream">The packet to parse the command from.</param>
+		/// <param name="length">The data length.</param>
+		public override void Read(System.IO.BinaryReader stream, Int32 length)
+		{
+			// No bytes are read. The request is marked Loaded immediately.
+			try
+			{
+				Kind = PacketKind.Loaded;
+			}
+			catch (Exception)
+			{
+				// On failure the request is marked Faulted and the exception is rethrown.
+				Kind = PacketKind.Faulted;
+				throw;
+			}
+		}
+		#endregion
+
+		#region Data Members
+		/// <summary>
+		/// The command identifier.
+		/// </summary>
+		public const byte CommandCode = (byte)36;
+		#endregion
+	}
+}

@@ -1,0 +1,9 @@
+namespace Messages {
+	/// <summary>
+	/// Off is zero, so a default field reads as Off.
+	/// </summary>
+	internal enum ToggleMode : uint {
+		Off = 0U,
+		On = 1U
+	}
+}

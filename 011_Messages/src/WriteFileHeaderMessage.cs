@@ -1,0 +1,69 @@
+namespace Messages
+{
+    /// <summary>
+    /// Holds only the 32-bit header, under the same code, port, level and descriptor as
+    /// WriteFileMessage.
+    /// </summary>
+    [Mapping]
+    internal class WriteFileHeaderMessage : ReadableValue<WriteFileHeaderMessage>
+    {
+        private UInt32Value header;
+
+        public const byte Code = 9;
+
+        public WriteFileHeaderMessage()
+        {
+            this.header = new UInt32Value();
+        }
+
+        public WriteFileHeaderMessage(UInt32Value header)
+        {
+            this.header = header;
+        }
+
+        public UInt32Value Header { get => this.header; set => this.header = value; }
+
+        [System.ComponentModel.DefaultValue(false)]
+        public override bool IsDefault => false;
+
+        public override byte Port => 9;
+
+        public override string Label => "WriteFile";
+
+        public override byte Level => 16;
+
+        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+
+        /// <summary>
+        /// Only the header goes on the wire, so the body is four bytes or however many UInt32Value
+        /// writes.
+        /// </summary>
+        public override void Write(System.IO.BinaryWriter writer)
+        {
+            try
+            {
+                this.header.Write(writer);
+            }
+            catch (System.Exception)
+            {
+                throw;
+            }
+        }
+
+        public override void Read(System.IO.BinaryReader reader, int size)
+        {
+            try
+            {
+                TypeCodes.ReadInstance(reader, out this.header);
+                // Kind becomes Loaded once the header is read; a failure marks it Faulted and
+                // rethrows.
+                this.Kind = PacketKind.Loaded;
+            }
+            catch (System.Exception)
+            {
+                this.Kind = PacketKind.Faulted;
+                throw;
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+
+namespace Messages
+{
+  /// <summary>
+  /// Wire identifier 6926 appears both here and in WireId; the two values must be kept equal.
+  /// </summary>
+  [Obsolete(null, false)]
+  [Root]
+  class ZoneListMessage : BinaryRecord
+  {
+    private ItemList<ScoreRangePair> items;
+    public const ushort TypeId = 6926;
+
+    public ZoneListMessage()
+    {
+      this.items = new ItemList<ScoreRangePair>();
+    }
+
+    public ZoneListMessage(ItemList<ScoreRangePair> items)
+    {
+      this.items = items;
+    }
+
+    public ScoreRangePair[] Items
+    {
+      // The list is exposed as an array through a conversion defined on ItemList.
+      get => (ScoreRangePair[]) this.items;
+      set => this.items = (ItemList<ScoreRangePair>) value;
+    }
+
+    public override ushort WireId => 6926;
+
+    public override ushort PayloadSize => 1;
+
+    public override byte Version => 27;
+
+    public override int GetHashCode() => 0;
+
+    /// <summary>
+    /// Only an exact ZoneListMessage compares by list contents; any other type goes to base.Equals.
+    /// </summary>
+    public override bool Equals(object obj)
+    {
+      if (obj == null)
+        return false;
+      if (obj.GetType() == typeof (ZoneListMessage))
+      {
+        ZoneListMessage other = (ZoneListMessage) obj;
+        if (!this.items.ContentEquals(other.items))
+          return false;
+        return true;
+      }
+      return base.Equals(obj);
+    }
+
+    /// <summary>
+    /// Two nulls are equal; a null left operand against a non-null right is unequal.
+    /// </summary>
+    public static bool operator ==(ZoneListMessage left, ZoneListMessage right)
+    {
+      if ((object) left == null && (object) right == null)
+        return true;
+      return (object) left != null && left.Equals((object) right);
+    }
+
+    public static bool operator !=(ZoneListMessage left, ZoneListMessage right) => !(left == right);
+
+    public override void Write(BinaryWriter writer)
+    {
+      try
+      {
+        this.items.Write(writer);
+      }
+      catch (Exception ex)
+      {
+        throw;
+      }
+    }
+
+    /// <summary>
+    /// Kind becomes Loaded only after the list is fully read; any failure marks Faulted and
+    /// rethrows.
+    /// </summary>
+    public override void Read(BinaryReader reader, int size)
+    {
+      try
+      {
+        TypeCodes.ReadInstance<ItemList<ScoreRangePair>>(reader, out this.items);
+        this.Kind = PacketKind.Loaded;
+      }
+      catch (Exception ex)
+      {
+        this.Kind = PacketKind.Faulted;
+        throw;
+      }
+    }
+  }
+}

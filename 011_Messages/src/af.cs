@@ -1,0 +1,682 @@
+using System;
+using System.IO;
+using System.Resources;
+
+namespace Messages;
+
+[global::Brimeto.Types.Data]
+internal class SextetRecord : SerializableValue
+{
+	public const ushort ClassId = 6923;
+
+	private DoubleValue _first;
+
+	private DoubleValue _second;
+
+	private DoubleValue _third;
+
+	private DoubleValue _fourth;
+
+	private DoubleValue _fifth;
+
+	private DoubleValue _sixth;
+
+	public override ushort TypeId => 6923;
+
+	/// <summary>
+	/// A default record holds six zeros, so a default Profile carries all-zero coefficients.
+	/// </summary>
+	public SextetRecord()
+    {
+        this._first = new DoubleValue(0.0);
+        this._second = new DoubleValue(0.0);
+        this._third = new DoubleValue(0.0);
+        this._fourth = new DoubleValue(0.0);
+        this._fifth = new DoubleValue(0.0);
+        this._sixth = new DoubleValue(0.0);
+    }
+
+	public SextetRecord(DoubleValue first, DoubleValue second, DoubleValue third, DoubleValue fourth, DoubleValue fifth, DoubleValue sixth)
+	{
+		_first = first;
+		_second = second;
+		_third = third;
+		_fourth = fourth;
+		_fifth = fifth;
+		_sixth = sixth;
+	}
+
+	public DoubleValue First
+	{
+		get
+		{
+			return _first;
+		}
+		set
+		{
+			_first = value;
+		}
+	}
+
+	public DoubleValue Second
+	{
+		get
+		{
+			return _second;
+		}
+		set
+		{
+			_second = value;
+		}
+	}
+
+	public DoubleValue Third
+	{
+		get
+		{
+			return _third;
+		}
+		set
+		{
+			_third = value;
+		}
+	}
+
+	public DoubleValue Fourth
+	{
+		get
+		{
+			return _fourth;
+		}
+		set
+		{
+			_fourth = value;
+		}
+	}
+
+	public DoubleValue Fifth
+	{
+		get
+		{
+			return _fifth;
+		}
+		set
+		{
+			_fifth = value;
+		}
+	}
+
+	public DoubleValue Sixth
+	{
+		get
+		{
+			return _sixth;
+		}
+		set
+		{
+			_sixth = value;
+		}
+	}
+
+	public override int GetHashCode()
+    {
+        return 0;
+	}
+
+	public override bool Equals(object obj)
+	{
+		if (obj == null)
+		{
+			return false;
+		}
+		if (obj.GetType() == typeof(SextetRecord))
+		{
+			SextetRecord other = (SextetRecord)obj;
+			if (!_first.Equals(other._first))
+			{
+				return false;
+			}
+			if (!_second.Equals(other._second))
+			{
+				return false;
+			}
+			if (!_third.Equals(other._third))
+			{
+				return false;
+			}
+			if (!_fourth.Equals(other._fourth))
+			{
+				return false;
+			}
+			if (!_fifth.Equals(other._fifth))
+			{
+				return false;
+			}
+			if (!_sixth.Equals(other._sixth))
+			{
+				return false;
+			}
+			return true;
+		}
+		return base.Equals(obj);
+	}
+
+	public static bool operator ==(SextetRecord left, SextetRecord right)
+	{
+		if ((object)left == null && (object)right == null)
+		{
+			return true;
+		}
+		if ((object)left == null)
+		{
+			return false;
+		}
+		return left.Equals(right);
+	}
+
+	public static bool operator !=(SextetRecord left, SextetRecord right)
+	{
+		return !(left == right);
+	}
+
+	public override void Write(BinaryWriter writer)
+	{
+		try
+		{
+			_first.Write(writer);
+			_second.Write(writer);
+			_third.Write(writer);
+			_fourth.Write(writer);
+			_fifth.Write(writer);
+			_sixth.Write(writer);
+		}
+		catch (global::System.Exception)
+		{
+			throw;
+		}
+	}
+
+	public override void Read(BinaryReader reader, int length)
+	{
+		try
+		{
+			TypeCodes.ReadInto<DoubleValue>(reader, out _first);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _second);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _third);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _fourth);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _fifth);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _sixth);
+			this.Kind = PacketKind.Loaded;
+		}
+		catch (global::System.Exception)
+		{
+			this.Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}
+[global::Brimeto.Types.Data]
+internal class Profile : SerializableValue
+{
+	public const ushort ClassId = 6924;
+
+	private TransferMode _kind6;
+
+	private UInt32Value _tally;
+
+	private UInt32Value _secondTally;
+
+	private DoubleValue _length;
+
+	private DoubleValue _width;
+
+	private DoubleValue _depth;
+
+	private SextetRecord _body;
+
+	private DoubleValue _weight;
+
+	private EnabledState _marker;
+
+	private DoubleValue _ratio;
+
+	public override ushort TypeId => 6924;
+
+	public Profile()
+    {
+        this._kind6 = TransferMode.Idle;
+        this._tally = new UInt32Value(2592u);
+        this._secondTally = new UInt32Value(1944u);
+        this._length = new DoubleValue(1296.0);
+        this._width = new DoubleValue(972.0);
+        // Unlike the other doubles, this one uses the parameterless DoubleValue constructor rather
+        // than an explicit value.
+        this._depth = new DoubleValue();
+        this._body = new SextetRecord();
+        this._weight = new DoubleValue(1.4E-06);
+        this._marker = EnabledState.Disabled;
+        this._ratio = new DoubleValue(1.0);
+    }
+
+	public Profile(TransferMode kind6, UInt32Value tally, UInt32Value secondTally, DoubleValue length, DoubleValue width, DoubleValue depth, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
+	{
+		_kind6 = kind6;
+		_tally = tally;
+		_secondTally = secondTally;
+		_length = length;
+		_width = width;
+		_depth = depth;
+		_body = body;
+		_weight = weight;
+		_marker = marker;
+		_ratio = ratio;
+	}
+
+	public TransferMode Kind6
+	{
+		get
+		{
+			return _kind6;
+		}
+		set
+		{
+			_kind6 = value;
+		}
+	}
+
+	public UInt32Value Tally
+	{
+		get
+		{
+			return _tally;
+		}
+		set
+		{
+			_tally = value;
+		}
+	}
+
+	public UInt32Value SecondTally
+	{
+		get
+		{
+			return _secondTally;
+		}
+		set
+		{
+			_secondTally = value;
+		}
+	}
+
+	public DoubleValue Length
+	{
+		get
+		{
+			return _length;
+		}
+		set
+		{
+			_length = value;
+		}
+	}
+
+	public DoubleValue Width
+	{
+		get
+		{
+			return _width;
+		}
+		set
+		{
+			_width = value;
+		}
+	}
+
+	public DoubleValue Depth
+	{
+		get
+		{
+			return _depth;
+		}
+		set
+		{
+			_depth = value;
+		}
+	}
+
+	public SextetRecord Body
+	{
+		get
+		{
+			return _body;
+		}
+		set
+		{
+			_body = value;
+		}
+	}
+
+	public DoubleValue Weight
+	{
+		get
+		{
+			return _weight;
+		}
+		set
+		{
+			_weight = value;
+		}
+	}
+
+	public EnabledState Marker
+	{
+		get
+		{
+			return _marker;
+		}
+		set
+		{
+			_marker = value;
+		}
+	}
+
+	public DoubleValue Ratio
+	{
+		get
+		{
+			return _ratio;
+		}
+		set
+		{
+			_ratio = value;
+		}
+	}
+
+	public override int GetHashCode()
+    {
+        return 0;
+	}
+
+	public override bool Equals(object obj)
+	{
+		if (obj == null)
+		{
+			return false;
+		}
+		if (obj.GetType() == typeof(Profile))
+		{
+			Profile other = (Profile)obj;
+			if (!_kind6.Equals(other._kind6))
+			{
+				return false;
+			}
+			if (!_tally.Equals(other._tally))
+			{
+				return false;
+			}
+			if (!_secondTally.Equals(other._secondTally))
+			{
+				return false;
+			}
+			if (!_length.Equals(other._length))
+			{
+				return false;
+			}
+			if (!_width.Equals(other._width))
+			{
+				return false;
+			}
+			if (!_depth.Equals(other._depth))
+			{
+				return false;
+			}
+			if (!_body.Equals(other._body))
+			{
+				return false;
+			}
+			if (!_weight.Equals(other._weight))
+			{
+				return false;
+			}
+			if (!_marker.Equals(other._marker))
+			{
+				return false;
+			}
+			if (!_ratio.Equals(other._ratio))
+			{
+				return false;
+			}
+			return true;
+		}
+		return base.Equals(obj);
+	}
+
+	public static bool operator ==(Profile left, Profile right)
+	{
+		if ((object)left == null && (object)right == null)
+		{
+			return true;
+		}
+		if ((object)left == null)
+		{
+			return false;
+		}
+		return left.Equals(right);
+	}
+
+	public static bool operator !=(Profile left, Profile right)
+	{
+		return !(left == right);
+	}
+
+	public override void Write(BinaryWriter writer)
+	{
+		try
+		{
+			SerializableObject.WriteObject<TransferMode>(_kind6, writer);
+			_tally.Write(writer);
+			_secondTally.Write(writer);
+			_length.Write(writer);
+			_width.Write(writer);
+			_depth.Write(writer);
+			_body.Write(writer);
+			_weight.Write(writer);
+			SerializableObject.WriteObject<EnabledState>(_marker, writer);
+			_ratio.Write(writer);
+		}
+		catch (global::System.Exception)
+		{
+			throw;
+		}
+	}
+
+	public override void Read(BinaryReader reader, int length)
+	{
+		try
+		{
+			_kind6 = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _tally);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _secondTally);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _length);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _width);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _depth);
+			// The nested coefficient record is read through the same ReadInto path, so a failure
+			// inside it propagates here and marks this profile Faulted too.
+			TypeCodes.ReadInto<SextetRecord>(reader, out _body);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _weight);
+			_marker = (EnabledState)SerializableObject.ReadObject<EnabledState>(reader);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _ratio);
+			this.Kind = PacketKind.Loaded;
+		}
+		catch (global::System.Exception)
+		{
+			this.Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}
+[global::Brimeto.Types.Data]
+internal class Span : SerializableValue
+{
+	public const ushort ClassId = 6925;
+
+	private TransferMode _kind7;
+
+	private ByteValue _flag;
+
+	private Layout _start;
+
+	private Layout _end;
+
+	public override ushort TypeId => 6925;
+
+	public Span()
+    {
+        this._kind7 = TransferMode.Idle;
+        // The flag defaults to 1 rather than 0.
+        this._flag = new ByteValue(1);
+        this._start = new Layout();
+        this._end = new Layout();
+    }
+
+	public Span(TransferMode kind7, ByteValue flag, Layout start, Layout end)
+	{
+		_kind7 = kind7;
+		_flag = flag;
+		_start = start;
+		_end = end;
+	}
+
+	public TransferMode Kind7
+	{
+		get
+		{
+			return _kind7;
+		}
+		set
+		{
+			_kind7 = value;
+		}
+	}
+
+	public ByteValue Flag
+	{
+		get
+		{
+			return _flag;
+		}
+		set
+		{
+			_flag = value;
+		}
+	}
+
+	public Layout Start
+	{
+		get
+		{
+			return _start;
+		}
+		set
+		{
+			_start = value;
+		}
+	}
+
+	public Layout End
+	{
+		get
+		{
+			return _end;
+		}
+		set
+		{
+			_end = value;
+		}
+	}
+
+	public override int GetHashCode()
+    {
+        return 0;
+	}
+
+	public override bool Equals(object obj)
+	{
+		if (obj == null)
+		{
+			return false;
+		}
+		if (obj.GetType() == typeof(Span))
+		{
+			Span other = (Span)obj;
+			if (!_kind7.Equals(other._kind7))
+			{
+				return false;
+			}
+			if (!_flag.Equals(other._flag))
+			{
+				return false;
+			}
+			if (!_start.Equals(other._start))
+			{
+				return false;
+			}
+			if (!_end.Equals(other._end))
+			{
+				return false;
+			}
+			return true;
+		}
+		return base.Equals(obj);
+	}
+
+	public static bool operator ==(Span left, Span right)
+	{
+		if ((object)left == null && (object)right == null)
+		{
+			return true;
+		}
+		if ((object)left == null)
+		{
+			return false;
+		}
+		return left.Equals(right);
+	}
+
+	public static bool operator !=(Span left, Span right)
+	{
+		return !(left == right);
+	}
+
+	public override void Write(BinaryWriter writer)
+	{
+		try
+		{
+			SerializableObject.WriteObject<TransferMode>(_kind7, writer);
+			_flag.Write(writer);
+			_start.Write(writer);
+			_end.Write(writer);
+		}
+		catch (global::System.Exception)
+		{
+			throw;
+		}
+	}
+
+	public override void Read(BinaryReader reader, int length)
+	{
+		try
+		{
+			_kind7 = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
+			TypeCodes.ReadInto<ByteValue>(reader, out _flag);
+			TypeCodes.ReadInto<Layout>(reader, out _start);
+			TypeCodes.ReadInto<Layout>(reader, out _end);
+			this.Kind = PacketKind.Loaded;
+		}
+		catch (global::System.Exception)
+		{
+			this.Kind = PacketKind.Faulted;
+			throw;
+		}
+	}
+}

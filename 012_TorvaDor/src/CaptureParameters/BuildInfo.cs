@@ -1,0 +1,14 @@
+namespace CaptureParameters
+{
+    /// <summary>
+    /// These constants feed the assembly attributes; Version and FileVersion are kept equal.
+    /// </summary>
+    internal static class BuildInfo
+    {
+        internal const string Company = "Brimeto Inc.";
+        internal const string Product = "Brimeto Precision SDK";
+        internal const string Copyright = "Copyright (c) 2024, Brimeto Inc.";
+        internal const string Version = "2025.1.28484.68";
+        internal const string FileVersion = "2025.1.28484.68";
+    }
+}

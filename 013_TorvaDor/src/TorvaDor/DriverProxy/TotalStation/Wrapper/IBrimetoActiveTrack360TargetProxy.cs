@@ -1,0 +1,63 @@
+using System;
+using System.Runtime.InteropServices;
+using CalibrationBridge;
+
+namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
+
+/// <summary>
+/// Wrapper for a native active-track prism target, exposed through the prism identity target base.
+/// </summary>
+public class IBrimetoActiveTrack360TargetProxy : IPrismIdTargetProxy {
+  private HandleRef swigCPtr;
+
+  /// <summary>
+  /// The base class receives the upcast pointer while this class keeps the original pointer for its
+  /// own calls.
+  /// </summary>
+  internal IBrimetoActiveTrack360TargetProxy(IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.CSharp_IBrimetoActiveTrack360TargetProxy_SWIGSmartPtrUpcast(cPtr), cMemoryOwn) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef GetCPtr(IBrimetoActiveTrack360TargetProxy obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~IBrimetoActiveTrack360TargetProxy() {
+    Dispose();
+  }
+
+  /// <summary>
+  /// This class releases its own native pointer first and then lets the base release its own.
+  /// </summary>
+  public override void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          NativeBindings.CSharp_delete_IBrimetoActiveTrack360TargetProxy(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      global::System.GC.SuppressFinalize(this);
+      base.Dispose();
+    }
+  }
+
+  /// <summary>
+  /// Two wrappers are equal when they hold the same native address, whatever their managed
+  /// identity.
+  /// </summary>
+  public override bool Equals(object obj) {
+    bool equal = false;
+    if (obj is IBrimetoActiveTrack360TargetProxy)
+      equal = (((IBrimetoActiveTrack360TargetProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64());
+    return equal;
+  }
+
+  public override int GetHashCode() {
+    return (int)this.swigCPtr.Handle.ToInt64();
+  }
+
+}
+
+}

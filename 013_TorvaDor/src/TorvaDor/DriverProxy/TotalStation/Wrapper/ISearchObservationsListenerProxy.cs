@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using CalibrationBridge;
+
+namespace TorvaDor.DriverProxy.TotalStation.Wrapper;
+
+/// <summary>
+/// Listener whose native side calls back into managed code, so a subclass overriding
+/// observationSearch receives search events from the driver.
+/// </summary>
+public class ISearchObservationsListenerProxy : IDisposable
+{
+	public class ObjCRuntime
+	{
+		public ObjCRuntime()
+		{
+		}
+
+		public class MonoPInvokeCallbackAttribute : Attribute
+		{
+			private Type type;
+
+			public MonoPInvokeCallbackAttribute(Type t)
+			{
+				type = t;
+			}
+		}
+
+		public class MonoNativeFunctionWrapperAttribute : Attribute
+		{
+			public MonoNativeFunctionWrapperAttribute()
+			{
+			}
+		}
+	}
+
+	[ObjCRuntime.MonoNativeFunctionWrapper]
+	public delegate void SwigDelegateISearchObservationsListenerProxy_0(IntPtr intPtr, IntPtr arg0);
+
+	private HandleRef cPtr;
+
+	protected bool swigCMemOwn;
+
+	private GCHandle swigDelegate0;
+
+	/// <summary>
+	/// Kept in a static field so the delegate handed to native code is never collected while native
+	/// code may call it.
+	/// </summary>
+	private static SwigDelegateISearchObservationsListenerProxy_0 swigDelegate0SwigDelegateISearchObservationsListenerProxy_ = new SwigDelegateISearchObservationsListenerProxy_0(SwigDirectorobservationSearch);
+
+	private static Type[] swigMethodTypes0 = new Type[1] { typeof(SearchObservationsEventProxy) };
+
+	/// <summary>
+	/// Maps each native listener pointer to a weak handle of its managed wrapper, used to route
+	/// native callbacks; shared across instances, so guarded by a lock.
+	/// </summary>
+	private static Dictionary<IntPtr, GCHandle> swigMethodTypes1 = new Dictionary<IntPtr, GCHandle>();
+
+	internal ISearchObservationsListenerProxy(IntPtr cPtr, bool cMemoryOwn)
+	{
+		swigCMemOwn = cMemoryOwn;
+		this.cPtr = new HandleRef(this, cPtr);
+	}
+
+	internal static HandleRef GetCPtr(ISearchObservationsListenerProxy obj)
+	{
+		if (obj != null)
+		{
+			return obj.cPtr;
+		}
+		return new HandleRef(null, IntPtr.Zero);
+	}
+
+	~ISearchObservationsListenerProxy()
+	{
+		Dispose();
+	}
+
+	public virtual void Dispose()
+	{
+		ISearchObservationsListenerProxy obj = this;
+		bool lockTaken = false;
+		try
+		{
+			Monitor.Enter(obj, ref lockTaken);
+			if (cPtr.Handle != IntPtr.Zero)
+			{
+				if (swigCMemOwn)
+				{
+					swigCMemOwn = false;
+					NativeBindings.delete_ISearchObservationsListenerProxy(cPtr);
+					// Removes this listener from the callback map after the native object is
+					// deleted.
+					Cleanup();
+				}
+				cPtr = new HandleRef(null, IntPtr.Zero);
+			}
+			GC.SuppressFinalize(this);
+		}
+		finally
+		{
+			if (lockTaken)
+			{
+				Monitor.Exit(obj);
+			}
+		}
+	}
+
+	public override bool Equals(object obj)
+	{
+		bool result = false;
+		if (obj is ISearchObservationsListenerProxy)
+		{
+			result = ((ISearchObservationsListenerProxy)obj).cPtr.Handle.ToInt64() == cPtr.Handle.ToInt64();
+		}
+		return result;
+	}
+
+	public override int GetHashCode()
+	{
+		return (int)cPtr.Handle.ToInt64();
+	}
+
+	public virtual void observationSearch(SearchObservationsEventProxy arg0)
+	{
+		NativeBindings.ISearchObservationsListenerProxy_observationSearch(cPtr, SearchObservationsEventProxy.GetCPtr(arg0));
+		if (NativeBindings.PendingExceptionState.HasPendingException)
+		{
+			throw NativeBindings.PendingExceptionState.TakePendingException();
+		}
+	}
+
+	/// <summary>
+	/// Creates an owned native listener and connects callbacks only after checking for a native
+	/// construction error.
+	/// </summary>
+	public ISearchObservationsListenerProxy()
+		: this(NativeBindings.new_ISearchObservationsListenerProxy(), cMemoryOwn: true)
+	{
+		if (NativeBindings.PendingExceptionState.HasPendingException)
+		{
+			throw NativeBindings.PendingExceptionState.TakePendingException();
+		}
+		SwigDirectorConnect();
+	}
+
+	private void SwigDirectorConnect()
+	{
+		// A weak handle lets the wrapper be collected while still registered; the callback then
+		// finds a null Target.
+		swigDelegate0 = GCHandle.Alloc(this, GCHandleType.Weak);
+		// Only instances whose type has a matching observationSearch method are registered for
+		// callbacks.
+		if (SwigDerivedClassHasMethod("observationSearch", swigMethodTypes0))
+		{
+			lock (swigMethodTypes1)
+			{
+				swigMethodTypes1.Add(cPtr.Handle, swigDelegate0);
+			}
+		}
+		NativeBindings.ISearchObservationsListenerProxy_director_connect(cPtr, swigDelegate0SwigDelegateISearchObservationsListenerProxy_);
+	}
+
+	private void Cleanup()
+	{
+		lock (swigMethodTypes1)
+		{
+			swigMethodTypes1.Remove(cPtr.Handle);
+		}
+	}
+
+	/// <summary>
+	/// Looks for a method by name with exactly the given parameter types, including non-public
+	/// ones, and accepts it only if it is declared on this class or a subclass.
+	/// </summary>
+	private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes)
+	{
+		MethodInfo[] methods = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo methodInfo = null;
+		for (int i = 0; i < methods.Length; i++)
+		{
+			if (methods[i].Name != methodName)
+			{
+				continue;
+			}
+			ParameterInfo[] parameters = methods[i].GetParameters();
+			if (parameters != null && parameters.Length == methodTypes.Length)
+			{
+				bool flag = true;
+				for (int j = 0; j < parameters.Length; j++)
+				{
+					if (parameters[j].ParameterType != methodTypes[j])
+					{
+						flag = false;
+					}
+					if (!flag)
+					{
+						break;
+					}
+				}
+				if (flag)
+				{
+					methodInfo = methods[i];
+					break;
+				}
+			}
+		}
+		if (methodInfo != null)
+		{
+			return typeof(ISearchObservationsListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+		}
+		return false;
+	}
+
+	[ISearchObservationsListenerProxy.ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(ISearchObservationsListenerProxy.SwigDelegateISearchObservationsListenerProxy_0))]
+	private static void SwigDirectorobservationSearch(IntPtr cPtr, IntPtr arg0)
+	{
+		GCHandle value;
+		lock (swigMethodTypes1)
+		{
+			// The indexer throws KeyNotFoundException for a pointer that was never registered or
+			// was already cleaned up. The event wrapper is created without ownership, so the
+			// native event is not freed here.
+			value = swigMethodTypes1[cPtr];
+			((ISearchObservationsListenerProxy)value.Target).observationSearch(new SearchObservationsEventProxy(arg0, false));
+		}
+	}
+}

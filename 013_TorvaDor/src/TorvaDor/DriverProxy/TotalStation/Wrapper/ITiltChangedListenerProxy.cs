@@ -1,0 +1,161 @@
+namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
+
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Managed side of a native tilt-change listener; a subclass that overrides tiltChanged receives
+/// callbacks from the native driver.
+/// </summary>
+public class ITiltChangedListenerProxy : IDisposable {
+  private HandleRef bfr;
+  protected bool swigCMemOwn;
+  private GCHandle bfs;
+
+  internal ITiltChangedListenerProxy(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    bfr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(ITiltChangedListenerProxy obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bfr;
+  }
+
+  ~ITiltChangedListenerProxy() {
+    Dispose();
+  }
+
+  /// <summary>
+  /// Safe to call more than once; the handle is zeroed after the first call, so the native delete
+  /// runs at most once.
+  /// </summary>
+  public virtual void Dispose() {
+  lock(this) {
+    if (bfr.Handle != IntPtr.Zero) {
+      if (swigCMemOwn) {
+				// Cleared before the native delete so a re-entrant Dispose cannot free the same
+				// object twice.
+				swigCMemOwn = false;
+        global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltChangedListenerProxy(bfr);
+        // Unregisters the handle so native callbacks can no longer find this instance once its
+        // native object is gone.
+        DestroyObject();
+      }
+      bfr = new HandleRef(null, IntPtr.Zero);
+    }
+    GC.SuppressFinalize(this);
+    }
+  }
+
+  public override bool Equals(object obj) {
+    bool equal = false;
+    if (obj is ITiltChangedListenerProxy)
+      equal = (((ITiltChangedListenerProxy)obj).bfr.Handle == this.bfr.Handle);
+    return equal;
+  }
+
+  public override int GetHashCode() {
+    // Truncates a 64-bit pointer to 32 bits; distinct handles can share a hash, which is fine
+    // because Equals compares full handles.
+    return (int)this.bfr.Handle.ToInt64();
+  }
+
+  public virtual void tiltChanged(TiltChangedEventProxy tiltChangedEvent) {
+    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_tiltChanged(bfr, TiltChangedEventProxy.getCPtr(tiltChangedEvent));
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
+		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+	}
+  }
+
+  public ITiltChangedListenerProxy() : this(global::CalibrationBridge.NativeBindings.CSharp_new_ITiltChangedListenerProxy(), true) {
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
+		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+	}
+    // Runs only after a pending native exception has been thrown, so no half-built instance is
+    // registered.
+    BuildObject();
+  }
+
+  private void BuildObject() {
+    // A weak handle, so the dictionary entry does not keep this listener alive on its own.
+    bfs = GCHandle.Alloc(this, GCHandleType.Weak);
+    // Only instances whose runtime type overrides tiltChanged are registered; otherwise a native
+    // callback with this pointer finds no entry and the dictionary lookup throws.
+    if (DerivedClassHasMethod("tiltChanged", SwigParamTypes_tiltChanged)) {
+    lock (globalDictionary) {
+      globalDictionary.Add(bfr.Handle, bfs);
+    }
+    } 
+    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_director_connect(bfr, native_tiltChanged);
+  }
+
+  private static Type[] SwigParamTypes_tiltChanged = new Type[] {typeof(TiltChangedEventProxy)};
+  /// <summary>
+  /// Held in a static field so the delegate passed to native code is never collected while native
+  /// code may call it.
+  /// </summary>
+  private static SwigDelegateITiltChangedListenerProxy_0 native_tiltChanged = new SwigDelegateITiltChangedListenerProxy_0(Native_tiltChanged_Callback);
+  private void DestroyObject() {
+    lock (globalDictionary) {
+      globalDictionary.Remove(bfr.Handle);
+    }
+  }
+
+  private static Dictionary<IntPtr,GCHandle> globalDictionary = new Dictionary<IntPtr,GCHandle>();
+
+  private bool DerivedClassHasMethod(String name, Type[] paramType) {
+    MethodInfo retMethod = null;
+    MethodInfo [] methods = this.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+
+    bool foundMethod = false;
+    for (int i = 0; i < methods.Length && !foundMethod; i++) {
+      if (methods[i].Name == name) {
+        ParameterInfo[] currentParam = methods[i].GetParameters();
+        if (currentParam != null && currentParam.Length == paramType.Length) {
+          bool found = true;
+          for (int k = 0; found && k < currentParam.Length; k++) {
+            if (currentParam[k].ParameterType != paramType[k]) found = false;
+          }
+          if (found) {
+            retMethod = methods[i];
+            foundMethod = true;
+          }
+        }
+      }
+    }
+
+    // The match must be declared in this class or a subclass, so a same-named method elsewhere
+    // does not count.
+    return retMethod != null && typeof(ITiltChangedListenerProxy).IsAssignableFrom(retMethod.DeclaringType);
+  }
+
+  [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateITiltChangedListenerProxy_0))]
+  private static void Native_tiltChanged_Callback(IntPtr intPtr, IntPtr tiltChangedEvent) {
+    GCHandle gch;
+  lock (globalDictionary) {
+    // Throws KeyNotFoundException if the pointer was never registered or was already removed.
+    gch = globalDictionary[intPtr];
+    ((ITiltChangedListenerProxy)gch.Target).tiltChanged(new TiltChangedEventProxy(tiltChangedEvent, false));
+  }
+    return;
+  }
+  public class ObjCRuntime {
+    public ObjCRuntime() {
+    }
+
+    public class MonoPInvokeCallbackAttribute : System.Attribute {
+      private Type bfw;
+      public MonoPInvokeCallbackAttribute (Type t) { bfw = t; }
+    }
+    public class MonoNativeFunctionWrapperAttribute : System.Attribute {
+    }
+  }
+
+  [ObjCRuntime.MonoNativeFunctionWrapper]
+  public delegate void SwigDelegateITiltChangedListenerProxy_0(IntPtr intPtr, IntPtr tiltChangedEvent);
+
+}
+
+}

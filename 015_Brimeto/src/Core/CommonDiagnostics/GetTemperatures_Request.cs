@@ -1,0 +1,70 @@
+////////////////////////////////////////////////////////////////////////////////
+//  
+//         Brimeto.Common.Diagnostics.GetTemperatures_Request.cs
+//         Generated on: Fri-4/7/2006 09:45:37 
+//  
+//         Project: eCDU    
+//  
+//         This is a generated program, Modify only as necessary.  
+//  
+//         Supports serializing and deserializing its content.
+//  
+////////////////////////////////////////////////////////////////////////////////  
+using System;
+using System.IO;
+using Brimeto.Types;
+using System.ComponentModel;
+
+namespace Brimeto.Core.CommonDiagnostics {
+/// <summary>
+/// Request with no body; its identity on the wire is interface 0x20 with function 1.
+/// </summary>
+[Brimeto.Types.Request]
+internal class GetTemperatures_Request : 
+   Brimeto.Types.Devices.DeviceRequest<GetTemperatures_Request> {
+
+//--- Properties
+ 
+[DefaultValue(false)]
+public override bool IsInternal {
+    get { return false; } }
+public override byte Func_Id {
+    // Request and response share Id 1 so a reply can be matched to its request.
+    get { return Id; } }
+ 
+public override string Func_Name {
+    get { return "GetTemperatures"; } }
+ 
+public override byte Func_InterfaceId {
+    get { return 0x20; } }
+ 
+public override Brimeto.Types.TU16 DefaultTimeOut {
+    // Default time-out of 2, in whatever unit the device layer applies.
+    get { return (Brimeto.Types.TU16)(ushort)2; } }
+public const byte Id = (byte)1; 
+
+//-- Constructors
+
+public GetTemperatures_Request(){}
+
+//-- Serialization
+
+public override void ToBinaryStream(BinaryWriter writer) {
+
+}
+
+//-- Deserialization
+
+public override void ParseBinaryStream(BinaryReader reader, int count) {
+// No bytes are read, so parsing always completes unless setting Parsed throws.
+try {
+
+    Parsed = Brimeto.Types.ParsedStatus.Complete;
+} catch(Exception) { 
+  Parsed = Brimeto.Types.ParsedStatus.Failed;
+   throw;
+}} 
+
+} // DeviceMessage
+
+} // Namespace

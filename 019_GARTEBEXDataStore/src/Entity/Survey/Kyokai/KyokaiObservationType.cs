@@ -1,0 +1,10 @@
+namespace GARTEBEX.DataStore.Entity.Survey.Kyokai
+{
+    public enum KyokaiObservationType
+    {
+        Nihen,
+        Chokusetsu,
+        Henshin,
+        Tape
+    }
+}

@@ -1,0 +1,12 @@
+namespace GARTEBEX.DataStore.IO
+{
+    /// <summary>
+    /// Line ending sequences a text layout may use.
+    /// </summary>
+    public enum NewLineCode
+    {
+        LF,
+        CR,
+        CRLF
+    }
+}

@@ -1,0 +1,12 @@
+using GARTEBEX.Model.Raw;
+
+namespace GARTEBEX.InstrumentControl.Unit.Frame
+{
+    /// <summary>
+    /// Dome-shaped frame bounded by a single vertical angle.
+    /// </summary>
+    public interface IDomeFrame : IFrame
+    {
+        Angle VerticalAngle { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using GARTEBEX.Model.Raw;
+
+namespace GARTEBEX.InstrumentControl.Unit.Frame
+{
+    /// <summary>
+    /// Ground frame bounded by a single vertical angle.
+    /// </summary>
+    public interface IGroundFrame : IFrame
+    {
+        Angle VerticalAngle { get; set; }
+    }
+}

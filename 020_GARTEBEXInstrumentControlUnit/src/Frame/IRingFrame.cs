@@ -1,0 +1,13 @@
+using GARTEBEX.Model.Raw;
+
+namespace GARTEBEX.InstrumentControl.Unit.Frame
+{
+    /// <summary>
+    /// Ring frame lying between an upper and a lower vertical angle.
+    /// </summary>
+    public interface IRingFrame : IFrame
+    {
+        Angle UpperVerticalAngle { get; set; }
+        Angle LowerVerticalAngle { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace GARTEBEX.InstrumentControl.Unit.Input
+{
+    /// <summary>
+    /// Physical buttons that can be listened to, if supported.
+    /// </summary>
+    public enum ButtonType
+    {
+        Twist,
+        Up,
+        Down,
+        Enter,
+        Side
+    }
+}

@@ -1,0 +1,23 @@
+namespace GARTEBEX.InstrumentControl.Unit.Target
+{
+    /// <summary>
+    /// The setting stored in IBrimeto360ActiveTarget.Mode. Check IsSupported before assigning it.
+    /// </summary>
+    public enum Brimeto360CheckIdMode
+    {
+        /// <summary>
+        /// Search only.
+        /// </summary>
+        SearchOnly,
+
+        /// <summary>
+        /// Search and Measure.
+        /// </summary>
+        SearchAndMeasure,
+
+        /// <summary>
+        /// Always.
+        /// </summary>
+        Always,
+    }
+}

@@ -1,0 +1,11 @@
+namespace GARTEBEX.InstrumentControl.Unit.Vision
+{
+    /// <summary>
+    /// FocusToDistance and FocusToStep apply to Manual focus.
+    /// </summary>
+    public enum FocusMode
+    {
+        Auto,
+        Manual,
+    }
+}

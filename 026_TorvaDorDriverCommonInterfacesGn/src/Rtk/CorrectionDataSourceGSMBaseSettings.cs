@@ -1,0 +1,118 @@
+namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
+{
+    using System;
+    using System.Collections.Generic;
+
+    using TorvaDor.Interfaces.Gnss.Rtk;
+
+    /// <summary>
+    /// Shared settings for dialling in over a GSM modem. Concrete subclasses supply Type.
+    /// </summary>
+    public abstract class CorrectionDataSourceGSMBaseSettings : CorrectionDataSourceAdvancedBase, ICorrectionDataSourceGSMBaseSettings
+    {
+        private EventHandler<DialInStatusChangedEventArgs> _dialInStatusChanged;
+        private string _dialInCommand;
+        private string _dialCommand;
+        private string _dialInNumber;
+
+        protected CorrectionDataSourceGSMBaseSettings(IEnumerable<CorrectionDataFormat> supportedCorrectionDataFormats)
+            : base(supportedCorrectionDataFormats)
+        {
+        }
+
+        /// <summary>
+        /// The handler list is updated without a lock, through a compare-and-swap retry loop.
+        /// Concurrent add and remove calls therefore never lose handlers.
+        /// </summary>
+        public virtual event EventHandler<DialInStatusChangedEventArgs> DialInStatusChanged
+        {
+            add
+            {
+                EventHandler<DialInStatusChangedEventArgs> handler2;
+                EventHandler<DialInStatusChangedEventArgs> dialInStatusChanged = this._dialInStatusChanged;
+
+                do
+                {
+                    handler2 = dialInStatusChanged;
+
+                    // Combine returns a new delegate and leaves handler2 unchanged. If the field
+                    // moved on since the snapshot, the exchange fails and the loop tries again
+                    // against the new value.
+                    dialInStatusChanged =
+                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Combine(handler2, value), handler2);
+                }
+                while (dialInStatusChanged != handler2);
+            }
+
+            remove
+            {
+                EventHandler<DialInStatusChangedEventArgs> handler2;
+                EventHandler<DialInStatusChangedEventArgs> dialInStatusChanged = this._dialInStatusChanged;
+
+                do
+                {
+                    handler2 = dialInStatusChanged;
+
+                    dialInStatusChanged =
+                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Remove(handler2, value), handler2);
+                }
+                while (dialInStatusChanged != handler2);
+            }
+        }
+
+        /// <summary>
+        /// The DialInitCommand property is backed by the field _dialInCommand.
+        /// </summary>
+        public virtual string DialInitCommand
+        {
+            get
+            {
+                return _dialInCommand;
+            }
+
+            set
+            {
+                _dialInCommand = value;
+            }
+        }
+
+        public virtual string DialCommand
+        {
+            get
+            {
+                return _dialCommand;
+            }
+
+            set
+            {
+                _dialCommand = value;
+            }
+        }
+
+        public virtual string DialInNumber
+        {
+            get
+            {
+                return _dialInNumber;
+            }
+
+            set
+            {
+                _dialInNumber = value;
+            }
+        }
+
+        /// <summary>
+        /// The field is read twice here and is not copied to a local first. A handler removed on
+        /// another thread between the check and the call can therefore cause a
+        /// NullReferenceException. Only code in this assembly can raise the event.
+        /// </summary>
+        internal void OnDialInStatusChanged(DialInStatusChangedEventArgs gSmDialInStatusChangedEventArgs)
+        {
+            if (_dialInStatusChanged != null)
+            {
+                this._dialInStatusChanged(this, gSmDialInStatusChangedEventArgs);
+            }
+        }
+    }
+}

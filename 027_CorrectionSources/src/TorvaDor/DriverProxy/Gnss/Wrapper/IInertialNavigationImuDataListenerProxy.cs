@@ -1,0 +1,118 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using CorrectionSources;
+
+namespace TorvaDor.DriverProxy.Gnss.Wrapper {
+
+public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
+  /// <summary>
+  /// Not derived from the observation proxies; this is a callback interface whose native side calls
+  /// back into managed overrides.
+  /// </summary>
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+  /// <summary>
+  /// Weak handle, so registration in the static map does not keep the listener alive.
+  /// </summary>
+  private GCHandle swigDelegatesIInertialNavigationImuDataListenerProxyKeeper;
+
+  internal IInertialNavigationImuDataListenerProxy(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef GetCPtr(IInertialNavigationImuDataListenerProxy obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~IInertialNavigationImuDataListenerProxy() {
+    Dispose();
+  }
+
+  /// <summary>
+  /// Destroys the native object before removing the map entry, so no callback should arrive for a
+  /// handle already gone from the map.
+  /// </summary>
+  public virtual void Dispose() {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          NativeBridge.IInertialNavigationImuDataListenerProxy_destroy(swigCPtr);
+          SwigDirectoryDisconnect();
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public override bool Equals(object obj) {
+    bool equal = false;
+    if (obj is IInertialNavigationImuDataListenerProxy) {
+      equal = (((IInertialNavigationImuDataListenerProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
+    }
+    return equal;
+  }
+
+  public override int GetHashCode() {
+    return (int)this.swigCPtr.Handle.ToInt64();
+  }
+
+  public virtual void onImuDataUpdate(InertialNavigationImuDataUpdateProxy imuDataUpdate) {
+    // Calling the base implementation sends the call to the native default rather than back to a
+    // managed override.
+    NativeBridge.IInertialNavigationImuDataListenerProxy_onImuDataUpdate(swigCPtr, InertialNavigationImuDataUpdateProxy.GetCPtr(imuDataUpdate));
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+  }
+
+  /// <summary>
+  /// Constructing from managed code creates and owns a native director object, then wires its
+  /// callback to this instance.
+  /// </summary>
+  public IInertialNavigationImuDataListenerProxy() : this(NativeBridge.new_IInertialNavigationImuDataListenerProxy(), true) {
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    SwigDirectorConnect();
+  }
+  private void SwigDirectorConnect() {
+    swigDelegatesIInertialNavigationImuDataListenerProxyKeeper = GCHandle.Alloc(this, GCHandleType.Weak);
+     
+    // Registers only when a derived class overrides onImuDataUpdate; otherwise native calls never
+    // route here.
+    if (SwigDerivedClassHasMethod("onImuDataUpdate", swigMethodTypes0)) {
+      lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
+        SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper.Add(swigCPtr.Handle, swigDelegatesIInertialNavigationImuDataListenerProxyKeeper);
+      }
+    }
+    // The static delegate field keeps the callback alive for as long as native code may invoke it.
+    NativeBridge.IInertialNavigationImuDataListenerProxy_director_connect(swigCPtr, swigDelegateIInertialNavigationImuDataListenerProxy_0);
+  }
+
+  private void SwigDirectoryDisconnect() {
+    lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
+      SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper.Remove(swigCPtr.Handle);
+    }
+  }
+
+  public delegate void ImuDataUpdateNativeDelegate(IntPtr intPtr, IntPtr imuDataUpdate);
+
+  private static Type[] swigMethodTypes0 = new Type[] { typeof(InertialNavigationImuDataUpdateProxy) };
+  private static ImuDataUpdateNativeDelegate swigDelegateIInertialNavigationImuDataListenerProxy_0 = new ImuDataUpdateNativeDelegate(SwigDirectorIInertialNavigationImuDataListenerProxy_onImuDataUpdate);
+
+  /// <summary>
+  /// Maps each native pointer to its managed listener; guarded by locking on the dictionary itself.
+  /// </summary>
+  private static Dictionary<IntPtr, GCHandle> SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper = new Dictionary<IntPtr, GCHandle>();
+  private static void SwigDirectorIInertialNavigationImuDataListenerProxy_onImuDataUpdate(IntPtr intPtr, IntPtr imuDataUpdate) {
+    GCHandle gch;
+    lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
+      // Throws KeyNotFoundException if the pointer was never registered or already removed.
+      gch = SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper[intPtr];
+      ((IInertialNavigationImuDataListenerProxy)gch.Target).onImuDataUpdate(new InertialNavigationImuDataUpdateProxy(imuDataUpdate, false));
+    }
+  }
+
+}
+
+}

@@ -1,0 +1,77 @@
+using TorvaDor.Interfaces.Calibration;
+
+namespace TorvaDor.Interfaces.TotalStation.Calibration
+{
+	/// <summary>
+	/// Totalstation implementation of calibration type
+	/// </summary>
+    public class CalibrationTypeTotalStation : CalibrationType
+    {
+		/// <summary>
+		/// Instrument calibration for Compensator
+		/// </summary>
+		public static readonly CalibrationType<CompensatorCalibration> Compensator;
+
+		/// <summary>
+		/// Instrument calibration for Autolock
+		/// </summary>
+		public static readonly CalibrationType<AutolockCalibration> Autolock;
+
+		/// <summary>
+		/// Instrument calibration for AutolockAutomatic
+		/// </summary>
+		public static readonly CalibrationType<AutolockCalibrationAutomatic> AutolockAutomatic;
+
+		/// <summary>
+		/// Instrument calibration for CollimationError
+		/// </summary>
+		public static readonly CalibrationType<CollimationErrorCalibration> CollimationError;
+
+		/// <summary>
+		/// Instrument calibration for CollimationAndTrunnionAxisError
+		/// </summary>
+		public static readonly CalibrationType<CollimationAndTrunnionAxisErrorCalibration> CollimationAndTrunnionAxisError;
+        
+
+		/// <summary>
+		/// Instrument calibration for TrunnionAxisError
+		/// </summary>
+		public static readonly CalibrationType<TrunnionAxisErrorCalibration> TrunnionAxisError;
+
+		/// <summary>
+		/// Instrument calibration for GreenHighPowerLaser
+		/// </summary>
+		public static readonly CalibrationType<GreenHighPowerLaserCalibration> GreenHighPowerLaser;
+
+		/// <summary>
+		/// Instrument calibration for AutoFocus
+		/// </summary>
+		public static readonly CalibrationType<AutoFocusCalibration> AutoFocus;
+
+		/// <summary>
+		/// Instrument calibration for AutolockReset
+		/// </summary>
+		public static readonly CalibrationType<AutolockCalibrationReset> AutolockReset;
+
+		/// <summary>
+		/// Laser calibration 
+		/// </summary>
+        public static readonly CalibrationType<LaserCalibration> LaserCalibration;
+
+		/// <summary>
+		/// Laser focus calibration for laser distance
+		/// </summary>
+        public static readonly CalibrationType<LaserFocusCalibration> LaserFocus;
+
+        /// <summary>
+        /// Instrument calibration FieldCalibrationAutomatic
+        /// </summary>
+        public static readonly CalibrationType<FieldCalibrationAutomatic> FieldCalibrationAutomatic;
+		
+		/// <summary>
+		/// The constructor is private, so no code outside this class can add new total station
+		/// calibration types; the static fields are the full set.
+		/// </summary>
+		private CalibrationTypeTotalStation(string name) : base(name) { }
+	}
+}
