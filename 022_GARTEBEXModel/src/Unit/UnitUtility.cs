@@ -44,7 +44,7 @@ namespace GARTEBEX.Model.Unit
         /// Rounds the magnitude and then restores the sign, so Up and Down act away from and toward
         /// zero for negatives too.
         /// </summary>
-        public static double Round(double data, Precision precision, Rounding rounding)
+        public static double Round(this double data, Precision precision, Rounding rounding)
         {
             if (double.IsNaN(data))
             {
@@ -57,7 +57,7 @@ namespace GARTEBEX.Model.Unit
                 // 2.675 held as 2.67499999 still rounds to 2.68.
                 var d = Math.Abs(data) + 0.0000000001;
                 var i = (int) precision;
-                if (rounding == Rounding.Away)
+                if (rounding == Rounding.Normal)
                 {
                     d = Math.Round(d, i, MidpointRounding.AwayFromZero);
                 }

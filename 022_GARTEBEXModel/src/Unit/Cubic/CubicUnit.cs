@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GARTEBEX.Model.Unit.Distance;
 
 namespace GARTEBEX.Model.Unit.Cubic
 {
@@ -153,9 +154,9 @@ namespace GARTEBEX.Model.Unit.Cubic
             // multiplication.
             if (double.IsNaN(baseData)) return double.NaN;
             // The factor is chosen on every call from Raw.Cubic.FootType, so changing that setting
-            // affects later conversions. It is 35.314666721488 when the setting is Conversion.US
+            // affects later conversions. It is 35.314666721488 when the setting is FootType.International
             // and 35.314454833911 otherwise. For example, 1 m³ → about 35.3147 or 35.3145 ft³.
-            return (baseData * (Raw.Cubic.FootType == Conversion.US ? 35.314666721488 : 35.314454833911));
+            return (baseData * (Raw.Cubic.FootType == FootType.International ? 35.314666721488 : 35.314454833911));
         }
 
         /// <summary>
@@ -169,7 +170,7 @@ namespace GARTEBEX.Model.Unit.Cubic
             if (double.IsNaN(disp)) return double.NaN;
             // This must read the same FootType as ToDispFoot. If the setting changes between the
             // two calls, a round trip no longer returns the original value.
-            return (disp / (Raw.Cubic.FootType == Conversion.US ? 35.314666721488 : 35.314454833911));
+            return (disp / (Raw.Cubic.FootType == FootType.International ? 35.314666721488 : 35.314454833911));
         }
 
         /// <summary>

@@ -163,9 +163,9 @@ namespace GARTEBEX.Model.Unit.Distance
             if (double.IsNaN(baseData)) return double.NaN;
             // The factor is chosen on every call from Raw.Distance.FootType, which is a separate
             // setting from Raw.Cubic.FootType. It is 3.2808398950131 ft per metre for
-            // Conversion.US and 3.2808333333333 otherwise. For example, 100 m → about 328.084 or
+            // FootType.International and 3.2808333333333 otherwise. For example, 100 m → about 328.084 or
             // 328.083 ft.
-            return (baseData * (Raw.Distance.FootType == Conversion.US ? 3.2808398950131 : 3.2808333333333));
+            return (baseData * (Raw.Distance.FootType == FootType.International ? 3.2808398950131 : 3.2808333333333));
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace GARTEBEX.Model.Unit.Distance
             if (double.IsNaN(disp)) return double.NaN;
             // This must read the same FootType as ToDispFoot; a setting change between the two
             // calls breaks the round trip.
-            return (disp / (Raw.Distance.FootType == Conversion.US ? 3.2808398950131 : 3.2808333333333));
+            return (disp / (Raw.Distance.FootType == FootType.International ? 3.2808398950131 : 3.2808333333333));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GARTEBEX.Model.Raw;
+using GARTEBEX.Model.Unit.Distance;
 
 namespace GARTEBEX.Model.Unit.Square
 {
