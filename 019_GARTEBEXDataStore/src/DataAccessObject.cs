@@ -284,7 +284,7 @@ namespace GARTEBEX.DataStore
 			if ((_database == null)) throw new ObjectDisposedException(GetType().Name);
 
 			// Results come back in creation order.
-			return _database.All<TEntity>(Extensions.FindOrder.Created).ToObject();
+			return _database.All<TEntity>(Extensions.FindOrder.Created).ToObject<TEntity>();
 		}
 
 		/// <summary>
@@ -299,7 +299,7 @@ namespace GARTEBEX.DataStore
 
 			// The predicate runs in memory after every record has been loaded. ToList forces the
 			// read now, so the result does not depend on the database after this call.
-			return _database.All<TEntity>(Extensions.FindOrder.Created).ToObject().Where(predicate).ToList();
+			return _database.All<TEntity>(Extensions.FindOrder.Created).ToObject<TEntity>().Where(predicate).ToList();
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace GARTEBEX.DataStore
 		/// <returns>処理された値。</returns>
 		public static bool Initialize(IDirectory rootDirectory)
 		{
-			Log.Write(LogLevel.Verbose, $"{nameof(Database)}::{nameof(Initialize)}()");
+			Log.Write(LogLevel.Trace, $"{nameof(Database)}::{nameof(Initialize)}()");
 
 			// Calling Initialize a second time without Dispose is rejected rather than reopening
 			// the database.
@@ -57,9 +57,9 @@ namespace GARTEBEX.DataStore
 
 			try
 			{
-				// Exclusive mode keeps the file for this process alone. The mapper includes
+				// The file is kept for this process alone (see FileDatabase). The mapper includes
 				// non-public properties.
-				SystemDB = new LiteDatabase("Filename=" + Path.Combine(SchemaPath, "sys.fxd") + "; Mode=Exclusive;", CreateBsonMapper());
+				SystemDB = new FileDatabase(Path.Combine(SchemaPath, "sys.fxd"), CreateBsonMapper());
 
 				// Upgrades run in order, one version at a time. A version 0 file passes through
 				// both blocks and ends at 2. Each step saves its version with a checkpoint.
@@ -67,7 +67,7 @@ namespace GARTEBEX.DataStore
 				{
 					SystemDB.UserVersion = 1;
 					// Re-saves every project record so that it is written with the current mapper.
-					var entities = SystemDB.All<ProjectEntity>(Extensions.FindOrder.Created).ToObject();
+					var entities = SystemDB.All<ProjectEntity>(Extensions.FindOrder.Created).ToObject<ProjectEntity>();
 					SystemDB.Update(entities);
 					SystemDB.Checkpoint();
 				}
@@ -82,7 +82,7 @@ namespace GARTEBEX.DataStore
 				ProjectManager.Initialize();
 				TargetManager.Initialize();
 
-				Log.Write(LogLevel.Verbose, "Database initialized successfully.");
+				Log.Write(LogLevel.Trace, "Database initialized successfully.");
 				return true;
 			}
 			catch (Exception e)
@@ -119,7 +119,7 @@ namespace GARTEBEX.DataStore
 				ProjectManager.Close();
 				SystemDB.Dispose();
 
-				Log.Write(LogLevel.Verbose, "Database disposed.");
+				Log.Write(LogLevel.Trace, "Database disposed.");
 				RootPath = null;
 			}
 			// Cleared even when the database was not initialized, so Dispose can be called

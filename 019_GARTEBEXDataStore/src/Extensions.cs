@@ -913,6 +913,14 @@ namespace GARTEBEX.DataStore
         }
 
         /// <summary>
+        ///     Append items to a list
+        /// </summary>
+        public static void AddRange<T>(this IList<T> list, IEnumerable<T> items)
+        {
+            foreach (var item in items) list.Add(item);
+        }
+
+        /// <summary>
         /// Selects which stored time field orders results: Created uses CreatedUtc and Modified
         /// uses ModifiedUtc. The numbers are fixed, so stored or passed values keep their meaning.
         /// </summary>

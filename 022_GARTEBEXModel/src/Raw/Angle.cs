@@ -273,6 +273,16 @@ namespace GARTEBEX.Model.Raw
 			return AngleUnit.ToDisp(angleUnit, raw, normalize);
 		}
 
+		/// <summary>
+		/// Sine of the angle (Raw, in radians).
+		/// </summary>
+		public double Sin() => Math.Sin(Raw);
+
+		/// <summary>
+		/// Cosine of the angle (Raw, in radians).
+		/// </summary>
+		public double Cos() => Math.Cos(Raw);
+
 		public static bool IsNaN(Angle angle)
 		{
 			return double.IsNaN(angle.Raw);

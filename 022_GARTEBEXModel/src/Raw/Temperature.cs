@@ -84,6 +84,9 @@ namespace GARTEBEX.Model.Raw
         /// <summary>値と優先的な単位を指定して初期化</summary>
         public Temperature(double original) : this(original, Unit) { }
 
+        /// <summary>与えられたインスタンスから単位を指定して初期化</summary>
+        public Temperature(Temperature original, TemperatureUnitType temperatureUnit) : this(original.Raw, temperatureUnit, original.LocalPrecision, original.LocalRounding) { }
+
         /// <summary>値と優先的な単位を指定して初期化</summary>
         public Temperature(double original, TemperatureUnitType temperatureUnit) : this(original, temperatureUnit, Precision, Rounding) { }
 
@@ -148,5 +151,14 @@ namespace GARTEBEX.Model.Raw
         }
 
         public static explicit operator Temperature(double temperature) => new Temperature(temperature);
+
+        public override int GetHashCode() => Raw.GetHashCode();
+
+        public override bool Equals(object obj) => obj is Temperature other && this == other;
+
+        /// <summary>Two temperatures are equal when their Comp values are.</summary>
+        public static bool operator ==(Temperature a, Temperature b) => a.Comp.Equals(b.Comp);
+
+        public static bool operator !=(Temperature a, Temperature b) => !(a == b);
     }
 }

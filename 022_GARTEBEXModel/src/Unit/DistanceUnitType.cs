@@ -23,6 +23,11 @@ namespace GARTEBEX.Model.Unit
         /// <summary>
         /// ヤード
         /// </summary>
-        Yard
+        Yard,
+
+        /// <summary>
+        /// センチメートル
+        /// </summary>
+        Centimeter
     }
 }

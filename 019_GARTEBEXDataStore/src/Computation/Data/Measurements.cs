@@ -1,10 +1,8 @@
-using ICSharpCode.SharpZipLib.Zip;
 using LiteDB;
 using GARTEBEX.DataStore.Computation.Correction;
 using GARTEBEX.DataStore.IO;
 using GARTEBEX.Model.Geometry;
 using GARTEBEX.Model.Raw;
-using GARTEBEX.Model.Setting;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;

@@ -36,5 +36,9 @@ namespace GARTEBEX.DataStore.Entity.Setting
         /// 後視0
         /// </summary>
         BacksightZero,
+        /// <summary>
+        /// 変換なし
+        /// </summary>
+        Unknown,
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using LiteDB;
 using GARTEBEX.Core;
-using GARTEBEX.DataStore.Controller;
-using GARTEBEX.DataStore.DocumentMapping;
 using GARTEBEX.DataStore.Entity.Point;
 using GARTEBEX.DataStore.Entity.Survey;
 using GARTEBEX.Model.Geometry;

@@ -1,7 +1,6 @@
 using System;
 using LiteDB;
 using GARTEBEX.DataStore.Computation.Data;
-using GARTEBEX.DataStore.DocumentMapping;
 using GARTEBEX.DataStore.Entity.Survey;
 
 namespace GARTEBEX.DataStore.Entity.Station

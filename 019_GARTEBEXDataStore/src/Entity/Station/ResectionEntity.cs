@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LiteDB;
 using GARTEBEX.Core;
-using GARTEBEX.Data.Environment.Entities.Projects;
 using GARTEBEX.DataStore.Computation.Correction;
 using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Computation.Survey.Resection;
@@ -112,7 +111,7 @@ namespace GARTEBEX.DataStore.Entity.Station
             // Adding the same point object twice throws. A different point with identical X, Y and
             // Z is still accepted, and the next line only logs a warning.
             if (Measurements.Any(x => x.Point == point)) throw new InvalidOperationException("既にコレクション内に含まれています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             // This runs before the measurement is created, so the correction records exist once
             // any measurement refers to them. The earlier read of Measurements has already loaded
@@ -154,7 +153,7 @@ namespace GARTEBEX.DataStore.Entity.Station
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
             // Point3 input has no point object to compare, so only the coordinate warning applies
             // and equal coordinates are accepted.
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
             var measurement = new ResectionMeasurementEntity(this, point, angles, null) { CorrectionId = Id };
@@ -187,7 +186,7 @@ namespace GARTEBEX.DataStore.Entity.Station
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
             // Here the coordinate warning is logged before the duplicate check. A repeated point
             // object therefore logs the warning and then throws.
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
             if (Measurements.Any(x => x.Point == point)) throw new InvalidOperationException("既にコレクション内に含まれています。");
 
             GenerateCorrections();
@@ -219,7 +218,7 @@ namespace GARTEBEX.DataStore.Entity.Station
                                                             TargetEntity target = null)
         {
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
             var measurement = new ResectionMeasurementEntity(this, point, measurements, target) { CorrectionId = Id };
@@ -249,7 +248,7 @@ namespace GARTEBEX.DataStore.Entity.Station
         {
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
             if (Measurements.Any(x => x.Point == point)) throw new InvalidOperationException("既にコレクション内に含まれています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
             var measurement = new ResectionMeasurementEntity(this, point, angles, target) { CorrectionId = Id };
@@ -270,7 +269,7 @@ namespace GARTEBEX.DataStore.Entity.Station
                                                          TargetEntity target = null)
         {
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
             var measurement = new ResectionMeasurementEntity(this, point, angles, null) { CorrectionId = Id };
@@ -291,7 +290,7 @@ namespace GARTEBEX.DataStore.Entity.Station
                                                          TargetEntity target = null)
         {
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
             if (Measurements.Any(x => x.Point == point)) throw new InvalidOperationException("既にコレクション内に含まれています。");
 
             GenerateCorrections();
@@ -313,7 +312,7 @@ namespace GARTEBEX.DataStore.Entity.Station
                                                          TargetEntity target = null)
         {
             if (Document != null) throw new InvalidOperationException("対象のエンティティはすでに登録されています。");
-            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warn, "Resection: same co-ordinate found.", null);
+            if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
             var measurement = new ResectionMeasurementEntity(this, point, measurements, target) { CorrectionId = Id };

@@ -1,6 +1,5 @@
 using System;
 using LiteDB;
-using GARTEBEX.Core.DataType;
 using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Computation.Survey.Resection;
 using GARTEBEX.DataStore.Entity.Point;

@@ -1,5 +1,4 @@
 using LiteDB;
-using GARTEBEX.Core.DataType;
 using GARTEBEX.Model.Geometry;
 using GARTEBEX.Model.Raw;
 

@@ -317,7 +317,7 @@ namespace GARTEBEX.DataStore.Entity.Station
           PointId = point.Id, No = point.No, ManagedName = point.Name,
           Northing = point.Northing, Easting = point.Easting, Elevation = point.Elevation,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Point.As<int>(), SetupId = setupByPoint.Id, _setupInfo = setupByPoint,
+          ManagedSetupType = (int)SetupType.Point, SetupId = setupByPoint.Id, _setupInfo = setupByPoint,
         };
         // The instrument in use at setup time is recorded; with no current instrument,
         // InstrumentId stays empty and Instrument returns null.
@@ -362,7 +362,7 @@ namespace GARTEBEX.DataStore.Entity.Station
         var latest = new StationEntity {
           Northing = point.X, Easting = point.Y, Elevation = point.Z,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Point.As<int>(), SetupId = setupByPoint.Id, _setupInfo = setupByPoint,
+          ManagedSetupType = (int)SetupType.Point, SetupId = setupByPoint.Id, _setupInfo = setupByPoint,
         };
         if(InstrumentEntity.Latest != null)
         {
@@ -405,7 +405,7 @@ namespace GARTEBEX.DataStore.Entity.Station
           PointId = point.Id, No = point.No, ManagedName = point.Name,
           Northing = point.Northing, Easting = point.Easting, Elevation = point.Elevation,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Angle.As<int>(), SetupId = setupByAngle.Id, _setupInfo = setupByAngle,
+          ManagedSetupType = (int)SetupType.Angle, SetupId = setupByAngle.Id, _setupInfo = setupByAngle,
         };
         // The direction is stored on the angle setup as a point one unit away from the station, at
         // a vertical angle of pi/2, and that point is saved with the setup record.
@@ -452,7 +452,7 @@ namespace GARTEBEX.DataStore.Entity.Station
         var latest = new StationEntity {
           Northing = point.X, Easting = point.Y, Elevation = point.Z,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Angle.As<int>(), SetupId = setupByAngle.Id, _setupInfo = setupByAngle,
+          ManagedSetupType = (int)SetupType.Angle, SetupId = setupByAngle.Id, _setupInfo = setupByAngle,
         };
         var p = point.CalcPosition(setupByAngle.Direction, (Angle)Math.PI / 2d, (Distance)1d);
         setupByAngle.Northing = p.X;
@@ -499,7 +499,7 @@ namespace GARTEBEX.DataStore.Entity.Station
           PointId = point.Id, No = point.No, ManagedName = point.Name,
           Northing = point.Northing, Easting = point.Easting, Elevation = point.Elevation,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Resection.As<int>(), SetupId = resection.Id, _setupInfo = resection,
+          ManagedSetupType = (int)SetupType.Resection, SetupId = resection.Id, _setupInfo = resection,
         };
         if(InstrumentEntity.Latest != null)
         {
@@ -546,7 +546,7 @@ namespace GARTEBEX.DataStore.Entity.Station
         var latest = new StationEntity {
           Northing = point.X, Easting = point.Y, Elevation = point.Z,
           ManagedHeight = height, ManagedMeasuredHeight = measuredHeight, ManagedHeightType = (int)heightType,
-          ManagedSetupType = SetupType.Resection.As<int>(), SetupId = resection.Id, _setupInfo = resection,
+          ManagedSetupType = (int)SetupType.Resection, SetupId = resection.Id, _setupInfo = resection,
         };
         if(InstrumentEntity.Latest != null)
         {

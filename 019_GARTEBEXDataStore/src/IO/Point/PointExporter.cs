@@ -240,7 +240,7 @@ namespace GARTEBEX.DataStore.IO.Point
                 return string.Empty;
             }
 
-            return string.Format("{0}", new Distance(d, DistanceUnitType.m));
+            return string.Format("{0}", new Distance(d, DistanceUnitType.Meter));
         }
 
         private bool ExportSima(IFile file, Encoding encoding, IEnumerable<PointEntity> exports)

@@ -12,7 +12,7 @@ namespace GARTEBEX.Model.Unit.Distance
         /// 単位文字列に対応する配列
         /// </summary>
         public static readonly Dictionary<DistanceUnitType, string> UnitStrings = new Dictionary<DistanceUnitType, string> {
-            { DistanceUnitType.Meter, "m" }, { DistanceUnitType.Millimeter, "mm" }, { DistanceUnitType.Foot, "ft" }, { DistanceUnitType.Yard, "yd" }
+            { DistanceUnitType.Meter, "m" }, { DistanceUnitType.Millimeter, "mm" }, { DistanceUnitType.Foot, "ft" }, { DistanceUnitType.Yard, "yd" }, { DistanceUnitType.Centimeter, "cm" }
         };
 
         /// <summary>
@@ -38,6 +38,8 @@ namespace GARTEBEX.Model.Unit.Distance
                     return ToStringFoot(disp, precision);
                 case DistanceUnitType.Yard:
                     return ToStringYard(disp, precision);
+                case DistanceUnitType.Centimeter:
+                    return UnitUtility.ToString(disp, precision);
                 default:
                     // Undefined enum values throw instead of being printed as metres.
                     throw new ArgumentOutOfRangeException(nameof(unitType));
@@ -68,6 +70,8 @@ namespace GARTEBEX.Model.Unit.Distance
                     return ToStringFoot(disp, format, provdier);
                 case DistanceUnitType.Yard:
                     return ToStringYard(disp, format, provdier);
+                case DistanceUnitType.Centimeter:
+                    return UnitUtility.ToString(disp, format, provdier);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(unitType));
             }
@@ -96,6 +100,8 @@ namespace GARTEBEX.Model.Unit.Distance
                     return ToStringWithUnitFoot(disp, precision);
                 case DistanceUnitType.Yard:
                     return ToStringWithUnitYard(disp, precision);
+                case DistanceUnitType.Centimeter:
+                    return UnitUtility.ToStringWithUnit(UnitStrings[DistanceUnitType.Centimeter], disp, precision);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(unitType));
             }
@@ -121,6 +127,9 @@ namespace GARTEBEX.Model.Unit.Distance
                     return ToDispFoot(baseData);
                 case DistanceUnitType.Yard:
                     return ToDispYard(baseData);
+                case DistanceUnitType.Centimeter:
+                    // For example, 1.5 m → 150 cm.
+                    return baseData * 100d;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(unitType));
             }
@@ -147,6 +156,8 @@ namespace GARTEBEX.Model.Unit.Distance
                     return ToRawFoot(disp);
                 case DistanceUnitType.Yard:
                     return ToRawYard(disp);
+                case DistanceUnitType.Centimeter:
+                    return disp / 100d;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(unitType));
             }

@@ -63,6 +63,38 @@ namespace Brimeto.Geodetic.Math
         }
 
         /// <summary>
+        /// Multiplies like the * operator, but sums each row-by-column product with compensated
+        /// (Kahan) summation, so long rows lose less to rounding.
+        /// </summary>
+        public static Matrix PreciseMultiply(Matrix m1, Matrix m2)
+        {
+            if (m1.Columns != m2.Rows)
+                throw new ArgumentException();
+
+            var result = new RectangularMatrix(m1.Rows, m2.Columns);
+
+            for (var i = 0; i < m1.Rows; i++)
+            {
+                for (var j = 0; j < m2.Columns; j++)
+                {
+                    double sum = 0.0, compensation = 0.0;
+
+                    for (var k = 0; k < m1.Columns; k++)
+                    {
+                        var y = m1.Get(i, k) * m2.Get(k, j) - compensation;
+                        var t = sum + y;
+                        compensation = (t - sum) - y;
+                        sum = t;
+                    }
+
+                    result[i, j] = sum;
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
         /// Adds the left matrix by the right matrix and returns a new matrix representing the result
         /// </summary>
         public static Matrix operator +(Matrix m1, Matrix m2)

@@ -1,5 +1,4 @@
 using System;
-using Brimeto.Contracts;
 using Brimeto.Geodetic.Math;
 
 namespace Brimeto.Vce.Geometry {

@@ -76,9 +76,9 @@ namespace Brimeto.Vce.Geometry
             // The trivector multiplied by the spinor's vector part is subtracted from each vector
             // component, and the inner product with that vector part is added to the trivector.
             return new SpinorDual3D(
-                lhs.f * rhs.Scalar - lhs.TriVector * rhs.f + outer[0],
-                lhs.g * rhs.Scalar - lhs.TriVector * rhs.g + outer[1],
-                lhs.h * rhs.Scalar - lhs.TriVector * rhs.h + outer[2],
+                lhs.f * rhs.Scalar - lhs.TriVector * rhs.x + outer[0],
+                lhs.g * rhs.Scalar - lhs.TriVector * rhs.y + outer[1],
+                lhs.h * rhs.Scalar - lhs.TriVector * rhs.z + outer[2],
                 lhs.TriVector * rhs.Scalar + Vector3D.InnerProduct(lhs, rhs));
         }
 

@@ -49,7 +49,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public Vector Vector
         {
-            get { return new Vector(this.f, this.g, this.h); }
+            get { return new Vector(new[] { this.f, this.g, this.h }); }
         }
 
         #region Overloaded Operators

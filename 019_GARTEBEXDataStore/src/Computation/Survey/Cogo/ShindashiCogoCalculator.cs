@@ -39,19 +39,19 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             // This is the tolerance used below for the sine of the horizontal difference and of
             // the target elevation. Both angles must have a sine no greater than it and a cosine
             // that is not negative.
-            var margin = Math.Sin(Angle.Revert(AngleUnitType.DecimalSecond, 288000.0).Raw);
+            var margin = Math.Sin(Angle.Revert(AngleUnitType.Second, 288000.0).Raw);
 
-            var xstrDelta = new Angle(face.HorizontalAngle, AngleUnitType.DecimalSecond) - new Angle(angles.HorizontalAngle, AngleUnitType.DecimalSecond);
+            var xstrDelta = new Angle(face.HorizontalAngle, AngleUnitType.Second) - new Angle(angles.HorizontalAngle, AngleUnitType.Second);
             // The horizontal difference is cut to whole seconds before it is converted to radians.
             var lngDelta = (long)xstrDelta.Disp;
-            var rad_Delta = Angle.Revert(AngleUnitType.DecimalSecond, (double)lngDelta).Raw;
+            var rad_Delta = Angle.Revert(AngleUnitType.Second, (double)lngDelta).Raw;
 
             var rad_Delta_Sin = Math.Sin(rad_Delta);
             var rad_Delta_Cos = Math.Cos(rad_Delta);
             // 324000 seconds is 90°, so this turns the zenith angle into an elevation above the
             // horizontal.
-            var lngAngleTgt = 324000L - (long)new Angle(angles.VerticalAngle, AngleUnitType.DecimalSecond).Disp;
-            var rad_AngleTgt = Angle.Revert(AngleUnitType.DecimalSecond, (double)lngAngleTgt).Raw;
+            var lngAngleTgt = 324000L - (long)new Angle(angles.VerticalAngle, AngleUnitType.Second).Disp;
+            var rad_AngleTgt = Angle.Revert(AngleUnitType.Second, (double)lngAngleTgt).Raw;
 
             var tgt_Sin = Math.Sin(rad_AngleTgt);
             var tgt_Cos = Math.Cos(rad_AngleTgt);
@@ -285,8 +285,8 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
         internal static bool rp(Angle ha, Angle va,
             out long lngHa, out long lngVa)
         {
-            lngHa = (long)new Angle(ha, AngleUnitType.DecimalSecond).Disp * 16;
-            lngVa = (long)new Angle(va, AngleUnitType.DecimalSecond).Disp * 16;
+            lngHa = (long)new Angle(ha, AngleUnitType.Second).Disp * 16;
+            lngVa = (long)new Angle(va, AngleUnitType.Second).Disp * 16;
 
             lngVa = (lngVa + 20736000L) % 20736000L;
             if (lngVa == 0 || lngVa == 10368000L)

@@ -5,6 +5,7 @@ using System.Linq;
 using GARTEBEX.DataStore.Computation.Survey.Resection.Math;
 using GARTEBEX.DataStore.Computation.Survey.Resection.Observations;
 using GARTEBEX.DataStore.Computation.Survey.Resection.Unknowns;
+using BaseMatrix = Brimeto.Geodetic.Math.Matrix;
 
 namespace GARTEBEX.DataStore.Computation.Survey.Resection
 {

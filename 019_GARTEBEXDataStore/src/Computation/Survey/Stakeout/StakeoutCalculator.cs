@@ -3,9 +3,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
     using System;
     using System.Linq;
     using GARTEBEX.DataStore.Computation.Data;
-    using GARTEBEX.DataStore.Entity.Device;
     using GARTEBEX.DataStore.Entity.Survey.Stakeout;
-    using GARTEBEX.Model.Device;
     using GARTEBEX.Model.Geometry;
     using GARTEBEX.Model.Raw;
 
@@ -21,7 +19,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="station">機械点の座標3次元ベクトルオブジェクト</param>
         /// <param name="ha">水平角</param>
         /// <param name="zanHa">残水平角</param>
-        public static Direction CalcDirectionHorizontalAngle(Point3 point
+        public static Direction CalcDirectionHorizontalAngle(this Point3 point
          , Point3 station
          , Angle ha, out Angle zanHa)
         {
@@ -42,13 +40,13 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
             {
                 wk = 2 * Math.PI - wk;
                 zanHa = (Angle)wk;
-                dire = StakeoutDefine.Direction == ViewDirection.Machine ?
+                dire = StakeoutDefine.Direction == ViewDirection.FromTarget ?
                     Direction.Right : Direction.Left;
             }
             else
             {
                 zanHa = (Angle)wk;
-                dire = StakeoutDefine.Direction == ViewDirection.Machine ?
+                dire = StakeoutDefine.Direction == ViewDirection.FromTarget ?
                     Direction.Left : Direction.Right;
             }
             // The direction is Just only when the remainder is exactly zero; there is no
@@ -65,7 +63,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="targetHeight">対象高</param>
         /// <param name="va">鉛直角</param>
         /// <param name="zanVa">残鉛直角</param>
-        public static Direction CalcDirectionVerticalAngle(Point3 point
+        public static Direction CalcDirectionVerticalAngle(this Point3 point
          , Point3 station
          , Distance stationHeight
          , Distance targetHeight
@@ -113,7 +111,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="station">機械点の座標3次元ベクトルオブジェクト</param>
         /// <param name="hd">水平距離</param>
         /// <param name="zanHd">残水平距離</param>
-        public static Direction CalcDirectionHorizontalDistance(Point3 point
+        public static Direction CalcDirectionHorizontalDistance(this Point3 point
          , Point3 station
          , Distance hd
          , out Distance zanHd)
@@ -149,7 +147,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="targetHeight">対象高</param>
         /// <param name="vd">鉛直距離</param>
         /// <param name="zanVd">残鉛直距離</param>
-        public static Direction CalcDirectionVerticalDistance(Point3 point
+        public static Direction CalcDirectionVerticalDistance(this Point3 point
             , Point3 station
             , Distance stationHeight
             , Distance targetHeight
@@ -186,7 +184,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="station">機械点の座標3次元ベクトルオブジェクト</param>
         /// <param name="ha">水平角</param>
         /// <param name="zanLr">残LR</param>
-        public static Direction CalcDirectionWidth(Point3 point
+        public static Direction CalcDirectionWidth(this Point3 point
             , Point3 station
             , Angle ha, out Distance zanLr)
         {
@@ -204,12 +202,12 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
             if (zanLr < 0)
             {
                 zanLr = zanLr.Abs();
-                dire = StakeoutDefine.Direction == ViewDirection.Machine ?
+                dire = StakeoutDefine.Direction == ViewDirection.FromTarget ?
                     Direction.Right : Direction.Left;
             }
             else
             {
-                dire = StakeoutDefine.Direction == ViewDirection.Machine ?
+                dire = StakeoutDefine.Direction == ViewDirection.FromTarget ?
                     Direction.Left : Direction.Right;
             }
 
@@ -225,7 +223,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         /// <param name="ha">水平角</param>
         /// <param name="hd">水平距離</param>
         /// <param name="zanFb">残FB</param>
-        public static Direction CalcDirectionDepth(Point3 point
+        public static Direction CalcDirectionDepth(this Point3 point
             , Point3 station
             , Angle ha
             , Distance hd, out Distance zanFb)
@@ -266,11 +264,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
             var _zhy = new Point3(station.X, station.Y, station.Z);
             var _pt = new Point3(point.X, point.Y, point.Z);
             var entity = new Angles(_zhy.CalcHorizontalAngle(_pt), Angle.NaN);
-            // Uses the first interceptor that accepts the value; if none accepts it,
-            // FirstOrDefault gives null.
-            return HasIntercepters<Angles>.Intercepters
-                .Where(x => x.Execute(entity))
-                .FirstOrDefault().Get(entity).HorizontalAngle;
+            return DataIntercepter.Resolve(entity).HorizontalAngle;
         }
         /// <summary>
         /// 鉛直角を算出します。
@@ -288,8 +282,8 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
             var _zhy = new Point3(station.X, station.Y, station.Z);
             var _pt = new Point3(point.X, point.Y, point.Z);
             // A missing Z counts as 0, so the heights are measured from zero.
-            _zhy.Z = stationHeight + (_zhy.HasZ ? _zhy.Z : 0);
-            _pt.Z = targetHeight + (_pt.HasZ ? _pt.Z : 0);
+            _zhy.Z = stationHeight + (_zhy.HasZ ? _zhy.Z : (Distance)0);
+            _pt.Z = targetHeight + (_pt.HasZ ? _pt.Z : (Distance)0);
             return DataIntercepter.Resolve(new Angles(Angle.NaN, _zhy.CalcVerticalAngle(_pt))).VerticalAngle;
         }
         /// <summary>
@@ -319,8 +313,8 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
         {
             var _zhy = new Point3(station.X, station.Y, station.Z);
             var _pt = new Point3(point.X, point.Y, point.Z);
-            _zhy.Z = stationHeight + (_zhy.HasZ ? _zhy.Z : 0);
-            _pt.Z = targetHeight + (_pt.HasZ ? _pt.Z : 0);
+            _zhy.Z = stationHeight + (_zhy.HasZ ? _zhy.Z : (Distance)0);
+            _pt.Z = targetHeight + (_pt.HasZ ? _pt.Z : (Distance)0);
             return _zhy.CalcVerticalDistance(_pt);
         }
     }

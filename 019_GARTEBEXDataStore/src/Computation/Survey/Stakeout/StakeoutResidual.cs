@@ -1,7 +1,6 @@
 namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
 {
     using GARTEBEX.DataStore.Computation.Data;
-    using GARTEBEX.DataStore.Entity.Device;
     using GARTEBEX.DataStore.Entity.Survey.Stakeout;
     using GARTEBEX.Model.Raw;
 

@@ -17,7 +17,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
         public static Angle CalcJosu(this TsuikaiPointEntity point)
         {
             // 細部以外は条件確認
-            if (point.PointType != TsuikaiPointType.SaiBou)
+            if (point.PointType != TsuikaiPointType.Genkyo)
             {
                 if (point.Condition == null || point.Condition.VerticalCount == TsuikaiCount.None)
                     return Angle.NaN;
@@ -35,13 +35,13 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             if (josu < 2 * Math.PI)
                 josu -= 2 * Math.PI;
 
-            return josu;
+            return (Angle)josu;
         }
 
         public static Angle CalcDirectionAngle(this TsuikaiPointEntity point, TsuikaiMeasurementType measurementType)
         {
-            // Detail points (SaiBou) never get direction angles.
-            if (point.PointType == TsuikaiPointType.SaiBou)
+            // Detail points (Genkyo) never get direction angles.
+            if (point.PointType == TsuikaiPointType.Genkyo)
                 return Angle.NaN;
 
             // First face-right readings are always evaluated. Other readings are only evaluated if
@@ -106,7 +106,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             if (@base < -Math.PI)
                 diff -= 2 * Math.PI;
 
-            return diff;
+            return (Angle)diff;
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
         /// <returns></returns>
         public static Angle CalcKakusa(this TsuikaiPointEntity point, Angle har, Angle haL)
         {
-            if (point.PointType == TsuikaiPointType.SaiBou)
+            if (point.PointType == TsuikaiPointType.Genkyo)
                 return Angle.NaN;
 
             if (Angle.IsNaN(har) || Angle.IsNaN(haL))
@@ -134,7 +134,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             if (kakusa < 2 * Math.PI && kakusa > Math.PI)
                 kakusa -= 2 * Math.PI;
 
-            return kakusa;
+            return (Angle)kakusa;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
         /// <returns></returns>
         public static Angle CalcBaikaku(this TsuikaiPointEntity point, Angle har, Angle haL)
         {
-            if (point.PointType == TsuikaiPointType.SaiBou)
+            if (point.PointType == TsuikaiPointType.Genkyo)
                 return Angle.NaN;
 
             if (Angle.IsNaN(har) || Angle.IsNaN(haL))
@@ -161,7 +161,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             if (baikaku < 2 * Math.PI && baikaku > Math.PI)
                 baikaku -= 2 * Math.PI;
 
-            return baikaku;
+            return (Angle)baikaku;
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
         /// </summary>
         public static Angle CalcKansokusa(this TsuikaiPointEntity point)
         {
-            if (point.PointType == TsuikaiPointType.SaiBou)
+            if (point.PointType == TsuikaiPointType.Genkyo)
                 return Angle.NaN;
 
             var kakusa1 = point.Kakusa1;
@@ -192,7 +192,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                 min = Math.Min(min, kakusa3.Raw);
             }
 
-            return max - min;
+            return (Angle)(max - min);
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
         /// <returns></returns>
         public static Angle CalcBaikakusa(this TsuikaiPointEntity point)
         {
-            if (point.PointType == TsuikaiPointType.SaiBou)
+            if (point.PointType == TsuikaiPointType.Genkyo)
                 return Angle.NaN;
 
             var baikaku1 = point.Baikaku1.Raw;
@@ -236,7 +236,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                 min = Math.Min(min, baikaku3);
             }
 
-            return max - min;
+            return (Angle)(max - min);
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                     theba = double.NaN;
                     break;
             }
-            return theba;
+            return (Angle)theba;
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                 var r = r1.SlopeDistance.Comp;
                 var l = l1.SlopeDistance.Comp;
 
-                return Math.Abs(r - l);
+                return (Distance)Math.Abs(r - l);
             }
 
             return Distance.NaN;

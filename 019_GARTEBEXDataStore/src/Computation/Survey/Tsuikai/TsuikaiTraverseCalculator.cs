@@ -7,7 +7,6 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
     using GARTEBEX.DataStore.Entity.Survey.Tsuikai;
     using GARTEBEX.Model.Geometry;
     using GARTEBEX.Model.Raw;
-    using GARTEBEX.Model.Runtime;
 
     /// <summary>
     /// 追加点観測トラバース計算処理を表します。
@@ -60,7 +59,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                     // When a setup has several foresight observations, the station-assign option
                     // picks the first or the last one.
                     data.Add(new TsuikaiTraverseData(
-                        collection.StationAssign == TsuikaiStationAssign.First ?
+                        collection.StationAssign == TsuikaiStationAssign.FirstSurveyedPoint ?
                         foresightObserves.First() :
                         foresightObserves.Last()));
 
@@ -106,7 +105,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             var alpha = (Angle)0;
             var init_kaku_sv = false;
             var arrowPointKou = Point3.Empty;
-            Distance todal_kyori = 0;
+            Distance todal_kyori = (Distance)0;
             for (int i = 0; i < data.Count; i++)
             {
                 var haFore = data[i].HorizontalAngle;

@@ -86,9 +86,9 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             var sDistRemeasLeft = this.Entity.SearchMeasurementInternal(TsuikaiMeasurementType.Remeasure_1L);
             if (sDistMeasRight != null && sDistMeasRight.HasSlopeDistance) fone.Add(sDistMeasRight.SlopeDistance.Raw);
             if (sDistRemeasLeft != null && sDistRemeasLeft.HasSlopeDistance) fone.Add(sDistRemeasLeft.SlopeDistance.Raw);
-            if (fone.Count > 1) return fone.Average();
-            else if (fone.Count == 1) return fone[0];
-            else return 0;
+            if (fone.Count > 1) return (Distance)fone.Average();
+            else if (fone.Count == 1) return (Distance)fone[0];
+            else return (Distance)0;
         }
 
         /// <summary>

@@ -63,9 +63,9 @@ namespace GARTEBEX.DataStore.Entity.Survey.Kyokai
         /// </summary>
         public Distance Constant
         {
-            // Returns a new Distance built from ManagedConstant with DistanceUnitType.Default, so
+            // Returns a new Distance built from ManagedConstant with the default unit Distance.Unit, so
             // callers get the constant in the default unit rather than the stored instance.
-            get { return new Distance(ManagedConstant, DistanceUnitType.Default); }
+            get { return new Distance(ManagedConstant, Distance.Unit); }
         }
 
         #endregion

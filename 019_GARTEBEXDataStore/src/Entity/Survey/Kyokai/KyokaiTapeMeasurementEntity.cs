@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using LiteDB;
 using GARTEBEX.Core;
 using GARTEBEX.DataStore.Computation.Correction;
-using GARTEBEX.DataStore.Controller;
-using GARTEBEX.DataStore.DocumentMapping;
 using GARTEBEX.DataStore.Entity.Correction;
 using GARTEBEX.Model.Raw;
 

@@ -185,7 +185,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				ProjectManager.Update();
 
 				//--> 最終コレクション
-				surveyCollectionRef[nameof(ProjectCollectionRefEntity.LastOdanCollection)] = entity.Id;
+				surveyCollectionRef[SurveyCollectionRef.LastOdanCollectionKey] = entity.Id;
 				SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, surveyCollectionRef);
 
 				//--> トランザクション成功
@@ -323,7 +323,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 			var time = DateTime.Now;
 
 			var refc = SurveyCollectionRef.GetDocument(ProjectManager.ProjectDB);
-			var info = (string)refc[nameof(ProjectCollectionRefEntity.LastOdanCollection)];
+			var info = (string)refc[SurveyCollectionRef.LastOdanCollectionKey];
 			// An empty or missing pointer yields null instead of a lookup.
 			var doc = !string.IsNullOrEmpty(info) ? ProjectManager.ProjectDB.FindById<OdanEntityCollection>(info) : null;
 
@@ -411,7 +411,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				var last = ProjectManager.ProjectDB.Find<OdanEntityCollection>(
 					x => !x[nameof(OdanEntityCollection.Deleted)].AsBoolean, Extensions.FindOrder.Created)
 					.LastOrDefault();
-				surveyCollectionRef[nameof(ProjectCollectionRefEntity.LastOdanCollection)] = last != null ? last["_id"].AsString : string.Empty;
+				surveyCollectionRef[SurveyCollectionRef.LastOdanCollectionKey] = last != null ? last["_id"].AsString : string.Empty;
 				SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, surveyCollectionRef);
 
 				var ms = (DateTime.Now - time).TotalMilliseconds;
@@ -762,7 +762,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				var last = ProjectManager.ProjectDB.Find<OdanEntityCollection>(
 					x => !x[nameof(OdanEntityCollection.Deleted)].AsBoolean, Extensions.FindOrder.Created)
 					.LastOrDefault();
-				surveyCollectionRef[nameof(ProjectCollectionRefEntity.LastOdanCollection)] = last != null ? last["_id"].AsString : string.Empty;
+				surveyCollectionRef[SurveyCollectionRef.LastOdanCollectionKey] = last != null ? last["_id"].AsString : string.Empty;
 				SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, surveyCollectionRef);
 
 				var ms = (DateTime.Now - time).TotalMilliseconds;
@@ -816,7 +816,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				throw new InvalidOperationException("データベースが初期化されていません。");
 
 			//--> 例外
-			if (!GARTEBEX.Core.ProjectManager.IsOpened)
+			if (!ProjectManager.IsOpened)
 				throw new InvalidOperationException("プロジェクトが開かれていません。");
 		}
 

@@ -242,7 +242,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
                 {
                     // Loaded once and cached; later database changes made outside AddMeasurement
                     // are not reflected in this list.
-                    _measurements = this.GetMeasurementsByReferenceId<OdanMeasurementEntity>();
+                    _measurements = ProjectManager.ProjectDB.Find<OdanMeasurementEntity>(x => x["ReferenceId"].AsString == Id, Extensions.FindOrder.Created).ToObject<OdanMeasurementEntity>();
                 }
 
                 return _measurements;

@@ -1,5 +1,4 @@
 using LiteDB;
-using GARTEBEX.Model.Segis;
 using System;
 using System.Text;
 

@@ -90,9 +90,12 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				{
 					// Soft-deleted points are filtered out here, and each loaded point is linked
 					// back to this setup so it does not have to look the setup up again.
-					var pointsOfTotalStation = ProjectManager.ProjectDB.Find<OdanPointTotalStationEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointTotalStationEntity>().Where(x => !x.Deleted).ForEach(x => x.InternalSetup = this);
-					var pointsOfPole = ProjectManager.ProjectDB.Find<OdanPointPoleEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointPoleEntity>().Where(x => !x.Deleted).ForEach(x => x.InternalSetup = this);
-					var pointsOfLevel = ProjectManager.ProjectDB.Find<OdanPointLevelEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointLevelEntity>().Where(x => !x.Deleted).ForEach(x => x.InternalSetup = this);
+					var pointsOfTotalStation = ProjectManager.ProjectDB.Find<OdanPointTotalStationEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointTotalStationEntity>().Where(x => !x.Deleted).ToList();
+					pointsOfTotalStation.ForEach(x => x.InternalSetup = this);
+					var pointsOfPole = ProjectManager.ProjectDB.Find<OdanPointPoleEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointPoleEntity>().Where(x => !x.Deleted).ToList();
+					pointsOfPole.ForEach(x => x.InternalSetup = this);
+					var pointsOfLevel = ProjectManager.ProjectDB.Find<OdanPointLevelEntity>(x => x["SetupId"].AsString == this.Id).ToObject<OdanPointLevelEntity>().Where(x => !x.Deleted).ToList();
+					pointsOfLevel.ForEach(x => x.InternalSetup = this);
 					this._observations = pointsOfTotalStation.Concat(pointsOfPole.Cast<IOdanPointEntity>()).Concat(pointsOfLevel.Cast<IOdanPointEntity>()).ToList();
 				}
 				// A new sorted list is returned on every read, so callers cannot change the cached
@@ -320,7 +323,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				throw new ArgumentNullException(nameof(observation));
 			// Points that were never stored, or that belong to another setup, are rejected before
 			// any transaction is opened.
-			if (!(observation is BaseEntity baseEntity) || !baseEntity.Document.IsNotNull() || !this.Observations.Contains(observation))
+			if (!(observation is BaseEntity baseEntity) || baseEntity.Document == null || !this.Observations.Contains(observation))
 				throw new ItemNotFoundException("コレクション内に存在しない項目が含まれています。");
 
 			Boolean transaction = false;
@@ -385,7 +388,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				this._lineChecker = null;
 				// The setup record is written only once it has a backing document; the section is
 				// updated either way.
-				if (this.Document.IsNotNull())
+				if (this.Document != null)
 				{
 					this.ModifiedUtc = DateTime.UtcNow.Ticks;
 					ProjectManager.ProjectDB.Upsert(this);
@@ -431,7 +434,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
 				ProjectManager.ProjectDB.Insert(lineChecker);
 				this.LineCheckerId = lineChecker.Id;
 				this._lineChecker = lineChecker;
-				if (this.Document.IsNotNull())
+				if (this.Document != null)
 				{
 					this.ModifiedUtc = DateTime.UtcNow.Ticks;
 					ProjectManager.ProjectDB.Upsert(this);

@@ -149,7 +149,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Point
                 // 座標データを初期化
                 newCollection._data = new List<PointSurveyPointEntity>();
 
-                collectionRef[nameof(SurveyCollectionRef.LastPointSurveyCollection)] = newCollection.Id;
+                collectionRef[SurveyCollectionRef.LastPointSurveyCollectionKey] = newCollection.Id;
                 SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, collectionRef);
 
                 // コミット
@@ -294,7 +294,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Point
 
             // ドキュメントを探索
             BsonDocument ret = null;
-            var collectionId = collectionRef[nameof(SurveyCollectionRef.LastPointSurveyCollection)].AsString;
+            var collectionId = collectionRef[SurveyCollectionRef.LastPointSurveyCollectionKey].AsString;
             if (!string.IsNullOrEmpty(collectionId))
             {
                 ret = ProjectManager.ProjectDB.FindById<PointSurveyCollection>(collectionId);
@@ -378,7 +378,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Point
                 // The last-used set becomes the newest active set by creation order; if none
                 // remain, the id is the empty string and Last returns null.
                 var last = ProjectManager.ProjectDB.Find<PointSurveyCollection>(x => !x["Deleted"].AsBoolean, FindOrder.Created).LastOrDefault();
-                collectionRef[nameof(SurveyCollectionRef.LastPointSurveyCollection)] = last != null ? last["_id"].AsString : string.Empty;
+                collectionRef[SurveyCollectionRef.LastPointSurveyCollectionKey] = last != null ? last["_id"].AsString : string.Empty;
                 SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, collectionRef);
 
                 var timeSpan = (DateTime.Now - startDateTime).TotalMilliseconds;
@@ -610,7 +610,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Point
                 // Restoring does not make a restored set the last-used one; the newest active set
                 // by creation order is chosen again.
                 var last = ProjectManager.ProjectDB.Find<PointSurveyCollection>(x => !x["Deleted"].AsBoolean, FindOrder.Created).LastOrDefault();
-                collectionRef[nameof(SurveyCollectionRef.LastPointSurveyCollection)] = last != null ? last["_id"].AsString : string.Empty;
+                collectionRef[SurveyCollectionRef.LastPointSurveyCollectionKey] = last != null ? last["_id"].AsString : string.Empty;
                 SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, collectionRef);
 
                 var timeSpan = (DateTime.Now - startDateTime).TotalMilliseconds;

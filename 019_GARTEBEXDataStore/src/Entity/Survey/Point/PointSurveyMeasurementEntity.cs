@@ -2,7 +2,6 @@ using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Entity.Point;
 using System;
 using System.Data;
-using static GARTEBEX.DataStore.Entity.Extensions;
 
 namespace GARTEBEX.DataStore.Entity.Survey.Point
 {

@@ -187,7 +187,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         /// <returns>最適化に成功したかどうかを示す値。</returns>
         internal static bool Optimize()
         {
-            Log.Write(LogLevel.DEBUG, "StakeoutPlanCollection::Optimize()");
+            Log.Write(LogLevel.Debug, "StakeoutPlanCollection::Optimize()");
 
             CheckState();
 
@@ -214,14 +214,14 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                     .TotalMilliseconds;
 
                 Log.Write(
-                    LogLevel.DEBUG,
+                    LogLevel.Debug,
                     $"Optimize successfully. (in {v} ms)");
 
                 if (fg)
                     ProjectManager.ProjectDB.Commit();
             } catch (Exception ex)
             {
-                Log.Write(LogLevel.ERROR, "Failed to optimize.", ex);
+                Log.Write(LogLevel.Error, "Failed to optimize.", ex);
 
                 if (fg)
                     ProjectManager.ProjectDB.Rollback();
@@ -256,7 +256,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                 .TotalMilliseconds;
 
             Log.Write(
-                LogLevel.DEBUG,
+                LogLevel.Debug,
                 $"StakeoutEntityCollection::All() in {v} ms");
 
             return arr;
@@ -278,7 +278,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         /// <returns>削除が行われたかどうかを示す値。</returns>
         public static bool Delete(IWorkCollection collection)
         {
-            return DeleteMany(new Entity.IWorkCollection[] { collection });
+            return DeleteMany(new IWorkCollection[] { collection });
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         /// <returns>削除が行われたかどうかを示す値。</returns>
         private static bool DeleteMany(IEnumerable<IWorkCollection> collections)
         {
-            Log.Write(LogLevel.DEBUG, $"StakeoutPlanCollection::Delete()");
+            Log.Write(LogLevel.Debug, $"StakeoutPlanCollection::Delete()");
 
             CheckState();
 
@@ -360,14 +360,14 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                     .TotalMilliseconds;
 
                 Log.Write(
-                    LogLevel.DEBUG,
+                    LogLevel.Debug,
                     $"{cnt} collections removed successfully. (in {v} ms)");
 
                 if (fg)
                     ProjectManager.ProjectDB.Commit();
             } catch (Exception ex)
             {
-                Log.Write(LogLevel.ERROR, "Failed to remove collections.", ex);
+                Log.Write(LogLevel.Error, "Failed to remove collections.", ex);
 
                 if (fg)
                     ProjectManager.ProjectDB.Rollback();
@@ -621,7 +621,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                 .TotalMilliseconds;
 
             Log.Write(
-                LogLevel.DEBUG,
+                LogLevel.Debug,
                 $"StakeoutPlanCollection::TrashAll() in {v} ms");
 
             return arr;
@@ -642,7 +642,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         /// <param name="collection">復元を行うコレクション。</param>
         public static bool Restore(IWorkCollection collection)
         {
-            return RestoreMany(new Entity.IWorkCollection[] { collection });
+            return RestoreMany(new IWorkCollection[] { collection });
         }
 
         /// <summary>
@@ -679,7 +679,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         /// <returns>復元が行われたかどうかを示す値。</returns>
         private static bool RestoreMany(IEnumerable<IWorkCollection> collections)
         {
-            Log.Write(LogLevel.DEBUG, $"StakeoutPlanCollection::Restore()");
+            Log.Write(LogLevel.Debug, $"StakeoutPlanCollection::Restore()");
 
             CheckState();
 
@@ -721,14 +721,14 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                     .TotalMilliseconds;
 
                 Log.Write(
-                    LogLevel.DEBUG,
+                    LogLevel.Debug,
                     $"{cnt} collections restores successfully. (in {v} ms)");
 
                 if (fg)
                     ProjectManager.ProjectDB.Commit();
             } catch (Exception ex)
             {
-                Log.Write(LogLevel.ERROR, "Failed to restore collections.", ex);
+                Log.Write(LogLevel.Error, "Failed to restore collections.", ex);
 
                 if (fg)
                     ProjectManager.ProjectDB.Rollback();

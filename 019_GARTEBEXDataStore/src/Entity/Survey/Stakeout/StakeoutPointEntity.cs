@@ -2,7 +2,6 @@ using LiteDB;
 using GARTEBEX.Core;
 using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Computation.Survey.Stakeout;
-using GARTEBEX.DataStore.Computation.Target;
 using GARTEBEX.DataStore.Entity.Point;
 using GARTEBEX.DataStore.Computation;
 using GARTEBEX.DataStore.Entity.Station;

@@ -10,6 +10,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         Half,
         One,
         Two,
-        Three
+        Three,
+        None = -1
     }
 }

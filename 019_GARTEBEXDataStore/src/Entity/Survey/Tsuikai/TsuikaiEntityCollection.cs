@@ -317,7 +317,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
             }
             catch (Exception ex)
             {
-                Log.Write(LogLevel.Danger, $"Failed to optimize.", ex);
+                Log.Write(LogLevel.Error, $"Failed to optimize.", ex);
                 if (inTrans) ProjectManager.ProjectDB.Rollback();
                 return false;
             }
@@ -468,7 +468,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
             }
             catch (Exception ex)
             {
-                Log.Write(LogLevel.Danger, $"Failed to remove collections.", ex);
+                Log.Write(LogLevel.Error, $"Failed to remove collections.", ex);
                 if (inTrans) ProjectManager.ProjectDB.Rollback();
                 return false;
             }
@@ -1075,7 +1075,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
             }
             catch (Exception ex)
             {
-                Log.Write(LogLevel.Danger, $"Failed to restore collections.", ex);
+                Log.Write(LogLevel.Error, $"Failed to restore collections.", ex);
                 if (inTrans) ProjectManager.ProjectDB.Rollback();
                 return false;
             }

@@ -16,6 +16,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         Remeasure_2L,
         Remeasure_2r,
         Remeasure_3r,
-        Remeasure_3L
+        Remeasure_3L,
+        Undefined
     }
 }

@@ -227,7 +227,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Kyokai
 
 			var range = export.Condition.Range;
 			var distance = new Distance(export.Condition.Fixed, DistanceUnitType.Meter);
-			var temperature = new Temperature(export.Condition.Temperature, TemperatureUnitType.Celcius);
+			var temperature = new Temperature(export.Condition.Temperature, TemperatureUnitType.Celsius);
 			var constant = new Distance(export.Condition.Constant, DistanceUnitType.Millimeter);
 			var expansion = export.Condition.Expansion;
 			// The fixed columns here are range width 4, tp width 8 with 6 decimals, and hp width 8
@@ -358,7 +358,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Kyokai
 			var m = obs.GetMeasurements().Last();
 			var hta = new Distance(m.HeightA, DistanceUnitType.Meter);
 			var htb = new Distance(m.HeightB, DistanceUnitType.Meter);
-			var t = new Temperature(m.Temperature, TemperatureUnitType.Celcius);
+			var t = new Temperature(m.Temperature, TemperatureUnitType.Celsius);
 			var hd = new Distance(m.Distance, DistanceUnitType.Meter);
 			var ptA = GetPoint(obs.NoA, obs.NameA, pointList);
 			var ptB = GetPoint(obs.NoB, obs.NameB, pointList);

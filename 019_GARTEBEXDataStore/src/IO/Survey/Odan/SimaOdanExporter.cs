@@ -1,9 +1,7 @@
 using GARTEBEX.Core;
-using GARTEBEX.DataStore.Entity.IO;
 using GARTEBEX.DataStore.Entity.Setting;
 using GARTEBEX.DataStore.Entity.Survey;
 using GARTEBEX.DataStore.Entity.Survey.Odan;
-using GARTEBEX.Model.Extension;
 using GARTEBEX.Model.Geometry;
 using GARTEBEX.Model.Raw;
 using GARTEBEX.Model.Unit;
@@ -191,17 +189,17 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
 
                             // L01
                             var no = entity.CreateName(section.AdditionalDistance);
-                            var add = new Distance(section.AdditionalDistance, DistanceUnitType.센티미터);
+                            var add = new Distance(section.AdditionalDistance, DistanceUnitType.Centimeter);
                             // The center is the key-in point with the smallest absolute cross
                             // distance. On a tie, OrderBy is stable, so the first of the tied
                             // points wins. First() requires at least one key-in, which the check
                             // above guarantees.
                             _center = section.Keyins.OrderBy(x => x.Distance.Abs()).First();
-                            var top = new Distance(_center.Height, DistanceUnitType.센티미터);
+                            var top = new Distance(_center.Height, DistanceUnitType.Centimeter);
                             // The bottom is the height plus the pile length. For example, a height
                             // of 1.2 with a pile length of 0.8 gives 2.0.
-                            var bottom = new Distance(_center.Height + _center.PileLength, DistanceUnitType.센티미터);
-                            var cross = new Distance(_center.Distance, DistanceUnitType.센티미터);
+                            var bottom = new Distance(_center.Height + _center.PileLength, DistanceUnitType.Centimeter);
+                            var cross = new Distance(_center.Distance, DistanceUnitType.Centimeter);
                             sw.WriteLineAndLog($"L01,{no},{add:F3},{top:F3},{bottom:F3},{cross:F3},1,", NewLineCode);
 
                             // L02
@@ -216,8 +214,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
                             // L03
                             int temperature = (int)section.SurveyInfo.WeatherState + 1;
                             int wind = (int)section.SurveyInfo.WindState + 1;
-                            var ptemp = new Temperature(section.SurveyInfo.Temperature, TemperatureUnitType.섭씨);
-                            var ppress = new Pressure(section.SurveyInfo.Pressure, PressureUnitType.hPa);
+                            var ptemp = new Temperature(section.SurveyInfo.Temperature, TemperatureUnitType.Celsius);
+                            var ppress = new Pressure(section.SurveyInfo.Pressure, PressureUnitType.Hectopascal);
                             sw.WriteLineAndLog($"L03,{temperature},{wind},{ptemp:F1},{ppress:F2},2,", NewLineCode);
 
                             // Setup records go out in stored order, and each one is followed by
@@ -247,12 +245,12 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
                                 continue;
 
                             var no = entity.CreateName(section.AdditionalDistance);
-                            var add = new Distance(section.AdditionalDistance, DistanceUnitType.센티미터);
+                            var add = new Distance(section.AdditionalDistance, DistanceUnitType.Centimeter);
                             // This is the same center rule as _center, computed again locally for
                             // the result file.
                             var center = section.Keyins.OrderBy(x => x.Distance.Abs()).First();
-                            var top = new Distance(center.Height, DistanceUnitType.센티미터);
-                            var bottom = new Distance(center.Height + center.PileLength, DistanceUnitType.센티미터);
+                            var top = new Distance(center.Height, DistanceUnitType.Centimeter);
+                            var bottom = new Distance(center.Height + center.PileLength, DistanceUnitType.Centimeter);
                             rsw.WriteLineAndLog($"I01,{no},{add:F3},{top:F3},{bottom:F3},", NewLineCode);
 
                             // Points are merged into one left-to-right sequence. Each left point
@@ -280,10 +278,10 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
                             foreach (var point in rights)
                             {
                                 var p3 = point.ToPoint3();
-                                var x = new Distance(p3.X, DistanceUnitType.센티미터);
+                                var x = new Distance(p3.X, DistanceUnitType.Centimeter);
                                 // The X coordinate is the offset and the Z coordinate is the
                                 // height. Y is not written.
-                                var y = new Distance(p3.Z, DistanceUnitType.센티미터);
+                                var y = new Distance(p3.Z, DistanceUnitType.Centimeter);
                                 rsw.WriteLineAndLog($"I02,{ReplaceInvalidChar(point.Name)},{x:F3},{y:F3},", NewLineCode);
                             }
                         }
@@ -330,9 +328,9 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
             // Only the last measurement is exported. Last() throws on an empty list, which fails
             // the whole export.
             var last = obsLevel.Measurements.Last();
-            var hd = new Distance(last.HorizontalDistance, DistanceUnitType.센티미터);
-            var vd = new Distance(last.VerticalDistance, DistanceUnitType.센티미터);
-            var dist = new Distance(obsLevel.PileLength, DistanceUnitType.센티미터);
+            var hd = new Distance(last.HorizontalDistance, DistanceUnitType.Centimeter);
+            var vd = new Distance(last.VerticalDistance, DistanceUnitType.Centimeter);
+            var dist = new Distance(obsLevel.PileLength, DistanceUnitType.Centimeter);
             string name = ReplaceInvalidChar(obsLevel.Name);
             string memo = ReplaceInvalidChar(obsLevel.Memo);
             int continuas = obsLevel.IsContinuas ? 1 : 0;
@@ -355,8 +353,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
 
             int direction = obsPole.Direction == OdanPointDirection.Right ? 2 : 1;
             var last = obsPole.Measurements.Last();
-            var hd = new Distance(last.HorizontalDistance, DistanceUnitType.센티미터);
-            var vd = new Distance(last.VerticalDistance, DistanceUnitType.센티미터);
+            var hd = new Distance(last.HorizontalDistance, DistanceUnitType.Centimeter);
+            var vd = new Distance(last.VerticalDistance, DistanceUnitType.Centimeter);
             string name = ReplaceInvalidChar(obsPole.Name);
             string memo = ReplaceInvalidChar(obsPole.Memo);
             int continuas = obsPole.IsContinuas ? 1 : 0;
@@ -376,11 +374,11 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
 
             int direction = obsTs.Direction == OdanPointDirection.Right ? 2 : 1;
             var last = obsTs.Measurements.Last();
-            var sd = new Distance(last.SlopeDistance, DistanceUnitType.센티미터);
+            var sd = new Distance(last.SlopeDistance, DistanceUnitType.Centimeter);
             var ha = new Angle(last.HorizontalAngle, AngleUnitType.Radian);
             var va = new Angle(last.VerticalAngle, AngleUnitType.Radian);
-            var th = new Distance(last.Target.Height, DistanceUnitType.센티미터);
-            var dist = new Distance(obsTs.PileLength, DistanceUnitType.센티미터);
+            var th = new Distance(last.Target.Height, DistanceUnitType.Centimeter);
+            var dist = new Distance(obsTs.PileLength, DistanceUnitType.Centimeter);
             string name = ReplaceInvalidChar(obsTs.Name);
             string memo = ReplaceInvalidChar(obsTs.Memo);
             int continuas = obsTs.IsContinuas ? 1 : 0;
@@ -407,22 +405,22 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
 
             // Distance, bottom and cross values stay NaN unless the backsight is a key-in point.
             // Only kinds 1 and 3 carry those values.
-            var stationD = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationT = new Distance(setup.Height, DistanceUnitType.센티미터);
-            var stationB = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationA = new Distance(double.NaN, DistanceUnitType.센티미터);
+            var stationD = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationT = new Distance(setup.Height, DistanceUnitType.Centimeter);
+            var stationB = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationA = new Distance(double.NaN, DistanceUnitType.Centimeter);
             if (kind == 1)
             {
-                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(_center.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(_center.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(_center.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(_center.Distance, DistanceUnitType.Centimeter);
             }
             else if (kind == 3)
             {
                 var tentity = (setup.Backsight as OdanPointKeyinEntity);
-                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(tentity.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(tentity.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(tentity.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(tentity.Distance, DistanceUnitType.Centimeter);
             }
             sw.WriteLineAndLog($"L07,{kind},{ReplaceInvalidChar(setup.Backsight.Name)},{stationD:F3},{stationT:F3},{stationB:F3},{stationA:F3},1,",
                                NewLineCode);
@@ -456,25 +454,25 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
             // The setup record carries the backsight's own measurement: slope distance, both
             // angles and target height.
             var measurement = setup.Measurement;
-            var stationD = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationS = new Distance(measurement.SlopeDistance, DistanceUnitType.센티미터);
+            var stationD = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationS = new Distance(measurement.SlopeDistance, DistanceUnitType.Centimeter);
             var stationH = new Angle(measurement.HorizontalAngle, AngleUnitType.Radian);
             var stationV = new Angle(measurement.VerticalAngle, AngleUnitType.Radian);
-            var stationT = new Distance(measurement.Target.Height, DistanceUnitType.센티미터);
-            var stationB = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationA = new Distance(double.NaN, DistanceUnitType.센티미터);
+            var stationT = new Distance(measurement.Target.Height, DistanceUnitType.Centimeter);
+            var stationB = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationA = new Distance(double.NaN, DistanceUnitType.Centimeter);
             if (kind == 1)
             {
-                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(_center.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(_center.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(_center.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(_center.Distance, DistanceUnitType.Centimeter);
             }
             else if (kind == 3)
             {
                 var tentity = (setup.Backsight as OdanPointKeyinEntity);
-                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(tentity.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(tentity.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(tentity.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(tentity.Distance, DistanceUnitType.Centimeter);
             }
             sw.WriteLineAndLog($"L14,{kind},{ReplaceInvalidChar(setup.Backsight.Name)},{stationD:F3},{stationS:F3},{stationH.ToDoubleString():F4},{stationV.ToDoubleString():F4},{stationT:F3},{stationB:F3},{stationA:F3},1,",
                                NewLineCode);
@@ -505,22 +503,22 @@ namespace GARTEBEX.DataStore.IO.Survey.Odan
             else
                 kind = _tpLinks.IndexOf(setup.Station) + BaseTpLinkNo;
 
-            var stationD = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationT = new Distance(setup.Height, DistanceUnitType.센티미터);
-            var stationB = new Distance(double.NaN, DistanceUnitType.센티미터);
-            var stationA = new Distance(double.NaN, DistanceUnitType.센티미터);
+            var stationD = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationT = new Distance(setup.Height, DistanceUnitType.Centimeter);
+            var stationB = new Distance(double.NaN, DistanceUnitType.Centimeter);
+            var stationA = new Distance(double.NaN, DistanceUnitType.Centimeter);
             if (kind == 1)
             {
-                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(_center.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(_center.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(_center.PileLength + _center.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(_center.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(_center.Distance, DistanceUnitType.Centimeter);
             }
             else if (kind == 3)
             {
                 var tentity = (setup.Station as OdanPointKeyinEntity);
-                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.센티미터);
-                stationB = new Distance(tentity.PileLength, DistanceUnitType.센티미터);
-                stationA = new Distance(tentity.Distance, DistanceUnitType.센티미터);
+                stationD = new Distance(tentity.PileLength + tentity.Height, DistanceUnitType.Centimeter);
+                stationB = new Distance(tentity.PileLength, DistanceUnitType.Centimeter);
+                stationA = new Distance(tentity.Distance, DistanceUnitType.Centimeter);
             }
             sw.WriteLineAndLog($"L13,{kind},{ReplaceInvalidChar(setup.Station.Name)},{stationD:F3},{stationT:F3},{stationB:F3},{stationA:F3},1,",
                                NewLineCode);

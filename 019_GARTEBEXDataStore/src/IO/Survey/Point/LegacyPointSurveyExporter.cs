@@ -145,7 +145,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
             }
             catch (Exception ex)
             {
-                GARTEBEX.Core.Log.Write(LogLevel.Info, $"{Format} export failed.", ex);
+                Log.Write(LogLevel.Info, $"{Format} export failed.", ex);
                 // On any failure the partly written file is deleted and the exception is logged,
                 // not rethrown. The caller then receives an empty list.
                 if (file.Exists)
@@ -318,15 +318,15 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
                 // The survey's own temperature and pressure are the defaults; a weather correction
                 // on the measurement overrides all three.
                 t = new Temperature(collection.SurveyInfo.Temperature, TemperatureUnitType.Celsius);
-                phpa = new Pressure(collection.SurveyInfo.Pressure, PressureUnitType.hPa);
+                phpa = new Pressure(collection.SurveyInfo.Pressure, PressureUnitType.Hectopascal);
                 // mmHg is converted from the hPa value so the two stay consistent.
-                pmmhg = new Pressure(phpa, PressureUnitType.mmHg);
+                pmmhg = new Pressure(phpa, PressureUnitType.MillimetersOfMercury);
                 if (m.Corrections.Any(x => x is WeatherCorrection))
                 {
                     var weather = m.Corrections.First(x => x is WeatherCorrection) as WeatherCorrection;
                     t = new Temperature(weather.LocalTemperature.Raw, TemperatureUnitType.Celsius);
-                    phpa = new Pressure(weather.LocalPressure.Raw, PressureUnitType.hPa);
-                    pmmhg = new Pressure(weather.LocalPressure.Raw, PressureUnitType.mmHg);
+                    phpa = new Pressure(weather.LocalPressure.Raw, PressureUnitType.Hectopascal);
+                    pmmhg = new Pressure(weather.LocalPressure.Raw, PressureUnitType.MillimetersOfMercury);
                 }
             }
         }
@@ -351,8 +351,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
             // 視準ブロック行２
             WriteSokuten(back, sw, false);
             // 視準ブロック行３
-            Distance slopeDistance = 0, horizontalDistance = 0, elvationGap = 0, overlap = 0;
-            Distance reflectorHeight = 0;
+            Distance slopeDistance = (Distance)0, horizontalDistance = (Distance)0, elvationGap = (Distance)0, overlap = (Distance)0;
+            Distance reflectorHeight = (Distance)0;
             // measureCount is 1 when called from WriteKikai, so this reads the first point of the
             // group. That is the same point written as the backsight line just above.
             var entity = writeData.ElementAt(measureCount - 1).Measurements.Last();
@@ -372,12 +372,12 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
             var hAngle = station.CalcHorizontalAngle(backsight).Positive();
             if (Angle.IsNaN(hAngle))
             {
-                hAngle = new Angle(0d, AngleUnitType.Asec);
+                hAngle = new Angle(0d, AngleUnitType.Dms);
             }
             hAngle = HorizontalZeroOffset(hAngle, station, backsight);
             // The dummy sighting is level: it uses π/2 when zenith is zero, otherwise 0.
             double vAngleRaw = VerticalZero == AngleZeroDirection.ZenithZero ? Math.PI / 2d : 0d;
-            var vAngle = new Angle(vAngleRaw, AngleUnitType.Asec);
+            var vAngle = new Angle(vAngleRaw, AngleUnitType.Dms);
             sw.WriteLineAndLog($"{hAngle.ToDoubleString(),8:F4},{vAngle.ToDoubleString(),8:F4},{slopeDistance,8:F3},{horizontalDistance,8:F3},{elvationGap,8:F3},{overlap,8:F3},{reflectorHeight,6:F3}", NewLineCode);
 
             // 視準ブロック行４
@@ -420,11 +420,11 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
             WriteSokuten(p, sw, false);
             // 視準ブロック行３
             var slopeDistance = measurement.HasSlopeDistance ? new Distance(measurement.SlopeDistance) : (Distance)0d;
-            Distance elvationGap = 0, overlap = 0, horizontalDistance = 0;
+            Distance elvationGap = (Distance)0, overlap = (Distance)0, horizontalDistance = (Distance)0;
             Distance reflectorHeight = new Distance(measurement.Target.Height);
             // Both angles are re-expressed in Asec after the zero-direction adjustment.
-            var hAngle = new Angle(HorizontalZeroOffset(measurement.HorizontalAngle, global, backsight).Raw, AngleUnitType.Asec);
-            var vAngle = new Angle(VerticalZeroOffset(measurement.VerticalAngle).Raw, AngleUnitType.Asec);
+            var hAngle = new Angle(HorizontalZeroOffset(measurement.HorizontalAngle, global, backsight).Raw, AngleUnitType.Dms);
+            var vAngle = new Angle(VerticalZeroOffset(measurement.VerticalAngle).Raw, AngleUnitType.Dms);
             sw.WriteLineAndLog($"{hAngle.ToDoubleString(),8:F4},{vAngle.ToDoubleString(),8:F4},{slopeDistance,8:F3},{horizontalDistance,8:F3},{elvationGap,8:F3},{overlap,8:F3},{reflectorHeight,6:F3}", NewLineCode);
 
             // 視準ブロック行４

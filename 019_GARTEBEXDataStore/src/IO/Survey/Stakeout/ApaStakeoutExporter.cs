@@ -247,7 +247,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
             }
 
             var t = new Temperature(surveyInfo.Temperature.Raw);
-            var p = new Pressure(surveyInfo.Pressure.Raw, PressureUnitType.HPa);
+            var p = new Pressure(surveyInfo.Pressure.Raw, PressureUnitType.Hectopascal);
             // The weather index is shifted to start at 1, and anything above 4 is written as 3.
             // For example, index 4 gives 5, which is written as 3.
             int weather = (int)surveyInfo.WeatherState + 1;
@@ -559,15 +559,15 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
             {
                 var w = m.Corrections.First(x => x is WeatherCorrection) as WeatherCorrection;
                 t = new Temperature(w.LocalTemperature.Raw);
-                phpa = new Pressure(w.LocalPressure.Raw, PressureUnitType.HPa);
-                pmmhg = new Pressure(w.LocalPressure.Raw, PressureUnitType.MmHg);
+                phpa = new Pressure(w.LocalPressure.Raw, PressureUnitType.Hectopascal);
+                pmmhg = new Pressure(w.LocalPressure.Raw, PressureUnitType.MillimetersOfMercury);
             }
             else
             {
                 var info = col.SurveyInfo;
                 t = new Temperature(info.Temperature.Raw, TemperatureUnitType.Celsius);
-                phpa = new Pressure(info.Pressure.Raw, PressureUnitType.HPa);
-                pmmhg = new Pressure(info.Pressure.Raw, PressureUnitType.MmHg);
+                phpa = new Pressure(info.Pressure.Raw, PressureUnitType.Hectopascal);
+                pmmhg = new Pressure(info.Pressure.Raw, PressureUnitType.MillimetersOfMercury);
             }
         }
         #endregion

@@ -335,13 +335,13 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
             // measurement replaces it.
             void Weather(StakeoutMeasurementEntity m, out Temperature t, out Pressure phpa, out Pressure pmmhg) {
                 t = new Temperature(collection.SurveyInfo.Temperature, TemperatureUnitType.Celsius);
-                phpa = new Pressure(collection.SurveyInfo.Pressure, PressureUnitType.HectoPascal);
-                pmmhg = new Pressure(phpa, PressureUnitType.MillimeterOfMercury);
+                phpa = new Pressure(collection.SurveyInfo.Pressure, PressureUnitType.Hectopascal);
+                pmmhg = new Pressure(phpa, PressureUnitType.MillimetersOfMercury);
                 if (m.Corrections.Any(x => x is WeatherCorrection)) {
                     var weather = m.Corrections.First(x => x is WeatherCorrection) as WeatherCorrection;
                     t = new Temperature(weather.LocalTemperature.Raw, TemperatureUnitType.Celsius);
-                    phpa = new Pressure(weather.LocalPressure.Raw, PressureUnitType.HectoPascal);
-                    pmmhg = new Pressure(weather.LocalPressure.Raw, PressureUnitType.MillimeterOfMercury);
+                    phpa = new Pressure(weather.LocalPressure.Raw, PressureUnitType.Hectopascal);
+                    pmmhg = new Pressure(weather.LocalPressure.Raw, PressureUnitType.MillimetersOfMercury);
                 }
             }
         }

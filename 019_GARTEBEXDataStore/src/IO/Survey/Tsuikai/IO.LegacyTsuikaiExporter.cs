@@ -13,7 +13,6 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
     using GARTEBEX.Core;
     using GARTEBEX.Model.Raw;
     using GARTEBEX.Model.Unit;
-    using GARTEBEX.Core.IO;
     using DataStore.Entity.Survey.Tsuikai;
     using Computation.Survey.Tsuikai;
     using DataStore.Computation.Survey.Tsuikai;
@@ -342,8 +341,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
 
             // 天候、風速、天候状態、気温、気圧、湿度
             Temperature temp = new Temperature(si.Temperature, TemperatureUnitType.Celsius);
-            Pressure p = new Pressure(si.Pressure, PressureUnitType.hPa);
-            Pressure pp = new Pressure(si.Pressure, PressureUnitType.mmHg);
+            Pressure p = new Pressure(si.Pressure, PressureUnitType.Hectopascal);
+            Pressure pp = new Pressure(si.Pressure, PressureUnitType.MillimetersOfMercury);
 
             // Weather and wind share one code as weather+1 plus (wind+1)×10; for example weather 0
             // and wind 2 give 31.
@@ -399,8 +398,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
             var instModel = GetModel(surveyInfo);
             var instSerial = GetSerial(surveyInfo);
             Temperature temp = new Temperature(surveyInfo.Temperature, TemperatureUnitType.Celsius);
-            Pressure p1 = new Pressure(surveyInfo.Pressure, PressureUnitType.hPa);
-            Pressure p2 = new Pressure(surveyInfo.Pressure, PressureUnitType.mmHg);
+            Pressure p1 = new Pressure(surveyInfo.Pressure, PressureUnitType.Hectopascal);
+            Pressure p2 = new Pressure(surveyInfo.Pressure, PressureUnitType.MillimetersOfMercury);
             string projectName = ProjectManager.Current != null ? ProjectManager.Current.Name : string.Empty;
 
             // Each station is looked up once here and again in WriteShijun, so in name mode every
@@ -422,7 +421,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
             WriteSokuten(pBs, sw);
 
             // 補正値、器械高
-            var hi = new Distance(station.Height, DistanceUnitType.Meters);
+            var hi = new Distance(station.Height, DistanceUnitType.Meter);
             // The leading 2 is a fixed field; the instrument height is always in metres with three
             // decimals.
             IOUtility.WriteLineAndLog(sw, $"2,{cvalue,8:F3},{hi,6:F3},{dCv,8:F6},,", this.NewLineCode);
@@ -522,18 +521,18 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
             // A managed point type of 0 is written as 1, so the mark field is never zero.
             if (mark == 0) { ++mark; }
 
-            var target = new Distance(mesurePoint.Target.Constant, DistanceUnitType.Milimeters);
+            var target = new Distance(mesurePoint.Target.Constant, DistanceUnitType.Millimeter);
             string h0Mark = this.VerticalZero == AngleZeroDirection.HorizontalZero ? "H0": string.Empty;
             IOUtility.WriteLineAndLog(sw, $"{mark},{tsuikaiIndex},{target.Disp,4:F0},{h0Mark}", this.NewLineCode);
 
             var coord = GetPoint(point.No, point.Name, ref pointList);
             WriteSokuten(coord, sw, false);
 
-            Distance ssd1 = 0.0;
-            Distance ssd2 = 0.0;
-            Distance rssd1 = 0.0;
-            Distance rssd2 = 0.0;
-            Distance highDiff = 0.0;
+            Distance ssd1 = (Distance)0.0;
+            Distance ssd2 = (Distance)0.0;
+            Distance rssd1 = (Distance)0.0;
+            Distance rssd2 = (Distance)0.0;
+            Distance highDiff = (Distance)0.0;
             // Observer point
             if (tsuikaiIndex == 0)
             {
@@ -553,19 +552,19 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
 
                 // Target height is written only on pass 0; later passes write zero for the height
                 // difference and all distances.
-                highDiff = new Distance(mesurePoint.Target.Height, DistanceUnitType.Meters);
+                highDiff = new Distance(mesurePoint.Target.Height, DistanceUnitType.Meter);
             }
             
             // PL, ML
-            ssd1 = new Distance(ssd1, DistanceUnitType.Meters);
-            ssd2 = new Distance(ssd2, DistanceUnitType.Meters);
-            rssd1 = new Distance(rssd1, DistanceUnitType.Meters);
-            rssd2 = new Distance(rssd2, DistanceUnitType.Meters);
+            ssd1 = new Distance(ssd1, DistanceUnitType.Meter);
+            ssd2 = new Distance(ssd2, DistanceUnitType.Meter);
+            rssd1 = new Distance(rssd1, DistanceUnitType.Meter);
+            rssd2 = new Distance(rssd2, DistanceUnitType.Meter);
 
-            var hAngle = new Angle(mesurePoint.HorizontalAngle, AngleUnitType.DegreeDotDecimalFormat);
+            var hAngle = new Angle(mesurePoint.HorizontalAngle, AngleUnitType.Dms);
             // For horizontal zero the angle is mirrored and shifted by a quarter turn; for example
             // 0 becomes 2π+π/2, which Angle is expected to normalise.
-            var zAngle = new Angle(VerticalZeroOffset(mesurePoint.VerticalAngle), AngleUnitType.DegreeDotDecimalFormat);
+            var zAngle = new Angle(VerticalZeroOffset(mesurePoint.VerticalAngle), AngleUnitType.Dms);
 
             IOUtility.WriteLineAndLog(
                 sw,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BaseMatrix = Brimeto.Geodetic.Math.Matrix;
 
 namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
 {

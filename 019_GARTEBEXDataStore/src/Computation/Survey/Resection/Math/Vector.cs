@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using BaseMatrix = Brimeto.Geodetic.Math.Matrix;
+using RectangularMatrix = Brimeto.Geodetic.Math.RectangularMatrix;
 
 namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
 {

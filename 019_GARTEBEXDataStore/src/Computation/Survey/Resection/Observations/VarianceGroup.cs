@@ -36,7 +36,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Observations
                     return 1.0;
                 }
                 // For example, VtPV 8 over redundancy 2 gives sqrt(4) = 2.
-                return Math.Sqrt(VtPV / GroupRedundancyNumber);
+                return System.Math.Sqrt(VtPV / GroupRedundancyNumber);
             }
         }
 
