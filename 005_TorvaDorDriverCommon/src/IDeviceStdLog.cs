@@ -1,5 +1,4 @@
 using TorvaDor.Connection;
-using TorvaDor.Logging;
 
 namespace TorvaDor.DriverCommon
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using TorvaDor.AccessControl;
 using TorvaDor.Connection;
 using TorvaDor.DriverManagement;
 

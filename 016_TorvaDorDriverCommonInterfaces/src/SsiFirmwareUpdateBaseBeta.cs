@@ -81,7 +81,7 @@ namespace TorvaDor.DriverCommon.Interfaces
             // cannot change it.
             get
             {
-                return Ssi.Interfaces.InterfaceType.FirmwareUpdate;
+                return TorvaDor.Interfaces.InterfaceType.FirmwareUpdate;
             }
         }
 

@@ -35,7 +35,7 @@ namespace TorvaDor.DriverCommon.Interfaces
             {
                 // Fixed tag for the correction-parameter interface; only the two readings above
                 // are left to the derived class.
-                return Ssi.Interfaces.InterfaceType.PpmCorrectionParameter;
+                return TorvaDor.Interfaces.InterfaceType.PpmCorrectionParameter;
             }
         }
 

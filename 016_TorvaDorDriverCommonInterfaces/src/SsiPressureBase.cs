@@ -63,7 +63,7 @@ namespace TorvaDor.DriverCommon.Interfaces
             get
             {
                 // Fixed tag for the pressure interface, not overridable by derived classes.
-                return Ssi.Interfaces.InterfaceType.Pressure;
+                return TorvaDor.Interfaces.InterfaceType.Pressure;
             }
         }
 

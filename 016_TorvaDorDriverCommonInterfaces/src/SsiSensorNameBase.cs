@@ -37,7 +37,7 @@ namespace TorvaDor.DriverCommon.Interfaces
             get
             {
                 // Fixed tag for the sensor-name interface.
-                return Ssi.Interfaces.InterfaceType.SensorName;
+                return TorvaDor.Interfaces.InterfaceType.SensorName;
             }
         }
 

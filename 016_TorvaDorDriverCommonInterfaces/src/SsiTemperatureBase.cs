@@ -61,7 +61,7 @@ namespace TorvaDor.DriverCommon.Interfaces
             get
             {
                 // Fixed tag for the temperature interface.
-                return Ssi.Interfaces.InterfaceType.Temperature;
+                return TorvaDor.Interfaces.InterfaceType.Temperature;
             }
         }
 

@@ -393,6 +393,15 @@ namespace MockScanner
             this.stopScan = true;
         }
 
+        /// <summary>
+        /// A suspended scan has no running loop, so stopping it only completes it.
+        /// </summary>
+        private void StopSuspendedScan()
+        {
+            ScanningState = ScanState.Stopping;
+            this.FireScanComplete();
+        }
+
         private void ClearScanParameter()
         {
             this.frameHzStartInRadian = 0.0;

@@ -469,7 +469,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss
         /// <summary>
         /// Gets this interface's type.
         /// </summary>
-        public InterfaceType InterfaceType
+        public TorvaDor.InterfaceType InterfaceType
         {
             // Fixed identifier that distinguishes this interface from the other receiver
             // interfaces.

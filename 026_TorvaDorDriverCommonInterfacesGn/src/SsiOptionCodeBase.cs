@@ -4,6 +4,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss
     using TorvaDor.Core;
     using TorvaDor.Interfaces;
     using TorvaDor.Interfaces.Gnss;
+    using TorvaDor.Interfaces.OptionCode;
 
     /// <summary>Provided to customers for entering option codes.</summary>
     public abstract class SsiOptionCodeBase : ISsiOptionCode, ISsiInterface
@@ -58,7 +59,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss
         /// <summary>
         /// Gets this interface's type.
         /// </summary>
-        public InterfaceType InterfaceType
+        public TorvaDor.InterfaceType InterfaceType
         {
             get
             {

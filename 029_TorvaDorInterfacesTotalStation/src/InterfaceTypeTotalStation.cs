@@ -22,6 +22,7 @@ namespace TorvaDor.Interfaces.TotalStation
         public static readonly InterfaceType<ISsiMeasurePoints> MeasurePoints = new InterfaceType<ISsiMeasurePoints>("MeasurePoints");
         public static readonly InterfaceType<ISsiSearchAndMeasure> SearchAndMeasure = new InterfaceType<ISsiSearchAndMeasure>("SearchAndMeasure");
         public static readonly InterfaceType<ISsiTracking> Tracking = new InterfaceType<ISsiTracking>("Tracking");
+        public static readonly InterfaceType<ISsiIdleData> IdleData = new InterfaceType<ISsiIdleData>("IdleData");
 
         public static readonly InterfaceType<ISsiSearch> Search = new InterfaceType<ISsiSearch>("Search");
         public static readonly InterfaceType<ISsiMultiTargetSearch> MultiTargetSearch = new InterfaceType<ISsiMultiTargetSearch>("MultiTargetSearch");

@@ -136,10 +136,10 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.RadioConfigurationTS
         /// <summary>
         /// Provides the version and type of the current interface.
         /// </summary>
-        public Ssi.InterfaceType InterfaceType
+        public TorvaDor.InterfaceType InterfaceType
         {
             // Fixed identifier of this interface, the same for every driver subclass.
-            get { return Ssi.Interfaces.TotalStation.InterfaceTypeTotalStation.RadioConfigurationTS; }
+            get { return TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.RadioConfigurationTS; }
         }
     }
 }

@@ -5,7 +5,7 @@ using TorvaDor;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Observations;
 using TorvaDor.Interfaces.TotalStation.Search;
-using AsyncHelper = TorvaDor.DriverCommon.Core.AsyncHelper;
+using AsyncHelper = TorvaDor.DriverCommon.AsyncHelper;
 
 namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Search
 {

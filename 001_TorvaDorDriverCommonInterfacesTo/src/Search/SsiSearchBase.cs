@@ -316,10 +316,10 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Search
         /// <summary>
         /// Provides the version and type of the current interface.
         /// </summary>
-        public Ssi.InterfaceType InterfaceType
+        public TorvaDor.InterfaceType InterfaceType
         {
             // A fixed value for the class, independent of the driver subclass.
-            get { return Ssi.Interfaces.TotalStation.InterfaceTypeTotalStation.Search; }
+            get { return TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.Search; }
         }
     }
 }

@@ -3,10 +3,11 @@ using System.Xml;
 namespace Licensing
 {
     /// <summary>
-    /// A single step that works on an already loaded XmlDocument.
+    /// Loads the licence document and checks it against the host.
     /// </summary>
     internal interface IDocumentProcessor
     {
-        void Process(XmlDocument document);
+        XmlDocument LoadDefaultLicense();
+        void ValidateSerialNumber(XmlDocument document);
     }
 }

@@ -51,6 +51,18 @@ namespace TorvaDor.Driver.MockBase.Features
         }
 
         /// <summary>
+        /// Starts the streaming of tilt values.
+        /// </summary>
+        public override void StartStreamingTiltValues()
+        {
+            _sensor.ThrowSensorErrors();
+
+            StreamingState = StreamingState.Starting;
+            _isStreaming = true;
+            StreamingState = StreamingState.Streaming;
+        }
+
+        /// <summary>
         /// Stops the streaming of tilt values.
         /// </summary>
         /// <exception cref="NotSupportedModeException">Motorized mode.</exception>

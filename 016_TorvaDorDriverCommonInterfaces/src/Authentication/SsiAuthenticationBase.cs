@@ -92,7 +92,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Authentication
         /// <inheritdoc />
         public TorvaDor.InterfaceType InterfaceType
         {
-            get { return Ssi.Interfaces.InterfaceType.Authentication; }
+            get { return TorvaDor.Interfaces.InterfaceType.Authentication; }
         }
 
         #endregion

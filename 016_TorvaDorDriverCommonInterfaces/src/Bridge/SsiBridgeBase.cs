@@ -67,6 +67,6 @@ namespace TorvaDor.DriverCommon.Interfaces.Bridge
       return AsyncHelper.EndMethod<TBridgeProperty>(asyncResult);
     }
 
-    public Ssi.InterfaceType InterfaceType => Ssi.Interfaces.InterfaceType.Bridge;
+    public TorvaDor.InterfaceType InterfaceType => TorvaDor.Interfaces.InterfaceType.Bridge;
   }
 }

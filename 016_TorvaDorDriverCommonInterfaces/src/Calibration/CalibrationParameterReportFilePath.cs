@@ -6,7 +6,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
     /// Parameter that carries the calibration report file path; the value is stored as given, with
     /// no check for null or empty.
     /// </summary>
-    public class CalibrationParameterReportFilePath : Brasatec.Interfaces.Calibration.ICalibrationParameterReportFilePath
+    public class CalibrationParameterReportFilePath : TorvaDor.Interfaces.Calibration.ICalibrationParameterReportFilePath
     {
         private string reportFilePath;
 
@@ -15,7 +15,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
             this.reportFilePath = reportFilePath;
         }
 
-        public Brasatec.Interfaces.Calibration.CalibrationParameterType Type { get { return Brasatec.Interfaces.Calibration.CalibrationParameterType.ReportFilePath; } }
+        public TorvaDor.Interfaces.Calibration.CalibrationParameterType Type { get { return TorvaDor.Interfaces.Calibration.CalibrationParameterType.ReportFilePath; } }
 
         public virtual string ReportFilePath { get { return reportFilePath; } set { reportFilePath = value; } }
     }

@@ -6,7 +6,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
     /// Parameter that carries the validity period in whole hours; any int is accepted, including
     /// zero or negative values.
     /// </summary>
-    public class CalibrationParameterValidityPeriod : Brasatec.Interfaces.Calibration.ICalibrationParameterValidityPeriod
+    public class CalibrationParameterValidityPeriod : TorvaDor.Interfaces.Calibration.ICalibrationParameterValidityPeriod
     {
         private int hours;
 
@@ -15,7 +15,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
             Hours = defaultHours;
         }
 
-        public Brasatec.Interfaces.Calibration.CalibrationParameterType Type { get { return Brasatec.Interfaces.Calibration.CalibrationParameterType.ValidityPeriod; } }
+        public TorvaDor.Interfaces.Calibration.CalibrationParameterType Type { get { return TorvaDor.Interfaces.Calibration.CalibrationParameterType.ValidityPeriod; } }
 
         public int Hours { get { return hours; } set { hours = value; } }
     }

@@ -7,7 +7,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
 {
     public class CalibrationRunner
     {
-        public delegate void OnCalibrationChangedDelegate( Brasatec.Interfaces.Calibration.ICalibrationStep step );
+        public delegate void OnCalibrationChangedDelegate( TorvaDor.Interfaces.Calibration.ICalibrationStep step );
 
         private readonly ICalibrationStep[] _steps;
         private readonly OnCalibrationChangedDelegate _handler;

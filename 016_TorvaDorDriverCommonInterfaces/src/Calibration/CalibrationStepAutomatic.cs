@@ -12,14 +12,14 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
     {
         private readonly Action<IEnumerable<ICalibrationParameter>> _action;
 
-        public CalibrationStepAutomatic( Brasatec.Interfaces.Calibration.AutomaticAction automaticAction, Action<IEnumerable<ICalibrationParameter>> action )
-            : base( Brasatec.Interfaces.Calibration.CalibrationStepType.Automatic )
+        public CalibrationStepAutomatic( TorvaDor.Interfaces.Calibration.AutomaticAction automaticAction, Action<IEnumerable<ICalibrationParameter>> action )
+            : base( TorvaDor.Interfaces.Calibration.CalibrationStepType.Automatic )
         {
             this.AutomaticAction = automaticAction;
             this._action = action;
         }
 
-        public Brasatec.Interfaces.Calibration.AutomaticAction AutomaticAction { get; private set; }
+        public TorvaDor.Interfaces.Calibration.AutomaticAction AutomaticAction { get; private set; }
 
         protected override void RunAction( IEnumerable<ICalibrationParameter> parameters )
         {

@@ -11,14 +11,14 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
         /// <summary>
         /// With no action given, running the step only waits for confirmation and then finishes.
         /// </summary>
-        public CalibrationStepManual( Brasatec.Interfaces.Calibration.ManualAction manualAction )
-            : base( Brasatec.Interfaces.Calibration.CalibrationStepType.Manual )
+        public CalibrationStepManual( TorvaDor.Interfaces.Calibration.ManualAction manualAction )
+            : base( TorvaDor.Interfaces.Calibration.CalibrationStepType.Manual )
         {
             _action = ( p ) => { };
             this.ManualAction = manualAction;
         }
-        public CalibrationStepManual( Brasatec.Interfaces.Calibration.ManualAction manualAction, Action<IEnumerable<ICalibrationParameter>> action )
-            : base( Brasatec.Interfaces.Calibration.CalibrationStepType.Manual )
+        public CalibrationStepManual( TorvaDor.Interfaces.Calibration.ManualAction manualAction, Action<IEnumerable<ICalibrationParameter>> action )
+            : base( TorvaDor.Interfaces.Calibration.CalibrationStepType.Manual )
         {
             // This default is always overwritten by the action argument, so passing null causes a
             // NullReferenceException when the step runs.
@@ -35,6 +35,6 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
 
         protected override void Prepare( IEnumerable<ICalibrationParameter> parameters ) { }
 
-        public Brasatec.Interfaces.Calibration.ManualAction ManualAction { get; private set; }
+        public TorvaDor.Interfaces.Calibration.ManualAction ManualAction { get; private set; }
     }
 }

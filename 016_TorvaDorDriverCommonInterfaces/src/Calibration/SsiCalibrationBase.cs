@@ -120,7 +120,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Calibration
         /// <inheritdoc />
         public TorvaDor.InterfaceType InterfaceType
         {
-            get { return Ssi.Interfaces.InterfaceType.Calibration; }
+            get { return TorvaDor.Interfaces.InterfaceType.Calibration; }
         }
 
 #endregion

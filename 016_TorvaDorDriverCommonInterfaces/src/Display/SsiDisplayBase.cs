@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TorvaDor.Interfaces.Display;
-using TorvaDor.Interfaces.Display.Detail;
 
 namespace TorvaDor.DriverCommon.Interfaces.Display
 {

@@ -13,7 +13,7 @@ namespace TorvaDor.DriverCommon.Interfaces.InstrumentEdmRange
 	
 		public TorvaDor.InterfaceType InterfaceType
 		{
-			get { return TorvaDor.InterfaceType.InstrumentAccuracies; }
+			get { return TorvaDor.InterfaceType.InstrumentEdmRange; }
 		}
 	}
 }

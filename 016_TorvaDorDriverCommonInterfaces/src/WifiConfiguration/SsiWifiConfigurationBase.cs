@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TorvaDor;
-using TorvaDor.DriverCommon.Interop;
 using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.WifiConfiguration;
 using InterfaceType = TorvaDor.InterfaceType;

@@ -21,7 +21,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.InertialNavigation
 		#region ISsiInertialNavigation Members
 
 		/// <include file='XmlComments.xml' path='SsiInertialNavigation/InterfaceType/*' />
-		public Ssi.InterfaceType InterfaceType
+		public TorvaDor.InterfaceType InterfaceType
 		{
 			// The interface type is fixed here and is not virtual, so every derived driver reports
 			// itself as inertial navigation.
@@ -204,10 +204,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.InertialNavigation
 		}
 
 		/// <include file='XmlComments.xml' path='SsiImuControl/StreamingStateChanged/*' />
-		public virtual event EventHandler<Ssi.Interfaces.StreamingStateChangedEventArgs> StreamingStateChanged;
+		public virtual event EventHandler<TorvaDor.Interfaces.StreamingStateChangedEventArgs> StreamingStateChanged;
 
 		/// <include file='XmlComments.xml' path='SsiImuControl/StreamingState/*' />
-		public virtual Ssi.Interfaces.StreamingState StreamingState { get; }
+		public virtual TorvaDor.Interfaces.StreamingState StreamingState { get; }
 
 		#endregion
 

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
+using TorvaDor.DriverCommon.Interfaces.Gnss.Rtk;
+using TorvaDor.DriverCommon.Interfaces.Gnss.Rtk.Internal;
 
 namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
 {
@@ -33,10 +35,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
 
             // The vertical adjustment receives the datum results of this link, so it must run
             // after the datum transformation.
-            var verticalAdjustmentTransformation = settings.VerticalAdjustment as VerticalAdjustmentTransformation;
+            var verticalAdjustmentTransformation = settings.VerticalAdjustment as VerticalAdjustment;
             var vertAdjustmentObservation = verticalAdjustmentTransformation == null
                                     ? null
-                                    : verticalAdjustmentTransformation.TransformObservations(observationContainer, currentObservations);
+                                    : verticalAdjustmentTransformation.GetGeoidUndulationObservation(observationContainer, currentObservations);
             if(vertAdjustmentObservation != null)
                currentObservations.Add(vertAdjustmentObservation);
 

@@ -54,6 +54,18 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
       }
 
       /// <summary>
+      /// Adds transformed observations; each replaces the observation of the same type already held.
+      /// </summary>
+      public void Merge(IEnumerable<IObservation> observations)
+      {
+         foreach (var observation in observations)
+         {
+            _Observations.RemoveAll(o => o.ObservationType == observation.ObservationType);
+            _Observations.Add(observation);
+         }
+      }
+
+      /// <summary>
       /// Returns true if there are observations of the given type.
       /// </summary>
       /// <param name="observationType">The observation type to assert the existance of.</param>

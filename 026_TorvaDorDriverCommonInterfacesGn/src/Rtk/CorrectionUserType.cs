@@ -11,7 +11,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
     InActive = 0,
     NTRIP = 1,
     DirectIP = 2,
-    Unknown = 3
+    Unknown = 3,
+    INACTIVE = InActive,
+    DIRECT_IP = DirectIP,
+    UNKNOWN = Unknown
   }
 
 }

@@ -613,8 +613,8 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             string src;
             string dest;
 
-            src = ReferenceFrameMap.GetITRFName(sourceReferenceFrame);
-            dest = ReferenceFrameMap.GetITRFName(destinationReferenceFrame);
+            src = ReferenceFrameMap.GetReferenceFrame(sourceReferenceFrame);
+            dest = ReferenceFrameMap.GetReferenceFrame(destinationReferenceFrame);
             if (src == null || dest == null)
             {
                 return false;
@@ -641,7 +641,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             // latitude/longitude/height parameters receive the result. After a failed call the
             // caller's values must not be trusted.
             if (!itrfTransformer.Transform(src, tectonicPlateString, ref sourceReferenceEpoch, ref latitude_new, ref longitude_new, ref height_new,
-                                      dest, ref destinationReferenceEpoch, ref latitude, ref longitude, ref height))
+                                      dest, ref destinationReferenceEpoch, out latitude, out longitude, out height))
             {
                 return false;
             }
@@ -657,7 +657,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 
                 // The source position is converted to Cartesian XYZ first, so it can be
                 // differenced against the position one year later.
-                TransformationFactory.GeoToXyz(ref latitude_new, ref longitude_new, ref height_new, ref sourcePositionX, ref sourcePositionY, ref sourcePositionZ);
+                TransformationFactory.GeoToXyz(ref latitude_new, ref longitude_new, ref height_new, out sourcePositionX, out sourcePositionY, out sourcePositionZ);
                 // Velocity is the displacement over one year. The same position is propagated from
                 // the source epoch to the source epoch plus 1.0 on the same plate, for example
                 // from 2021.20 to 2022.20.
@@ -665,8 +665,8 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
                 // This call's return value is ignored. If it fails, the next-year position keeps
                 // its initial zeros and the computed velocity is not meaningful.
                 itrfTransformer.Transform(src, tectonicPlateString, ref sourceReferenceEpoch, ref latitude_new, ref longitude_new, ref height_new,
-                                      dest, ref nextYearEpoch, ref latitude_next, ref longitude_next, ref height_next);
-                TransformationFactory.GeoToXyz(ref latitude_next, ref longitude_next, ref height_next, ref destinationPositionX, ref destinationPositionY, ref destinationPositionZ);
+                                      dest, ref nextYearEpoch, out latitude_next, out longitude_next, out height_next);
+                TransformationFactory.GeoToXyz(ref latitude_next, ref longitude_next, ref height_next, out destinationPositionX, out destinationPositionY, out destinationPositionZ);
 
                 // The differences are in the units GeoToXyz produces, per year, because the epoch
                 // gap is exactly one year.

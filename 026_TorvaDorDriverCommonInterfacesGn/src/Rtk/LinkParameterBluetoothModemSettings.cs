@@ -1,4 +1,3 @@
-using TorvaDor.Helpers;
 using TorvaDor.Interfaces.Gnss.Rtk;
 using System;
 

@@ -1,5 +1,4 @@
 using TorvaDor.Connection;
-using TorvaDor.Helpers;
 using TorvaDor.Interfaces.Gnss.Rtk;
 using System;
 

@@ -133,11 +133,11 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             // The frames and tectonic plate are fixed here and useLocalSettings does not affect
             // them: the source is ITRF at epoch 2000.0, the target an unknown frame at epoch
             // 1989.0, on the Eurasian plate.
-            return new DatumTransformationWgs84ToItrfTimeDependent(transformationFactory)
+            return new ItrfDatumTransformation(transformationFactory)
             {
                 SourceFrame = new ReferenceFrameDefinition() { ReferenceFrame = ReferenceFrame.Itrf, ReferenceFrameEpoch = ReferenceFrameEpoch.Epoch_2000_0 },
                 TargetFrame = new ReferenceFrameDefinition() { ReferenceFrame = ReferenceFrame.Unknown, ReferenceFrameEpoch = ReferenceFrameEpoch.Epoch_1989_0 },
-                TectonicPlate = TectonicPlate.Eurasian
+                TectonicPlate = TectonicPlate.TPEurasia
             };
         }
 
@@ -147,7 +147,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         /// </summary>
         protected VerticalAdjustmentBase CreateVerticalAdjustmentInternal([In] ref bool useLocalSettings, TorvaDor.DriverCommon.Core.ITransformationFactory transformationFactory)
         {
-            return new VerticalAdjustmentVirtualTransformationRTK(transformationFactory);
+            return new Internal.VerticalAdjustment(transformationFactory);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             // another source type nothing happens.
             if (SurveySettings?.CorrectionDataSource is CorrectionDataSourceGSMBaseSettings csGsmBase)
             {
-                csGsmBase.DialInStatusChangedEvent(new DialInStatusChangedEventArgs(status));
+                csGsmBase.OnDialInStatusChanged(new DialInStatusChangedEventArgs(status));
             }
         }
 

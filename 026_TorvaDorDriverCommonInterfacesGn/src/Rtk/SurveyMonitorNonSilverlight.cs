@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using TorvaDor.Connection;
+using DoubleExtension;
 using Math = System.Math;
 
 namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
@@ -291,6 +292,17 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		/// <param name="sentence"> [in] Sentence starting with '$' </param>
 		/// <returns></returns>
+		/// <summary>
+		/// Forgets what an earlier check received, so each check starts from an empty buffer.
+		/// </summary>
+		private void ResetState()
+		{
+			_rxBuffer = new byte[0];
+			_receiverState = State.HeaderStart;
+			_nonce = null;
+			_responseReceived.Reset();
+		}
+
 		private static string NmeaChecksum(string sentence)
 		{
 			// The XOR covers everything after the first '$'; the caller appends '*' only after
@@ -329,8 +341,8 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 			
 			var sb = new StringBuilder();
 
-			var latitude = NmeaConverter.ToDegreesMinutes(Latitude);
-			var longitude = NmeaConverter.ToDegreesMinutes(Longitude);
+			var latitude = Latitude.Radians();
+			var longitude = Longitude.Radians();
 
 			sb.AppendFormat(
 				CultureInfo.InvariantCulture,

@@ -1,7 +1,8 @@
 namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
     using System.Collections.Generic;
-    using Ssi.Interfaces.Gnss.Rtk;
+    using TorvaDor.Interfaces.Gnss.Rtk;
+    using TectonicsPlate = a.PlateBoundary;
 
     /// <summary>
     /// Used to pick tectonic plate coordinates are in.
@@ -80,7 +81,18 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
         /// <returns>Plate.</returns>
         public static TectonicPlate PlateFromIndex(int index)
         {
-            return Plates[index].Plate;
+            return Plates[index].PlateId;
+        }
+
+        /// <summary>
+        /// Returns the index of the first table row of the referenced plate, or 0 when no row has it.
+        /// </summary>
+        /// <param name="plate">Plate.</param>
+        /// <returns>Index.</returns>
+        internal static int IndexFromPlate(TectonicPlate plate)
+        {
+            int index = Plates.FindIndex(p => p.PlateId == plate);
+            return index < 0 ? 0 : index;
         }
 
         /// <summary>
@@ -175,11 +187,11 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
                 // entries, so Plate keeps the link back to the table row.
                 Info[index].Rank = Tectonics.Plates[index].Rank;
                 Info[index].Plate = index;
-                // The bounds test is done first. IsInside runs only when it passes, and
-                // ApproximateDistance only when it fails.
-                if (Tectonics.Plates[index].IsWithinBounds(whereFor.Lat, whereFor.Long))
+                // The bounds test is done first. Contains runs only when it passes, and
+                // DistanceToBoundingBox only when it fails.
+                if (Tectonics.Plates[index].IsInBoundingBox(whereFor.Lat, whereFor.Long))
                 {
-                    if (Tectonics.Plates[index].IsInside(whereFor.Lat, whereFor.Long))
+                    if (Tectonics.Plates[index].Contains(whereFor.Lat, whereFor.Long))
                     {
                         Info[index].Distance = 0;
                         Info[index].Accurate = true;
@@ -197,7 +209,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
                 }
                 else
                 {
-                    Info[index].Distance = Tectonics.Plates[Info[index].Plate].ApproximateDistance(whereFor);
+                    Info[index].Distance = Tectonics.Plates[Info[index].Plate].DistanceToBoundingBox(whereFor);
                     Info[index].Accurate = false;
                     Info[index].Inside = false;
                 }
@@ -241,7 +253,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             {
                 for (int inner = 0; inner < outer; inner++)
                 {
-                    if (!Tectonics.Plates[Info[inner].Plate].Plate.Equals(Tectonics.Plates[Info[outer].Plate].Plate))
+                    if (!Tectonics.Plates[Info[inner].Plate].PlateId.Equals(Tectonics.Plates[Info[outer].Plate].PlateId))
                     {
                         continue;
                     }
@@ -276,7 +288,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
                         recalculated = true;
                         // Refining sets Accurate, and nothing in this loop clears it, so each
                         // entry is measured precisely at most once.
-                        Info[index].Distance = Tectonics.Plates[Info[index].Plate].AccurateDistance(whereFor);
+                        Info[index].Distance = Tectonics.Plates[Info[index].Plate].DistanceToBoundary(whereFor);
                         Info[index].Accurate = true;
                     }
                 }

@@ -284,6 +284,29 @@ namespace a
             }
             return minimum;
         }
+        /// <summary>
+        /// Great-circle distance, scaled by d.bv, from a point to the edge between two points; all
+        /// angles in radians. Beyond either end of the edge it is the distance to that end.
+        /// </summary>
+        private double ch(double latitude, double longitude, double lat1, double long1, double lat2, double long2)
+        {
+            double toPoint = Math.Acos(Math.Min(1.0, Math.Sin(lat1) * Math.Sin(latitude) + Math.Cos(lat1) * Math.Cos(latitude) * Math.Cos(longitude - long1)));
+            double edgeLength = Math.Acos(Math.Min(1.0, Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(long2 - long1)));
+            double bearingToPoint = Math.Atan2(Math.Sin(longitude - long1) * Math.Cos(latitude), Math.Cos(lat1) * Math.Sin(latitude) - Math.Sin(lat1) * Math.Cos(latitude) * Math.Cos(longitude - long1));
+            double bearingOfEdge = Math.Atan2(Math.Sin(long2 - long1) * Math.Cos(lat2), Math.Cos(lat1) * Math.Sin(lat2) - Math.Sin(lat1) * Math.Cos(lat2) * Math.Cos(long2 - long1));
+            if (Math.Cos(bearingToPoint - bearingOfEdge) < 0.0)
+            {
+                return toPoint * global::a.d.bv;
+            }
+            double crossTrack = Math.Asin(Math.Sin(toPoint) * Math.Sin(bearingToPoint - bearingOfEdge));
+            double alongTrack = Math.Acos(Math.Min(1.0, Math.Cos(toPoint) / Math.Cos(crossTrack)));
+            if (alongTrack > edgeLength)
+            {
+                return Math.Acos(Math.Min(1.0, Math.Sin(lat2) * Math.Sin(latitude) + Math.Cos(lat2) * Math.Cos(latitude) * Math.Cos(longitude - long2))) * global::a.d.bv;
+            }
+            return Math.Abs(crossTrack) * global::a.d.bv;
+        }
+
         private void ComputeBoundingBox()
         {
             // With no points the bounds keep their default of 0.

@@ -14,6 +14,7 @@ namespace TorvaDor.Interfaces.Vision.Camera
         public static readonly CameraFeatureType<ICameraFeaturePanorama> Panoramic = new CameraFeatureType<ICameraFeaturePanorama>("Panoramic");
         public static readonly CameraFeatureType<ICameraFeatureVideo> Video = new CameraFeatureType<ICameraFeatureVideo>("Video");
         public static readonly CameraFeatureType<ICameraFeatureFocus> Focus = new CameraFeatureType<ICameraFeatureFocus>("Focus");
+        public static readonly CameraFeatureType<ICameraFeatureBasic> Basic = new CameraFeatureType<ICameraFeatureBasic>("Basic");
     }
 
     /// <summary>

@@ -26,6 +26,11 @@ namespace TorvaDor.Interfaces.Vision.Image
         public static readonly Resolution VGA640x480 = new Resolution("VGA", 640, 480);
         public static readonly Resolution QVGA320x240 = new Resolution("QVGA", 320, 240);
         public static readonly Resolution QQVGA160x120 = new Resolution("QQVGA", 160, 120);
+        public static readonly Resolution HD1280x720 = new Resolution("HD", 1280, 720);
+        public static readonly Resolution HD960x540 = new Resolution("HD", 960, 540);
+        public static readonly Resolution HDAOI960x540 = new Resolution("HD AOI", 960, 540);
+        public static readonly Resolution FULLHD1920x1080 = new Resolution("Full HD", 1920, 1080);
+        public static readonly Resolution HD960x720 = new Resolution("HD", 960, 720);
 
         private readonly string _name;
 

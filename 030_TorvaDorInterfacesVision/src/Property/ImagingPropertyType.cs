@@ -46,6 +46,7 @@ namespace TorvaDor.Interfaces.Vision.Property
         public static readonly ImagingPropertyType<IImagePropertySlopeDistance> SlopeDistance = new ImagingPropertyType<IImagePropertySlopeDistance>("Slope Distance");
         public static readonly ImagingPropertyType<IImagePropertyDigitalZoomStep> DigitalZoomStep = new ImagingPropertyType<IImagePropertyDigitalZoomStep>("Digital Zoom Step");
         public static readonly ImagingPropertyType<IImagePropertyOpticalZoomStep> OpticalZoomStep = new ImagingPropertyType<IImagePropertyOpticalZoomStep>("Optical Zoom Step");
+        public static readonly ImagingPropertyType<IVideoFrameMetaData> VideoFrameMetaData = new ImagingPropertyType<IVideoFrameMetaData>("Video Frame Meta Data");
 
         /// <summary>
         /// This key uses the same property interface as CameraRelativeToTelescope but is a separate

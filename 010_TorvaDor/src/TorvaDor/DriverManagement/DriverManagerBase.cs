@@ -65,7 +65,7 @@ namespace TorvaDor.DriverManagement
 
             public bool IsSensorDriverAllowed(string sensorModel)
             {
-                return global::Licensing.LicenseChecker2.IsAllowed(ApplicationId, sensorModel);
+                return !global::Licensing.LicenseChecker2.IsAllowed(ApplicationId, sensorModel);
             }
 
             public bool IsSensorTypeAllowed(string sensorType)

@@ -8,7 +8,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Files
     /// <summary>
     /// Defines a scan file structure
     /// </summary>
-    public class ScanFileInfo : FileInfo, IScanFileInfo
+    public class ScanFileInfo : TorvaDor.Interfaces.Files.FileInfo, IScanFileInfo
     {
         /// <summary>
         /// <see cref="IFileInfo.Type">Inherited</see>

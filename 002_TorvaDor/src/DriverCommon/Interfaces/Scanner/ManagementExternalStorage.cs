@@ -8,6 +8,15 @@ namespace TorvaDor.DriverCommon.Interfaces.Scanner
     public class ManagementExternalStorage : IManagementExternalStorage
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="ManagementExternalStorage"/> class with the
+        /// instrument's local mapping folder and no scan limit.
+        /// </summary>
+        public ManagementExternalStorage()
+            : this(string.Empty, null)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ManagementExternalStorage"/> class.
         /// </summary>
         /// <param name="scanFileFolder">The folder to store the scan file.</param>

@@ -17,7 +17,7 @@ namespace TorvaDor.Driver.MockGnss
 	/// <summary>
 	/// Driver for the Brimeto SSI Driver.MockGnss.
 	/// </summary>
-	[SensorDriver(typeof(SsiDriverInformation))]
+	[SensorDriver(typeof(MockGnssDriverInfo.MockDriverInformation))]
 	public class MockDriver : MockDriverBase
 	{
 		#region Constructors
@@ -41,7 +41,7 @@ namespace TorvaDor.Driver.MockGnss
 		/// </summary>
 		protected override IDriverInformation CreateDriverInformation()
 		{
-			return new SsiDriverInformation();
+			return new MockGnssDriverInfo.MockDriverInformation();
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@ using TorvaDor;
 
 namespace TorvaDor.Driver.MockTotalStation
 {
-    internal class DriverMetadata : IDriverInformation
+    internal class MockSciDriverInformation : IDriverInformation
     {
         /// <summary>
         /// A new Guid each call, always with the same value.

@@ -6,11 +6,7 @@ using System.Linq;
 
 using TorvaDor.DriverCommon.Interfaces.TotalStation.Observations;
 using TorvaDor.DriverCommon.Interfaces.TotalStation.Search;
-using TorvaDor.DriverCommon.Interfaces.TotalStation.Telescope;
-using TorvaDor.DriverCommon.Interfaces.TotalStation.Video;
-using TorvaDor.DriverCommon.Interfaces.TotalStation.Video.Resolution;
 using TorvaDor.Driver.MockBase;
-using TorvaDor.Interfaces.Drive;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Observations;
@@ -292,7 +288,7 @@ namespace TorvaDor.Driver.MockTotalStation
                 TrackingObservations(
                     this,
                     new TrackingObservationsEventArgs(
-                        new ObservationContainer(tempAngleObs, tempDistObs),
+                        new ObservationContainer(new IObservation[] { tempAngleObs, tempDistObs }),
                         null));
             }
         

@@ -14,9 +14,9 @@ namespace TorvaDor.Interfaces.Scanner
     public interface IScanFileInfo : IFileInfo
     {
         /// <summary>
-        /// Gets unique Id of this scan.
+        /// Gets the atmospheric correction the scan was taken with, in ppm.
         /// </summary>
-        int ScanId { get; }
+        double AtmosphereCorrectionInPPM { get; }
 
         /// <summary>
         /// Gets Unique Uuid of this scan.

@@ -48,7 +48,57 @@ namespace TorvaDor.Interfaces.Scanner
         /// <summary>
         /// Scanner is stopping.
         /// </summary>
-        Stopping
+        Stopping,
+
+        /// <summary>
+        /// Scan is complete.
+        /// </summary>
+        ScanComplete,
+
+        /// <summary>
+        /// Scan was aborted.
+        /// </summary>
+        Aborted,
+
+        /// <summary>
+        /// Scan failed.
+        /// </summary>
+        Error,
+
+        /// <summary>
+        /// Scanner is busy.
+        /// </summary>
+        Busy,
+
+        /// <summary>
+        /// Scanner is being configured.
+        /// </summary>
+        ConfigurationOnGoing,
+
+        /// <summary>
+        /// Scanner is pausing by stopping the correlation.
+        /// </summary>
+        PausingByStoppingCorrelation,
+
+        /// <summary>
+        /// Scanner is running, a cancel is pending.
+        /// </summary>
+        RunningCanceled,
+
+        /// <summary>
+        /// Scanner is aborting an image capture.
+        /// </summary>
+        AbortingImageCapture,
+
+        // Names of the other interface versions for the same states.
+        Stopped = Idle,
+        ScanPreparing = Starting,
+        ScanRunning = Running,
+        Scanning = Running,
+        ScanFinishing = PostProcessing,
+        ScanSuspended = Suspended,
+        Paused = Suspended,
+        ScanResuming = Resuming
     }
 
     /// <summary>
@@ -75,6 +125,11 @@ namespace TorvaDor.Interfaces.Scanner
         /// The Scanner ScanFile event handler, invoked when scan file generated.
         /// </summary>
         event EventHandler<ScanFileEventArgs> ScanFile;
+
+        /// <summary>
+        /// The InstrumentMovedSinceLastScan event handler, invoked when the instrument moved since the last scan.
+        /// </summary>
+        event EventHandler<EventArgs> InstrumentMovedSinceLastScan;
 
         /// <summary>
         /// Gets scanning state.

@@ -114,11 +114,11 @@ namespace TorvaDor.Interfaces.Scanner
         /// <summary>
         /// Initializes a new instance of the ScanProgressEventArgs class.
         /// </summary>
-        /// <param name="scanEstimate">Estimation of scanning.</param>
         /// <param name="percentage">Value between 0 and 1 which represents progress of scanning</param>
+        /// <param name="scanEstimate">Estimation of scanning.</param>
         /// <exception cref="ArgumentNullException">if estimate is null</exception>
         /// <exception cref="ArgumentOutOfRangeException">if percentage less than 0 or greater than 1</exception>
-        public ScanProgressEventArgs(IScanEstimate scanEstimate, double percentage)
+        public ScanProgressEventArgs(double percentage, IScanEstimate scanEstimate)
         {
             // A null estimate is rejected here because the percentage-only constructor is the way
             // to report progress without an estimate.

@@ -21,7 +21,12 @@ namespace TorvaDor.Interfaces.Scanner
         /// <summary>
         /// External storage
         /// </summary>
-        ExternalStorage
+        ExternalStorage,
+
+        // Names of the other interface versions for the same types.
+        StorageInternal = InternalStorage,
+        ManagedExternal = ExternalStorage,
+        UsingExternalStorage = ExternalStorage
     }
 
     /// <summary>
@@ -44,6 +49,11 @@ namespace TorvaDor.Interfaces.Scanner
         /// Gets or sets scan File Folder
         /// </summary>
         string ScanFileFolder { get; set; }
+
+        /// <summary>
+        /// Gets or sets the distance limits of the points written to the scan file.
+        /// </summary>
+        ScanLimit ScanLimit { get; set; }
     }
 
     /// <summary>
@@ -57,9 +67,9 @@ namespace TorvaDor.Interfaces.Scanner
         string InstrumentFileFolder { get; set; }
 
         /// <summary>
-        /// Gets scan ID for next scan
+        /// Gets the name of the next scan
         /// </summary>
-        int NextScanId { get; }
+        string NextScanName { get; }
     }
 
     /// <summary>

@@ -41,7 +41,25 @@ namespace TorvaDor.Interfaces.Scanner
         /// <summary>
         /// Resolution specified by Preset Index for Speed
         /// </summary>
-        PresetSpeed
+        PresetSpeed,
+
+        /// <summary>
+        /// Normal resolution of the instrument
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Custom resolution
+        /// </summary>
+        Custom,
+
+        // Names of the other interface versions for the same types.
+        SphericalAngle = Angular,
+        Meter = Spatial,
+        PresetAngle = PresetAngles,
+        Preset = PresetAngles,
+        ResolutionPreset = PresetAngles,
+        TimeScan = TimeBased
     }
 
     /// <summary>
@@ -67,7 +85,33 @@ namespace TorvaDor.Interfaces.Scanner
         /// <summary>
         /// Resolution Super Fine
         /// </summary>
-        SuperFine
+        SuperFine,
+
+        /// <summary>
+        /// Resolution of 4 (1/4 of the instrument's finest)
+        /// </summary>
+        RES4,
+
+        /// <summary>
+        /// Resolution of 8
+        /// </summary>
+        RES8,
+
+        /// <summary>
+        /// Resolution of 16
+        /// </summary>
+        RES16,
+
+        /// <summary>
+        /// Resolution of 32
+        /// </summary>
+        RES32,
+
+        // Names of the other interface versions for the same presets.
+        Low = Coarse,
+        Normal = Standard,
+        High = Fine,
+        Maximum = SuperFine
     }
 
     /// <summary>

@@ -7,6 +7,7 @@ using TorvaDor.Interfaces.Calibration;
 using System.Linq;
 using System;
 using TorvaDor.DriverCommon.Interfaces.TotalStation;
+using TorvaDor.Interfaces.TotalStation.Observations;
 
 namespace TorvaDor.Driver.MockTotalStation.Features
 {
@@ -18,6 +19,29 @@ namespace TorvaDor.Driver.MockTotalStation.Features
         private readonly SsiCalibrationBase _sensor = null;
         private readonly MockSensor _mockSensor;
         private readonly CalibrationRunner _calibrationRunner;
+
+        /// <summary>
+        /// Runs on the simulator: aim, measure on face 1, change face, aim, measure on face 2, results.
+        /// </summary>
+        public AutolockCalibration(SsiCalibrationBase calibration, MockSensor sensor)
+        {
+            _sensor = calibration;
+            _mockSensor = sensor;
+            var measurementSettings = new MeasurementSettings(MeasurementType.AnglesAndDistance);
+            var step1 = new CalibrationStepManual(ManualAction.AimToTarget);
+            var step2 = new CalibrationStepAutomatic(AutomaticAction.Measure, p => sensor.Simulator.Measure(measurementSettings));
+            var step3 = new CalibrationStepAutomatic(AutomaticAction.ChangeFace, p => sensor.Simulator.ChangeFace());
+            var step4 = new CalibrationStepManual(ManualAction.AimToTarget);
+            var step5 = new CalibrationStepAutomatic(AutomaticAction.Measure, p => sensor.Simulator.Measure(measurementSettings));
+            var step6 = new CalibrationStepResult(CreateResults);
+            Step1AimToTarget = step1;
+            Step2MeasureOnFace1 = step2;
+            Step3ChangeFace = step3;
+            Step4AimToTarget = step4;
+            Step5MeasureOnFace2 = step5;
+            Step6Results = step6;
+            _calibrationRunner = new CalibrationRunner(OnCalibrationStepChanged, step1, step2, step3, step4, step5, step6);
+        }
 
         /// <inheritdoc />
         public override IEnumerable<CalibrationParameterType> ListSupportedParameterTypes()

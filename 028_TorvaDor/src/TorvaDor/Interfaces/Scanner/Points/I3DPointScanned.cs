@@ -22,7 +22,20 @@ namespace TorvaDor.Interfaces.Scanner.Points
         /// <summary>
         /// Point contains coordinates, luminance and color
         /// </summary>
-        CartesianCoordinatesLuminanceRGB
+        CartesianCoordinatesLuminanceRGB,
+
+        /// <summary>
+        /// Point contains spherical coordinates
+        /// </summary>
+        Spherical,
+
+        // Names of the other interface versions for the same formats.
+        NONE = CartesianCoordinates,
+        Cartesian = CartesianCoordinates,
+        Ssi3D = CartesianCoordinates,
+        Ssi3DLum = CartesianCoordinatesAndLuminance,
+        XYZi = CartesianCoordinatesAndLuminance,
+        Ssi3DLumRgb = CartesianCoordinatesLuminanceRGB
     }
 
     /// <summary>
