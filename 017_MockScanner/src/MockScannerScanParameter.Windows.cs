@@ -85,7 +85,7 @@ namespace MockScanner
 
 		private PointFormatType pointFormatType;
 
-		private IScanManagement manager = new ManagementExternalStorage(string.Empty, null);
+		private IScanManagement manager = new ManagementExternalStorage();
 
 		public IScanResolution Resolution
 		{
@@ -179,7 +179,7 @@ namespace MockScanner
 		/// </summary>
 		public IScanManagement CreateScanManager(ScanManageType manageType)
 		{
-			return new ManagementExternalStorage(string.Empty, null);
+			return new ManagementExternalStorage();
 		}
 
 		public global::System.Collections.Generic.IEnumerable<ScanManageType> ListSupportedScanManageTypes()

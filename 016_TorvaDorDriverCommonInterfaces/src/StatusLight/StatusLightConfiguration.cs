@@ -119,7 +119,7 @@ namespace TorvaDor.DriverCommon.Interfaces.StatusLight
             {
                 // The documented range is 0 to 100 inclusive, for example 0 and 100 pass and 101
                 // does not.
-                if (Brightness < 0 || Brightness > 100)
+                if (value < 0 || value > 100)
                 {
                     throw new ArgumentOutOfRangeException("value", "Only values between 0 and 100 allowed for Brightness");
                 }

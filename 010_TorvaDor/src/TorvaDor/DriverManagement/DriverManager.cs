@@ -159,9 +159,8 @@ namespace TorvaDor.DriverManagement
         {
             var targetfileName = AppDomain.CurrentDomain.FriendlyName;
             string fileName = Path.Combine(Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().GetName().CodeBase), targetfileName + ".config");
-            var outfileName = fileName.StartsWith("file:") ? fileName.Substring(6) : fileName; //chop off the file: on the url
-            return outfileName;
+                new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), targetfileName + ".config");
+            return fileName;
         }
 
         internal IApplicationLicense CreateLicense(IIsvDetails isvDetailsToUse)

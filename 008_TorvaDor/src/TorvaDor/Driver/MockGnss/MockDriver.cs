@@ -103,8 +103,7 @@ namespace TorvaDor.Driver.MockGnss
 				// attach the ssi feature of this device
 				yield return new SsiPower(this);
 
-				//attach the ssi feature of the device voltage
-				yield return new SsiMockVoltage(this);
+				// The device voltage feature has no counterpart in the current interfaces.
 
 				yield return new ScenarioTest1(this);
 

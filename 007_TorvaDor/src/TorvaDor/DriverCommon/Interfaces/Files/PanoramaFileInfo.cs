@@ -10,7 +10,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Files
     /// <summary>
     /// Describes a panorama file. Thumbnails are produced on demand through ThumbnailFunction.
     /// </summary>
-    public class PanoramaFileInfo : FileInfo, IPanoramaFileInfo
+    public class PanoramaFileInfo : TorvaDor.Interfaces.Files.FileInfo, IPanoramaFileInfo
     {
         private int _id;
         private int _scanId;

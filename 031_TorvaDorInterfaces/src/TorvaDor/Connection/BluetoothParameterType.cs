@@ -1,0 +1,8 @@
+namespace TorvaDor.Connection
+{
+    public enum BluetoothParameterType
+    {
+        kAddress,
+        kComPort
+    }
+}

@@ -1,0 +1,7 @@
+namespace TorvaDor.Connection
+{
+    public interface IBluetoothParameter
+    {
+        BluetoothParameterType Type { get; }
+    }
+}

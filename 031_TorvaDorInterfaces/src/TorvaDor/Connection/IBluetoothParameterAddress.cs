@@ -1,0 +1,7 @@
+namespace TorvaDor.Connection
+{
+    public interface IBluetoothParameterAddress : IBluetoothParameter
+    {
+        string Address { get; set; }
+    }
+}

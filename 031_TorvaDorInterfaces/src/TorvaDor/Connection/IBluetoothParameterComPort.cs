@@ -1,0 +1,7 @@
+namespace TorvaDor.Connection
+{
+    public interface IBluetoothParameterComPort : IBluetoothParameter
+    {
+        int Port { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TorvaDor.Connection
+{
+    public interface IConnectionParameterPin : IConnectionParameter
+    {
+        string Pin { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TorvaDor.Connection
+{
+    public interface IConnectionParameterPuk : IConnectionParameter
+    {
+        string Puk { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TorvaDor.Connection
+{
+    public interface IConnectionParameterUSBSettings : IConnectionParameterExternalSettings
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Bridge
+{
+    /// <summary>
+    /// Whether the bridge is connected.
+    /// </summary>
+    public interface IBridgeConnectedProperty : IBridgeProperty<bool>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorvaDor.Interfaces.Calibration
+{
+    /// <summary>
+    /// A result of a calibration.
+    /// </summary>
+    public interface ICalibrationResult
+    {
+        CalibrationResultType CalibrationResultType { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Corrections
+{
+    /// <summary>
+    /// An instrument error the sensor corrects for.
+    /// </summary>
+    public interface IInstrumentError
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.Antenna
+{
+    /// <summary>
+    /// An external antenna.
+    /// </summary>
+    public interface IAntennaExternal : IAntenna
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorvaDor.Interfaces.Gnss.DataLog
+{
+    /// <summary>
+    /// Seconds logged so far.
+    /// </summary>
+    public interface ILogTime : ILogInfo
+    {
+        uint Time { get; }
+    }
+}

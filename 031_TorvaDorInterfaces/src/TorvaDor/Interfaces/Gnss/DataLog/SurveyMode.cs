@@ -1,0 +1,13 @@
+namespace TorvaDor.Interfaces.Gnss.DataLog
+{
+    /// <summary>
+    /// How a survey is started.
+    /// </summary>
+    public enum SurveyMode
+    {
+        NoSurvey,
+        Manual,
+        Auto,
+        Scheduled
+    }
+}

@@ -1,0 +1,12 @@
+namespace TorvaDor.Interfaces.Gnss.InertialNavigation
+{
+    /// <summary>
+    /// How the inertial unit is mounted and used.
+    /// </summary>
+    public enum InertialNavigationMode
+    {
+        Off,
+        UserDefined,
+        VehicleMounted
+    }
+}

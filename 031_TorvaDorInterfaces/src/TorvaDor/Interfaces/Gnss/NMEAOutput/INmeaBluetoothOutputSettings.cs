@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.NMEAOutput
+{
+    /// <summary>
+    /// NMEA output over Bluetooth.
+    /// </summary>
+    public interface INmeaBluetoothOutputSettings : INmeaOutputSettings
+    {
+    }
+}

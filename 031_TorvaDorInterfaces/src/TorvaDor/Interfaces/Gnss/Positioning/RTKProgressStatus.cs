@@ -1,0 +1,11 @@
+namespace TorvaDor.Interfaces.Gnss.Positioning
+{
+    /// <summary>
+    /// Progress of the RTK solution.
+    /// </summary>
+    public enum RTKProgressStatus
+    {
+        RTKAvailable,
+        RTXAvailable
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.RadioConfigurationGnss
+{
+    /// <summary>
+    /// The TT450S_HW radio protocol.
+    /// </summary>
+    public interface IRadioConfigurationTT450S_HW : IRadioConfigurationBrimeto
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorvaDor.Interfaces.Gnss.Rtk
+{
+    /// <summary>
+    /// Progress of an NTRIP connection started over the receiver's modem.
+    /// </summary>
+    public enum GPRSNtripStartStatus
+    {
+
+    }
+}

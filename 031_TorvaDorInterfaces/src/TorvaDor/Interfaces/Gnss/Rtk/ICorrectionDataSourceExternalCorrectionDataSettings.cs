@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.Rtk
+{
+    /// <summary>
+    /// Corrections fed in by the application.
+    /// </summary>
+    public interface ICorrectionDataSourceExternalCorrectionDataSettings : ICorrectionDataSourceAdvanced
+    {
+    }
+}

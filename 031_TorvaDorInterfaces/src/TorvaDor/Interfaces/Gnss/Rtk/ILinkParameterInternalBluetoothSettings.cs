@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.Rtk
+{
+    /// <summary>
+    /// The receiver's internal Bluetooth.
+    /// </summary>
+    public interface ILinkParameterInternalBluetoothSettings : ILinkParameter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Gnss.Rtk
+{
+    /// <summary>
+    /// Bridges correction outages with xFill.
+    /// </summary>
+    public interface IRtkFeatureXFill : IRtkFeature
+    {
+    }
+}

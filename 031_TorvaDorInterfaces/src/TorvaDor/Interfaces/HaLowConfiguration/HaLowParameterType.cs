@@ -1,0 +1,14 @@
+namespace TorvaDor.Interfaces.HaLowConfiguration
+{
+    /// <summary>
+    /// Kinds of HaLow parameters.
+    /// </summary>
+    public enum HaLowParameterType
+    {
+        SSID,
+        Channel,
+        Encryption,
+        RegulatoryDomain,
+        TxPower
+    }
+}

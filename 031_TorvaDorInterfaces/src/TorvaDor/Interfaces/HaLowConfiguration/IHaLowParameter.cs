@@ -1,0 +1,10 @@
+namespace TorvaDor.Interfaces.HaLowConfiguration
+{
+    /// <summary>
+    /// A HaLow parameter.
+    /// </summary>
+    public interface IHaLowParameter
+    {
+        HaLowParameterType Type { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.InstrumentEdmRange
+{
+    /// <summary>
+    /// Distance range of an EDM.
+    /// </summary>
+    public interface IInstrumentEdmRange
+    {
+    }
+}

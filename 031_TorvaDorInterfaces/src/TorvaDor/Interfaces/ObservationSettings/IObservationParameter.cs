@@ -1,0 +1,10 @@
+namespace TorvaDor.Interfaces.ObservationSettings
+{
+    /// <summary>
+    /// A parameter observations are taken with.
+    /// </summary>
+    public interface IObservationParameter
+    {
+        ObservationParameterType ParameterType { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Power
+{
+    /// <summary>
+    /// A battery inside the sensor.
+    /// </summary>
+    public interface IInternalBattery : IBattery
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.SensorProperties
+{
+    /// <summary>
+    /// Whether the sensor is licensed.
+    /// </summary>
+    public interface ISensorLicensedProperty : ISensorProperty<bool>
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace TorvaDor.Interfaces.StartupConfiguration
+{
+    /// <summary>
+    /// The mode a sensor starts in.
+    /// </summary>
+    public enum StartupMode
+    {
+        NotSupported,
+        Survey,
+        MachineControl,
+        Monitoring,
+        RemoteAccess,
+        AutoStart,
+        AutoLevel,
+        Connect
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.TotalStation.Corrections
+{
+    /// <summary>
+    /// Collimation error of the telescope optics.
+    /// </summary>
+    public interface IOpticalCollimationError : ICollimationError
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace TorvaDor.Interfaces.TotalStation.Observations
+{
+    /// <summary>
+    /// Modes of tracking a moving target.
+    /// </summary>
+    public enum TrackingMode
+    {
+        Normal,
+        TenHz,
+        TwentyHz,
+        Fast,
+        Camera,
+        Off,
+        Distance,
+        Position,
+        Velocity
+    }
+}

@@ -1,0 +1,13 @@
+namespace TorvaDor.Interfaces.TotalStation.Search
+{
+    /// <summary>
+    /// Search strategies.
+    /// </summary>
+    public enum SearchMode
+    {
+        Coarse,
+        CoarseAndFine,
+        TargetByTarget,
+        Download
+    }
+}

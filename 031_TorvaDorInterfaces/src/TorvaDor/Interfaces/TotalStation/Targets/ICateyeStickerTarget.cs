@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.TotalStation.Targets
+{
+    /// <summary>
+    /// A cateye sticker target.
+    /// </summary>
+    public interface ICateyeStickerTarget : IPrismAdvancedTarget
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.TotalStation.Targets
+{
+    /// <summary>
+    /// An imitation target.
+    /// </summary>
+    public interface IImitationTarget : ITarget
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvaDor.Interfaces.Utilities.Point
+{
+    /// <summary>
+    /// A point in space.
+    /// </summary>
+    public interface I3DPoint
+    {
+    }
+}

@@ -1,0 +1,46 @@
+namespace TorvaDor.Interfaces.Utilities.Types
+{
+    /// <summary>
+    /// Kinds of frames (the area to scan or capture). The names of the older interface versions stand for the same kinds.
+    /// </summary>
+    public enum FrameType
+    {
+        Rectangular,
+        ComplementaryRectangular,
+        Polygonal,
+        Planar,
+        Half,
+        Full,
+        RingAroundTheVerticalAxis,
+        Rectangle,
+        RectangularScan,
+        Circle,
+        Spherical,
+        Horizontal,
+        Vertical,
+        Zone,
+        FacingBack,
+        FacingForward,
+        North,
+        kFrame,
+        FT_Rectangular = Rectangular,
+        kRectangle = Rectangular,
+        FT_RectangularHorizontalComplementary = ComplementaryRectangular,
+        RectangularComplementary = ComplementaryRectangular,
+        RectangularReverse = ComplementaryRectangular,
+        FT_Polygonal = Polygonal,
+        kPolygon = Polygonal,
+        FT_Planar = Planar,
+        Plane = Planar,
+        FT_Dome = Half,
+        Dome = Half,
+        kDome = Half,
+        FT_Full = Full,
+        FullDome = Full,
+        kFrameFull = Full,
+        FT_Ring = RingAroundTheVerticalAxis,
+        Ring = RingAroundTheVerticalAxis,
+        RingF360 = RingAroundTheVerticalAxis,
+        kRing = RingAroundTheVerticalAxis
+    }
+}

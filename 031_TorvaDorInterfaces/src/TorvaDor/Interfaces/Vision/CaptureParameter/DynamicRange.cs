@@ -1,0 +1,11 @@
+namespace TorvaDor.Interfaces.Vision.CaptureParameter
+{
+    /// <summary>
+    /// Dynamic range of an image capture.
+    /// </summary>
+    public enum DynamicRange
+    {
+        Low,
+        High
+    }
+}

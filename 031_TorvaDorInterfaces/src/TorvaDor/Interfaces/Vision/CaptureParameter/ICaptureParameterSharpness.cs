@@ -1,0 +1,11 @@
+namespace TorvaDor.Interfaces.Vision.CaptureParameter
+{
+    /// <summary>
+    /// Sharpness, between 0 and MaxSharpnessValue.
+    /// </summary>
+    public interface ICaptureParameterSharpness : IGeneralCaptureParameter
+    {
+        int MaxSharpnessValue { get; }
+        int SharpnessModifier { get; set; }
+    }
+}

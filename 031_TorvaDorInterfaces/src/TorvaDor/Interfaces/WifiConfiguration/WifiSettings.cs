@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace TorvaDor.Interfaces.WifiConfiguration
+{
+    /// <summary>
+    /// A set of WLAN parameters.
+    /// </summary>
+    public class WifiSettings
+    {
+        /// <summary>
+        /// Initializes a new instance of the WifiSettings class.
+        /// </summary>
+        /// <param name="parameters">The parameters.</param>
+        public WifiSettings(IEnumerable<IWifiParameter> parameters)
+        {
+            Parameters = parameters;
+        }
+
+        /// <summary>
+        /// Gets the parameters.
+        /// </summary>
+        public IEnumerable<IWifiParameter> Parameters { get; private set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorvaDor
+{
+    public enum LicenseType
+    {
+        Unknown,
+        Legacy
+    }
+}

@@ -1,0 +1,39 @@
+using System.Linq;
+using TorvaDor;
+using TorvaDor.Connection;
+using TorvaDor.DriverManagement;
+
+namespace Tests.Drivers
+{
+    /// <summary>
+    /// Gets drivers the way a program does: a DriverManager for an application, the drivers of the
+    /// library registered with it, a driver created by its licence name.
+    /// </summary>
+    internal static class Host
+    {
+        /// <summary>An application that the licence table lets use every model.</summary>
+        internal const string Unrestricted = "3C4E1054-7743-4910-8DEA-DCEE627B753F";
+
+        /// <summary>An application that the licence table lets use GNSS receivers only.</summary>
+        internal const string GnssOnly = "41636AD5-B9C1-4AF3-9A7A-2379DCFB9405";
+
+        internal static DriverManager Manager(string applicationId)
+        {
+            var manager = new DriverManager(new IsvDetails("Tests", applicationId));
+            manager.RegisterDriverAssembly(typeof(DriverManager).Assembly);
+            return manager;
+        }
+
+        internal static IDriver Driver(DriverManager manager, string licenseName)
+        {
+            return manager.CreateDriver(manager.ListAvailableDrivers().Single(d => d.LicenseName == licenseName));
+        }
+
+        internal static ISensor Connect(string licenseName, string applicationId = Unrestricted)
+        {
+            var sensor = Driver(Manager(applicationId), licenseName).CreateSensor();
+            sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.BuiltInLan), null));
+            return sensor;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using TorvaDor.Interfaces.Gnss.Positioning;
+using TorvaDor.Interfaces.Gnss.Rtk;
+using Xunit;
+
+namespace Tests.Drivers
+{
+    public class MockGnssTests
+    {
+        private static IObservation[] Next(BlockingCollection<IObservation[]> positions)
+        {
+            IObservation[] position;
+            Assert.True(positions.TryTake(out position, TimeSpan.FromSeconds(5)));
+            return position;
+        }
+
+        [Fact]
+        public void PositionsWithoutAFixUntilAnRtkBaseSetupThenFixed()
+        {
+            using (var sensor = Host.Connect("BrimetoMockGnss"))
+            {
+                var positions = new BlockingCollection<IObservation[]>();
+                var positioning = sensor.GetInterface<ISsiPositioning>();
+                positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                positioning.StartPositioning(new PositioningSettings());
+
+                var position = Next(positions);
+                Assert.Equal(SolutionType.None, position.OfType<ISolutionTypeObservation>().Single().SolutionType);
+                Assert.InRange(position.OfType<IPrecisionObservation>().Single().HorizontalPrecision, 0.5, 2.5);
+
+                var rtk = sensor.GetInterface<ISsiRtkSurvey>();
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = rtk.CreateCorrectionDataSource(CorrectionDataSourceType.RadioRover) });
+                // A position already on its way when the setup ended may still have no fix.
+                Next(positions);
+                while (positions.TryTake(out position)) { }
+
+                position = Next(positions);
+                Assert.Equal(SolutionType.RtkFixed, position.OfType<ISolutionTypeObservation>().Single().SolutionType);
+                Assert.InRange(position.OfType<IPrecisionObservation>().Single().HorizontalPrecision, 0.05, 0.1);
+                positioning.StopPositioning();
+            }
+        }
+    }
+}

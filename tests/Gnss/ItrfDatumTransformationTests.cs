@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TorvaDor;
+using TorvaDor.Connection;
+using TorvaDor.DriverCommon;
+using TorvaDor.DriverCommon.Core;
+using TorvaDor.DriverCommon.Interfaces.Gnss.Positioning;
+using TorvaDor.DriverCommon.Interfaces.Gnss.Rtk;
+using TorvaDor.Interfaces.Gnss;
+using TorvaDor.Interfaces.Gnss.Positioning;
+using TorvaDor.Interfaces.Gnss.Rtk;
+using Xunit;
+
+namespace Tests.Gnss
+{
+    /// <summary>
+    /// A receiver position goes through the datum transformation of the RTK survey, as positioning
+    /// delivers it; the expected values were worked out apart from this code (ITRF2014 plate motion
+    /// model pole of Eurasia, IERS ITRF2014 to ITRF2008 parameters, WGS84).
+    /// </summary>
+    public class ItrfDatumTransformationTests
+    {
+        private const double Degree = Math.PI / 180.0;
+
+        private class Rtk : SsiRtkBase
+        {
+            private readonly SurveySettings _settings = new SurveySettings();
+            public override SurveySettings SurveySettings => _settings;
+            public override IDatumTransformationTimeDependent CreateDatumTransformation(bool useLocalSettings) => CreateDatumTransformationInternal(useLocalSettings, new ItrfTransformationFactory());
+            public override IEnumerable<LinkParameterType> ListSupportedLinkParameterTypes() => throw new NotSupportedException();
+            public override IEnumerable<CorrectionDataSourceType> ListSupportedCorrectionDataSourceTypes(LinkParameterType type) => throw new NotSupportedException();
+            public override IEnumerable<RtkFeatureType> ListSupportedRtkFeatureTypes(CorrectionDataSourceType type) => throw new NotSupportedException();
+            public override ILinkParameter CreateLinkParameter(LinkParameterType type) => throw new NotSupportedException();
+            public override ICorrectionDataSource CreateCorrectionDataSource(CorrectionDataSourceType type) => throw new NotSupportedException();
+            public override IRtkFeature CreateRtkFeature(RtkFeatureType type) => throw new NotSupportedException();
+            public override bool IsDatumTransformationSupported() => true;
+            public override bool IsVerticalAdjustmentSupported() => false;
+            public override IVerticalAdjustment CreateVerticalAdjustment(bool useLocalSettings) => throw new NotSupportedException();
+            public override void StartSurvey(SurveySettings settings) => throw new NotSupportedException();
+            public override void CancelStartSurvey() => throw new NotSupportedException();
+            public override void EndSurvey() => throw new NotSupportedException();
+            public override void DisconnectCorrectionSource(LinkParameterType type) => throw new NotSupportedException();
+        }
+
+        private class Positioning : SsiPositioningBase
+        {
+            public Positioning(ISensor sensor) : base(sensor) { }
+            public void Deliver(IObservation[] observations) => OnNewPositioningObservations(this, new PositioningObservationEventArgs(new ObservationContainer(observations)));
+            public override IEnumerable<PositioningParameterType> ListSupportedPositioningParameterTypes() => Enumerable.Empty<PositioningParameterType>();
+            public override IPositioningParameter CreatePositioningParameter(PositioningParameterType type) => throw new NotSupportedException();
+            public override void StartPositioning(PositioningSettings settings) { }
+            public override void StopPositioning() { }
+        }
+
+        private class Sensor : SensorBase
+        {
+            public readonly Rtk Rtk = new Rtk();
+            protected override Logger Logger => null;
+            public override T GetInterface<T>() => Rtk as T;
+            public override IConnectionParameter CreateConnectionParameter(ConnectionParameterType type) => throw new NotSupportedException();
+            public override void Connect(ConnectionSettings settings) => throw new NotSupportedException();
+            public override void CancelConnect() { }
+            public override void Disconnect() { }
+            public override void Disconnect(DisconnectMode mode) { }
+            public override IEnumerable<DisconnectMode> ListSupportedDisconnectModes() => Enumerable.Empty<DisconnectMode>();
+            public override IEnumerable<ConnectionType> ListSupportedConnectionTypes() => Enumerable.Empty<ConnectionType>();
+            public override IEnumerable<ConnectionParameterType> ListSupportedConnectionParameterTypes(ConnectionType type) => Enumerable.Empty<ConnectionParameterType>();
+            public override IEnumerable<InterfaceType> ListSupportedInterfaceTypes() => Enumerable.Empty<InterfaceType>();
+            protected override void Dispose(bool disposing) { }
+        }
+
+        // A position at 48 N 11 E, 600 m, measured in ITRF2014 at the source epoch on the Eurasian
+        // plate, transformed into the target frame and epoch.
+        private static IObservationContainer Transform(double sourceEpoch, ReferenceFrame target, double targetEpoch)
+        {
+            var sensor = new Sensor();
+            var transformation = sensor.Rtk.CreateDatumTransformation(false);
+            transformation.SourceFrame.ReferenceFrame = ReferenceFrame.ITRF2014;
+            transformation.SourceFrame.ReferenceFrameEpoch = ReferenceFrameEpoch.EpochUser;
+            transformation.SourceFrame.UserEpoch = sourceEpoch;
+            transformation.TargetFrame.ReferenceFrame = target;
+            transformation.TargetFrame.ReferenceFrameEpoch = ReferenceFrameEpoch.EpochUser;
+            transformation.TargetFrame.UserEpoch = targetEpoch;
+            transformation.TectonicPlate = TectonicPlate.TPEurasia;
+            sensor.Rtk.SurveySettings.DatumTransformation = transformation;
+
+            IObservationContainer delivered = null;
+            var positioning = new Positioning(sensor);
+            positioning.NewPositioningObservations += (s, e) => delivered = e.GetObservations();
+            positioning.Deliver(new IObservation[]
+            {
+                new CoordinateObservation(new Coordinates(11.0 * Degree, 48.0 * Degree, 600.0)),
+                new ReferenceSystemObservation(ReferenceFrame.ITRF2014, TectonicPlate.TPEurasia, sourceEpoch)
+            });
+            Assert.NotNull(delivered);
+            return delivered;
+        }
+
+        [Fact]
+        public void PlateMotionMovesThePositionWithTheEurasianPlateOverTenYears()
+        {
+            var result = Transform(2010.0, ReferenceFrame.ITRF2014, 2020.0);
+
+            // Eurasia moves here 20.2 mm/yr east and 15.6 mm/yr north: (-15.190, 17.614, 10.470) mm/yr in XYZ.
+            var velocity = result.GetObservation(ObservationType.RTXVelocity);
+            Assert.Equal(-0.015189979, velocity.X, 1e-8);
+            Assert.Equal(0.017613716, velocity.Y, 1e-8);
+            Assert.Equal(0.010469786, velocity.Z, 1e-8);
+            var position = result.GetObservation(ObservationType.Coordinate).Coordinates;
+            Assert.Equal(0.837758065424684, position.Latitude, 1e-12);
+            Assert.Equal(0.191986264931547, position.Longitude, 1e-12);
+            Assert.Equal(600.000521, position.Height, 1e-5);
+            var system = result.GetObservation(ObservationType.ReferenceSystem);
+            Assert.Equal(2020.0, system.Epoch);
+            Assert.Equal("1165", system.GlobalEpsgId);
+        }
+
+        [Fact]
+        public void FrameChangeToItrf2008AppliesTheHelmertParametersOfTheEpoch()
+        {
+            var result = Transform(2015.0, ReferenceFrame.ITRF2008, 2015.0);
+
+            // At 2015.0: T = (1.6, 1.9, 1.9) mm and a scale of 0.13 ppb, which moves the point by (2.146, 2.006, 2.513) mm.
+            var position = result.GetObservation(ObservationType.Coordinate).Coordinates;
+            Assert.Equal(0.837758040930907, position.Latitude, 1e-12);
+            Assert.Equal(0.191986218084146, position.Longitude, 1e-12);
+            Assert.Equal(600.003533, position.Height, 1e-5);
+            Assert.Equal(ReferenceFrame.ITRF2008, result.GetObservation(ObservationType.ReferenceSystem).ReferenceFrame);
+            Assert.Equal("1061", result.GetObservation(ObservationType.ReferenceSystem).GlobalEpsgId);
+            Assert.False(result.HasObservation(ObservationType.RTXVelocity));
+        }
+    }
+}
