@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
+using TorvaDor.Interfaces.OptionCode;
 using Xunit;
 
 namespace Tests.Drivers
@@ -24,9 +25,13 @@ namespace Tests.Drivers
                 var positions = new BlockingCollection<IObservation[]>();
                 var positioning = sensor.GetInterface<ISsiPositioning>();
                 positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                sensor.GetInterface<ISsiOptionCode>().InstallOptionCode("initpos:0.8,0.2,600;");
                 positioning.StartPositioning(new PositioningSettings());
 
                 var position = Next(positions);
+                var coordinates = position.OfType<ICoordinateObservation>().Single().Coordinates;
+                Assert.Equal(0.8, coordinates.Latitude, 3);
+                Assert.Equal(0.2, coordinates.Longitude, 3);
                 Assert.Equal(SolutionType.None, position.OfType<ISolutionTypeObservation>().Single().SolutionType);
                 Assert.InRange(position.OfType<IPrecisionObservation>().Single().HorizontalPrecision, 0.5, 2.5);
 

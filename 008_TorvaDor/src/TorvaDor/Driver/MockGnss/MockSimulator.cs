@@ -671,8 +671,8 @@ namespace TorvaDor.Driver.MockGnss
             this.randomSign = this.randomSign == -1 ? 1 : -1;
             // The latitude and longitude offsets are at most 0.00034 and the height offset at most
             // 1, in the units of the stored position.
-            return new Coordinates(this.position.Latitude + this.randomSign * this.Cut(this.Rnd, 0, 0.00034),
-                            this.position.Longitude + this.randomSign * this.Cut(this.Rnd, 0, 0.00034),
+            return new Coordinates(this.position.Longitude + this.randomSign * this.Cut(this.Rnd, 0, 0.00034),
+                            this.position.Latitude + this.randomSign * this.Cut(this.Rnd, 0, 0.00034),
                             this.position.Height + this.randomSign * this.Cut(this.Rnd, 0, 1)
                 );
         }
