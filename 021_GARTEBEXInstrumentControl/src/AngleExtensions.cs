@@ -11,7 +11,7 @@ namespace GARTEBEX.InstrumentControl
         {
             // Right hemisphere passes angles through unchanged; any other setting shifts by half a
             // turn.
-            if (Condition.Hemisphere == GARTEBEX.DataStore.Entity.Setting.Hemisphere.Right)
+            if (Condition.Hemisphere == GARTEBEX.DataStore.Entity.Setting.Hemisphere.North)
                 return angle;
 
             return angle - Math.PI;
@@ -19,7 +19,7 @@ namespace GARTEBEX.InstrumentControl
 
         public static double Hemisphere(this double angle)
         {
-            if (Condition.Hemisphere == GARTEBEX.DataStore.Entity.Setting.Hemisphere.Right)
+            if (Condition.Hemisphere == GARTEBEX.DataStore.Entity.Setting.Hemisphere.North)
                 return angle;
 
             Angle angle1 = (Angle)(angle - Math.PI);

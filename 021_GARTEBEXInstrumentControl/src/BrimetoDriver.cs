@@ -6,7 +6,6 @@ using GARTEBEX.InstrumentControl.Unit.Image;
 using GARTEBEX.Model;
 using GARTEBEX.Model.Geometry;
 using TorvaDor.DriverManagement;
-using TorvaDor.DriverManagement.Factory;
 using TorvaDor.DriverManagement.Windows;
 using TorvaDor.Interfaces.TotalStation;
 

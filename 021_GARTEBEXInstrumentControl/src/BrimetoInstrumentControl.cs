@@ -179,12 +179,12 @@ namespace GARTEBEX.InstrumentControl
 
             var result = connectionType switch
             {
-                ConnectionType.Usb_Cable => CanOpenConnectionByUsb(),
-                ConnectionType.Wifi => CanOpenConnectionByWiFi(),
+                ConnectionType.Usb => CanOpenConnectionByUsb(),
+                ConnectionType.WiFi => CanOpenConnectionByWiFi(),
                 ConnectionType.Internal => CanOpenConnectionByInternal(),
                 ConnectionType.Bluetooth => CanOpenConnectionByBluetooth(parameter),
                 ConnectionType.BluetoothRadio => CanOpenConnectionByBluetoothRadio(parameter),
-                ConnectionType.RadioSpecific => CanOpenConnectionByRadioSingle(parameter),
+                ConnectionType.RadioSingle => CanOpenConnectionByRadioSingle(parameter),
                 _ => throw new ArgumentOutOfRangeException(nameof(connectionType), InvalidConnectionType)
             };
 
@@ -202,7 +202,7 @@ namespace GARTEBEX.InstrumentControl
         {
             // This is reset before anything else so that a result stored by a previous call is
             // never returned.
-            _conResult = ConnectionResult.Fail;
+            _conResult = ConnectionResult.Failed;
 
             DisposedCheck();
 
@@ -210,7 +210,7 @@ namespace GARTEBEX.InstrumentControl
             // controller.
             if (SemaphoreExtensions.Wait(Id) == false)
             {
-                return ConnectionResult.Fail;
+                return ConnectionResult.Failed;
             }
 
             Log.Write(LogLevel.Debug, $"IInstrumentControl::OpenConnection() instrument='{InstrumentType}, connection={connectionType}");
@@ -255,7 +255,7 @@ namespace GARTEBEX.InstrumentControl
                 if (IsSupported(connectionType) == false)
                 {
                     Log.Write(LogLevel.Error, $"Failed to connect to instrument. ('{connectionType}' is not supported.)");
-                    return ConnectionResult.Fail;
+                    return ConnectionResult.Failed;
                 }
                 // The limit is zeroed before Connecting is notified so that this first Connecting
                 // is published rather than hidden as a retry. The real limit is set only
@@ -273,11 +273,11 @@ namespace GARTEBEX.InstrumentControl
 
                     switch (connectionType)
                     {
-                        case ConnectionType.Usb_Cable:
+                        case ConnectionType.Usb:
                             OpenConnectionByUsb();
                             break;
 
-                        case ConnectionType.Wifi:
+                        case ConnectionType.WiFi:
                             OpenConnectionByWiFi();
                             break;
 
@@ -293,7 +293,7 @@ namespace GARTEBEX.InstrumentControl
                             OpenConnectionByBluetoothRadio(parameter);
                             break;
 
-                        case ConnectionType.RadioSpecific:
+                        case ConnectionType.RadioSingle:
                             OpenConnectionByRadioSingle(parameter);
                             break;
 
@@ -522,7 +522,7 @@ namespace GARTEBEX.InstrumentControl
 
                 if (IsSupported(unitType) == false)
                 {
-                    Log.Write(LogLevel.Warn, $"Failed to create unit control. ('{unitType}' is not supported.)");
+                    Log.Write(LogLevel.Warning, $"Failed to create unit control. ('{unitType}' is not supported.)");
                     return false;
                 }
 
@@ -620,7 +620,7 @@ namespace GARTEBEX.InstrumentControl
             {
                 if (_linkdownTimer != null)
                 {
-                    Log.Write(LogLevel.Warn, "Instrument is not active.");
+                    Log.Write(LogLevel.Warning, "Instrument is not active.");
 
                     return false;
                 }
@@ -769,9 +769,9 @@ namespace GARTEBEX.InstrumentControl
 
             switch (connectionType)
             {
-                case ConnectionType.Usb_Cable:
+                case ConnectionType.Usb:
                     // For S_Series, both USB cable and Wi-Fi are checked against RemoteIpNetwork.
-                    if (InstrumentType == InstrumentType.S_Series)
+                    if (InstrumentType == InstrumentType.BrimetoSSeries)
                     {
                         isSupported = targetSensor.IsSupported(SsiConnectionType.RemoteIpNetwork);
                     }
@@ -782,8 +782,8 @@ namespace GARTEBEX.InstrumentControl
 
                     break;
 
-                case ConnectionType.Wifi:
-                    if (InstrumentType == InstrumentType.S_Series)
+                case ConnectionType.WiFi:
+                    if (InstrumentType == InstrumentType.BrimetoSSeries)
                     {
                         isSupported = targetSensor.IsSupported(SsiConnectionType.RemoteIpNetwork);
                     }
@@ -802,7 +802,7 @@ namespace GARTEBEX.InstrumentControl
                     isSupported = targetSensor.IsSupported(SsiConnectionType.RadioBluetoothSocket);
                     break;
 
-                case ConnectionType.RadioSpecific:
+                case ConnectionType.RadioSingle:
                     isSupported = targetSensor.IsSupported(SsiConnectionType.RadioSpecific);
                     break;
 
@@ -856,21 +856,21 @@ namespace GARTEBEX.InstrumentControl
                 _retryCountNow = 0;
                 _conResult = ConnectionResult.Success;
 
-                Log.Write(LogLevel.Warn, "Instrument is already connected.");
+                Log.Write(LogLevel.Warning, "Instrument is already connected.");
             }
             catch (Exception ex)
             {
-                _conResult = ConnectionResult.Fail;
+                _conResult = ConnectionResult.Failed;
 
                 // Error mapping: InstrumentInUseException gives InUse, and a message containing
                 // "EN_NO_POWER" gives PowerOff. Anything else gives Fail.
                 if (ex is InstrumentInUseException)
                 {
-                    _conResult = ConnectionResult.InUse;
+                    _conResult = ConnectionResult.FailedInUse;
                 }
                 else if (ex.Message.Contains("EN_NO_POWER"))
                 {
-                    _conResult = ConnectionResult.PowerOff;
+                    _conResult = ConnectionResult.FailedLowPower;
                 }
                 // Intermediate failures are not logged as errors. Only the attempt after which no
                 // retry follows is logged.
@@ -913,7 +913,7 @@ namespace GARTEBEX.InstrumentControl
             {
                 if ((e.ConnectionState == SsiConnectionState.Connected) || (e.ConnectionState == SsiConnectionState.ConnectedLinkDown))
                 {
-                    Log.Write(LogLevel.Warn, "Already link downed.");
+                    Log.Write(LogLevel.Warning, "Already link downed.");
 
                     return;
                 }
@@ -1016,12 +1016,12 @@ namespace GARTEBEX.InstrumentControl
                 // Connected and ConnectedLinkDown events that arrive while closing.
                 _linkdownTimer = new Timer(args =>
                 {
-                    Log.Write(LogLevel.Warn, "Wait link down timer's callback received.");
+                    Log.Write(LogLevel.Warning, "Wait link down timer's callback received.");
 
                     _linkdownTimer?.Dispose();
                     _linkdownTimer = null;
 
-                    NotifyConnectionState(ConnectionState.ConnectedLinkDown);
+                    NotifyConnectionState(ConnectionState.LinkDown);
                     _linkdowned = true;
 
                     CloseConnection();
@@ -1037,7 +1037,7 @@ namespace GARTEBEX.InstrumentControl
 
         #region Driver
 
-        public InstrumentType InstrumentType { get; } = InstrumentType.Undefined;
+        public InstrumentType InstrumentType { get; } = InstrumentType.Unknown;
 
         public bool Disposed { get; private set; }
 
@@ -1226,7 +1226,7 @@ namespace GARTEBEX.InstrumentControl
 
         #region Interface Control
 
-        private ConnectionResult _conResult = ConnectionResult.Fail;
+        private ConnectionResult _conResult = ConnectionResult.Failed;
 
         private IDriver _driver;
 
@@ -1509,7 +1509,7 @@ namespace GARTEBEX.InstrumentControl
                     ret = new ConnectionSettings(SsiConnectionType.USBCable);
                     break;
 
-                case InstrumentType.S_Series:
+                case InstrumentType.BrimetoSSeries:
                     ret = CreateCableConnectionSettingsForSXSeries();
                     break;
             }
@@ -1585,7 +1585,7 @@ namespace GARTEBEX.InstrumentControl
             ConnectionSettings ret = null;
 
             // Wi-Fi settings exist only for S_Series. Other types give null.
-            if (InstrumentType == InstrumentType.S_Series)
+            if (InstrumentType == InstrumentType.BrimetoSSeries)
             {
                 ret = CreateWiFiConnectionSettingsForSXSeries();
             }

@@ -13,7 +13,7 @@ namespace GARTEBEX.InstrumentControl
                 // Simulates the instrument reporting a link-down by raising the connection-state
                 // handler directly with a null sender. Only BrimetoInstrumentControl instances are
                 // affected; any other control is ignored.
-                brimetoControl.OnConnectionStateChanged(null, new ConnectionStateChangedEventArgs(brimetoControl._sensor, ConnectionState.LinkDown));
+                brimetoControl.OnConnectionStateChanged(null, new ConnectionStateChangedEventArgs(brimetoControl._sensor, TorvaDor.Connection.ConnectionState.ConnectedLinkDown));
             }
         }
     }

@@ -9,6 +9,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Frame
         Polygonal,
         Ring,
         Dome,
-        Ground
+        Ground,
+        FacingForward,
+        FacingBack,
+        PointingForward,
+        PointingBack,
+        North
     }
 }

@@ -2,6 +2,8 @@ using GARTEBEX.Model.Raw;
 
 namespace GARTEBEX.InstrumentControl.Unit.Frame
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Ground frame bounded by a single vertical angle.
     /// </summary>

@@ -5,6 +5,8 @@ using GARTEBEX.Model.Raw;
 
 namespace GARTEBEX.InstrumentControl.Unit.Image
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Image with camera calibration, used to convert between pixels, angles and 3D points.
     /// </summary>

@@ -9,6 +9,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
         Up,
         Down,
         Enter,
-        Side
+        Side,
+        Clear,
+        F,
+        C,
+        NavMode
     }
 }

@@ -8,6 +8,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         Off,
         On,
         SlowFlash,
-        FastFlash
+        FastFlash,
+        RedFixed,
+        YellowFixed,
+        GreenFlashing
     }
 }

@@ -40,5 +40,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
         /// The scan is stopping.
         /// </summary>
         Stopping,
+        /// <summary>
+        /// The scan is taking a picture.
+        /// </summary>
+        TakingPicture,
+        /// <summary>
+        /// The scan is canceled.
+        /// </summary>
+        Canceled,
     }
 }

@@ -6,6 +6,8 @@ using GARTEBEX.Model.Raw;
 
 namespace GARTEBEX.InstrumentControl.Unit.Servo
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Moves the instrument by joystick or to given angles, and can flip the face. Use the feature
     /// and IsSupported checks to see what the hardware supports.

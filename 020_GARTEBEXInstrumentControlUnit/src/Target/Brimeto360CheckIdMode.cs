@@ -19,5 +19,20 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// Always.
         /// </summary>
         Always,
+
+        /// <summary>
+        /// The instrument's NoCheck mode.
+        /// </summary>
+        NoCheck,
+
+        /// <summary>
+        /// The instrument's InclCheck mode.
+        /// </summary>
+        InclCheck,
+
+        /// <summary>
+        /// The instrument's Plus4 mode.
+        /// </summary>
+        Plus4,
     }
 }

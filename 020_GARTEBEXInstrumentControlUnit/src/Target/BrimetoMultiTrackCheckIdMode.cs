@@ -15,5 +15,15 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// Semi-active ID-Checking and Distance Measurement.
         /// </summary>
         SemiActive,
+
+        /// <summary>
+        /// The instrument's NoCheck mode.
+        /// </summary>
+        NoCheck,
+
+        /// <summary>
+        /// The instrument's InclCheck mode.
+        /// </summary>
+        InclCheck,
     }
 }

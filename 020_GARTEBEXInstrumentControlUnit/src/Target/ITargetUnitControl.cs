@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 
 namespace GARTEBEX.InstrumentControl.Unit.Target
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Creates targets and selects the current one, manages target search and lost-target follow
     /// time, and reports target and search changes.

@@ -1,5 +1,4 @@
 using GARTEBEX.DataStore.Entity.Survey;
-using GARTEBEX.Model.Exceptions;
 using GARTEBEX.Model.Raw;
 using GARTEBEX.Model.Unit;
 using System;
@@ -67,7 +66,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                 // Atan2 takes horizontal over vertical, so the angle is measured from the
                 // vertical. The stored offset is copied so offset handling stays the same as the
                 // raw angle's.
-                Model.Raw.Angle angle = Math.Atan2((hd - PrismConstant).Raw, vd.Raw);
+                Model.Raw.Angle angle = (Model.Raw.Angle)Math.Atan2((hd - PrismConstant).Raw, vd.Raw);
                 angle.Offset = _verticalAngle.Offset;
                 return angle;
             }
@@ -81,7 +80,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                 var vd = DataStore.Computation.DistanceExtensions.CalcVerticalDistance(_slopeDistanceRaw, _verticalAngle);
                 // Example: with hd=8, vd=6 and PrismConstant=-0.010, the shifted hd is 8.010, so
                 // raw = sqrt(8.010²+6²) ≈ 10.008.
-                Model.Raw.Distance raw = Math.Sqrt(Math.Pow((hd - PrismConstant).Raw, 2d) + Math.Pow(vd.Raw, 2d));
+                Model.Raw.Distance raw = (Model.Raw.Distance)Math.Sqrt(Math.Pow((hd - PrismConstant).Raw, 2d) + Math.Pow(vd.Raw, 2d));
                 // This is the slope length that matches the prism shift, scaled by raw over the
                 // shifted hd. In the example it is 10.008×0.010/8.010 ≈ 0.0125, so about 9.9955 is
                 // returned.
@@ -96,7 +95,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             {
                 var hd = DataStore.Computation.DistanceExtensions.CalcHorizontalDistance(_slopeDistanceRaw, _verticalAngle);
                 var vd = DataStore.Computation.DistanceExtensions.CalcVerticalDistance(_slopeDistanceRaw, _verticalAngle);
-                Model.Raw.Distance raw = Math.Sqrt(Math.Pow((hd - PrismConstant).Raw, 2d) + Math.Pow(vd.Raw, 2d));
+                Model.Raw.Distance raw = (Model.Raw.Distance)Math.Sqrt(Math.Pow((hd - PrismConstant).Raw, 2d) + Math.Pow(vd.Raw, 2d));
                 Model.Raw.Distance prismConstentVertical = raw * -PrismConstant / (hd - PrismConstant);
                 // The prism part is removed before the base correction and added back afterwards,
                 // so that ApplyCorrectionToSlopeDistance never scales the prism constant.

@@ -3,6 +3,8 @@ using System;
 
 namespace GARTEBEX.InstrumentControl.Unit.Tilt
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Instrument tilt reading made of two components: about the trunnion axis and along the
     /// sighting line.

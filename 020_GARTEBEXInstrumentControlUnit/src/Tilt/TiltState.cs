@@ -30,5 +30,21 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
         /// Tilt state is unknown.
         /// </summary>
         Unknown,
+        /// <summary>
+        /// The tilt sensor is off.
+        /// </summary>
+        SensorOff,
+        /// <summary>
+        /// The tilt sensor is overloaded.
+        /// </summary>
+        Overload,
+        /// <summary>
+        /// Tilt is out of range and the sensor is off.
+        /// </summary>
+        OverShootTiltAndSensorOff,
+        /// <summary>
+        /// Tilt state is in error.
+        /// </summary>
+        Error,
     }
 }

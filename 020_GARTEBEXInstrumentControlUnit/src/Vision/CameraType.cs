@@ -10,5 +10,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         Standard,
         Wide,
         Plummet,
+        RGB,
+        Color,
+        Overview,
+        SecondaryOverview,
+        Zoom,
     }
 }

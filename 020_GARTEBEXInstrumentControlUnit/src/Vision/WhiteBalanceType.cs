@@ -11,5 +11,6 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         Cloudy,
         LightBulb,
         Neon,
+        Customizable,
     }
 }

@@ -1,4 +1,3 @@
-using GARTEBEX.InstrumentControl.Unit.Pack;
 
 namespace GARTEBEX.InstrumentControl.Unit
 {

@@ -34,9 +34,9 @@ namespace GARTEBEX.InstrumentControl.Unit
     public sealed class BrimetoAdvancedImageData : BrimetoBasicImageData, IAdvancedImageData
     {
         private ISpatialImage _spatialImage;
-        public Angle HorizontalFieldOfView => _spatialImage.HorizontalFieldOfViewInRadian();
+        public GARTEBEX.Model.Raw.Angle HorizontalFieldOfView => (GARTEBEX.Model.Raw.Angle)_spatialImage.HorizontalFieldOfViewInRadian();
 
-        public Angle VerticalFieldOfView => _spatialImage.VerticalFieldOfViewInRadian();
+        public GARTEBEX.Model.Raw.Angle VerticalFieldOfView => (GARTEBEX.Model.Raw.Angle)_spatialImage.VerticalFieldOfViewInRadian();
 
         /// <summary>
         /// NaN until the capture carries a slope distance; the value is passed as the focus
@@ -98,7 +98,7 @@ namespace GARTEBEX.InstrumentControl.Unit
 			if (imageCapture.HasProperty<EVM.IImagePropertySlopeDistance>(EVM.ImagingPropertyType.SlopeDistance))
 			{
 				var slopeDistanceProperty = imageCapture.GetProperty<EVM.IImagePropertySlopeDistance>(EVM.ImagingPropertyType.SlopeDistance);
-				FocusDistance = slopeDistanceProperty.SlopeDistance;
+				FocusDistance = (Distance)slopeDistanceProperty.SlopeDistance;
 			}
 
 			Intrinsic = new BrimetoIntrinsic(intrinsicProperty);
@@ -153,7 +153,7 @@ namespace GARTEBEX.InstrumentControl.Unit
 
         public Point2 AngleToPixel(Angles angles) => AngleToPixel(angles.HorizontalAngle, angles.VerticalAngle);
 
-        public Point2 AngleToPixel(Angle horizontalAngle, Angle verticalAngle)
+        public Point2 AngleToPixel(GARTEBEX.Model.Raw.Angle horizontalAngle, GARTEBEX.Model.Raw.Angle verticalAngle)
         {
             // The horizontal angle is brought into one hemisphere before projection, in the same
             // way PixelToAngle does on the way back.
@@ -259,7 +259,7 @@ namespace GARTEBEX.InstrumentControl.Unit
 			double angle1, angle2;
 			_spatialImage.PixelToAngles(col, row, FocusDistance.Comp, out angle1, out angle2);
 			angle1 = angle1.Hemisphere();
-            return new Angles(angle1, angle2);
+            return new Angles((GARTEBEX.Model.Raw.Angle)angle1, (GARTEBEX.Model.Raw.Angle)angle2);
         }
 
         /// <summary>

@@ -212,7 +212,7 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// </summary>
         public static SStatusLight.StatusLightType Convert(LModel.StatusLightType statusLightType)
         {
-            if (statusLightType == LModel.StatusLightType.Normal)
+            if (statusLightType == LModel.StatusLightType.WhiteLED)
                 return SStatusLight.StatusLightType.PanelPrecise;
             throw new ArgumentOutOfRangeException("Invalid status light type was specified.");
         }
@@ -264,7 +264,7 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// North all become North, so the SDK value cannot tell which of them was asked for. No
         /// Revert is offered here for frames.
         /// </summary>
-        public static IUtilityTypes.FrameType Convert(global::GARTEBEX.InstrumentControl.Unit.Frame.FrameType frameType)
+        public static IUtilityTypes.FrameType Convert(this global::GARTEBEX.InstrumentControl.Unit.Frame.FrameType frameType)
         {
             switch (frameType)
             {
@@ -294,15 +294,15 @@ namespace GARTEBEX.InstrumentControl.Unit
         {
             switch (whiteBalance)
             {
-                case CVision.WhiteBalanceType.Automatic:
+                case CVision.WhiteBalanceType.Auto:
                     return ISVisionImage.WhiteBalanceType.Auto;
                 case CVision.WhiteBalanceType.Customizable:
                     return ISVisionImage.WhiteBalanceType.Custom;
                 case CVision.WhiteBalanceType.Cloudy:
                     return ISVisionImage.WhiteBalanceType.Cloudy;
-                case CVision.WhiteBalanceType.Fluorescent:
+                case CVision.WhiteBalanceType.Neon:
                     return ISVisionImage.WhiteBalanceType.Fluorescent;
-                case CVision.WhiteBalanceType.Incadescent:
+                case CVision.WhiteBalanceType.LightBulb:
                     return ISVisionImage.WhiteBalanceType.Incandescent;
                 default:
                     throw new ArgumentOutOfRangeException("Invalid white balance type was specified.");
@@ -317,15 +317,15 @@ namespace GARTEBEX.InstrumentControl.Unit
             switch (whiteBalance)
             {
                 case ISVisionImage.WhiteBalanceType.Auto:
-                    return CVision.WhiteBalanceType.Automatic;
+                    return CVision.WhiteBalanceType.Auto;
                 case ISVisionImage.WhiteBalanceType.Custom:
                     return CVision.WhiteBalanceType.Customizable;
                 case ISVisionImage.WhiteBalanceType.Cloudy:
                     return CVision.WhiteBalanceType.Cloudy;
                 case ISVisionImage.WhiteBalanceType.Fluorescent:
-                    return CVision.WhiteBalanceType.Fluorescent;
+                    return CVision.WhiteBalanceType.Neon;
                 case ISVisionImage.WhiteBalanceType.Incandescent:
-                    return CVision.WhiteBalanceType.Incadescent;
+                    return CVision.WhiteBalanceType.LightBulb;
                 default:
                     throw new ArgumentOutOfRangeException("Invalid white balance type was specified.");
             }
@@ -338,7 +338,7 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// Joystick directions are sent as compass presets: Left as West, Right as East, Up as
         /// North and Down as South.
         /// </summary>
-        public static JStick.DirectionPreset Convert(ServoModel.JoystickDirection direction)
+        public static JStick.DirectionPreset Convert(this ServoModel.JoystickDirection direction)
         {
             switch (direction)
             {
@@ -361,7 +361,7 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// a maxSpeed of 10 halves to 5, giving a step of 1, so Level1 is 1, Level3 is 3 and Level5
         /// is 5. A zero or negative maxSpeed is not checked and gives rates of the same sign.
         /// </summary>
-        public static double Convert(ServoModel.JoystickSpeed speed, double maxSpeed)
+        public static double Convert(this ServoModel.JoystickSpeed speed, double maxSpeed)
         {
             // Halving comes first, so every level, Level5 included, is scaled from half of the
             // given maximum and not the full value.
@@ -370,15 +370,15 @@ namespace GARTEBEX.InstrumentControl.Unit
             var factor = maxSpeed / 5.0;
             switch (speed)
             {
-                case ServoModel.JoystickSpeed.Level1:
+                case ServoModel.JoystickSpeed.Low:
                     return factor;
-                case ServoModel.JoystickSpeed.Level2:
+                case ServoModel.JoystickSpeed.Second:
                     return factor * 2;
-                case ServoModel.JoystickSpeed.Level3:
+                case ServoModel.JoystickSpeed.Third:
                     return factor * 3;
-                case ServoModel.JoystickSpeed.Level4:
+                case ServoModel.JoystickSpeed.Top:
                     return factor * 4;
-                case ServoModel.JoystickSpeed.Level5:
+                case ServoModel.JoystickSpeed.OverTop:
                     // Level5 returns the halved maximum directly, which equals factor * 5.
                     return maxSpeed;
                 default:
@@ -390,15 +390,15 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// The turn modes match by name. There is no default turn mode, so an unlisted value
         /// throws.
         /// </summary>
-        public static SServo.TurnToParameterType Convert(ServoModel.TurnType turnType)
+        public static SServo.TurnToParameterType Convert(this ServoModel.TurnType turnType)
         {
             switch (turnType)
             {
-                case ServoModel.TurnType.HorizontalVertical:
+                case ServoModel.TurnType.Angles:
                     return SServo.TurnToParameterType.HorizontalVertical;
-                case ServoModel.TurnType.HorizontalOnly:
+                case ServoModel.TurnType.Horizontal:
                     return SServo.TurnToParameterType.HorizontalOnly;
-                case ServoModel.TurnType.VerticalOnly:
+                case ServoModel.TurnType.Vertical:
                     return SServo.TurnToParameterType.VerticalOnly;
                 default:
                     throw new ArgumentOutOfRangeException("turnType", "Invalid turn type was specified.");
@@ -411,17 +411,17 @@ namespace GARTEBEX.InstrumentControl.Unit
         /// Maps scan density to the SDK preset of the same name. No Revert is offered for scan
         /// presets.
         /// </summary>
-        public static TorvaDor.Interfaces.Scanner.PresetType Convert(Scan.DensityType density)
+        public static TorvaDor.Interfaces.Scanner.PresetType Convert(this Scan.DensityType density)
         {
             switch (density)
             {
-                case Scan.DensityType.Low:
+                case Scan.DensityType.Coarse:
                     return TorvaDor.Interfaces.Scanner.PresetType.Low;
-                case Scan.DensityType.Normal:
+                case Scan.DensityType.Standard:
                     return TorvaDor.Interfaces.Scanner.PresetType.Normal;
-                case Scan.DensityType.High:
+                case Scan.DensityType.Fine:
                     return TorvaDor.Interfaces.Scanner.PresetType.High;
-                case Scan.DensityType.Maximum:
+                case Scan.DensityType.Superfine:
                     return TorvaDor.Interfaces.Scanner.PresetType.Maximum;
                 default:
                     throw new ArgumentOutOfRangeException("density", "Invalid density type was specified.");

@@ -54,5 +54,10 @@ namespace GARTEBEX.DataStore.Entity.Survey
         /// リモートトラッカーfor360
         /// </summary>
         BrimetoActiveTrack360,
+        MiniPrism = 10,
+        NonTargetPoint,
+        FlatMultiPrism,
+        MachineTooling,
+        ReflectiveSheet,
     }
 }

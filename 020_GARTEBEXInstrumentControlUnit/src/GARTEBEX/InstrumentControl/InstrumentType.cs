@@ -9,6 +9,13 @@ namespace GARTEBEX.InstrumentControl
         BrimetoSXSeries,
         SpectraPrecisionFOCUS30,
         BrimetoMockTS,
-        Unknown
+        Unknown,
+        M1,
+        M1_Carbon,
+        S6TotalStation,
+        S8TotalStation,
+        SX10TotalStation,
+        SpectraPrecisionLaserManager,
+        Dummy
     }
 }

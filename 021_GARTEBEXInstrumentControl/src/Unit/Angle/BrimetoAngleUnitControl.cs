@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using GARTEBEX.Core;
 using GARTEBEX.DataStore.Computation;
 using GARTEBEX.DataStore.Computation.Data;
-using GARTEBEX.InstrumentControl.InstrumentManagement;
+using static GARTEBEX.InstrumentControl.InstrumentManagement;
 using GARTEBEX.InstrumentControl.Unit.Servo;
 using GARTEBEX.Model.Raw;
 using TorvaDor;
@@ -181,7 +181,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
             // subscribers see streaming end. NotifyStreamingState skips any state equal to the
             // current one.
             NotifyStreamingState(StreamingState.Stopping);
-            NotifyStreamingState(StreamingState.Stopped);
+            NotifyStreamingState(StreamingState.NotStreaming);
 
             lock (_idleAnglesEvents)
                 _idleAnglesEvents.Clear();
@@ -231,12 +231,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 if (!DisposedCheck())
                     return false;
 
-                Log.Write(LogLevel.Verbose, "IAngleUnitControl::StartStreaming()");
+                Log.Write(LogLevel.Trace, "IAngleUnitControl::StartStreaming()");
 
                 // Check streaming was started or not
-                if (StreamingState == StreamingState.Started) {
+                if (StreamingState == StreamingState.Streaming) {
                     // Repeated starts are idempotent and send no state notifications.
-                    Log.Write(LogLevel.Verbose, "Start angle streaming successfully. (already started.)");
+                    Log.Write(LogLevel.Trace, "Start angle streaming successfully. (already started.)");
                     return true;
                 }
 
@@ -246,9 +246,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 // Notify start
                 NotifyStreamingState(StreamingState.Starting);
                 // Only Started lets OnIdleAnglesChanged forward angles to the angle listeners.
-                NotifyStreamingState(StreamingState.Started);
+                NotifyStreamingState(StreamingState.Streaming);
 
-                Log.Write(LogLevel.Verbose, "Start angle streaming successfully.");
+                Log.Write(LogLevel.Trace, "Start angle streaming successfully.");
                 return true;
             } catch (Exception ex) {
                 Log.Write(LogLevel.Error, "Failed to start angle streaming.", ex);
@@ -271,22 +271,22 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 if (!DisposedCheck())
                     return false;
 
-                Log.Write(LogLevel.Verbose, "IAngleUnitControl::StopStreaming()");
+                Log.Write(LogLevel.Trace, "IAngleUnitControl::StopStreaming()");
 
                 // Check streaming was stopped or not
-                if (StreamingState == StreamingState.Stopped) {
-                    Log.Write(LogLevel.Verbose, "Stop angle streaming successfully. (already stopped.)");
+                if (StreamingState == StreamingState.NotStreaming) {
+                    Log.Write(LogLevel.Trace, "Stop angle streaming successfully. (already stopped.)");
                     return true;
                 }
 
                 // Notify stop
                 NotifyStreamingState(StreamingState.Stopping);
-                NotifyStreamingState(StreamingState.Stopped);
+                NotifyStreamingState(StreamingState.NotStreaming);
 
                 // Reset
                 _lastAngles = null;
 
-                Log.Write(LogLevel.Verbose, "Stop angle streaming successfully.");
+                Log.Write(LogLevel.Trace, "Stop angle streaming successfully.");
                 return true;
             } catch (Exception ex) {
                 Log.Write(LogLevel.Error, "Failed to stop angle streaming.", ex);
@@ -347,7 +347,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
             try {
                 if (!DisposedCheck())
                     return null;
-                Log.Write(LogLevel.Verbose, "IAngleUnitControl::GetNew()");
+                Log.Write(LogLevel.Trace, "IAngleUnitControl::GetNew()");
 
                 // Grab idle angles
                 var ssiAngles       = _ssiIdleAngles.GetIdleAngles();
@@ -366,7 +366,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 // Intercepter
                 angles = DataIntercepter.Resolve<Angles>(angles);
 
-                Log.Write(LogLevel.Verbose, "Get new angles successfully.");
+                Log.Write(LogLevel.Trace, "Get new angles successfully.");
                 return angles;
             } catch (Exception ex) {
                 Log.Write(LogLevel.Error, "Failed to get new angles.", ex);
@@ -389,7 +389,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
             }
 
             if (Angle.IsNaN(angle)) {
-                Log.Write(LogLevel.Verbose, NullOrNaNParameter);
+                Log.Write(LogLevel.Trace, NullOrNaNParameter);
                 // A NaN angle throws instead of returning false, unlike every other failure path
                 // here.
                 throw new ArgumentNullException("angle", NullOrNaNParameter);
@@ -402,7 +402,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 if (!DisposedCheck())
                     return false;
 
-                Log.Write(LogLevel.Verbose, $"IAngleUnitControl::SetHorizontalAngle() angle='{angle}'");
+                Log.Write(LogLevel.Trace, $"IAngleUnitControl::SetHorizontalAngle() angle='{angle}'");
 
                 angle = angle.Hemisphere();
 
@@ -426,7 +426,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 // Update
                 _offset = offset;
 
-                Log.Write(LogLevel.Verbose, "Set horizontal angle successfully.");
+                Log.Write(LogLevel.Trace, "Set horizontal angle successfully.");
                 return true;
             } catch (Exception ex) {
                 Log.Write(LogLevel.Error, "Failed to set horizontal angle.", ex);
@@ -446,7 +446,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 return null;
 
             try {
-                Log.Write(LogLevel.Verbose, $"IAngleUnitControl::StashOffset() offset='{(Angle)_offset}'");
+                Log.Write(LogLevel.Trace, $"IAngleUnitControl::StashOffset() offset='{(Angle)_offset}'");
 
                 return new OffsetStash(_offset);
             } catch (Exception ex) {
@@ -472,7 +472,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 if (!DisposedCheck())
                     return false;
 
-                Log.Write(LogLevel.Verbose, $"IAngleUnitControl::ApplyOffset() offset='{(Angle)offset.Offset}'");
+                Log.Write(LogLevel.Trace, $"IAngleUnitControl::ApplyOffset() offset='{(Angle)offset.Offset}'");
 
                 if (CheckHorizontalAngleAdjustmentSupported()) {
                     // The stashed value is written as an absolute offset, not added to the current
@@ -485,7 +485,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 // Update
                 _offset = offset.Offset;
 
-                Log.Write(LogLevel.Verbose, "Apply horizontal angle offset successfully.");
+                Log.Write(LogLevel.Trace, "Apply horizontal angle offset successfully.");
                 return true;
             } catch (Exception ex) {
                 Log.Write(LogLevel.Error, "Failed to apply horizontal angle offset.", ex);
@@ -538,16 +538,16 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 // the face flips across π.
                 if (Angle.IsNaN(_previousVerticalAngle))
                     lock (_faceStateEvents)
-                        _faceStateEvents.ToArray().ParallelForEach(isFaceLeft ? FaceState.Left : FaceState.Right);
+                        _faceStateEvents.ToArray().ParallelForEach(isFaceLeft ? FaceState.Face1 : FaceState.Face2);
                 else if (_previousVerticalAngle < Math.PI != isFaceLeft)
                     lock (_faceStateEvents)
-                        _faceStateEvents.ParallelForEach(isFaceLeft ? FaceState.Left : FaceState.Right);
+                        _faceStateEvents.ParallelForEach(isFaceLeft ? FaceState.Face1 : FaceState.Face2);
                 // The face state is tracked even when streaming is stopped, so face listeners keep
                 // working outside streaming.
                 _previousVerticalAngle = va;
 
                 // Check state
-                if (StreamingState != StreamingState.Started)
+                if (StreamingState != StreamingState.Streaming)
                     return;
 
                 // Intercepter
@@ -567,7 +567,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                 return;
             StreamingState = streamingState;
 
-            Log.Write(LogLevel.Verbose, $"State changed : AngleStreaming = {StreamingState}.");
+            Log.Write(LogLevel.Trace, $"State changed : AngleStreaming = {StreamingState}.");
 
             lock (_streamingStateEvents)
                 _streamingStateEvents.ToArray().ParallelForEach(StreamingState);
@@ -586,7 +586,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                     _idleAnglesEvents.Add(eventAction);
 
                 // Check last raw idle angles existed and thread state was not started
-                if (_lastAngles != null && StreamingState != StreamingState.Started) {
+                if (_lastAngles != null && StreamingState != StreamingState.Streaming) {
                     // Store origin angle
                     var originHorizontal = _lastAngles.HorizontalAngle;
                     var originVertical   = _lastAngles.VerticalAngle;
@@ -661,7 +661,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Angle {
                     var angles    = GetCurrentAngles();
                     var va        = angles.VerticalAngle;
                     var isFaceLeft = va < Math.PI;
-                    eventAction?.Invoke(isFaceLeft ? FaceState.Left : FaceState.Right);
+                    eventAction?.Invoke(isFaceLeft ? FaceState.Face1 : FaceState.Face2);
                 });
         }
 

@@ -31,7 +31,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Configuration
         internal BrimetoConfigurationUnitControl(ISensor sensor, string controllerId)
         {
             ControllerId = controllerId;
-            _ssiRadioConfigurationTS = ((ISsiInterfaceProvider)sensor).GetInterface<ISsiRadioConfigurationTS>();
+            _ssiRadioConfigurationTS = sensor.GetInterface<ISsiRadioConfigurationTS>();
             // Reads the configuration once at construction; the result is not kept.
             _ssiRadioConfigurationTS.GetRadioConfiguration();
         }
@@ -61,7 +61,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Configuration
                 _ssiRadioConfigurationTS = null;
                 
                 BrimetoInstrumentControl.RemoveUnit(this);
-                Log.Write(LogLevel.Verbose, "Angle's unit control disposed.");
+                Log.Write(LogLevel.Trace, "Angle's unit control disposed.");
             }
         }
 
@@ -118,25 +118,25 @@ namespace GARTEBEX.InstrumentControl.Unit.Configuration
 
                     var strModes = string.Join(", ", modes).Trim();
 
-                    Log.Write(LogLevel.Important, "Supported radio modes : " + strModes);
+                    Log.Write(LogLevel.Info, "Supported radio modes : " + strModes);
                 }
                 catch (Exception ex)
                 {
-                    Log.Write(LogLevel.Fail, "ListSupportedRadioModes()", ex);
+                    Log.Write(LogLevel.Error, "ListSupportedRadioModes()", ex);
                 }
                 
-                Log.Write(LogLevel.Normal, "IConfigurationUnitControl::GetRdioConfiguration()");
+                Log.Write(LogLevel.Debug, "IConfigurationUnitControl::GetRdioConfiguration()");
 
                 var radioConfigurration = _ssiRadioConfigurationTS.GetRadioConfiguration();
 
                 var retValue = new RadioConfigurration(radioConfigurration.Channel, radioConfigurration.NetworkId);
 
-                Log.Write(LogLevel.Normal, "Get radio configuration successfully.");
+                Log.Write(LogLevel.Debug, "Get radio configuration successfully.");
                 return retValue;
             }
             catch (Exception ex)
             {
-                Log.Write(LogLevel.Fail, "Failed to get radio configuration.", ex);
+                Log.Write(LogLevel.Error, "Failed to get radio configuration.", ex);
             }
             finally
             {
@@ -170,7 +170,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Configuration
             try
             {
                 if (!DisposedCheck()) return false;
-                Log.Write(LogLevel.Normal, "IConfigurationUnitControl::SetRadioConfiguration()");
+                Log.Write(LogLevel.Debug, "IConfigurationUnitControl::SetRadioConfiguration()");
  
                 // Values go into a fresh Custom-mode configuration, not the one currently on the
                 // instrument.
@@ -216,12 +216,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Configuration
                    
                 
                 _ssiRadioConfigurationTS.SetRadioConfiguration(w_radio);
-                Log.Write(LogLevel.Normal, "Set radio configuration successfully.");
+                Log.Write(LogLevel.Debug, "Set radio configuration successfully.");
                 return true;
             }
             catch (Exception ex)
             {
-                Log.Write(LogLevel.Fail, "Failed to set radio configuration.", ex);
+                Log.Write(LogLevel.Error, "Failed to set radio configuration.", ex);
             }
             finally
             {

@@ -183,7 +183,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                     RequestDrawMap.Remove(ControllerId);
                     RequestDataMap.Remove(ControllerId);
                 }
-                Log.Write(LogLevel.Minor, @"Display's unit control disposed.");
+                Log.Write(LogLevel.Trace, @"Display's unit control disposed.");
             }
         }
 
@@ -242,7 +242,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                 // Guard code for ExceptionProcessing
                 // The ExceptionProcessing acquires display.
                 // --------------------------------------
-                while (targetUnit.SearchState == SearchState.Running)
+                while (targetUnit.SearchState == SearchState.Searching)
                 {
                     await Task.Delay(100);
                 }
@@ -273,7 +273,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                                 {
                                     // Format check only logs; a non-BMP bitmap is still sent
                                     // below.
-                                    if (Image.FromStream(bmpElement.Bitmap).RawFormat.Guid != System.Drawing.Imaging.ImageFormat.Bmp.Guid)
+                                    if (System.Drawing.Image.FromStream(bmpElement.Bitmap).RawFormat.Guid != System.Drawing.Imaging.ImageFormat.Bmp.Guid)
                                     {
                                         throw new Exception();
                                     }

@@ -123,7 +123,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
 
                 // Waits up to 5000 ms for a running autofocus to return to Idle before the SSI
                 // interfaces are nulled under it.
-                await TaskExtensions.WaitInTimeout(() => AutofocusState != AutofocusState.Idle, 5000);
+                await TaskExtensions.WaitInTimeout(() => AutofocusState != AutofocusState.NotRunning, 5000);
                 
                 lock (_autofocusStateEvents)
                 {
@@ -142,7 +142,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                         BusyStateMap.Remove(ControllerId);
                     }
                 }
-                Log.Write(LogLevel.Minor, @"Focus's unit control disposed.");
+                Log.Write(LogLevel.Trace, @"Focus's unit control disposed.");
             }
         }                
 
@@ -201,12 +201,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                         // Read-modify-write: the current parameter object is fetched, changed and
                         // written back, so any other fields it holds are resent unchanged.
                         var parameter = _ssiServoFocusAdvanced.GetParameter(ServoFocusParameterType.DistanceMeters) as IServoFocusAdvancedParameterDistanceMeters;
-                        parameter.DistanceMeters = focusDistance;
+                        parameter.DistanceMeters = (double)focusDistance;
                         _ssiServoFocusAdvanced.SetParameter(parameter);
                     }
                     else
                     {
-                        _ssiServoFocus.SetFocusDistance(focusDistance);
+                        _ssiServoFocus.SetFocusDistance((double)focusDistance);
                     }
                     Log.Write(LogLevel.Debug, $@"Set focus distance successfully.");
                 }
@@ -273,7 +273,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                 }             
                
                 Log.Write(LogLevel.Debug, $@"IFocusUnitControl::Autofocus()");
-                NotifyAutofocusState(AutofocusState.Busy);
+                NotifyAutofocusState(AutofocusState.Running);
 
                 // ========================
                 // Temporary measure for G2
@@ -287,7 +287,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                     // Must use the direct reflex 
                     // ==========================
 
-                    if (prism.TargetlockState == TargetlockState.Targetlock)
+                    if (prism.TargetlockState == TargetlockState.Locked)
                     {
                         if (allowTargetChange == false)
                         {
@@ -338,7 +338,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                         if (_ssiServoFocusAdvanced != null)
                         {
                             var parameter = _ssiServoFocusAdvanced.GetParameter(ServoFocusParameterType.DistanceMeters) as IServoFocusAdvancedParameterDistanceMeters;
-                            parameter.DistanceMeters = distance;
+                            parameter.DistanceMeters = (double)distance;
                             _ssiServoFocusAdvanced.BeginSetParameter(parameter, ar =>
                             {
                                 try
@@ -358,7 +358,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                         }
                         else
                         {
-                            _ssiServoFocus.BeginSetFocusDistance(distance, ar =>
+                            _ssiServoFocus.BeginSetFocusDistance((double)distance, ar =>
                             {
                                 try
                                 {
@@ -414,7 +414,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                 }
                 
                 // Idle is always reported, including on early returns, after Busy was reported.
-                NotifyAutofocusState(AutofocusState.Idle);
+                NotifyAutofocusState(AutofocusState.NotRunning);
                 
                 // Notify derived classes (Compatible version 1.04)
                 if (targetUnit != null)

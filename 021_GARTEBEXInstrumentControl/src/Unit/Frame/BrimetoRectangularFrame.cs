@@ -4,10 +4,11 @@ using TorvaDor.Interfaces.Scanner;
 using TorvaDor.Interfaces.Utilities.Frame;
 using TorvaDor.Interfaces.Utilities.Types;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
-using Angle = GARTEBEX.Model.Raw.Angle;
 
 namespace GARTEBEX.InstrumentControl.Unit.Frame
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Rectangular capture region given by two corner angles; it is turned into an SDK rectangular
     /// frame for either panorama capture or scanning, depending on which constructor was used.

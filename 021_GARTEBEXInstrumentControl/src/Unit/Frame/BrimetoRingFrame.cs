@@ -3,17 +3,18 @@ using TorvaDor.Interfaces.Scanner;
 using TorvaDor.Interfaces.Utilities.Frame;
 using TorvaDor.Interfaces.Utilities.Types;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
-using Angle = GARTEBEX.Model.Raw.Angle;
 
 namespace GARTEBEX.InstrumentControl.Unit.Frame
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Full-circle ring capture region bounded by two vertical angles, built as an SDK RingF360
     /// frame for either panorama capture or scanning.
     /// </summary>
     public sealed class BrimetoRingFrame : IRingFrame
     {
-        public FrameType FrameType { get { return FrameType.RingF360; } }
+        public FrameType FrameType { get { return FrameType.Ring; } }
 
         /// <inheritdoc />
         public Angle UpperVerticalAngle
@@ -59,7 +60,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Frame
             _scanParameter = null;
         }
 
-        internal IFrame CreateFrame()
+        internal TorvaDor.Interfaces.Utilities.Frame.IFrame CreateFrame()
         {
             // Both vertical angles must be set; otherwise the NaN exception at the end is thrown
             // and no SDK frame is created.

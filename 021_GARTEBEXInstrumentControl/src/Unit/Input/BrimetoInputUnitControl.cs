@@ -91,7 +91,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
 
                 // Shows information that is supported button-types.
                 string buttonTypes = string.Join(", ", ListSupportedButtonTypes()).Trim();
-                Log.Write(LogLevel.Verbose, "Supported button types : " + buttonTypes);
+                Log.Write(LogLevel.Trace, "Supported button types : " + buttonTypes);
 
                 // A null listener is kept as an entry; ButtonListener skips null actions but still
                 // tracks long presses for that button.
@@ -145,15 +145,20 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
         {
             if (Disposed)
             {
-                Log.Write(LogLevel.Fatal, AlreadyDisposed);
+                Log.Write(LogLevel.Error, AlreadyDisposed);
                 return false;
             }
             if (IsActive == false)
             {
-                Log.Write(LogLevel.Fatal, InstrumentIsNotActive);
+                Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
             }
             return true;
+        }
+
+        private bool CheckSupported(ButtonType buttonType)
+        {
+            return _ssiDisplay.IsSupported(BrimetoUtility.Convert(buttonType));
         }
 
         private bool MatchesController(IInstrumentControl instrumentControl)
@@ -200,7 +205,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
                 {
                     // Marks the press so the Up that follows a long press is not reported.
                     _longPressCalled[newType] = true;
-                    TaskPool.Run(() => _actionTables[newType].Invoke(ButtonState.LongPressed));
+                    TaskPool.Run(() => _actionTables[newType].Invoke(ButtonState.LongPress));
                 }
             }
 

@@ -71,8 +71,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
 
                 // Only the top status light is reset to off on close; other status lights keep
                 // their state.
-                if (GetStatusLightState(StatusLightType.Top) != StatusLightState.Off)
-                    SetStatusLightState(StatusLightType.Top, StatusLightState.Off, true);
+                if (GetStatusLightState(StatusLightType.WhiteLED) != StatusLightState.Off)
+                    SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.Off, true);
 
                 // Listeners are dropped after the track light is switched off, so they still hear
                 // the final Off.
@@ -136,7 +136,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         {
             if (IsActive == false)
             {
-                Log.Write(LogLevel.Fatal, InstrumentIsNotActive);
+                Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
             }
 
@@ -290,7 +290,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                 try
                 {
                     var lightTypes = string.Join(", ", _ssiStatusLight.ListSupportedStatusLightTypes()).Trim();
-                    Log.Write(LogLevel.Verbose, "Supported lights : " + lightTypes);
+                    Log.Write(LogLevel.Trace, "Supported lights : " + lightTypes);
                 }
                 catch (Exception ex)
                 {
@@ -335,7 +335,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                 try
                 {
                     var lightStates = string.Join(", ", currConfig.ListSupportedStatusLightStates()).Trim();
-                    Log.Write(LogLevel.Verbose, "Supported states : " + lightStates);
+                    Log.Write(LogLevel.Trace, "Supported states : " + lightStates);
                 }
                 catch (Exception ex)
                 {
@@ -477,12 +477,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         {
             if (Disposed)
             {
-                Log.Write(LogLevel.Fatal, AlreadyDisposed);
+                Log.Write(LogLevel.Error, AlreadyDisposed);
                 return false;
             }
             if (IsActive == false)
             {
-                Log.Write(LogLevel.Fatal, InstrumentIsNotActive);
+                Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
             }
             return true;

@@ -17,6 +17,8 @@ using ISsiMeasurement = TorvaDor.Interfaces.TotalStation.Observations.ISsiMeasur
 
 namespace GARTEBEX.InstrumentControl.Unit.Measurement
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     public sealed class BrimetoMeasurementUnitControl : BaseBrimetoInterfaceUnitControl, IMeasurementUnitControl
     {
         private const string AlreadyDisposed = "'Measurement' unit is already disposed.";
@@ -127,14 +129,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     await TaskExtensions.WaitInTimeout(() => this._ssiTracking.TrackingState != TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Stop, 5000);
                 }
 
-                if (this.MeasurementState == MeasurementState.Awake || this.MeasurementState == MeasurementState.Ready)
+                if (this.MeasurementState == MeasurementState.Measuring || this.MeasurementState == MeasurementState.Starting)
                 {
                     // Waiting for Measure and StopMeasure.
-                    await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Awake, 5000);
+                    await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, 5000);
                     this.StopMeasurement(true);
                 }
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Idle, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, 5000);
 
                 lock (this._measurementEvents)
                 {
@@ -161,7 +163,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 BrimetoInstrumentControl.RemoveUnit(this);
 
-                Log.Write(LogLevel.CONT, "Measurement's unit control disposed.");
+                Log.Write(LogLevel.Trace, "Measurement's unit control disposed.");
             }
         }
 
@@ -173,13 +175,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         {
             if (this.Disposed)
             {
-                Log.Write(LogLevel.ERROR, AlreadyDisposed);
+                Log.Write(LogLevel.Error, AlreadyDisposed);
                 return false;
             }
 
             if (!this.IsActive)
             {
-                Log.Write(LogLevel.ERROR, InstrumentIsNotActive);
+                Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
             }
 
@@ -190,8 +192,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
         public Unit.UnitType UnitType { get { return Unit.UnitType.Measurement; } }
 
-        public MeasurementMode MeasurementMode { get; private set; } = MeasurementMode.NotSupported;
-        public MeasurementState MeasurementState { get; private set; } = MeasurementState.Idle;
+        public MeasurementMode MeasurementMode { get; private set; } = MeasurementMode.NotStarted;
+        public MeasurementState MeasurementState { get; private set; } = MeasurementState.NotMeasuring;
 
         public bool Disposed { get; private set; } = false;
 
@@ -230,7 +232,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     return Distance.NaN;
                 }
 
-                Log.Write(LogLevel.TRACE, "IMeasurementUnitControl::Shot()");
+                Log.Write(LogLevel.Trace, "IMeasurementUnitControl::Shot()");
 
                 this._isShooting = true;
                 this._shotObservation = null;
@@ -239,7 +241,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 // If tracking is already running it is reused and left running afterwards. The
                 // success flag marks that this shot does not own the tracking.
-                if (this.MeasurementState == MeasurementState.Awake)
+                if (this.MeasurementState == MeasurementState.Measuring)
                 {
                     success = true;
                 }
@@ -260,7 +262,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                         }
                         catch (Exception e)
                         {
-                            Log.Write(LogLevel.FAIL, "Failed to start coarse measurement in 'Shot' procedure.", e);
+                            Log.Write(LogLevel.Error, "Failed to start coarse measurement in 'Shot' procedure.", e);
                         }
                         finally
                         {
@@ -315,7 +317,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                             }
                             catch (Exception e)
                             {
-                                Log.Write(LogLevel.FAIL, "Failed to stop coarse measurement in 'Shot' procedure.", e);
+                                Log.Write(LogLevel.Error, "Failed to stop coarse measurement in 'Shot' procedure.", e);
                             }
                             finally
                             {
@@ -336,7 +338,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.FAIL, "Failed to shot.", e);
+                Log.Write(LogLevel.Error, "Failed to shot.", e);
             }
             finally
             {
@@ -357,7 +359,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         {
             if (!this.IsActive)
             {
-                Log.Write(LogLevel.ERROR, InstrumentIsNotActive);
+                Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
             }
 
@@ -371,14 +373,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 throw new InvalidOperationException(NotSupportedFineMeasurement);
             }
 
-            if (measurementMode == MeasurementMode.NotSupported)
+            if (measurementMode == MeasurementMode.NotStarted)
             {
                 throw new InvalidOperationException(InvalidMeasurementMode);
             }
 
-            if (this.MeasurementState == MeasurementState.Awake && !this.StopMeasurement())
+            if (this.MeasurementState == MeasurementState.Measuring && !this.StopMeasurement())
             {
-                Log.Write(LogLevel.FAIL, "Failed to start measurement. (can not stop current measurement)");
+                Log.Write(LogLevel.Error, "Failed to start measurement. (can not stop current measurement)");
 
                 return false;
             }
@@ -397,7 +399,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     return false;
                 }
 
-                Log.Write(LogLevel.TRACE, $"IMeasurementUnitControl::StartMeasurement() mode='{measurementMode}', count='{measureCount}'");
+                Log.Write(LogLevel.Trace, $"IMeasurementUnitControl::StartMeasurement() mode='{measurementMode}', count='{measureCount}'");
 
                 this._requestedMeasureCount = measureCount;
                 this._currentMeasurementCount = 0;
@@ -409,10 +411,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 // instead of producing a stream of invalid readings.
                 if (InstrumentManagement.ManagedControllers.Find(x => x.Id == this.ControllerId).GetUnitControl(UnitType.Tilt, out BrimetoTiltUnitControl tiltUnitControl) &&
                     tiltUnitControl.HasCompensatorFeature() &&
-                    tiltUnitControl.CompensatorState == CompensatorState.On &&
-                    tiltUnitControl.TiltState != TiltState.InRange)
+                    tiltUnitControl.CompensatorState == CompensatorState.Enabled &&
+                    tiltUnitControl.TiltState != TiltState.Ok)
                 {
-                    Log.Write(LogLevel.ERROR, "Failed to start measurement. (Tilt out of range)");
+                    Log.Write(LogLevel.Error, "Failed to start measurement. (Tilt out of range)");
 
                     return false;
                 }
@@ -437,7 +439,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.FAIL, "Failed to start measurement.", e);
+                Log.Write(LogLevel.Error, "Failed to start measurement.", e);
 
                 if (e is ArgumentOutOfRangeException)
                 {
@@ -466,7 +468,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         /// </summary>
         private void StartFineMeasurement()
         {
-            this.NotifyMeasurementState(MeasurementState.Ready);
+            this.NotifyMeasurementState(MeasurementState.Starting);
 
             // The start timer cancels the first measure if it is still Ready after 32 seconds, so
             // a measure that never answers cannot leave the unit stuck in Ready.
@@ -475,7 +477,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 this._startFineMeasureTimer?.Dispose();
                 this._startFineMeasureTimer = null;
 
-                if (this.MeasurementState == MeasurementState.Ready)
+                if (this.MeasurementState == MeasurementState.Starting)
                 {
                     this._ssiMeasurement.CancelMeasure();
                 }
@@ -483,7 +485,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
             if (!InternalLock.Wait())
             {
-                this.NotifyMeasurementState(MeasurementState.Idle);
+                this.NotifyMeasurementState(MeasurementState.NotMeasuring);
 
                 this.ControllerId.Release();
 
@@ -496,11 +498,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 string types = string.Join(", ", this._ssiMeasurement.ListSupportedMeasurementParameterTypes(MeasurementType.FineMeasurement)).Trim();
 
-                Log.Write(LogLevel.INFO, "Supported measurement parameters : " + types);
+                Log.Write(LogLevel.Info, "Supported measurement parameters : " + types);
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.FAIL, "ListSupportedMeasurementParameterTypes()", e);
+                Log.Write(LogLevel.Error, "ListSupportedMeasurementParameterTypes()", e);
             }
 
             this._ssiMeasurement.BeginMeasure(
@@ -573,18 +575,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 return true;
             }
 
-            Log.Write(LogLevel.TRACE, "IMeasurementUnitControl::StopMeasurement()");
+            Log.Write(LogLevel.Trace, "IMeasurementUnitControl::StopMeasurement()");
 
-            if (this.MeasurementState == MeasurementState.Awaking)
+            if (this.MeasurementState == MeasurementState.Stopping)
             {
-                Log.Write(LogLevel.TRACE, "Stop measurement is already called.");
+                Log.Write(LogLevel.Trace, "Stop measurement is already called.");
 
                 return true;
             }
 
-            if (this.MeasurementState == MeasurementState.Idle)
+            if (this.MeasurementState == MeasurementState.NotMeasuring)
             {
-                Log.Write(LogLevel.TRACE, "Stop measurement successfully. (already stopped.)");
+                Log.Write(LogLevel.Trace, "Stop measurement successfully. (already stopped.)");
 
                 return true;
             }
@@ -606,7 +608,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.FAIL, "Failed to stop measurement.", e);
+                Log.Write(LogLevel.Error, "Failed to stop measurement.", e);
             }
             finally
             {
@@ -645,11 +647,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 }
                 else
                 {
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
 
                     if (!this.IsActive)
                     {
-                        this.NotifyMeasurementState(MeasurementState.Idle);
+                        this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                     }
                 }
             }
@@ -685,8 +687,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
             if (!this.IsActive)
             {
-                this.NotifyMeasurementState(MeasurementState.Awaking);
-                this.NotifyMeasurementState(MeasurementState.Idle);
+                this.NotifyMeasurementState(MeasurementState.Stopping);
+                this.NotifyMeasurementState(MeasurementState.NotMeasuring);
 
                 return;
             }
@@ -742,7 +744,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 return new List<MeasurementMode>();
             }
 
-            return Enum.GetValues(typeof(MeasurementMode)).Cast<MeasurementMode>().Where(x => x != MeasurementMode.NotSupported && this.CheckSupported(x));
+            return Enum.GetValues(typeof(MeasurementMode)).Cast<MeasurementMode>().Where(x => x != MeasurementMode.NotStarted && this.CheckSupported(x));
         }
 
         #endregion IMeasurementUnitControl
@@ -779,21 +781,21 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 success = true;
 
-                if (this.MeasurementState == MeasurementState.Ready || this.MeasurementState == MeasurementState.Awake)
+                if (this.MeasurementState == MeasurementState.Starting || this.MeasurementState == MeasurementState.Measuring)
                 {
-                    targetUnitControl?.UpdateFinelockState(TargetlockState.Start);
+                    targetUnitControl?.UpdateFinelockState(TargetlockState.Locked);
                 }
             }
             catch (Exception e)
             {
-                targetUnitControl?.UpdateFinelockState(TargetlockState.Stop);
+                targetUnitControl?.UpdateFinelockState(TargetlockState.Unlocked);
 
                 // A cancel while still Ready means the 32-second start timer fired before the
                 // first result arrived. This is treated as a start timeout rather than a user
                 // stop.
                 if (e is TorvaDor.OperationCanceledException || (e is SsiException && e.Message.Contains("EN_CANCEL")))
                 {
-                    if (this.MeasurementState == MeasurementState.Ready)
+                    if (this.MeasurementState == MeasurementState.Starting)
                     {
                         waitCanceled = true;
                     }
@@ -830,43 +832,43 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                             this._invalidMeasureFlags = invalidMeasureFlags;
 
                             string reasons = string.Join("|", invalidReasons).Trim();
-                            Log.Write(LogLevel.ERROR, "Observation is invalid (" + reasons + ")");
+                            Log.Write(LogLevel.Error, "Observation is invalid (" + reasons + ")");
                         }
                     }
                     else
                     {
-                        Log.Write(LogLevel.ERROR, e.Message);
+                        Log.Write(LogLevel.Error, e.Message);
                     }
 
                     success = true;
                 }
                 else if (e is SsiException && (e.Message.Contains("EN_NO_TARGET_SIGNAL") || e.Message.Contains("EN_TARGET_LOST")))
                 {
-                    Log.Write(LogLevel.ERROR, e.Message);
+                    Log.Write(LogLevel.Error, e.Message);
 
                     success = true;
                 }
                 else
                 {
-                    Log.Write(LogLevel.FAIL, "Failed to start fine measurement.", e);
+                    Log.Write(LogLevel.Error, "Failed to start fine measurement.", e);
                 }
 
                 if (!success)
                 {
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                 }
             }
 
-            if (success && this.MeasurementState == MeasurementState.Ready)
+            if (success && this.MeasurementState == MeasurementState.Starting)
             {
-                this.NotifyMeasurementState(MeasurementState.Awake);
+                this.NotifyMeasurementState(MeasurementState.Measuring);
 
-                Log.Write(LogLevel.TRACE, "Start fine measurement successfully.");
+                Log.Write(LogLevel.Trace, "Start fine measurement successfully.");
             }
             else if (waitCanceled)
             {
-                Log.Write(LogLevel.TRACE, "Failed to start fine measurement (timeout occurred).");
+                Log.Write(LogLevel.Trace, "Failed to start fine measurement (timeout occurred).");
             }
 
             // Releasing and then re-taking the static lock lets a StopFineMeasurement that is
@@ -879,10 +881,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             // would stop the next fine run on its first result.
             if (this._measurementCanceled || waitCanceled || !this.DisposedCheck())
             {
-                if (this.MeasurementState != MeasurementState.Idle)
+                if (this.MeasurementState != MeasurementState.NotMeasuring)
                 {
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                 }
 
                 this._measurementCanceled = false;
@@ -891,7 +893,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 if (!waitCanceled)
                 {
-                    Log.Write(LogLevel.TRACE, "Stop fine measurement successfully.");
+                    Log.Write(LogLevel.Trace, "Stop fine measurement successfully.");
                 }
 
                 InternalLock.Release();
@@ -909,8 +911,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 {
                     this._autoCancelCalling = false;
 
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
 
                     return;
                 }
@@ -921,7 +923,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 if (this._measurementCanceled)
                 {
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
 
                     this._measurementCanceled = false;
 
@@ -961,18 +963,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 this._ssiTracking.EndStartTracking(ar);
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Awake, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, 5000);
 
-                Log.Write(LogLevel.TRACE, "Start coarse measurement successfully.");
+                Log.Write(LogLevel.Trace, "Start coarse measurement successfully.");
             }
             catch (Exception e)
             {
                 if (e is NotConnectedException || (e is SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                 }
 
-                Log.Write(LogLevel.FAIL, "Failed to start coarse measurement.", e);
+                Log.Write(LogLevel.Error, "Failed to start coarse measurement.", e);
             }
             finally
             {
@@ -990,11 +992,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 if (e is NotConnectedException || (e is SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                 }
 
-                Log.Write(LogLevel.FAIL, "Failed to stop fine measurement.", e);
+                Log.Write(LogLevel.Error, "Failed to stop fine measurement.", e);
             }
         }
 
@@ -1004,19 +1006,19 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 this._ssiTracking.EndStopTracking(ar);
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Idle, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, 5000);
 
-                Log.Write(LogLevel.TRACE, "Stop coarse measurement successfully.");
+                Log.Write(LogLevel.Trace, "Stop coarse measurement successfully.");
             }
             catch (Exception e)
             {
                 if (e is NotConnectedException || (e is SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
                 }
 
-                Log.Write(LogLevel.FAIL, "Failed to stop coarse measurement.", e);
+                Log.Write(LogLevel.Error, "Failed to stop coarse measurement.", e);
             }
             finally
             {
@@ -1078,14 +1080,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     this._invalidMeasureFlags = invalidMeasureFlags;
 
                     string message = string.Join("|", invalidReasons).Trim();
-                    Log.Write(LogLevel.ERROR, "Observation is invalid (" + message + ")");
+                    Log.Write(LogLevel.Error, "Observation is invalid (" + message + ")");
                 }
             }
             catch (Exception exception)
             {
                 // Any unexpected failure while handling an observation stops the whole
                 // measurement, instead of repeating the same failure on every epoch.
-                Log.Write(LogLevel.FAIL, nameof(this.OnNewTrackingObservations), exception);
+                Log.Write(LogLevel.Error, nameof(this.OnNewTrackingObservations), exception);
 
                 this.StopMeasurement();
             }
@@ -1097,9 +1099,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         /// </summary>
         private void OnMeasurementStateChanged(object sender, MeasurementStateChangedEventArgs e)
         {
-            if (e.MeasurementState == TorvaDor.Interfaces.TotalStation.Observations.MeasurementState.Stop && this.MeasurementState == MeasurementState.Awake)
+            if (e.MeasurementState == TorvaDor.Interfaces.TotalStation.Observations.MeasurementState.Stop && this.MeasurementState == MeasurementState.Measuring)
             {
-                this.NotifyMeasurementState(MeasurementState.Awaking);
+                this.NotifyMeasurementState(MeasurementState.Stopping);
             }
         }
 
@@ -1117,22 +1119,22 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             switch (e.TrackingState)
             {
                 case TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Stop:
-                    this.NotifyMeasurementState(MeasurementState.Idle);
+                    this.NotifyMeasurementState(MeasurementState.NotMeasuring);
 
                     break;
 
                 case TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Starting:
-                    this.NotifyMeasurementState(MeasurementState.Ready);
+                    this.NotifyMeasurementState(MeasurementState.Starting);
 
                     break;
 
                 case TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Stopping:
-                    this.NotifyMeasurementState(MeasurementState.Awaking);
+                    this.NotifyMeasurementState(MeasurementState.Stopping);
 
                     break;
 
                 case TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Ready:
-                    this.NotifyMeasurementState(MeasurementState.Awake);
+                    this.NotifyMeasurementState(MeasurementState.Measuring);
 
                     break;
             }
@@ -1147,7 +1149,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         /// </summary>
         private void NotifyMeasurementState(MeasurementState measurementState)
         {
-            if (measurementState == MeasurementState.Idle)
+            if (measurementState == MeasurementState.NotMeasuring)
             {
                 // Fine mode holds the static lock and the controller mutex for the whole run.
                 // Reaching Idle is what gives them back.
@@ -1157,16 +1159,16 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     this.ControllerId.Release();
                 }
 
-                this.MeasurementMode = MeasurementMode.NotSupported;
+                this.MeasurementMode = MeasurementMode.NotStarted;
             }
-            else if (measurementState == MeasurementState.Awaking)
+            else if (measurementState == MeasurementState.Stopping)
             {
                 var ic = InstrumentManagement.ManagedControllers.Find(x => x.Id == this.ControllerId);
                 var targetUnitControl = BrimetoInstrumentControl.ManagedUnits[ic.Id].FirstOrDefault(x => x is BrimetoTargetUnitControl) as BrimetoTargetUnitControl;
 
-                targetUnitControl?.UpdateFinelockState(TargetlockState.Stop);
+                targetUnitControl?.UpdateFinelockState(TargetlockState.Unlocked);
             }
-            else if (measurementState == MeasurementState.Ready)
+            else if (measurementState == MeasurementState.Starting)
             {
                 // The mode is inferred at Ready: tracking that is starting or running means
                 // coarse, anything else means fine.
@@ -1187,7 +1189,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 return;
             }
 
-            Log.Write(LogLevel.TRACE, $"State changed : Measurement = {measurementState}.");
+            Log.Write(LogLevel.Trace, $"State changed : Measurement = {measurementState}.");
 
             this.MeasurementState = measurementState;
 
@@ -1300,7 +1302,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
             var ic = InstrumentManagement.ManagedControllers.Find(x => x.Id == this.ControllerId);
             IMeasurements measurements = null;
-            if (ic.GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnitControl) && targetUnitControl.CurrentTarget.TargetType == DataStore.Entity.Survey.TargetType.Track360)
+            if (ic.GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnitControl) && targetUnitControl.CurrentTarget.TargetType == DataStore.Entity.Survey.TargetType.BrimetoActiveTrack360)
             {
                 measurements = new BrimetoActiveTrack360Measurements(angles.HorizontalAngle, angles.VerticalAngle, distance);
             }

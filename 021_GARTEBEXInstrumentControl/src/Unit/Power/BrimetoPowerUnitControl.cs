@@ -63,17 +63,17 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 Disposed = true;
 
                 // Wait until streaming is stopped.
-                if (StreamingState == StreamingState.Started || StreamingState == StreamingState.Starting)
+                if (StreamingState == StreamingState.Streaming || StreamingState == StreamingState.Starting)
                 {
                     // ReSharper disable once MethodSupportsCancellation
-                    await new Func<bool>(() => StreamingState != StreamingState.Started).WaitInTimeout();
+                    await new Func<bool>(() => StreamingState != StreamingState.Streaming).WaitInTimeout();
                     // Passing true skips DisposedCheck, which would otherwise fail because
                     // Disposed is already set.
                     StopStreaming(true);
                 }
 
                 // Wait until something is changed.
-                await new Func<bool>(() => StreamingState != StreamingState.None).WaitInTimeout();
+                await new Func<bool>(() => StreamingState != StreamingState.NotStreaming).WaitInTimeout();
 
                 lock (_powerSourceEvents)
                     _powerSourceEvents.Clear();
@@ -112,11 +112,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
             try
             {
                 if (!DisposedCheck()) return false;
-                Log.Write(LogLevel.Verbose, $"{nameof(IPowerUnitControl)}::{nameof(StartStreaming)}()");
+                Log.Write(LogLevel.Trace, $"{nameof(IPowerUnitControl)}::{nameof(StartStreaming)}()");
 
-                if (StreamingState == StreamingState.Started)
+                if (StreamingState == StreamingState.Streaming)
                 {
-                    Log.Write(LogLevel.Verbose, "Start power streaming successfully. (already started.)");
+                    Log.Write(LogLevel.Trace, "Start power streaming successfully. (already started.)");
                     return true;
                 }
 
@@ -126,9 +126,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 _ssiPower.CurrentPowerSourceChanged -= OnCurrentPowerSourceChanged;
                 _ssiPower.CurrentPowerSourceChanged += OnCurrentPowerSourceChanged;
 
-                NotifyStreamingState(StreamingState.Started);
+                NotifyStreamingState(StreamingState.Streaming);
 
-                Log.Write(LogLevel.Verbose, "Start power streaming successfully.");
+                Log.Write(LogLevel.Trace, "Start power streaming successfully.");
                 return true;
             }
             catch (Exception e)
@@ -140,7 +140,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 // After a successful start, the current source is polled every millisecond until
                 // one is available, then pushed once so subscribers get a value without waiting
                 // for a change event.
-                if (StreamingState == StreamingState.Started)
+                if (StreamingState == StreamingState.Streaming)
                 {
                     Task.Run(async () =>
                     {
@@ -171,11 +171,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 // Disposal stops streaming after Disposed is already true, so the check is
                 // bypassed only in that path.
                 if (!disposing && !DisposedCheck()) return false;
-                Log.Write(LogLevel.Verbose, $"{nameof(IPowerUnitControl)}::{nameof(StopStreaming)}()");
+                Log.Write(LogLevel.Trace, $"{nameof(IPowerUnitControl)}::{nameof(StopStreaming)}()");
 
-                if (StreamingState == StreamingState.None)
+                if (StreamingState == StreamingState.NotStreaming)
                 {
-                    Log.Write(LogLevel.Verbose, "Stop power streaming successfully. (already stopped.)");
+                    Log.Write(LogLevel.Trace, "Stop power streaming successfully. (already stopped.)");
                     return true;
                 }
 
@@ -184,9 +184,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 // Stop streaming.
                 _ssiPower.CurrentPowerSourceChanged -= OnCurrentPowerSourceChanged;
 
-                NotifyStreamingState(StreamingState.None);
+                NotifyStreamingState(StreamingState.NotStreaming);
 
-                Log.Write(LogLevel.Verbose, "Stop power streaming successfully.");
+                Log.Write(LogLevel.Trace, "Stop power streaming successfully.");
                 return true;
             }
             catch (Exception e)
@@ -270,7 +270,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
             // Repeated states are dropped, so subscribers see each transition once.
             if (this.StreamingState == streamingState) return;
 
-            Log.Write(LogLevel.Verbose, $"State changed : PowerStreaming = {streamingState}.");
+            Log.Write(LogLevel.Trace, $"State changed : PowerStreaming = {streamingState}.");
             this.StreamingState = streamingState;
 
             lock (_streamingStateEvents)
@@ -292,9 +292,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
                 }
 
                 if (powerSource.IsExternal)
-                    Log.Write(LogLevel.Verbose, "Power changed : External");
+                    Log.Write(LogLevel.Trace, "Power changed : External");
                 else if (!powerSource.IsExternal && powerSource.Level % 5 == 0)
-                    Log.Write(LogLevel.Verbose, $"Power changed : Internal ({powerSource.Level,3} %)");
+                    Log.Write(LogLevel.Trace, $"Power changed : Internal ({powerSource.Level,3} %)");
                 
                 lock (_powerSourceEvents)
                     _powerSourceEvents.ParallelForEach(powerSource);

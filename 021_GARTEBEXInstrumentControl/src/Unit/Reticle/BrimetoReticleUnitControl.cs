@@ -110,8 +110,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Reticle
                 {
                     if (!DisposedCheck()) return;
 
-                    Log.Write(LogLevel.Verbose, "Begin to set reticle's brightness...");
-                    Log.Write(LogLevel.Verbose, $"- Brightness : {brightness} %");
+                    Log.Write(LogLevel.Trace, "Begin to set reticle's brightness...");
+                    Log.Write(LogLevel.Trace, $"- Brightness : {brightness} %");
 
                     // Asynchronous.
                     _ssiReticle.BeginSetReticleBrightness(
@@ -165,7 +165,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Reticle
                 // after EndSetReticleBrightness succeeds.
                 _brightness = (int)ar.AsyncState;
                 _isFirstBrightness = false;
-                Log.Write(LogLevel.Verbose, "Set reticle's brightness successfully.");
+                Log.Write(LogLevel.Trace, "Set reticle's brightness successfully.");
             }
             catch (Exception e)
             {

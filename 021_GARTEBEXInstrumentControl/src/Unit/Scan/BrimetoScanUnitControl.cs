@@ -237,12 +237,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             // never throws.
             if (Disposed)
             {
-                Log.Write(LogLevel.Warinng, AlreadyDisposed);
+                Log.Write(LogLevel.Warning, AlreadyDisposed);
                 return false;
             }
             if (!IsActive)
             {
-                Log.Write(LogLevel.Warinng, InstrumentIsNotActive);
+                Log.Write(LogLevel.Warning, InstrumentIsNotActive);
                 return false;
             }
             return true;
@@ -423,7 +423,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                     NotifyScanState(ScanState.Canceled);
                     NotifyScanState(ScanState.Idle);
                 }
-                Log.Write(LogLevel.Warinng, InstrumentIsNotActive);
+                Log.Write(LogLevel.Warning, InstrumentIsNotActive);
                 return false;
             }
             // disposing bypasses DisposedCheck because Dispose sets Disposed before it stops the
@@ -779,7 +779,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 // a warning. The scan or estimate still goes ahead.
                 if (!resolutionPreset.ListSupportedPresetTypes.Contains(presetType))
                 {
-                    Log.Write(LogLevel.Warinng, string.Format("DensityType.{0} is not supported.", density));
+                    Log.Write(LogLevel.Warning, string.Format("DensityType.{0} is not supported.", density));
                 }
                 else
                 {
@@ -796,15 +796,15 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 var density8Bit = 0.001;
                 switch (density)
                 {
-                    case DensityType.Middle:
+                    case DensityType.Standard:
                         density8Bit = 0.0005;
                         break;
 
-                    case DensityType.High:
+                    case DensityType.Fine:
                         density8Bit = 0.00025;
                         break;
 
-                    case DensityType.SuperHigh:
+                    case DensityType.Superfine:
                         density8Bit = 0.000125;
                         break;
                 }
@@ -814,7 +814,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             }
             else
             {
-                Log.Write(LogLevel.Warinng, "Density is not supported.");
+                Log.Write(LogLevel.Warning, "Density is not supported.");
             }
             return scanParameter;
         }
@@ -1026,26 +1026,26 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 NotifyScanState(Unit.Scan.ScanState.Running);
                 _isFirstDataReceived = false;
             }
-            ScanPointFlags flags = ScanPointFlags.None;
+            ScanPointFlags flags = ScanPointFlags.Unknown;
             IEnumerable<IScanPoint> scanPoints = null;
             switch (e.PointFormatType)
             {
                 case PointFormatType.Ssi3D:
-                    flags = ScanPointFlags.Point;
+                    flags = ScanPointFlags.Coordinate;
                     // The queries are deferred. Every subscriber that enumerates ScanData.Points
                     // runs the projection again over the point set.
                     scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPoint) select (new ScanPoint(p.X, p.Y, p.Z));
                     break;
 
                 case PointFormatType.Ssi3DLum:
-                    flags = (ScanPointFlags.Point | ScanPointFlags.Luminance);
+                    flags = (ScanPointFlags.Coordinate | ScanPointFlags.Luminance);
                     // Luminance is scaled from 0–255 to 0–1. For example, 255 becomes 1.0 and 128
                     // becomes about 0.502.
                     scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointAndLuminance) select (new ScanPointLuminance(p.X, p.Y, p.Z, (float)p.Luminance / 255f));
                     break;
 
                 case PointFormatType.Ssi3DLumRgb:
-                    flags = (ScanPointFlags.Point | ScanPointFlags.Luminance | ScanPointFlags.Color);
+                    flags = (ScanPointFlags.Coordinate | ScanPointFlags.Luminance | ScanPointFlags.Rgb);
                     scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointLuminanceRgb) select (new ScanPointLuminanceRgb(p.X, p.Y, p.Z, (float)p.Luminance / 255f, new byte[]
                     {
                         p.Red,
@@ -1055,7 +1055,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                     break;
             }
             // Point formats not handled above are dropped, and no ScanData is raised for them.
-            if (flags == ScanPointFlags.None || scanPoints == null)
+            if (flags == ScanPointFlags.Unknown || scanPoints == null)
             {
                 return;
             }

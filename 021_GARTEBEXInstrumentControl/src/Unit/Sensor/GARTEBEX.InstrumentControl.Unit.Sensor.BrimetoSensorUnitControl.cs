@@ -142,7 +142,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Sensor
                     return Pressure.NaN;
                 }
 
-                Log.Write(LogLevel.Verbose, $"ISensorUnitControl::GetPressure()");
+                Log.Write(LogLevel.Trace, $"ISensorUnitControl::GetPressure()");
 
                 return (Pressure)_ssiPressure.GetPressure();
             }
@@ -196,7 +196,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Sensor
                     return Temperature.NaN;
                 }
 
-                Log.Write(LogLevel.Verbose, $"ISensorUnitControl::GetTemperature()");
+                Log.Write(LogLevel.Trace, $"ISensorUnitControl::GetTemperature()");
 
                 return (Temperature)_ssiTemperature.GetTemperature();
             }

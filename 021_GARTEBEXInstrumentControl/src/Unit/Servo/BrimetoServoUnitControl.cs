@@ -15,6 +15,8 @@ using GARTEBEX.DataStore.Computation.Data;
 
 namespace GARTEBEX.InstrumentControl.Unit.Servo
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     public sealed class BrimetoServoUnitControl : BaseBrimetoInterfaceUnitControl, IServoUnitControl
     {
         #region Private
@@ -196,16 +198,16 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 // 역참조를 위해 초기에 갖고있어야 함, SsiJoystick과 상호간 synchronized 되지 않음
                 if (!DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(StartJoystick)}() direction='{direction}', speed='{speed}'");
+                Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(StartJoystick)}() direction='{direction}', speed='{speed}'");
 
                 // 조이스틱이 이미 로테이팅 중일 경우(중첩 요청),
                 // ("ControllerId.Wait()"의 statement 범위에 포함되도록 Mutex.WaitAll().ReleaseMutex() 메서드 사용)
-                if (ServoState == ServoState.Rotating)
+                if (ServoState == ServoState.Moving)
                 {
                     var mutex = Core.Misc.CreateGuid();
                     if (!StopJoystick(false, mutex))
                     {
-                        Log.Write(LogLevel.Warn, "Failed to start joystick moving. (can not stop current moving)");
+                        Log.Write(LogLevel.Warning, "Failed to start joystick moving. (can not stop current moving)");
                         return false;
                     }
                     Core.SimpleMutex.Remove(mutex);
@@ -224,11 +226,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 // 메서드가 비동기 콜백(Completed event)이 종료된 시점에 return 되도록, 콜백이 완료될 때 까지 동기화
                 if (!_internalLock.Wait(false)) return false;
 
-                return ServoState == ServoState.Rotating;
+                return ServoState == ServoState.Moving;
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Warn, "Failed to start joystick moving.", e);
+                Log.Write(LogLevel.Warning, "Failed to start joystick moving.", e);
                 if (e is ArgumentOutOfRangeException) throw;
                 return false;
             }
@@ -254,10 +256,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
 #if !VIRTUAL
             if (!IsActive)
             {
-                if (ServoState != ServoState.NotRotating)
+                if (ServoState != ServoState.NotMoving)
                 {
-                    NotifyServoState(ServoState.Disconnected);
-                    NotifyServoState(ServoState.NotRotating);
+                    NotifyServoState(ServoState.Stopping);
+                    NotifyServoState(ServoState.NotMoving);
                 }
                 Log.Write(LogLevel.Error, InstrumentIsNotActive);
                 return false;
@@ -270,11 +272,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
             {
                 if (!disposing && !DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(StopJoystick)}()");
+                Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(StopJoystick)}()");
 
-                if (ServoState == ServoState.NotRotating)
+                if (ServoState == ServoState.NotMoving)
                 {
-                    Log.Write(LogLevel.Verbose, $"Stop joystick moving successfully. (already stopped)");
+                    Log.Write(LogLevel.Trace, $"Stop joystick moving successfully. (already stopped)");
                     return true;
                 }
 
@@ -284,11 +286,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 // 메서드가 비동기 콜백(Completed 이벤트)이 종료된 시점에 return 되도록, 콜백이 완료될 때 까지 동기화
                 if (!_internalLock.Wait(false)) return false;
 
-                return ServoState == ServoState.NotRotating;
+                return ServoState == ServoState.NotMoving;
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Warn, "Failed to stop joystick moving.", e);
+                Log.Write(LogLevel.Warning, "Failed to stop joystick moving.", e);
                 return false;
             }
             finally
@@ -356,13 +358,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                     {
                         var angles = _ssiServo.CreateTurnToParameter(TurnToParameterType.SsiSvtAngles) as ITurnToParameterAngle;
 
-                        string ttVa = verticalAngle.LocalUnitType.ToStringWithUnit(angles.MinLimitVerticalAngle);
-                        string ttVaMax = verticalAngle.LocalUnitType.ToStringWithUnit(angles.MaxLimitVerticalAngle);
-                        string ttVaF2 = verticalAngle.LocalUnitType.ToStringWithUnit(angles.MinLimitVerticalAngleF2);
-                        string ttVaMaxF2 = verticalAngle.LocalUnitType.ToStringWithUnit(angles.MaxLimitVerticalAngleF2);
-                        Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(TurnToAngles)}() ha='{horizontalAngle.ToStringWithUnit()}', va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
+                        string ttVa = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, angles.MinLimitVerticalAngle);
+                        string ttVaMax = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, angles.MaxLimitVerticalAngle);
+                        string ttVaF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, angles.MinLimitVerticalAngleF2);
+                        string ttVaMaxF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, angles.MaxLimitVerticalAngleF2);
+                        Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(TurnToAngles)}() ha='{horizontalAngle.ToStringWithUnit()}', va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
 
-                        try { angles.Angles = new TorvaDor.SphericalAngles(horizontalAngle, verticalAngle); }
+                        try { angles.Angles = new TorvaDor.SphericalAngles((double)horizontalAngle, (double)verticalAngle); }
                         catch { throw new ArgumentOutOfRangeException(nameof(verticalAngle), OutOfRangeParameter); }
                         _ssiServo.BeginTurnTo(angles, OnBeginTurnToCompleted);
                     }
@@ -371,13 +373,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                         var horizontal = _ssiServo.CreateTurnToParameter(TurnToParameterType.SsiSvtHorizontalAngle) as ITurnToParameterHorizontalAngle;
                         var vertical = _ssiServo.CreateTurnToParameter(TurnToParameterType.SsiSvtVerticalAngle) as ITurnToParameterVerticalAngle;
 
-                        string ttVa = verticalAngle.LocalUnitType.ToStringWithUnit(vertical.MinLimitVerticalAngle);
-                        string ttVaMax = verticalAngle.LocalUnitType.ToStringWithUnit(vertical.MaxLimitVerticalAngle);
-                        string ttVaF2 = verticalAngle.LocalUnitType.ToStringWithUnit(vertical.MinLimitVerticalAngleF2);
-                        string ttVaMaxF2 = verticalAngle.LocalUnitType.ToStringWithUnit(vertical.MaxLimitVerticalAngleF2);
-                        Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(TurnToVertical)}() va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
+                        string ttVa = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, vertical.MinLimitVerticalAngle);
+                        string ttVaMax = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, vertical.MaxLimitVerticalAngle);
+                        string ttVaF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, vertical.MinLimitVerticalAngleF2);
+                        string ttVaMaxF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, vertical.MaxLimitVerticalAngleF2);
+                        Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(TurnToVertical)}() va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
 
-                        try { horizontal.HorizontalAngle = horizontalAngle; vertical.VerticalAngle = verticalAngle; }
+                        try { horizontal.HorizontalAngle = (double)horizontalAngle; vertical.VerticalAngle = (double)verticalAngle; }
                         catch { throw new ArgumentOutOfRangeException(nameof(verticalAngle), OutOfRangeParameter); }
                         _ssiServo.BeginTurnTo(horizontal, OnBeginTurnToCompleted);
 
@@ -389,7 +391,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 }
                 catch (Exception e)
                 {
-                    Log.Write(LogLevel.Warn, "Failed to turn.", e);
+                    Log.Write(LogLevel.Warning, "Failed to turn.", e);
                     if (e is ArgumentOutOfRangeException) throw;
                 }
                 finally
@@ -426,7 +428,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                     if (!DisposedCheck()) return;
                     if (!_internalLock.Wait(false)) return;
 
-                    Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(TurnToHorizontal)}() ha='{horizontalAngle}'");
+                    Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(TurnToHorizontal)}() ha='{horizontalAngle}'");
                     var h = _ssiServo.CreateTurnToParameter(TurnToParameterType.SsiSvtHorizontalAngle) as ITurnToParameterHorizontalAngle;
 
                     horizontalAngle = horizontalAngle.Hemisphere();
@@ -434,14 +436,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                     double offset = InternalData.GetAngleOffset(_model, _serial);
                     horizontalAngle -= offset;
 
-                    h.HorizontalAngle = horizontalAngle;
+                    h.HorizontalAngle = (double)horizontalAngle;
                     _ssiServo.BeginTurnTo(h, OnBeginTurnToCompleted);
 
                     _internalLock.Wait(false);
                 }
                 catch (Exception e)
                 {
-                    Log.Write(LogLevel.Warn, "Failed to turn.", e);
+                    Log.Write(LogLevel.Warning, "Failed to turn.", e);
                 }
                 finally
                 {
@@ -479,13 +481,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
 
                     var v = _ssiServo.CreateTurnToParameter(TurnToParameterType.SsiSvtVerticalAngle) as ITurnToParameterVerticalAngle;
 
-                    string ttVa = verticalAngle.LocalUnitType.ToStringWithUnit(v.MinLimitVerticalAngle);
-                    string ttVaMax = verticalAngle.LocalUnitType.ToStringWithUnit(v.MaxLimitVerticalAngle);
-                    string ttVaF2 = verticalAngle.LocalUnitType.ToStringWithUnit(v.MinLimitVerticalAngleF2);
-                    string ttVaMaxF2 = verticalAngle.LocalUnitType.ToStringWithUnit(v.MaxLimitVerticalAngleF2);
-                    Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(TurnToVertical)}() va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
+                    string ttVa = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, v.MinLimitVerticalAngle);
+                    string ttVaMax = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, v.MaxLimitVerticalAngle);
+                    string ttVaF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, v.MinLimitVerticalAngleF2);
+                    string ttVaMaxF2 = Angle.ToStringWithUnit(verticalAngle.LocalUnitType, v.MaxLimitVerticalAngleF2);
+                    Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(TurnToVertical)}() va='{verticalAngle.ToStringWithUnit() + " (" + ttVa + "~" + ttVaMax + ", " + ttVaF2 + "~" + ttVaMaxF2 + ")"}'");
 
-                    try { v.VerticalAngle = verticalAngle; }
+                    try { v.VerticalAngle = (double)verticalAngle; }
                     catch { throw new ArgumentOutOfRangeException(nameof(verticalAngle), OutOfRangeParameter); }
                     _ssiServo.BeginTurnTo(v, OnBeginTurnToCompleted);
 
@@ -493,7 +495,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 }
                 catch (Exception e)
                 {
-                    Log.Write(LogLevel.Warn, "Failed to turn.", e);
+                    Log.Write(LogLevel.Warning, "Failed to turn.", e);
                     if (e is ArgumentOutOfRangeException) throw;
                 }
                 finally
@@ -559,19 +561,19 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
                 {
                     if (!DisposedCheck()) return;
 
-                    Log.Write(LogLevel.Verbose, $"IServoUnitControl::{nameof(FlipFace)}()");
-                    NotifyServoState(ServoState.Rotating);
+                    Log.Write(LogLevel.Trace, $"IServoUnitControl::{nameof(FlipFace)}()");
+                    NotifyServoState(ServoState.Moving);
 
                     _ssiFace.ChangeFace();
-                    Log.Write(LogLevel.Verbose, $"Flip face successfully.");
+                    Log.Write(LogLevel.Trace, $"Flip face successfully.");
                 }
                 catch (Exception e)
                 {
-                    Log.Write(LogLevel.Warn, "Failed to turn.", e);
+                    Log.Write(LogLevel.Warning, "Failed to turn.", e);
                 }
                 finally
                 {
-                    NotifyServoState(ServoState.NotRotating);
+                    NotifyServoState(ServoState.NotMoving);
                     ControllerId.Release(ServoDelay);
                 }
             });
@@ -590,13 +592,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
 
         private FaceState GetCurrentFaceState()
         {
-            if (!ControllerId.Wait(false)) return FaceState.Error; // release by end usage
+            if (!ControllerId.Wait(false)) return FaceState.Unknown; // release by end usage
 
             try
             {
                 if (DisposedCheck() && CheckFaceSupported())
                 {
-                    return (_ssiFace.GetFace() == InstrumentFace.Normal) ? (FaceState.Normal) : (FaceState.Reverse);
+                    return (_ssiFace.GetFace() == InstrumentFace.Normal) ? (FaceState.Face1) : (FaceState.Face2);
                 }
             }
             catch { }
@@ -604,7 +606,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
             {
                 ControllerId.Release();
             }
-            return FaceState.Error;
+            return FaceState.Unknown;
         }
 
         #endregion FlipFace()
@@ -616,17 +618,17 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
             try
             {
                 _ssiJoystick.EndStartJoystick(ar);
-                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.Rotating);
+                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.Moving);
 
-                Log.Write(LogLevel.Verbose, "Start joystick moving successfully.");
+                Log.Write(LogLevel.Trace, "Start joystick moving successfully.");
             }
             catch (Exception e)
             {
                 if (e is TorvaDor.NotConnectedException || (e is TorvaDor.SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    NotifyServoState(ServoState.NotRotating);
+                    NotifyServoState(ServoState.NotMoving);
                 }
-                Log.Write(LogLevel.Warn, "Failed to start joystick moving.", e);
+                Log.Write(LogLevel.Warning, "Failed to start joystick moving.", e);
             }
             finally
             {
@@ -639,18 +641,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
             try
             {
                 _ssiJoystick.EndStopJoystick(ar);
-                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.NotRotating);
+                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.NotMoving);
 
-                Log.Write(LogLevel.Verbose, "Stop joystick moving successfully.");
+                Log.Write(LogLevel.Trace, "Stop joystick moving successfully.");
             }
             catch (Exception e)
             {
                 if (e is TorvaDor.NotConnectedException || (e is TorvaDor.SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    NotifyServoState(ServoState.Disconnected);
-                    NotifyServoState(ServoState.NotRotating);
+                    NotifyServoState(ServoState.Stopping);
+                    NotifyServoState(ServoState.NotMoving);
                 }
-                Log.Write(LogLevel.Warn, "Failed to stop joystick moving.", e);
+                Log.Write(LogLevel.Warning, "Failed to stop joystick moving.", e);
             }
             finally
             {
@@ -663,18 +665,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
             try
             {
                 _ssiServo.EndTurnTo(ar);
-                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.NotRotating);
+                await TaskExtensions.WaitInTimeout(() => ServoState != ServoState.NotMoving);
 
-                Log.Write(LogLevel.Verbose, "Turn successfully.");
+                Log.Write(LogLevel.Trace, "Turn successfully.");
             }
             catch (Exception e)
             {
                 if (e is TorvaDor.NotConnectedException || (e is TorvaDor.SsiException && e.Message.Contains("EN_NOT_CONNECTED")))
                 {
-                    NotifyServoState(ServoState.Disconnected);
-                    NotifyServoState(ServoState.NotRotating);
+                    NotifyServoState(ServoState.Stopping);
+                    NotifyServoState(ServoState.NotMoving);
                 }
-                Log.Write(LogLevel.Warn, "Failed to turn.", e);
+                Log.Write(LogLevel.Warning, "Failed to turn.", e);
             }
             finally
             {
@@ -686,10 +688,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
         {
             switch (e.TurningState)
             {
-                case TurningState.SsiJstDisconnected: NotifyServoState(ServoState.NotRotating); break;
-                case TurningState.SsiJstTurning: NotifyServoState(ServoState.Rotating); break;
+                case TurningState.SsiJstDisconnected: NotifyServoState(ServoState.NotMoving); break;
+                case TurningState.SsiJstTurning: NotifyServoState(ServoState.Moving); break;
                 case TurningState.SsiJstStarting: NotifyServoState(ServoState.Starting); break;
-                case TurningState.SsiJstDisconnecting: NotifyServoState(ServoState.Disconnected); break;
+                case TurningState.SsiJstDisconnecting: NotifyServoState(ServoState.Stopping); break;
             }
         }
 
@@ -697,8 +699,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
         {
             switch (e.TurnToState)
             {
-                case TurnToState.SsiSvtTurning: NotifyServoState(ServoState.Rotating); break;
-                case TurnToState.SsiSvtIdle: NotifyServoState(ServoState.NotRotating); break;
+                case TurnToState.SsiSvtTurning: NotifyServoState(ServoState.Moving); break;
+                case TurnToState.SsiSvtIdle: NotifyServoState(ServoState.NotMoving); break;
             }
         }
 
@@ -706,7 +708,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Servo
         {
             if (ServoState == servoState) return;
 
-            Log.Write(LogLevel.Verbose, $"State changed : Servo = {servoState}.");
+            Log.Write(LogLevel.Trace, $"State changed : Servo = {servoState}.");
             ServoState = servoState;
             lock(_servoStateEvents)
             {

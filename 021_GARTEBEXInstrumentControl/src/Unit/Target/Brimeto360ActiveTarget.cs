@@ -27,10 +27,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             get
             {
                 if (!UseTargetlock)
-                    return TargetlockState.Off;
+                    return TargetlockState.Unlocked;
                 if (IsTargetlockSupported())
-                    return _targetCore360.State == TargetState.Locked ? TargetlockState.On : TargetlockState.Off;
-                return TargetlockState.Off;
+                    return _targetCore360.State == TargetState.Locked ? TargetlockState.Locked : TargetlockState.Unlocked;
+                return TargetlockState.Unlocked;
             }
         }
 

@@ -19,7 +19,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// <summary>
         /// Not read from the device. It stays Off until internal code sets it.
         /// </summary>
-        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Off;
+        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Unlocked;
 
         internal Brimeto360FinelockTarget(TorvaDor.Interfaces.TotalStation.Targets.IPrismFinelockTarget targetCore, TorvaDor.Interfaces.TotalStation.Targets.ISsiTargets ssiTargets)
         {

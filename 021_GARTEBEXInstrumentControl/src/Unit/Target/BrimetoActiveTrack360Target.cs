@@ -23,10 +23,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             get
             {
                 if (!UseTargetlock)
-                    return TargetlockState.Off;
+                    return TargetlockState.Unlocked;
                 if (IsTargetlockSupported())
-                    return _targetCoreAT.State == TargetState.Locked ? TargetlockState.On : TargetlockState.Off;
-                return TargetlockState.Off;
+                    return _targetCoreAT.State == TargetState.Locked ? TargetlockState.Locked : TargetlockState.Unlocked;
+                return TargetlockState.Unlocked;
             }
         }
 

@@ -18,7 +18,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// <summary>
         /// Never read from the device. It stays Off until internal code sets it.
         /// </summary>
-        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Off;
+        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Unlocked;
 
         /// <summary>
         /// Built from a finelock core, lock starts on and the passive counterpart is created here.

@@ -12,7 +12,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         private readonly Ssi.IPrismFinelockTarget _targetCoreFL;
         private readonly Ssi.IPrismTarget _targetCore;
 
-        public TargetType TargetType => TargetType.PrismFinelockGeoSure;
+        public TargetType TargetType => TargetType.PrismFinelock;
 
         public bool UseTargetlock { get; set; }
 
@@ -20,7 +20,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// Only code in this assembly updates the state, and it starts as Off until a lock is
         /// reported.
         /// </summary>
-        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Off;
+        public TargetlockState TargetlockState { get; internal set; } = TargetlockState.Unlocked;
 
         internal BrimetoPrismFinelockTarget(Ssi.IPrismFinelockTarget targetCore, ISsiTargets ssiTargets)
         {

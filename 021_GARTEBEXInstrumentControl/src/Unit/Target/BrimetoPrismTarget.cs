@@ -42,14 +42,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                 // The lock state is only meaningful while the Targetlock working mode is active;
                 // in any other mode it reports Off even if the core says Locked.
                 if (!UseTargetlock)
-                    return TargetlockState.Off;
+                    return TargetlockState.Unlocked;
 
                 if (IsTargetlockSupported())
                 {
                     if (((IPrismAdvancedTarget)_targetCore).State == TargetState.Locked)
                         return TargetlockState.Locked;
                 }
-                return TargetlockState.Off;
+                return TargetlockState.Unlocked;
             }
         }
 

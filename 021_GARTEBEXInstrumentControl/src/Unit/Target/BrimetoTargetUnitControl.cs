@@ -18,6 +18,8 @@ using TargetType = GARTEBEX.DataStore.Entity.Survey.TargetType;
 
 namespace GARTEBEX.InstrumentControl.Unit.Target
 {
+    using Angle = GARTEBEX.Model.Raw.Angle;
+
     /// <summary>
     /// Adapts one sensor's target, search and target-aiming interfaces to ITargetUnitControl.
     /// Current-target state lives in static dictionaries keyed by ControllerId, so every instance
@@ -181,7 +183,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
             // Waits up to 5000 ms for the instrument to report Notsearching. After that, cleanup
             // continues anyway.
-            Func<bool> isSearchingCheck = () => this.SearchState != SearchState.Notsearching;
+            Func<bool> isSearchingCheck = () => this.SearchState != SearchState.NotSearching;
 
             await TaskExtensions.WaitInTimeout(isSearchingCheck, 5000);
 
@@ -239,14 +241,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         {
             if (this.Disposed)
             {
-                Log.Write(LogLevel.Warn, AlreadyDisposed);
+                Log.Write(LogLevel.Warning, AlreadyDisposed);
 
                 return false;
             }
 
             if (this.IsActive == false)
             {
-                Log.Write(LogLevel.Warn, InstrumentIsNotActive);
+                Log.Write(LogLevel.Warning, InstrumentIsNotActive);
 
                 return false;
             }
@@ -256,6 +258,35 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
         #endregion
         #region Create Target
+
+        /// <summary>
+        /// Returns null when the instrument supports neither direct reflex type. The
+        /// ReflectorLess2 core is preferred when available.
+        /// </summary>
+        public IDirectReflexTarget CreateDirectReflexTarget()
+        {
+            if (this.DisposedCheck() == false)
+            {
+                return null;
+            }
+
+            TorvaDor.Interfaces.TotalStation.Targets.IDirectReflexTarget targetCore;
+
+            if (this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.ReflectorLess2))
+            {
+                targetCore = this._ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.ReflectorLess2) as TorvaDor.Interfaces.TotalStation.Targets.IDirectReflexTarget;
+            }
+            else if (this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.ReflectorLess))
+            {
+                targetCore = this._ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.ReflectorLess) as TorvaDor.Interfaces.TotalStation.Targets.IDirectReflexTarget;
+            }
+            else
+            {
+                return null;
+            }
+
+            return new BrimetoDirectReflexTarget(targetCore);
+        }
 
         /// <summary>
         /// Returns null when the instrument supports neither prism type.
@@ -516,7 +547,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// and released in finally. With disposing = true, DisposedCheck is skipped, because
         /// Dispose has already set Disposed.
         /// </summary>
-        internal bool SetTarget(ITarget target, string mutexKey, bool disposing)
+        internal bool SetTarget(ITarget target, string mutexKey, bool disposing = false)
         {
             if (target == null)
             {
@@ -647,7 +678,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         {
             if (this.IsActive == false)
             {
-                Log.Write(LogLevel.Warn, InstrumentIsNotActive);
+                Log.Write(LogLevel.Warning, InstrumentIsNotActive);
 
                 return false;
             }
@@ -785,7 +816,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                 // returns false instead of restarting.
                 if (this.SearchState == SearchState.Searching)
                 {
-                    Log.Write(LogLevel.Warn, $"Failed to start search. (already searching)");
+                    Log.Write(LogLevel.Warning, $"Failed to start search. (already searching)");
 
                     return false;
                 }
@@ -838,7 +869,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
                 if (string.IsNullOrEmpty(invalidParameters) == false)
                 {
-                    Log.Write(LogLevel.Warn, $"OutOfRangeParameter. ({invalidParameters})");
+                    Log.Write(LogLevel.Warning, $"OutOfRangeParameter. ({invalidParameters})");
                 }
 
                 // parameter and searchParameter are the same object, so the clamped angles are
@@ -918,7 +949,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
                 // Success depends on the Notsearching event having updated SearchState by this
                 // point.
-                return this.SearchState == SearchState.Notsearching;
+                return this.SearchState == SearchState.NotSearching;
             }
             catch (Exception ex)
             {
@@ -958,7 +989,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
             switch (targetType)
             {
-                case TargetType.ReflectorLess:
+                case TargetType.DirectReflex:
                     isSupported = (this._ssiTargets
                         .IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.ReflectorLess) ||
                         this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType
@@ -986,23 +1017,32 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                         TorvaDor.Interfaces.TotalStation.Targets.TargetType.Brimeto360Passive) && this._ssiTargets
                         .IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.PrismFinelock);
                     break;
-                case TargetType.MultiTrack:
+                case TargetType.BrimetoMultiTrack:
                     isSupported = this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType
                         .BrimetoMultiTrackPassive);
                     break;
-                case TargetType.MultiTrackActive:
+                case TargetType.BrimetoMultiTrackActive:
                     isSupported = this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType
                         .BrimetoMultiTrackActive);
                     break;
-                case TargetType.MultiTrackFinelock:
+                case TargetType.BrimetoMultiTrackFinelock:
                     isSupported = this._ssiTargets.IsSupported(
                         TorvaDor.Interfaces.TotalStation.Targets.TargetType.BrimetoMultiTrackActive) && this
                         ._ssiTargets
                         .IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.PrismFinelock);
                     break;
-                case TargetType.ActiveTrack360:
+                case TargetType.BrimetoActiveTrack360:
                     isSupported = this._ssiTargets.IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType
                         .BrimetoActiveTrack360);
+                    break;
+                case TargetType.MiniPrism:
+                case TargetType.NonTargetPoint:
+                case TargetType.FlatMultiPrism:
+                case TargetType.MachineTooling:
+                case TargetType.ReflectiveSheet:
+                    // Reflectors with a fixed constant (PrismConstant), not targets the instrument
+                    // is set to.
+                    isSupported = false;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(targetType), InvalidTargetType);
@@ -1141,11 +1181,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                 // in the message text.
                 if (ex is TorvaDor.Interfaces.TotalStation.Targets.NoTargetException)
                 {
-                    Log.Write(LogLevel.Warn, "Target not found.");
+                    Log.Write(LogLevel.Warning, "Target not found.");
                 }
                 else if (ex is SsiException && ex.Message.Contains("EN_TARGET_NOT_FOUND"))
                 {
-                    Log.Write(LogLevel.Warn, "Target not found.");
+                    Log.Write(LogLevel.Warning, "Target not found.");
                 }
                 else if (ex is OperationCanceledException)
                 {
@@ -1240,7 +1280,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     };
                 }
 
-                if (targetType == TargetType.MultiTrackActive)
+                if (targetType == TargetType.BrimetoMultiTrackActive)
                 {
                     return new BrimetoMultiTrackActiveTarget(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets)
                     {
@@ -1249,7 +1289,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     };
                 }
 
-                if (targetType == TargetType.ActiveTrack360)
+                if (targetType == TargetType.BrimetoActiveTrack360)
                 {
                     return new BrimetoActiveTrack360Target(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets)
                     {
@@ -1283,7 +1323,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                         this._ssiTargets);
                 }
 
-                if (targetType == TargetType.MultiTrackFinelock)
+                if (targetType == TargetType.BrimetoMultiTrackFinelock)
                 {
                     return new BrimetoMultiTrackFinelockTarget(
                         targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismFinelockTarget,
@@ -1323,12 +1363,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                         ? ToNotifyTargets[this.ControllerId]
                         : TargetType.Prism;
 
-                if (targetType == TargetType.MultiTrack)
+                if (targetType == TargetType.BrimetoMultiTrack)
                 {
                     return new BrimetoMultiTrackTarget(targetCore as IBrimetoMultiTrackPassiveTarget);
                 }
 
-                if (targetType == TargetType.MultiTrackFinelock)
+                if (targetType == TargetType.BrimetoMultiTrackFinelock)
                 {
                     return new BrimetoMultiTrackFinelockTarget(
                         targetCore as IBrimetoMultiTrackPassiveTarget,
@@ -1365,7 +1405,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             switch (e.SearchState)
             {
                 case TorvaDor.Interfaces.TotalStation.Search.SearchState.Notsearching:
-                    this.NotifySearchState(SearchState.Notsearching);
+                    this.NotifySearchState(SearchState.NotSearching);
                     break;
                 case TorvaDor.Interfaces.TotalStation.Search.SearchState.Searching:
                     this.NotifySearchState(SearchState.Searching);
@@ -1474,7 +1514,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     this.NotifyTarget(finelock);
                 }
             }
-            else if (this.CurrentTarget.TargetType == TargetType.MultiTrackFinelock)
+            else if (this.CurrentTarget.TargetType == TargetType.BrimetoMultiTrackFinelock)
             {
                 var finelock = this.CurrentTarget as BrimetoMultiTrackFinelockTarget;
 

@@ -11,6 +11,8 @@ using GARTEBEX.Model.Raw;
 
 namespace GARTEBEX.InstrumentControl.Unit.Tilt
 {
+	using Angle = GARTEBEX.Model.Raw.Angle;
+
 	public sealed class BrimetoTiltUnitControl : BaseBrimetoInterfaceUnitControl, ITiltUnitControl
 	{
 		#region Private Fields
@@ -58,7 +60,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 			}
 		}
 
-		public TiltState TiltState { get; private set; } = TiltState.OK;
+		public TiltState TiltState { get; private set; } = TiltState.Ok;
 
 		public Boolean Disposed { get; private set; }
 
@@ -97,10 +99,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 						TiltState = TiltState.OverShootTiltAndSensorOff;
 						break;
 					case TorvaDor.Interfaces.Tilt.TiltState.OK:
-						TiltState = TiltState.OK;
+						TiltState = TiltState.Ok;
 						break;
 					case TorvaDor.Interfaces.Tilt.TiltState.Unknown:
-						TiltState = TiltState.OverShootTilt;
+						TiltState = TiltState.OutOfRange;
 						break;
 				}
 
@@ -145,7 +147,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 
 				// Subscribers get Stopping and then Stopped before the callback lists are emptied.
 				NotifyStreamingState(StreamingState.Stopping);
-				NotifyStreamingState(StreamingState.Stopped);
+				NotifyStreamingState(StreamingState.NotStreaming);
 				// Release event delegate list.
 				lock (_streamingStateEvents)
 				{
@@ -173,7 +175,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 
 				BrimetoInstrumentControl.RemoveUnit(this);
 
-				Log.Write(LogLevel.DEBUG, "Tilt's unit control disposed.");
+				Log.Write(LogLevel.Debug, "Tilt's unit control disposed.");
 			}
 		}
 
@@ -184,13 +186,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 		{
 			if (Disposed)
 			{
-				Log.Write(LogLevel.ERROR, AlreadyDisposed);
+				Log.Write(LogLevel.Error, AlreadyDisposed);
 				return false;
 			}
 
 			if (!IsActive)
 			{
-				Log.Write(LogLevel.ERROR, InstrumentIsNotActive);
+				Log.Write(LogLevel.Error, InstrumentIsNotActive);
 				return false;
 			}
 
@@ -220,25 +222,25 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 					return false;
 				}
 
-				Log.Write(LogLevel.TRACE, "ITiltUnitControl::StartStreaming()");
+				Log.Write(LogLevel.Trace, "ITiltUnitControl::StartStreaming()");
 
 				// An already started stream reports success without sending the notifications
 				// again.
-				if (StreamingState == StreamingState.Started)
+				if (StreamingState == StreamingState.Streaming)
 				{
-					Log.Write(LogLevel.TRACE, "Start tilt streaming successfully. (already started.)");
+					Log.Write(LogLevel.Trace, "Start tilt streaming successfully. (already started.)");
 					return true;
 				}
 
 				NotifyStreamingState(Unit.StreamingState.Starting);
-				NotifyStreamingState(Unit.StreamingState.Started);
+				NotifyStreamingState(Unit.StreamingState.Streaming);
 
 				// The result reflects the state left after the notifications ran.
-				return StreamingState == StreamingState.Started;
+				return StreamingState == StreamingState.Streaming;
 			}
 			catch (Exception e)
 			{
-				Log.Write(LogLevel.FATAL, "Failed to start tilt streaming.", e);
+				Log.Write(LogLevel.Error, "Failed to start tilt streaming.", e);
 			}
 			finally
 			{
@@ -279,22 +281,22 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 					return false;
 				}
 
-				Log.Write(LogLevel.TRACE, "ITiltUnitControl::StopStreaming()");
+				Log.Write(LogLevel.Trace, "ITiltUnitControl::StopStreaming()");
 
-				if (StreamingState == StreamingState.Stopped)
+				if (StreamingState == StreamingState.NotStreaming)
 				{
-					Log.Write(LogLevel.TRACE, "Stop tilt streaming successfully. (already stopped.)");
+					Log.Write(LogLevel.Trace, "Stop tilt streaming successfully. (already stopped.)");
 					return true;
 				}
 
 				NotifyStreamingState(Unit.StreamingState.Stopping);
-				NotifyStreamingState(Unit.StreamingState.Stopped);
+				NotifyStreamingState(Unit.StreamingState.NotStreaming);
 
 				return true;
 			}
 			catch (Exception e)
 			{
-				Log.Write(LogLevel.FATAL, "Failed to stop tilt streaming.", e);
+				Log.Write(LogLevel.Error, "Failed to stop tilt streaming.", e);
 			}
 			finally
 			{
@@ -323,7 +325,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 		{
 			if (!IsActive)
 			{
-				Log.Write(LogLevel.ERROR, InstrumentIsNotActive);
+				Log.Write(LogLevel.Error, InstrumentIsNotActive);
 				return false;
 			}
 
@@ -346,18 +348,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 					return false;
 				}
 
-				Log.Write(LogLevel.TRACE, string.Format("ITiltUnitControl::SetCompensatorState() state='{0}'", compensatorState));
+				Log.Write(LogLevel.Trace, string.Format("ITiltUnitControl::SetCompensatorState() state='{0}'", compensatorState));
 
 				// No sensor call is made when the hardware already matches the requested state.
 				if ((_ssiTiltCompe.IsCompensatorEnabled) && (compensatorState == CompensatorState.Enabled))
 				{
-					Log.Write(LogLevel.TRACE, "Set compensator successfully. (already enabled)");
+					Log.Write(LogLevel.Trace, "Set compensator successfully. (already enabled)");
 					return true;
 				}
 				else if ((_ssiTiltCompe.IsCompensatorEnabled == false) &&
 				         (compensatorState == CompensatorState.Disabled))
 				{
-					Log.Write(LogLevel.TRACE, "Set compensator successfully. (already disabled)");
+					Log.Write(LogLevel.Trace, "Set compensator successfully. (already disabled)");
 					return true;
 				}
 				else
@@ -373,7 +375,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 							_compensatorState = CompensatorState.Enabled;
 							break;
 						default:
-							Log.Write(LogLevel.TRACE, InvalidCompensatorState);
+							Log.Write(LogLevel.Trace, InvalidCompensatorState);
 							// Only this exception is rethrown by the catch below. Any other
 							// failure is logged and the method returns false.
 							throw new ArgumentOutOfRangeException(nameof(compensatorState), InvalidCompensatorState);
@@ -384,14 +386,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 					_isFirstCompensatorState = false;
 					_compensatorState = compensatorState;
 
-					Log.Write(LogLevel.TRACE, "Set compensator successfully.");
+					Log.Write(LogLevel.Trace, "Set compensator successfully.");
 
 					return true;
 				}
 			}
 			catch (Exception e)
 			{
-				Log.Write(LogLevel.FATAL, "Failed to set compensator.", e);
+				Log.Write(LogLevel.Error, "Failed to set compensator.", e);
 				if (e is ArgumentOutOfRangeException)
 				{
 					throw;
@@ -433,7 +435,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 			var tilt = e.Tilt;
 
 			// Readings that arrive while streaming is not Started are dropped.
-			if (StreamingState != Unit.StreamingState.Started)
+			if (StreamingState != Unit.StreamingState.Streaming)
 			{
 				return;
 			}
@@ -460,10 +462,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 					TiltState = TiltState.OverShootTiltAndSensorOff;
 					break;
 				case TorvaDor.Interfaces.Tilt.TiltState.OK:
-					TiltState = TiltState.OK;
+					TiltState = TiltState.Ok;
 					break;
 				case TorvaDor.Interfaces.Tilt.TiltState.Unknown:
-					TiltState = TiltState.OverShootTilt;
+					TiltState = TiltState.OutOfRange;
 					break;
 			}
 
@@ -485,7 +487,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 				return;
 			}
 
-			Log.Write(LogLevel.TRACE, $"State changed : TiltStreaming = {streamingState}.");
+			Log.Write(LogLevel.Trace, $"State changed : TiltStreaming = {streamingState}.");
 
 			// The property is set before the callbacks run, so a subscriber that reads
 			// StreamingState sees the new value.
@@ -498,7 +500,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
 
 		private void NotifyTiltState(TiltState tiltState)
 		{
-			Log.Write(LogLevel.TRACE, $"State changed : Tilt = {tiltState}.");
+			Log.Write(LogLevel.Trace, $"State changed : Tilt = {tiltState}.");
 
 			lock (_tiltStateEvents)
 			{

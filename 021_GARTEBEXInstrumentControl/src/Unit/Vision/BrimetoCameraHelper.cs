@@ -22,13 +22,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static bool CheckSupported(ICameraFeature cameraFeature, WhiteBalanceType whiteBalance)
         {
             var parameter = cameraFeature.CreateCaptureParameter(CaptureParameterType.WhiteBalance) as ICaptureParameterWhiteBalance;
-            if (whiteBalance == WhiteBalanceType.OFF)
+            if (whiteBalance == WhiteBalanceType.Default)
             {
                 return true;    // Optional supported.
             }
             // AUTO is mapped directly to the SSI Auto value rather than through
             // BrimetoUtility.Convert, so only the remaining values depend on that conversion.
-            if (whiteBalance == WhiteBalanceType.AUTO)
+            if (whiteBalance == WhiteBalanceType.Auto)
             {
                 return parameter.IsSupported(TorvaDor.Interfaces.Vision.Image.WhiteBalanceType.Auto);
             }
@@ -41,7 +41,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static bool CheckSupported(ICameraFeatureVideo videoFeature, ResolutionType resolution)
         {
             var parameter = videoFeature.CreateCaptureParameter(CaptureParameterType.VideoResolution) as ICaptureParameterVideoResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 return true;    // Optional supported.
             }
@@ -51,7 +51,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static bool CheckSupported(ICameraFeatureImage imageFeature, ResolutionType resolution)
         {
             var parameter = imageFeature.CreateCaptureParameter(CaptureParameterType.ImageResolution) as ICaptureParameterImageResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 return true;    // Optional supported.
             }
@@ -63,7 +63,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             // Panorama resolution is checked through the ImageResolution parameter type, so it
             // shares the image resolution check and interface.
             var parameter = panoramaFeature.CreateCaptureParameter(CaptureParameterType.ImageResolution) as ICaptureParameterImageResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 return true;    // Optional supported.
             }
@@ -149,12 +149,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             var parameter = cameraFeature.CreateCaptureParameter(CaptureParameterType.WhiteBalance) as ICaptureParameterWhiteBalance;
             // If no value other than OFF is supported, the loop never assigns and the parameter is
             // returned with whatever white balance the camera feature created it with.
-            if (whiteBalance == WhiteBalanceType.OFF)
+            if (whiteBalance == WhiteBalanceType.Default)
             {
                 // Use the first supported white balance.
                 foreach (WhiteBalanceType value in Enum.GetValues(typeof(WhiteBalanceType)))
                 {
-                    if (value == WhiteBalanceType.OFF)
+                    if (value == WhiteBalanceType.Default)
                     {
                         continue;
                     }
@@ -184,12 +184,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static ICaptureParameterVideoResolution CreateResolutionParameter(ICameraFeatureVideo videoFeature, ResolutionType resolution)
         {
             var parameter = videoFeature.CreateCaptureParameter(CaptureParameterType.VideoResolution) as ICaptureParameterVideoResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 // Use the first supported resolution.
                 foreach (ResolutionType value in Enum.GetValues(typeof(ResolutionType)))
                 {
-                    if (value == ResolutionType.Off)
+                    if (value == ResolutionType.Default)
                     {
                         continue;
                     }
@@ -217,12 +217,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static ICaptureParameterImageResolution CreateResolutionParameter(ICameraFeatureImage imageFeature, ResolutionType resolution)
         {
             var parameter = imageFeature.CreateCaptureParameter(CaptureParameterType.ImageResolution) as ICaptureParameterImageResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 // Use the first supported resolution.
                 foreach (ResolutionType value in Enum.GetValues(typeof(ResolutionType)))
                 {
-                    if (value == ResolutionType.Off)
+                    if (value == ResolutionType.Default)
                     {
                         continue;
                     }
@@ -248,12 +248,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         public static ICaptureParameterImageResolution CreateResolutionParameter(ICameraFeaturePanorama panoramaFeature, ResolutionType resolution)
         {
             var parameter = panoramaFeature.CreateCaptureParameter(CaptureParameterType.ImageResolution) as ICaptureParameterImageResolution;
-            if (resolution == ResolutionType.Off)
+            if (resolution == ResolutionType.Default)
             {
                 // Use the first supported resolution.
                 foreach (ResolutionType value in Enum.GetValues(typeof(ResolutionType)))
                 {
-                    if (value == ResolutionType.Off)
+                    if (value == ResolutionType.Default)
                     {
                         continue;
                     }
@@ -280,9 +280,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         {
             var parameter = videoFeature.CreateCaptureParameter(CaptureParameterType.VideoQuality) as ICaptureParameterVideoQuality;
             // An undefined quality falls back to Normal before scaling.
-            if ((int)quality == InstrumentProperty.Undefined)
+            if (quality == QualityType.Default)
             {
-                quality = QualityType.Normal;    // default value
+                quality = QualityType.Middle;    // default value
             }
             // QualityType is treated as a percentage and scaled to a fraction, e.g. a value of 75
             // becomes 0.75.

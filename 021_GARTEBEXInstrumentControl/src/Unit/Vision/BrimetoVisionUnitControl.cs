@@ -111,12 +111,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 var stateList = _videoFeatureTable.Values
                     .Where(x => x != null).ToList();
                 if (stateList.Any(x => x.VideoStreamingState == TorvaDor.Interfaces.StreamingState.Starting))
-                    return StreamingState.Changing;
+                    return StreamingState.Starting;
                 if (stateList.Any(x => x.VideoStreamingState == TorvaDor.Interfaces.StreamingState.Stopping))
-                    return StreamingState.Closing;
+                    return StreamingState.Stopping;
                 if (stateList.Any(x => x.VideoStreamingState == TorvaDor.Interfaces.StreamingState.Started))
-                    return StreamingState.Ready;
-                return StreamingState.Closed;
+                    return StreamingState.Streaming;
+                return StreamingState.NotStreaming;
             }
         }
         /// <summary>
@@ -124,7 +124,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// </summary>
         public CameraType CameraType
         {
-            get => StreamingState == StreamingState.Ready ? _cameraType : CameraType.Default;
+            get => StreamingState == StreamingState.Streaming ? _cameraType : CameraType.Default;
             private set => _cameraType = value;
         }
         public int ZoomLevel { get; private set; }
@@ -136,7 +136,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// NaN unless streaming is Ready. The value is refreshed from each frame published by
         /// VideoUpdateThread.
         /// </summary>
-        public Distance FocusDistance => StreamingState == StreamingState.Ready ? _focusDistance : Distance.NaN;
+        public Distance FocusDistance => StreamingState == StreamingState.Streaming ? _focusDistance : Distance.NaN;
         public int FocusStep => GetCurrentFocusStep();
         public ResolutionType Resolution { get; private set; }
         public QualityType Quality { get; private set; }
@@ -216,14 +216,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
 
                 // Lets a start that is still in progress settle before stopping. The waits are
                 // bounded at 5000 ms, so disposal continues even if the state never changes.
-                if (StreamingState == StreamingState.Ready || StreamingState == StreamingState.Changing)
+                if (StreamingState == StreamingState.Streaming || StreamingState == StreamingState.Starting)
                 {
-                    await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Ready; }, 5000);
+                    await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, 5000);
                     // Passes disposing=true so the stop is not refused by DisposedCheck now that
                     // Disposed is already set.
                     StopStreaming(true, ControllerId);
                 }
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Closed; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, 5000);
 
                 lock (_imageDataEvents)
                 {
@@ -391,18 +391,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IVisionUnitControl::StartStreaming() camera='{cameraType}'");
+                Log.Write(LogLevel.Trace, $"IVisionUnitControl::StartStreaming() camera='{cameraType}'");
                 if (option != null)
                 {
                     string optionString = string.Join(", ", option.Parameters);
                     if (!string.IsNullOrEmpty(optionString))
-                        Log.Write(LogLevel.Verbose, optionString);
+                        Log.Write(LogLevel.Trace, optionString);
                 }
 
                 var camInfo = BrimetoUtility.Convert(cameraType);
                 var videoFeature = GetVideoFeature(camInfo);
                 // Stops any running stream before starting the requested one.
-                if (StreamingState == StreamingState.Ready)
+                if (StreamingState == StreamingState.Streaming)
                 {
                     //  free resources
                     var tempKey = Misc.CreateGuid();
@@ -429,7 +429,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
 
                 // Success means SSI reports Started once the callback has finished its own wait
                 // for Ready.
-                var isSuccess = this.StreamingState == StreamingState.Ready;
+                var isSuccess = this.StreamingState == StreamingState.Streaming;
                 if (isSuccess)
                 {
                     // Not awaited on purpose. The loop keeps running in the background until
@@ -482,10 +482,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!disposing && !DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, "IVisionUnitControl::StopStreaming()");
-                if (this.StreamingState == StreamingState.Closed)
+                Log.Write(LogLevel.Trace, "IVisionUnitControl::StopStreaming()");
+                if (this.StreamingState == StreamingState.NotStreaming)
                 {
-                    Log.Write(LogLevel.Verbose, "Stop video streaming successfully. (already stopped.)");
+                    Log.Write(LogLevel.Trace, "Stop video streaming successfully. (already stopped.)");
                     return true;
                 }
 
@@ -502,7 +502,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 // video has stopped.
                 UpdateParameter(CameraType.Default, null);
 
-                return this.StreamingState == StreamingState.Closed;
+                return this.StreamingState == StreamingState.NotStreaming;
             }
             catch (Exception e)
             {
@@ -529,7 +529,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// </summary>
         public bool SetStreamingParameters(OptionCollection<IVisionOption> option)
         {
-            if (this.StreamingState != StreamingState.Ready) throw new InvalidOperationException(NotStartedStreaming);
+            if (this.StreamingState != StreamingState.Streaming) throw new InvalidOperationException(NotStartedStreaming);
             if (option == null) throw new ArgumentNullException(nameof(option), NullParameter);
 
             if (!SemaphoreExtensions.Wait(ControllerId)) return false;
@@ -538,7 +538,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 if (!DisposedCheck()) return false;
 
                 var logString = string.Join(", ", option.Parameters);
-                Log.Write(LogLevel.Verbose, "IVisionUnitControl::SetStreamingParameters() options='" + logString + "'");
+                Log.Write(LogLevel.Trace, "IVisionUnitControl::SetStreamingParameters() options='" + logString + "'");
 
                 var zoomOption = option.Parameters
                     .Where(x => x is ZoomLevelOption)
@@ -653,7 +653,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// </summary>
         public bool SetFocusMode(FocusMode focusMode)
         {
-            if (this.StreamingState != StreamingState.Ready)
+            if (this.StreamingState != StreamingState.Streaming)
                 throw new InvalidOperationException(NotStartedStreaming);
 
             var camType = GetStreamingCameraType();
@@ -668,19 +668,19 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IVisionUnitControl::SetFocusMode() mode='{focusMode}'");
+                Log.Write(LogLevel.Trace, $"IVisionUnitControl::SetFocusMode() mode='{focusMode}'");
 
                 var focusFeature = GetFocusFeature(camType);
                 if (focusFeature.FocusMode == TorvaDor.Interfaces.Vision.Focus.FocusMode.Auto
                     && focusMode == Vision.FocusMode.Auto)
                 {
-                    Log.Write(LogLevel.Verbose, "Set focus mode successfully. (already auto.)");
+                    Log.Write(LogLevel.Trace, "Set focus mode successfully. (already auto.)");
                     return true;
                 }
                 if (focusFeature.FocusMode == TorvaDor.Interfaces.Vision.Focus.FocusMode.Manual
                     && focusMode == Vision.FocusMode.Manual)
                 {
-                    Log.Write(LogLevel.Verbose, "CSet focus mode successfully. (already manual.)");
+                    Log.Write(LogLevel.Trace, "CSet focus mode successfully. (already manual.)");
                     return true;
                 }
 
@@ -693,7 +693,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                     _                       => throw new ArgumentOutOfRangeException(nameof(focusMode), InvalidFocusMode)
                 };
 
-                Log.Write(LogLevel.Verbose, "Set focus mode successfully.");
+                Log.Write(LogLevel.Trace, "Set focus mode successfully.");
                 return true;
             }
             catch (Exception e)
@@ -711,7 +711,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
 
         public bool FocusToDistance(Distance distance)
         {
-            if (this.StreamingState != StreamingState.Ready)
+            if (this.StreamingState != StreamingState.Streaming)
                 throw new InvalidOperationException(NotStartedStreaming);
 
             var camType = GetStreamingCameraType();
@@ -726,7 +726,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IVisionUnitControl::FocusToDistance() distance='{distance}'");
+                Log.Write(LogLevel.Trace, $"IVisionUnitControl::FocusToDistance() distance='{distance}'");
 
                 var focusFeature = GetFocusFeature(camType);
                 // A focus distance only takes effect in manual mode, so auto mode is switched to
@@ -736,7 +736,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 // Distance.Comp is the value handed to SSI.
                 focusFeature.FocusToDistance(distance.Comp);
 
-                Log.Write(LogLevel.Verbose, "Focus to distance successfully.");
+                Log.Write(LogLevel.Trace, "Focus to distance successfully.");
                 return true;
             }
             catch (Exception e)
@@ -759,7 +759,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
 
         public bool FocusToStep(int step)
         {
-            if (this.StreamingState != StreamingState.Ready)
+            if (this.StreamingState != StreamingState.Streaming)
                 throw new InvalidOperationException(NotStartedStreaming);
 
             var camType = GetStreamingCameraType();
@@ -774,7 +774,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!DisposedCheck()) return false;
 
-                Log.Write(LogLevel.Verbose, $"IVisionUnitControl::FocusToStep() step='{step}'");
+                Log.Write(LogLevel.Trace, $"IVisionUnitControl::FocusToStep() step='{step}'");
 
                 var focusFeature = GetFocusFeature(camType);
                 // Switches auto mode to manual before setting the step, as FocusToDistance does.
@@ -782,7 +782,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                     focusFeature.FocusMode = TorvaDor.Interfaces.Vision.Focus.FocusMode.Manual;
                 focusFeature.SetFocus(step);
 
-                Log.Write(LogLevel.Verbose, "Focus to stap successfully.");
+                Log.Write(LogLevel.Trace, "Focus to stap successfully.");
                 return true;
             }
             catch (Exception e)
@@ -812,7 +812,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
 
         public IBasicImageData Capture()
         {
-            if (this.StreamingState != StreamingState.Ready)
+            if (this.StreamingState != StreamingState.Streaming)
                 throw new InvalidOperationException(NotStartedStreaming);
 
             var camType = GetStreamingCameraType();
@@ -827,7 +827,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             {
                 if (!DisposedCheck()) return null;
 
-                Log.Write(LogLevel.Verbose, "IVisionUnitControl::Capture()");
+                Log.Write(LogLevel.Trace, "IVisionUnitControl::Capture()");
 
                 var imageFeature = GetImageFeature(camType);
                 var captureParameters = CreateImageParameter(imageFeature);
@@ -848,7 +848,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                     throw new Exception("Unknown data received.");
                 }
 
-                Log.Write(LogLevel.Verbose, "Capture image successfully.");
+                Log.Write(LogLevel.Trace, "Capture image successfully.");
                 return imageData;
             }
             catch (Exception e)
@@ -1063,7 +1063,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             if (!SemaphoreExtensions.Wait(ControllerId)) return FocusMode.Auto;
             try
             {
-                if (!DisposedCheck() || this.StreamingState != StreamingState.Ready) return FocusMode.Auto;
+                if (!DisposedCheck() || this.StreamingState != StreamingState.Streaming) return FocusMode.Auto;
                 var camType = GetStreamingCameraType();
                 if (CheckFocusSupported(camType))
                 {
@@ -1089,7 +1089,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             if (!SemaphoreExtensions.Wait(ControllerId)) return -1;
             try
             {
-                if (!DisposedCheck() || this.StreamingState != StreamingState.Ready) return -1;
+                if (!DisposedCheck() || this.StreamingState != StreamingState.Streaming) return -1;
                 var camType = GetStreamingCameraType();
                 if (CheckFocusSupported(camType))
                 {
@@ -1120,7 +1120,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 ZoomLevel = 1;
                 Brightness = 0;
                 Sharpness = 0;
-                WhiteBalance = WhiteBalanceType.Automatic;
+                WhiteBalance = WhiteBalanceType.Auto;
                 Resolution = ResolutionType.Default;
                 Quality = QualityType.Default;
                 return;
@@ -1490,9 +1490,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 videoFeature.EndStartVideo(ar);
 
                 // Waits up to 5000 ms for Ready, so StartStreaming reads a settled state.
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Ready; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, 5000);
 
-                Log.Write(LogLevel.Verbose, "Start video streaming successfully.");
+                Log.Write(LogLevel.Trace, "Start video streaming successfully.");
             }
             catch (Exception e)
             {
@@ -1512,7 +1512,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                         }
                     }
                     _videoFeatureTable.Clear();
-                    NotifyStreamingState(StreamingState.Closed);
+                    NotifyStreamingState(StreamingState.NotStreaming);
                 }
                 Log.Write(LogLevel.Error, "Failed to start video streaming.", e);
             }
@@ -1532,9 +1532,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 var videoFeature = ar.AsyncState as ICameraFeatureVideo;
                 videoFeature.EndStopVideo(ar);
 
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Closed; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, 5000);
 
-                Log.Write(LogLevel.Verbose, "Stop video streaming successfully.");
+                Log.Write(LogLevel.Trace, "Stop video streaming successfully.");
             }
             catch (Exception e)
             {
@@ -1553,8 +1553,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                     }
                     _videoFeatureTable.Clear();
                     // Sends Closing before Closed so subscribers see the usual stop sequence.
-                    NotifyStreamingState(StreamingState.Closing);
-                    NotifyStreamingState(StreamingState.Closed);
+                    NotifyStreamingState(StreamingState.Stopping);
+                    NotifyStreamingState(StreamingState.NotStreaming);
                 }
                 Log.Write(LogLevel.Error, "Failed to stop video streaming.", e);
             }
@@ -1578,7 +1578,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 videoFeature.EndChangeVideo(ar);
                 UpdateParameter(CameraType, ar.AsyncState as OptionCollection<IVisionOption>);
 
-                Log.Write(LogLevel.Verbose, "Set video streaming parameters successfully.");
+                Log.Write(LogLevel.Trace, "Set video streaming parameters successfully.");
             }
             catch (Exception e)
             {
@@ -1596,8 +1596,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                         }
                     }
                     _videoFeatureTable.Clear();
-                    NotifyStreamingState(StreamingState.Closing);
-                    NotifyStreamingState(StreamingState.Closed);
+                    NotifyStreamingState(StreamingState.Stopping);
+                    NotifyStreamingState(StreamingState.NotStreaming);
                 }
                 Log.Write(LogLevel.Error, "Failed to set video streaming parameters.", e);
             }
@@ -1620,7 +1620,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// </summary>
         private async Task VideoUpdateThread()
         {
-            while (this.StreamingState == StreamingState.Ready)
+            while (this.StreamingState == StreamingState.Streaming)
             {
                 await Task.Delay(10);
                 await SimpleMutex.WaitAsync(_videoMutex);
@@ -1681,7 +1681,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         /// </summary>
         private void OnVideoUpdate(object sender, VideoStreamingUpdateEventArgs e)
         {
-            if (_videoChanging || this.StreamingState != StreamingState.Ready) return;
+            if (_videoChanging || this.StreamingState != StreamingState.Streaming) return;
             Task.Run(async () =>
             {
                 var img = e.Image;
@@ -1708,23 +1708,23 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             switch (e.StreamingState)
             {
                 case TorvaDor.Interfaces.StreamingState.Stopped:
-                    NotifyStreamingState(StreamingState.Closed);
+                    NotifyStreamingState(StreamingState.NotStreaming);
                     break;
                 case TorvaDor.Interfaces.StreamingState.Starting:
-                    NotifyStreamingState(StreamingState.Changing);
+                    NotifyStreamingState(StreamingState.Starting);
                     break;
                 case TorvaDor.Interfaces.StreamingState.Started:
-                    NotifyStreamingState(StreamingState.Ready);
+                    NotifyStreamingState(StreamingState.Streaming);
                     break;
                 case TorvaDor.Interfaces.StreamingState.Stopping:
-                    NotifyStreamingState(StreamingState.Closing);
+                    NotifyStreamingState(StreamingState.Stopping);
                     break;
             }
         }
 
         private void NotifyStreamingState(StreamingState streamingState)
         {
-            Log.Write(LogLevel.Verbose, $"State changed : VisionStreaming = {streamingState}.");
+            Log.Write(LogLevel.Trace, $"State changed : VisionStreaming = {streamingState}.");
             lock (_streamingStateEvents)
             {
                 _streamingStateEvents.ParallelForEach(streamingState);

@@ -39,12 +39,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
         /// <summary>
         /// An unit type
         /// </summary>
-        public override UnitType UnitType { get { return Unit.UnitType.Panorama; } }
+        public UnitType UnitType { get { return Unit.UnitType.Panorama; } }
 
         /// <summary>
         /// A panorama state
         /// </summary>
-        public PanoramaState PanoramaState { get; private set; } = PanoramaState.End;
+        public PanoramaState PanoramaState { get; private set; } = PanoramaState.NotRunning;
 
         /// <summary>
         /// A flag whether empty SIL licensed
@@ -150,7 +150,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
                 // Waits, within the helper's timeout, for the stop callback to bring the state to
                 // End. Only then are the subscriber lists and feature handlers removed, so the
                 // final End notification can still reach subscribers.
-                await TaskExtensions.WaitInTimeout(() => PanoramaState != PanoramaState.End);
+                await TaskExtensions.WaitInTimeout(() => PanoramaState != PanoramaState.NotRunning);
 
                 lock (_imageDataEvents)
                     _imageDataEvents.Clear();
@@ -170,7 +170,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
                 // The unit is removed from the instrument control last, after all handlers are
                 // detached.
                 BrimetoInstrumentControl.RemoveUnit(this);
-                Log.Write(LogLevel.Information, "Panorama's unit control disposed.");
+                Log.Write(LogLevel.Info, "Panorama's unit control disposed.");
             }
         }
 
@@ -372,10 +372,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "Failed to start panorama.", e);
+                Log.Write(LogLevel.Error, "Failed to start panorama.", e);
                 // A failed start forces the state back to End, so waiting subscribers are not left
                 // expecting a run.
-                NotifyPanoramaState(PanoramaState.End);
+                NotifyPanoramaState(PanoramaState.NotRunning);
 
                 // Argument-range errors reach the caller. All other errors only log and return
                 // false.
@@ -412,7 +412,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
 
             try
             {
-                if (PanoramaState == PanoramaState.End)
+                if (PanoramaState == PanoramaState.NotRunning)
                 {
                     Log.Write(LogLevel.Trace, "Stop panorama successfully. (already stopped.)");
                     return true;
@@ -430,11 +430,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
                 // Blocks until the stop callback releases the semaphore. The result is true only
                 // if the state has reached End by then.
                 if (SemaphoreExtensions.Wait(ControllerId) == false) return false;
-                return PanoramaState == PanoramaState.End;
+                return PanoramaState == PanoramaState.NotRunning;
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "Failed to stop panorama.", e);
+                Log.Write(LogLevel.Error, "Failed to stop panorama.", e);
             }
             finally
             {
@@ -505,7 +505,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "Failed to estimate panorama.", e);
+                Log.Write(LogLevel.Error, "Failed to estimate panorama.", e);
 
                 // As in StartPanorama, only ArgumentOutOfRangeException is rethrown. Other
                 // failures return null.
@@ -697,7 +697,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "ListSupportedCaptureParameterTypes()", e);
+                Log.Write(LogLevel.Error, "ListSupportedCaptureParameterTypes()", e);
             }
 
 
@@ -722,7 +722,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
                 }
                 catch (Exception e)
                 {
-                    Log.Write(LogLevel.Fatal, "ListAllFrameTypes()", e);
+                    Log.Write(LogLevel.Error, "ListAllFrameTypes()", e);
                 }
 
                 // Only the Brimeto frame classes are recognized. Any other IFrame leaves the frame
@@ -920,13 +920,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "An error occured in panorama.", e);
+                Log.Write(LogLevel.Error, "An error occured in panorama.", e);
             }
             finally
             {
                 // End is always reported when the run finishes, whether it succeeds, is cancelled
                 // or fails. The release pairs with the start or stop wait that is still pending.
-                NotifyPanoramaState(PanoramaState.End);
+                NotifyPanoramaState(PanoramaState.NotRunning);
                 SemaphoreExtensions.Release(ControllerId);
             }
         }
@@ -945,7 +945,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             catch (Exception e)
             {
-                Log.Write(LogLevel.Fatal, "Failed to stop panorama.", e);
+                Log.Write(LogLevel.Error, "Failed to stop panorama.", e);
             }
             finally
             {

@@ -1,0 +1,16 @@
+namespace GARTEBEX.InstrumentControl
+{
+    using System;
+    using GARTEBEX.Core;
+
+    /// <summary>
+    /// Forwards this assembly's log entries to LoggingManager under one fixed tag.
+    /// </summary>
+    internal static class Log
+    {
+        public static void Write(LogLevel level, string message, Exception exception = null)
+        {
+            LoggingManager.Write(level, "[INSTR]", message, exception);
+        }
+    }
+}
