@@ -70,17 +70,20 @@ namespace Tests.InstrumentControl
             Assert.True(angle.GetStableAngles().HorizontalAngle.Raw > 2.0);
         }
 
-        [Fact]
-        public void MeasuresTheRequestedNumberOfDistances()
+        [Theory]
+        // A fine measurement measures the distance once; a coarse one takes it from tracking,
+        // where the mock follows a target 100 to 110 m away.
+        [InlineData(MeasurementMode.Fine, 7.5, 12.5)]
+        [InlineData(MeasurementMode.Coarse, 100, 110)]
+        public void MeasuresTheRequestedNumberOfDistances(MeasurementMode mode, double nearest, double farthest)
         {
             var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);
             var results = new BlockingCollection<IMeasurements>();
             measurement.RegisterEvent(results.Add);
 
-            Assert.True(measurement.StartMeasurement(MeasurementMode.Coarse, 1));
+            Assert.True(measurement.StartMeasurement(mode, 1));
             Assert.True(results.TryTake(out var first, 5000));
-            // The mock tracks a target 100 to 110 m away.
-            Assert.InRange(first.SlopeDistance.Raw, 100, 110);
+            Assert.InRange(first.SlopeDistance.Raw, nearest, farthest);
             Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
             Assert.False(results.TryTake(out _, 1000));
         }

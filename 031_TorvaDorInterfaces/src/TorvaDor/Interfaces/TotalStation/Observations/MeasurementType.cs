@@ -1,7 +1,7 @@
 namespace TorvaDor.Interfaces.TotalStation.Observations
 {
     /// <summary>
-    /// Kinds of measurement; AngleDistance is another name of AnglesAndDistance.
+    /// Kinds of measurement; AngleDistance and FineMeasurement are other names of AnglesAndDistance.
     /// </summary>
     public enum MeasurementType
     {
@@ -9,7 +9,7 @@ namespace TorvaDor.Interfaces.TotalStation.Observations
         AnglesAndDistance,
         Direct,
         Tilt,
-        FineMeasurement,
-        AngleDistance = AnglesAndDistance
+        AngleDistance = AnglesAndDistance,
+        FineMeasurement = AnglesAndDistance
     }
 }
