@@ -810,6 +810,9 @@ namespace GARTEBEX.InstrumentControl
                     isSupported = targetSensor.IsSupported(SsiConnectionType.BuiltInLan);
                     break;
 
+                case ConnectionType.None:
+                    break;
+
                 default:
                     throw new ArgumentOutOfRangeException(nameof(connectionType), InvalidConnectionType);
             }

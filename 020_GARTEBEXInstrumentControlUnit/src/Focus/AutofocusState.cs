@@ -6,6 +6,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
     public enum AutofocusState
     {
         NotRunning,
-        Running
+        Running,
+        Succeeded
     }
 }

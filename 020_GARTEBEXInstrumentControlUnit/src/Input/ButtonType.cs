@@ -13,6 +13,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
         Clear,
         F,
         C,
-        NavMode
+        NavMode,
+        Measurement,
+        Projection
     }
 }

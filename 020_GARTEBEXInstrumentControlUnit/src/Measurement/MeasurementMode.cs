@@ -11,6 +11,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
     {
         Fine,
         Coarse,
-        NotStarted
+        NotStarted,
+        Infrared
     }
 }

@@ -34,5 +34,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// The instrument's Plus4 mode.
         /// </summary>
         Plus4,
+        NEW,
+        Mastertower,
     }
 }

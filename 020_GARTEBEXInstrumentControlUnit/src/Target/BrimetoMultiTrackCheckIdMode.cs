@@ -25,5 +25,6 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         /// The instrument's InclCheck mode.
         /// </summary>
         InclCheck,
+        ANY,
     }
 }

@@ -46,5 +46,6 @@ namespace GARTEBEX.InstrumentControl.Unit.Tilt
         /// Tilt state is in error.
         /// </summary>
         Error,
+        Cancel,
     }
 }

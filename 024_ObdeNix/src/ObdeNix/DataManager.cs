@@ -2,7 +2,6 @@ using System;
 using ExtensionClasses;
 using GARTEBEX.Model.Raw;
 using GARTEBEX.Model.Unit;
-using GARTEBEX.Mp.Gartebex.Manager;
 using GARTEBEX.DataStore.Computation.Correction;
 
 namespace ObdeNix
@@ -264,8 +263,8 @@ namespace ObdeNix
         private static void SetWeatherCorrectionSettings()
         {
             // Values are stored in °C and hPa and converted here into the correction's own units.
-            WeatherCorrection.Temperature = Temperature.Revert(TemperatureUnitType.Celcius, Temp);
-            WeatherCorrection.Pressure = Pressure.Revert(PressureUnitType.Hecto, Press);
+            WeatherCorrection.Temperature = Temperature.Revert(TemperatureUnitType.Celsius, Temp);
+            WeatherCorrection.Pressure = Pressure.Revert(PressureUnitType.Hectopascal, Press);
             WeatherCorrection.Enabled = EnableWeather;
         }
 
@@ -336,7 +335,7 @@ namespace ObdeNix
                 radAngle = 0.0;
             }
 
-            string[] val = Angle.ToDisp(AngleUnitType.DDDMMSS, radAngle, true).ToString("F4").Split('.');
+            string[] val = Angle.ToDisp(AngleUnitType.Dms, radAngle, true).ToString("F4").Split('.');
             // The integer part is padded to three digits and the fractional part to four, giving a
             // seven-character field.
             return string.Format("{0:000}{1:0000}", int.Parse(val[0]), int.Parse(val[1]));

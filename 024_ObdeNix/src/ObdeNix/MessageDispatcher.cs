@@ -381,8 +381,8 @@ namespace ObdeNix
             var hanStr = strParam.SubstringByte(2, 7);
             var aviStr = strParam.SubstringByte(9, 7);
 
-            double han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
-            double avi = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
+            double han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
+            double avi = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
 
             // Mode "1" means the angles are offsets from the current pointing and must be turned
             // into absolute angles. Any other mode treats them as absolute.
@@ -484,24 +484,24 @@ namespace ObdeNix
 
             //速度
             var spdCode = int.Parse(strParam.SubstringByte(1, 1));
-            var spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed0;
-            // Speed codes 1–4 map to Speed1–Speed4, and any other digit falls back to Speed0.
+            var spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Low;
+            // Speed codes 1–4 map to Second–OverTop, and any other digit falls back to Low.
             switch (spdCode)
             {
                 case 1:
-                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed1;
+                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Second;
                     break;
                 case 2:
-                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed2;
+                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Third;
                     break;
                 case 3:
-                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed3;
+                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Top;
                     break;
                 case 4:
-                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed4;
+                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.OverTop;
                     break;
                 default:
-                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Speed0;
+                    spd = GARTEBEX.InstrumentControl.Unit.Servo.JoystickSpeed.Low;
                     break;
             }
 
@@ -784,7 +784,7 @@ namespace ObdeNix
             }
 
             // Only "0" selects Normal. Any other value, valid or not, selects Tracking.
-            ToolMng.SetMeasurementMode((strParam == "0" ? GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Normal : GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Tracking));
+            ToolMng.SetMeasurementMode((strParam == "0" ? GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Fine : GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Coarse));
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace ObdeNix
             var hanInt1 = strParam.SubstringByte(0, 3);
             var hanInt2 = strParam.SubstringByte(3, 4);
 
-            var han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, double.Parse(hanInt1 + "." + hanInt2));
+            var han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanInt1 + "." + hanInt2));
             ToolMng.SetHorizontalAngle(han);
         }
 
@@ -940,8 +940,8 @@ namespace ObdeNix
             var hanStr = strParam.SubstringByte(0, 7);
             var aviStr = strParam.SubstringByte(7, 7);
 
-            DataManager.SearchRadAngleHoriz = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
-            DataManager.SearchRadAngleVerti = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
+            DataManager.SearchRadAngleHoriz = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
+            DataManager.SearchRadAngleVerti = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
         }
 
         /// <summary>
@@ -1127,7 +1127,7 @@ namespace ObdeNix
             }
 
             // 00=0度(H0) / 01=90度(VZ)
-            DataManager.VertiOfs = strParam.SubstringByte(0, 1) == "0" ? VerticalOffset.H0 : VerticalOffset.VZ;
+            DataManager.VertiOfs = strParam.SubstringByte(0, 1) == "0" ? VerticalOffset.H0 : VerticalOffset.T0;
         }
 
         /// <summary>
@@ -1423,7 +1423,7 @@ namespace ObdeNix
                 return;
             }
 
-            MainApp.SendMessage("@_MSR" + (ToolMng.GetMeasurementMode() == GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Normal ? "0" : "1"));
+            MainApp.SendMessage("@_MSR" + (ToolMng.GetMeasurementMode() == GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementMode.Fine ? "0" : "1"));
         }
 
         /// <summary>
@@ -1558,15 +1558,15 @@ namespace ObdeNix
             // cannot be read or is any other state. The initial istate value is replaced when the
             // read succeeds.
             var message_ret = "0";
-            var istate = GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.On;
+            var istate = GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.Locked;
 
             if (ToolMng.GetTargetLockState(ref istate))
             {
-                if (istate == GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.On)
+                if (istate == GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.Locked)
                 {
                     message_ret = "1";
                 }
-                else if (istate == GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.Off)
+                else if (istate == GARTEBEX.InstrumentControl.Unit.Target.TargetlockState.Unlocked)
                 {
                     message_ret = "2";
                 }
@@ -1589,8 +1589,8 @@ namespace ObdeNix
 
             // The value in decimal-minute degrees is scaled by 10000 to drop the point. For
             // example 12.3000 becomes 123000 and is sent as "0123000".
-            var hori = GARTEBEX.Model.Raw.Angle.ToDisp(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, DataManager.SearchRadAngleHoriz, true) * 10000;
-            var vert = GARTEBEX.Model.Raw.Angle.ToDisp(GARTEBEX.Model.Unit.AngleUnitType.DegreeWithMinuteDecimal, DataManager.SearchRadAngleVerti, true) * 10000;
+            var hori = GARTEBEX.Model.Raw.Angle.ToDisp(GARTEBEX.Model.Unit.AngleUnitType.Dms, DataManager.SearchRadAngleHoriz, true) * 10000;
+            var vert = GARTEBEX.Model.Raw.Angle.ToDisp(GARTEBEX.Model.Unit.AngleUnitType.Dms, DataManager.SearchRadAngleVerti, true) * 10000;
 
             MainApp.SendMessage("@_SCH" + hori.ToString("0000000") + vert.ToString("0000000"));
         }
@@ -1905,13 +1905,13 @@ namespace ObdeNix
             // TiltState maps to codes 0–4. Unrecognised states are also sent as 4 (Unknown).
             switch (tiltState)
             {
-                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.Uncheck:
+                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.NeedsCheck:
                     code = "0";
                     break;
-                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.Correct:
+                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.Ok:
                     code = "1";
                     break;
-                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.Defect:
+                case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.OutOfRange:
                     code = "2";
                     break;
                 case GARTEBEX.InstrumentControl.Unit.Tilt.TiltState.Cancel:

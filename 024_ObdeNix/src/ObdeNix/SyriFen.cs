@@ -58,7 +58,7 @@ namespace ObdeNix
         private IInputUnitControl _inputUnitControl;
         private ILightUnitControl _lightUnitControl;
         private IMeasurementUnitControl _measurementUnitControl;
-        private static MeasurementMode _measurementMode = MeasurementMode.Normal;
+        private static MeasurementMode _measurementMode = MeasurementMode.Fine;
         private bool _AutoOff = false;
         private bool _stopMeasureAction = false;
         private Timer _timer_Measure;
@@ -112,7 +112,7 @@ namespace ObdeNix
                 TargetType = TargetType.Prism;
                 UseLaser = false;
                 UseTargetlock = false;
-                TargetlockState = TargetlockState.Busy;
+                TargetlockState = TargetlockState.Unlocked;
                 TargetId = 0;
                 Mode360 = Brimeto360CheckIdMode.NEW;
                 ModeMulti = BrimetoMultiTrackCheckIdMode.ANY;
@@ -168,7 +168,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.AngleUnitControl, out _angleUnitControl))
+            if (!control.GetUnitControl(UnitType.Angle, out _angleUnitControl))
             {
                 return false;
             }
@@ -229,7 +229,7 @@ namespace ObdeNix
         /// <returns></returns>
         public bool IsRunningAngleStream()
         {
-            return GetAngleStreamingState() == StreamingState.Running;
+            return GetAngleStreamingState() == StreamingState.Streaming;
         }
         /// <summary>
         /// 角度のストリーム表示状態を取得する
@@ -239,7 +239,7 @@ namespace ObdeNix
         {
             if (_angleUnitControl == null)
             {
-                return StreamingState.None;
+                return StreamingState.NotStreaming;
             }
             return _angleUnitControl.StreamingState;
         }
@@ -284,7 +284,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.DisplayUnitControl, out _displayUnitControl))
+            if (!control.GetUnitControl(UnitType.Display, out _displayUnitControl))
             {
                 return false;
             }
@@ -320,7 +320,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return control.IsSupported(UnitType.DisplayUnitControl);
+            return control.IsSupported(UnitType.Display);
         }
         /// <summary>
         /// 液晶表示機能のをオンオフする
@@ -331,7 +331,7 @@ namespace ObdeNix
             {
                 return;
             }
-            _displayUnitControl.SetDisplayState(bOn ? DisplayState.Lighting : DisplayState.Extinguishing);
+            _displayUnitControl.SetDisplayState(bOn ? DisplayState.On : DisplayState.Off);
         }
         /// <summary>
         /// 液晶表示機能の状態を取得する
@@ -343,7 +343,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_displayUnitControl.DisplayState == DisplayState.Lighting);
+            return (_displayUnitControl.DisplayState == DisplayState.On);
         }
         #endregion
 
@@ -396,7 +396,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.FocusUnitControl, out _focusUnitControl))
+            if (!control.GetUnitControl(UnitType.Focus, out _focusUnitControl))
             {
                 return false;
             }
@@ -427,7 +427,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return control.IsSupported(UnitType.FocusUnitControl);
+            return control.IsSupported(UnitType.Focus);
         }
         /// <summary>
         /// 距離を指定して、フォーカスを設定する
@@ -450,7 +450,7 @@ namespace ObdeNix
             // 指令中は指令しない
             // 正常フォーカス中は無視
             var brimeto = _focusUnitControl as BrimetoFocusUnitControl;
-            return (brimeto != null && (brimeto.AutofocusState == AutofocusState.Busy || await _focusUnitControl.AutofocusAsync(timeout, true)));
+            return (brimeto != null && (brimeto.AutofocusState == AutofocusState.Running || await _focusUnitControl.AutofocusAsync(timeout, true)));
         }
         /// <summary>
         /// フォーカス機能が実行中か判定する
@@ -459,7 +459,7 @@ namespace ObdeNix
         public bool IsRunningFocus()
         {
             var brimeto = _focusUnitControl as BrimetoFocusUnitControl;
-            return (brimeto != null && brimeto.AutofocusState == AutofocusState.Busy);
+            return (brimeto != null && brimeto.AutofocusState == AutofocusState.Running);
         }
         #endregion
 
@@ -479,7 +479,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.InputUnitControl, out _inputUnitControl))
+            if (!control.GetUnitControl(UnitType.Input, out _inputUnitControl))
             {
                 return false;
             }
@@ -488,7 +488,7 @@ namespace ObdeNix
             {
                 _inputUnitControl.SetButtonListener(ButtonType.Enter, (state) =>
                 {
-                    if (state == ButtonState.Pressed && !IsRunningServo())
+                    if (state == ButtonState.Down && !IsRunningServo())
                     {
                         MainApp.SendMessage("@_BTN00");
                     }
@@ -499,18 +499,18 @@ namespace ObdeNix
             {
                 _inputUnitControl.SetButtonListener(ButtonType.Projection, (state) =>
                 {
-                    if (state == ButtonState.Pressed)
+                    if (state == ButtonState.Down)
                     {
                         SetPrismTarget(!GetUseTargetLock(false));
                     }
-                    else if (state == ButtonState.LongPressed)
+                    else if (state == ButtonState.LongPress)
                     {
                         SetDisplayState(!GetDisplayState());
                     }
                 });
             }
             SetButtonIsRec(ButtonType.Measurement);
-            SetButtonIsRec(ButtonType.SideMeasurement);
+            SetButtonIsRec(ButtonType.Side);
             return true;
         }
         /// <summary>
@@ -555,7 +555,7 @@ namespace ObdeNix
             }
             _inputUnitControl.SetButtonListener(buttonType, (state) =>
             {
-                if (state == ButtonState.Pressed)
+                if (state == ButtonState.Down)
                 {
                     TsRec();
                 }
@@ -576,7 +576,7 @@ namespace ObdeNix
             }
             _inputUnitControl.SetButtonListener(buttonType, (state) =>
             {
-                if (state == ButtonState.Pressed)
+                if (state == ButtonState.Down)
                 {
                     AutoFocusAsync();
                 }
@@ -587,15 +587,15 @@ namespace ObdeNix
         public bool SetSideButtonIsFocus(bool bOn)
         {
             //サイドボタン確認
-            if (!IsSupportedUnitInputButton(ButtonType.SideMeasurement))
+            if (!IsSupportedUnitInputButton(ButtonType.Side))
             {
                 return false;
             }
             if (!bOn)
             {
-                return SetButtonIsRec(ButtonType.SideMeasurement);
+                return SetButtonIsRec(ButtonType.Side);
             }
-            return SetButtonIsFocus(ButtonType.SideMeasurement);
+            return SetButtonIsFocus(ButtonType.Side);
         }
         #endregion
         #endregion
@@ -616,7 +616,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.LightUnitControl, out _lightUnitControl))
+            if (!control.GetUnitControl(UnitType.Light, out _lightUnitControl))
             {
                 return false;
             }
@@ -658,7 +658,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return _lightUnitControl.SetTrackLightState(bOn ? TrackLightState.Lighting : TrackLightState.Extinguishing);
+            return _lightUnitControl.SetTrackLightState(bOn ? TrackLightState.On : TrackLightState.Off);
         }
         /// <summary>
         /// トラック照明機能の状態を取得する
@@ -670,7 +670,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_lightUnitControl.TrackLightState == TrackLightState.Lighting);
+            return (_lightUnitControl.TrackLightState == TrackLightState.On);
         }
         #endregion
 
@@ -690,7 +690,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.MeasurementUnitControl, out _measurementUnitControl))
+            if (!control.GetUnitControl(UnitType.Measurement, out _measurementUnitControl))
             {
                 return false;
             }
@@ -724,9 +724,9 @@ namespace ObdeNix
             _measurementUnitControl.RegisterEvent(
                 (measurementState) =>
                 {
-                    if (measurementState == MeasurementState.Busy) {
+                    if (measurementState == MeasurementState.Measuring) {
                         // For non-prism infrared measurement, the start status is sent when the
-                        // state turns Busy. Other modes report their start in the Unspecified
+                        // state turns Measuring. Other modes report their start in the Starting
                         // branch instead.
                         if (!DataManager.IsPrism && _measurementMode == MeasurementMode.Infrared)
                         {
@@ -737,7 +737,7 @@ namespace ObdeNix
                             DispAngleStreamData(angles.HorizontalAngle.Raw, angles.VerticalAngle.Raw, double.NaN);
                         }
                     }
-                    else if (measurementState == MeasurementState.None)
+                    else if (measurementState == MeasurementState.NotMeasuring)
                     {
                         {
                             StopMeasureTimer();
@@ -761,10 +761,10 @@ namespace ObdeNix
                             DispAngleStreamData(angles.HorizontalAngle.Raw, angles.VerticalAngle.Raw, DataManager.LastSd);
                         }
                     }
-                    else if (measurementState == MeasurementState.Unspecified)
+                    else if (measurementState == MeasurementState.Starting)
                     {
                         //反応なしでタイマー切れしたため、ステータスの送信はここで処理する
-                        if (DataManager.IsPrism || (!DataManager.IsPrism && _measurementMode == MeasurementMode.Normal))
+                        if (DataManager.IsPrism || (!DataManager.IsPrism && _measurementMode == MeasurementMode.Fine))
                         {
                             MainApp.SendMessage("@_STS020");
                             StartMeasureTimer();
@@ -931,7 +931,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_measurementUnitControl.MeasurementState != GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementState.None);
+            return (_measurementUnitControl.MeasurementState != GARTEBEX.InstrumentControl.Unit.Measurement.MeasurementState.NotMeasuring);
         }
         /// <summary>
         /// 距離測定モードを指定する
@@ -1067,7 +1067,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.PowerUnitControl, out _powerUnitControl))
+            if (!control.GetUnitControl(UnitType.Power, out _powerUnitControl))
             {
                 return false;
             }
@@ -1185,7 +1185,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.ReticleUnitControl, out _reticleUnitControl))
+            if (!control.GetUnitControl(UnitType.Reticle, out _reticleUnitControl))
             {
                 return false;
             }
@@ -1209,7 +1209,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return control.IsSupported(UnitType.ReticleUnitControl);
+            return control.IsSupported(UnitType.Reticle);
         }
         /// <summary>
         /// 視準線表示機能の輝度を取得する
@@ -1255,7 +1255,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.SensorUnitControl, out _sensorUnitControl))
+            if (!control.GetUnitControl(UnitType.Sensor, out _sensorUnitControl))
             {
                 return false;
             }
@@ -1296,7 +1296,7 @@ namespace ObdeNix
             {
                 return double.NaN;
             }
-            if (pre.LocalUnitType != PressureUnitType.HectoPascal) {
+            if (pre.LocalUnitType != PressureUnitType.Hectopascal) {
                 return GARTEBEX.Model.Raw.Pressure.Revert(pre.LocalUnitType, pre.Raw).Raw;
             }
             return pre.Raw;
@@ -1351,7 +1351,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.ServoUnitControl, out _servoUnitControl))
+            if (!control.GetUnitControl(UnitType.Servo, out _servoUnitControl))
             {
                 return false;
             }
@@ -1363,7 +1363,7 @@ namespace ObdeNix
                 switch (servoState)
                 {
                     //TSサーボ動作状態を監視して切れた場合に終了ステータスを送信
-                    case ServoState.None:
+                    case ServoState.NotMoving:
                         //すでにリバース指示とターンさせる指示が入っていない場合は、何もしない
                         if (_turnTrigger == TurnTrigger.ReverseTrigger)
                         {
@@ -1402,7 +1402,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return control.IsSupported(UnitType.ServoUnitControl);
+            return control.IsSupported(UnitType.Servo);
         }
         /// <summary>
         /// ジョイスティック機能をサポートしているか判定する
@@ -1439,7 +1439,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_servoUnitControl.ServoState == ServoState.Busy);
+            return (_servoUnitControl.ServoState == ServoState.Moving);
         }
 
         /// <summary>
@@ -1454,7 +1454,7 @@ namespace ObdeNix
                 return false;
             }
             // A busy servo is treated as success and no new command is issued.
-            if (_servoUnitControl.ServoState == ServoState.Busy)
+            if (_servoUnitControl.ServoState == ServoState.Moving)
             {
                 return true;
             }
@@ -1494,7 +1494,7 @@ namespace ObdeNix
             {
                 // While the servo is busy the request is dropped, but true is still returned
                 // because the turn type is supported.
-                if (_servoUnitControl.ServoState != ServoState.Busy)
+                if (_servoUnitControl.ServoState != ServoState.Moving)
                 {
                     _turnTrigger = TurnTrigger.TurnAngleTrigger;
                     _servoUnitControl.TurnToAngles((Angle)radHoriz, (Angle)radVerti);
@@ -1511,7 +1511,7 @@ namespace ObdeNix
         {
             if (IsSupported_TurnType(GARTEBEX.InstrumentControl.Unit.Servo.TurnType.Horizontal))
             {
-                if (_servoUnitControl.ServoState != ServoState.Busy)
+                if (_servoUnitControl.ServoState != ServoState.Moving)
                 {
                     _turnTrigger = TurnTrigger.TurnAngleTrigger;
                     _servoUnitControl.TurnToHorizontal((Angle)radHoriz);
@@ -1528,7 +1528,7 @@ namespace ObdeNix
         {
             if (IsSupported_TurnType(GARTEBEX.InstrumentControl.Unit.Servo.TurnType.Vertical))
             {
-                if (_servoUnitControl.ServoState != ServoState.Busy)
+                if (_servoUnitControl.ServoState != ServoState.Moving)
                 {
                     _turnTrigger = TurnTrigger.TurnAngleTrigger;
                     _servoUnitControl.TurnToVertical((Angle)radVerti);
@@ -1569,9 +1569,9 @@ namespace ObdeNix
         /// <returns></returns>
         private bool BackupPrismTarget(ITarget target, bool slFlag)
         {
-            // Direct reflex (Unknown) is never backed up, so _backupPrismTarget always holds a
+            // Direct reflex is never backed up, so _backupPrismTarget always holds a
             // prism-type target.
-            if (target == null || target.TargetType == TargetType.Unknown)
+            if (target == null || target.TargetType == TargetType.DirectReflex)
             {
                 return false;
             }
@@ -1589,16 +1589,16 @@ namespace ObdeNix
                     }
                     break;
                 //Brimetoアクティブ以外の360度プリズム
-                case TargetType.CircularPrism:
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.CircularPrism)
+                case TargetType.Brimeto360:
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.Brimeto360)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreateBrimeto360Target();
                     }
                     break;
                 //Brimetoアクティブの360度プリズム
-                case TargetType.SingleActiveTrack360:
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.SingleActiveTrack360)
+                case TargetType.Brimeto360Active:
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.Brimeto360Active)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreateBrimeto360ActiveTarget();
@@ -1608,16 +1608,16 @@ namespace ObdeNix
 
                     break;
                 //BrimetoアクティブでないMultiのプリズム
-                case TargetType.MultiTrackPrism:
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.MultiTrackPrism)
+                case TargetType.BrimetoMultiTrack:
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoMultiTrack)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreateBrimetoMultiTrackTarget();
                     }
                     break;
                 //BrimetoアクティブのMultiプリズム
-                case TargetType.MultiTrackActiveTrack:
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.MultiTrackActiveTrack)
+                case TargetType.BrimetoMultiTrackActive:
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoMultiTrackActive)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreateBrimetoMultiTrackActiveTarget();
@@ -1626,18 +1626,18 @@ namespace ObdeNix
                     ((IBrimetoMultiTrackActiveTarget)_backupPrismTarget).Mode = ((IBrimetoMultiTrackActiveTarget)target).Mode;
                     break;
                 //ファインタゲットロックモード
-                case TargetType.FinaLock:
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.FinaLock)
+                case TargetType.PrismFinelock:
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.PrismFinelock)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreatePrismFinelockTarget();
                     }
                     break;
                 //BrimetoアクテイブTrack360モード - FNL
-                case TargetType.ActiveTrack360:
+                case TargetType.BrimetoActiveTrack360:
                     // For ActiveTrack360, the ID and the SL flag are copied only when a new backup
                     // is created. A backup of the same type keeps its earlier ID and flag.
-                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.ActiveTrack360)
+                    if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoActiveTrack360)
                     {
                         _backupPrismTarget = null;
                         _backupPrismTarget = _targetUnitControl.CreateBrimetoActiveTrack360Target();
@@ -1657,9 +1657,9 @@ namespace ObdeNix
         {
             switch (type)
             {
-                case TargetType.SingleActiveTrack360:
-                case TargetType.MultiTrackActiveTrack:
-                case TargetType.ActiveTrack360:
+                case TargetType.Brimeto360Active:
+                case TargetType.BrimetoMultiTrackActive:
+                case TargetType.BrimetoActiveTrack360:
                     return true;
                 default:
                     return false;
@@ -1681,7 +1681,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.TargetUnitControl, out _targetUnitControl))
+            if (!control.GetUnitControl(UnitType.Target, out _targetUnitControl))
             {
                 return false;
             }
@@ -1689,7 +1689,7 @@ namespace ObdeNix
             // サポートしているターゲットの先頭を起動時のターゲットとする
             foreach (TargetType type in _targetUnitControl.ListSupportedTargetTypes())
             {
-                if (type == TargetType.Unknown)
+                if (type == TargetType.DirectReflex)
                 {
                     continue;
                 }
@@ -1700,22 +1700,22 @@ namespace ObdeNix
                     case TargetType.Prism:
                         target = _targetUnitControl.CreatePrismTarget();
                         break;
-                    case TargetType.CircularPrism:
+                    case TargetType.Brimeto360:
                         target = _targetUnitControl.CreateBrimeto360Target();
                         break;
-                    case TargetType.SingleActiveTrack360:
+                    case TargetType.Brimeto360Active:
                         target = _targetUnitControl.CreateBrimeto360ActiveTarget();
                         break;
-                    case TargetType.MultiTrackPrism:
+                    case TargetType.BrimetoMultiTrack:
                         target = _targetUnitControl.CreateBrimetoMultiTrackTarget();
                         break;
-                    case TargetType.MultiTrackActiveTrack:
+                    case TargetType.BrimetoMultiTrackActive:
                         target = _targetUnitControl.CreateBrimetoMultiTrackActiveTarget();
                         break;
-                    case TargetType.FinaLock:
+                    case TargetType.PrismFinelock:
                         target = _targetUnitControl.CreatePrismFinelockTarget();
                         break;
-                    case TargetType.ActiveTrack360:
+                    case TargetType.BrimetoActiveTrack360:
                         target = _targetUnitControl.CreateBrimetoActiveTrack360Target();
                         break;
                     default:
@@ -1725,7 +1725,7 @@ namespace ObdeNix
                 if (target != null)
                 {
                     _targetUnitControl.SetTarget(target);
-                    DataManager.IsPrism = (target.TargetType != TargetType.Unknown);
+                    DataManager.IsPrism = (target.TargetType != TargetType.DirectReflex);
                     DataManager.PrismConst = GetPrismValue(target.TargetType);
                     BackupPrismTarget(target, false);
                     break;
@@ -1754,13 +1754,13 @@ namespace ObdeNix
                 if (target.TargetType != _backupTargetInfo.TargetType)
                 {
                     //non-prism/prism間の状態変更について
-                    if (target.TargetType == TargetType.Unknown)
+                    if (target.TargetType == TargetType.DirectReflex)
                     {
                         MainApp.SendMessage("@_STS011");
                     }
                     else
                     {
-                        if (_backupTargetInfo.TargetType == TargetType.Unknown)
+                        if (_backupTargetInfo.TargetType == TargetType.DirectReflex)
                         {
                             MainApp.SendMessage("@_STS011");
                         }
@@ -1792,12 +1792,12 @@ namespace ObdeNix
                         else if (_UseTargetLockAction && prim.TargetlockState != _backupTargetInfo.TargetlockState)
                         {
                             //Lock解除
-                            if (prim.TargetlockState == TargetlockState.Busy)
+                            if (prim.TargetlockState == TargetlockState.Unlocked)
                             {
                                 MainApp.SendMessage("@_STS002");
                             }
                             //Lock状態
-                            else if (prim.TargetlockState == TargetlockState.Ready)
+                            else if (prim.TargetlockState == TargetlockState.Locked)
                             {
                                 MainApp.SendMessage("@_STS001");
                             }
@@ -1818,7 +1818,7 @@ namespace ObdeNix
                 }
 
                 //ターゲットタイプの保管
-                DataManager.IsPrism = (target.TargetType != TargetType.Unknown);
+                DataManager.IsPrism = (target.TargetType != TargetType.DirectReflex);
                 // The snapshot is updated after every event, so each comparison above is made
                 // against the previous event.
                 _backupTargetInfo.Backup(target);
@@ -1827,7 +1827,7 @@ namespace ObdeNix
             _targetUnitControl.RegisterEvent(async (state) =>
             {
                 //サーチ完了
-                if (state == SearchState.Completed)
+                if (state == SearchState.NotSearching)
                 {
                     //サーチキャンセル
                     if (_cancelSearch)
@@ -1843,14 +1843,14 @@ namespace ObdeNix
                     if (curPrismTarget != null)
                     {
                         //ATでターゲットID切り替え時にロックに失敗することがあるため、ライブ状態から少し待つ
-                        if (curPrismTarget.TargetType == TargetType.SingleActiveTrack360)
+                        if (curPrismTarget.TargetType == TargetType.Brimeto360Active)
                         {
                             // Waits 2 s before reading the lock state because switching the ID on
                             // this target type can briefly report the lock as failed.
                             await Task.Delay(2000);
                         }
 
-                        if (curPrismTarget.TargetlockState != TargetlockState.Ready)
+                        if (curPrismTarget.TargetlockState != TargetlockState.Locked)
                         {
                             //ターゲットが見つからない
                             MainApp.SendMessage("@_ERR0020");
@@ -1905,9 +1905,8 @@ namespace ObdeNix
         /// <returns></returns>
         public bool IsSupportedLaserPointer()
         {
-            // TargetType.Unknown stands for direct reflex in this class, so this asks whether
-            // non-prism measurement is supported.
-            if (_targetUnitControl != null && _targetUnitControl.IsSupported(TargetType.Unknown))
+            // This asks whether non-prism (direct reflex) measurement is supported.
+            if (_targetUnitControl != null && _targetUnitControl.IsSupported(TargetType.DirectReflex))
             {
                 IDirectReflexTarget target = _targetUnitControl.CreateDirectReflexTarget();
                 if (target != null)
@@ -1934,22 +1933,22 @@ namespace ObdeNix
                         case TargetType.Prism:
                             target = _targetUnitControl.CreatePrismTarget();
                             break;
-                        case TargetType.CircularPrism:
+                        case TargetType.Brimeto360:
                             target = _targetUnitControl.CreateBrimeto360Target();
                             break;
-                        case TargetType.SingleActiveTrack360:
+                        case TargetType.Brimeto360Active:
                             target = _targetUnitControl.CreateBrimeto360ActiveTarget();
                             break;
-                        case TargetType.MultiTrackPrism:
+                        case TargetType.BrimetoMultiTrack:
                             target = _targetUnitControl.CreateBrimetoMultiTrackTarget();
                             break;
-                        case TargetType.MultiTrackActiveTrack:
+                        case TargetType.BrimetoMultiTrackActive:
                             target = _targetUnitControl.CreateBrimetoMultiTrackActiveTarget();
                             break;
-                        case TargetType.FinaLock:
+                        case TargetType.PrismFinelock:
                             target = _targetUnitControl.CreatePrismFinelockTarget();
                             break;
-                        case TargetType.ActiveTrack360:
+                        case TargetType.BrimetoActiveTrack360:
                             target = _targetUnitControl.CreateBrimetoActiveTrack360Target();
                             break;
                         default:
@@ -1981,7 +1980,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_targetUnitControl.CurrentTarget.TargetType == TargetType.Unknown);
+            return (_targetUnitControl.CurrentTarget.TargetType == TargetType.DirectReflex);
         }
         /// <summary>
         /// 直接反射ターゲットを指定する
@@ -2061,7 +2060,7 @@ namespace ObdeNix
             {
                 if (prismTarget.UseTargetlock != bTargetLock)
                 {
-                    // _UseTargetLockAction follows the requested lock state, so lock Busy/Ready
+                    // _UseTargetLockAction follows the requested lock state, so lock Unlocked/Locked
                     // events are reported only while lock is wanted.
                     _UseTargetLockAction = bTargetLock;
                     prismTarget.UseTargetlock = bTargetLock;
@@ -2083,26 +2082,26 @@ namespace ObdeNix
                 case TargetType.Prism:
                     wPri = _targetUnitControl.CreatePrismTarget();
                     break;
-                case TargetType.CircularPrism:
+                case TargetType.Brimeto360:
                     wPri = _targetUnitControl.CreateBrimeto360Target();
                     break;
-                case TargetType.SingleActiveTrack360:
+                case TargetType.Brimeto360Active:
                     wPri = _targetUnitControl.CreateBrimeto360ActiveTarget();
                     ((IBrimeto360ActiveTarget)wPri).TargetId = ((IBrimeto360ActiveTarget)_backupPrismTarget).TargetId;
                     ((IBrimeto360ActiveTarget)wPri).Mode = ((IBrimeto360ActiveTarget)_backupPrismTarget).Mode;
                     break;
-                case TargetType.MultiTrackPrism:
+                case TargetType.BrimetoMultiTrack:
                     wPri = _targetUnitControl.CreateBrimetoMultiTrackTarget();
                     break;
-                case TargetType.MultiTrackActiveTrack:
+                case TargetType.BrimetoMultiTrackActive:
                     wPri = _targetUnitControl.CreateBrimetoMultiTrackActiveTarget();
                     ((IBrimetoMultiTrackActiveTarget)wPri).TargetId = ((IBrimetoMultiTrackActiveTarget)_backupPrismTarget).TargetId;
                     ((IBrimetoMultiTrackActiveTarget)wPri).Mode = ((IBrimetoMultiTrackActiveTarget)_backupPrismTarget).Mode;
                     break;
-                case TargetType.FinaLock:
+                case TargetType.PrismFinelock:
                     wPri = _targetUnitControl.CreatePrismFinelockTarget();
                     break;
-                case TargetType.ActiveTrack360:
+                case TargetType.BrimetoActiveTrack360:
                     wPri = _targetUnitControl.CreateBrimetoActiveTrack360Target();
                     ((IBrimetoActiveTrack360Target)wPri).TargetId = ((IBrimetoActiveTrack360Target)_backupPrismTarget).TargetId;
                     _T360LS = _backupSLFlag;
@@ -2175,7 +2174,7 @@ namespace ObdeNix
 
             foreach (TargetType type in _targetUnitControl.ListSupportedTargetTypes())
             {
-                if (TargetType.FinaLock == type && _targetUnitControl.CreatePrismFinelockTarget().IsTargetlockSupported())
+                if (TargetType.PrismFinelock == type && _targetUnitControl.CreatePrismFinelockTarget().IsTargetlockSupported())
                 {
                     return true;
                 }
@@ -2198,7 +2197,7 @@ namespace ObdeNix
                 return false;
             }
 
-            if (_targetUnitControl.SearchState == SearchState.Busy)
+            if (_targetUnitControl.SearchState == SearchState.Searching)
             {
                 return true;
             }
@@ -2229,7 +2228,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_targetUnitControl.SearchState == SearchState.Busy);
+            return (_targetUnitControl.SearchState == SearchState.Searching);
         }
 
         /// <summary>
@@ -2303,7 +2302,7 @@ namespace ObdeNix
             // In direct reflex mode the psm value only updates the prism constant and makes sure
             // the backup is a plain prism. The current target is not replaced, so the connection
             // is not disturbed.
-            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.Unknown)
+            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.DirectReflex)
             {
                 if (_backupPrismTarget == null)
                 {
@@ -2358,7 +2357,7 @@ namespace ObdeNix
             // With a prism target selected, nPrismType and homingType choose the target that
             // replaces it. Each switch backs up the current target first. Unmatched combinations
             // leave ret false.
-            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.Unknown)
+            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.DirectReflex)
             {
                 bool bLock = (((IPrismTarget)_targetUnitControl.CurrentTarget).UseTargetlock);
                 TargetlockState oldState = ((IPrismTarget)_targetUnitControl.CurrentTarget).TargetlockState;
@@ -2382,7 +2381,7 @@ namespace ObdeNix
                         //死線が当たらない場合のモードを変えないため、通常タイプを入れることで送信は成立
                         if (homingType == 0)
                         {
-                            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.CircularPrism)
+                            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.Brimeto360)
                             {
                                 BackupPrismTarget(_targetUnitControl.CurrentTarget, _T360LS);
                                 IBrimeto360Target target = _targetUnitControl.CreateBrimeto360Target();
@@ -2394,7 +2393,7 @@ namespace ObdeNix
                         //最短線が当たる場合のモード
                         else if (homingType == 1)
                         {
-                            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.SingleActiveTrack360)
+                            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.Brimeto360Active)
                             {
                                 if (((IBrimeto360ActiveTarget)_targetUnitControl.CurrentTarget).TargetId != targetID)
                                 {
@@ -2421,7 +2420,7 @@ namespace ObdeNix
                     case 2:
                         if (homingType == 0)
                         {
-                            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.MultiTrackPrism)
+                            if (_targetUnitControl.CurrentTarget.TargetType != TargetType.BrimetoMultiTrack)
                             {
                                 BackupPrismTarget(_targetUnitControl.CurrentTarget, _T360LS);
                                 IBrimetoMultiTrackTarget target = _targetUnitControl.CreateBrimetoMultiTrackTarget();
@@ -2432,7 +2431,7 @@ namespace ObdeNix
                         }
                         else if (homingType == 1)
                         {
-                            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.MultiTrackActiveTrack)
+                            if (_targetUnitControl.CurrentTarget.TargetType == TargetType.BrimetoMultiTrackActive)
                             {
                                 if (((IBrimetoMultiTrackActiveTarget)_targetUnitControl.CurrentTarget).TargetId != targetID)
                                 {
@@ -2457,7 +2456,7 @@ namespace ObdeNix
                     //Brimetoアクティブトラック360 - FNL、SL
                     case 3:
                     case 4:
-                        if (_targetUnitControl.CurrentTarget.TargetType == TargetType.ActiveTrack360)
+                        if (_targetUnitControl.CurrentTarget.TargetType == TargetType.BrimetoActiveTrack360)
                         {
                             if (((IBrimetoActiveTrack360Target)_targetUnitControl.CurrentTarget).TargetId != targetID)
                             {
@@ -2521,7 +2520,7 @@ namespace ObdeNix
                     case 1:
                         if (homingType == 0)
                         {
-                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.CircularPrism)
+                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.Brimeto360)
                             {
                                 _backupPrismTarget = null;
                                 _backupPrismTarget = _targetUnitControl.CreateBrimeto360Target();
@@ -2530,7 +2529,7 @@ namespace ObdeNix
                         }
                         else if (homingType == 1)
                         {
-                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.SingleActiveTrack360)
+                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.Brimeto360Active)
                             {
                                 _backupPrismTarget = null;
                                 _backupPrismTarget = _targetUnitControl.CreateBrimeto360ActiveTarget();
@@ -2544,7 +2543,7 @@ namespace ObdeNix
                     case 2:
                         if (homingType == 0)
                         {
-                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.MultiTrackPrism)
+                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoMultiTrack)
                             {
                                 _backupPrismTarget = null;
                                 _backupPrismTarget = _targetUnitControl.CreateBrimetoMultiTrackTarget();
@@ -2553,7 +2552,7 @@ namespace ObdeNix
                         }
                         else if (homingType == 1)
                         {
-                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.MultiTrackActiveTrack)
+                            if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoMultiTrackActive)
                             {
                                 _backupPrismTarget = null;
                                 _backupPrismTarget = _targetUnitControl.CreateBrimetoMultiTrackActiveTarget();
@@ -2566,7 +2565,7 @@ namespace ObdeNix
                     // Brimetoアクティブトラック360 - FNL、SL
                     case 3:
                     case 4:
-                        if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.ActiveTrack360)
+                        if (_backupPrismTarget == null || _backupPrismTarget.TargetType != TargetType.BrimetoActiveTrack360)
                         {
                             _backupPrismTarget = null;
                             _backupPrismTarget = _targetUnitControl.CreateBrimetoActiveTrack360Target();
@@ -2609,27 +2608,27 @@ namespace ObdeNix
                         nPrismType = 0;
                         return true;
                     // 360° or トリンブル以外
-                    case TargetType.CircularPrism:
+                    case TargetType.Brimeto360:
                         nPrismType = 1;
                         homingType = 0;
                         return true;
-                    case TargetType.SingleActiveTrack360:
+                    case TargetType.Brimeto360Active:
                         nPrismType = 1;
                         homingType = 1;
                         targetID = ((IBrimeto360ActiveTarget)prismTarget).TargetId;
                         return true;
                     // Brimetoマルチプリズム
-                    case TargetType.MultiTrackPrism:
+                    case TargetType.BrimetoMultiTrack:
                         nPrismType = 2;
                         homingType = 0;
                         return true;
-                    case TargetType.MultiTrackActiveTrack:
+                    case TargetType.BrimetoMultiTrackActive:
                         nPrismType = 2;
                         homingType = 1;
                         targetID = ((IBrimetoMultiTrackActiveTarget)prismTarget).TargetId;
                         return true;
                     // Brimetoアクティブトラック360 - FNL、SL
-                    case TargetType.ActiveTrack360:
+                    case TargetType.BrimetoActiveTrack360:
                         nPrismType = (_T360LS ? 4 : 3);
                         homingType = 1;
                         targetID = ((IBrimetoActiveTrack360Target)prismTarget).TargetId;
@@ -2672,17 +2671,17 @@ namespace ObdeNix
         {
             switch (type)
             {
-                case TargetType.Unknown:
+                case TargetType.DirectReflex:
                     return DataManager.NonPrismConst;
                 case TargetType.Prism:
                     return DataManager.PrismConst;
-                case TargetType.CircularPrism:
-                case TargetType.SingleActiveTrack360:
+                case TargetType.Brimeto360:
+                case TargetType.Brimeto360Active:
                     return -2;
-                case TargetType.MultiTrackPrism:
-                case TargetType.MultiTrackActiveTrack:
+                case TargetType.BrimetoMultiTrack:
+                case TargetType.BrimetoMultiTrackActive:
                     return -10;
-                case TargetType.ActiveTrack360:
+                case TargetType.BrimetoActiveTrack360:
                     return (T360SL == true ? -27 : -25);
                 default:
                     return 0;
@@ -2708,7 +2707,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_targetUnitControl.CurrentTarget.TargetType == TargetType.ActiveTrack360);
+            return (_targetUnitControl.CurrentTarget.TargetType == TargetType.BrimetoActiveTrack360);
         }
 #endregion
 
@@ -2729,7 +2728,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.TiltUnitControl, out _tiltUnitControl))
+            if (!control.GetUnitControl(UnitType.Tilt, out _tiltUnitControl))
             {
                 return false;
             }
@@ -2737,7 +2736,7 @@ namespace ObdeNix
             _tiltUnitControl.RegisterEvent((state) =>
             {
                 if(state == StreamingState.Starting) { MainApp.SendMessage("@_STS031"); }
-                if (state == StreamingState.Suspended) { MainApp.SendMessage("@_STS032"); }
+                if (state == StreamingState.Stopping) { MainApp.SendMessage("@_STS032"); }
             },
             false);
 
@@ -2774,9 +2773,9 @@ namespace ObdeNix
             _tiltUnitControl.RegisterEvent((state) =>
             {
                 // Level state is reported only while the compensator is on.
-                if(_tiltUnitControl.CompensatorState != CompensatorState.Unset)
+                if(_tiltUnitControl.CompensatorState != CompensatorState.Disabled)
                 {
-                    MainApp.SendMessage(state != TiltState.Perfect ? "@_STS006" : "@_STS007");
+                    MainApp.SendMessage(state != TiltState.Ok ? "@_STS006" : "@_STS007");
                 }
             },
             false);
@@ -2800,11 +2799,11 @@ namespace ObdeNix
             {
                 return false;
             }
-            if (_tiltUnitControl.SetCompensatorState(bOn ? CompensatorState.Set : CompensatorState.Unset))
+            if (_tiltUnitControl.SetCompensatorState(bOn ? CompensatorState.Enabled : CompensatorState.Disabled))
             {
                 if (bOn)
                 {
-                    MainApp.SendMessage(_tiltUnitControl.TiltState != TiltState.Perfect ? "@_STS006" : "@_STS007");
+                    MainApp.SendMessage(_tiltUnitControl.TiltState != TiltState.Ok ? "@_STS006" : "@_STS007");
                 }
                 else
                 {
@@ -2825,7 +2824,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return (_tiltUnitControl.CompensatorState == CompensatorState.Set);
+            return (_tiltUnitControl.CompensatorState == CompensatorState.Enabled);
         }
         /// <summary>
         /// 傾斜のストリーム表示を開始する
@@ -2839,7 +2838,7 @@ namespace ObdeNix
             }
             //オンオフはメッセージ通知するが、使用者の要求仕様からメッセージ送信する必要がない可能性もある
             //(項目は持っているため、処理は可能のはず)
-            if (_tiltUnitControl.StreamingState == StreamingState.Running)
+            if (_tiltUnitControl.StreamingState == StreamingState.Streaming)
             {
                 _tiltUnitControl.StopStreaming();
             }
@@ -2865,7 +2864,7 @@ namespace ObdeNix
         {
             if (_tiltUnitControl == null)
             {
-                return StreamingState.None;
+                return StreamingState.NotStreaming;
             }
             return _tiltUnitControl.StreamingState;
         }
@@ -2875,7 +2874,7 @@ namespace ObdeNix
         /// <returns></returns>
         public bool IsRunningTiltStream()
         {
-            return GetTiltStreamingState() == StreamingState.Running;
+            return GetTiltStreamingState() == StreamingState.Streaming;
         }
         /// <summary>
         /// 傾斜の状態を取得する
@@ -2885,7 +2884,7 @@ namespace ObdeNix
         {
             if (_tiltUnitControl == null)
             {
-                return TiltState.Missed;
+                return TiltState.Unknown;
             }
             return _tiltUnitControl.TiltState;
         }
@@ -2907,7 +2906,7 @@ namespace ObdeNix
                 return true;
             }
 
-            if (!control.GetUnitControl(UnitType.VisionUnitControl, out _visionUnitControl))
+            if (!control.GetUnitControl(UnitType.Vision, out _visionUnitControl))
             {
                 return false;
             }
@@ -2931,7 +2930,7 @@ namespace ObdeNix
             {
                 return false;
             }
-            return control.IsSupported(UnitType.VisionUnitControl);
+            return control.IsSupported(UnitType.Vision);
         }
         #endregion
 
@@ -3085,7 +3084,7 @@ namespace ObdeNix
         private ConnectionResult ConnectBluetoothTs(string bluetoothAddr)
         {
             App.DebugWriteLine("INFORMATION: ConnectBluetoothTs(" + bluetoothAddr + ")");
-            ConnectionResult nRes = ConnectionResult.UnsupportedFeature;
+            ConnectionResult nRes = ConnectionResult.FailedNotSupported;
             // An existing control is reported as Success without reconnecting.
             if (control != null)
             {
@@ -3252,7 +3251,7 @@ namespace ObdeNix
                         break;
                     // 接続
                     case 1:
-                        ConnectionResult nRes = ConnectionResult.UnsupportedFeature;
+                        ConnectionResult nRes = ConnectionResult.FailedNotSupported;
                         string wBrtIDStr = param.SubstringByte(1, 17);
 
                         int wMfr = int.Parse(param.SubstringByte(18, 3));

@@ -9,6 +9,8 @@ namespace GARTEBEX.InstrumentControl
         Failed,
         FailedNotSupported,
         FailedInUse,
-        FailedLowPower
+        FailedLowPower,
+        Exist,
+        LevelOver
     }
 }

@@ -14,6 +14,7 @@ namespace GARTEBEX.InstrumentControl
         /// PC側のレーザー受信量低下を原因としてリンクが切れた場合
         /// Instrumentの状態は変化しない
         /// </summary>
-        LinkDown
+        LinkDown,
+        Reconnected
     }
 }

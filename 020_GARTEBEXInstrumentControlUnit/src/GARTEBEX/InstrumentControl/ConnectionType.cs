@@ -10,6 +10,7 @@ namespace GARTEBEX.InstrumentControl
         Bluetooth,
         BluetoothRadio,
         RadioSingle,
-        Internal
+        Internal,
+        None
     }
 }

@@ -16,6 +16,7 @@ namespace GARTEBEX.InstrumentControl
         S8TotalStation,
         SX10TotalStation,
         SpectraPrecisionLaserManager,
-        Dummy
+        Dummy,
+        Theodolite
     }
 }

@@ -32,6 +32,8 @@ namespace GARTEBEX.Model.Unit.Angle
         /// <summary>
         /// 度分秒単位を使用する
         /// </summary>
-        WithUnit
+        WithUnit,
+
+        Gon
     }
 }
