@@ -109,9 +109,13 @@ namespace TorvaDor.Driver.MockBase
       return Interfaces.OfType<T>().FirstOrDefault();
     }
 
+    /// <summary>
+    /// Lists each interface type once: a feature yielded under an older name only names the
+    /// interface type of the feature that carries it.
+    /// </summary>
     public override IEnumerable<InterfaceType> ListSupportedInterfaceTypes()
     {
-      return Interfaces.Select(i => i.InterfaceType);
+      return Interfaces.Select(i => i.InterfaceType).Distinct();
     }
 
     protected override void Dispose(bool disposing)

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using GARTEBEX.DataStore.Computation.Data;
+using GARTEBEX.DataStore.Entity.Survey;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Angle;
@@ -11,6 +12,7 @@ using GARTEBEX.InstrumentControl.Unit.Measurement;
 using GARTEBEX.InstrumentControl.Unit.Power;
 using GARTEBEX.InstrumentControl.Unit.Sensor;
 using GARTEBEX.InstrumentControl.Unit.Servo;
+using GARTEBEX.InstrumentControl.Unit.Target;
 using GARTEBEX.InstrumentControl.Unit.Tilt;
 using GARTEBEX.Model.Raw;
 using Xunit;
@@ -150,9 +152,28 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void SetsTheDirectReflexWithTheLaserAndThePrism()
+        {
+            var target = Unit<ITargetUnitControl>(UnitType.Target);
+
+            // The mock starts on its prism and also measures without one, with its laser pointer.
+            Assert.Equal(new[] { TargetType.DirectReflex, TargetType.Prism }, target.ListSupportedTargetTypes().ToArray());
+            Assert.Equal(TargetType.Prism, target.CurrentTarget.TargetType);
+
+            var reflex = target.CreateDirectReflexTarget();
+            Assert.True(reflex.IsLaserSupported());
+            reflex.UseLaser = true;
+            Assert.True(target.SetTarget(reflex));
+            Assert.True(Assert.IsAssignableFrom<IDirectReflexTarget>(target.CurrentTarget).UseLaser);
+
+            Assert.True(target.SetTarget(target.CreatePrismTarget()));
+            Assert.Equal(TargetType.Prism, target.CurrentTarget.TargetType);
+        }
+
+        [Fact]
         public void ReportsTheUnitsTheMockLacksAsUnsupported()
         {
-            foreach (var unitType in new[] { UnitType.Target, UnitType.Reticle, UnitType.Focus, UnitType.Display, UnitType.Vision,
+            foreach (var unitType in new[] { UnitType.Reticle, UnitType.Focus, UnitType.Display, UnitType.Vision,
                 UnitType.Panorama, UnitType.Scan, UnitType.Input, UnitType.Configuration })
             {
                 Assert.False(_control.IsSupported(unitType));

@@ -103,7 +103,8 @@ namespace TorvaDor.Driver.MockGnss
 				// attach the ssi feature of this device
 				yield return new SsiPower(this);
 
-				// The device voltage feature has no counterpart in the current interfaces.
+				//attach the ssi feature of the device voltage
+				yield return new SsiMockVoltage(this);
 
 				yield return new ScenarioTest1(this);
 

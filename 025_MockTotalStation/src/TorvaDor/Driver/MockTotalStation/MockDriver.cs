@@ -58,16 +58,19 @@ namespace TorvaDor.Driver.MockTotalStation
             yield return new SsiPower(this);
             yield return new SsiStatusLight(this);
             // Fully qualified because these features come from MockSciFeatures rather than the
-            // namespaces imported above, and the short name would pick a different type. The SCI
-            // EDM mode, reflector, laser pointer and signal features have no counterpart in the
-            // current interfaces, and the SCI status LED is SsiStatusLight above.
+            // namespaces imported above, and the short name would pick a different type.
             yield return new MockSciFeatures.Features.SsiDistanceMeasurement(this);
             yield return new MockSciFeatures.Features.SsiAngleMeasurement(this);
+            yield return new MockSciFeatures.Features.SsiEdmMode(this);
             yield return new SsiServo(this);
             yield return new MockSciFeatures.Features.SsiTracking(this);
             yield return new MockSciFeatures.Features.SsiPointSearch(this);
             yield return new SsiJoystick(this);
+            yield return new MockSciFeatures.Features.SsiReflector(this);
+            yield return new MockSciFeatures.Features.SsiLaserPointer(this);
             yield return new SsiTiltCompensator(this);
+            yield return new MockSciFeatures.Features.SsiSignal(this);
+            yield return new MockSciFeatures.Features.SsiStatusLed(this);
             yield return new SsiTilt(this);
             yield return new MockSciFeatures.Features.SsiAutomaticTargetRecognition(this);
             yield return new SsiHorizontalAngleAdjustment(this);
