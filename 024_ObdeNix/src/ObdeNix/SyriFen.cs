@@ -3081,7 +3081,7 @@ namespace ObdeNix
         /// </summary>
         /// <param name="bluetoothAddr"></param>
         /// <returns></returns>
-        private ConnectionResult ConnectBluetoothTs(string bluetoothAddr)
+        private ConnectionResult ConnectBluetoothTs(string bluetoothAddr, ConnectionType connectionType = ConnectionType.Bluetooth)
         {
             App.DebugWriteLine("INFORMATION: ConnectBluetoothTs(" + bluetoothAddr + ")");
             ConnectionResult nRes = ConnectionResult.FailedNotSupported;
@@ -3095,7 +3095,7 @@ namespace ObdeNix
             {
                 control = InstrumentManagement.CreateInstrumentControl(InstrumentType.Theodolite);
                 IConnectionParameter parameter = BluetoothConnectionParameter.CreateFromHardwareAddress(bluetoothAddr);
-                nRes = control.OpenConnection(ConnectionType.Bluetooth, parameter, 0);
+                nRes = control.OpenConnection(connectionType, parameter, 0);
                 if (nRes != ConnectionResult.Success)
                 {
                     App.DebugWriteLine($"ERROR: ConnectBluetoothTs( control.OpenConnection => {nRes} )");
@@ -3127,7 +3127,7 @@ namespace ObdeNix
                 WeatherCorrection.Humidity = 60;
 
                 InitController();
-                _connectionType = ConnectionType.Bluetooth;
+                _connectionType = connectionType;
             }
             catch (Exception e)
             {
