@@ -70,9 +70,10 @@ namespace Tests.Gnss
             protected override void Dispose(bool disposing) { }
         }
 
-        // A position at 48 N 11 E, 600 m, measured in ITRF2014 at the source epoch on the Eurasian
-        // plate, transformed into the target frame and epoch.
-        private static IObservationContainer Transform(double sourceEpoch, ReferenceFrame target, double targetEpoch)
+        // A position (by default 48 N 11 E, 600 m) measured in ITRF2014 at the source epoch on the
+        // plate (by default the Eurasian one), transformed into the target frame and epoch.
+        private static IObservationContainer Transform(double sourceEpoch, ReferenceFrame target, double targetEpoch,
+            TectonicPlate plate = TectonicPlate.TPEurasia, double longitude = 11.0, double latitude = 48.0, double height = 600.0)
         {
             var sensor = new Sensor();
             var transformation = sensor.Rtk.CreateDatumTransformation(false);
@@ -82,7 +83,7 @@ namespace Tests.Gnss
             transformation.TargetFrame.ReferenceFrame = target;
             transformation.TargetFrame.ReferenceFrameEpoch = ReferenceFrameEpoch.EpochUser;
             transformation.TargetFrame.UserEpoch = targetEpoch;
-            transformation.TectonicPlate = TectonicPlate.TPEurasia;
+            transformation.TectonicPlate = plate;
             sensor.Rtk.SurveySettings.DatumTransformation = transformation;
 
             IObservationContainer delivered = null;
@@ -90,8 +91,8 @@ namespace Tests.Gnss
             positioning.NewPositioningObservations += (s, e) => delivered = e.GetObservations();
             positioning.Deliver(new IObservation[]
             {
-                new CoordinateObservation(new Coordinates(11.0 * Degree, 48.0 * Degree, 600.0)),
-                new ReferenceSystemObservation(ReferenceFrame.ITRF2014, TectonicPlate.TPEurasia, sourceEpoch)
+                new CoordinateObservation(new Coordinates(longitude * Degree, latitude * Degree, height)),
+                new ReferenceSystemObservation(ReferenceFrame.ITRF2014, plate, sourceEpoch)
             });
             Assert.NotNull(delivered);
             return delivered;
@@ -129,6 +130,37 @@ namespace Tests.Gnss
             Assert.Equal(ReferenceFrame.ITRF2008, result.GetObservation(ObservationType.ReferenceSystem).ReferenceFrame);
             Assert.Equal("1061", result.GetObservation(ObservationType.ReferenceSystem).GlobalEpsgId);
             Assert.False(result.HasObservation(ObservationType.RTXVelocity));
+        }
+
+        [Fact]
+        public void AnUndefinedPlateIsFoundFromThePositionAndMovesIt()
+        {
+            // Sydney, 33.9 S 151.2 E, 50 m, lies on the Australian plate, which moves it 54.5 mm/yr
+            // north and 18.3 mm/yr east: (-35.309, -1.460, 45.302) mm/yr in XYZ.
+            var result = Transform(2010.0, ReferenceFrame.ITRF2014, 2020.0, TectonicPlate.Undefined, 151.2, -33.9, 50.0);
+
+            Assert.Equal(TectonicPlate.TPAustralia, result.GetObservation(ObservationType.ReferenceSystem).TectonicPlate);
+            var velocity = result.GetObservation(ObservationType.RTXVelocity);
+            Assert.Equal(-0.035309047, velocity.X, 1e-8);
+            Assert.Equal(-0.001460046, velocity.Y, 1e-8);
+            Assert.Equal(0.045302416, velocity.Z, 1e-8);
+        }
+
+        [Fact]
+        public void PlatesNearAPositionListTheContainingOnesFirstTheSmallerBeforeItsParent()
+        {
+            var transformation = new Sensor().Rtk.CreateDatumTransformation(false);
+
+            // Nairobi, east of the Kenya rift, is on the Somalian plate, which belongs to Nubia.
+            var nairobi = transformation.GetTectonicPlates(new Coordinates(36.8 * Degree, -1.3 * Degree, 1700.0)).ToList();
+            Assert.Equal(new[] { TectonicPlate.TPSomalia, TectonicPlate.TPNubia }, nairobi.Take(2).Select(p => p.TectonicPlate).ToArray());
+            Assert.True(nairobi[0].Inside && nairobi[1].Inside);
+            Assert.All(nairobi.Skip(2), p => Assert.False(p.Inside));
+            Assert.True(nairobi[2].Distance > 0 && nairobi[2].Distance <= nairobi[3].Distance);
+
+            // Tonga, east of the 180th meridian, and Fiji, west of it, both lie on parts of Australia.
+            Assert.Equal(TectonicPlate.TPTonga, transformation.GetTectonicPlates(new Coordinates(-175.2 * Degree, -21.1 * Degree, 0.0)).First().TectonicPlate);
+            Assert.Equal(TectonicPlate.TPAustralia, transformation.GetTectonicPlates(new Coordinates(178.4 * Degree, -18.1 * Degree, 0.0)).First().TectonicPlate);
         }
     }
 }
