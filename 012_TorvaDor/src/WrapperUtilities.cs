@@ -6,14 +6,8 @@ using System.Runtime.InteropServices;
 // associated with an assembly.
 [assembly: AssemblyTitle(CaptureParameters.BuildInfo.Product + " - .NET " + TorvaDor.ProductInformation.s_DotNetVersion + " Bridge")]
 [assembly: AssemblyDescription("")]
-[assembly: AssemblyCompany(CaptureParameters.BuildInfo.Company)]
-[assembly: AssemblyProduct(CaptureParameters.BuildInfo.Product)]
-[assembly: AssemblyCopyright(CaptureParameters.BuildInfo.Copyright)]
 [assembly: AssemblyTrademark("")]
 [assembly: AssemblyCulture("")]
-//make the assembly fully invisible from VBA environment, as we don't want the end 
-//users to use these objects from outside
-[assembly: ComVisible(false)]
 
 [assembly: AssemblyVersion(CaptureParameters.BuildInfo.Version)]
 [assembly: AssemblyFileVersion(CaptureParameters.BuildInfo.FileVersion)]

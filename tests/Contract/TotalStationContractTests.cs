@@ -87,7 +87,7 @@ namespace Tests.Contract
         {
             var types = typeof(CalibrationTypeTotalStation).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.GetValue(null)).ToList();
 
-            Assert.Equal(12, types.Count);
+            Assert.Equal(14, types.Count);
             Assert.DoesNotContain(null, types);
             Assert.Equal(types.Count, types.Distinct().Count());
         }

@@ -451,20 +451,20 @@ internal class ScannerNative {
   /// the exported name.
   /// </summary>
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementInternalStorageProxy_getInstrumentFileFolder")]
-  public static extern string IManagementInternalStorageProxy_getInstrumentFileFolder(global::System.Runtime.InteropServices.HandleRef jarg1);
+  public static extern string CSharp_IManagementInternalStorageProxy_getInstrumentFileFolder(global::System.Runtime.InteropServices.HandleRef jarg1);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementInternalStorageProxy_setInstrumentFileFolder")]
-  public static extern void IManagementInternalStorageProxy_setInstrumentFileFolder(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
+  public static extern void CSharp_IManagementInternalStorageProxy_setInstrumentFileFolder(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
 
   /// <summary>
   /// The Base64 variants move the same value as text in Base64 form. The encoding and decoding
   /// happen outside this class.
   /// </summary>
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementInternalStorageProxy_getInstrumentFileFolderBase64")]
-  public static extern string IManagementInternalStorageProxy_getInstrumentFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1);
+  public static extern string CSharp_IManagementInternalStorageProxy_getInstrumentFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementInternalStorageProxy_setInstrumentFileFolderBase64")]
-  public static extern void IManagementInternalStorageProxy_setInstrumentFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
+  public static extern void CSharp_IManagementInternalStorageProxy_setInstrumentFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementInternalStorageProxy_getNextScanName")]
   public static extern string CSharp_IManagementInternalStorageProxy_getNextScanName(global::System.Runtime.InteropServices.HandleRef jarg1);
@@ -488,10 +488,10 @@ internal class ScannerNative {
   public static extern void CSharp_IManagementExternalStorageProxy_setScanFileFolder(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementExternalStorageProxy_getScanFileFolderBase64")]
-  public static extern string IManagementExternalStorageProxy_getScanFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1);
+  public static extern string CSharp_IManagementExternalStorageProxy_getScanFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_IManagementExternalStorageProxy_setScanFileFolderBase64")]
-  public static extern void IManagementExternalStorageProxy_setScanFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
+  public static extern void CSharp_IManagementExternalStorageProxy_setScanFileFolderBase64(global::System.Runtime.InteropServices.HandleRef jarg1, string jarg2);
 
   /// <summary>
   /// This returns a pointer to a scan limit owned by the native side or a copy of it. The calling
@@ -1018,10 +1018,10 @@ internal class ScannerNative {
   public static extern void CSharp_ISsiScannerProxy_removeScanFileListener(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_ISsiScannerProxy_addInstrumentMovedSinceLastScanListener")]
-  public static extern void ISsiScannerProxy_addInstrumentMovedSinceLastScanListener(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
+  public static extern void CSharp_ISsiScannerProxy_addInstrumentMovedSinceLastScanListener(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_ISsiScannerProxy_removeInstrumentMovedSinceLastScanListener")]
-  public static extern void ISsiScannerProxy_removeInstrumentMovedSinceLastScanListener(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
+  public static extern void CSharp_ISsiScannerProxy_removeInstrumentMovedSinceLastScanListener(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
 
   [global::System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Scanner.dll", EntryPoint="CSharp_ISsiScannerProxy_getScanningState")]
   public static extern int CSharp_ISsiScannerProxy_getScanningState(global::System.Runtime.InteropServices.HandleRef jarg1);

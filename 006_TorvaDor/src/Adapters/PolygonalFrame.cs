@@ -27,7 +27,7 @@ namespace Adapters
     /// </summary>
     private IFrameBoundsProxy m_frameBounds
     {
-      get { return FrameBoundsProxy.getFrameBounds(this.ProxyObject); }
+      get { return IFrameProxy.getFrameBounds(this.ProxyObject); }
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ namespace Adapters
     /// </summary>
     private IFrameVerticalLimitsProxy m_frameVLimits_proxy
     {
-      get { return FrameVerticalLimitsProxy.getFrameVerticalLimits(this.ProxyObject); }
+      get { return IFrameProxy.getFrameVerticalLimits(this.ProxyObject); }
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace Adapters
     /// </summary>
     private IFramePolygonalProxy proxy_obj_polygonal_type
     {
-      get { return FramePolygonalProxy.getFramePolygonal(this.ProxyObject); }
+      get { return IFrameProxy.getFramePolygonal(this.ProxyObject); }
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 
 using TorvaDor;
 using TorvaDor.Connection;
-using TorvaDor.Capabilities;
 
 using TorvaDor.DriverCommon;
 

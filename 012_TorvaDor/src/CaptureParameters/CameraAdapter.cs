@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.Connection;
 using TorvaDor.DriverProxy.Vision.Bridge.Features.Vision;
 using TorvaDor.DriverProxy.Vision.Wrapper;
@@ -9,7 +9,6 @@ using TorvaDor.Interfaces.Vision;
 using TorvaDor.Interfaces.Vision.Camera;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
 using TorvaDor.Interfaces.Vision.Property;
-using TorvaDor.Interfaces.Vision.Utils;
 
 namespace CaptureParameters
 {
@@ -240,9 +239,9 @@ internal class CameraAdapter: TorvaDor.Interfaces.Vision.Camera.ICamera, TorvaDo
         // feature type get the same cached wrapper instead of each adding its own.
         lock (m_features)
         {
-            var featureQuery = from cameraFeature in m_features
-                                where cameraFeature.FeatureType == cameraFeatureType
-                                select cameraFeature;
+            var featureQuery = from feature in m_features
+                                where feature.FeatureType == cameraFeatureType
+                                select feature;
             // A cached wrapper is reused, so the native feature is queried at most once per type
             // while this adapter lives.
             if(featureQuery.Any())

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Common.Wrapper;
 using TorvaDor.DriverProxy.Vision.Wrapper;

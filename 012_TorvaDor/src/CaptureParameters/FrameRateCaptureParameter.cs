@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 
 using TorvaDor.Interfaces.Vision.CaptureParameter;

@@ -88,7 +88,7 @@ namespace CaptureParameters
             // Only captures reporting the image type are wrapped; any other capture type yields
             // null, which both CaptureImage overloads and the panorama image event pass on to
             // their callers.
-            if (captureProxy.getCaptureType() == CaptureType.Image)
+            if (captureProxy.getCaptureType() == CaptureTypeProxy.CT_Image)
             {
                 // The capture is cloned before wrapping, so the returned object does not share the
                 // proxy instance that was passed in.

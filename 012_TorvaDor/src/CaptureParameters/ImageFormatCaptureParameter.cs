@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Brimeto.ContractsProxy.Bridge;
 using TorvaDor.DriverProxy.Common.Bridge;
 
 using TorvaDor.Interfaces.Vision.CaptureParameter;

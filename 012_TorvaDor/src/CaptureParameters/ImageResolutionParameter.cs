@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Vision.Wrapper;
@@ -62,7 +62,7 @@ namespace CaptureParameters
     /// </summary>
     public IEnumerable<Resolution> ListSupportedResolutions()
     {
-      var vector = ProxyObject.getCaptureParameterImageResolution().listSupportedResolutions();
+      var vector = ICaptureParameterProxy.getCaptureParameterImageResolution(ProxyObject).listSupportedResolutions();
       foreach (var item in vector)
       {
         yield return ResolutionMap.Map.MapValueToKey(item);
@@ -74,7 +74,7 @@ namespace CaptureParameters
     /// </summary>
     public bool IsSupported(Resolution res)
     {
-      return ProxyObject.getCaptureParameterImageResolution().isSupported(ResolutionMap.Map.MapKeyToValue(res));
+      return ICaptureParameterProxy.getCaptureParameterImageResolution(ProxyObject).isSupported(ResolutionMap.Map.MapKeyToValue(res));
     }
 
     /// <summary>
@@ -85,11 +85,11 @@ namespace CaptureParameters
     {
       get
       {
-        return ResolutionMap.Map.MapValueToKey(ProxyObject.getCaptureParameterImageResolution().getResolution());
+        return ResolutionMap.Map.MapValueToKey(ICaptureParameterProxy.getCaptureParameterImageResolution(ProxyObject).getResolution());
       }
       set
       {
-        ProxyObject.getCaptureParameterImageResolution().setResolution(
+        ICaptureParameterProxy.getCaptureParameterImageResolution(ProxyObject).setResolution(
             ResolutionMap.Map.MapKeyToValue(value)
         );
       }

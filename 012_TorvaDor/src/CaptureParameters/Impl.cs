@@ -45,7 +45,7 @@ namespace CaptureParameters
         /// Pairs each managed property type with its proxy code one to one, so a type added on
         /// either side needs a matching Add here or lookups for it fail.
         /// </summary>
-        internal class ImagingPropertyTypeMap : Brimeto.ContractsProxy.Bridge.MappingTable<ImagingPropertyTypeMap, ImagingPropertyType, ImagingPropertyTypeProxy>
+        internal class ImagingPropertyTypeMap : TorvaDor.DriverCommon.MappingTable<ImagingPropertyTypeMap, ImagingPropertyType, ImagingPropertyTypeProxy>
         {
             protected override void Fill()
             {
@@ -97,7 +97,7 @@ namespace CaptureParameters
 			}
 		}
 
-        private class WhiteBalanceTypeMap : Brimeto.ContractsProxy.Bridge.MappingTable<WhiteBalanceTypeMap, WhiteBalanceType, WhiteBalanceTypeProxy>
+        private class WhiteBalanceTypeMap : TorvaDor.DriverCommon.MappingTable<WhiteBalanceTypeMap, WhiteBalanceType, WhiteBalanceTypeProxy>
         {
             protected override void Fill()
             {

@@ -1,4 +1,4 @@
-using Brimeto.ContractsProxy.Bridge;
+using Brimeto.ContractsProxy.Bridge.Features.Vision.Property;
 using TorvaDor.Interfaces.Vision.Property;
 using TorvaDor.DriverProxy.Vision.Wrapper;
 using TorvaDor.DriverProxy.Common.Bridge;

@@ -1,5 +1,5 @@
 using System;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Vision.Wrapper;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
@@ -36,15 +36,15 @@ namespace CaptureParameters
 
     public int NumberOfSteps
     {
-        get { return ProxyObject.getCaptureParameterOpticalZoom().getNumberOfSteps(); }
+        get { return ICaptureParameterProxy.getCaptureParameterOpticalZoom(ProxyObject).getNumberOfSteps(); }
     }
 
     public int ZoomStep
     {
-        get { return ProxyObject.getCaptureParameterOpticalZoom().getZoomStep(); }
+        get { return ICaptureParameterProxy.getCaptureParameterOpticalZoom(ProxyObject).getZoomStep(); }
         // The step is passed through unchecked; NumberOfSteps gives the count, and out-of-range
         // handling is left to the driver.
-        set { ProxyObject.getCaptureParameterOpticalZoom().setZoomStep(value); }
+        set { ICaptureParameterProxy.getCaptureParameterOpticalZoom(ProxyObject).setZoomStep(value); }
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ namespace CaptureParameters
     /// </summary>
     public double GetMagnification(int step)
     {
-      return ProxyObject.getCaptureParameterOpticalZoom().getMagnification(step);
+      return ICaptureParameterProxy.getCaptureParameterOpticalZoom(ProxyObject).getMagnification(step);
     }
 
     #endregion

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Vision.Wrapper;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
@@ -35,12 +35,12 @@ namespace CaptureParameters {
             {
                 // Each driver value goes through the table in reverse; a driver value with no
                 // entry in the table cannot be mapped.
-                yield return Brimeto.ContractsProxy.Bridge.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapValueToKey(resolution);
+                yield return TorvaDor.DriverCommon.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapValueToKey(resolution);
             }
         }
         
         /// <inheritdoc />
-        public bool IsSupported(PanoramaResolution resolution) => ICaptureParameterProxy.getCaptureParameterPanoramaResolution(ProxyObject).isSupported(Brimeto.ContractsProxy.Bridge.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapKeyToValue(resolution));
+        public bool IsSupported(PanoramaResolution resolution) => ICaptureParameterProxy.getCaptureParameterPanoramaResolution(ProxyObject).isSupported(TorvaDor.DriverCommon.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapKeyToValue(resolution));
 
         /// <inheritdoc />
         public PanoramaResolution Resolution {
@@ -48,7 +48,7 @@ namespace CaptureParameters {
             {
                 // Reading asks the driver each time rather than caching, which is why
                 // UpdateFromProxy has nothing to refresh.
-                return Brimeto.ContractsProxy.Bridge.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapValueToKey(ICaptureParameterProxy.getCaptureParameterPanoramaResolution(ProxyObject).getResolution());
+                return TorvaDor.DriverCommon.MappingTable<PanoramaResolutionTable, PanoramaResolution, PanoramaResolutionProxy>.Map.MapValueToKey(ICaptureParameterProxy.getCaptureParameterPanoramaResolution(ProxyObject).getResolution());
             }
             set
             {

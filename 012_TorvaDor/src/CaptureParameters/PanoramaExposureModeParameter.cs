@@ -29,7 +29,7 @@ namespace CaptureParameters
         /// </summary>
         public IEnumerable<PanoramaExposureMode> ListSupportedExposureModes()
         {
-            foreach (PanoramaExposureModeProxy mode in this.ProxyObject.getCaptureParameterPanoramaExposureMode().listSupportedExposureModes())
+            foreach (PanoramaExposureModeProxy mode in ICaptureParameterProxy.getCaptureParameterPanoramaExposureMode(this.ProxyObject).listSupportedExposureModes())
             {
                 // A driver mode with no entry in the table cannot be mapped back, so each new
                 // driver mode needs a row in Fill.
@@ -39,16 +39,16 @@ namespace CaptureParameters
 
         public bool IsSupported(PanoramaExposureMode panoramaExposureMode)
         {
-            return this.ProxyObject.getCaptureParameterPanoramaExposureMode().isSupported(MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapKeyToValue(panoramaExposureMode));
+            return ICaptureParameterProxy.getCaptureParameterPanoramaExposureMode(this.ProxyObject).isSupported(MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapKeyToValue(panoramaExposureMode));
         }
 
         public PanoramaExposureMode ExposureMode
         {
             // Not cached; every read asks the driver, so UpdateFromProxy has nothing to refresh.
             get => 
-                MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapValueToKey(this.ProxyObject.getCaptureParameterPanoramaExposureMode().getExposureMode());
+                MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapValueToKey(ICaptureParameterProxy.getCaptureParameterPanoramaExposureMode(this.ProxyObject).getExposureMode());
             set => 
-                this.ProxyObject.getCaptureParameterPanoramaExposureMode().setExposureMode(MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapKeyToValue(value));
+                ICaptureParameterProxy.getCaptureParameterPanoramaExposureMode(this.ProxyObject).setExposureMode(MappingTable<ExposureModeMappingTable, PanoramaExposureMode, PanoramaExposureModeProxy>.Map.MapKeyToValue(value));
         }
 
         public ICaptureParameterProxy ProxyObject =>

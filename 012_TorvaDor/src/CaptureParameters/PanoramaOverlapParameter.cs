@@ -19,8 +19,8 @@ namespace CaptureParameters
             this.proxy = proxyObject;
             // Limits are read once here, so later changes to the driver's range are not reflected
             // in OverlapMaximum or OverlapMinimum.
-            this.overlapMaximum = this.ProxyObject.getCaptureParameterPanoramaOverlap().getOverlapMaximum();
-            this.overlapMinimum = this.ProxyObject.getCaptureParameterPanoramaOverlap().getOverlapMinimum();
+            this.overlapMaximum = ICaptureParameterProxy.getCaptureParameterPanoramaOverlap(this.ProxyObject).getOverlapMaximum();
+            this.overlapMinimum = ICaptureParameterProxy.getCaptureParameterPanoramaOverlap(this.ProxyObject).getOverlapMinimum();
         }
 
         public CaptureParameterType Type =>
@@ -29,10 +29,10 @@ namespace CaptureParameters
         public int Overlap
         {
             get => 
-                this.ProxyObject.getCaptureParameterPanoramaOverlap().getOverlap();
+                ICaptureParameterProxy.getCaptureParameterPanoramaOverlap(this.ProxyObject).getOverlap();
             // No range check here; the value goes to the driver unchanged.
             set => 
-                this.ProxyObject.getCaptureParameterPanoramaOverlap().setOverlap(value);
+                ICaptureParameterProxy.getCaptureParameterPanoramaOverlap(this.ProxyObject).setOverlap(value);
         }
 
         public int OverlapMaximum =>

@@ -1,5 +1,5 @@
 using System;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Vision.Wrapper;
 using TorvaDor.Interfaces.Vision.CaptureParameter;

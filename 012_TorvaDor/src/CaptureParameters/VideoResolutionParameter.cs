@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Brimeto.ContractsProxy.Bridge;
+using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Vision;
 using TorvaDor.DriverProxy.Vision.Wrapper;
 using TorvaDor.Interfaces.Vision.CaptureParameter;
 using TorvaDor.Interfaces.Vision.Image;
-using TorvaDor.Interfaces.Vision.SystemConfiguration;
 
 namespace CaptureParameters
 {

@@ -703,6 +703,151 @@ namespace CaptureParameters {
         [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IImagePropertyCameraSpecsProxy_getContractProperty")]
         public static extern nint CSharp_IImagePropertyCameraSpecsProxy_getContractProperty(System.Runtime.InteropServices.HandleRef jarg1);
 
+        // Contract properties (Brimeto.ContractsProxy.Wrapper), handed out by getContractProperty.
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_ICameraPropertyProxy")]
+        public static extern void CSharp_delete_ICameraPropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_ICameraPropertyProxy_getPixelSize")]
+        public static extern double CSharp_ICameraPropertyProxy_getPixelSize(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy")]
+        public static extern void CSharp_delete_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionX")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionY")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionZ")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraPositionZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationX")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationY")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationZ")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getCameraRotationZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getHorizontalTrackerOffset")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getHorizontalTrackerOffset(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getVerticalTrackerOffset")]
+        public static extern double CSharp_IExtrinsicCameraRelativeToTelescopeImagePropertyProxy_getVerticalTrackerOffset(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy")]
+        public static extern void CSharp_delete_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionX")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionY")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionZ")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmPositionZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationX")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationY")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationZ")]
+        public static extern double CSharp_IExtrinsicEdmRelativeToTelescopeImagePropertyProxy_getEdmRotationZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy")]
+        public static extern void CSharp_delete_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionX")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionY")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionZ")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getPositionZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationX")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationX(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationY")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationY(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationZ")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getRotationZ(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getTrunnion")]
+        public static extern double CSharp_IExtrinsicTelescopeRelativeToInstrumentImagePropertyProxy_getTrunnion(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IIntrinsicImagePropertyProxy")]
+        public static extern void CSharp_delete_IIntrinsicImagePropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicImagePropertyProxy_getWidthInPixel")]
+        public static extern int CSharp_IIntrinsicImagePropertyProxy_getWidthInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicImagePropertyProxy_getHeightInPixel")]
+        public static extern int CSharp_IIntrinsicImagePropertyProxy_getHeightInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicImagePropertyProxy_getPrincipalDistanceInPixel")]
+        public static extern double CSharp_IIntrinsicImagePropertyProxy_getPrincipalDistanceInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicImagePropertyProxy_getPrincipalPointColumnInPixel")]
+        public static extern double CSharp_IIntrinsicImagePropertyProxy_getPrincipalPointColumnInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicImagePropertyProxy_getPrincipalPointRowInPixel")]
+        public static extern double CSharp_IIntrinsicImagePropertyProxy_getPrincipalPointRowInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IIntrinsicDistortionImagePropertyProxy")]
+        public static extern void CSharp_delete_IIntrinsicDistortionImagePropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getLens")]
+        public static extern int CSharp_IIntrinsicDistortionImagePropertyProxy_getLens(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getAngularMagnification")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getAngularMagnification(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric2")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric2(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric4")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric4(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric6")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric6(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric8")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getSymmetric8(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getAsymmetricRow")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getAsymmetricRow(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicDistortionImagePropertyProxy_getAsymmetricCol")]
+        public static extern double CSharp_IIntrinsicDistortionImagePropertyProxy_getAsymmetricCol(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IIntrinsicCroppingPropertyProxy")]
+        public static extern void CSharp_delete_IIntrinsicCroppingPropertyProxy(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getImageWidth")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getImageWidth(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getImageHeight")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getImageHeight(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getSourceColumnInPixel")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getSourceColumnInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getSourceRowInPixel")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getSourceRowInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getSourceWidthInPixel")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getSourceWidthInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
+        [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_IIntrinsicCroppingPropertyProxy_getSourceHeightInPixel")]
+        public static extern int CSharp_IIntrinsicCroppingPropertyProxy_getSourceHeightInPixel(System.Runtime.InteropServices.HandleRef jarg1);
+
         [System.Runtime.InteropServices.DllImport("TorvaDor.CSWrapped.Vision.dll", EntryPoint="CSharp_delete_IImagePropertyApertureProxy")]
         public static extern void CSharp_delete_IImagePropertyApertureProxy(System.Runtime.InteropServices.HandleRef jarg1);
 

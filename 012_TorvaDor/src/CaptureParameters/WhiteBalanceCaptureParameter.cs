@@ -41,7 +41,7 @@ namespace CaptureParameters {
 		/// </summary>
 		public void UpdateFromProxy() { }
 
-		private class WhiteBalanceTypeMap : Brimeto.ContractsProxy.Bridge.MappingTable<WhiteBalanceTypeMap, TorvaDor.Interfaces.Vision.Image.WhiteBalanceType, TorvaDor.DriverProxy.Vision.Wrapper.WhiteBalanceTypeProxy> {
+		private class WhiteBalanceTypeMap : TorvaDor.DriverCommon.MappingTable<WhiteBalanceTypeMap, TorvaDor.Interfaces.Vision.Image.WhiteBalanceType, TorvaDor.DriverProxy.Vision.Wrapper.WhiteBalanceTypeProxy> {
 			/// <summary>
 			/// Each public mode is paired with exactly one driver value so both lookup directions
 			/// agree; add any new mode on both sides together.

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 
 using TorvaDor.Interfaces.Calibration;
@@ -20,6 +21,21 @@ namespace CalibrationBridge
     private ICalibrationStepVector stepsProxies;
 
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> calibrationStepChangedListenerContainer;
+
+    public AutoFocusCalibrationAdapter(ProxySensor proxySensor, IAutoFocusCalibrationProxy proxy)
+    {
+        this.factory = proxy;
+        this.stepMapper = new CalibrationStepMapper(proxySensor);
+        this.calibrationStepChangedListenerContainer = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        List<ICalibrationStep> calibrationSteps = Steps.ToList();
+        Step1AdjustFocus = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+        Step2MeasureOnFace1 = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+        Step3ChangeFace = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepAutomatic;
+        Step4AdjustFocus = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepManual;
+        Step5MeasureOnFace2 = calibrationSteps.ElementAtOrDefault(4) as ICalibrationStepAutomatic;
+        Step6Result = calibrationSteps.ElementAtOrDefault(5) as ICalibrationStepResult;
+        Step7ApplyResults = calibrationSteps.ElementAtOrDefault(6) as ICalibrationStepAutomatic;
+    }
 
     public sealed override IEnumerable<ICalibrationStep> Steps
     {

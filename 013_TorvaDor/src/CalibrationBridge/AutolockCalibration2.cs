@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -21,6 +22,17 @@ namespace CalibrationBridge
         private List<ICalibrationStep> steps;
         private ICalibrationStepVector stepVector;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
+
+        public AutolockCalibration2(ProxySensor proxySensor, IAutolockAutomaticCalibrationProxy proxy)
+        {
+            this.proxy = proxy;
+            this.stepMapper = new CalibrationStepMapper(proxySensor);
+            this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStep;
+            Step2AutolockCalibration = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+            Step3Results = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepResult;
+        }
 
         public sealed override IEnumerable<ICalibrationStep> Steps
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -25,6 +26,15 @@ internal class AutolockCalibrationAdapter : AutolockCalibrationReset
     private ICalibrationStepVector stepVector;
 
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
+
+    public AutolockCalibrationAdapter(ProxySensor proxySensor, IAutolockCalibrationResetProxy proxy)
+    {
+        this.proxy = proxy;
+        this.stepMapper = new CalibrationStepMapper(proxySensor);
+        this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        List<ICalibrationStep> calibrationSteps = Steps.ToList();
+        Step1ResetCalibration = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepAutomatic;
+    }
 
     public override event EventHandler<CalibrationStepChangedEventArgs> CalibrationStepChanged
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using TorvaDor.DriverCommon;
@@ -19,6 +20,20 @@ namespace CalibrationBridge
         private ICalibrationStepVector _stepVector;
         private readonly CalibrationStepMapper _stepMapper;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> _changedEventListener;
+
+        public AutolockCalibrator(ProxySensor proxySensor, IAutolockCalibrationProxy proxy)
+        {
+            this._wrapperProxy = proxy;
+            this._stepMapper = new CalibrationStepMapper(proxySensor);
+            this._changedEventListener = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStep;
+            Step2MeasureOnFace1 = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+            Step3ChangeFace = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepAutomatic;
+            Step4AimToTarget = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStep;
+            Step5MeasureOnFace2 = calibrationSteps.ElementAtOrDefault(4) as ICalibrationStepAutomatic;
+            Step6Results = calibrationSteps.ElementAtOrDefault(5) as ICalibrationStepResult;
+        }
 
         public override event EventHandler<CalibrationStepChangedEventArgs> CalibrationStepChanged
         {

@@ -29,6 +29,13 @@ namespace CalibrationBridge
 
 		private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
+		public CalibrationReportBridge(ProxySensor proxySensor, ICalibrationReportProxy proxy)
+		{
+			this.proxy = proxy;
+			this.stepMapper = new CalibrationStepMapper(proxySensor);
+			this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+		}
+
 		public override sealed IEnumerable<ICalibrationStep> Steps
 		{
 			get

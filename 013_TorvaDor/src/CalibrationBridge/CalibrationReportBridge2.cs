@@ -22,6 +22,13 @@ namespace CalibrationBridge
 
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
+        public CalibrationReportBridge2(ProxySensor proxySensor, ISystemDiagnosticReportProxy proxy)
+        {
+            this.reportProxy = proxy;
+            this.stepMapper = new CalibrationStepMapper(proxySensor);
+            this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        }
+
         public sealed override System.Collections.Generic.IEnumerable<ICalibrationStep> Steps
         {
             get

@@ -1,7 +1,7 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using TorvaDor.DriverCommon;
-using TorvaDor.DriverCommon.EventHelper;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Common.Bridge.Features.Calibration;
 using TorvaDor.DriverProxy.Common.Wrapper;
@@ -18,6 +18,18 @@ namespace CalibrationBridge
     private List<ICalibrationStep> steps;
     private ICalibrationStepVector stepVector;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
+
+    public CameraCalibrationAutomaticBridge(ProxySensor proxySensor, ICameraCalibrationAutomaticProxy proxy)
+    {
+        this.proxy = proxy;
+        this.stepMapper = new CalibrationStepMapper(proxySensor);
+        this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        List<ICalibrationStep> calibrationSteps = Steps.ToList();
+        Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+        Step2Measure = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+        Step3Result = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepResult;
+        Step4ApplyResults = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepAutomatic;
+    }
 
     public sealed override IEnumerable<ICalibrationStep> Steps
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using TorvaDor.DriverCommon;
@@ -116,5 +117,14 @@ namespace CalibrationBridge
         private ICalibrationStepVector stepVector;
 
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
+
+        public CameraCalibrationResetAdapter(ProxySensor proxySensor, ICameraCalibrationResetProxy proxy)
+        {
+            this.proxy = proxy;
+            this.stepMapper = new CalibrationStepMapper(proxySensor);
+            this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1ResetCalibration = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepAutomatic;
+        }
     }
 }

@@ -20,6 +20,16 @@ namespace CalibrationBridge
     private readonly CalibrationStepMapper _stepMapper;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>
       _stepChangedContainer;
+
+    public CollimationErrorCalibrationAdapter(ProxySensor proxySensor, ICollimationErrorCalibrationProxy proxy)
+    {
+        this._proxy = proxy;
+        this._stepMapper = new CalibrationStepMapper(proxySensor);
+        this._stepChangedContainer = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        List<ICalibrationStep> calibrationSteps = Steps.ToList();
+        Step1MeasureLoop = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+        Step2Results = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepResult;
+    }
     private List<ICalibrationStep> _steps;
     /// <summary>
     /// Kept alongside the mapped list so the proxy step vector stays referenced as long as the

@@ -19,6 +19,19 @@ namespace CalibrationBridge
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs,
             CalibrationStepChangedListener> _listenerContainer;
 
+        public CollimationTrunnionCalibration(ProxySensor proxySensor, ICollimationAndTrunnionAxisErrorCalibrationProxy proxy)
+        {
+            this._proxy = proxy;
+            this._dllExportMapper = new CalibrationStepMapper(proxySensor);
+            this._listenerContainer = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1MeasureLoop = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+            Step2Results = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepResult;
+            Step3NextCalibration = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepManual;
+            Step4MeasureLoop = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepManual;
+            Step5Results = calibrationSteps.ElementAtOrDefault(4) as ICalibrationStepResult;
+        }
+
         public override event EventHandler<CalibrationStepChangedEventArgs> CalibrationStepChanged
         {
             add

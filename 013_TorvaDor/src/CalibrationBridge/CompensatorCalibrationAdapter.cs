@@ -20,6 +20,15 @@ namespace CalibrationBridge
     private readonly CalibrationStepMapper _stepMapper;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>
       _stepChangedContainer;
+
+    public CompensatorCalibrationAdapter(ProxySensor proxySensor, ITiltCompensatorCalibrationProxy proxy)
+    {
+        this._proxy = proxy;
+        this._stepMapper = new CalibrationStepMapper(proxySensor);
+        this._stepChangedContainer = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        List<ICalibrationStep> calibrationSteps = Steps.ToList();
+        Step1Calibrate = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepAutomatic;
+    }
     private List<ICalibrationStep> _steps;
     private ICalibrationStepVector _proxySteps;
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using TorvaDor.DriverProxy.Common.Bridge.Features.Calibration;
 using TorvaDor.DriverProxy.Common.Wrapper;
 using TorvaDor.DriverProxy.TotalStation.Wrapper;
@@ -28,6 +29,15 @@ namespace CalibrationBridge
         private ICalibrationStepVector stepVector;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs,
             CalibrationStepChangedListener> stepChangedListeners;
+
+        public FieldCalibrationBridge(ProxySensor proxySensor, IFieldCalibrationAutomaticProxy proxy)
+        {
+            this.proxy = proxy;
+            this.stepMapper = new CalibrationStepMapper(proxySensor);
+            this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1FieldCalibration = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepAutomatic;
+        }
 
         public sealed override IEnumerable<ICalibrationStep> Steps
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -30,6 +31,12 @@ internal class FocusModeParameterAdapter : ServoFocusParameterFocusMode, IProxyO
     }
 
     private IServoFocusAdvancedParameterProxy proxyObject;
+
+    public FocusModeParameterAdapter(IServoFocusAdvancedParameterProxy proxy) : base(GetFocusModeProxy(proxy).listSupportedFocusModes().Select(FocusModeMap.Map.MapValueToKey).ToList(), default(FocusMode))
+    {
+        ProxyObject = proxy;
+        UpdateFromProxy();
+    }
 
     public IServoFocusAdvancedParameterProxy ProxyObject
     {

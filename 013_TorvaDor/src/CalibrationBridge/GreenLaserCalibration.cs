@@ -108,5 +108,24 @@ namespace CalibrationBridge
 		private readonly CalibrationStepMapper mapper;
 
 		private ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> calibrationStepChanged;
+
+		public GreenLaserCalibration(ProxySensor proxySensor, IGreenHighPowerLaserCalibrationProxy proxy)
+		{
+			this.proxy = proxy;
+			this.mapper = new CalibrationStepMapper(proxySensor);
+			this.calibrationStepChanged = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+			List<ICalibrationStep> calibrationSteps = Steps.ToList();
+			Step01CalibrateTilt = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepAutomatic;
+			Step02Initiate = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+			Step03AimToTarget = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepManual;
+			Step04MeasureRedLaserOnFace1 = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepAutomatic;
+			Step05ChangeToFace2 = calibrationSteps.ElementAtOrDefault(4) as ICalibrationStepAutomatic;
+			Step06AimToTarget = calibrationSteps.ElementAtOrDefault(5) as ICalibrationStepManual;
+			Step07MeasureGreenLaserOnFace2 = calibrationSteps.ElementAtOrDefault(6) as ICalibrationStepAutomatic;
+			Step08ChangeToFace1 = calibrationSteps.ElementAtOrDefault(7) as ICalibrationStepAutomatic;
+			Step09AimToTarget = calibrationSteps.ElementAtOrDefault(8) as ICalibrationStepManual;
+			Step10MeasureGreenLaserOnFace1 = calibrationSteps.ElementAtOrDefault(9) as ICalibrationStepAutomatic;
+			Step11Results = calibrationSteps.ElementAtOrDefault(10) as ICalibrationStepResult;
+		}
 	}
 }

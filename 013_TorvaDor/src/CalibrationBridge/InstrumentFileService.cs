@@ -26,6 +26,15 @@ namespace CalibrationBridge
         private readonly ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener> _deleteFilesListenerContainer;
         private readonly ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener> _readFileListProgressListeners;
 
+        public InstrumentFileService(ProxySensor proxySensor, ISsiInterfaceProxy interfaceProxy) : base(proxySensor, interfaceProxy)
+        {
+            _fileDownloadProgressListeners = new ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener>(proxySensor, _interface.addFileDownloadProgressListener, _interface.removeFileDownloadProgressListener);
+            _fileUploadProgressListeners = new ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener>(proxySensor, _interface.addFileUploadProgressListener, _interface.removeFileUploadProgressListener);
+            _fileCopyListenerContainer = new ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener>(proxySensor, _interface.addFileCopyProgressListener, _interface.removeFileCopyProgressListener);
+            _deleteFilesListenerContainer = new ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener>(proxySensor, _interface.addDeleteFilesProgressListener, _interface.removeDeleteFilesProgressListener);
+            _readFileListProgressListeners = new ListenerBridgeContainer<TorvaDor.Interfaces.Files.ProgressEventArgs, FileProgressListener>(proxySensor, _interface.addReadFileListProgressListener, _interface.removeReadFileListProgressListener);
+        }
+
         /// <summary>
         /// Read the file list on the instrument.
         /// </summary>

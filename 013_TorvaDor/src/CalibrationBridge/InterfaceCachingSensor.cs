@@ -227,10 +227,10 @@ namespace CalibrationBridge
                     value = (TInterface)(object)reticleAdapter;
                     return value;
                 }
-                if (typeof(TInterface) == typeof(ISsiTargetAiming))
+                if (typeof(TInterface) == typeof(ISsiTargetAimingBeta))
                 {
                     TargetAiming2 targetAiming = new TargetAiming2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TargetAiming));
-                    _interfaceDictionary.Add(typeof(ISsiTargetAiming), targetAiming);
+                    _interfaceDictionary.Add(typeof(ISsiTargetAimingBeta), targetAiming);
                     value = (TInterface)(object)targetAiming;
                     return value;
                 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -29,6 +30,18 @@ namespace CalibrationBridge
 		private ICalibrationStepVector _stepVector;
 
 		private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> _calibrationStepChangedBridge;
+
+		public LaserCalibrationBridge(ProxySensor proxySensor, ILaserCalibrationProxy proxy)
+		{
+			this._laserCalibrationProxy = proxy;
+			this._calibrationStepMap = new CalibrationStepMapper(proxySensor);
+			this._calibrationStepChangedBridge = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+			List<ICalibrationStep> calibrationSteps = Steps.ToList();
+			Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+			Step2MeasureOnFace1 = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+			Step3ChangeFace = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepAutomatic;
+			Step4AimToTarget = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepManual;
+		}
 
 		public sealed override IEnumerable<ICalibrationStep> Steps
 		{

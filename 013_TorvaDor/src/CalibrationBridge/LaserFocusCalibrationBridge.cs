@@ -1,10 +1,9 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
-using TorvaDor.Core.Bridge;
 using TorvaDor.Interfaces.Calibration;
 using TorvaDor.Interfaces.TotalStation.Calibration;
 using TorvaDor.DriverCommon;
-using TorvaDor.DriverCommon.Interfaces.TotalStation.Wrapper;
 using TorvaDor.DriverProxy.TotalStation.Wrapper;
 using TorvaDor.DriverProxy.Common.Wrapper;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -44,6 +43,18 @@ namespace CalibrationBridge
         }
 
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> calibrationStepChangedListeners;
+
+        public LaserFocusCalibrationBridge(ProxySensor proxySensor, ILaserFocusCalibrationProxy proxy)
+        {
+            this.laserFocusCalibrationNative = proxy;
+            this.calibrationStepMapper = new CalibrationStepMapper(proxySensor);
+            this.calibrationStepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+            List<ICalibrationStep> calibrationSteps = Steps.ToList();
+            Step1AdjustFocus = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStepManual;
+            Step2MeasureOnFace1 = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
+            Step3ChangeFace = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepAutomatic;
+            Step4AdjustFocus = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStepManual;
+        }
 
         public override event EventHandler<CalibrationStepChangedEventArgs> CalibrationStepChanged
         {

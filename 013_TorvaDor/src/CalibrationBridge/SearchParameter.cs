@@ -1,3 +1,4 @@
+using System.Linq;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverCommon.Interfaces.TotalStation.Search;
 using TorvaDor.DriverProxy.Common.Bridge;
@@ -172,7 +173,7 @@ namespace CalibrationBridge
             }
         }
 
-        public SearchParameterModeAdapter(ISearchParameterProxy searchParameterProxy)
+        public SearchParameterModeAdapter(ISearchParameterProxy searchParameterProxy) : base(GetSearchParameterMode(searchParameterProxy).listSupportedSearchModes().Select(SearchModeMappingTable.Map.MapValueToKey).ToList(), default(SearchMode))
         {
             ProxyObject = searchParameterProxy;
             // ProxyObject has to be set before this call, since the current mode is read through

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TorvaDor;
 using TorvaDor.DriverCommon;
+using TorvaDor.DriverCommon.Interfaces.TotalStation;
 using TorvaDor.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Common.Wrapper;

@@ -175,12 +175,12 @@ namespace CalibrationBridge
 
 			if (type == DisplayElementType.Text)
 			{
-				result = new DisplayElementAdapter(displayElementProxy);
+				result = new DisplayElementText(displayElementProxy);
 			}
 
 			if (type == DisplayElementType.Bitmap)
 			{
-				result = new BitmapElementAdapter(displayElementProxy);
+				result = new DisplayElementBitmap(displayElementProxy);
 			}
 
 			return result;

@@ -20,6 +20,13 @@ namespace CalibrationBridge
         private readonly ITrunnionAxisErrorCalibrationProxy proxy;
         private readonly CalibrationStepMapper stepMapper;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
+
+        public TrunnionAxisCalibrationDriver(ProxySensor proxySensor, ITrunnionAxisErrorCalibrationProxy proxy)
+        {
+            this.proxy = proxy;
+            this.stepMapper = new CalibrationStepMapper(proxySensor);
+            this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
+        }
         /// <summary>
         /// Filled on first read of Steps and then reused, so later changes on the proxy side are
         /// not seen here.

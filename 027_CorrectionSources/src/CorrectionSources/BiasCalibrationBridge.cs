@@ -25,6 +25,12 @@ namespace CorrectionSources {
     private readonly StepMapper stepMapper;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> listeners;
 
+    public BiasCalibrationBridge(ProxySensor proxySensor, IBiasCalibrationProxy bridgedObj) {
+      this.bridgedObj = bridgedObj;
+      stepMapper = new StepMapper(proxySensor);
+      listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, bridgedObj.addCalibrationStepChangedListener, bridgedObj.removeCalibrationStepChangedListener);
+    }
+
     public sealed override IEnumerable<ICalibrationStep> Steps {
       get {
         // Steps are fetched from the native side once and then cached, so later native changes to

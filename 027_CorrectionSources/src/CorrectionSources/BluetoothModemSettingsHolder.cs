@@ -12,6 +12,16 @@ namespace CorrectionSources {
     /// </summary>
     internal class BluetoothModemSettingsHolder : LinkParameterBluetoothModemSettings, IProxyObjectHolder<ILinkParameterProxy> {
         private ILinkParameterProxy proxyObject;
+
+        public BluetoothModemSettingsHolder(ILinkParameterProxy proxyObject)
+            : this(new BluetoothDeviceLoader { linkParameterProxy = proxyObject }) {
+            this.ProxyObject = proxyObject;
+            this.UpdateFromProxy();
+        }
+
+        private BluetoothModemSettingsHolder(BluetoothDeviceLoader loader)
+            : base(loader.LoadBluetoothDevices) {
+        }
         /// <summary>
         /// Looked up on every access, so it always reflects the current proxy object rather than a
         /// cached copy.

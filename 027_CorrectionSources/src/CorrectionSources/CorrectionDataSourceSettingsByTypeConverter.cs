@@ -165,6 +165,15 @@ namespace CorrectionSources
 
         private static ICorrectionDataSourceGSMInternalSettingsProxy ICorrectionDataSourceGSMInternalSettings(ICorrectionDataSourceProxy proxyObject) { return ICorrectionDataSourceProxy.getCorrectionDataSourceGSMInternalSettings(proxyObject); }
 
+        public void UpdateFromProxy()
+        {
+            base.DialCommand = ICorrectionDataSourceGSMExternalSettings.getDialCommand();
+            base.DialInNumber = ICorrectionDataSourceGSMExternalSettings.getDialInNumber();
+            base.DialInitCommand = ICorrectionDataSourceGSMExternalSettings.getDialInitCommand();
+            base.DataFormat = CorrectionDataFormatTable.Map.MapValueToKey(ICorrectionDataSourceGSMExternalSettings.getDataFormat());
+            base.HangUpCommand = ICorrectionDataSourceGSMExternalSettings.getHangUpCommand();
+        }
+
         /// <summary>
         /// Pairs each managed dial status with its native value; a native status with no entry here
         /// cannot be turned into an event.

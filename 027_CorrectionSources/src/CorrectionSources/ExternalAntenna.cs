@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverCommon.Interfaces.Gnss.Antenna;
 using TorvaDor.DriverProxy.Common.Bridge;
-using TorvaDor.DriverProxy.Common.Bridge.Features.InterProcessHandling;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
 using TorvaDor.Interfaces.Gnss.Antenna;
 
@@ -82,6 +81,16 @@ namespace CorrectionSources
                 // method missing from the table cannot be sent.
                 ProxyObject.setAntennaHeightConfiguration(new AntennaHeightConfigurationProxy(value.AntennaHeight, MappingTable<MeasurementMethodMap, MeasurementMethod, MeasurementMethodProxy>.Map.MapKeyToValue(value.MeasurementMethod)));
             }
+        }
+
+        public void UpdateFromProxy()
+        {
+            var antennaExternal = IAntennaExternalProxy.getAntennaExternal(ProxyObject);
+            base.ID = antennaExternal.getID();
+            base.SerialNumber = antennaExternal.getSerialNumber();
+            var config = ProxyObject.getAntennaHeightConfiguration();
+            base.HeightConfiguration = new AntennaHeightConfiguration(
+                config.getAntennaHeight(), MappingTable<MeasurementMethodMap, MeasurementMethod, MeasurementMethodProxy>.Map.MapValueToKey(config.getMeasurementMethod()));
         }
 
         #endregion

@@ -10,6 +10,16 @@ namespace CorrectionSources {
     internal class ExternalCorrectionDataHolder : LinkParameterExternalCorrectionDataSettings, IProxyObjectHolder<ILinkParameterProxy> {
         private ILinkParameterProxy proxyObject;
 
+        public ExternalCorrectionDataHolder(ILinkParameterProxy proxyObject)
+            : this(new CorrectionDataForwarder { linkParameterProxy = proxyObject }) {
+            this.ProxyObject = proxyObject;
+            this.UpdateFromProxy();
+        }
+
+        private ExternalCorrectionDataHolder(CorrectionDataForwarder forwarder)
+            : base(forwarder.ForwardInputCorrectionData, forwarder.ForwardResetCorrectionData) {
+        }
+
         public ILinkParameterProxy ProxyObject {
             get { return this.proxyObject; }
             private set { this.proxyObject = value; }

@@ -15,6 +15,13 @@ namespace CorrectionSources
     {
         private ILinkParameterProxy proxy;
 
+        public ExternalRadioSettingsBridge(ILinkParameterProxy proxyObject, Func<int, int, int, int, Parity, System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.Gnss.Rtk.IRadioChannel>> radioScanDelegate)
+            : base(radioScanDelegate)
+        {
+            ProxyObject = proxyObject;
+            UpdateFromProxy();
+        }
+
         public override int BaudRate
         {
             get { return base.BaudRate; }

@@ -74,5 +74,13 @@ namespace CorrectionSources
             get { return proxy; }
             private set { proxy = value; }
         }
+
+        public void UpdateFromProxy()
+        {
+            base.APN = SettingsProxy.getAPN();
+            base.Password = SettingsProxy.getPassword();
+            base.Pin = SettingsProxy.getPIN();
+            base.User = SettingsProxy.getUser();
+        }
     }
 }

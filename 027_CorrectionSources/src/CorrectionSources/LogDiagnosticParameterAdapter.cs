@@ -95,5 +95,12 @@ namespace CorrectionSources
     /// Gets the proxy reference
     /// </summary>
     public ILogParameterProxy ProxyObject { get; private set; }
+
+    public void UpdateFromProxy()
+    {
+      base.Corrections = ProxyObject_DiagnosticParameter.getCorrections();
+      base.Diagnostics = ProxyObject_DiagnosticParameter.getDiagnostics();
+      base.PositionInterval = ProxyObject_DiagnosticParameter.getPositionInterval();
+    }
   }
 }

@@ -95,5 +95,12 @@ namespace CorrectionSources
     /// Gets the proxy reference
     /// </summary>
     public ILogParameterProxy ProxyObject { get; private set; }
+
+    public void UpdateFromProxy()
+    {
+      base.Time4SV = ProxyObject_Parameter.getTime4SV();
+      base.Time5SV = ProxyObject_Parameter.getTime5SV();
+      base.Time6SV = ProxyObject_Parameter.getTime6SV();
+    }
   }
 }

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
 using TorvaDor.DriverProxy.Common.Bridge;
-using TorvaDor.DriverProxy.Gnss.Wrapper.Utils;
 using TorvaDor.Interfaces.Gnss.DataLog;
 using TorvaDor.DriverCommon.Interfaces.Gnss.DataLog;
-using TorvaDor.Interfaces.Core;
-using TorvaDor.DriverCommon.Interfaces.Gnss.ReceiverFiles;
 using TorvaDor.Interfaces.Gnss.Antenna;
 
 namespace CorrectionSources

@@ -25,6 +25,12 @@ namespace CorrectionSources {
     private readonly StepMapper stepMapper;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> listeners;
 
+    public MechanicalMisalignmentCalibrationBridge(ProxySensor proxySensor, IMechanicalMisalignmentCalibrationProxy bridgedObj) {
+      this.bridgedObj = bridgedObj;
+      stepMapper = new StepMapper(proxySensor);
+      listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, bridgedObj.addCalibrationStepChangedListener, bridgedObj.removeCalibrationStepChangedListener);
+    }
+
     public sealed override IEnumerable<ICalibrationStep> Steps {
       get {
         // Steps are read from the native object only on first access; later calls return the same

@@ -25,6 +25,12 @@ namespace CorrectionSources {
     private readonly StepMapper stepMapper;
     private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> listeners;
 
+    public MechanicalMisalignmentResetBridge(ProxySensor proxySensor, IMechanicalMisalignmentCalibrationResetProxy bridgedObj) {
+      this.bridgedObj = bridgedObj;
+      stepMapper = new StepMapper(proxySensor);
+      listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, bridgedObj.addCalibrationStepChangedListener, bridgedObj.removeCalibrationStepChangedListener);
+    }
+
     public sealed override IEnumerable<ICalibrationStep> Steps {
       get {
         // The step list is built once from the native object and cached; native changes after the

@@ -12,6 +12,13 @@ namespace CorrectionSources
     {
         private ILinkParameterProxy proxy;
 
+        public RadioSettingsBridge(ILinkParameterProxy proxyObject, System.Func<System.Collections.Generic.IEnumerable<IRadioChannel>> radioScanDelegate)
+            : base(radioScanDelegate)
+        {
+            ProxyObject = proxyObject;
+            UpdateFromProxy();
+        }
+
         public override int ChannelId
         {
             get

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using TorvaDor.DriverCommon.Interfaces.Gnss.DataLog;
-using TorvaDor.DriverCommon.Interfaces.Gnss.ReceiverFiles;
-using TorvaDor.DriverCommon.Interfaces.Gnss.Surveying;
 using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
 using TorvaDor.Interfaces.Gnss.DataLog;

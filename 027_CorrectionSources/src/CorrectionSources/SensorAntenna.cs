@@ -1,4 +1,5 @@
 using System;
+using TorvaDor;
 using System.Collections.Generic;
 using System.Linq;
 using TorvaDor.Connection;

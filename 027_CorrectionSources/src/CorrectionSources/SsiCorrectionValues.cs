@@ -65,7 +65,7 @@ namespace CorrectionSources
                 // The cast through object is needed because the compiler cannot convert the
                 // concrete type to the generic parameter directly; the type check above makes it
                 // valid.
-                return (TInstrumentError)(object)new ImuCenteringAlignmentError(errorProxy);
+                return (TInstrumentError)(object)new TorvaDor.DriverProxy.Common.Bridge.Features.CorrectionValues.ImuCenteringAlignmentError(errorProxy);
             }
 
             // GetError throws here, while IsSupported returns false, so callers should check

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverCommon.Interfaces.Gnss.DataLog;
 using TorvaDor.DriverProxy.Common.Bridge;
-using TorvaDor.DriverProxy.Common.Bridge.Features.InterProcessHandling;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
 using TorvaDor.Interfaces.Gnss.DataLog;
 using TorvaDor.Interfaces.Gnss.ReceiverFiles;

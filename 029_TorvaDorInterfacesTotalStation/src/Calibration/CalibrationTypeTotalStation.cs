@@ -67,6 +67,16 @@ namespace TorvaDor.Interfaces.TotalStation.Calibration
         /// Instrument calibration FieldCalibrationAutomatic
         /// </summary>
         public static readonly CalibrationType<FieldCalibrationAutomatic> FieldCalibrationAutomatic = new CalibrationType<FieldCalibrationAutomatic>("FieldCalibrationAutomatic");
+
+        /// <summary>
+        /// Instrument calibration report
+        /// </summary>
+        public static readonly CalibrationType<CalibrationReport> CalibrationReport = new CalibrationType<CalibrationReport>("CalibrationReport");
+
+        /// <summary>
+        /// Instrument system diagnostic report
+        /// </summary>
+        public static readonly CalibrationType<SystemDiagnosticReport> SystemDiagnosticReport = new CalibrationType<SystemDiagnosticReport>("SystemDiagnosticReport");
 		
 		/// <summary>
 		/// The constructor is private, so no code outside this class can add new total station

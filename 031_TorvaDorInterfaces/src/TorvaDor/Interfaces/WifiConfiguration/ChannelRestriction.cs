@@ -1,10 +1,18 @@
 namespace TorvaDor.Interfaces.WifiConfiguration
 {
     /// <summary>
-    /// Restrictions a WLAN channel can be subject to.
+    /// Restrictions a WLAN channel is subject to.
     /// </summary>
-    public enum ChannelRestriction
+    public class ChannelRestriction
     {
+        public Channel Channel { get; set; }
 
+        public bool IndoorOnly { get; set; }
+
+        public bool Dfs60Required { get; set; }
+
+        public bool Dfs600Required { get; set; }
+
+        public int Frequency { get; set; }
     }
 }

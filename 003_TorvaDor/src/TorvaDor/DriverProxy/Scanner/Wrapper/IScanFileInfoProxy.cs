@@ -74,8 +74,40 @@ public class IScanFileInfoProxy : TorvaDor.DriverProxy.Common.Wrapper.IFileInfoP
     return ret;
   }
 
+  /// <summary>
+  /// The array is pinned while the native side copies into it; the result is the number of bytes
+  /// copied.
+  /// </summary>
+  public virtual int PreviewImage(byte[] buffer) {
+    GCHandle pinned = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+    int ret;
+    try {
+      ret = ScannerNative.CSharp_IScanFileInfoProxy_PreviewImage(swigCPtr, new ScannerNative.NativeBuffer(pinned.AddrOfPinnedObject(), (uint)buffer.Length));
+    } finally {
+      pinned.Free();
+    }
+    if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
+    return ret;
+  }
+
   public virtual int GetThumbnailSize() {
     int ret = ScannerNative.CSharp_IScanFileInfoProxy_GetThumbnailSize(swigCPtr);
+    if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
+    return ret;
+  }
+
+  /// <summary>
+  /// The array is pinned while the native side copies into it; the result is the number of bytes
+  /// copied.
+  /// </summary>
+  public virtual int GetThumbnail(byte[] buffer) {
+    GCHandle pinned = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+    int ret;
+    try {
+      ret = ScannerNative.CSharp_IScanFileInfoProxy_GetThumbnail(swigCPtr, new ScannerNative.NativeBuffer(pinned.AddrOfPinnedObject(), (uint)buffer.Length));
+    } finally {
+      pinned.Free();
+    }
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return ret;
   }

@@ -135,6 +135,27 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 
 
         /// <summary>
+        /// Adds a managed handler; the first one attaches the listener to the native side.
+        /// </summary>
+        public void Add(EventHandler<TEventArgs> handler)
+        {
+            CreateListener();
+            GetListener().EventHandler += handler;
+        }
+
+        /// <summary>
+        /// Removes a managed handler; once none is left the listener is detached.
+        /// </summary>
+        public void Remove(EventHandler<TEventArgs> handler)
+        {
+            if (listeners.Count > 0)
+            {
+                listeners[0].EventHandler -= handler;
+                DisposeListener();
+            }
+        }
+
+        /// <summary>
         /// Creates the listener and attaches it to the native side if none exists yet
         /// </summary>
         private void CreateListener()

@@ -88,6 +88,18 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		}
 
 		/// <summary>
+		/// Loads the named native driver through the driver manager, handing it the license. The
+		/// license proxy is kept here because the native driver calls back into it.
+		/// </summary>
+		protected ProxyDriver(IApplicationLicense license, string libraryName) : base(license)
+		{
+			_licenseProxy = GetLicenseProxy(license);
+			_driverProxy = DriverManager.loadDriver(libraryName, _licenseProxy);
+		}
+
+		private readonly IApplicationLicenseProxy _licenseProxy;
+
+		/// <summary>
 		/// Creates the native driver manager once under the lock, then syncs its log path on every
 		/// access.
 		/// </summary>

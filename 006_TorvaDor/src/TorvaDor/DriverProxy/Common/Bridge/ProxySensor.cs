@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using TorvaDor;
 using TorvaDor.Connection;
 using TorvaDor.DriverCommon;
-using TorvaDor.DriverCommon.Windows;
 using TorvaDor.DriverProxy.Common.Bridge.Features.Calibration;
 using TorvaDor.DriverProxy.Common.Bridge.Features.OptionCode;
 using TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties;

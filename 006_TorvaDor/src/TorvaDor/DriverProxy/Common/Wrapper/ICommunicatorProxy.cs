@@ -116,6 +116,34 @@ public partial class ICommunicatorProxy : IDisposable {
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  public virtual void pushMessage(byte[] message) {
+    // The bytes are pinned for the call and handed over as pointer and count.
+    GCHandle pinned = GCHandle.Alloc(message, GCHandleType.Pinned);
+    try {
+      TorvaDorCommonPINVOKE.ArrayAndSizeBundle bundle;
+      bundle._array = pinned.AddrOfPinnedObject();
+      bundle._size = (nuint)message.Length;
+      TorvaDorCommonPINVOKE.ICommunicatorProxy_pushMessage(swigCPtr, bundle);
+    } finally {
+      pinned.Free();
+    }
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public virtual void onNewMessageReceived(byte[] receivedMessage) {
+    // The bytes are pinned for the call and handed over as pointer and count.
+    GCHandle pinned = GCHandle.Alloc(receivedMessage, GCHandleType.Pinned);
+    try {
+      TorvaDorCommonPINVOKE.ArrayAndSizeBundle bundle;
+      bundle._array = pinned.AddrOfPinnedObject();
+      bundle._size = (nuint)receivedMessage.Length;
+      TorvaDorCommonPINVOKE.ICommunicatorProxy_onNewMessageReceived(swigCPtr, bundle);
+    } finally {
+      pinned.Free();
+    }
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+  }
+
   /// <summary>
   /// A managed subclass is constructed through this path. The wrapper owns the new native object,
   /// and director callbacks are wired only after any pending native exception has been rethrown.

@@ -62,6 +62,24 @@ public class IFolderInfoProxy : IFileInfoProxy {
     return ret;
   }
 
+  /// <summary>
+  /// Copies the project image into data and returns the number of bytes the native side wrote.
+  /// </summary>
+  public virtual int ProjectImage(byte[] data) {
+    GCHandle pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
+    int ret;
+    try {
+      TorvaDorCommonPINVOKE.ArrayAndSizeBundle bundle;
+      bundle._array = pinned.AddrOfPinnedObject();
+      bundle._size = (nuint)data.Length;
+      ret = TorvaDorCommonPINVOKE.IFolderInfoProxy_ProjectImage(swigCPtr, bundle);
+    } finally {
+      pinned.Free();
+    }
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   public virtual VectorString GetFilesInside() {
     // The returned vector owns its native copy and must be disposed separately from this folder.
     VectorString ret = new VectorString(TorvaDorCommonPINVOKE.IFolderInfoProxy_GetFilesInside(swigCPtr), true);

@@ -51,6 +51,14 @@ public class IMessageReceivedListenerProxy : IDisposable {
     return (int) this.swigCPtr.Handle.ToInt64();
   }
 
+
+  /// <summary>
+  /// Hands a received message to the native listener; only the first length bytes are read.
+  /// </summary>
+  public virtual void onMessageReceived(byte[] message, uint length) {
+    TorvaDorCommonPINVOKE.IMessageReceivedListenerProxy_onMessageReceived(swigCPtr, message, length);
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+  }
 }
 
 }

@@ -86,6 +86,20 @@ public partial class IRawMessageListenerProxy : IDisposable {
     return (int)this.swigCPtr.Handle.ToInt64();
   }
 
+  public virtual void onRawMessageUpdate(int type, byte[] data) {
+    // The bytes are pinned for the call and handed over as pointer and count.
+    GCHandle pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
+    try {
+      TorvaDorCommonPINVOKE.ArrayAndSizeBundle bundle;
+      bundle._array = pinned.AddrOfPinnedObject();
+      bundle._size = (nuint)data.Length;
+      TorvaDorCommonPINVOKE.IRawMessageListenerProxy_onRawMessageUpdate(swigCPtr, type, bundle);
+    } finally {
+      pinned.Free();
+    }
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+  }
+
   public IRawMessageListenerProxy() : this(TorvaDorCommonPINVOKE.new_IRawMessageListenerProxy(), true) {
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     // Must run after the pending-exception check, so no callback is wired for a native object that

@@ -65,6 +65,20 @@ public class ISsiDiagnosticsProxy : ISsiInterfaceProxy {
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  public virtual void sendSetCommand(uint msgCode, byte[] data, uint dataLength) {
+    TorvaDorCommonPINVOKE.ISsiDiagnosticsProxy_sendSetCommand(swigCPtr, msgCode, data, dataLength);
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// The native side writes the reply into readBuffer and returns its length.
+  /// </summary>
+  public virtual uint sendGetCommand(uint msgCode, byte[] data, uint dataLength, byte[] readBuffer) {
+    uint ret = TorvaDorCommonPINVOKE.ISsiDiagnosticsProxy_sendGetCommand(swigCPtr, msgCode, data, dataLength, readBuffer);
+    if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   public static ISsiDiagnosticsProxy getSsiDiagnostics(ISsiInterfaceProxy iObj) {
     IntPtr cPtr = TorvaDorCommonPINVOKE.ISsiDiagnosticsProxy_getSsiDiagnostics(ISsiInterfaceProxy.getCPtr(iObj));
     // Null when diagnostics are unavailable; the returned proxy never frees the native object.

@@ -1,3 +1,4 @@
+using TorvaDor.DriverCommon.Core;
 using TorvaDor.DriverCommon.Interfaces.Gnss;
 using TorvaDor.DriverProxy.Gnss.Windows.Bridge;
 

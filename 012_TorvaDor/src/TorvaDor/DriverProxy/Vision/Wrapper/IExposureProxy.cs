@@ -9,7 +9,6 @@
 namespace TorvaDor.DriverProxy.Vision.Wrapper {
 using System;
 using System.Runtime.InteropServices;
-using TorvaDor.DriverCommon.Interfaces.Vision.Windows.SafeHandles;
 using CaptureParameters;
 
 /// <summary>

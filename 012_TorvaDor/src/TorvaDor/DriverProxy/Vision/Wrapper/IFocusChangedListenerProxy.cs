@@ -8,7 +8,6 @@
 
 using Brimeto.Contracts;
 using TorvaDor.DriverProxy.Common;
-using TorvaDor.DriverProxy.Common.Windows;
 using TorvaDor.DriverProxy.Vision;
 using TorvaDor.Interfaces.Vision;
 
@@ -16,7 +15,6 @@ using TorvaDor.Interfaces.Vision;
 namespace TorvaDor.DriverProxy.Vision.Wrapper {
 using System;
 using System.Runtime.InteropServices;
-using TorvaDor.DriverCommon.Interfaces.Vision.Windows.SafeHandles;
 using CaptureParameters;
 
 /// <summary>

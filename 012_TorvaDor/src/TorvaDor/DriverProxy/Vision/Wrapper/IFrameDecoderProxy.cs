@@ -79,5 +79,46 @@ public class IFrameDecoderProxy : System.IDisposable {
     }
   }
 
+  /// <summary>
+  /// Both arrays are pinned for the native call, which reads the encoded frame from the first and
+  /// writes the decoded bitmap into the second.
+  /// </summary>
+  public virtual uint DecodeFrame(byte[] inputBuffer, byte[] outputBuffer) {
+    GCHandle input = GCHandle.Alloc(inputBuffer, GCHandleType.Pinned);
+    GCHandle output = GCHandle.Alloc(outputBuffer, GCHandleType.Pinned);
+    uint ret;
+    try {
+      ret = global::CaptureParameters.VisionNativeMethods.CSharp_IFrameDecoderProxy_DecodeFrame__SWIG_0(swigCPtr,
+        new global::CaptureParameters.VisionNativeMethods.DataBuffer(input.AddrOfPinnedObject(), (uint)inputBuffer.Length),
+        new global::CaptureParameters.VisionNativeMethods.DataBuffer(output.AddrOfPinnedObject(), (uint)outputBuffer.Length));
+    } finally {
+      input.Free();
+      output.Free();
+    }
+    if (global::CaptureParameters.VisionNativeMethods.PendingExceptionHolder.HasPendingException) {
+      throw global::CaptureParameters.VisionNativeMethods.PendingExceptionHolder.TakePendingException();
+    }
+    return ret;
+  }
+
+  public virtual uint DecodeFrame(byte[] inputBuffer, byte[] outputBuffer, out int decodeStatus) {
+    GCHandle input = GCHandle.Alloc(inputBuffer, GCHandleType.Pinned);
+    GCHandle output = GCHandle.Alloc(outputBuffer, GCHandleType.Pinned);
+    uint ret;
+    try {
+      ret = global::CaptureParameters.VisionNativeMethods.CSharp_IFrameDecoderProxy_DecodeFrame__SWIG_1(swigCPtr,
+        new global::CaptureParameters.VisionNativeMethods.DataBuffer(input.AddrOfPinnedObject(), (uint)inputBuffer.Length),
+        new global::CaptureParameters.VisionNativeMethods.DataBuffer(output.AddrOfPinnedObject(), (uint)outputBuffer.Length),
+        out decodeStatus);
+    } finally {
+      input.Free();
+      output.Free();
+    }
+    if (global::CaptureParameters.VisionNativeMethods.PendingExceptionHolder.HasPendingException) {
+      throw global::CaptureParameters.VisionNativeMethods.PendingExceptionHolder.TakePendingException();
+    }
+    return ret;
+  }
+
 }
 }

@@ -62,6 +62,21 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper {
       if (VisionNativeMethods.PendingExceptionHolder.HasPendingException) throw VisionNativeMethods.PendingExceptionHolder.TakePendingException();
       return ret;
     }
+    /// <summary>
+    /// The array is pinned while the native side copies the image stream into it; the result is
+    /// the number of bytes copied.
+    /// </summary>
+    public virtual int getStream(byte[] buffer) {
+      GCHandle pinned = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+      int ret;
+      try {
+        ret = VisionNativeMethods.CSharp_IImageCaptureProxy_getStream(swigCPtr, new VisionNativeMethods.DataBuffer(pinned.AddrOfPinnedObject(), (uint)buffer.Length));
+      } finally {
+        pinned.Free();
+      }
+      if (VisionNativeMethods.PendingExceptionHolder.HasPendingException) throw VisionNativeMethods.PendingExceptionHolder.TakePendingException();
+      return ret;
+    }
     public virtual uint getWidth() {
       uint ret = VisionNativeMethods.CSharp_IImageCaptureProxy_getWidth(swigCPtr);
       if (VisionNativeMethods.PendingExceptionHolder.HasPendingException) throw VisionNativeMethods.PendingExceptionHolder.TakePendingException();

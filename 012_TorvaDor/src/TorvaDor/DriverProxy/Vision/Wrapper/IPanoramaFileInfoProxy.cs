@@ -79,6 +79,22 @@ public class IPanoramaFileInfoProxy : IFileInfoProxy {
     return ret;
   }
 
+  /// <summary>
+  /// The array is pinned while the native side copies the thumbnail into it; the result is the
+  /// number of bytes copied.
+  /// </summary>
+  public virtual int GetThumbnail(byte[] buffer, int id) {
+    GCHandle pinned = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+    int ret;
+    try {
+      ret = VisionNativeMethods.CSharp_IPanoramaFileInfoProxy_GetThumbnail(swigCPtr, new VisionNativeMethods.DataBuffer(pinned.AddrOfPinnedObject(), (uint)buffer.Length), id);
+    } finally {
+      pinned.Free();
+    }
+    if (VisionNativeMethods.PendingExceptionHolder.HasPendingException) throw VisionNativeMethods.PendingExceptionHolder.TakePendingException();
+    return ret;
+  }
+
   public virtual ICaptureParameterVector GetPanoramaParameter() {
     // The caller owns the returned vector and should dispose it to free its native memory.
     ICaptureParameterVector ret = new ICaptureParameterVector(VisionNativeMethods.CSharp_IPanoramaFileInfoProxy_GetPanoramaParameter(swigCPtr), true);

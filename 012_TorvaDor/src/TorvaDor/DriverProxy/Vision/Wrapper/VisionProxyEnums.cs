@@ -42,6 +42,23 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper
         CPT_BrightnessReferenceWindow = 14,
         CPT_PanoramaResolution = 15,
         CPT_PanoramaExposureMode = 16,
+        // Spellings used by PanoramaFileInfo.
+        WHITE_BALANCE_TYPE = CPT_WhiteBalance,
+        BRIGHTNESS_TYPE = CPT_Brightness,
+        SHARPNESS_TYPE = CPT_Sharpness,
+        DIGITAL_ZOOM_TYPE = CPT_VideoDigitalZoom,
+        OPTICAL_ZOOM_TYPE = CPT_OpticalZoom,
+        IMAGE_FORMAT_TYPE = CPT_ImageFormat,
+        FRAME_TYPE = CPT_Frame,
+        IMAGE_RESOLUTION_TYPE = CPT_ImageResolution,
+        VIDEO_RESOLUTION_TYPE = CPT_VideoResolution,
+        FRAME_RATE_TYPE = CPT_FrameRateMaximum,
+        VIDEO_QUALITY_TYPE = CPT_VideoQuality,
+        PANORAMA_OVERLAP_TYPE = CPT_PanoramaOverlap,
+        DYNAMIC_RANGE_TYPE = CPT_DynamicRange,
+        BRIGHTNESS_REFERENCE_WINDOW_TYPE = CPT_BrightnessReferenceWindow,
+        PANORAMA_TYPE = CPT_PanoramaResolution,
+        PANORAMA_EXPOSURE_MODE_TYPE = CPT_PanoramaExposureMode,
     }
 
     /// <summary>

@@ -92,6 +92,13 @@ public class IDisplayElementBitmapProxy : IDisplayElementProxy {
       throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 
+  public virtual void setStream(byte[] stream) {
+    int length = stream == null ? 0 : stream.Length;
+    NativeBindings.CSharp_IDisplayElementBitmapProxy_setStream(swigCPtr, stream, length);
+    if (NativeBindings.PendingExceptionState.HasPendingException)
+      throw NativeBindings.PendingExceptionState.TakePendingException();
+  }
+
 }
 
 }

@@ -89,6 +89,10 @@ public class IDisplayElementProxy : IDisposable {
     return ret;
   }
 
+  public IDisplayElementTextProxy getDisplayElementText() { return getDisplayElementText(this); }
+
+  public IDisplayElementBitmapProxy getDisplayElementBitmap() { return getDisplayElementBitmap(this); }
+
 }
 
 }

@@ -57,7 +57,7 @@ public class SearchObservationsEventProxy : global::System.IDisposable {
   /// A null observation is passed as a zero pointer; any native failure is rethrown after
   /// construction.
   /// </summary>
-  public SearchObservationsEventProxy(TSObservationContainerProxy observation) : this(global::CalibrationBridge.NativeBindings.CSharp_new_SearchObservationsEventProxy(TSObservationContainerProxy.GetCPtr(observation)), true) {
+  public SearchObservationsEventProxy(TSObservationContainerProxy observation) : this(global::CalibrationBridge.NativeBindings.CSharp_new_SearchObservationsEventProxy(TSObservationContainerProxy.getCPtr(observation)), true) {
     if(global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 

@@ -24,7 +24,7 @@ namespace TorvaDor.DriverProxy.Gnss.Bridge
         {
             // Every request, cached or not, fails while the receiver is not connected, so callers
             // must check the state or handle NotConnectedException.
-            if(ConnectionState != ConnectionState.DEVICE_CONNECTED)
+            if(ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -162,11 +162,11 @@ namespace TorvaDor.DriverProxy.Gnss.Bridge
                 return (T)(object)ssiNmeaOutput;
             }
 
-            else if (typeof(T) == typeof(Interfaces.Gnss.ISsiOptionCode))
+            else if (typeof(T) == typeof(Interfaces.OptionCode.ISsiOptionCode))
             {
                 var ssiOptioncode =
-                    new OptionCodeInterface(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SsiOptioncode));
-                _interfaceDictionary.Add(typeof(Interfaces.Gnss.ISsiOptionCode), ssiOptioncode);
+                    new TorvaDor.DriverProxy.Common.Bridge.Features.OptionCode.SsiOptionCode(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SsiOptioncode));
+                _interfaceDictionary.Add(typeof(Interfaces.OptionCode.ISsiOptionCode), ssiOptioncode);
 
                 return (T)(object)ssiOptioncode;
             }

@@ -75,6 +75,24 @@ public class IExtendedDilutionOfPrecisionObservationProxy : IDilutionOfPrecision
     return ret;
   }
 
+  public virtual double getHDOP() {
+    double ret = NativeBridge.IExtendedDilutionOfPrecisionObservationProxy_getHDOP(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
+  public virtual double getVDOP() {
+    double ret = NativeBridge.IExtendedDilutionOfPrecisionObservationProxy_getVDOP(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
+  public virtual double getPDOP() {
+    double ret = NativeBridge.IExtendedDilutionOfPrecisionObservationProxy_getPDOP(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
 }
 
 }

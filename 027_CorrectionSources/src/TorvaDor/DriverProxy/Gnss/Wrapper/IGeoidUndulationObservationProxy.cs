@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using CorrectionSources;
-using TorvaDor.DriverProxy.Core.Wrapper;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
 
 namespace TorvaDor.DriverProxy.Gnss.Wrapper {

@@ -55,6 +55,13 @@ public class IGroundCoordinateObservationProxy : ICoordinateObservationProxy {
     return (int)this.swigCPtr.Handle.ToInt64();
   }
 
+  public virtual CoordinatesProxy getCoordinates() {
+    IntPtr cPtr = NativeBridge.IGroundCoordinateObservationProxy_getCoordinates(swigCPtr);
+    CoordinatesProxy ret = (cPtr == IntPtr.Zero) ? null : new CoordinatesProxy(cPtr, true);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
 }
 
 }

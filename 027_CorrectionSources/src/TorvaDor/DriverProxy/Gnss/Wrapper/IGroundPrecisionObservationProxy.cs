@@ -54,6 +54,18 @@ public class IGroundPrecisionObservationProxy : IPrecisionObservationProxy {
     return (int)this.swigCPtr.Handle.ToInt64();
   }
 
+  public virtual double getHorizontalPrecision() {
+    double ret = NativeBridge.IGroundPrecisionObservationProxy_getHorizontalPrecision(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
+  public virtual double getVerticalPrecision() {
+    double ret = NativeBridge.IGroundPrecisionObservationProxy_getVerticalPrecision(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
 }
 
 }

@@ -113,6 +113,33 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
     }
   }
 
+  private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
+    System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+    System.Reflection.MethodInfo methodInfo = null;
+    for (int i = 0; i < methods.Length; i++) {
+      if (methods[i].Name == methodName) {
+        System.Reflection.ParameterInfo[] parameters = methods[i].GetParameters();
+        if (parameters != null && parameters.Length == methodTypes.Length) {
+          bool parametersEqual = true;
+          for (int j = 0; j < parameters.Length; j++) {
+            if (parameters[j].ParameterType != methodTypes[j]) {
+              parametersEqual = false;
+              break;
+            }
+          }
+          if (parametersEqual) {
+            methodInfo = methods[i];
+            break;
+          }
+        }
+      }
+    }
+    if (methodInfo != null && typeof(IInertialNavigationImuDataListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+      return true;
+    else
+      return false;
+  }
+
 }
 
 }

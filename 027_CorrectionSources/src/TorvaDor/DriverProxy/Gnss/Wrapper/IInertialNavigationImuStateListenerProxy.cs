@@ -3,13 +3,7 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
     using System;
     using System.Collections.Generic;
 
-    using TorvaDor.Core.Portable.Wrapper;
-    using TorvaDor.DriverCommon.Core.Wrapper;
-    using TorvaDor.DriverCommon.Interfaces.Gnss.Wrapper;
-    using TorvaDor.DriverCommon.Interfaces.Inertial.Wrapper;
     using TorvaDor.DriverProxy.Common.Wrapper;
-    using TorvaDor.Interfaces.Gnss.Portable.Wrapper;
-    using TorvaDor.Interfaces.Portable.Wrapper;
     using CorrectionSources;
 
     public partial class IInertialNavigationImuStateListenerProxy : System.IDisposable
@@ -144,6 +138,24 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                 gchandle = EventRegisteredDictionary[intPtr];
                 ((IInertialNavigationImuStateListenerProxy)gchandle.Target).onImuStateUpdate(new InertialNavigationImuStateUpdateProxy(imuStateUpdate, false));
             }
+        }
+
+        private bool IsEventHandlerImuStateUpdateRegistered(string methodName, Type[] methodTypes)
+        {
+            foreach (System.Reflection.MethodInfo methodInfo in GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (methodInfo.Name != methodName)
+                    continue;
+                System.Reflection.ParameterInfo[] parameters = methodInfo.GetParameters();
+                if (parameters.Length != methodTypes.Length)
+                    continue;
+                bool parametersMatch = true;
+                for (int i = 0; i < parameters.Length && parametersMatch; i++)
+                    parametersMatch = parameters[i].ParameterType == methodTypes[i];
+                if (parametersMatch)
+                    return typeof(IInertialNavigationImuStateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+            }
+            return false;
         }
 
 		private static Type[] Types_ImuStateUpdate = new Type[] { typeof(InertialNavigationImuStateUpdateProxy) };

@@ -1,6 +1,5 @@
 namespace TorvaDor.DriverProxy.Gnss.Wrapper
 {
-    using TorvaDor.DriverCommon.Core.Wrapper;
     using TorvaDor.DriverProxy.Common.Wrapper;
     using CorrectionSources;
 

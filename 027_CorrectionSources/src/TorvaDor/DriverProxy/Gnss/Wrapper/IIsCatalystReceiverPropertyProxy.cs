@@ -1,6 +1,5 @@
 namespace TorvaDor.DriverProxy.Gnss.Wrapper
 {
-    using TorvaDor.DriverCommon.Interfaces.Wrapper;
     using TorvaDor.DriverProxy.Common.Wrapper;
     using CorrectionSources;
 

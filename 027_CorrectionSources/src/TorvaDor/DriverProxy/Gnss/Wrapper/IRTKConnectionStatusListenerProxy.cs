@@ -118,6 +118,34 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
   private static Type[] swigMethodTypes0 = new Type[] { typeof(RTKConnectionStatusUpdateProxy) };
 
   private static System.Collections.Generic.Dictionary<IntPtr, GCHandle> swigHandles0 = new System.Collections.Generic.Dictionary<IntPtr, GCHandle>();
+
+  private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
+    System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+    System.Reflection.MethodInfo methodInfo = null;
+    for (int i = 0; i < methods.Length; i++) {
+      if (methods[i].Name == methodName) {
+        System.Reflection.ParameterInfo[] parameters = methods[i].GetParameters();
+        if (parameters != null && parameters.Length == methodTypes.Length) {
+          bool parametersEqual = true;
+          for (int j = 0; j < parameters.Length; j++) {
+            if (parameters[j].ParameterType != methodTypes[j]) {
+              parametersEqual = false;
+              break;
+            }
+          }
+          if (parametersEqual) {
+            methodInfo = methods[i];
+            break;
+          }
+        }
+      }
+    }
+    if (methodInfo != null && typeof(IRTKConnectionStatusListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+      return true;
+    else
+      return false;
+  }
+
 }
 
 }

@@ -5,6 +5,9 @@ namespace TorvaDor.Interfaces.Gnss.NMEAOutput
     /// </summary>
     public class NmeaDevicePort
     {
+        public static readonly NmeaDevicePort<INmeaSerialOutputSettings> Serial = new NmeaDevicePort<INmeaSerialOutputSettings>("Serial");
+        public static readonly NmeaDevicePort<INmeaBluetoothOutputSettings> Bluetooth = new NmeaDevicePort<INmeaBluetoothOutputSettings>("Bluetooth");
+
         private readonly string _name;
 
         protected NmeaDevicePort(string name)

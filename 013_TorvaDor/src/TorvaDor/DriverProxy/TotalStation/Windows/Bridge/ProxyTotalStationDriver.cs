@@ -1,7 +1,8 @@
-using TorvaDor.DriverProxy.Common.Windows.Bridge;
+using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.TotalStation;
 using System;
+using ProxyTotalStation = CalibrationBridge.InterfaceCachingSensor;
 
 namespace TorvaDor.DriverProxy.TotalStation.Windows.Bridge
 {

@@ -1,8 +1,8 @@
 using TorvaDor.Connection;
 using TorvaDor.DriverProxy.Gnss.Bridge;
 using TorvaDor.DriverProxy.Gnss.Wrapper;
-using TorvaDor.DriverProxy.Common.Windows.Bridge;
-using TorvaDor.DriverProxy.Common.Windows.Driver;
+using TorvaDor.DriverProxy.Common.Bridge;
+using TorvaDor.DriverCommon.Core;
 
 namespace TorvaDor.DriverProxy.Gnss.Windows.Bridge
 {
@@ -30,5 +30,7 @@ namespace TorvaDor.DriverProxy.Gnss.Windows.Bridge
             // class.
             return new ProxyGnssSensor(_driverProxy);
         }
+
+        public virtual ITransformationFactory TransformationFactory => null;
     }
 }

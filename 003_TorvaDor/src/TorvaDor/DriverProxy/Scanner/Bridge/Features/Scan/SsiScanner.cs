@@ -11,6 +11,7 @@ using TorvaDor.Interfaces.Files;
 using TorvaDor.Interfaces.Scanner;
 using TorvaDor.Interfaces.Scanner.Points;
 using TorvaDor.Interfaces.Utilities.Point;
+using FileInfo = TorvaDor.DriverProxy.Common.Bridge.Features.InstrumentFiles.FileInfo;
 
 
 namespace TorvaDor.DriverProxy.Scanner.Bridge.Features.Scan

@@ -7,6 +7,8 @@ using TorvaDor.DriverProxy.Common.Wrapper;
 
 namespace TorvaDor.DriverProxy.Common.Bridge.Features.InstrumentFiles
 {
+    using Connection = TorvaDor.Connection;
+
     /// <summary>
     /// Adapts the managed instrument file interface to the driver proxy. Every operation that
     /// reaches the instrument first checks that the sensor is connected and throws
@@ -203,7 +205,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.InstrumentFiles
             }
 
             FolderInfo folderinfo = (FolderInfo)folderInfo;
-            _interface.StepInto(folderinfo.Proxy);
+            _interface.StepInto(folderinfo.FolderProxy);
         }
 
         public override void StepBack()

@@ -24,7 +24,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.OptionCode
 
 			// The connection must be online at construction, otherwise no option code proxy is
 			// created.
-			if (m_ProxySensor.ConnectionState == Ssi.Connection.ConnectionState.Online)
+			if (m_ProxySensor.ConnectionState == TorvaDor.Connection.ConnectionState.Online)
 			{
 				// Validate connection online state, throw exception if not.
 			}
@@ -40,7 +40,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.OptionCode
 		{
 			// The online state is checked again on each install, since the sensor may have
 			// disconnected after construction.
-			if (m_ProxySensor.ConnectionState == Ssi.Connection.ConnectionState.Online)
+			if (m_ProxySensor.ConnectionState == TorvaDor.Connection.ConnectionState.Online)
 			{
 				// Validate connection online state, throw exception if not.
 			}

@@ -7,6 +7,8 @@ using TorvaDor.Interfaces.SensorProperties;
 
 namespace TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties
 {
+    using Connection = TorvaDor.Connection;
+
     /// <summary>
     /// Takes a one-time snapshot of the instrument's properties at construction; values are not
     /// re-read later, so a rename through SsiSensorName is not reflected here.

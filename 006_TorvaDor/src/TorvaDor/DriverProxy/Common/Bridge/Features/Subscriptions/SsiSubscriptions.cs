@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using TorvaDor;
 using TorvaDor.Connection;
-using TorvaDor.Capabilities;
 
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverProxy.Common.Wrapper;

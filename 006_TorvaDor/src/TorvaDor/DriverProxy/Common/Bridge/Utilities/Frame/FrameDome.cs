@@ -27,7 +27,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     {
       // The typed proxy views are fetched again on each access and never cached, so every call
       // reflects the driver's current state.
-      get { return FrameDomeProxy.getFrameDome(this.ProxyObject); }
+      get { return IFrameProxy.getFrameDome(this.ProxyObject); }
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameVerticalLimitsProxy m_frameVLimits_proxy
     {
-      get { return FrameVerticalLimitsProxy.getFrameVerticalLimits(this.ProxyObject); }
+      get { return IFrameProxy.getFrameVerticalLimits(this.ProxyObject); }
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameBoundsProxy m_frameBounds
     {
-      get { return FrameBoundsProxy.getFrameBounds(this.ProxyObject); }
+      get { return IFrameProxy.getFrameBounds(this.ProxyObject); }
     }
 
     /// <summary>

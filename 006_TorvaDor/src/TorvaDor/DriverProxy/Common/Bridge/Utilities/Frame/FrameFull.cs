@@ -24,7 +24,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     private IFrameFullProxy proxy_obj_derived_type
     {
       // The derived full-frame view is fetched on demand and is not used by any member shown.
-      get { return FrameFullProxy.getFrameFull(this.ProxyObject); }
+      get { return IFrameProxy.getFrameFull(this.ProxyObject); }
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameVerticalLimitsProxy m_frameVLimits_proxy
     {
-      get { return FrameVerticalLimitsProxy.getFrameVerticalLimits(this.ProxyObject); }
+      get { return IFrameProxy.getFrameVerticalLimits(this.ProxyObject); }
     }
 
     /// <summary>
@@ -40,7 +40,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameBoundsProxy m_frameBounds
     {
-      get { return FrameBoundsProxy.getFrameBounds(this.ProxyObject); }
+      get { return IFrameProxy.getFrameBounds(this.ProxyObject); }
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFramePlanarProxy proxy_obj_derived_type
     {
-      get { return FramePlanarProxy.getFramePlanar(this.ProxyObject); }
+      get { return IFrameProxy.getFramePlanar(this.ProxyObject); }
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     {
       // A planar frame keeps its vertices in the polygonal view of the same proxy, so both the
       // getter and the setter go through that view.
-      get { return FramePolygonalProxy.getFramePolygonal(this.ProxyObject); }
+      get { return IFrameProxy.getFramePolygonal(this.ProxyObject); }
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameVerticalLimitsProxy m_frameVLimits_proxy
     {
-      get { return FrameVerticalLimitsProxy.getFrameVerticalLimits(this.ProxyObject); }
+      get { return IFrameProxy.getFrameVerticalLimits(this.ProxyObject); }
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameBoundsProxy m_frameBounds
     {
-      get { return FrameBoundsProxy.getFrameBounds(this.ProxyObject); }
+      get { return IFrameProxy.getFrameBounds(this.ProxyObject); }
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     {
       // The corner getters and the setter always read and write this rectangular view of the one
       // shared proxy.
-      get { return FrameRectangularProxy.getFrameRectangular(this.ProxyObject); }
+      get { return IFrameProxy.getFrameRectangular(this.ProxyObject); }
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameVerticalLimitsProxy m_frameVLimits_proxy
     {
-      get { return FrameVerticalLimitsProxy.getFrameVerticalLimits(this.ProxyObject); }
+      get { return IFrameProxy.getFrameVerticalLimits(this.ProxyObject); }
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     private IFrameBoundsProxy m_frameBounds
     {
-      get { return FrameBoundsProxy.getFrameBounds(this.ProxyObject); }
+      get { return IFrameProxy.getFrameBounds(this.ProxyObject); }
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using TorvaDor.DriverProxy.Common.Bridge.Utilities.Types;
 using TorvaDor.Interfaces.Utilities.Frame;
 using TorvaDor.Interfaces.Utilities.Types;
 using TorvaDor.DriverProxy.Common.Wrapper;

@@ -1,5 +1,4 @@
 using TorvaDor.DriverCommon;
-using Brimeto.ContractsProxy.Bridge;
 using System.IO;
 using TorvaDor.DriverProxy.Common;
 using TorvaDor.DriverProxy.Common.Bridge;

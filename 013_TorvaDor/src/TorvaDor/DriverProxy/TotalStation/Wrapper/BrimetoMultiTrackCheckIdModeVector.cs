@@ -1,0 +1,115 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
+public class BrimetoMultiTrackCheckIdModeVector : IEnumerable<BrimetoMultiTrackCheckIdModeProxy>, IEnumerable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal BrimetoMultiTrackCheckIdModeVector(IntPtr cPtr, bool cMemoryOwn) {
+    this.swigCMemOwn = cMemoryOwn;
+    this.swigCPtr = new HandleRef(this, cPtr);
+  }
+  internal static HandleRef GetHandle(BrimetoMultiTrackCheckIdModeVector obj) {
+    return (obj == (BrimetoMultiTrackCheckIdModeVector) null ? new HandleRef((object) null, IntPtr.Zero) : obj.swigCPtr);
+  }
+
+  ~BrimetoMultiTrackCheckIdModeVector() {
+    this.Dispose();
+  }
+  public virtual void Dispose() {
+    lock (this) {
+      if (this.swigCPtr.Handle != IntPtr.Zero && this.swigCMemOwn) {
+        this.swigCMemOwn = false;
+        global::CalibrationBridge.NativeBindings.delete_BrimetoMultiTrackCheckIdModeVector(this.swigCPtr);
+      }
+      this.swigCPtr = new HandleRef((object) null, IntPtr.Zero);
+      GC.SuppressFinalize((object) this);
+    }
+  }
+
+  public BrimetoMultiTrackCheckIdModeProxy this[int index] => this.getitem(index);
+
+  public int Count => (int) this.size();
+
+  System.Collections.Generic.IEnumerator<BrimetoMultiTrackCheckIdModeProxy> IEnumerable<BrimetoMultiTrackCheckIdModeProxy>.GetEnumerator() {
+    return (IEnumerator<BrimetoMultiTrackCheckIdModeProxy>) new BrimetoMultiTrackCheckIdModeVector.BrimetoMultiTrackCheckIdModeVectorEnumerator(this);
+  }
+
+  IEnumerator IEnumerable.GetEnumerator() {
+    return (IEnumerator) new BrimetoMultiTrackCheckIdModeVector.BrimetoMultiTrackCheckIdModeVectorEnumerator(this);
+  }
+
+  public BrimetoMultiTrackCheckIdModeVector.BrimetoMultiTrackCheckIdModeVectorEnumerator GetEnumerator() {
+    return new BrimetoMultiTrackCheckIdModeVector.BrimetoMultiTrackCheckIdModeVectorEnumerator(this);
+  }
+
+  public uint size() {
+    uint num = global::CalibrationBridge.NativeBindings.BrimetoMultiTrackCheckIdModeVector_size(this.swigCPtr);
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
+      throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    return num;
+  }
+
+  public BrimetoMultiTrackCheckIdModeProxy getitem(int index) {
+    int num = global::CalibrationBridge.NativeBindings.BrimetoMultiTrackCheckIdModeVector_getitem(this.swigCPtr, index);
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
+      throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    // The native call yields a plain int, which the cast converts without checking its range.
+    return (BrimetoMultiTrackCheckIdModeProxy) num;
+  }
+
+  public BrimetoMultiTrackCheckIdModeVector() : this(global::CalibrationBridge.NativeBindings.new_BrimetoMultiTrackCheckIdModeVector(), true) {
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
+      throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+  }
+  public sealed class BrimetoMultiTrackCheckIdModeVectorEnumerator : System.Collections.Generic.IEnumerator<BrimetoMultiTrackCheckIdModeProxy>, IDisposable, IEnumerator {
+    private BrimetoMultiTrackCheckIdModeVector collectionRef;
+    private int currentIndex;
+    private object currentObject;
+
+    public BrimetoMultiTrackCheckIdModeVectorEnumerator(BrimetoMultiTrackCheckIdModeVector collection) {
+      this.collectionRef = collection;
+      this.currentIndex = -1;
+      this.currentObject = (object) null;
+    }
+
+    public BrimetoMultiTrackCheckIdModeProxy Current {
+      get {
+        if (this.currentIndex == -1)
+          throw new InvalidOperationException("Enumeration not started.");
+        // Once MoveNext has returned false the index remains on the last element, so Current still
+        // returns it here. On an empty list the index stays -1 and the first check throws.
+        if (this.currentIndex > this.collectionRef.Count - 1)
+          throw new InvalidOperationException("Enumeration finished.");
+        return (BrimetoMultiTrackCheckIdModeProxy) this.currentObject;
+      }
+    }
+
+    object IEnumerator.Current => (object) this.Current;
+
+    public bool MoveNext() {
+      int count = this.collectionRef.Count;
+      int num = this.currentIndex + 1 < count ? 1 : 0;
+      if (num != 0) {
+        ++this.currentIndex;
+        this.currentObject = (object) this.collectionRef[this.currentIndex];
+      }
+      return num != 0;
+    }
+
+    public void Reset() {
+      this.currentIndex = -1;
+      this.currentObject = (object) null;
+    }
+
+    public void Dispose() {
+      this.currentIndex = -1;
+      this.currentObject = (object) null;
+    }
+  }
+}
+
+}

@@ -1,0 +1,51 @@
+namespace TorvaDor.DriverProxy.Gnss.Wrapper {
+
+using System;
+using System.Runtime.InteropServices;
+using CorrectionSources;
+using TorvaDor.DriverProxy.Common.Wrapper;
+
+public class ILogPointNameParameterProxy : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal ILogPointNameParameterProxy(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(ILogPointNameParameterProxy obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~ILogPointNameParameterProxy() {
+    Dispose();
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if(swigCMemOwn) {
+          swigCMemOwn = false;
+          NativeBridge.delete_ILogPointNameParameterProxy(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public virtual void setName(string value) {
+    NativeBridge.ILogPointNameParameterProxy_setName(swigCPtr, value);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+  }
+
+  public virtual string getName() {
+    string ret = NativeBridge.ILogPointNameParameterProxy_getName(swigCPtr);
+    if (NativeBridge.PendingException.HasPendingException) throw NativeBridge.PendingException.TakePendingException();
+    return ret;
+  }
+
+}
+
+}

@@ -1,0 +1,8 @@
+namespace TorvaDor.DriverProxy.Gnss.Wrapper
+{
+    public enum LogActivityStateProxy
+    {
+        LogActivityState_Active,
+        LogActivityState_Inactive
+    }
+}

@@ -1,0 +1,6 @@
+namespace TorvaDor.DriverProxy.Gnss.Wrapper
+{
+    public enum TiltSensorCalibrationStateProxy
+    {
+    }
+}

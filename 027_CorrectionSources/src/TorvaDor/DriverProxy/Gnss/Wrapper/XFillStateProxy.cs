@@ -1,0 +1,7 @@
+namespace TorvaDor.DriverProxy.Gnss.Wrapper
+{
+    public enum XFillStateProxy
+    {
+
+    }
+}

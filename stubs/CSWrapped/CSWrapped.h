@@ -1,0 +1,182 @@
+/*
+ * Stand-in for the maker's native libraries TorvaDor.CSWrapped.Common.dll and
+ * TorvaDor.CSWrapped.TotalStation.dll (and the S-Series instrument behind them), which can't be had
+ * here. This header holds what both stand-in libraries share: the layout of the opaque objects that
+ * cross from one library to the other (a sensor and its interfaces, angle pairs) and the values of
+ * the SWIG enums, in the declaration order of the managed *Proxy enums.
+ */
+#ifndef CSWRAPPED_H
+#define CSWRAPPED_H
+
+#include <stdlib.h>
+#include <string.h>
+
+/* ConnectionTypeProxy, ConnectionParameterTypeProxy, ConnectionStateProxy */
+#define CT_TCPIP 0
+#define CPT_TCPIPSETTINGS 0
+#define CS_DISCONNECTED 0
+#define CS_CONNECTED 2
+
+/*
+ * SsiInterfaceTypeProxy: the interfaces the stand-in instrument offers. It lists Measurement; the
+ * measurement feature itself is fetched as PostponedMeasurements (or Measurement).
+ */
+#define IT_SERVO 16
+#define IT_IDLEANGLES 23
+#define IT_POSTPONEDMEASUREMENTS 25
+#define IT_MEASUREMENT 49
+#define INTERFACE_TYPE_COUNT 128
+
+/* StreamingStateProxy */
+#define SS_NOTSTREAMING 0
+#define SS_STREAMING 1
+
+/* MeasurementTypeProxy, MeasurementParameterTypeProxy, MeasurementStateProxy */
+#define MT_ANGLES 0
+#define MT_ANGLESANDDISTANCE 1
+#define MPT_DISTANCEPRECISION 0
+#define MPT_MODE 1
+#define MPT_EDMTIMEOUT 2
+#define MPT_ANGLES 4
+#define MPT_DISTANCE 5
+#define MS_NOTMEASURING 1
+
+/* TSObservationTypeProxy */
+#define OT_ANGLEOBSERVATION 0
+#define OT_DISTANCEOBSERVATION 1
+
+/* TurnToParameterTypeProxy, TurnToFeatureTypeProxy, TurnToStateProxy */
+#define TTPT_ANGLE 0
+#define TTPT_HORIZONTALANGLE 1
+#define TTPT_VERTICALANGLE 2
+#define TTFT_SPEED 0
+#define TTS_TURNING 0
+#define TTS_NOTTURNING 1
+
+typedef void (*ExceptionCallback)(const char *message);
+typedef void (*ExceptionArgumentCallback)(const char *message, const char *paramName);
+typedef char *(*StringCallback)(const char *text);
+
+/* A pair of angles in radians (SphericalAnglesProxy). */
+typedef struct
+{
+    double horizontal;
+    double vertical;
+    int valid;
+} SphericalAngles;
+
+/* A growable list of ints (the SWIG vectors of enum values). */
+typedef struct
+{
+    int count;
+    int capacity;
+    int *items;
+} IntVector;
+
+/* A growable list of pointers that does not own what it points to. */
+typedef struct
+{
+    int count;
+    int capacity;
+    void **items;
+} PointerVector;
+
+typedef struct Sensor Sensor;
+
+/* One interface of a sensor (ISsiInterfaceProxy); the sensor owns it. */
+typedef struct
+{
+    int type;
+    Sensor *sensor;
+} SsiInterface;
+
+/* A connection state listener (IConnectionStateChangedListenerProxy, a SWIG director). */
+typedef struct
+{
+    void (*onConnectionStateChanged)(void *self, int state);
+} ConnectionStateListener;
+
+/*
+ * The instrument: its connection, the licence answer got at connect, the direction its telescope
+ * points to, the slope distance to the target in that direction, its last measurement (type -1:
+ * none yet) and the listeners of its features.
+ */
+struct Sensor
+{
+    struct Driver *driver;
+    int connectionState;
+    int licensed;
+    char *address;
+    int port;
+    SphericalAngles direction;
+    double slopeDistance;
+    int streamingState;
+    int measurementState;
+    int turnToState;
+    int lastMeasurementType;
+    SphericalAngles lastMeasuredAngles;
+    double lastMeasuredSlopeDistance;
+    PointerVector connectionStateListeners;
+    PointerVector idleAnglesListeners;
+    PointerVector measurementStateListeners;
+    PointerVector turnToStateListeners;
+    SsiInterface interfaces[INTERFACE_TYPE_COUNT];
+};
+
+static inline void IntVector_Add(IntVector *vector, int value)
+{
+    if (vector->count == vector->capacity)
+    {
+        vector->capacity = vector->capacity == 0 ? 4 : vector->capacity * 2;
+        vector->items = realloc(vector->items, vector->capacity * sizeof(int));
+    }
+    vector->items[vector->count++] = value;
+}
+
+static inline IntVector *IntVector_New(void)
+{
+    return calloc(1, sizeof(IntVector));
+}
+
+static inline void IntVector_Delete(IntVector *vector)
+{
+    if (vector != NULL)
+    {
+        free(vector->items);
+        free(vector);
+    }
+}
+
+static inline void PointerVector_Add(PointerVector *vector, void *value)
+{
+    if (vector->count == vector->capacity)
+    {
+        vector->capacity = vector->capacity == 0 ? 4 : vector->capacity * 2;
+        vector->items = realloc(vector->items, vector->capacity * sizeof(void *));
+    }
+    vector->items[vector->count++] = value;
+}
+
+static inline void PointerVector_Remove(PointerVector *vector, void *value)
+{
+    for (int i = 0; i < vector->count; i++)
+    {
+        if (vector->items[i] == value)
+        {
+            memmove(&vector->items[i], &vector->items[i + 1], (vector->count - i - 1) * sizeof(void *));
+            vector->count--;
+            return;
+        }
+    }
+}
+
+static inline SphericalAngles *SphericalAngles_New(double horizontal, double vertical)
+{
+    SphericalAngles *angles = malloc(sizeof(SphericalAngles));
+    angles->horizontal = horizontal;
+    angles->vertical = vertical;
+    angles->valid = 1;
+    return angles;
+}
+
+#endif

@@ -1,0 +1,845 @@
+/*
+ * Stand-in for the maker's native TorvaDor.CSWrapped.Common.dll (built as
+ * libTorvaDor.CSWrapped.Common.so), which can't be had here, together with the native S-Series
+ * driver it loads by name. It serves the common part of the S-Series path: the driver manager,
+ * the licence director, the driver and its information, the sensor with its TCP/IP connection,
+ * its interface list and the angle pairs. The sensor is a plain simulated instrument: connecting
+ * with a TCP/IP parameter succeeds (the address and port are the caller's), and its state (the
+ * direction the telescope points to, the distance to the target) lives in the sensor object.
+ * At connect the sensor asks the application licence whether its sensor model is allowed; without
+ * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
+ */
+#include "CSWrapped.h"
+
+/* The driver this library knows how to load, and what it tells about itself. */
+#define SSERIES_LIBRARY "TorvaDor.Driver.CarpoBased.Driver.SSeries"
+#define SSERIES_UNIQUE_ID "C1A86636-BE87-4B8D-A634-422E71548B4B"
+#define SSERIES_DISPLAY_NAME "Brimeto SSeries Proxy Driver"
+#define SSERIES_VERSION "2025.1.28484.68"
+#define SSERIES_COPYRIGHT "Copyright (c) 2024, Brimeto Inc."
+#define SSERIES_LICENSE_NAME "BrimetoSSeries"
+
+/* The instrument at rest: telescope level (vertical angle a quarter turn), target 10 m away. */
+#define REST_HORIZONTAL_ANGLE 0.0
+#define REST_VERTICAL_ANGLE 1.5707963267948966
+#define REST_SLOPE_DISTANCE 10.0
+
+/* The SWIG exception and string callbacks DriverManagerNative registers (its calls here never fail). */
+typedef struct
+{
+    ExceptionCallback exceptions[11];
+    ExceptionArgumentCallback argumentExceptions[3];
+    StringCallback string;
+} SwigCallbacks;
+
+static SwigCallbacks driverManagementCallbacks;
+
+typedef void (*SsiCallback)(void);
+typedef void (*SsiExceptionCallback)(int sourceModuleIdentifier, const char *exceptionClass, const char *message, int errorCode);
+static SsiCallback ssiCallbacks[9];
+static int moduleTypeIdentifier;
+
+/*
+ * Sets an SsiException pending for the managed caller of this module, through the Ssi exception
+ * callback, which hands it to the module registered under this module's identifier.
+ */
+static void RaiseException(const char *message)
+{
+    if (ssiCallbacks[0] != NULL)
+    {
+        ((SsiExceptionCallback)ssiCallbacks[0])(moduleTypeIdentifier, "SsiException", message, 0);
+    }
+}
+
+static char *CopyString(const char *text)
+{
+    return strdup(text != NULL ? text : "");
+}
+
+/* ---- Registration (the static constructors of the managed P/Invoke classes) ---- */
+
+void SWIGRegisterExceptionCallbacks_TorvaDorDriverManagement(ExceptionCallback application, ExceptionCallback arithmetic,
+    ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast,
+    ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference,
+    ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system)
+{
+    ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast,
+        invalidOperation, io, nullReference, outOfMemory, overflow, system };
+    memcpy(driverManagementCallbacks.exceptions, callbacks, sizeof(callbacks));
+}
+
+void SWIGRegisterExceptionArgumentCallbacks_TorvaDorDriverManagement(ExceptionArgumentCallback argument,
+    ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange)
+{
+    driverManagementCallbacks.argumentExceptions[0] = argument;
+    driverManagementCallbacks.argumentExceptions[1] = argumentNull;
+    driverManagementCallbacks.argumentExceptions[2] = argumentOutOfRange;
+}
+
+void SWIGRegisterStringCallback_TorvaDorDriverManagement(StringCallback callback)
+{
+    driverManagementCallbacks.string = callback;
+}
+
+void CSharp_SetModuleTypeIdentifier(int identifier)
+{
+    moduleTypeIdentifier = identifier;
+}
+
+void CSharp_SsiExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[0] = callback; }
+void CSharp_SsiGSMModemExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[1] = callback; }
+void CSharp_SsiGnssQualityRequirementForCalibrationExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[2] = callback; }
+void CSharp_SsiInternetNotConnectedExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[3] = callback; }
+void CSharp_SsiTiltCompensatorCalibrationExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[4] = callback; }
+void CSharp_SsiInvalidCalibrationPositionExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[5] = callback; }
+void CSharp_SsiCalibrationResultExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[6] = callback; }
+void CSharp_SsiInternalStorageExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[7] = callback; }
+void CSharp_SsiScanErrorExceptionRegisterCallback(SsiCallback callback) { ssiCallbacks[8] = callback; }
+
+/* ---- Application licence (a SWIG director: the managed adapter answers) ---- */
+
+typedef struct
+{
+    char *(*getApplicationId)(void *self);
+    char *(*getHostSerialNumber)(void *self);
+    unsigned int (*isSensorDriverAllowed)(void *self, const char *sensorModel);
+    int (*getLicenseType)(void *self);
+    char *(*getEncryptedLicense)(void *self, const char *applicationId);
+    char *(*getBrimetoId)(void *self);
+    void (*addLicenseFileChangedNotificationCallback)(void *self, void *listener);
+    void (*removeLicenseFileChangedNotificationCallback)(void *self, void *listener);
+} License;
+
+void *CSharp_new_IApplicationLicenseProxy(void)
+{
+    return calloc(1, sizeof(License));
+}
+
+void *CSharp_new_IApplicationLicenseV2Proxy(void)
+{
+    return calloc(1, sizeof(License));
+}
+
+void *CSharp_IApplicationLicenseV2Proxy_SWIGUpcast(void *license)
+{
+    return license;
+}
+
+void CSharp_IApplicationLicenseProxy_director_connect(License *license, void *getApplicationId, void *getHostSerialNumber,
+    void *isSensorDriverAllowed, void *getLicenseType)
+{
+    license->getApplicationId = getApplicationId;
+    license->getHostSerialNumber = getHostSerialNumber;
+    license->isSensorDriverAllowed = isSensorDriverAllowed;
+    license->getLicenseType = getLicenseType;
+}
+
+void CSharp_IApplicationLicenseV2Proxy_director_connect(License *license, void *getApplicationId, void *getHostSerialNumber,
+    void *isSensorDriverAllowed, void *getLicenseType, void *getEncryptedLicense, void *getBrimetoId,
+    void *addLicenseFileChangedNotificationCallback, void *removeLicenseFileChangedNotificationCallback)
+{
+    CSharp_IApplicationLicenseProxy_director_connect(license, getApplicationId, getHostSerialNumber, isSensorDriverAllowed, getLicenseType);
+    license->getEncryptedLicense = getEncryptedLicense;
+    license->getBrimetoId = getBrimetoId;
+    license->addLicenseFileChangedNotificationCallback = addLicenseFileChangedNotificationCallback;
+    license->removeLicenseFileChangedNotificationCallback = removeLicenseFileChangedNotificationCallback;
+}
+
+void CSharp_delete_IApplicationLicenseProxy(License *license)
+{
+    free(license);
+}
+
+void CSharp_delete_IApplicationLicenseV2Proxy(License *license)
+{
+    free(license);
+}
+
+/*
+ * The licence methods are pure virtual: only the managed overrides answer them, through the
+ * director callbacks. Calling the base method itself fails, as SWIG's pure virtual call does.
+ */
+static void PureVirtualCalled(void)
+{
+    RaiseException("A pure virtual method of the application licence was called.");
+}
+
+char *CSharp_IApplicationLicenseProxy_getApplicationId(License *license) { PureVirtualCalled(); return NULL; }
+char *CSharp_IApplicationLicenseProxy_getHostSerialNumber(License *license) { PureVirtualCalled(); return NULL; }
+unsigned int CSharp_IApplicationLicenseProxy_isSensorDriverAllowed(License *license, const char *sensorModel) { PureVirtualCalled(); return 0; }
+int CSharp_IApplicationLicenseProxy_getLicenseType(License *license) { PureVirtualCalled(); return 0; }
+char *CSharp_IApplicationLicenseV2Proxy_getEncryptedLicense(License *license, const char *applicationId) { PureVirtualCalled(); return NULL; }
+char *CSharp_IApplicationLicenseV2Proxy_getBrimetoId(License *license) { PureVirtualCalled(); return NULL; }
+
+/* ---- Driver manager, driver and driver information ---- */
+
+typedef struct
+{
+    char *driverLogFilePath;
+} DriverManager;
+
+typedef struct
+{
+    const char *uniqueId;
+    const char *displayName;
+    const char *version;
+    const char *copyright;
+    const char *licenseName;
+} DriverInformation;
+
+struct Driver
+{
+    DriverManager *manager;
+    License *license;
+    char *logFilePath;
+    DriverInformation information;
+};
+
+static DriverManager *driverManagerInstance;
+
+void *CSharp_createDriverManagerInstance(void)
+{
+    DriverManager *manager = calloc(1, sizeof(DriverManager));
+    manager->driverLogFilePath = strdup("");
+    if (driverManagerInstance == NULL)
+    {
+        driverManagerInstance = manager;
+    }
+    return manager;
+}
+
+void *CSharp_getDriverManagerInstance(void)
+{
+    if (driverManagerInstance == NULL)
+    {
+        CSharp_createDriverManagerInstance();
+    }
+    return driverManagerInstance;
+}
+
+char *CSharp_getSsiVersion(void)
+{
+    return strdup(SSERIES_VERSION);
+}
+
+void CSharp_delete_IDriverManagerProxy(DriverManager *manager)
+{
+    if (manager == driverManagerInstance)
+    {
+        driverManagerInstance = NULL;
+    }
+    free(manager->driverLogFilePath);
+    free(manager);
+}
+
+void CSharp_IDriverManagerProxy_setDriverLogFilePath(DriverManager *manager, const char *path)
+{
+    free(manager->driverLogFilePath);
+    manager->driverLogFilePath = CopyString(path);
+}
+
+char *CSharp_IDriverManagerProxy_getDriverLogFilePath(DriverManager *manager)
+{
+    return CopyString(manager->driverLogFilePath);
+}
+
+/* Loads a driver by its library name; the stand-in holds the S-Series driver only. */
+struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, const char *libraryName, License *license)
+{
+    if (libraryName == NULL || strcmp(libraryName, SSERIES_LIBRARY) != 0)
+    {
+        RaiseException("No driver library of that name.");
+        return NULL;
+    }
+    struct Driver *driver = calloc(1, sizeof(struct Driver));
+    driver->manager = manager;
+    driver->license = license;
+    driver->logFilePath = CopyString(manager->driverLogFilePath);
+    driver->information.uniqueId = SSERIES_UNIQUE_ID;
+    driver->information.displayName = SSERIES_DISPLAY_NAME;
+    driver->information.version = SSERIES_VERSION;
+    driver->information.copyright = SSERIES_COPYRIGHT;
+    driver->information.licenseName = SSERIES_LICENSE_NAME;
+    return driver;
+}
+
+void CSharp_IDriverManagerProxy_freeDriver(DriverManager *manager, struct Driver *driver)
+{
+    if (driver != NULL)
+    {
+        free(driver->logFilePath);
+        free(driver);
+    }
+}
+
+/* The manager owns the drivers it loaded; a proxy wrapper around one frees nothing. */
+void CSharp_delete_IDriverProxy(struct Driver *driver)
+{
+}
+
+DriverInformation *CSharp_IDriverProxy_getDriverInformation(struct Driver *driver)
+{
+    return &driver->information;
+}
+
+void *CSharp_IDriverProxy_getApplicationLicense(struct Driver *driver)
+{
+    return driver->license;
+}
+
+void CSharp_IDriverProxy_setApplicationLicense(struct Driver *driver, License *license)
+{
+    driver->license = license;
+}
+
+char *CSharp_IDriverProxy_getLogFilePath(struct Driver *driver)
+{
+    return CopyString(driver->logFilePath);
+}
+
+void CSharp_IDriverProxy_setLogFilePath(struct Driver *driver, const char *path)
+{
+    free(driver->logFilePath);
+    driver->logFilePath = CopyString(path);
+}
+
+/* The driver owns its information. */
+void CSharp_delete_IDriverInformationProxy(DriverInformation *information)
+{
+}
+
+char *CSharp_IDriverInformationProxy_getUniqueId(DriverInformation *information) { return strdup(information->uniqueId); }
+char *CSharp_IDriverInformationProxy_getDisplayName(DriverInformation *information) { return strdup(information->displayName); }
+char *CSharp_IDriverInformationProxy_getVersion(DriverInformation *information) { return strdup(information->version); }
+char *CSharp_IDriverInformationProxy_getCopyright(DriverInformation *information) { return strdup(information->copyright); }
+char *CSharp_IDriverInformationProxy_getLicenseName(DriverInformation *information) { return strdup(information->licenseName); }
+
+/* ---- Sensor ---- */
+
+Sensor *CSharp_IDriverProxy_createSensor(struct Driver *driver)
+{
+    Sensor *sensor = calloc(1, sizeof(Sensor));
+    sensor->driver = driver;
+    sensor->connectionState = CS_DISCONNECTED;
+    sensor->address = strdup("");
+    sensor->direction.horizontal = REST_HORIZONTAL_ANGLE;
+    sensor->direction.vertical = REST_VERTICAL_ANGLE;
+    sensor->direction.valid = 1;
+    sensor->slopeDistance = REST_SLOPE_DISTANCE;
+    sensor->streamingState = SS_NOTSTREAMING;
+    sensor->measurementState = MS_NOTMEASURING;
+    sensor->turnToState = TTS_NOTTURNING;
+    sensor->lastMeasurementType = -1;
+    for (int i = 0; i < INTERFACE_TYPE_COUNT; i++)
+    {
+        sensor->interfaces[i].type = i;
+        sensor->interfaces[i].sensor = sensor;
+    }
+    return sensor;
+}
+
+void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
+{
+    if (sensor != NULL)
+    {
+        free(sensor->address);
+        free(sensor->connectionStateListeners.items);
+        free(sensor->idleAnglesListeners.items);
+        free(sensor->measurementStateListeners.items);
+        free(sensor->turnToStateListeners.items);
+        free(sensor);
+    }
+}
+
+void CSharp_IDriverManagerProxy_freeSensor(DriverManager *manager, struct Driver *driver, Sensor *sensor)
+{
+    CSharp_IDriverProxy_destroySensor(driver, sensor);
+}
+
+/* The driver owns its sensors: destroySensor frees them. */
+void CSharp_delete_ISensorProxy(Sensor *sensor)
+{
+}
+
+void *CSharp_ISensorProxy_SWIGUpcast(Sensor *sensor)
+{
+    return sensor;
+}
+
+void CSharp_delete_ISsiInterfaceProviderProxy(Sensor *sensor)
+{
+}
+
+static void SetConnectionState(Sensor *sensor, int state)
+{
+    if (sensor->connectionState == state)
+    {
+        return;
+    }
+    sensor->connectionState = state;
+    for (int i = 0; i < sensor->connectionStateListeners.count; i++)
+    {
+        ConnectionStateListener *listener = sensor->connectionStateListeners.items[i];
+        if (listener->onConnectionStateChanged != NULL)
+        {
+            listener->onConnectionStateChanged(listener, state);
+        }
+    }
+}
+
+int CSharp_ISensorProxy_getConnectionState(Sensor *sensor)
+{
+    return sensor->connectionState;
+}
+
+IntVector *CSharp_ISensorProxy_listSupportedConnectionTypes(Sensor *sensor)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, CT_TCPIP);
+    return vector;
+}
+
+unsigned int CSharp_ISensorProxy_isConnectionTypeSupported(Sensor *sensor, int connectionType)
+{
+    return connectionType == CT_TCPIP;
+}
+
+IntVector *CSharp_ISensorProxy_listSupportedConnectionParameterTypes(Sensor *sensor, int connectionType)
+{
+    IntVector *vector = IntVector_New();
+    if (connectionType == CT_TCPIP)
+    {
+        IntVector_Add(vector, CPT_TCPIPSETTINGS);
+    }
+    return vector;
+}
+
+unsigned int CSharp_ISensorProxy_isConnectionParameterTypeSupported(Sensor *sensor, int connectionType, int connectionParameterType)
+{
+    return connectionType == CT_TCPIP && connectionParameterType == CPT_TCPIPSETTINGS;
+}
+
+/* The instrument knows no disconnect modes: it just closes the connection. */
+IntVector *CSharp_ISensorProxy_listSupportedDisconnectModes(Sensor *sensor)
+{
+    return IntVector_New();
+}
+
+unsigned int CSharp_ISensorProxy_isSupported(Sensor *sensor, int disconnectMode)
+{
+    return 0;
+}
+
+/* ---- Connection parameters and settings ---- */
+
+typedef struct
+{
+    int type;
+    char *address;
+    int port;
+} ConnectionParameter;
+
+typedef struct
+{
+    int connectionType;
+    PointerVector parameters;
+} ConnectionSettings;
+
+ConnectionParameter *CSharp_ISensorProxy_createConnectionParameter(Sensor *sensor, int connectionParameterType)
+{
+    if (connectionParameterType != CPT_TCPIPSETTINGS)
+    {
+        RaiseException("The connection parameter type is not supported.");
+        return NULL;
+    }
+    ConnectionParameter *parameter = calloc(1, sizeof(ConnectionParameter));
+    parameter->type = connectionParameterType;
+    parameter->address = strdup("");
+    return parameter;
+}
+
+static ConnectionParameter *CopyConnectionParameter(const ConnectionParameter *parameter)
+{
+    ConnectionParameter *copy = malloc(sizeof(ConnectionParameter));
+    copy->type = parameter->type;
+    copy->address = CopyString(parameter->address);
+    copy->port = parameter->port;
+    return copy;
+}
+
+void CSharp_delete_IConnectionParameterProxy(ConnectionParameter *parameter)
+{
+    if (parameter != NULL)
+    {
+        free(parameter->address);
+        free(parameter);
+    }
+}
+
+/* The TCP/IP settings view is the parameter itself. */
+void CSharp_delete_IConnectionParameterTCPIPSettingsProxy(ConnectionParameter *parameter)
+{
+    CSharp_delete_IConnectionParameterProxy(parameter);
+}
+
+int CSharp_IConnectionParameterProxy_getConnectionParameterType(ConnectionParameter *parameter)
+{
+    return parameter->type;
+}
+
+ConnectionParameter *CSharp_IConnectionParameterProxy_getTCPIPSettings(ConnectionParameter *parameter)
+{
+    return parameter != NULL && parameter->type == CPT_TCPIPSETTINGS ? parameter : NULL;
+}
+
+void *CSharp_IConnectionParameterProxy_getSerialSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getExternalSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getBluetoothSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getWifiSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getRadioSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getUSBSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getSerialNumberSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getPukSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getPinSettings(ConnectionParameter *parameter) { return NULL; }
+void *CSharp_IConnectionParameterProxy_getDiagnosticSettings(ConnectionParameter *parameter) { return NULL; }
+
+void *CSharp_IConnectionParameterTCPIPSettingsProxy_SWIGUpcast(ConnectionParameter *parameter)
+{
+    return parameter;
+}
+
+void *CSharp_IConnectionParameterExternalSettingsProxy_SWIGUpcast(ConnectionParameter *parameter)
+{
+    return parameter;
+}
+
+void CSharp_delete_IConnectionParameterExternalSettingsProxy(ConnectionParameter *parameter)
+{
+    CSharp_delete_IConnectionParameterProxy(parameter);
+}
+
+int CSharp_IConnectionParameterTCPIPSettingsProxy_getConnectionParameterType(ConnectionParameter *parameter)
+{
+    return parameter->type;
+}
+
+char *CSharp_IConnectionParameterTCPIPSettingsProxy_getIPV4Address(ConnectionParameter *parameter)
+{
+    return CopyString(parameter->address);
+}
+
+void CSharp_IConnectionParameterTCPIPSettingsProxy_setIPV4Address(ConnectionParameter *parameter, const char *address)
+{
+    free(parameter->address);
+    parameter->address = CopyString(address);
+}
+
+int CSharp_IConnectionParameterTCPIPSettingsProxy_getTCPIPPort(ConnectionParameter *parameter)
+{
+    return parameter->port;
+}
+
+void CSharp_IConnectionParameterTCPIPSettingsProxy_setTCPIPPort(ConnectionParameter *parameter, int port)
+{
+    parameter->port = port;
+}
+
+/* A vector of connection parameters holds pointers; the parameters belong to their creators. */
+PointerVector *CSharp_new_IConnectionParameterVector__SWIG_0(void)
+{
+    return calloc(1, sizeof(PointerVector));
+}
+
+void CSharp_delete_IConnectionParameterVector(PointerVector *vector)
+{
+    if (vector != NULL)
+    {
+        free(vector->items);
+        free(vector);
+    }
+}
+
+void CSharp_IConnectionParameterVector_Add(PointerVector *vector, ConnectionParameter *parameter)
+{
+    PointerVector_Add(vector, parameter);
+}
+
+void CSharp_IConnectionParameterVector_Clear(PointerVector *vector)
+{
+    vector->count = 0;
+}
+
+unsigned int CSharp_IConnectionParameterVector_size(PointerVector *vector)
+{
+    return vector->count;
+}
+
+void *CSharp_IConnectionParameterVector_getitem(PointerVector *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseException("The index is out of range.");
+        return NULL;
+    }
+    return vector->items[index];
+}
+
+void *CSharp_IConnectionParameterVector_getitemcopy(PointerVector *vector, int index)
+{
+    return CSharp_IConnectionParameterVector_getitem(vector, index);
+}
+
+/* Settings keep their own copies of the parameters, as the native settings object does. */
+ConnectionSettings *CSharp_new_ConnectionSettingsProxy__SWIG_0(int connectionType)
+{
+    ConnectionSettings *settings = calloc(1, sizeof(ConnectionSettings));
+    settings->connectionType = connectionType;
+    return settings;
+}
+
+ConnectionSettings *CSharp_new_ConnectionSettingsProxy__SWIG_1(int connectionType, PointerVector *parameters)
+{
+    ConnectionSettings *settings = CSharp_new_ConnectionSettingsProxy__SWIG_0(connectionType);
+    for (int i = 0; parameters != NULL && i < parameters->count; i++)
+    {
+        PointerVector_Add(&settings->parameters, CopyConnectionParameter(parameters->items[i]));
+    }
+    return settings;
+}
+
+void CSharp_delete_ConnectionSettingsProxy(ConnectionSettings *settings)
+{
+    if (settings != NULL)
+    {
+        for (int i = 0; i < settings->parameters.count; i++)
+        {
+            CSharp_delete_IConnectionParameterProxy(settings->parameters.items[i]);
+        }
+        free(settings->parameters.items);
+        free(settings);
+    }
+}
+
+int CSharp_ConnectionSettingsProxy_getConnectionType(ConnectionSettings *settings)
+{
+    return settings->connectionType;
+}
+
+ConnectionParameter *CSharp_ConnectionSettingsProxy_getConnectionParameter(ConnectionSettings *settings, int connectionParameterType)
+{
+    for (int i = 0; i < settings->parameters.count; i++)
+    {
+        ConnectionParameter *parameter = settings->parameters.items[i];
+        if (parameter->type == connectionParameterType)
+        {
+            return parameter;
+        }
+    }
+    return NULL;
+}
+
+unsigned int CSharp_ConnectionSettingsProxy_hasConnectionParameter(ConnectionSettings *settings, int connectionParameterType)
+{
+    return CSharp_ConnectionSettingsProxy_getConnectionParameter(settings, connectionParameterType) != NULL;
+}
+
+/* ---- Connecting ---- */
+
+/* The managed listener objects are SWIG directors: the managed override is called back. */
+ConnectionStateListener *CSharp_new_IConnectionStateChangedListenerProxy(void)
+{
+    return calloc(1, sizeof(ConnectionStateListener));
+}
+
+void CSharp_IConnectionStateChangedListenerProxy_director_connect(ConnectionStateListener *listener, void *onConnectionStateChanged)
+{
+    listener->onConnectionStateChanged = onConnectionStateChanged;
+}
+
+void CSharp_delete_IConnectionStateChangedListenerProxy(ConnectionStateListener *listener)
+{
+    free(listener);
+}
+
+void CSharp_IConnectionStateChangedListenerProxy_onConnectionStateChanged(ConnectionStateListener *listener, int state)
+{
+}
+
+void CSharp_ISensorProxy_addConnectionStateChangedListener(Sensor *sensor, ConnectionStateListener *listener)
+{
+    if (listener != NULL)
+    {
+        PointerVector_Add(&sensor->connectionStateListeners, listener);
+    }
+}
+
+void CSharp_ISensorProxy_removeConnectionStateChangedListener(Sensor *sensor, ConnectionStateListener *listener)
+{
+    PointerVector_Remove(&sensor->connectionStateListeners, listener);
+}
+
+/*
+ * Connects over TCP/IP to the address and port of the settings' TCP/IP parameter. The simulated
+ * instrument answers at once. The licence is asked whether this sensor model is allowed; only then
+ * does the sensor offer its interfaces.
+ */
+void CSharp_ISensorProxy_connect(Sensor *sensor, ConnectionSettings *settings)
+{
+    if (settings == NULL)
+    {
+        RaiseException("No connection settings.");
+        return;
+    }
+    ConnectionParameter *parameter = CSharp_ConnectionSettingsProxy_getConnectionParameter(settings, CPT_TCPIPSETTINGS);
+    if (settings->connectionType != CT_TCPIP || parameter == NULL)
+    {
+        RaiseException("The sensor connects over TCP/IP with TCP/IP settings only.");
+        return;
+    }
+    License *license = sensor->driver->license;
+    sensor->licensed = license != NULL && license->isSensorDriverAllowed != NULL
+        && (license->isSensorDriverAllowed(license, sensor->driver->information.licenseName) & 0xff) != 0;
+    free(sensor->address);
+    sensor->address = CopyString(parameter->address);
+    sensor->port = parameter->port;
+    SetConnectionState(sensor, CS_CONNECTED);
+}
+
+void CSharp_ISensorProxy_cancelConnect(Sensor *sensor)
+{
+}
+
+void CSharp_ISensorProxy_disconnect__SWIG_0(Sensor *sensor)
+{
+    sensor->streamingState = SS_NOTSTREAMING;
+    sensor->licensed = 0;
+    SetConnectionState(sensor, CS_DISCONNECTED);
+}
+
+void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
+{
+    CSharp_ISensorProxy_disconnect__SWIG_0(sensor);
+}
+
+/* ---- Interfaces ---- */
+
+static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT };
+#define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
+
+unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *sensor, int interfaceType)
+{
+    if (sensor->connectionState != CS_CONNECTED || !sensor->licensed)
+    {
+        return 0;
+    }
+    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    {
+        if (offeredInterfaces[i] == interfaceType)
+        {
+            return 1;
+        }
+    }
+    return 0;
+}
+
+IntVector *CSharp_ISsiInterfaceProviderProxy_listSupportedInterfaces(Sensor *sensor)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    {
+        if (CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offeredInterfaces[i]))
+        {
+            IntVector_Add(vector, offeredInterfaces[i]);
+        }
+    }
+    return vector;
+}
+
+SsiInterface *CSharp_ISsiInterfaceProviderProxy_getInterface(Sensor *sensor, int interfaceType)
+{
+    int offered = interfaceType == IT_POSTPONEDMEASUREMENTS ? IT_MEASUREMENT : interfaceType;
+    return CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offered) ? &sensor->interfaces[interfaceType] : NULL;
+}
+
+/* The sensor owns its interfaces. */
+void CSharp_delete_ISsiInterfaceProxy(SsiInterface *ssiInterface)
+{
+}
+
+int CSharp_ISsiInterfaceProxy_getInterfaceType(SsiInterface *ssiInterface)
+{
+    return ssiInterface->type;
+}
+
+/* ---- Vectors of enum values ---- */
+
+#define INT_VECTOR(NAME) \
+    IntVector *CSharp_new_##NAME(void) { return IntVector_New(); } \
+    void CSharp_delete_##NAME(IntVector *vector) { IntVector_Delete(vector); } \
+    unsigned int CSharp_##NAME##_size(IntVector *vector) { return vector->count; } \
+    int CSharp_##NAME##_getitem(IntVector *vector, int index) \
+    { \
+        if (index < 0 || index >= vector->count) \
+        { \
+            RaiseException("The index is out of range."); \
+            return 0; \
+        } \
+        return vector->items[index]; \
+    }
+
+INT_VECTOR(ConnectionTypeVector)
+INT_VECTOR(ConnectionParameterTypeVector)
+INT_VECTOR(DisconnectModeVector)
+INT_VECTOR(SsiInterfaceTypeVector)
+
+/* ---- Angles ---- */
+
+SphericalAngles *CSharp_new_SphericalAnglesProxy__SWIG_0(double horizontal, double vertical)
+{
+    return SphericalAngles_New(horizontal, vertical);
+}
+
+SphericalAngles *CSharp_new_SphericalAnglesProxy__SWIG_1(void)
+{
+    SphericalAngles *angles = SphericalAngles_New(0, 0);
+    angles->valid = 0;
+    return angles;
+}
+
+SphericalAngles *CSharp_new_SphericalAnglesProxy__SWIG_2(SphericalAngles *other)
+{
+    SphericalAngles *angles = malloc(sizeof(SphericalAngles));
+    *angles = *other;
+    return angles;
+}
+
+void CSharp_delete_SphericalAnglesProxy(SphericalAngles *angles)
+{
+    free(angles);
+}
+
+double CSharp_SphericalAnglesProxy_getHorizontalAngle(SphericalAngles *angles)
+{
+    return angles->horizontal;
+}
+
+double CSharp_SphericalAnglesProxy_getVerticalAngle(SphericalAngles *angles)
+{
+    return angles->vertical;
+}
+
+void CSharp_SphericalAnglesProxy_add(SphericalAngles *angles, double horizontalOffset, double verticalOffset)
+{
+    angles->horizontal += horizontalOffset;
+    angles->vertical += verticalOffset;
+}
+
+unsigned int CSharp_SphericalAnglesProxy_isValid(SphericalAngles *angles)
+{
+    return angles->valid;
+}
+
+void CSharp_SphericalAnglesProxy_invalidate(SphericalAngles *angles)
+{
+    angles->valid = 0;
+}
