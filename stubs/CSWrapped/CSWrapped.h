@@ -18,13 +18,25 @@
 #define CS_CONNECTED 2
 
 /*
- * SsiInterfaceTypeProxy: the interfaces the stand-in instrument offers. It lists Measurement; the
- * measurement feature itself is fetched as PostponedMeasurements (or Measurement).
+ * SsiInterfaceTypeProxy: the interfaces the stand-in instrument offers. It lists Measurement and
+ * Search; the features themselves are fetched as PostponedMeasurements (or Measurement) and SpiralSearch.
  */
+#define IT_JOYSTICK 7
+#define IT_POWER 10
 #define IT_SERVO 16
+#define IT_TILT 20
 #define IT_IDLEANGLES 23
+#define IT_FACE 24
 #define IT_POSTPONEDMEASUREMENTS 25
+#define IT_SPIRALSEARCH 28
+#define IT_SERVOFOCUS 30
+#define IT_TARGETS 31
+#define IT_TRACKING 32
+#define IT_VISION 40
+#define IT_SCANNER 41
+#define IT_STATUSLIGHT 43
 #define IT_MEASUREMENT 49
+#define IT_SEARCH 50
 #define INTERFACE_TYPE_COUNT 128
 
 /* StreamingStateProxy */
@@ -44,6 +56,20 @@
 /* TSObservationTypeProxy */
 #define OT_ANGLEOBSERVATION 0
 #define OT_DISTANCEOBSERVATION 1
+
+/* TargetTypeProxy, SearchStateProxy, TrackingStateProxy, TiltStateProxy, StatusLightStateProxy,
+   TurningStateProxy */
+#define TT_DIRECTREFLEX 0
+#define TT_PRISM 3
+#define SRS_SEARCHING 0
+#define SRS_NOTSEARCHING 1
+#define OTS_STARTING 0
+#define OTS_TRACKING 1
+#define OTS_STOPPING 2
+#define OTS_NOTTRACKING 3
+#define TLS_OK 0
+#define SLS_OFF 0
+#define TNS_NOTTURNING 3
 
 /* TurnToParameterTypeProxy, TurnToFeatureTypeProxy, TurnToStateProxy */
 #define TTPT_ANGLE 0
@@ -80,6 +106,53 @@ typedef struct
     int capacity;
     void **items;
 } PointerVector;
+
+/* A target (ITargetProxy): its TargetTypeProxy value and whether its laser pointer is on. */
+typedef struct
+{
+    int type;
+    int laserPointerActive;
+} Target;
+
+/* The level tilt of the instrument (LevelTiltProxy): its TiltStateProxy value and the tilts in radians. */
+typedef struct
+{
+    int state;
+    double trunnion;
+    double sighting;
+} LevelTilt;
+
+/* One status light (IStatusLightConfigurationProxy): StatusLightTypeProxy, StatusLightStateProxy, brightness. */
+typedef struct
+{
+    int type;
+    int state;
+    int brightness;
+} StatusLight;
+#define STATUS_LIGHT_COUNT 4
+
+/* A power source (IPowerSourceProxy, IBatteryProxy): PowerSourceTypeProxy, level in percent,
+   BatteryStateProxy and BatteryChargingStateProxy. */
+typedef struct
+{
+    int type;
+    int level;
+    int state;
+    int chargingState;
+} PowerSource;
+
+/* The listener lists of the total station features beyond idle angles, measurement and servo. */
+enum
+{
+    LISTENERS_SEARCHSTATE,
+    LISTENERS_TRACKINGSTATE,
+    LISTENERS_TRACKINGOBSERVATIONS,
+    LISTENERS_TARGET,
+    LISTENERS_TILT,
+    LISTENERS_TILTSTATE,
+    LISTENERS_TURNINGSTATE,
+    FEATURE_LISTENER_KINDS
+};
 
 typedef struct Sensor Sensor;
 
@@ -121,6 +194,23 @@ struct Sensor
     PointerVector measurementStateListeners;
     PointerVector turnToStateListeners;
     SsiInterface interfaces[INTERFACE_TYPE_COUNT];
+    /* The prism set up in the field (its direction and slope distance) and the target selected. */
+    SphericalAngles prismDirection;
+    double prismDistance;
+    Target target;
+    int searchState;
+    int trackingState;
+    LevelTilt tilt;
+    double focusDistance;
+    StatusLight statusLights[STATUS_LIGHT_COUNT];
+    PowerSource battery;
+    /* The joystick turn running (TurningStateProxy): its speeds in rad/s, from where and since when. */
+    int turningState;
+    double joystickHorizontalSpeed;
+    double joystickVerticalSpeed;
+    SphericalAngles joystickStartDirection;
+    double joystickStartTime;
+    PointerVector featureListeners[FEATURE_LISTENER_KINDS];
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

@@ -3,9 +3,10 @@
  * libTorvaDor.CSWrapped.Common.so), which can't be had here, together with the native S-Series
  * driver it loads by name. It serves the common part of the S-Series path: the driver manager,
  * the licence director, the driver and its information, the sensor with its TCP/IP connection,
- * its interface list and the angle pairs. The sensor is a plain simulated instrument: connecting
- * with a TCP/IP parameter succeeds (the address and port are the caller's), and its state (the
- * direction the telescope points to, the distance to the target) lives in the sensor object.
+ * its interface list, the angle pairs and the power feature (the internal battery). The sensor is a
+ * plain simulated instrument: connecting with a TCP/IP parameter succeeds (the address and port are
+ * the caller's), and its state (the direction the telescope points to, the distance to the ground,
+ * the prism set up in the field, the target, tilt, lights, battery) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
  */
@@ -23,6 +24,18 @@
 #define REST_HORIZONTAL_ANGLE 0.0
 #define REST_VERTICAL_ANGLE 1.5707963267948966
 #define REST_SLOPE_DISTANCE 10.0
+
+/* A prism stands in the field at these angles and slope distance; the instrument is level. */
+#define PRISM_HORIZONTAL_ANGLE 0.5
+#define PRISM_VERTICAL_ANGLE 1.55
+#define PRISM_SLOPE_DISTANCE 25.0
+
+/* The instrument's internal battery (PowerSourceTypeProxy, BatteryStateProxy, BatteryChargingStateProxy)
+   and its charge in percent. */
+#define PST_INTERNALBATTERY 0
+#define BS_OK 1
+#define BCS_NOTCHARGING 1
+#define BATTERY_LEVEL 80
 
 /* The SWIG exception and string callbacks DriverManagerNative registers (its calls here never fail). */
 typedef struct
@@ -330,6 +343,19 @@ Sensor *CSharp_IDriverProxy_createSensor(struct Driver *driver)
     sensor->measurementState = MS_NOTMEASURING;
     sensor->turnToState = TTS_NOTTURNING;
     sensor->lastMeasurementType = -1;
+    sensor->prismDirection = (SphericalAngles){ PRISM_HORIZONTAL_ANGLE, PRISM_VERTICAL_ANGLE, 1 };
+    sensor->prismDistance = PRISM_SLOPE_DISTANCE;
+    sensor->target.type = TT_PRISM;
+    sensor->searchState = SRS_NOTSEARCHING;
+    sensor->trackingState = OTS_NOTTRACKING;
+    sensor->tilt.state = TLS_OK;
+    sensor->focusDistance = REST_SLOPE_DISTANCE;
+    sensor->turningState = TNS_NOTTURNING;
+    sensor->battery = (PowerSource){ PST_INTERNALBATTERY, BATTERY_LEVEL, BS_OK, BCS_NOTCHARGING };
+    for (int i = 0; i < STATUS_LIGHT_COUNT; i++)
+    {
+        sensor->statusLights[i] = (StatusLight){ i, SLS_OFF, 100 };
+    }
     for (int i = 0; i < INTERFACE_TYPE_COUNT; i++)
     {
         sensor->interfaces[i].type = i;
@@ -347,6 +373,10 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
         free(sensor->idleAnglesListeners.items);
         free(sensor->measurementStateListeners.items);
         free(sensor->turnToStateListeners.items);
+        for (int i = 0; i < FEATURE_LISTENER_KINDS; i++)
+        {
+            free(sensor->featureListeners[i].items);
+        }
         free(sensor);
     }
 }
@@ -712,6 +742,8 @@ void CSharp_ISensorProxy_cancelConnect(Sensor *sensor)
 void CSharp_ISensorProxy_disconnect__SWIG_0(Sensor *sensor)
 {
     sensor->streamingState = SS_NOTSTREAMING;
+    sensor->trackingState = OTS_NOTTRACKING;
+    sensor->turningState = TNS_NOTTURNING;
     sensor->licensed = 0;
     SetConnectionState(sensor, CS_DISCONNECTED);
 }
@@ -723,7 +755,8 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 
 /* ---- Interfaces ---- */
 
-static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT };
+static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
+    IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
 
 unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *sensor, int interfaceType)
@@ -757,7 +790,7 @@ IntVector *CSharp_ISsiInterfaceProviderProxy_listSupportedInterfaces(Sensor *sen
 
 SsiInterface *CSharp_ISsiInterfaceProviderProxy_getInterface(Sensor *sensor, int interfaceType)
 {
-    int offered = interfaceType == IT_POSTPONEDMEASUREMENTS ? IT_MEASUREMENT : interfaceType;
+    int offered = interfaceType == IT_POSTPONEDMEASUREMENTS ? IT_MEASUREMENT : interfaceType == IT_SPIRALSEARCH ? IT_SEARCH : interfaceType;
     return CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offered) ? &sensor->interfaces[interfaceType] : NULL;
 }
 
@@ -770,6 +803,78 @@ int CSharp_ISsiInterfaceProxy_getInterfaceType(SsiInterface *ssiInterface)
 {
     return ssiInterface->type;
 }
+
+/* ---- Power (the instrument runs on its internal battery) ---- */
+
+typedef struct
+{
+    void (*onCurrentPowerSourceChanged)(void *self, void *event);
+} PowerSourceListener;
+
+void *CSharp_ISsiPowerProxy_getSsiPower(SsiInterface *ssiInterface)
+{
+    return ssiInterface != NULL && ssiInterface->type == IT_POWER ? ssiInterface : NULL;
+}
+
+void *CSharp_ISsiPowerProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiPowerProxy(SsiInterface *feature) { }
+
+/* The sensor's battery, lent to the caller. */
+PowerSource *CSharp_ISsiPowerProxy_getCurrentPowersource(SsiInterface *feature)
+{
+    return &feature->sensor->battery;
+}
+
+PointerVector *CSharp_ISsiPowerProxy_getPowerSources(SsiInterface *feature)
+{
+    PointerVector *vector = calloc(1, sizeof(PointerVector));
+    PointerVector_Add(vector, &feature->sensor->battery);
+    return vector;
+}
+
+/* The battery is the only source, so the current source never changes. */
+void CSharp_ISsiPowerProxy_addCurrentPowerSourceChangedListener(SsiInterface *feature, PowerSourceListener *listener) { }
+void CSharp_ISsiPowerProxy_removeCurrentPowerSourceChangedListener(SsiInterface *feature, PowerSourceListener *listener) { }
+PowerSourceListener *CSharp_new_ICurrentPowerSourceChangedListenerProxy(void) { return calloc(1, sizeof(PowerSourceListener)); }
+void CSharp_ICurrentPowerSourceChangedListenerProxy_director_connect(PowerSourceListener *listener, void *callback) { listener->onCurrentPowerSourceChanged = callback; }
+void CSharp_delete_ICurrentPowerSourceChangedListenerProxy(PowerSourceListener *listener) { free(listener); }
+
+PointerVector *CSharp_new_IPowerSourceVector(void) { return calloc(1, sizeof(PointerVector)); }
+
+void CSharp_delete_IPowerSourceVector(PointerVector *vector)
+{
+    if (vector != NULL)
+    {
+        free(vector->items);
+        free(vector);
+    }
+}
+
+unsigned int CSharp_IPowerSourceVector_size(PointerVector *vector) { return vector->count; }
+
+PowerSource *CSharp_IPowerSourceVector_getitem(PointerVector *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseException("The index is out of range.");
+        return NULL;
+    }
+    return vector->items[index];
+}
+
+/* Power sources belong to the sensor. */
+void CSharp_delete_IPowerSourceProxy(PowerSource *source) { }
+void CSharp_delete_IBatteryProxy(PowerSource *source) { }
+void CSharp_delete_IInternalBatteryProxy(PowerSource *source) { }
+int CSharp_IPowerSourceProxy_getPowerSourceType(PowerSource *source) { return source->type; }
+PowerSource *CSharp_IPowerSourceProxy_getInternalBattery(PowerSource *source) { return source != NULL && source->type == PST_INTERNALBATTERY ? source : NULL; }
+void *CSharp_IPowerSourceProxy_getRadioBattery(PowerSource *source) { return NULL; }
+void *CSharp_IPowerSourceProxy_getExternalPower(PowerSource *source) { return NULL; }
+void *CSharp_IBatteryProxy_SWIGUpcast(PowerSource *source) { return source; }
+void *CSharp_IInternalBatteryProxy_SWIGUpcast(PowerSource *source) { return source; }
+int CSharp_IBatteryProxy_getLevel(PowerSource *source) { return source->level; }
+int CSharp_IBatteryProxy_getBatteryState(PowerSource *source) { return source->state; }
+int CSharp_IBatteryProxy_getBatteryChargingState(PowerSource *source) { return source->chargingState; }
 
 /* ---- Vectors of enum values ---- */
 

@@ -3,10 +3,15 @@
  * libTorvaDor.CSWrapped.TotalStation.so), which can't be had here. It serves the total station
  * features of the simulated S-Series sensor that the Common stand-in creates: idle angles (the
  * direction the telescope points to), measurements (an angle observation and, with distance, the
- * slope distance to the target) and the servo (turning to angles sets the direction). The state
- * lives in the sensor object; listeners are SWIG directors and are called back on each change.
- * Objects are opaque malloc'd structs.
+ * slope distance to what the telescope points at: the prism set up in the field, or the ground
+ * around it), the servo (turning to angles sets the direction), targets (a prism or direct reflex),
+ * search (a window around the telescope or a horizontal sweep; finding the prism points the
+ * telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
+ * the four status lights, the face (changing it plunges the telescope) and the joystick (turns the
+ * telescope at the speeds given until stopped). The state lives in the sensor object; listeners are
+ * SWIG directors and are called back on each change. Objects are opaque malloc'd structs.
  */
+#include <time.h>
 #include "CSWrapped.h"
 
 /* What the simulated instrument allows for its measurement parameters. */
@@ -14,6 +19,17 @@
 #define STANDARD_DEVIATION_MAX 0.1
 #define EDM_TIMEOUT_MIN 100
 #define EDM_TIMEOUT_MAX 60000
+
+/* TurnToParameterTypeProxy etc. are in CSWrapped.h; these values only this library uses:
+   SearchParameterTypeProxy, TrackingModeProxy, TiltStateProxy. */
+#define SPT_RELATIVEANGLES 0
+#define SPT_ABSOLUTEANGLES 3
+#define TM_NORMAL 0
+#define TLS_OUTOFRANGE 1
+#define SLS_FAST 3
+
+/* How close (radians) the telescope must point to the prism to see it. */
+#define PRISM_FIELD_OF_VIEW 1e-6
 
 static ExceptionCallback exceptionCallbacks[11];
 static ExceptionArgumentCallback argumentExceptionCallbacks[3];
@@ -28,6 +44,20 @@ static void RaiseArgumentException(const char *message, const char *paramName)
     {
         argumentExceptionCallbacks[0](message, paramName);
     }
+}
+
+/* Sets an InvalidOperationException pending for the managed caller: the instrument can't do that now. */
+static void RaiseInvalidOperation(const char *message)
+{
+    if (exceptionCallbacks[5] != NULL)
+    {
+        exceptionCallbacks[5](message);
+    }
+}
+
+static double Absolute(double value)
+{
+    return value < 0 ? -value : value;
 }
 
 /* ---- Registration (the static constructor of NativeBindings) ---- */
@@ -170,9 +200,12 @@ void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
 SsiInterface *CSharp_ISsiIdleAngles_getSsiIdleAngles(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_IDLEANGLES); }
 void *CSharp_ISsiIdleAngles_SWIGUpcast(SsiInterface *feature) { return feature; }
 
+static void FollowJoystick(Sensor *sensor);
+
 SphericalAngles *CSharp_ISsiIdleAngles_getIdleAngles(SsiInterface *feature)
 {
     Sensor *sensor = feature->sensor;
+    FollowJoystick(sensor);
     return SphericalAngles_New(sensor->direction.horizontal, sensor->direction.vertical);
 }
 
@@ -185,6 +218,19 @@ static void DirectionChanged(Sensor *sensor)
     }
     IdleAnglesChangedEvent event = { sensor->direction };
     Notify(&sensor->idleAnglesListeners, &event);
+}
+
+/* Whether the telescope points at the prism. */
+static int PointsAtPrism(const Sensor *sensor)
+{
+    return Absolute(sensor->direction.horizontal - sensor->prismDirection.horizontal) <= PRISM_FIELD_OF_VIEW
+        && Absolute(sensor->direction.vertical - sensor->prismDirection.vertical) <= PRISM_FIELD_OF_VIEW;
+}
+
+/* The slope distance to what the telescope points at: the prism, or the ground around it. */
+static double SlopeDistanceInDirection(const Sensor *sensor)
+{
+    return PointsAtPrism(sensor) ? sensor->prismDistance : sensor->slopeDistance;
 }
 
 void CSharp_ISsiIdleAngles_startStreamingIdleAngles(SsiInterface *feature)
@@ -583,6 +629,7 @@ Observations *CSharp_ISsiMeasurementProxy_measure(SsiInterface *feature, Measure
         RaiseArgumentException("The measurement type is not supported.", "settings");
         return NULL;
     }
+    FollowJoystick(sensor);
     SetMeasurementState(sensor, 0);
     for (int i = 0; i < settings->count; i++)
     {
@@ -594,7 +641,7 @@ Observations *CSharp_ISsiMeasurementProxy_measure(SsiInterface *feature, Measure
     }
     sensor->lastMeasurementType = settings->measurementType;
     sensor->lastMeasuredAngles = sensor->direction;
-    sensor->lastMeasuredSlopeDistance = sensor->slopeDistance;
+    sensor->lastMeasuredSlopeDistance = SlopeDistanceInDirection(sensor);
     SetMeasurementState(sensor, MS_NOTMEASURING);
     return CSharp_ISsiMeasurementProxy_getLastMeasurementData(feature);
 }
@@ -812,6 +859,940 @@ PointerVector *CSharp_TurnToSettingsProxy_getFeatures(TurnToSettings *settings)
     return vector;
 }
 
+static void SetTrackingState(Sensor *sensor, int state)
+{
+    sensor->trackingState = state;
+    StateChangedEvent event = { state };
+    Notify(&sensor->featureListeners[LISTENERS_TRACKINGSTATE], &event);
+}
+
+/* ---- Targets ---- */
+
+/* The stand-in knows two target types: the prism and the direct reflex (no reflector: any surface). */
+static int IsTargetTypeSupported(int type)
+{
+    return type == TT_DIRECTREFLEX || type == TT_PRISM;
+}
+
+/* Only a prism reflects the light that search and tracking look for. */
+static int IsPrismTarget(const Target *target)
+{
+    return target != NULL && target->type == TT_PRISM;
+}
+
+typedef struct
+{
+    Target *target;
+} TargetChangedEvent;
+
+Listener *CSharp_new_ITargetChangedListenerProxy(void) { return NewListener(); }
+void CSharp_ITargetChangedListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ITargetChangedListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ITargetChangedListenerProxy_targetChanged(Listener *listener, TargetChangedEvent *event) { }
+
+TargetChangedEvent *CSharp_new_TargetChangedEventProxy(Target *target)
+{
+    TargetChangedEvent *event = malloc(sizeof(TargetChangedEvent));
+    event->target = target;
+    return event;
+}
+
+void CSharp_delete_TargetChangedEventProxy(TargetChangedEvent *event) { free(event); }
+Target *CSharp_TargetChangedEventProxy_getTarget(TargetChangedEvent *event) { return event->target; }
+
+SsiInterface *CSharp_ISsiTargetsProxy_getSsiTargets(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TARGETS); }
+void *CSharp_ISsiTargetsProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTargetsProxy(SsiInterface *feature) { }
+
+void CSharp_ISsiTargetsProxy_addTargetChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TARGET], listener);
+}
+
+void CSharp_ISsiTargetsProxy_removeTargetChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TARGET], listener);
+}
+
+IntVector *CSharp_ISsiTargetsProxy_listSupportedTargetTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TT_DIRECTREFLEX);
+    IntVector_Add(vector, TT_PRISM);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTargetsProxy_isTargetSupported(SsiInterface *feature, int type)
+{
+    return IsTargetTypeSupported(type);
+}
+
+/* A new target belongs to its caller; the current one belongs to the sensor. */
+Target *CSharp_ISsiTargetsProxy_createTarget(SsiInterface *feature, int type)
+{
+    if (!IsTargetTypeSupported(type))
+    {
+        RaiseArgumentException("The target type is not supported.", "targetType");
+        return NULL;
+    }
+    Target *target = calloc(1, sizeof(Target));
+    target->type = type;
+    return target;
+}
+
+Target *CSharp_ISsiTargetsProxy_getCurrentTarget(SsiInterface *feature)
+{
+    return &feature->sensor->target;
+}
+
+/* Selecting a target ends tracking (the instrument looks for another kind of reflector). */
+void CSharp_ISsiTargetsProxy_setTarget(SsiInterface *feature, Target *target)
+{
+    Sensor *sensor = feature->sensor;
+    if (target == NULL || !IsTargetTypeSupported(target->type))
+    {
+        RaiseArgumentException("The target is not supported.", "target");
+        return;
+    }
+    sensor->target = *target;
+    SetTrackingState(sensor, OTS_NOTTRACKING);
+    TargetChangedEvent event = { &sensor->target };
+    Notify(&sensor->featureListeners[LISTENERS_TARGET], &event);
+}
+
+void CSharp_delete_ITargetProxy(Target *target) { free(target); }
+int CSharp_ITargetProxy_getTargetType(Target *target) { return target->type; }
+
+static Target *AsTarget(Target *target, int type)
+{
+    return target != NULL && target->type == type ? target : NULL;
+}
+
+Target *CSharp_getDirectReflexTarget(Target *target) { return AsTarget(target, TT_DIRECTREFLEX); }
+Target *CSharp_getPrismTarget(Target *target) { return AsTarget(target, TT_PRISM); }
+void *CSharp_IDirectReflexTargetProxy_SWIGUpcast(Target *target) { return target; }
+void *CSharp_IPrismTargetProxy_SWIGUpcast(Target *target) { return target; }
+void CSharp_delete_IDirectReflexTargetProxy(Target *target) { }
+void CSharp_delete_IPrismTargetProxy(Target *target) { }
+
+/* The direct reflex EDM has a visible laser pointer. */
+unsigned int CSharp_IDirectReflexTargetProxy_getLaserPointerSupported(Target *target) { return 1; }
+unsigned int CSharp_IDirectReflexTargetProxy_getLaserPointerActive(Target *target) { return target->laserPointerActive; }
+void CSharp_IDirectReflexTargetProxy_setLaserPointerActive(Target *target, unsigned int active) { target->laserPointerActive = (active & 0xff) != 0; }
+
+/* ---- Search ---- */
+
+/* The search window of the stand-in: relative windows up to a full turn wide and a half turn high. */
+#define FULL_TURN 6.283185307179586
+#define SEARCH_HORIZONTAL_MAX FULL_TURN
+#define SEARCH_VERTICAL_MAX 3.141592653589793
+#define SEARCH_DEFAULT_WINDOW 0.3
+/* The height of the band an absolute (horizontal) search sweeps. */
+#define SEARCH_BAND_HEIGHT 0.1
+
+typedef struct
+{
+    int type;
+    double horizontalAngle;
+    double verticalAngle;
+    double horizontalStartAngle;
+    double horizontalStopAngle;
+} SearchParameter;
+
+static SearchParameter *AsSearchParameter(SearchParameter *parameter, int type)
+{
+    return parameter != NULL && parameter->type == type ? parameter : NULL;
+}
+
+static int IsSearchParameterSupported(int type)
+{
+    return type == SPT_RELATIVEANGLES || type == SPT_ABSOLUTEANGLES;
+}
+
+Listener *CSharp_new_ISearchStateChangedListenerProxy(void) { return NewListener(); }
+void CSharp_ISearchStateChangedListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ISearchStateChangedListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ISearchStateChangedListenerProxy_searchStateChanged(Listener *listener, void *event) { }
+
+StateChangedEvent *CSharp_new_SearchStateChangedEventProxy(int state)
+{
+    StateChangedEvent *event = malloc(sizeof(StateChangedEvent));
+    event->state = state;
+    return event;
+}
+
+void CSharp_delete_SearchStateChangedEventProxy(StateChangedEvent *event) { free(event); }
+int CSharp_SearchStateChangedEventProxy_getSearchState(StateChangedEvent *event) { return event->state; }
+
+SsiInterface *CSharp_ISsiSearchProxy_getSsiSearch(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_SPIRALSEARCH); }
+void *CSharp_ISsiSearchProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiSearchProxy(SsiInterface *feature) { }
+
+void CSharp_ISsiSearchProxy_addSearchStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_SEARCHSTATE], listener);
+}
+
+void CSharp_ISsiSearchProxy_removeSearchStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_SEARCHSTATE], listener);
+}
+
+int CSharp_ISsiSearchProxy_getSearchState(SsiInterface *feature)
+{
+    return feature->sensor->searchState;
+}
+
+IntVector *CSharp_ISsiSearchProxy_listSupportedParameterTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, SPT_RELATIVEANGLES);
+    IntVector_Add(vector, SPT_ABSOLUTEANGLES);
+    return vector;
+}
+
+unsigned int CSharp_ISsiSearchProxy_isParameterSupported(SsiInterface *feature, int type)
+{
+    return IsSearchParameterSupported(type);
+}
+
+unsigned int CSharp_ISsiSearchProxy_isTargetSupported(SsiInterface *feature, Target *target)
+{
+    return IsPrismTarget(target);
+}
+
+/* A new parameter covers a window around the telescope's direction (absolute: across it). */
+SearchParameter *CSharp_ISsiSearchProxy_createParameter(SsiInterface *feature, int type)
+{
+    if (!IsSearchParameterSupported(type))
+    {
+        RaiseArgumentException("The search parameter type is not supported.", "searchParameterType");
+        return NULL;
+    }
+    SphericalAngles direction = feature->sensor->direction;
+    SearchParameter *parameter = calloc(1, sizeof(SearchParameter));
+    parameter->type = type;
+    parameter->horizontalAngle = SEARCH_DEFAULT_WINDOW;
+    parameter->verticalAngle = SEARCH_DEFAULT_WINDOW;
+    parameter->horizontalStartAngle = direction.horizontal - SEARCH_DEFAULT_WINDOW / 2;
+    parameter->horizontalStopAngle = direction.horizontal + SEARCH_DEFAULT_WINDOW / 2;
+    return parameter;
+}
+
+void CSharp_delete_ISearchParameter(SearchParameter *parameter) { free(parameter); }
+int CSharp_ISearchParameter_getSearchParameterType(SearchParameter *parameter) { return parameter->type; }
+SearchParameter *CSharp_ISearchParameter_getSearchParameterRelativeAngles(SearchParameter *parameter) { return AsSearchParameter(parameter, SPT_RELATIVEANGLES); }
+SearchParameter *CSharp_ISearchParameter_getSearchParameterAbsoluteAngles(SearchParameter *parameter) { return AsSearchParameter(parameter, SPT_ABSOLUTEANGLES); }
+void *CSharp_ISearchParameter_getSearchParameterHorizontalAngle(SearchParameter *parameter) { return NULL; }
+void *CSharp_ISearchParameter_getSearchParameterLineOfSight(SearchParameter *parameter) { return NULL; }
+void *CSharp_ISearchParameter_getSearchParameterMode(SearchParameter *parameter) { return NULL; }
+void *CSharp_ISearchParameter_getSearchParameterView(SearchParameter *parameter) { return NULL; }
+void *CSharp_ISearchParameter_getSearchParameterTargetMode(SearchParameter *parameter) { return NULL; }
+void *CSharp_ISearchParameter_getSearchParameterRelativeAnglesLongRange(SearchParameter *parameter) { return NULL; }
+
+void *CSharp_ISearchParameterRelativeAngles_SWIGUpcast(SearchParameter *parameter) { return parameter; }
+void CSharp_delete_ISearchParameterRelativeAngles(SearchParameter *parameter) { }
+double CSharp_ISearchParameterRelativeAngles_getHorizontalAngle(SearchParameter *parameter) { return parameter->horizontalAngle; }
+void CSharp_ISearchParameterRelativeAngles_setHorizontalAngle(SearchParameter *parameter, double angle) { parameter->horizontalAngle = angle; }
+double CSharp_ISearchParameterRelativeAngles_getVerticalAngle(SearchParameter *parameter) { return parameter->verticalAngle; }
+void CSharp_ISearchParameterRelativeAngles_setVerticalAngle(SearchParameter *parameter, double angle) { parameter->verticalAngle = angle; }
+double CSharp_ISearchParameterRelativeAngles_getHorizontalAngleMinimum(SearchParameter *parameter) { return 0.0; }
+double CSharp_ISearchParameterRelativeAngles_getHorizontalAngleMaximum(SearchParameter *parameter) { return SEARCH_HORIZONTAL_MAX; }
+double CSharp_ISearchParameterRelativeAngles_getVerticalAngleMinimum(SearchParameter *parameter) { return 0.0; }
+double CSharp_ISearchParameterRelativeAngles_getVerticalAngleMaximum(SearchParameter *parameter) { return SEARCH_VERTICAL_MAX; }
+
+void *CSharp_ISearchParameterAbsoluteAngles_SWIGUpcast(SearchParameter *parameter) { return parameter; }
+void CSharp_delete_ISearchParameterAbsoluteAngles(SearchParameter *parameter) { }
+double CSharp_ISearchParameterAbsoluteAngles_getHorizontalStartAngle(SearchParameter *parameter) { return parameter->horizontalStartAngle; }
+void CSharp_ISearchParameterAbsoluteAngles_setHorizontalStartAngle(SearchParameter *parameter, double angle) { parameter->horizontalStartAngle = angle; }
+double CSharp_ISearchParameterAbsoluteAngles_getHorizontalStopAngle(SearchParameter *parameter) { return parameter->horizontalStopAngle; }
+void CSharp_ISearchParameterAbsoluteAngles_setHorizontalStopAngle(SearchParameter *parameter, double angle) { parameter->horizontalStopAngle = angle; }
+double CSharp_ISearchParameterAbsoluteAngles_getVerticalAngle(SearchParameter *parameter) { return parameter->verticalAngle; }
+void CSharp_ISearchParameterAbsoluteAngles_setVerticalAngle(SearchParameter *parameter, double angle) { parameter->verticalAngle = angle; }
+
+static void SetSearchState(Sensor *sensor, int state)
+{
+    sensor->searchState = state;
+    StateChangedEvent event = { state };
+    Notify(&sensor->featureListeners[LISTENERS_SEARCHSTATE], &event);
+}
+
+/* An angle brought into [0, 2 pi). */
+static double Wrap(double angle)
+{
+    while (angle < 0)
+    {
+        angle += FULL_TURN;
+    }
+    while (angle >= FULL_TURN)
+    {
+        angle -= FULL_TURN;
+    }
+    return angle;
+}
+
+/* Whether the window of the parameter (around the telescope's direction, or absolute) holds the prism. */
+static int SearchWindowHoldsPrism(const Sensor *sensor, const SearchParameter *parameter)
+{
+    SphericalAngles prism = sensor->prismDirection;
+    if (parameter->type == SPT_RELATIVEANGLES)
+    {
+        double offset = Wrap(prism.horizontal - sensor->direction.horizontal + FULL_TURN / 2) - FULL_TURN / 2;
+        return Absolute(offset) <= parameter->horizontalAngle / 2
+            && Absolute(prism.vertical - sensor->direction.vertical) <= parameter->verticalAngle / 2;
+    }
+    return Wrap(prism.horizontal - parameter->horizontalStartAngle) <= Wrap(parameter->horizontalStopAngle - parameter->horizontalStartAngle)
+        && Absolute(prism.vertical - parameter->verticalAngle) <= SEARCH_BAND_HEIGHT / 2;
+}
+
+/*
+ * Searches the window of the parameter for a prism. The search needs a prism target; when the
+ * window holds the prism, the telescope ends up pointing at it, else it stays where it was.
+ */
+void CSharp_ISsiSearchProxy_search(SsiInterface *feature, SearchParameter *parameter)
+{
+    Sensor *sensor = feature->sensor;
+    if (parameter == NULL || !IsSearchParameterSupported(parameter->type))
+    {
+        RaiseArgumentException("The search parameter is not supported.", "searchParameter");
+        return;
+    }
+    if (!IsPrismTarget(&sensor->target))
+    {
+        RaiseInvalidOperation("The current target is not a prism: there is nothing to search for.");
+        return;
+    }
+    SetSearchState(sensor, SRS_SEARCHING);
+    int found = SearchWindowHoldsPrism(sensor, parameter);
+    if (found)
+    {
+        sensor->direction = sensor->prismDirection;
+        DirectionChanged(sensor);
+    }
+    SetSearchState(sensor, SRS_NOTSEARCHING);
+    if (!found)
+    {
+        RaiseInvalidOperation("No target found in the search window.");
+    }
+}
+
+/* A search finishes within the search call, so there is nothing left to cancel. */
+void CSharp_ISsiSearchProxy_cancelSearch(SsiInterface *feature)
+{
+}
+
+/* ---- Tracking ---- */
+
+Listener *CSharp_new_ITrackingStateChangedListenerProxy(void) { return NewListener(); }
+void CSharp_ITrackingStateChangedListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ITrackingStateChangedListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ITrackingStateChangedListenerProxy_trackingStateChanged(Listener *listener, void *event) { }
+
+StateChangedEvent *CSharp_new_TrackingStateChangedEventProxy(int state)
+{
+    StateChangedEvent *event = malloc(sizeof(StateChangedEvent));
+    event->state = state;
+    return event;
+}
+
+void CSharp_delete_TrackingStateChangedEventProxy(StateChangedEvent *event) { free(event); }
+int CSharp_TrackingStateChangedEventProxy_getTrackingState(StateChangedEvent *event) { return event->state; }
+
+Listener *CSharp_run_SWIG_ITrackingObservationsListenerProxy_director_connect(void) { return NewListener(); }
+void CSharp_run_SWIG_ITrackingObservationsListenerProxy_director_callback_SetOverride(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_run_SWIG_ITrackingObservationsListenerProxy_delete(Listener *listener) { free(listener); }
+void CSharp_run_SWIG_ITrackingObservationsListenerProxy_observationTracked(Listener *listener, void *event) { }
+
+/* A tracking event lends its observations; a valid one carries no exception. */
+typedef struct
+{
+    Observations *observations;
+} TrackingObservationsEvent;
+
+TrackingObservationsEvent *CSharp_new_TrackingObservationsEventProxy__SWIG_1(Observations *observations)
+{
+    TrackingObservationsEvent *event = malloc(sizeof(TrackingObservationsEvent));
+    event->observations = CopyObservations(observations);
+    return event;
+}
+
+void CSharp_delete_TrackingObservationsEventProxy(TrackingObservationsEvent *event)
+{
+    DeleteObservations(event->observations);
+    free(event);
+}
+
+Observations *CSharp_TrackingObservationsEventProxy_getObservationContainer(TrackingObservationsEvent *event) { return event->observations; }
+Observations *CSharp_TrackingObservationsEventProxy_getObservationContainerNoThrow(TrackingObservationsEvent *event) { return event->observations; }
+void *CSharp_TrackingObservationsEventProxy_getException(TrackingObservationsEvent *event) { return NULL; }
+
+SsiInterface *CSharp_ISsiTrackingProxy_getSsiTracking(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TRACKING); }
+void *CSharp_ISsiTrackingProxy_SWIGSmartPtrUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTrackingProxy(SsiInterface *feature) { }
+
+void CSharp_ISsiTrackingProxy_addTrackingStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TRACKINGSTATE], listener);
+}
+
+void CSharp_ISsiTrackingProxy_removeTrackingStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TRACKINGSTATE], listener);
+}
+
+int CSharp_ISsiTrackingProxy_getTrackingState(SsiInterface *feature)
+{
+    return feature->sensor->trackingState;
+}
+
+/* The tracker runs in its normal mode only (TrackingModeProxy TM_Normal). */
+IntVector *CSharp_ISsiTrackingProxy_listSupportedTrackingModes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TM_NORMAL);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTrackingProxy_isTrackingModeSupported(SsiInterface *feature, int mode)
+{
+    return mode == TM_NORMAL;
+}
+
+void CSharp_ISsiTrackingProxy_addTrackingObservationsListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+}
+
+void CSharp_ISsiTrackingProxy_removeTrackingObservationsListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+}
+
+unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_0(SsiInterface *feature, Target *target)
+{
+    return IsPrismTarget(target);
+}
+
+unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_1(SsiInterface *feature, Target *target, int mode)
+{
+    return IsPrismTarget(target) && mode == TM_NORMAL;
+}
+
+/*
+ * Starts tracking: the tracker locks onto the prism the telescope points to (after a search or a
+ * turn to it) and then follows it, telling the observations listeners where the prism is (the
+ * prism stands still, so that is once). Without a prism target or a prism in view it does not start.
+ */
+void CSharp_ISsiTrackingProxy_startTracking__SWIG_1(SsiInterface *feature, int mode)
+{
+    Sensor *sensor = feature->sensor;
+    if (mode != TM_NORMAL)
+    {
+        RaiseArgumentException("The tracking mode is not supported.", "speed");
+        return;
+    }
+    if (sensor->trackingState == OTS_TRACKING)
+    {
+        return;
+    }
+    SetTrackingState(sensor, OTS_STARTING);
+    if (!IsPrismTarget(&sensor->target) || !PointsAtPrism(sensor))
+    {
+        SetTrackingState(sensor, OTS_NOTTRACKING);
+        RaiseInvalidOperation("No prism in view to lock onto.");
+        return;
+    }
+    SetTrackingState(sensor, OTS_TRACKING);
+    TrackingObservationsEvent event = { NewObservations(MT_ANGLESANDDISTANCE, sensor->direction, SlopeDistanceInDirection(sensor)) };
+    Notify(&sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], &event);
+    DeleteObservations(event.observations);
+}
+
+void CSharp_ISsiTrackingProxy_startTracking__SWIG_0(SsiInterface *feature)
+{
+    CSharp_ISsiTrackingProxy_startTracking__SWIG_1(feature, TM_NORMAL);
+}
+
+void CSharp_ISsiTrackingProxy_stopTracking(SsiInterface *feature)
+{
+    Sensor *sensor = feature->sensor;
+    if (sensor->trackingState == OTS_NOTTRACKING)
+    {
+        return;
+    }
+    SetTrackingState(sensor, OTS_STOPPING);
+    SetTrackingState(sensor, OTS_NOTTRACKING);
+}
+
+/* ---- Tilt ---- */
+
+Listener *CSharp_new_ITiltChangedListenerProxy(void) { return NewListener(); }
+void CSharp_ITiltChangedListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ITiltChangedListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ITiltChangedListenerProxy_tiltChanged(Listener *listener, void *event) { }
+
+Listener *CSharp_run_SWIG_ITiltStateChangedListenerProxy_director_connect(void) { return NewListener(); }
+void CSharp_run_SWIG_ITiltStateChangedListenerProxy_director_callback_SetOverride(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_run_SWIG_ITiltStateChangedListenerProxy_delete(Listener *listener) { free(listener); }
+void CSharp_run_SWIG_ITiltStateChangedListenerProxy_tiltStateChanged(Listener *listener, void *event) { }
+
+LevelTilt *CSharp_new_LevelTiltProxy__SWIG_0(int state, double trunnion, double sighting)
+{
+    LevelTilt *tilt = malloc(sizeof(LevelTilt));
+    *tilt = (LevelTilt){ state, trunnion, sighting };
+    return tilt;
+}
+
+LevelTilt *CSharp_new_LevelTiltProxy__SWIG_1(void) { return CSharp_new_LevelTiltProxy__SWIG_0(TLS_OK, 0, 0); }
+LevelTilt *CSharp_new_LevelTiltProxy__SWIG_2(LevelTilt *other) { return CSharp_new_LevelTiltProxy__SWIG_0(other->state, other->trunnion, other->sighting); }
+void CSharp_delete_LevelTiltProxy(LevelTilt *tilt) { free(tilt); }
+int CSharp_LevelTiltProxy_getTiltState(LevelTilt *tilt) { return tilt->state; }
+void CSharp_LevelTiltProxy_setTiltState(LevelTilt *tilt, int state) { tilt->state = state; }
+double CSharp_LevelTiltProxy_getTrunnion(LevelTilt *tilt) { return tilt->trunnion; }
+void CSharp_LevelTiltProxy_setTrunnion(LevelTilt *tilt, double trunnion) { tilt->trunnion = trunnion; }
+double CSharp_LevelTiltProxy_getSighting(LevelTilt *tilt) { return tilt->sighting; }
+void CSharp_LevelTiltProxy_setSighting(LevelTilt *tilt, double sighting) { tilt->sighting = sighting; }
+
+/* A tilt event holds a copy of the tilt; its getter hands out a copy the caller owns. */
+typedef struct
+{
+    LevelTilt tilt;
+} TiltChangedEvent;
+
+TiltChangedEvent *CSharp_new_TiltChangedEventProxy__SWIG_0(LevelTilt *tilt)
+{
+    TiltChangedEvent *event = malloc(sizeof(TiltChangedEvent));
+    event->tilt = *tilt;
+    return event;
+}
+
+TiltChangedEvent *CSharp_new_TiltChangedEventProxy__SWIG_1(TiltChangedEvent *other) { return CSharp_new_TiltChangedEventProxy__SWIG_0(&other->tilt); }
+void CSharp_delete_TiltChangedEventProxy(TiltChangedEvent *event) { free(event); }
+LevelTilt *CSharp_TiltChangedEventProxy_getTilt(TiltChangedEvent *event) { return CSharp_new_LevelTiltProxy__SWIG_2(&event->tilt); }
+
+StateChangedEvent *CSharp_new_TiltStateChangedEventProxy(int state)
+{
+    StateChangedEvent *event = malloc(sizeof(StateChangedEvent));
+    event->state = state;
+    return event;
+}
+
+void CSharp_delete_TiltStateChangedEventProxy(StateChangedEvent *event) { free(event); }
+int CSharp_TiltStateChangedEventProxy_getTiltState(StateChangedEvent *event) { return event->state; }
+
+SsiInterface *CSharp_ISsiTiltProxy_getSsiTilt(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TILT); }
+void *CSharp_ISsiTiltProxy_SWIGSmartPtrUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTiltProxy(SsiInterface *feature) { }
+
+/* The compensator of the stand-in tells whether the instrument is level (within range) or not. */
+IntVector *CSharp_ISsiTiltProxy_listSupportedTiltStates(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TLS_OK);
+    IntVector_Add(vector, TLS_OUTOFRANGE);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTiltProxy_isTiltStateSupported(SsiInterface *feature, int state)
+{
+    return state == TLS_OK || state == TLS_OUTOFRANGE;
+}
+
+/* The sensor's own tilt, lent to the caller. */
+LevelTilt *CSharp_ISsiTiltProxy_getTilt(SsiInterface *feature)
+{
+    return &feature->sensor->tilt;
+}
+
+void CSharp_ISsiTiltProxy_addTiltChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+}
+
+void CSharp_ISsiTiltProxy_removeTiltChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+}
+
+void CSharp_ISsiTiltProxy_addTiltStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TILTSTATE], listener);
+}
+
+void CSharp_ISsiTiltProxy_removeTiltStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILTSTATE], listener);
+}
+
+/* The instrument stands still, so a stream of tilt values starts with the one tilt it has. */
+void CSharp_ISsiTiltProxy_startStreamingTiltValues(SsiInterface *feature)
+{
+    TiltChangedEvent event = { feature->sensor->tilt };
+    Notify(&feature->sensor->featureListeners[LISTENERS_TILT], &event);
+}
+
+void CSharp_ISsiTiltProxy_stopStreamingTiltValues(SsiInterface *feature)
+{
+}
+
+/* ---- Servo focus ---- */
+
+SsiInterface *CSharp_ISsiServoFocusProxy_getSsiServoFocus(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_SERVOFOCUS); }
+void *CSharp_ISsiServoFocusProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiServoFocusProxy(SsiInterface *feature) { }
+
+/* Focuses the telescope at the slope distance given. */
+void CSharp_ISsiServoFocusProxy_SetFocusDistance(SsiInterface *feature, double slopeDistance)
+{
+    if (slopeDistance < 0)
+    {
+        RaiseArgumentException("The focus distance is negative.", "slopeDistance");
+        return;
+    }
+    feature->sensor->focusDistance = slopeDistance;
+}
+
+/* ---- Status lights ---- */
+
+/* The four status LEDs (StatusLightTypeProxy 0..3) blink slow or fast, or are on or off. */
+#define STATUS_LIGHT_BRIGHTNESS_MAX 100
+
+static int IsStatusLightStateSupported(int state)
+{
+    return state >= SLS_OFF && state <= SLS_FAST;
+}
+
+SsiInterface *CSharp_ISsiStatusLightProxy_getSsiStatusLight(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_STATUSLIGHT); }
+void *CSharp_ISsiStatusLightProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiStatusLightProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiStatusLightProxy_listSupportedStatusLightTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; i < STATUS_LIGHT_COUNT; i++)
+    {
+        IntVector_Add(vector, i);
+    }
+    return vector;
+}
+
+unsigned int CSharp_ISsiStatusLightProxy_isSupported(SsiInterface *feature, int type)
+{
+    return type >= 0 && type < STATUS_LIGHT_COUNT;
+}
+
+/* A new configuration of a light starts from the light as it is; it belongs to the caller. */
+StatusLight *CSharp_ISsiStatusLightProxy_createStatusLightConfiguration(SsiInterface *feature, int type)
+{
+    if (!CSharp_ISsiStatusLightProxy_isSupported(feature, type))
+    {
+        RaiseArgumentException("The status light type is not supported.", "type");
+        return NULL;
+    }
+    StatusLight *light = malloc(sizeof(StatusLight));
+    *light = feature->sensor->statusLights[type];
+    return light;
+}
+
+void CSharp_delete_IStatusLightConfigurationProxy(StatusLight *light) { free(light); }
+int CSharp_IStatusLightConfigurationProxy_getLightType(StatusLight *light) { return light->type; }
+int CSharp_IStatusLightConfigurationProxy_getLightState(StatusLight *light) { return light->state; }
+int CSharp_IStatusLightConfigurationProxy_getBrightness(StatusLight *light) { return light->brightness; }
+
+IntVector *CSharp_IStatusLightConfigurationProxy_listSupportedStatusLightStates(StatusLight *light)
+{
+    IntVector *vector = IntVector_New();
+    for (int state = SLS_OFF; state <= SLS_FAST; state++)
+    {
+        IntVector_Add(vector, state);
+    }
+    return vector;
+}
+
+unsigned int CSharp_IStatusLightConfigurationProxy_isSupported(StatusLight *light, int state)
+{
+    return IsStatusLightStateSupported(state);
+}
+
+void CSharp_IStatusLightConfigurationProxy_setLightState(StatusLight *light, int state)
+{
+    if (!IsStatusLightStateSupported(state))
+    {
+        RaiseArgumentException("The status light state is not supported.", "state");
+        return;
+    }
+    light->state = state;
+}
+
+void CSharp_IStatusLightConfigurationProxy_setBrightness(StatusLight *light, int brightness)
+{
+    if (InRange(brightness, 0, STATUS_LIGHT_BRIGHTNESS_MAX, "brightness"))
+    {
+        light->brightness = brightness;
+    }
+}
+
+/* A vector of light configurations keeps its own copies. */
+typedef struct
+{
+    int count;
+    StatusLight items[STATUS_LIGHT_COUNT * 4];
+} StatusLightVector;
+
+StatusLightVector *CSharp_new_StatusLightConfigurationVector__SWIG_0(void) { return calloc(1, sizeof(StatusLightVector)); }
+void CSharp_delete_StatusLightConfigurationVector(StatusLightVector *vector) { free(vector); }
+void CSharp_StatusLightConfigurationVector_Clear(StatusLightVector *vector) { vector->count = 0; }
+unsigned int CSharp_StatusLightConfigurationVector_size(StatusLightVector *vector) { return vector->count; }
+unsigned int CSharp_StatusLightConfigurationVector_capacity(StatusLightVector *vector) { return STATUS_LIGHT_COUNT * 4; }
+
+void CSharp_StatusLightConfigurationVector_Add(StatusLightVector *vector, StatusLight *light)
+{
+    if (light == NULL || vector->count == STATUS_LIGHT_COUNT * 4)
+    {
+        RaiseArgumentException("No room for another status light configuration.", "x");
+        return;
+    }
+    vector->items[vector->count++] = *light;
+}
+
+StatusLight *CSharp_StatusLightConfigurationVector_getitem(StatusLightVector *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return &vector->items[index];
+}
+
+StatusLight *CSharp_StatusLightConfigurationVector_getitemcopy(StatusLightVector *vector, int index)
+{
+    return CSharp_StatusLightConfigurationVector_getitem(vector, index);
+}
+
+StatusLightVector *CSharp_ISsiStatusLightProxy_getStatusLightConfiguration(SsiInterface *feature)
+{
+    StatusLightVector *vector = CSharp_new_StatusLightConfigurationVector__SWIG_0();
+    for (int i = 0; i < STATUS_LIGHT_COUNT; i++)
+    {
+        vector->items[vector->count++] = feature->sensor->statusLights[i];
+    }
+    return vector;
+}
+
+/* Sets each light a configuration names; the others keep theirs. */
+void CSharp_ISsiStatusLightProxy_setStatusLightConfiguration(SsiInterface *feature, StatusLightVector *configurations)
+{
+    for (int i = 0; configurations != NULL && i < configurations->count; i++)
+    {
+        StatusLight light = configurations->items[i];
+        if (light.type >= 0 && light.type < STATUS_LIGHT_COUNT)
+        {
+            feature->sensor->statusLights[light.type] = light;
+        }
+    }
+}
+
+/* ---- Face ---- */
+
+/* The face follows from the vertical angle: face 1 below a half turn (InstrumentFaceProxy). */
+#define IF_FACE1 0
+#define IF_FACE2 1
+
+SsiInterface *CSharp_ISsiFace_getSsiFace(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_FACE); }
+void *CSharp_ISsiFace_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiFace(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiFace_listSupportedInstrumentFaces(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, IF_FACE1);
+    IntVector_Add(vector, IF_FACE2);
+    return vector;
+}
+
+unsigned int CSharp_ISsiFace_isInstrumentFaceSupported(SsiInterface *feature, int face)
+{
+    return face == IF_FACE1 || face == IF_FACE2;
+}
+
+int CSharp_ISsiFace_getFace(SsiInterface *feature)
+{
+    return Wrap(feature->sensor->direction.vertical) < FULL_TURN / 2 ? IF_FACE1 : IF_FACE2;
+}
+
+/* Plunges the telescope and turns it a half turn: it points the same way on the other face. */
+void CSharp_ISsiFace_changeFace(SsiInterface *feature)
+{
+    Sensor *sensor = feature->sensor;
+    SetTurnToState(sensor, TTS_TURNING);
+    sensor->direction.horizontal = Wrap(sensor->direction.horizontal + FULL_TURN / 2);
+    sensor->direction.vertical = Wrap(FULL_TURN - sensor->direction.vertical);
+    DirectionChanged(sensor);
+    SetTurnToState(sensor, TTS_NOTTURNING);
+}
+
+/* ---- Joystick ---- */
+
+/* JoystickTurnTypeProxy, TurningStateProxy; the servo turns at up to a radian a second. */
+#define JTT_VARIABLEDIRECTION 0
+#define TNS_STARTING 0
+#define TNS_TURNING 1
+#define TNS_STOPPING 2
+#define JOYSTICK_MAXIMUM_SPEED 1.0
+
+typedef struct
+{
+    int type;
+    double horizontalSpeed;
+    double verticalSpeed;
+} JoystickTurn;
+
+static double Now(void)
+{
+    struct timespec now;
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    return now.tv_sec + now.tv_nsec / 1e9;
+}
+
+/* While the joystick runs, the telescope has turned from where it started at the turn's speeds. */
+static void FollowJoystick(Sensor *sensor)
+{
+    if (sensor->turningState != TNS_TURNING)
+    {
+        return;
+    }
+    double elapsed = Now() - sensor->joystickStartTime;
+    sensor->direction.horizontal = Wrap(sensor->joystickStartDirection.horizontal + sensor->joystickHorizontalSpeed * elapsed);
+    sensor->direction.vertical = sensor->joystickStartDirection.vertical + sensor->joystickVerticalSpeed * elapsed;
+}
+
+static void SetTurningState(Sensor *sensor, int state)
+{
+    sensor->turningState = state;
+    StateChangedEvent event = { state };
+    Notify(&sensor->featureListeners[LISTENERS_TURNINGSTATE], &event);
+}
+
+Listener *CSharp_new_ITurningStateChangedListener(void) { return NewListener(); }
+void CSharp_ITurningStateChangedListener_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ITurningStateChangedListener(Listener *listener) { free(listener); }
+void CSharp_ITurningStateChangedListener_onTurningStateChanged(Listener *listener, void *event) { }
+
+StateChangedEvent *CSharp_new_TurningStateChangedEventProxy(int state)
+{
+    StateChangedEvent *event = malloc(sizeof(StateChangedEvent));
+    event->state = state;
+    return event;
+}
+
+void CSharp_delete_TurningStateChangedEventProxy(StateChangedEvent *event) { free(event); }
+int CSharp_TurningStateChangedEventProxy_getTurningState(StateChangedEvent *event) { return event->state; }
+
+SsiInterface *CSharp_ISsiJoystick_getSsiJoystick(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_JOYSTICK); }
+void *CSharp_ISsiJoystick_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiJoystick(SsiInterface *feature) { }
+
+void CSharp_ISsiJoystick_addTurningStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TURNINGSTATE], listener);
+}
+
+void CSharp_ISsiJoystick_removeTurningStateChangedListener(SsiInterface *feature, Listener *listener)
+{
+    PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TURNINGSTATE], listener);
+}
+
+int CSharp_ISsiJoystick_getTurningState(SsiInterface *feature)
+{
+    return feature->sensor->turningState;
+}
+
+IntVector *CSharp_ISsiJoystick_listSupportedTurnTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, JTT_VARIABLEDIRECTION);
+    return vector;
+}
+
+unsigned int CSharp_ISsiJoystick_isTurnTypeSupported(SsiInterface *feature, int type)
+{
+    return type == JTT_VARIABLEDIRECTION;
+}
+
+/* A new turn stands still; it belongs to its caller. */
+JoystickTurn *CSharp_ISsiJoystick_createTurn(SsiInterface *feature, int type)
+{
+    if (type != JTT_VARIABLEDIRECTION)
+    {
+        RaiseArgumentException("The joystick turn type is not supported.", "turnType");
+        return NULL;
+    }
+    JoystickTurn *turn = calloc(1, sizeof(JoystickTurn));
+    turn->type = type;
+    return turn;
+}
+
+/* Starts turning the telescope at the turn's speeds (a running turn takes the new speeds). */
+void CSharp_ISsiJoystick_startJoystick(SsiInterface *feature, JoystickTurn *turn)
+{
+    Sensor *sensor = feature->sensor;
+    if (turn == NULL)
+    {
+        RaiseArgumentException("No joystick turn.", "turn");
+        return;
+    }
+    FollowJoystick(sensor);
+    if (sensor->turningState != TNS_TURNING)
+    {
+        SetTurningState(sensor, TNS_STARTING);
+    }
+    sensor->joystickStartDirection = sensor->direction;
+    sensor->joystickStartTime = Now();
+    sensor->joystickHorizontalSpeed = turn->horizontalSpeed;
+    sensor->joystickVerticalSpeed = turn->verticalSpeed;
+    SetTurningState(sensor, TNS_TURNING);
+}
+
+void CSharp_ISsiJoystick_stopJoystick(SsiInterface *feature)
+{
+    Sensor *sensor = feature->sensor;
+    if (sensor->turningState != TNS_TURNING)
+    {
+        return;
+    }
+    FollowJoystick(sensor);
+    SetTurningState(sensor, TNS_STOPPING);
+    SetTurningState(sensor, TNS_NOTTURNING);
+    DirectionChanged(sensor);
+}
+
+void CSharp_delete_IJoystickTurnProxy(JoystickTurn *turn) { free(turn); }
+int CSharp_IJoystickTurnProxy_getJoystickTurnType(JoystickTurn *turn) { return turn->type; }
+JoystickTurn *CSharp_IJoystickTurnProxy_getJoystickTurnVariableDirection(JoystickTurn *turn) { return turn != NULL && turn->type == JTT_VARIABLEDIRECTION ? turn : NULL; }
+void *CSharp_IJoystickTurnProxy_getJoystickTurnPresetDirection(JoystickTurn *turn) { return NULL; }
+void *CSharp_IJoystickTurnVariableDirection_SWIGUpcast(JoystickTurn *turn) { return turn; }
+void CSharp_delete_IJoystickTurnVariableDirection(JoystickTurn *turn) { }
+double CSharp_IJoystickTurnVariableDirection_getMaximumSpeed(JoystickTurn *turn) { return JOYSTICK_MAXIMUM_SPEED; }
+double CSharp_IJoystickTurnVariableDirection_getHorizontalSpeed(JoystickTurn *turn) { return turn->horizontalSpeed; }
+double CSharp_IJoystickTurnVariableDirection_getVerticalSpeed(JoystickTurn *turn) { return turn->verticalSpeed; }
+
+void CSharp_IJoystickTurnVariableDirection_setHorizontalSpeed(JoystickTurn *turn, double speed)
+{
+    if (InRange(speed, -JOYSTICK_MAXIMUM_SPEED, JOYSTICK_MAXIMUM_SPEED, "speed"))
+    {
+        turn->horizontalSpeed = speed;
+    }
+}
+
+void CSharp_IJoystickTurnVariableDirection_setVerticalSpeed(JoystickTurn *turn, double speed)
+{
+    if (InRange(speed, -JOYSTICK_MAXIMUM_SPEED, JOYSTICK_MAXIMUM_SPEED, "speed"))
+    {
+        turn->verticalSpeed = speed;
+    }
+}
+
 /* ---- Vectors of enum values ---- */
 
 #define INT_VECTOR(NAME, NEW) \
@@ -833,3 +1814,11 @@ INT_VECTOR(MeasurementParameterTypeVector, new_MeasurementParameterTypeVector)
 INT_VECTOR(MeasurementModeVector, new_MeasurementModeVector)
 INT_VECTOR(TurnToParameterTypeVector, new_TurnToParameterTypeVector)
 INT_VECTOR(TurnToFeatureTypeVector, new_TurnToFeatureTypeVector__SWIG_0)
+INT_VECTOR(SearchParameterTypeVector, new_SearchParameterTypeVector)
+INT_VECTOR(TrackingModeVector, new_TrackingModeVector)
+INT_VECTOR(TargetTypeVector, new_TargetTypeVector)
+INT_VECTOR(TiltStateVector, new_TiltStateVector)
+INT_VECTOR(StatusLightTypeVector, new_StatusLightTypeVector)
+INT_VECTOR(StatusLightStateVector, new_StatusLightStateVector)
+INT_VECTOR(InstrumentFaceVector, new_InstrumentFaceVector)
+INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)

@@ -35,5 +35,16 @@ namespace Tests.Drivers
             sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.BuiltInLan), null));
             return sensor;
         }
+
+        /// <summary>Connects the S-Series total station over TCP/IP, as a program connects it.</summary>
+        internal static ISensor ConnectSSeries(string applicationId = Unrestricted)
+        {
+            var sensor = Driver(Manager(applicationId), "BrimetoSSeries").CreateSensor();
+            var parameter = (IConnectionParameterIPSettings)sensor.CreateConnectionParameter(ConnectionParameterType.CPT_TCPIPSettings);
+            parameter.Host = "127.0.0.1";
+            parameter.Port = 5432;
+            sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.CT_TCPIP, new IConnectionParameter[] { parameter }), null));
+            return sensor;
+        }
     }
 }

@@ -14,20 +14,10 @@ namespace Tests.Drivers
     /// </summary>
     public class SSeriesTests
     {
-        private static ISensor Connect(string applicationId)
-        {
-            var sensor = Host.Driver(Host.Manager(applicationId), "BrimetoSSeries").CreateSensor();
-            var parameter = (IConnectionParameterIPSettings)sensor.CreateConnectionParameter(ConnectionParameterType.CPT_TCPIPSettings);
-            parameter.Host = "127.0.0.1";
-            parameter.Port = 5432;
-            sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.CT_TCPIP, new IConnectionParameter[] { parameter }), null));
-            return sensor;
-        }
-
         [Fact]
         public void ConnectsTurnsAndMeasuresThroughTheNativeDriver()
         {
-            using (var sensor = Connect(Host.Unrestricted))
+            using (var sensor = Host.ConnectSSeries())
             {
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
                 var servo = sensor.GetInterface<ISsiServo>();
@@ -52,7 +42,7 @@ namespace Tests.Drivers
         [Fact]
         public void WithoutTheModelInItsLicenceTheInstrumentOffersNoFeatures()
         {
-            using (var sensor = Connect(Host.GnssOnly))
+            using (var sensor = Host.ConnectSSeries(Host.GnssOnly))
             {
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
                 Assert.Empty(sensor.ListSupportedInterfaceTypes());

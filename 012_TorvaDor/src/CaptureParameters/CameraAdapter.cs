@@ -286,7 +286,7 @@ internal class CameraAdapter: TorvaDor.Interfaces.Vision.Camera.ICamera, TorvaDo
     {
         // The direct cast throws InvalidCastException if the feature returned for this type is not
         // a TCameraFeature; a null result passes through as null.
-        return (TCameraFeature)GetFeature(cameraFeatureType);
+        return (TCameraFeature)GetFeature((CameraFeatureType)cameraFeatureType);
     }
 
 
