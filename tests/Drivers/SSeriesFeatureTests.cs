@@ -55,6 +55,22 @@ namespace Tests.Drivers
         }
 
         [Fact]
+        public void SearchesAnAbsoluteWindowSetThroughTheParameter()
+        {
+            using (var sensor = Host.ConnectSSeries())
+            {
+                // The prism stands at 0.5 rad horizontally; a window between 0.3 and 0.7 holds it.
+                var search = sensor.GetInterface<ISsiSearch>();
+                var parameter = (ISearchParameterAbsoluteAngles)search.CreateParameter(SearchParameterType.SearchParameterTypeAbsoluteAngles);
+                parameter.HorizontalStartAngle = 0.3;
+                parameter.HorizontalStopAngle = 0.7;
+                parameter.VerticalAngle = 1.55;
+                search.Search(parameter);
+                Assert.Equal(0.5, sensor.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle, 6);
+            }
+        }
+
+        [Fact]
         public void TrackingLocksOntoAFoundPrismReportsItAndStops()
         {
             using (var sensor = Host.ConnectSSeries())

@@ -14,9 +14,13 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Search
 
         public SearchParameterType Type => SearchParameterType.SearchAbsolute;
 
-        public virtual double HorizontalStartAngle { get; set; }
-        public virtual double HorizontalStopAngle { get; set; }
-        public virtual double VerticalAngle { get; set; }
+        private double _horizontalStartAngle;
+        private double _horizontalStopAngle;
+        private double _verticalAngle;
+
+        public virtual double HorizontalStartAngle { get { return _horizontalStartAngle; } set { _horizontalStartAngle = value; } }
+        public virtual double HorizontalStopAngle { get { return _horizontalStopAngle; } set { _horizontalStopAngle = value; } }
+        public virtual double VerticalAngle { get { return _verticalAngle; } set { _verticalAngle = value; } }
         #endregion
         
         #region Constructors
@@ -26,9 +30,10 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Search
         /// </summary>
         public SearchParameterAbsoluteAngles(double horizontalStartAngle, double horizontalStopAngle, double verticalAngle)
         {
-            VerticalAngle = verticalAngle;
-            HorizontalStartAngle = horizontalStartAngle;
-            HorizontalStopAngle = horizontalStopAngle;
+            // The fields, not the virtual properties: a derived class is not constructed yet.
+            _verticalAngle = verticalAngle;
+            _horizontalStartAngle = horizontalStartAngle;
+            _horizontalStopAngle = horizontalStopAngle;
         }
         #endregion
     }
