@@ -4,8 +4,6 @@ using Brimeto.Types;
 using System.ComponentModel;
 namespace Messages
 {
-using TorvaDor.DriverCommon.Interfaces.Vision.Windows;
-using TorvaDor.DriverCommon.Interfaces.Scanner.Windows;
 using RWCXWrapper;
 [Sequence]
 internal class StartSearchRelativeRequest : ValueRecord<StartSearchRelativeRequest>
@@ -1789,7 +1787,7 @@ internal class GetScanStateResponse : ReadableValue<GetScanStateResponse>
    public GetScanStateResponse()
    {
       // The state starts at LaneKind.a until a Read replaces it.
-      state = LaneKind.a;
+      state = LaneKind.Lane0;
    }
 
    public GetScanStateResponse(LaneKind state)

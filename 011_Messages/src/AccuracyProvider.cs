@@ -21,16 +21,16 @@ namespace Messages
 			double value1, value2, value3, value4;
 			// Normal and HighPrecision both take their values from this one call, so they always
 			// report identical accuracies.
-			this.driver.Device.dl(false, false, out value1, out value2, out value3, out value4);
+			this.driver.Device.ReadMeasurementValues(false, false, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.Normal, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
 			this.accuracies.Add(InstrumentAccuracyProfile.HighPrecision, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
 			// Each remaining flag combination of dl feeds exactly one profile. Dictionary.Add
 			// throws if a profile is added twice.
-			this.driver.Device.dl(false, true, out value1, out value2, out value3, out value4);
+			this.driver.Device.ReadMeasurementValues(false, true, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.ListeningMode, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
-			this.driver.Device.dl(true, false, out value1, out value2, out value3, out value4);
+			this.driver.Device.ReadMeasurementValues(true, false, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.LowPrecision, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
-			this.driver.Device.dl(true, true, out value1, out value2, out value3, out value4);
+			this.driver.Device.ReadMeasurementValues(true, true, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.Reflectorless, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
 		}
 

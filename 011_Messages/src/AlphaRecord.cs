@@ -5,6 +5,9 @@ namespace Messages
 	[Root]
 	internal partial class AlphaRecord : BinaryRecord
 	{
+		private ChannelConfig fs;
+		private ChannelConfig ft;
+		private ChannelConfig fu;
 		public ChannelConfig Primary
 		{
 			get

@@ -13,7 +13,6 @@ using TorvaDor.Interfaces.TotalStation.Targets;
 using TorvaDor.Interfaces.Vision;
 using TorvaDor.Interfaces.Vision.Camera;
 using TorvaDor.Interfaces.Vision.Focus;
-using TorvaDor.Types;
 using Brimeto.Types;
 
 /// <summary>
@@ -53,7 +52,7 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
         Step6Result = new CalibrationStepResult(GetResults);
         Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyParameters, _ =>
         {
-            this.driver.Device.SetAfOffsets(this.autofocus1, this.autofocus2);
+            this.driver.Device.SetZoom(this.autofocus1, this.autofocus2);
         });
 
         // The runner executes the steps in this order, so each measurement step must come after
@@ -148,7 +147,7 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
 
     private void GetAutoFocusValue(out double autoFocusOffset)
     {
-        this.driver.Device.GetAfOffset(out autoFocusOffset);
+        this.driver.Device.GetZoom(out autoFocusOffset);
     }
 
     [ItemNotNull]
@@ -162,6 +161,6 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
 
     private void ChangeFace(IEnumerable<ICalibrationParameter> parameters)
     {
-        this.driver.Device.TransitToFace2();
+        this.driver.Device.StartLevel();
     }
 }

@@ -52,7 +52,7 @@ namespace Messages
 
 			// The state is kept in a field so Step3CheckResults and RunCalibrationBlocking use the
 			// same reading. A rerun of step 2 replaces it.
-			m_lastAutolockState = m_sx.Device.GetCollimationState();
+			m_lastAutolockState = m_sx.Device.ReadStatus();
 			var status = m_lastAutolockState;
 			bool targetFound = false;
 			switch (status.CollimationStatus) {

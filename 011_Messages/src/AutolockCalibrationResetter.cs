@@ -26,7 +26,7 @@ namespace Messages
 
         private void AutolockReset(IEnumerable<ICalibrationParameter> parameters)
         {
-            this.mTotalStationDriver.Device.MakeTargetFinder();
+            this.mTotalStationDriver.Device.ResetConfiguration();
         }
 
         /// <summary>

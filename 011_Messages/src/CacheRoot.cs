@@ -40,7 +40,7 @@ namespace Messages
 
             this.blob= new AsciiStringValue();
             this.primaryEntries = new ItemList<EntryPair>();
-            this.route= RouteKind.a;
+            this.route= RouteKind.Value0;
 
             this.secondaryEntries = new ItemList<EntryPair>();
             this.meta= new UInt32Value();
@@ -225,7 +225,7 @@ CacheRoot other= (CacheRoot) obj;
                     }
                     // Each entry list is compared through the list's c method, and each list is
                     // compared only with the list in the same position.
-                    if ((!this.primaryEntries.c(other.primaryEntries) ? 0 : 1) == 0)
+                    if ((!this.primaryEntries.IsEqualTo(other.primaryEntries) ? 0 : 1) == 0)
                     {
                         return false;
                     }
@@ -233,7 +233,7 @@ CacheRoot other= (CacheRoot) obj;
                     {
                         return false;
                     }
-                    if ((!this.secondaryEntries.c(other.secondaryEntries) ? 0 : 1) == 0)
+                    if ((!this.secondaryEntries.IsEqualTo(other.secondaryEntries) ? 0 : 1) == 0)
                     {
                         return false;
                     }
@@ -302,13 +302,13 @@ CacheRoot other= (CacheRoot) obj;
 
 
               this.blob.Write(writer);
-              this.primaryEntries.d(writer);
+              this.primaryEntries.Write(writer);
 
               // The route value sits between the two entry lists; moving it shifts where each list
               // starts on the wire.
               SerializableObject.WriteEnum<RouteKind>(this.route, writer);
 
-                this.secondaryEntries.d(writer);
+                this.secondaryEntries.Write(writer);
 
                 this.meta.Write(writer);
             }

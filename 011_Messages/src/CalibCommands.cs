@@ -1342,7 +1342,7 @@ namespace Messages
                     // Lists are compared with IsEqual on their contents rather than by reference.
                     // Two separately built lists holding equal elements therefore make equal
                     // parameters.
-                    return this.elements.IsEqual(another.elements);
+                    return this.elements.IsEqualTo(another.elements);
                 }
                 else
                 {

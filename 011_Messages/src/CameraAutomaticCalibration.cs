@@ -40,19 +40,19 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		this.driver = driver;
 		this.calibrationBase = calibrationBase;
 		supportedCameraInformation = new List<CameraInformation>();
-		if (this.driver.Device.SupportsCameraInformation(CameraInformation.SaltireAndPatterns))
+		if (this.driver.Device.SupportsCameraInfo(CameraInformation.SaltireAndPatterns))
 		{
 			supportedCameraInformation.Add(CameraInformation.SaltireAndPatterns);
 		}
-		if (this.driver.Device.SupportsCameraInformation(CameraInformation.CrosshairsAndPatterns))
+		if (this.driver.Device.SupportsCameraInfo(CameraInformation.CrosshairsAndPatterns))
 		{
 			supportedCameraInformation.Add(CameraInformation.CrosshairsAndPatterns);
 		}
-		if (this.driver.Device.SupportsCameraInformation(CameraInformation.CrosshairsWithAll))
+		if (this.driver.Device.SupportsCameraInfo(CameraInformation.CrosshairsWithAll))
 		{
 			supportedCameraInformation.Add(CameraInformation.CrosshairsWithAll);
 		}
-		if (this.driver.Device.SupportsCameraInformation(CameraInformation.Default))
+		if (this.driver.Device.SupportsCameraInfo(CameraInformation.Default))
 		{
 			supportedCameraInformation.Add(CameraInformation.Default);
 		}
@@ -81,7 +81,7 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		// The minimum distance depends on the pattern chosen by the parameters, so it is read
 		// after ApplyParameters has set cameraInformation, e.g. 20.0 for CrosshairsAndPatterns.
 		double value = GetCalibrationRequirement<ICalibrationRequirementSlopeDistance>(CalibrationRequirementTypeTotalstation.SlopeDistance, calibrationParameters).SlopeDistanceMin;
-		driver.Device.MeasureCollimation(cameraInformation, out measurement1, out measurement2, out measurement3, out measurement4, ignoreWarning, value);
+		driver.Device.MeasureCalibrationPoints(cameraInformation, out measurement1, out measurement2, out measurement3, out measurement4, ignoreWarning, value);
 	}
 
 	private IEnumerable<ICalibrationResult> ComputeResults(IEnumerable<ICalibrationParameter> calibrationParameters)
@@ -89,8 +89,8 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		ApplyParameters(calibrationParameters);
 		// Uses the four values stored by Measure; if Measure has not run in this instance they are
 		// still 0.0.
-		driver.Device.ComputeCollimation(cameraInformation, measurement1, measurement2, measurement3, measurement4, out var result);
-		yield return new CalibrationResultCollimationError(result.HorizontalError, result.VerticalError);
+		driver.Device.SetCalibrationPoints(cameraInformation, measurement1, measurement2, measurement3, measurement4, out var result);
+		yield return new CalibrationResultCollimationError(result.Horizontal, result.Vertical);
 	}
 
 	private void ApplyParameters(IEnumerable<ICalibrationParameter> calibrationParameters)
@@ -126,7 +126,7 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		ApplyParameters(calibrationParameters);
 		// Applies the correction from the raw measurements rather than from the computed result,
 		// so the step order set in the constructor must be kept.
-		driver.Device.ApplyCollimation(cameraInformation, measurement1, measurement2, measurement3, measurement4);
+		driver.Device.SetCalibration(cameraInformation, measurement1, measurement2, measurement3, measurement4);
 	}
 
 	public override IEnumerable<CalibrationParameterType> ListSupportedParameterTypes()

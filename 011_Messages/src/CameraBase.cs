@@ -115,8 +115,8 @@ namespace Messages
                 double pd = (PropertyList.FirstOrDefault(x => x.ImagingPropertyType == ImagingPropertyType.Intrinsic) as IImagePropertyIntrinsic)?.PrincipalDistanceInPixel ?? 0.0;
 
                 Session.Device.GetCameraAngles(CameraInfo, pd, out calibration);
-                calibX = calibration.X;
-                calibY = calibration.Y;
+                calibX = calibration.Horizontal;
+                calibY = calibration.Vertical;
             }
             catch (SsiException)
             {
@@ -380,5 +380,29 @@ namespace Messages
             return ListSupportedCaptureParameterTypes().Contains(type);
         }
 
+        /// <summary>
+        /// White balance offers the four types the device maps; the resolution is the full one.
+        /// Exposure time and gain have no capture parameter to build.
+        /// </summary>
+        public override ICaptureParameter CreateCaptureParameter(CaptureParameterType type)
+        {
+            if (!IsSupported(type))
+            {
+                throw new ArgumentException("Unsupported capture parameter type.", "type");
+            }
+
+            switch (type)
+            {
+                case CaptureParameterType.WhiteBalance:
+                    return new TorvaDor.DriverCommon.Interfaces.Vision.CaptureParameterWhiteBalance(
+                        new[] { WhiteBalanceType.None, WhiteBalanceType.Auto, WhiteBalanceType.OnePush, WhiteBalanceType.Manual },
+                        CaptureDefaults.DefaultWhiteBalance);
+                case CaptureParameterType.ImageResolution:
+                    return new TorvaDor.DriverCommon.Interfaces.Vision.CaptureParameterImageResolution(
+                        new[] { CaptureDefaults.HighResolution }, CaptureDefaults.HighResolution);
+                default:
+                    throw new NotSupportedException("No capture parameter exists for " + type + ".");
+            }
+        }
     }
 }

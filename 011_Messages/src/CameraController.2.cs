@@ -9,30 +9,14 @@ namespace Messages
 {
     internal partial class CameraController : RecordWrapper
     {
-        public double HorizontalStart { get; }
-        public double HorizontalAngle { get; }
-        public double FocalLengthX { get; }
-        public double FocalLengthY { get; }
-        public double DistortionK1 { get; }
-        public double AzimuthStep { get; }
-        public double BoresightX { get; }
-        public double BoresightY { get; }
-        public string CameraName { get; }
-        public string Description { get; }
-        public string FirmwareVersion { get; }
-        public string ModelName { get; }
-        public string ErrorMessage { get; }
-        public int ActiveScanCount { get; }
-        public int FrameHeight { get; }
-
         internal void GetTiltCalibrationOffset(out TiltOffsetData offset)
         {
             GetTiltCalibrationOffsetReply reply;
             ExecuteRequest<GetTiltCalibrationOffsetReply>(new GetTiltCalibrationOffsetMessage(), out reply);
-            // The reply's Second value is stored in offset.First and its First value in
-            // offset.Second. The two components are swapped in this order.
-            offset.First = (double)reply.TiltCalibrationOffset.Second;
-            offset.Second = (double)reply.TiltCalibrationOffset.First;
+            // The reply's Right value is stored in offset.X and its Left value in
+            // offset.Y. The two components are swapped in this order.
+            offset.X = (double)reply.TiltCalibrationOffset.Right;
+            offset.Y = (double)reply.TiltCalibrationOffset.Left;
         }
 
         internal void StartVideo()
@@ -131,13 +115,13 @@ namespace Messages
             // read.
             if (minimumDistance.HasValue && !skipDistanceCheck)
             {
-                if ((uint)batchConfig.MetaBlock.DistanceStatus != 0u)
+                if ((uint)batchConfig.MetaBlock.Status != 0u)
                 {
                     throw new CalibrationException("Video distance measurement is required.", 1);
                 }
                 // The raw distance is an integer scaled by 100000, so a raw 250000 gives 2.5,
                 // which is compared with minimumDistance.
-                double distance = (int)batchConfig.MetaBlock.Distance / 100000d;
+                double distance = (int)batchConfig.MetaBlock.Payload / 100000d;
                 if (distance < minimumDistance.Value)
                 {
                     throw new InvalidCalibrationPositionException(0d, distance, false, true, false, false, false, false, false, false, false, 1);
@@ -230,7 +214,7 @@ namespace Messages
             IOperationResult result = pixelChannel.Request<GetRotationCenterCorrectionMessage>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The replies are narrowed to short. The plummet correction is carried as integer
             // pixels, matching the Int16Value fields written in SetPixelMode.
@@ -245,7 +229,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<GetCameraCollimationBoundsCommand>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The reply's LowerBound is stored as the horizontal angle and UpperBound as the
             // vertical angle. SetCameraAngles writes them in the same order.
@@ -280,7 +264,7 @@ namespace Messages
             IOperationResult result = pixelChannel.Request<CalculatePlummetCorrectionResponse>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The computed rotation-centre correction is returned as pixels and converted to
             // angles by the caller. Nothing is stored on the instrument until SetCalibration runs.
@@ -300,7 +284,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<CalculateCameraCollimationBoundsCommand>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             angles.Horizontal = (double)reply.LowerBound;
             angles.Vertical = (double)reply.UpperBound;
@@ -332,7 +316,7 @@ namespace Messages
             IOperationResult result = pixelChannel.Request<UpdateRotationCenterCorrectionEmptyMessage>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -348,7 +332,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<UpdateCameraCollimationCalibrationEmptyCommand>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -379,7 +363,7 @@ namespace Messages
             IOperationResult result = pixelChannel.Request<SetPlummetCorrectionResponse>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -395,7 +379,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<SetCameraCollimationCalibrationEmptyCommand>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -406,7 +390,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<GetUserAutoFocusCalibrationReply>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             first = (double)reply.FirstValue;
             second = (double)reply.SecondValue;
@@ -419,7 +403,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<CalculateUserAutoFocusCalibrationReply>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // Only Value4 of the calculation reply is returned.
             value = (double)reply.Value4;
@@ -432,7 +416,7 @@ namespace Messages
             IOperationResult result = angleChannel.Request<SetUserAutoFocusCalibrationReply>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // Only camera 1 is reset after the autofocus calibration is stored, whichever camera
             // is active.
@@ -448,7 +432,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<GetCollimationCalibrationMessage>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             primary = (double)reply.Primary;
             secondary = (double)reply.Secondary;
@@ -466,7 +450,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<CollimationCalculationMessage>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             primary = (double)reply.Primary;
             secondary = (double)reply.Secondary;
@@ -483,7 +467,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<SetCollimationCalibrationMessage>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -503,7 +487,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<CalculateUserLaserFocusCalibrationReply>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // Only Value5 of the calculation reply is returned.
             value = (double)reply.Value5;
@@ -516,7 +500,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<SetUserLaserFocusCalibrationReply>(request, out reply);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -560,7 +544,7 @@ namespace Messages
             // throw, so a start request answered with ClientSoftwareError continues silently.
             if ((byte)result.Status != 0 && result.Status != RequestStatus.ClientSoftwareError)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -666,7 +650,7 @@ namespace Messages
             IOperationResult result = PrimaryHandle.StepperMoveToPos((UInt16Value)(ushort)position);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -676,7 +660,7 @@ namespace Messages
             IOperationResult result = PrimaryHandle.GetStepperLimits(out minimum, out maximum);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -685,7 +669,7 @@ namespace Messages
             IOperationResult result = PrimaryHandle.GetCurrentStepperPosition(out position);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
@@ -694,7 +678,7 @@ namespace Messages
             IOperationResult result = PrimaryHandle.GetCurrentStepperDistance(out distance);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, ErrorSeverity.Error);
+                throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 

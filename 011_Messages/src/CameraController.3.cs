@@ -309,7 +309,7 @@ namespace Messages
 
 		internal void SignalCompletion()
 		{
-			this.connection.Connection.CompletionEvent.Set();
+			this.connection.Connection.responseSignal.Set();
 		}
 
 		internal bool IsInActiveState()
@@ -365,25 +365,25 @@ namespace Messages
 			TrackingRecord record = default(TrackingRecord);
 			// A time is reported only when both the index and the record are valid.
 			record.HasTime = measureData.Index.IsValid && measureData.Record.IsValid;
-			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Format == FormatKind.Primary;
-			record.IsCompensated = measureData.Reference.Compensator == ModeSwitch.On;
-			record.SlopeDistance = ToDisplayUnits((uint)measureData.Descriptor.Distance);
-			record.HorizontalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.Horizontal);
-			record.VerticalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.Vertical);
-			record.HorizontalOffset = ToDisplayUnits((double)measureData.Options.HorizontalOffset);
-			record.VerticalOffset = ToDisplayUnits((double)measureData.Options.VerticalOffset);
+			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Status == FormatKind.Primary;
+			record.IsCompensated = measureData.Reference.Id == ModeSwitch.On;
+			record.SlopeDistance = ToDisplayUnits((uint)measureData.Descriptor.Payload);
+			record.HorizontalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.Start);
+			record.VerticalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.End);
+			record.HorizontalOffset = ToDisplayUnits((double)measureData.Options.First);
+			record.VerticalOffset = ToDisplayUnits((double)measureData.Options.Second);
 			// Tilt counts as present both when the region is None and when it is Valid.
-			record.HasTilt = measureData.Group.Region == RegionKind.None || measureData.Group.Region == RegionKind.Valid;
+			record.HasTilt = measureData.Group.Mode == RegionKind.None || measureData.Group.Mode == RegionKind.Valid;
 			record.IsQuick = false;
 			if (record.HasTime)
 			{
-				AngleMath.TryToDateTime(measureData.Index, ErrorSeverity.TimeOffset, out record.Time);
+				AngleMath.TryToDateTime(measureData.Index, Source.TimeOffset, out record.Time);
 				record.TimeValue = measureData.Record.Value;
 			}
 			if (record.HasTilt)
 			{
-				record.Tilt.X = (double)measureData.Group.TiltX;
-				record.Tilt.Y = (double)measureData.Group.TiltY;
+				record.Tilt.X = (double)measureData.Group.End;
+				record.Tilt.Y = (double)measureData.Group.Start;
 			}
 			// The observations are built before the status is checked, so Tracking and Stable
 			// failures can carry them inside InvalidMeasurementException.

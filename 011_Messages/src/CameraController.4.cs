@@ -14,53 +14,53 @@ namespace Messages
 			double angleAccuracyFirst = default, angleAccuracySecond = default, firstPrecision = default, secondPrecision = default;
 			// The correction rewrites record.f and record.h in place, so it must run before they
 			// are read below. It applies only when both distance and angles are present.
-			if (record.b && record.c)
+			if (record.IsPrimaryFace && record.IsCompensated)
 				this.ConfigureObservationRequest(ref record);
 
 			System.Collections.Generic.List<TorvaDor.Interfaces.TotalStation.Observations.IObservation> observations = new System.Collections.Generic.List<TorvaDor.Interfaces.TotalStation.Observations.IObservation>();
-			if (record.a)
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TimeObservation(record.k, record.l));
+			if (record.HasTime)
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TimeObservation(record.Time, record.TimeValue));
 
 			// Precision is divided by the distance when one exists, otherwise by 100.
 			double divisor = 100d;
-			if (record.b)
+			if (record.IsPrimaryFace)
 			{
-				divisor = record.f;
+				divisor = record.SlopeDistance;
 			}
 
-			if (record.c)
+			if (record.IsCompensated)
 			{
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleObservation(record.g, record.h));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleObservation(record.HorizontalAngle, record.VerticalAngle));
 				this.ReadAngleAccuracy(state.a, true, out angleAccuracyFirst, out angleAccuracySecond);
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleAccuracyObservation(angleAccuracyFirst, angleAccuracySecond));
-				if (System.Math.Abs(record.j) > 1e-07)
+				if (System.Math.Abs(record.VerticalOffset) > 1e-07)
 				{
-					firstPrecision = record.j / divisor;
-					secondPrecision = record.j / divisor;
+					firstPrecision = record.VerticalOffset / divisor;
+					secondPrecision = record.VerticalOffset / divisor;
 					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AnglePrecisionObservation(secondPrecision, firstPrecision));
-					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DirectionalPrecisionObservation(record.j));
+					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DirectionalPrecisionObservation(record.VerticalOffset));
 				}
 			}
 
-			if (record.b)
+			if (record.IsPrimaryFace)
 			{
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceObservation(record.f));
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.a, true, record.f)));
-				if (System.Math.Abs(record.i) > 1e-07)
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceObservation(record.SlopeDistance));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.a, true, record.SlopeDistance)));
+				if (System.Math.Abs(record.HorizontalOffset) > 1e-07)
 				{
-					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistancePrecisionObservation(record.i));
+					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistancePrecisionObservation(record.HorizontalOffset));
 				}
 			}
 
-			if (record.d)
+			if (record.HasTilt)
 			{
 				TorvaDor.Interfaces.Tilt.TiltState tiltState = default;
-				if (record.e)
+				if (record.IsQuick)
 				{
 					tiltState = TorvaDor.Interfaces.Tilt.TiltState.OutOfTilt;
 				}
 
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TiltObservation(record.m.b, record.m.a, tiltState));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.TiltObservation(record.Tilt.Y, record.Tilt.X, tiltState));
 			}
 
 			return observations;
@@ -184,11 +184,11 @@ namespace Messages
 			bmv mode = state.e;
 			if (mode == bmv.b)
 			{
-				AngleMath.ProjectPolarCorrected(ref record.f, ref record.h);
+				AngleMath.ProjectPolarCorrected(ref record.SlopeDistance, ref record.VerticalAngle);
 			}
 			else if (mode == bmv.c)
 			{
-				AngleMath.ApplyDistortion(ref record.f, ref record.h, false);
+				AngleMath.ApplyDistortion(ref record.SlopeDistance, ref record.VerticalAngle, false);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace Messages
 
 		internal void Start()
 		{
-			this.SendCommand(CornerKind.b, TierKind.a);
+			this.SendCommand(CornerKind.Corner2, TierKind.a);
 		}
 
 		internal void StartMeasurement(CornerKind corner)
@@ -225,7 +225,7 @@ namespace Messages
 			// succeeded.
 			if (!result.Succeeded && result.Status != RequestStatus.ClientSoftwareError)
 			{
-				throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+				throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
 			}
 		}
 
@@ -239,36 +239,36 @@ namespace Messages
 		private void ProcessMeasurement(SessionBundle2 bundle)
 		{
 			TrackingRecord record = new TrackingRecord();
-			record.a = bundle.Index.IsValid && bundle.Record.IsValid;
-			record.b = bundle.Descriptor.a == FormatKind.a;
-			record.c = bundle.Reference.Id == ModeSwitch.a;
-			record.f = ToDisplayUnits(bundle.Descriptor.b);
-			record.g = AngleMath.NormalizeAngle(bundle.Reference.Start);
-			record.h = AngleMath.NormalizeAngle(bundle.Reference.End);
-			record.i = 0d;
-			record.j = 0d;
+			record.HasTime = bundle.Index.IsValid && bundle.Record.IsValid;
+			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.a;
+			record.IsCompensated = bundle.Reference.Id == ModeSwitch.Off;
+			record.SlopeDistance = ToDisplayUnits(bundle.Descriptor.Payload);
+			record.HorizontalAngle = AngleMath.NormalizeAngle(bundle.Reference.Start);
+			record.VerticalAngle = AngleMath.NormalizeAngle(bundle.Reference.End);
+			record.HorizontalOffset = 0d;
+			record.VerticalOffset = 0d;
 			// Tilt is reported for the default region and regions b and c. Only region c with mark
 			// a flags it as out of tilt.
-			record.d = bundle.Group.a == default(RegionKind) || bundle.Group.a == RegionKind.b || bundle.Group.a == RegionKind.c;
-			record.e = bundle.Group.a == RegionKind.c && bundle.Group.d == MarkKind.a;
+			record.HasTilt = bundle.Group.Mode == default(RegionKind) || bundle.Group.Mode == RegionKind.b || bundle.Group.Mode == RegionKind.c;
+			record.IsQuick = bundle.Group.Mode == RegionKind.c && bundle.Group.Quality == MarkKind.a;
 
-			if (record.a)
+			if (record.HasTime)
 			{
-				AngleMath.TryToDateTime(bundle.Index, ErrorSeverity.@as, out record.k);
-				record.l = bundle.Record.Value;
+				AngleMath.TryToDateTime(bundle.Index, Source.TimeOffset, out record.Time);
+				record.TimeValue = bundle.Record.Value;
 			}
 
-			if (record.d)
+			if (record.HasTilt)
 			{
-				record.m.a = bundle.Group.c;
-				record.m.b = bundle.Group.b;
+				record.Tilt.X = bundle.Group.End;
+				record.Tilt.Y = bundle.Group.Start;
 			}
 
 			TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.ObservationContainer container = new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.ObservationContainer(this.BuildObservations(record, true));
 
 			// Observations are raised before the idle angles and lock state are updated from the
 			// same message.
-			connection.FindInterface<TrackingDriver>().RaiseNewObservations(container, record.e);
+			connection.FindInterface<TrackingDriver>().RaiseNewObservations(container, record.IsQuick);
 			this.ApplyOffset(bundle.Reference);
 			this.SetLockState(bundle.BaseValue);
 			// Tilt from this message is applied only while the level tilt driver is not streaming.
@@ -349,13 +349,13 @@ namespace Messages
 				PrimaryHandle = null;
 			}
 
-			connection.Connection.w(23, 0u, out angleChannel, false);
+			connection.Connection.RegisterClient(23, 0u, out angleChannel, false);
 			// Fast mode needs both UDP on the connection and the device flag. Only then is the
 			// second channel opened and wired.
 			if (this.IsFastModeEnabled())
 			{
-				ErrorSeverity.n();
-				connection.Connection.w(23, 0u, out panoramaDevice, true);
+				Source.OpenUdpLink();
+				connection.Connection.RegisterClient(23, 0u, out panoramaDevice, true);
 				panoramaDevice.Changed += new NotificationHandler(this.OnNotification);
 			}
 
@@ -375,7 +375,7 @@ namespace Messages
 				IOperationResult result = PrimaryHandle.SetMaxFragmentSize(fragmentSize);
 				if (!result.Succeeded)
 				{
-					throw connection.CreateRequestException(result.Status, result.Outcome, "Set camera max fragment size failed;", ErrorSeverity.ay);
+					throw connection.CreateRequestException(result.Status, result.Outcome, "Set camera max fragment size failed;", Source.CapabilityNames);
 				}
 			}
 		}
@@ -401,12 +401,12 @@ namespace Messages
 			PrimaryHandle = null;
 			// Channels are released on the connection only while ba is set. The fields are cleared
 			// either way, so a later Start opens fresh channels.
-			if (connection.Connection.ba)
+			if (connection.Connection.IsConnected)
 			{
-				connection.Connection.aa(angleChannel);
+				connection.Connection.UnregisterDeviceHandler(angleChannel);
 				if (this.IsFastModeEnabled())
 				{
-					connection.Connection.aa(panoramaDevice);
+					connection.Connection.UnregisterDeviceHandler(panoramaDevice);
 				}
 			}
 
@@ -422,7 +422,7 @@ namespace Messages
 				SecondaryHandle = null;
 			}
 
-			connection.Connection.w(24, 0u, out pixelChannel, false);
+			connection.Connection.RegisterClient(24, 0u, out pixelChannel, false);
 			SecondaryHandle = new CameraController2(pixelChannel, null, connection);
 			SecondaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
 			pixelChannel.Changed += new NotificationHandler(this.ValidateNotification);
@@ -440,9 +440,9 @@ namespace Messages
 			SecondaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
 			SecondaryHandle.Dispose();
 			SecondaryHandle = null;
-			if (connection.Connection.ba)
+			if (connection.Connection.IsConnected)
 			{
-				connection.Connection.aa(pixelChannel);
+				connection.Connection.UnregisterDeviceHandler(pixelChannel);
 			}
 
 			pixelChannel = null;
@@ -468,7 +468,7 @@ namespace Messages
 			IOperationResult result = device.ReadCameraIntrinsic(source, out intrinsics);
 			if (!result.Succeeded)
 			{
-				throw connection.CreateRequestException(result.Status, result.Outcome, "Read camera intrinsic values failed;", ErrorSeverity.ay);
+				throw connection.CreateRequestException(result.Status, result.Outcome, "Read camera intrinsic values failed;", Source.CapabilityNames);
 			}
 
 			return intrinsics;
@@ -501,7 +501,7 @@ namespace Messages
             IOperationResult result = device.SetImageWindow(source, windowSize * 100, centerColumn, centerRow);
             if (!result.Succeeded)
             {
-                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", ErrorSeverity.ay);
+                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", Source.CapabilityNames);
             }
 
             TrackerSettings imageParameters = this.BuildImageParameters(captureParameters, source);
@@ -525,7 +525,7 @@ namespace Messages
                     throw new NotConnectedException("Linkdown occured during command.");
                 }
 
-                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", ErrorSeverity.ay);
+                throw connection.CreateRequestException(result.Status, result.Outcome, "Capture image failed;", Source.CapabilityNames);
             }
 
             // The writer leaves the stream at its end, so it is rewound for the caller to read

@@ -131,7 +131,7 @@ namespace Messages
         internal double GetScaleFactor()
         {
             // Emulation connections use 0.4 and the other connection types use 0.5, or 0.3 when
-            // connection.Connection.az is set. Multiplied by 100, these become the default frame
+            // connection.Connection.UsesSecureService is set. Multiplied by 100, these become the default frame
             // rates 40, 50 and 30.
             double factor = 0.5;
             switch (connection.ConnectionSettings.ConnectionType)
@@ -142,7 +142,7 @@ namespace Messages
                     break;
 
                 default:
-                    if (connection.Connection.az)
+                    if (connection.Connection.UsesSecureService)
                         factor = 0.3;
                     break;
             }
@@ -167,7 +167,7 @@ namespace Messages
             // this source.
             IOperationResult result = device.StartVideo(CameraController.ToCameraSource(cameraInformation), zoomValue, (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine), CanUseGroup(CameraController.ToCameraSource(cameraInformation)));
             if (!result.Succeeded)
-                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             this.cameraStates[cameraInformation].Gain = zoomValue;
 
             // This runs only after StartVideo has succeeded, so the distance mode switches only
@@ -175,7 +175,7 @@ namespace Messages
             UpdateStreamState(true, RouteMode.Default);
             result = ApplyImageSettings(source, cameraInformation);
             if (!result.Succeeded)
-                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
 
             // Removing before adding keeps exactly one subscription of HandleBotUpdate, even when
             // video is started again on the same device.
@@ -208,9 +208,9 @@ namespace Messages
 
             LinkKind mode;
             if (this.isCancelled || this.isReady)
-                mode = LinkKind.d;
+                mode = LinkKind.Link4;
             else
-                mode = LinkKind.a;
+                mode = LinkKind.Link1;
             SetVideoDistanceModeMessage message = new SetVideoDistanceModeMessage(mode);
             this.SendRequest(message);
         }
@@ -229,7 +229,7 @@ namespace Messages
 
             IOperationResult result = device.StopVideo(ToCameraSource(cameraInformation));
             if (!result.Succeeded)
-                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+                throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
 
             UpdateStreamState(false, RouteMode.Default);
 
@@ -262,7 +262,7 @@ namespace Messages
             IOperationResult result = GetCameraDevice(cameraInformation).ReadDeviceInfo(focusMode);
             if (result.Succeeded)
                 return;
-            throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+            throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
         }
 
         public void SetDigitalZoom(double zoom, TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
@@ -271,7 +271,7 @@ namespace Messages
             IOperationResult result = GetCameraDevice(cameraInformation).FocusAbs((DoubleValue)zoom);
             if (result.Succeeded)
                 return;
-            throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, ErrorSeverity.ay);
+            throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
         }
 
 

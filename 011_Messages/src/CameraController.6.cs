@@ -22,9 +22,9 @@ namespace Messages
     {
       Stream stream = null;
       ManualResetEvent waitEvent = new ManualResetEvent(false);
-      // Blocks until Source.ba is set, polling once a second. It returns without writing anything
+      // Blocks until Source.IsConnected is set, polling once a second. It returns without writing anything
       // if the connection drops while waiting.
-      while (!this.Source.ba)
+      while (!this.Source.IsConnected)
       {
         waitEvent.WaitOne(1000);
         if (this.connection.ConnectionState == ConnectionState.Disconnected)
@@ -160,7 +160,7 @@ namespace Messages
       this.ExecuteRequest<EstimatePanoramaRectangularFrameResponse>(request, out response);
       // Passing DateTime.Now as the start time makes the elapsed time about zero, so nearly the
       // whole duration is reported as remaining.
-      return CameraController.CreatePanoramaEstimate((ushort)response.Region.First, (ushort)response.Region.Second, DateTime.Now, (int)response.Region.Fourth, this.connection.Connection.az);
+      return CameraController.CreatePanoramaEstimate((ushort)response.Region.FirstBlock, (ushort)response.Region.SecondBlock, DateTime.Now, (int)response.Region.FourthBlock, this.connection.Connection.UsesSecureService);
     }
 
     internal IPanoramaEstimate EstimatePanoramaPolygon(IEnumerable<PairContainer> points, ModeFlags mode, int resolution)
@@ -169,7 +169,7 @@ namespace Messages
       EstimatePanoramaPolygonalFrame request = new EstimatePanoramaPolygonalFrame(mode, (ItemList<PairContainer>)points.ToArray<PairContainer>(), (ByteValue)resolution);
       this.SendRequest(request);
       this.ExecuteRequest<PolygonalEstimateEnvelope>(request, out response);
-      return CameraController.CreatePanoramaEstimate((ushort)response.Frame.First, (ushort)response.Frame.Second, DateTime.Now, (int)response.Frame.Fourth, this.connection.Connection.az);
+      return CameraController.CreatePanoramaEstimate((ushort)response.Frame.FirstBlock, (ushort)response.Frame.SecondBlock, DateTime.Now, (int)response.Frame.FourthBlock, this.connection.Connection.UsesSecureService);
     }
 
     /// <summary>
@@ -321,8 +321,8 @@ namespace Messages
       }
       EstimateScanTimeRectangularFrameAngularResolutionRequest request = new EstimateScanTimeRectangularFrameAngularResolutionRequest
       {
-        Frame = this.ConvertResolution(resolution),
-        AngularResolution = LayerKind.a
+        Frame = ConvertResolution(resolution),
+        AngularResolution = LayerKind.Layer1
       };
       bool flag = frame.FrameType == FrameType.RectangularReverse;
       double num = frameRectangular.UpperLeftCorner.HorizontalAngle;
@@ -365,8 +365,8 @@ namespace Messages
       int num = 0;
       EstimateScanTimePlanarFrameAngularResolutionRequest request = new EstimateScanTimePlanarFrameAngularResolutionRequest
       {
-        ResolutionUnit = this.ConvertResolution(resolution),
-        Interval = LayerKind.a
+        ResolutionUnit = ConvertResolution(resolution),
+        Interval = LayerKind.Layer1
       };
       // The vertex list is enumerated twice, once to size the array and once to fill it, so it
       // must yield the same items both times.
@@ -394,8 +394,8 @@ namespace Messages
       int num = 0;
       EstimateScanTimePolygonalFrameAngularResolutionParams request = new EstimateScanTimePolygonalFrameAngularResolutionParams
       {
-        Mode = this.ConvertResolution(resolution),
-        Resolution = LayerKind.a
+        Mode = ConvertResolution(resolution),
+        Resolution = LayerKind.Layer1
       };
       points = new PairContainer[frame.VertexList.Count<HaVaAngles>()];
       num = 0;
@@ -430,8 +430,8 @@ namespace Messages
       {
         Start = new PairContainer((DoubleValue)startHorizontal, (DoubleValue)startVertical),
         End = new PairContainer((DoubleValue)endHorizontal, (DoubleValue)endVertical),
-        AngularResolution = LayerKind.a,
-        Frame = this.ConvertResolution(resolution)
+        AngularResolution = LayerKind.Layer1,
+        Frame = ConvertResolution(resolution)
       };
       // Blocks recorded for the previous point scan are cleared before the new scan starts.
       this.blockedIds.Clear();

@@ -18,7 +18,7 @@ namespace Messages
                 frames[index++] = new PairContainer((DoubleValue)angle.HorizontalAngle, (DoubleValue)angle.VerticalAngle);
             }
             request.Frames = frames;
-            request.Interval = LayerKind.a;
+            request.Interval = LayerKind.Layer1;
             request.ResolutionUnit = ConvertResolution(resolution);
             // Ids from a previous scan are cleared so the gap check in ScheduleScanCheck starts
             // fresh.
@@ -39,7 +39,7 @@ namespace Messages
                 frames[index++] = new PairContainer((DoubleValue)angle.HorizontalAngle, (DoubleValue)angle.VerticalAngle);
             }
             request.Points = frames;
-            request.Resolution = LayerKind.a;
+            request.Resolution = LayerKind.Layer1;
             request.Mode = ConvertResolution(resolution);
             blockedIds.Clear();
             StartScanPolygonalFrameAngularResolutionMessage response;
@@ -79,9 +79,9 @@ namespace Messages
                 throw new System.ArgumentNullException("scanner");
             }
             System.Threading.ManualResetEvent waitHandle = new System.Threading.ManualResetEvent(false);
-            // Blocks, polling once a second, until Source.ba is set; a connection state of 2
+            // Blocks, polling once a second, until Source.IsConnected is set; a connection state of 2
             // abandons the read without downloading anything.
-            while (!Source.ba)
+            while (!Source.IsConnected)
             {
                 waitHandle.WaitOne(1000);
                 if (connection.ConnectionState == (TorvaDor.Connection.ConnectionState)2)
@@ -256,19 +256,19 @@ namespace Messages
                 switch (preset.PresetType)
                 {
                     case (TorvaDor.Interfaces.Scanner.PresetType) 0:
-                        return EdgeKind.a;
+                        return EdgeKind.Edge1;
                     case (TorvaDor.Interfaces.Scanner.PresetType) 1:
-                        return EdgeKind.b;
+                        return EdgeKind.Edge2;
                     case (TorvaDor.Interfaces.Scanner.PresetType) 2:
-                        return EdgeKind.c;
+                        return EdgeKind.Edge3;
                     case (TorvaDor.Interfaces.Scanner.PresetType) 3:
-                        return EdgeKind.d;
+                        return EdgeKind.Edge4;
                 }
             }
             TorvaDor.Interfaces.Scanner.IResolutionAngular angular = resolution as TorvaDor.Interfaces.Scanner.IResolutionAngular;
             if (angular != null)
             {
-                EdgeKind[] kinds = new EdgeKind[]{EdgeKind.a, EdgeKind.b, EdgeKind.c, EdgeKind.d};
+                EdgeKind[] kinds = new EdgeKind[]{EdgeKind.Edge1, EdgeKind.Edge2, EdgeKind.Edge3, EdgeKind.Edge4};
                 // Angular intervals in radians, matched in order to kinds a..d; the nearest one to
                 // the requested horizontal interval wins. Example: 0.0004 is closest to 0.0005 and
                 // picks b.
@@ -339,19 +339,19 @@ namespace Messages
         }
         private void RequestItem<TItem>(CommandBase request, int timeout, out TItem item) where TItem : class, ITypedItem
         {
-            Source.bf<TItem>(request, transferContext, timeout, out item);
+            Source.ExecuteAndAwait<TItem>(request, transferContext, timeout, out item);
         }
         private void GetItem<TItem>(out TItem item) where TItem : class, ITypedItem
         {
-            Source.be<TItem>(transferContext, out item);
+            Source.ReceiveResponse<TItem>(transferContext, out item);
         }
         private void SendRequest(CommandBase request)
         {
-            Source.bb(request, transferContext);
+            Source.SendCommand(request, transferContext);
         }
         private void ExecuteRequest<TResponse>(CommandBase request, out TResponse response) where TResponse : class, IIndexedValue
         {
-            Source.bc<TResponse>(request, transferContext, out response);
+            Source.SendRequest<TResponse>(request, transferContext, out response);
         }
         private void OnNotification(object sender, SessionRecord record, ITypedItem item)
         {

@@ -284,25 +284,25 @@ namespace Messages
 			this.measurementData.g = (double)surveyData.Checksum * 0.9317755415316391;
 			this.measurementData.h = (double)surveyData.Status;
 			this.measurementData.i = (double)surveyData.Flags;
-			this.measurementData.j = (double)surveyData.AngleData.c;
-			this.measurementData.k = (double)surveyData.AngleData.d;
-			this.measurementData.l = (double)surveyData.AngleData.a;
-			this.measurementData.m = (double)surveyData.AngleData.b;
-			this.measurementData.n = (double)surveyData.TiltData.c;
-			this.measurementData.o = (double)surveyData.TiltData.d;
-			this.measurementData.p = (double)surveyData.TiltData.a;
-			this.measurementData.q = (double)surveyData.TiltData.b;
-			this.measurementData.r = (double)surveyData.DistanceData.c;
-			this.measurementData.s = (double)surveyData.DistanceData.d;
-			this.measurementData.t = (double)surveyData.DistanceData.a;
-			this.measurementData.u = (double)surveyData.DistanceData.b;
-			this.measurementData.v = (double)surveyData.Extras.c;
-			this.measurementData.w = (double)surveyData.Extras.d;
-			this.measurementData.x = (double)surveyData.Extras.a;
-			this.measurementData.y = (double)surveyData.Extras.b;
+			this.measurementData.j = (double)surveyData.AngleData.Tertiary;
+			this.measurementData.k = (double)surveyData.AngleData.Quaternary;
+			this.measurementData.l = (double)surveyData.AngleData.Primary;
+			this.measurementData.m = (double)surveyData.AngleData.Secondary;
+			this.measurementData.n = (double)surveyData.TiltData.Tertiary;
+			this.measurementData.o = (double)surveyData.TiltData.Quaternary;
+			this.measurementData.p = (double)surveyData.TiltData.Primary;
+			this.measurementData.q = (double)surveyData.TiltData.Secondary;
+			this.measurementData.r = (double)surveyData.DistanceData.Tertiary;
+			this.measurementData.s = (double)surveyData.DistanceData.Quaternary;
+			this.measurementData.t = (double)surveyData.DistanceData.Primary;
+			this.measurementData.u = (double)surveyData.DistanceData.Secondary;
+			this.measurementData.v = (double)surveyData.Extras.Tertiary;
+			this.measurementData.w = (double)surveyData.Extras.Quaternary;
+			this.measurementData.x = (double)surveyData.Extras.Primary;
+			this.measurementData.y = (double)surveyData.Extras.Secondary;
 			// Each workspace entry selects a string field by its Options code. An unrecognised
 			// code is ignored, and if a code repeats, the last entry wins.
-			WorkspaceState[] entries = this.Source.aw;
+			WorkspaceState[] entries = this.Source.CapabilitySet;
 			int num = 0;
 			while (num < entries.Length)
 			{
@@ -340,7 +340,7 @@ namespace Messages
 		{
 			// Opens channel 16 and subscribes to its events. GetLabel undoes both steps and must
 			// be called only after this.
-			this.connection.Connection.x(16, 0U, out this.transferContext);
+			this.connection.Connection.RegisterPrimaryClient(16, 0U, out this.transferContext);
 			this.transferContext.Changed += this.QueueEvent;
 		}
 
@@ -352,9 +352,9 @@ namespace Messages
 			}
 			// The channel is closed only while the connection reports ba. The handler is
 			// unsubscribed and the context cleared either way.
-			if (this.connection.Connection.ba)
+			if (this.connection.Connection.IsConnected)
 			{
-				this.connection.Connection.z(16, 0U);
+				this.connection.Connection.UnregisterClient(16, 0U);
 			}
 			this.transferContext.Changed -= this.QueueEvent;
 			this.transferContext = null;
@@ -395,7 +395,7 @@ namespace Messages
 		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, CommandKind kind)
 		{
 			// True if any running task has the given kind. An empty task list gives false.
-			return runningTasks.Tasks.Any((TaggedPreferences task) => task.Preferences == kind);
+			return runningTasks.Tasks.Any((TaggedPreferences task) => (CommandKind)(byte)task.Preferences == kind);
 		}
 
 		/// <summary>
@@ -411,17 +411,17 @@ namespace Messages
 			{
 				Option1 = false,
 				Option2 = false,
-				Option4 = this.AnyCameraMatches(runningTasks, CommandKind.e),
-				Option9 = this.AnyCameraMatches(runningTasks, CommandKind.d),
-				Option8 = this.AnyCameraMatches(runningTasks, CommandKind.g),
-				Option7 = this.AnyCameraMatches(runningTasks, CommandKind.f),
-				Option5 = this.AnyCameraMatches(runningTasks, CommandKind.c),
-				Option3 = this.AnyCameraMatches(runningTasks, CommandKind.b),
-				Option10 = this.AnyCameraMatches(runningTasks, CommandKind.h),
-				Option11 = this.AnyCameraMatches(runningTasks, CommandKind.i),
-				Option13 = this.AnyCameraMatches(runningTasks, CommandKind.k),
-				Option12 = this.AnyCameraMatches(runningTasks, CommandKind.j),
-				Option14 = this.AnyCameraMatches(runningTasks, CommandKind.m)
+				Option4 = this.AnyCameraMatches(runningTasks, CommandKind.Command5),
+				Option9 = this.AnyCameraMatches(runningTasks, CommandKind.Command4),
+				Option8 = this.AnyCameraMatches(runningTasks, CommandKind.Command7),
+				Option7 = this.AnyCameraMatches(runningTasks, CommandKind.Command6),
+				Option5 = this.AnyCameraMatches(runningTasks, CommandKind.Command3),
+				Option3 = this.AnyCameraMatches(runningTasks, CommandKind.Command2),
+				Option10 = this.AnyCameraMatches(runningTasks, CommandKind.Command8),
+				Option11 = this.AnyCameraMatches(runningTasks, CommandKind.Command9),
+				Option13 = this.AnyCameraMatches(runningTasks, CommandKind.Command11),
+				Option12 = this.AnyCameraMatches(runningTasks, CommandKind.Command10),
+				Option14 = this.AnyCameraMatches(runningTasks, CommandKind.Command13)
 			};
 			// The scan-state query is skipped while a scan or panorama task is running. In that
 			// case Option6 keeps its default value.
@@ -429,11 +429,11 @@ namespace Messages
 			{
 				GetScanStateResponse scanState;
 				this.ExecuteRequest<GetScanStateResponse>(new GetScanStateRequest(), out scanState);
-				plan.Option6 = (scanState.State == LaneKind.b);
+				plan.Option6 = (scanState.State == LaneKind.Lane1);
 			}
 			// Tracking details are fetched only when a task of kind a is running. Otherwise
 			// Option1 and Option2 stay false, as set in the initializer above.
-			if (this.AnyCameraMatches(runningTasks, CommandKind.a))
+			if (this.AnyCameraMatches(runningTasks, CommandKind.Command1))
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
@@ -609,12 +609,12 @@ namespace Messages
 			// from whatever status came back.
 			IOperationResult result = this.transferContext.WaitForEvents<StartInstrumentStatusResponse, InstrumentStatusMessage>(new StartInstrumentStatusRequest
 			{
-				Status = AlignKind.d
+				Status = AlignKind.Align4
 			}, 5000, out response, out status);
 			// Any other failure throws with the connection's context.
 			if (!result.Succeeded && result.Status != RequestStatus.ClientSoftwareError)
 			{
-				throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, this.Source.ay);
+				throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, this.Source.CapabilityNames);
 			}
 			this.ApplyDeviceOffsets(status);
 		}
@@ -644,7 +644,7 @@ namespace Messages
 			DateTime result;
 			// The result is ignored when conversion fails, so the default DateTime may be
 			// returned.
-			AngleMath.TryToDateTime(this.Source.at, TimeSpan.Zero, out result);
+			AngleMath.TryToDateTime(this.Source.ServiceInfos, TimeSpan.Zero, out result);
 			return result;
 		}
 
@@ -658,7 +658,7 @@ namespace Messages
 		/// </summary>
 		internal void GetGridSize(out int columns, out int rows)
 		{
-			this.connection.Connection.ax(out rows, out columns);
+			this.connection.Connection.GetPairValues(out rows, out columns);
 		}
 
 		/// <summary>
@@ -666,27 +666,27 @@ namespace Messages
 		/// </summary>
 		public void SetGridSize(int columns, int rows)
 		{
-			this.connection.Connection.ay(rows, columns);
+			this.connection.Connection.SetLimits(rows, columns);
 		}
 
 		internal void ReadDeviceId(out uint deviceId)
 		{
-			deviceId = this.connection.Connection.au();
+			deviceId = this.connection.Connection.GetDeviceHandle();
 		}
 
 		public void SetOutputName(string name)
 		{
-			this.connection.Connection.ac(name);
+			this.connection.Connection.SetDeviceName(name);
 		}
 
 		public void GetOutputNames(out string first, out string second)
 		{
-			this.connection.Connection.ae(out first, out second);
+			this.connection.Connection.GetSessionInfo(out first, out second);
 		}
 
 		public PinStatus GetDeviceInfo()
 		{
-			return this.connection.Connection.ad();
+			return this.connection.Connection.GetAuthorizationLevel();
 		}
 
 		internal bool IsFinished()

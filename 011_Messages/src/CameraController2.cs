@@ -961,7 +961,7 @@ namespace Messages
         {
             // Feedback is only sent while the driver reports a connection; skipped feedback is
             // logged at debug level only.
-            if (!_driver.Connection.ba)
+            if (!_driver.Connection.IsConnected)
             {
                 _driver.DebugLog(GetMethodName("SendUDPVideoFeedbackEvent"), "SendUDPVideoFeedbackEvent skipped, no connection.");
                 return;

@@ -176,7 +176,7 @@ namespace Messages
             // With no zoom parameter, step 1 is used. The step is validated before the module is
             // locked, so an unsupported step throws without entering the busy state.
             int zoomArrIdx = zoomParam == null ? 1 : zoomParam.ZoomStep;
-            if (!_xnp.Device.ListCameraZoomValue(_owner.CameraInfo, zoomArrIdx))
+            if (!_xnp.Device.CanAdjustZoom(_owner.CameraInfo, zoomArrIdx))
             {
                 throw new NotSupportedModeException("Tele camera not compatible with laser pointer");
             }
@@ -204,7 +204,7 @@ namespace Messages
                     this_all_suck.InitDecoder(res.Width, res.Height);
                 }
 
-                _xnp.Device.SetVideoCaptureConf(vcPs, _owner.CameraInfo);
+                _xnp.Device.SetVideoParameters(vcPs, _owner.CameraInfo);
 
                 // The zoom step is read back from the device and stamped into every frame's
                 // ImageCapture.
@@ -219,7 +219,7 @@ namespace Messages
                 // Any failure while starting leaves the state Closed, so incoming frames are
                 // ignored.
                 VideoStreamingState = StreamingState.Closed;
-                _xnp.LogAndThrowException(Logger.GetMethodName(), e);
+                _xnp.LogAndThrowException(Logger.GetMethodName(), e, "");
             }
             finally
             {
@@ -251,7 +251,7 @@ namespace Messages
                 // If stopping fails, the state returns to Streaming, since the device may still be
                 // sending.
                 VideoStreamingState = StreamingState.Streaming;
-                _xnp.LogAndThrowException(Logger.GetMethodName(), e);
+                _xnp.LogAndThrowException(Logger.GetMethodName(), e, "");
             }
             finally
             {
@@ -277,7 +277,7 @@ namespace Messages
 
             var zoomParam = captureParameters.OfType<ICaptureParameterVideoDigitalZoom>().SingleOrDefault();
             int zoomArrIdx = zoomParam == null ? 1 : zoomParam.ZoomStep;
-            if (!_xnp.Device.ListCameraZoomValue(_owner.CameraInfo, zoomArrIdx))
+            if (!_xnp.Device.CanAdjustZoom(_owner.CameraInfo, zoomArrIdx))
             {
                 throw new NotSupportedModeException("Tele camera not compatible with laser pointer");
             }
@@ -294,7 +294,7 @@ namespace Messages
                 }
                 // Process change.
                 IVideoCaptureParameter[] vcPs = captureParameters.ToArray();
-                var result = _xnp.Device.ChangeVideoCaptureConf(vcPs.ToArray<IVideoCaptureParameter>(),
+                var result = _xnp.Device.ApplyVideoParameters(vcPs.ToArray<IVideoCaptureParameter>(),
                     _owner.CameraInfo);
                 // The zoom step is reread before the result is checked, so the index follows the
                 // device even when the change failed.
@@ -306,7 +306,7 @@ namespace Messages
             }
             catch (Exception e)
             {
-                _xnp.LogAndThrowException(Logger.GetMethodName(), e);
+                _xnp.LogAndThrowException(Logger.GetMethodName(), e, "");
             }
             finally
             {
@@ -346,7 +346,7 @@ namespace Messages
                         ? _xnp.Device.GetCameraZoomValue(_owner.CameraInfo)
                         : 1;
                     return new CaptureParameterVideoDigitalZoom(
-                        _xnp.Device.ListCameraZoom(_owner.CameraInfo), step);
+                        _xnp.Device.GetZoomScales(_owner.CameraInfo), step);
 
                 case CaptureParameterType.VideoQuality:
                     return new CaptureParameterVideoQuality(_xnp.Device.ListVideoQualities());

@@ -21,7 +21,7 @@ internal class ChannelInfo : SerializableValue
 
 	public ChannelInfo()
 	{
-		this.kind = ChannelKind.a;
+		this.kind = ChannelKind.Value0;
 		this.index = new UInt16Value(0);
 		this.label = new ByteValue(0);
 	}

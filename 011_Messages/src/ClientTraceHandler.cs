@@ -91,7 +91,7 @@ namespace Messages
 				if (File.Exists("wrapper.trace"))
 				{
 					this.AppendTrace = true;
-					this.TraceFile = string.Format("XnpClientTrace_{0}.txt", this.connector.au);
+					this.TraceFile = string.Format("XnpClientTrace_{0}.txt", this.connector.Address);
 				}
 			}
 			// Tracing runs if there is a file to write, or if both listener callbacks are set.
@@ -168,7 +168,7 @@ namespace Messages
 					return;
 				}
 				this.AppendTraffic = true;
-				this.TrafficTraceFile = string.Format("XnpClientTraffic_{0}.trace", this.connector.au);
+				this.TrafficTraceFile = string.Format("XnpClientTraffic_{0}.trace", this.connector.Address);
 			}
 			// An open capture is kept as is, and the append setting is not reapplied.
 			if (this.IsTrafficTraceActive())
@@ -228,8 +228,8 @@ namespace Messages
 				};
 				ReadingRecord readingRecord = new ReadingRecord
 				{
-					Reading = this.connector.av,
-					FileCheck = this.connector.au
+					Reading = this.connector.LinkId,
+					FileCheck = this.connector.Address
 				};
 				using (MemoryStream memoryStream = new MemoryStream())
 				{
@@ -271,8 +271,8 @@ namespace Messages
 						};
 						ReadingRecord readingRecord = new ReadingRecord
 						{
-							Reading = this.connector.av,
-							FileCheck = this.connector.au
+							Reading = this.connector.LinkId,
+							FileCheck = this.connector.Address
 						};
 						record = new CompositeRecord(controllerState, readingRecord, new DeviceSettings(), session, new BlobValue(array));
 						this.WriteToTrafficLog(record);
@@ -297,8 +297,8 @@ namespace Messages
 				};
 				ReadingRecord readingRecord = new ReadingRecord
 				{
-					Reading = this.connector.av,
-					FileCheck = this.connector.au
+					Reading = this.connector.LinkId,
+					FileCheck = this.connector.Address
 				};
 				using (MemoryStream memoryStream = new MemoryStream())
 				{
@@ -328,8 +328,8 @@ namespace Messages
 				};
 				ReadingRecord readingRecord = new ReadingRecord
 				{
-					Reading = this.connector.av,
-					FileCheck = this.connector.au
+					Reading = this.connector.LinkId,
+					FileCheck = this.connector.Address
 				};
 				using (MemoryStream memoryStream = new MemoryStream())
 				{

@@ -24,16 +24,6 @@ internal enum PostureStatus : uint
 }
 
 /// <summary>
-/// Only 1 to 3 are defined, so a zero value has no name.
-/// </summary>
-internal enum ItemKind : byte
-{
-    Value1 = 1,
-    Value2 = 2,
-    Value3 = 3,
-}
-
-/// <summary>
 /// Categories 1 to 15; zero has no member.
 /// </summary>
 internal enum ItemCategory : byte

@@ -100,7 +100,7 @@ namespace Messages
             {
                 CorrectionItemList event_ = (CorrectionItemList) obj;
 				
-                if(!_Measurements.ContentEquals(event_._Measurements)) return false;
+                if(!_Measurements.IsEqualTo(event_._Measurements)) return false;
                 return true;
             }
             return base.Equals(obj);

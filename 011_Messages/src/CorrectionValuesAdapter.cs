@@ -41,12 +41,12 @@ internal class CorrectionValuesAdapter : SsiCorrectionValuesBase
 		this.driver.EnsureConnected();
 		if (typeof(TInstrumentError) == typeof(ITiltOffset))
 		{
-			this.driver.Device.GetTiltOffset(out TiltOffsetData tiltOffset);
+			this.driver.Device.GetTiltCalibrationOffset(out TiltOffsetData tiltOffset);
 			return (TInstrumentError)(object)new TiltOffset(tiltOffset.X, tiltOffset.Y);
 		}
 		if (typeof(TInstrumentError) == typeof(ITrackerCollimationError))
 		{
-			this.driver.Device.GetTrackerCollimation(out CalibrationResult collimation);
+			this.driver.Device.GetTrackerCollimationError(out CalibrationResult collimation);
 			return (TInstrumentError)(object)new TrackerCollimationError(collimation.Horizontal, collimation.Vertical);
 		}
 		// Unsupported types yield default, which is null for interface types, rather than an

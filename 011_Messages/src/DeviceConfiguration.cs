@@ -188,7 +188,7 @@ namespace Messages
                     if (!_Block.Equals(other._Block)) { return false; }
                     if (!_Extra.Equals(other._Extra)) { return false; }
                     // The list is compared with its own c method rather than Equals.
-                    if (!_Items.c(other._Items)) { return false; }
+                    if (!_Items.IsEqualTo(other._Items)) { return false; }
                     if (!_FirstValue.Equals(other._FirstValue)) { return false; }
                     if (!_SecondValue.Equals(other._SecondValue)) { return false; }
                     if (!_ThirdValue.Equals(other._ThirdValue)) { return false; }
@@ -238,7 +238,7 @@ namespace Messages
                 _Extra.Write(writer);
                 // The list is written with its own d method, matching the ReadInstance call for
                 // _Items in Read.
-                _Items.d(writer);
+                _Items.Write(writer);
                 _FirstValue.Write(writer);
                 _SecondValue.Write(writer);
                 _ThirdValue.Write(writer);

@@ -6,6 +6,12 @@ namespace Messages
 	[Root]
 	internal partial class DeviceProfile : BinaryRecord
 	{
+		private UnicodeStringValue lc;
+		private ChannelInfo2 le;
+		private ChannelSettings lf;
+		private RadioSettings lo;
+		private UnicodeStringValue lp;
+		private Source lq;
 		public override ushort WireId => 64769;
 
 		public override ushort PayloadSize => 16;
@@ -91,7 +97,7 @@ namespace Messages
 		public DeviceProfile()
 		{
 			lc = new UnicodeStringValue();
-			lo = RadioSettings.a;
+			lo = RadioSettings.Value0;
 			lf = ChannelSettings.a;
 			le = ChannelInfo2.a;
 			lp = new UnicodeStringValue();

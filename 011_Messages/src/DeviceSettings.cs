@@ -35,7 +35,7 @@ internal class DeviceSettings : SerializableValue
 	public DeviceSettings()
 	{
 		this.header = new ByteValue(0);
-		this.mode = ModeSetting.a;
+		this.mode = ModeSetting.None;
 		this.counter = new UInt16Value(0);
 		this.limit = new UInt16Value(0);
 		this.timeout = new UInt16Value(0);

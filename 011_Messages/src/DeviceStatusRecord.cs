@@ -16,7 +16,7 @@ namespace Messages
         {
             // The default state is LockState.a, not a null, so an unset record still writes a
             // valid enum.
-            _State = Messages.LockState.a;
+            _State = Messages.LockState.None;
             _Payload = new Messages.UnicodeStringValue();
         }
         

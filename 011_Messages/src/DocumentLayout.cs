@@ -78,7 +78,7 @@ namespace Messages
                 DocumentLayout other = (DocumentLayout)a;
                 if (!this.m_info.Equals(other.m_info)
                     || !this.m_details.Equals(other.m_details)
-                    || !this.m_entries.ContentEquals(other.m_entries))
+                    || !this.m_entries.IsEqualTo(other.m_entries))
                 {
                     return false;
                 }

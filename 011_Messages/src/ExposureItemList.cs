@@ -95,7 +95,7 @@ namespace Messages
             {
                 ExposureItemList event_ = (ExposureItemList) obj;
 				
-                if(!_FocalPlane.ContentEquals(event_._FocalPlane)) return false;
+                if(!_FocalPlane.IsEqualTo(event_._FocalPlane)) return false;
                 return true;
             }
             return base.Equals(obj);

@@ -46,7 +46,7 @@ internal class FaceAdapter : SsiFaceBase
 		this.driver.BeginOperation("ChangeFace");
 		try
 		{
-			this.driver.Device.ChangeFace();
+			this.driver.Device.StartLevel();
 		}
 		finally
 		{

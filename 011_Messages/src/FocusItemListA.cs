@@ -96,7 +96,7 @@ namespace Messages
             {
                 FocusItemListA event_ = (FocusItemListA) obj;
 				
-                if(!_NearPlaneIntersections.ContentEquals(event_._NearPlaneIntersections)) return false;
+                if(!_NearPlaneIntersections.IsEqualTo(event_._NearPlaneIntersections)) return false;
                 return true;
             }
             return base.Equals(obj);

@@ -96,7 +96,7 @@ namespace Messages
             {
                 FocusItemListB event_ = (FocusItemListB) obj;
 				
-                if(!_NearPlaneIntersections.ContentEquals(event_._NearPlaneIntersections)) return false;
+                if(!_NearPlaneIntersections.IsEqualTo(event_._NearPlaneIntersections)) return false;
                 return true;
             }
             return base.Equals(obj);

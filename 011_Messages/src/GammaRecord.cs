@@ -5,6 +5,10 @@ namespace Messages
 	[Root]
 	internal partial class GammaRecord : BinaryRecord
 	{
+		private DoubleValue jj;
+		private DoubleValue jk;
+		private DoubleValue jl;
+		private DoubleValue jm;
 		public DoubleValue First
 		{
 			get

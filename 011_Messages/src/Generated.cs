@@ -1196,7 +1196,7 @@ internal class GetStatusResponse : ReadableValue<GetStatusResponse>
 	public GetStatusResponse()
 	{
 		this.header = new UInt32Value();
-		this.state = ItemKind.None;
+		this.state = ItemKind.Item0;
 		this.health = ToggleMode.None;
 		this.diagnostics = new AsciiStringValue();
 	}

@@ -33,6 +33,6 @@ internal class HorizontalAngleAdapter : SsiHorizontalAngleAdjustmentBase
 	public override double GetHorizontalAngleOffset()
 	{
 		this.driver.EnsureConnected();
-		return this.driver.Device.GetHorizontalAngleOffset();
+		return this.driver.Device.GetAzimuthOffset();
 	}
 }

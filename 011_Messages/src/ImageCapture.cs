@@ -25,14 +25,14 @@ namespace Messages
             base.AddProperty(new ImagePropertyWhiteBalance(whitebalance));
             // Slope distance is attached only when MetaBlock.a is zero; the raw value is divided
             // by 100000, so 1234567 becomes 12.34567.
-            if (ltp.MetaBlock.a == 0)
+            if (ltp.MetaBlock.Status == 0)
             {
-                base.AddProperty(new ImagePropertySlopeDistance(((double) ltp.MetaBlock.b) / 100000.0));
+                base.AddProperty(new ImagePropertySlopeDistance(((double) ltp.MetaBlock.Payload) / 100000.0));
             }
             base.AddProperty(new ImagePropertyFlip(ToFlipType(ltp.Status)));
             // Properties from the profile replace any of the same type passed in through prop, so
             // the profile wins over caller-supplied values.
-            foreach (IImagingProperty property in ToImagingProperties(ltp.ListBlock.a))
+            foreach (IImagingProperty property in ToImagingProperties(ltp.ListBlock.First))
             {
                 if (base.HasProperty(property.ImagingPropertyType))
                 {
@@ -40,9 +40,9 @@ namespace Messages
                 }
                 base.AddProperty(property);
             }
-            base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.b.c.a.a, (double)ltp.ListBlock.b.c.a.b, (double)ltp.ListBlock.b.c.a.e, (double)ltp.ListBlock.b.c.b.a, (double)ltp.ListBlock.b.c.b.b, (double)ltp.ListBlock.b.c.b.c, 0.0, 0.0));
-            base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.b.d.a.a, (double)ltp.ListBlock.b.d.a.b, (double)ltp.ListBlock.b.d.a.e, (double)ltp.ListBlock.b.d.b.a, (double)ltp.ListBlock.b.d.b.b, (double)ltp.ListBlock.b.d.b.c, 0.0));
-            base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.a.a.a, (double)ltp.Tags.a.a.b, (double)ltp.Tags.a.a.e, (double)ltp.Tags.a.b.a, (double)ltp.Tags.a.b.b, (double)ltp.Tags.a.b.c));
+            base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.Second.Start.Placement.a, (double)ltp.ListBlock.Second.Start.Placement.b, (double)ltp.ListBlock.Second.Start.Placement.e, (double)ltp.ListBlock.Second.Start.Dimensions.a, (double)ltp.ListBlock.Second.Start.Dimensions.b, (double)ltp.ListBlock.Second.Start.Dimensions.c, 0.0, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.Second.End.Placement.a, (double)ltp.ListBlock.Second.End.Placement.b, (double)ltp.ListBlock.Second.End.Placement.e, (double)ltp.ListBlock.Second.End.Dimensions.a, (double)ltp.ListBlock.Second.End.Dimensions.b, (double)ltp.ListBlock.Second.End.Dimensions.c, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.Inner.Placement.a, (double)ltp.Tags.Inner.Placement.b, (double)ltp.Tags.Inner.Placement.e, (double)ltp.Tags.Inner.Dimensions.a, (double)ltp.Tags.Inner.Dimensions.b, (double)ltp.Tags.Inner.Dimensions.c));
             // Short casts keep the sign of IndexBlock and FooterBlock, while ushort casts read the
             // other four fields as unsigned 16-bit values before widening to int.
             base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.IndexBlock), (int)((short)ltp.FooterBlock), (int)((ushort)ltp.TrailerBlock), (int)((ushort)ltp.EntryBlock), (int)((ushort)ltp.ValueBlock), (int)((ushort)ltp.Header)));
@@ -66,7 +66,7 @@ namespace Messages
         public static IEnumerable<IImagingProperty> ToImagingProperties(Profile profile)
         {
             yield return new ImagePropertyIntrinsic((int)profile.Tally, (int)profile.SecondTally, (double) profile.Depth, (double) profile.Length, (double) profile.Width);
-            yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.a, (double) profile.Body.b, (double) profile.Body.c, (double) profile.Body.d, (double) profile.Body.e, (double) profile.Body.f);
+            yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.First, (double) profile.Body.Second, (double) profile.Body.Third, (double) profile.Body.Fourth, (double) profile.Body.Fifth, (double) profile.Body.Sixth);
             yield return new ImagePropertyCameraSpecs((double) profile.Weight);
             // The byte cast keeps only the low eight bits of Kind6 as the camera id.
             yield return new CameraImagePropertyCameraId((int)(byte) profile.Kind6);

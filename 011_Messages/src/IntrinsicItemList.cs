@@ -96,7 +96,7 @@ namespace Messages
             {
                 IntrinsicItemList event_ = (IntrinsicItemList) obj;
 				
-                if(!_FocalPlane.ContentEquals(event_._FocalPlane)) return false;
+                if(!_FocalPlane.IsEqualTo(event_._FocalPlane)) return false;
                 return true;
             }
             return base.Equals(obj);

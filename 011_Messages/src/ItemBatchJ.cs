@@ -73,7 +73,7 @@ namespace Messages {
 				return base.Equals(obj);
 			}
 			ItemBatchJ other = (ItemBatchJ)obj;
-			return this.items.c(other.items);
+			return this.items.IsEqualTo(other.items);
 		}
 
 		/// <summary>
@@ -116,10 +116,10 @@ namespace Messages {
 			{
 				// The state is set to Faulted before the exception propagates; Loaded is set only
 				// after the list is read in full.
-				this.y = PacketKind.Faulted;
+				this.Kind = PacketKind.Faulted;
 				throw;
 			}
-			this.y = PacketKind.Loaded;
+			this.Kind = PacketKind.Loaded;
 		}
 
 		private ItemList<ScoreRangePair> items;

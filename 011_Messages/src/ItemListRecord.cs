@@ -49,7 +49,7 @@ namespace Messages
 			{
 				ItemListRecord other = (ItemListRecord) obj;
 				// The lists are compared with the list's own c method rather than with Equals.
-				if (!this.items.c(other.items))
+				if (!this.items.IsEqualTo(other.items))
 				{
 					return false;
 				}

@@ -69,7 +69,7 @@ namespace Messages
                 // The list comparison goes through its own method rather than Equals, so the items
                 // are compared by that method's rules.
                 return this.header.Equals(other.header)
-                    && this.items.c(other.items);
+                    && this.items.IsEqualTo(other.items);
             }
             return base.Equals(obj);
         }
@@ -98,7 +98,7 @@ namespace Messages
         public override void Write(BinaryWriter writer)
         {
             this.header.Write(writer);
-            this.items.d(writer);
+            this.items.Write(writer);
         }
 
         public override void Read(BinaryReader reader, int length)

@@ -69,7 +69,7 @@ namespace Messages
 				// operation.
 				SsiJoystickBase.MapJoystickTurnToDirection(turn, this.driver.Device.bz(), out num, out num2);
 				this.TurningState = TurningState.Busy;
-				this.driver.Device.ch(num, num2);
+				this.driver.Device.SetOffset(num, num2);
 				this.TurningState = TurningState.Idle;
 			}
 			catch (NotConnectedException e)
@@ -118,11 +118,11 @@ namespace Messages
 				this.TurningState = TurningState.AcquireCancelRequested;
 				if (flag)
 				{
-					this.driver.Device.ci();
+					this.driver.Device.StopMeasurement();
 				}
 				else
 				{
-					this.driver.Device.cj();
+					this.driver.Device.CancelMeasurement();
 				}
 				this.TurningState = TurningState.Error;
 			}

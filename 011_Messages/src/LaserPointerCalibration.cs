@@ -9,7 +9,6 @@ using TorvaDor.DriverCommon.Interfaces.TotalStation.Calibration;
 using TorvaDor.Interfaces.Calibration;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Calibration;
-using TorvaDor.Interfaces.TotalStation.Measurement;
 using TorvaDor.Interfaces.TotalStation.Observations;
 using TorvaDor.Interfaces.TotalStation.Targets;
 
@@ -71,7 +70,7 @@ namespace Messages
             distance = 0.0;
             // The observation container must hold both an angle and a distance. If either one is
             // missing, this throws and the step fails.
-            IObservationContainer container = _mDriver.Device.MeasureAngleAndDistance(true, 0.0, 0.0);
+            IObservationContainer container = _mDriver.Device.TakeObservation(true, 0.0, 0.0);
             if (container.HasObservation<IAngleObservation>())
             {
                 var angleObservation = container.GetObservation<IAngleObservation>();
@@ -120,7 +119,7 @@ namespace Messages
 
         private void Step3(IEnumerable<ICalibrationParameter> aParameters)
         {
-            _mDriver.Device.ChangeFace();
+            _mDriver.Device.StartLevel();
         }
 
         private void Step5(IEnumerable<ICalibrationParameter> aParameters)

@@ -110,8 +110,8 @@ namespace Messages
 
 				ListPacket other = (ListPacket)obj;
 				// Lists compare through c rather than Equals.
-				if (this.firstList.c(other.firstList) == false) return false;
-				if (this.secondList.c(other.secondList) == false) return false;
+				if (this.firstList.IsEqualTo(other.firstList) == false) return false;
+				if (this.secondList.IsEqualTo(other.secondList) == false) return false;
 
 				return true;
 			}
@@ -136,8 +136,8 @@ namespace Messages
 			try
 		{
 			// Lists write through d; firstList always precedes secondList on the wire.
-			this.firstList.d(writer);
-			this.secondList.d(writer);
+			this.firstList.Write(writer);
+			this.secondList.Write(writer);
 
 		}
 		catch (Exception ex)

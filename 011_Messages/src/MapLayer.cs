@@ -6,6 +6,9 @@ namespace Messages
 	[Root]
 	internal partial class MapLayer : BinaryRecord
 	{
+		private ItemList<UInt16Value> lv;
+		private ItemList<UInt16Value> lw;
+		private Bounds lx;
 		public override ushort WireId => 64773;
 
 		public override ushort PayloadSize => 2;
@@ -87,11 +90,11 @@ namespace Messages
 			if (obj.GetType() == typeof(MapLayer))
 			{
 				MapLayer other = (MapLayer)obj;
-				if (!lv.c(other.lv))
+				if (!lv.IsEqualTo(other.lv))
 				{
 					return false;
 				}
-				if (!lw.c(other.lw))
+				if (!lw.IsEqualTo(other.lw))
 				{
 					return false;
 				}
@@ -129,8 +132,8 @@ namespace Messages
 		{
 			try
 			{
-				lv.d(writer);
-				lw.d(writer);
+				lv.Write(writer);
+				lw.Write(writer);
 				SerializableObject.WriteEnum<Bounds>(lx, writer);
 			}
 			catch (Exception)

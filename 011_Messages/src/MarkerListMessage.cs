@@ -49,7 +49,7 @@ namespace Messages
       if (obj.GetType() == typeof (MarkerListMessage))
       {
         MarkerListMessage other = (MarkerListMessage) obj;
-        if (!this.items.ContentEquals(other.items))
+        if (!this.items.IsEqualTo(other.items))
           return false;
         return true;
       }

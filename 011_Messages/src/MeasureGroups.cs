@@ -94,15 +94,15 @@ namespace Messages
 				MeasureGroups other = (MeasureGroups)obj;
 				// Each group is compared by content, so equal groups need equal elements in the
 				// same order.
-				if (!this.firstGroup.ContentEquals(other.firstGroup))
+				if (!this.firstGroup.IsEqualTo(other.firstGroup))
 				{
 					return false;
 				}
-				if (!this.secondGroup.ContentEquals(other.secondGroup))
+				if (!this.secondGroup.IsEqualTo(other.secondGroup))
 				{
 					return false;
 				}
-				if (!this.thirdGroup.ContentEquals(other.thirdGroup))
+				if (!this.thirdGroup.IsEqualTo(other.thirdGroup))
 				{
 					return false;
 				}

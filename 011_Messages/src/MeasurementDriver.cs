@@ -68,7 +68,7 @@ namespace Messages
       // Set before the device call so that Measure, on return, sees Cancelling and throws instead
       // of returning a result.
       MeasurementState = MeasurementState.Cancelling;
-      driver.Device.p();
+      driver.Device.GetVersion();
     }
 
     public override IObservationContainer Measure(MeasurementSettings measurementSettings)
@@ -96,7 +96,7 @@ namespace Messages
         {
           MeasurementState = MeasurementState.Busy;
           // The flag is true for Direct and false for Tilt.
-          IObservationContainer observationContainer = driver.Device.di(measurementSettings.MeasurementType == MeasurementType.Direct, standardDeviation, precisionStopValue);
+          IObservationContainer observationContainer = driver.Device.TakeObservation(measurementSettings.MeasurementType == MeasurementType.Direct, standardDeviation, precisionStopValue);
           // A cancel that arrives during the device call leaves the state at Cancelling, so the
           // finished result is discarded.
           if (MeasurementState == MeasurementState.Cancelling)
@@ -107,7 +107,7 @@ namespace Messages
         {
           // Logs and rethrows, so control does not reach the null return below in the normal
           // course.
-          driver.LogAndThrowException(Logger.GetMethodName("Measure"), ex);
+          driver.LogAndThrowException(Logger.GetMethodName("Measure"), ex, "");
         }
         finally
         {

@@ -66,7 +66,7 @@ namespace Messages
                 // Member-wise list comparison via c; ordering rules and what counts as a match
                 // come from ItemList, so two configs are equal only if their segment lists pass
                 // it.
-                if (!this.segments.c(t.segments))
+                if (!this.segments.IsEqualTo(t.segments))
                 {
                     return false;
                 }
@@ -349,7 +349,7 @@ namespace Messages
                 }
                 // The nested StreamConfig items are compared through c, which presumably relies on
                 // StreamConfig.Equals for each entry.
-                if (!this.streams.c(t.streams))
+                if (!this.streams.IsEqualTo(t.streams))
                 {
                     return false;
                 }

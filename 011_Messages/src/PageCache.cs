@@ -31,7 +31,7 @@ namespace Messages
             // Every field gets a non-null default so Equals and Write can dereference each one
             // without null checks.
             this.header= new ReadingRecord();
-            this.mode= PageMode.a;
+            this.mode= PageMode.Value0;
             this.meta = new UInt32Value();
             this.flags = new BoolValue(false);
 

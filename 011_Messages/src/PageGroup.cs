@@ -155,7 +155,7 @@ PageGroup other= (PageGroup) obj;
                     }
                     // The page lists are compared through the list's own c method rather than
                     // Equals.
-                    if ((!this.pages.c(other.pages) ? 0 : 1) == 0)
+                    if ((!this.pages.IsEqualTo(other.pages) ? 0 : 1) == 0)
                     {
                         return false;
                     }
@@ -219,7 +219,7 @@ PageGroup other= (PageGroup) obj;
         this.meta.Write(writer);
 
             this.blob.Write(writer);
-            this.pages.d(writer);
+            this.pages.Write(writer);
             }
             catch (Exception)
             {

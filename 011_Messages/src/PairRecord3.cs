@@ -137,10 +137,10 @@ namespace Messages {
 			{
 				// The state is set to Faulted before the exception propagates; Loaded is set only
 				// after both reads succeed.
-				this.y = PacketKind.Faulted;
+				this.Kind = PacketKind.Faulted;
 				throw;
 			}
-			this.y = PacketKind.Loaded;
+			this.Kind = PacketKind.Loaded;
 		}
 
 		private MeasureRange first;

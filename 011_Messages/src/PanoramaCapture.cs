@@ -74,10 +74,10 @@ namespace Messages
         {
             // Region fields a, b and d carry the current frame index, the frame count and the
             // estimate completeness; a and b are narrowed to ushort.
-            var frame = (ushort)message.Region.a;
-            var count = (ushort)message.Region.b;
-            var estimateCompleteness = (int)message.Region.d;
-            var estimate = CameraController.CreatePanoramaEstimate(frame, count, startTime, estimateCompleteness, driver.Connection.az);
+            var frame = (ushort)message.Region.FirstBlock;
+            var count = (ushort)message.Region.SecondBlock;
+            var estimateCompleteness = (int)message.Region.FourthBlock;
+            var estimate = CameraController.CreatePanoramaEstimate(frame, count, startTime, estimateCompleteness, driver.Connection.UsesSecureService);
             FirePanoramaStatusUpdate(new PanoramaStatusUpdateEventArgs(estimate));
         }
 
@@ -86,7 +86,7 @@ namespace Messages
             // The current zoom preset is read when each image arrives, not when the run started.
             int od = driver.Device.GetCurrentZoomPreset(camera.CameraInfo);
             IImageCapture capture = new ImageCapture(default(ImageFormatType), stream, default(WhiteBalanceType), message.UpdateData, properties, od, 0);
-            FirePanoramaImageUpdate(new PanoramaUpdateEventArgs(capture, (ushort)message.Region.a));
+            FirePanoramaImageUpdate(new PanoramaUpdateEventArgs(capture, (ushort)message.Region.FirstBlock));
         }
 
         override public IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes()
@@ -328,8 +328,8 @@ namespace Messages
             // Defaults used when a parameter is absent: overlap 10, the Resolution1k mode if it is
             // offered, else the first listed resolution, a full frame, and Auto exposure.
             overlap = 10;
-            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.a)
-                    ? ModeFlags.a
+            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.Mode1)
+                    ? ModeFlags.Mode1
                     : ToModeFlags(resolutions.FirstOrDefault());
             frame = new FrameFull(0, driver.Device.FocalLengthX);
             exposure = ToExposureState(PanoramaExposureMode.Auto);
@@ -369,11 +369,11 @@ namespace Messages
             switch (resolution)
             {
                 case PanoramaResolution.Resolution1k:
-                    return ModeFlags.a;
+                    return ModeFlags.Mode1;
                 case PanoramaResolution.Resolution2k:
-                    return ModeFlags.b;
+                    return ModeFlags.Mode2;
                 case PanoramaResolution.Resolution4k:
-                    return ModeFlags.c;
+                    return ModeFlags.Mode3;
                 default:
                     throw new ArgumentOutOfRangeException("resolution");
             }
@@ -389,9 +389,9 @@ namespace Messages
             switch (exposureMode)
             {
                 case PanoramaExposureMode.Auto:
-                    return ToggleState2.a;
+                    return ToggleState2.Off;
                 case PanoramaExposureMode.FirstImage:
-                    return ToggleState2.b;
+                    return ToggleState2.On;
                 default:
                     throw new ArgumentOutOfRangeException("exposureMode");
             }

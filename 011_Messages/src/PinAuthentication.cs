@@ -24,7 +24,7 @@ namespace Messages
             _device.BeginOperation("SetAuthenticationPin");
             try
             {
-                _device.Device.ChangePin(pin);
+                _device.Device.SetOutputName(pin);
             }
             catch (Exception ex)
             {
@@ -60,7 +60,7 @@ namespace Messages
             _device.BeginOperation(methodName);
             try
             {
-                _device.Device.GetPinPuk(out pin, out puk);
+                _device.Device.GetOutputNames(out pin, out puk);
             }
             catch (Exception ex)
             {

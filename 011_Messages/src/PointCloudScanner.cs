@@ -1,8 +1,8 @@
 using System;
+using RWCXWrapper;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using RWCXWrapper;
 using TorvaDor;
 using TorvaDor.Connection;
 using TorvaDor.DriverCommon.Interfaces.Files;
@@ -204,7 +204,7 @@ namespace Messages
             ((RWCXCloudWriter)this.cloudWriter).AddPointToCloud(pointList);
         }
 
-        private void StartScanning(IScanParameter scanParameter)
+        public override void StartScan(IScanParameter scanParameter)
         {
             this.driver.EnsureConnected();
             if (scanParameter == null)
@@ -381,7 +381,7 @@ namespace Messages
             ScanningState = state;
         }
 
-        private void ResumeScanning()
+        public override void ResumeScan()
         {
             this.driver.EnsureConnected();
             if (ScanningState == ScanState.Running)
@@ -413,6 +413,48 @@ namespace Messages
             }
 
             ScanningState = ScanState.Running;
+        }
+
+        /// <summary>
+        /// Stops the scan on the device; the device then reports how the scan ended.
+        /// </summary>
+        public override void StopScan()
+        {
+            this.driver.EnsureConnected();
+            try
+            {
+                this.driver.BeginOperation("Stop scan");
+                this.driver.Device.ClearQueue();
+            }
+            finally
+            {
+                this.driver.ExitBusyState();
+            }
+        }
+
+        /// <summary>
+        /// Suspending anything but a running scan is ignored; a suspended scan is Paused until
+        /// ResumeScan.
+        /// </summary>
+        public override void SuspendScan()
+        {
+            this.driver.EnsureConnected();
+            if (ScanningState != ScanState.Running)
+            {
+                return;
+            }
+
+            try
+            {
+                this.driver.BeginOperation("Suspend scan");
+                this.driver.Device.CancelScan();
+            }
+            finally
+            {
+                this.driver.ExitBusyState();
+            }
+
+            ScanningState = ScanState.Paused;
         }
 
         public override IScanParameter CreateScanParameter()

@@ -62,7 +62,7 @@ namespace Messages
 				ProfileCollection other = (ProfileCollection)obj;
 				// Lists compare by content, so two collections holding equal records in the same
 				// order are equal.
-				if (!this.records.ContentEquals(other.records))
+				if (!this.records.IsEqualTo(other.records))
 				{
 					return false;
 				}

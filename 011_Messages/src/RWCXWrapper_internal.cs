@@ -260,6 +260,8 @@ namespace Messages
     /// </summary>
     internal interface IConnector : System.IDisposable
     {
+        string Address { get; }
+        ushort LinkId { get; }
         /// <summary>
         /// Kept for older callers; this overload offers no way to answer a PIN or PUK request.
         /// </summary>
@@ -398,6 +400,7 @@ namespace Messages
         /// </summary>
         IOperationResult SetupConnection(uint connection);
         IOperationResult DeleteConnection(uint connection);
+        event ReceiveCallback MessageReceived;
     }
 
     /// <summary>
@@ -413,6 +416,7 @@ namespace Messages
         /// Clears only the cached assemblies; the search paths and extensions stay.
         /// </summary>
         void ClearAssemblyCache();
+        void RegisterAssembly(System.Reflection.Assembly assembly);
     }
 
     /// <summary>
@@ -555,21 +559,6 @@ namespace Messages
         Value2 = 2,
         Value4 = 4,
         Value8 = 8,
-    }
-
-    /// <summary>
-    /// 63 and 127 are far from 1 to 6; do not renumber them.
-    /// </summary>
-    internal enum FrameType : byte
-    {
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
-        Value5 = 5,
-        Value6 = 6,
-        Value63 = 63,
-        Value127 = 127,
     }
 
     /// <summary>
@@ -1322,12 +1311,6 @@ namespace Messages
         Value102 = 102,
     }
 
-    internal enum TransferMode : byte
-    {
-        Value1 = 1,
-        Value2 = 2,
-    }
-
     internal enum TransferDirection : byte
     {
         Value1 = 1,
@@ -1615,12 +1598,6 @@ namespace Messages
         Value5 = 5u,
         Value10 = 10u,
         Value100 = 100u,
-    }
-
-    internal enum Priority : byte
-    {
-        Value100 = 100,
-        Value255 = 255,
     }
 
     /// <summary>
@@ -1998,6 +1975,14 @@ namespace Messages
         /// 5 Multi Constellation
         /// </summary>
         public int ServerStatus;
+        /// <summary>
+        /// The instrument data the camera controller keeps: limits, angle, tilt, distance and extra
+        /// values, five description texts, whether invalid returns were seen, and the grid size.
+        /// </summary>
+        public double a, b, c, d, e, f, g, h, i, j, k, l, m, n, o, p, q, r, s, t, u, v, w, x, y;
+        public string z, aa, ab, ac, ad;
+        public bool ae;
+        public int af, ag;
     }
 
     /// <summary>
@@ -2076,36 +2061,21 @@ namespace Messages
     }
 
     /// <summary>
-    /// This structure describes an atmospheric parameter set to be used in stand alone atmosphere correction (not plugged on WCF).
+    /// A horizontal and vertical angle pair, as the camera and collimation calibrations report it.
     /// </summary>
     internal struct CalibrationResult
     {
-        /// <summary>
-        /// Atmospheric pressure, mmHg. 
-        /// 
-        /// Valid range is from 450 to 850 but the plus/minus signs are permitted, which indicates an atmospheric pressure difference from a standard atmosphere (standard atmospheric pressure is 760 mmHg).
-        /// </summary>
-        public double Pressure;
-        /// <summary>
-        /// Temperature, in deg C. Valid range is from -30 deg C to 40 deg C, but the plus/minus signs are permitted, which indicates a temperature difference from a standard day (standard temperature is 15 deg C).
-        /// </summary>
-        public double Temperature;
+        public double Horizontal;
+        public double Vertical;
     }
 
     /// <summary>
-    /// This struct groups a size (positive or negative) standard deviation and the number of aggregated measurements used to, 
-    /// compute this standard deviation.
+    /// An offset along X and Y, such as the tilt calibration offset or a measured tilt.
     /// </summary>
     internal struct TiltOffsetData
     {
-        /// <summary>
-        /// Standard deviation.
-        /// </summary>
-        public double StandardDeviation;
-        /// <summary>
-        /// Number of measurements used to compute the standard deviation.
-        /// </summary>
-        public double Count;
+        public double X;
+        public double Y;
     }
 
     /// <summary>
@@ -2114,23 +2084,23 @@ namespace Messages
     /// </summary>
     internal struct TrackingRecord
     {
-        public bool Flag1;
-        public bool Flag2;
-        public bool Flag3;
-        public bool Flag4;
-        public bool Flag5;
-        public double Value1;
-        public double Value2;
-        public double Value3;
-        public double Value4;
-        public double Value5;
-        public System.DateTime Timestamp;
+        public bool HasTime;
+        public bool IsPrimaryFace;
+        public bool IsCompensated;
+        public bool HasTilt;
+        public bool IsQuick;
+        public double SlopeDistance;
+        public double HorizontalAngle;
+        public double VerticalAngle;
+        public double HorizontalOffset;
+        public double VerticalOffset;
+        public System.DateTime Time;
         /// <summary>
-        /// Ticks sits beside Timestamp; nothing here ties the two together, so set them at the same
+        /// TimeValue sits beside Time; nothing here ties the two together, so set them at the same
         /// moment.
         /// </summary>
-        public long Ticks;
-        public TiltOffsetData Deviation;
+        public long TimeValue;
+        public TiltOffsetData Tilt;
     }
 
     internal interface ICloseable

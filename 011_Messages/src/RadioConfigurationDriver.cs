@@ -53,7 +53,7 @@ namespace Messages
       {
         int channel;
         int networkId;
-        driver.Device.t(out channel, out networkId);
+        driver.Device.GetGridSize(out channel, out networkId);
         // Builds from the default so the returned object carries the same bounds that
         // CreateRadioConfiguration gives.
         IRadioConfigurationTS configurationTs = RadioConfigurationDriver.CreateDefaultConfiguration(RadioMode.NoRadioMode);
@@ -65,7 +65,7 @@ namespace Messages
       {
         // Any device failure is wrapped in a SensorException with the original as inner, then
         // logged and rethrown.
-        driver.LogAndThrowException(Logger.GetMethodName("GetRadioConfiguration"), (Exception) new SensorException("Failed to get radio configuration.", ex));
+        driver.LogAndThrowException(Logger.GetMethodName("GetRadioConfiguration"), (Exception) new SensorException("Failed to get radio configuration.", ex), "");
       }
       finally
       {
@@ -89,11 +89,11 @@ namespace Messages
       driver.BeginOperation(nameof (SetRadioConfiguration));
       try
       {
-        driver.Device.u(radioConfiguration.Channel, radioConfiguration.NetworkId);
+        driver.Device.SetGridSize(radioConfiguration.Channel, radioConfiguration.NetworkId);
       }
       catch (Exception ex)
       {
-        driver.LogAndThrowException(Logger.GetMethodName("SetRadioConfiguration"), (Exception) new SensorException("Failed to set radio configuration.", ex));
+        driver.LogAndThrowException(Logger.GetMethodName("SetRadioConfiguration"), (Exception) new SensorException("Failed to set radio configuration.", ex), "");
       }
       finally
       {

@@ -86,7 +86,7 @@ namespace Messages
         {
             try
             {
-                _Entries.d(writer);
+                _Entries.Write(writer);
             }
             catch (System.Exception)
             {

@@ -78,7 +78,7 @@ internal class RecordList : SerializableValue {
 			return base.Equals(o);
 		}
 		RecordList data = ((RecordList)(o));
-		if ((!this._records.c(data._records) ? false : true) == false) {
+		if ((!this._records.IsEqualTo(data._records) ? false : true) == false) {
 			return false;
 		}
 		return true;

@@ -3,6 +3,7 @@ namespace Messages
     using System;
     using System.ComponentModel;
     using System.IO;
+    using Brimeto.Core.XnpProtocol;
 
     [Mapping]
     internal class SendLocallyStoredTraceRequest2 : ReadableValue<SendLocallyStoredTraceRequest2>
@@ -1322,7 +1323,7 @@ namespace Messages
         public override ushort PayloadSize =>
             4;
 
-        public override byte Level
+        public override byte Version
         {
             get
             {
@@ -1352,7 +1353,7 @@ namespace Messages
             if (obj.GetType() == typeof(TraceRecordArray))
             {
                 TraceRecordArray other = (TraceRecordArray) obj;
-                if (!this.records.ContentEquals(other.records))
+                if (!this.records.IsEqualTo(other.records))
                 {
                     return false;
                 }
@@ -1450,7 +1451,7 @@ namespace Messages
         public override ushort PayloadSize =>
             0x10;
 
-        public override byte Level
+        public override byte Version
         {
             get
             {
@@ -1567,7 +1568,7 @@ namespace Messages
         public override ushort PayloadSize =>
             0x20;
 
-        public override byte Level
+        public override byte Version
         {
             get
             {
@@ -1594,7 +1595,7 @@ namespace Messages
             if (obj.GetType() == typeof(TraceEntryArray))
             {
                 TraceEntryArray other = (TraceEntryArray) obj;
-                if (!this.entries.ContentEquals(other.entries))
+                if (!this.entries.IsEqualTo(other.entries))
                 {
                     return false;
                 }
@@ -1684,7 +1685,7 @@ namespace Messages
         public override ushort PayloadSize =>
             0x20;
 
-        public override byte Level
+        public override byte Version
         {
             get
             {

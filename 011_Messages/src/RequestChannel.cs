@@ -300,7 +300,7 @@ namespace Messages
 			Connection = queue;
 			// Incoming messages are counted only after this subscription, so anything received
 			// earlier is not seen by the waits.
-			Connection.c += new ReceiveCallback(HandleMessage);
+			Connection.MessageReceived += new ReceiveCallback(HandleMessage);
 		}
 
 		public virtual IOperationResult Request<TResponse>(CommandBase command, out TResponse response) where TResponse : class, IIndexedValue

@@ -44,6 +44,16 @@ namespace Messages
 
 		public override SelectionMode Address => SelectionMode.Three;
 
+		/// <summary>
+		/// An error event is told by its record's status, not by a function of its own, so it
+		/// has no port, label or level.
+		/// </summary>
+		public override byte Port => 0;
+
+		public override string Label => string.Empty;
+
+		public override byte Level => 0;
+
 		public ResponseRecord()
 			: this(null, null)
 		{

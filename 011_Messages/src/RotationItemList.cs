@@ -98,7 +98,7 @@ namespace Messages
             {
                 RotationItemList event_ = (RotationItemList) obj;
 				
-                if(!_Measurements.ContentEquals(event_._Measurements)) return false;
+                if(!_Measurements.IsEqualTo(event_._Measurements)) return false;
                 return true;
             }
             return base.Equals(obj);

@@ -6,6 +6,9 @@ namespace Messages
 	[Root]
 	internal partial class RouteTable : BinaryRecord
 	{
+		private ItemList<UInt16Value> lk;
+		private ChannelConfig2 lr;
+		private UInt16Value ls;
 		public override ushort WireId => 64770;
 
 		public override ushort PayloadSize => 16;
@@ -91,7 +94,7 @@ namespace Messages
 					return false;
 				}
 				// The lists are compared with c rather than Equals.
-				if (!lk.c(other.lk))
+				if (!lk.IsEqualTo(other.lk))
 				{
 					return false;
 				}
@@ -130,7 +133,7 @@ namespace Messages
 			try
 			{
 				SerializableObject.WriteEnum<ChannelConfig2>(lr, writer);
-				lk.d(writer);
+				lk.Write(writer);
 				ls.Write(writer);
 			}
 			catch (Exception)

@@ -106,7 +106,52 @@ namespace Messages
             }
         }
 
-     
+
+        /// <summary>
+        /// Normal is a preset resolution (RES32 to RES4, starting at RES32); Custom is any angular
+        /// interval between the RES4 and RES32 spacings.
+        /// </summary>
+        public IScanResolution CreateScanResolution(ResolutionType resolutionType)
+        {
+            switch (resolutionType)
+            {
+                case ResolutionType.Normal:
+                    return new NormalResolution(GetPresetResolutionArray);
+                case ResolutionType.Custom:
+                    return new CustomResolution(GetPresetResolutionArray(PresetType.RES4)[0], GetPresetResolutionArray(PresetType.RES32)[1]);
+                default:
+                    throw new ArgumentException("Resolution type not supported.");
+            }
+        }
+
+        /// <summary>
+        /// The frame types CreateScanFrame builds.
+        /// </summary>
+        public IEnumerable<FrameType> ListAllFrameTypes()
+        {
+            return new FrameType[] { FrameType.Rectangular, FrameType.RectangularComplementary, FrameType.Polygonal, FrameType.Dome, FrameType.Full, FrameType.Ring, FrameType.Planar };
+        }
+
+        private class NormalResolution : ResolutionPresetAngular
+        {
+            public NormalResolution(Func<PresetType, SphericalAngles[]> getPresetAngular)
+                : base(PresetType.RES32, new[] { PresetType.RES32, PresetType.RES16, PresetType.RES8, PresetType.RES4 }, getPresetAngular)
+            {
+            }
+
+            public override ResolutionType ResolutionType => ResolutionType.Normal;
+        }
+
+        private class CustomResolution : ResolutionAngular
+        {
+            public CustomResolution(SphericalAngles resolutionMin, SphericalAngles resolutionMax)
+                : base(resolutionMin, resolutionMax)
+            {
+            }
+
+            public override ResolutionType ResolutionType => ResolutionType.Custom;
+        }
+
         public IFrame CreateScanFrame(FrameType scanFrameType)
         {
             // An unlisted frame type is rejected here before the switch, so the default branch

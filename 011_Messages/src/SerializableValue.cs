@@ -107,6 +107,22 @@ namespace Messages
 		}
 
 		/// <summary>
+		/// Same as ReadEnum.
+		/// </summary>
+		protected static object ReadObject<T>(BinaryReader br)
+		{
+			return ReadEnum<T>(br);
+		}
+
+		/// <summary>
+		/// Same as WriteEnum.
+		/// </summary>
+		protected static void WriteObject<T>(object ai, BinaryWriter bw)
+		{
+			WriteEnum<T>(ai, bw);
+		}
+
+		/// <summary>
 		/// private helper function to write an enum
 		/// </summary>
 		/// <typeparam name="T">derived type</typeparam>

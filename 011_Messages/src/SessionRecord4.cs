@@ -20,7 +20,7 @@ namespace Messages
 
 		public SessionRecord4()
 		{
-			this.id = ModeSwitch.a;
+			this.id = ModeSwitch.Off;
 			this.start = new DoubleValue();
 			this.end = new DoubleValue();
 		}

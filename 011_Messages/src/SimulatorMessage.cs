@@ -426,7 +426,7 @@ internal class ControllerState : SerializableValue {
                 return false;
             }
 
-            if (!this.records.c(other.records)) {
+            if (!this.records.IsEqualTo(other.records)) {
                 return false;
             }
 
@@ -594,7 +594,7 @@ internal class ReadingRecord : SerializableValue {
                 return false;
             }
 
-            if (!this.entries.c(other.entries)) {
+            if (!this.entries.IsEqualTo(other.entries)) {
                 return false;
             }
 

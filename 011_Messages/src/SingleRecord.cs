@@ -116,10 +116,10 @@ namespace Messages {
 			{
 				// The state is set to Faulted before the exception propagates; Loaded is set only
 				// after the value is read in full.
-				this.y = PacketKind.Faulted;
+				this.Kind = PacketKind.Faulted;
 				throw;
 			}
-			this.y = PacketKind.Loaded;
+			this.Kind = PacketKind.Loaded;
 		}
 
 		private WrappedValue record;

@@ -48,7 +48,7 @@ namespace Messages
 
         #region Events
 
-        public event LinkStatusHandler StateChanged;
+        public event LinkOptionsHandler StateChanged;
 
         public event ServerMessageHandler MessageReceived;
 
@@ -100,8 +100,8 @@ namespace Messages
             this.xnpUdpClient = new XnpConnection(string.Format("{0} SSI driver (UDP)", this.driverName));
 
             // Hook up callbacks
-            this.xnpClient.ConnectionStateChanged += new LinkStatusHandler(this.OnLinkStatusChanged);
-            this.xnpUdpClient.ConnectionStateChanged += new LinkStatusHandler(this.OnLinkStatusChanged);
+            this.xnpClient.ConnectionStateChanged += new LinkOptionsHandler(this.OnLinkStatusChanged);
+            this.xnpUdpClient.ConnectionStateChanged += new LinkOptionsHandler(this.OnLinkStatusChanged);
 
             this.xnpClient.RegisterHandler(new RawDataHandler(this.OnRawData));
             this.xnpClient.RegisterFaultCallback(new XnpNativeMethods.ConnectionFilterCallback(this.OnFilterData));
@@ -307,7 +307,7 @@ namespace Messages
         public ControllerState[] GetServices()
         {
             GetDeviceInfoResponse response;
-            this.xnpClient.Transport.QueryDevices(out response);
+            this.xnpClient.Transport.GetRegisteredDevices(out response);
             return response.DeviceList;
         }
 
@@ -727,8 +727,8 @@ namespace Messages
         {
             // Removing before adding keeps a single subscription when Connect runs again on the
             // same transport.
-            this.xnpClient.Transport.ServerMessageReceived -= new ServerMessageHandler(this.OnServerMessage);
-            this.xnpClient.Transport.ServerMessageReceived += new ServerMessageHandler(this.OnServerMessage);
+            this.xnpClient.Transport.Opened -= new ServerMessageHandler(this.OnServerMessage);
+            this.xnpClient.Transport.Opened += new ServerMessageHandler(this.OnServerMessage);
             this.xnpClient.Transport.Changed -= new NotificationHandler(this.OnNotification);
             this.xnpClient.Transport.Changed += new NotificationHandler(this.OnNotification);
             this.xnpClient.Transport.Changed -= new NotificationHandler(this.OnNotification);
@@ -737,7 +737,7 @@ namespace Messages
 
         private void UnsubscribeEvents()
         {
-            this.xnpClient.Transport.ServerMessageReceived -= new ServerMessageHandler(this.OnServerMessage);
+            this.xnpClient.Transport.Opened -= new ServerMessageHandler(this.OnServerMessage);
             this.xnpClient.Transport.Changed -= new NotificationHandler(this.OnNotification);
             this.xnpClient.Transport.Changed -= new NotificationHandler(this.OnNotification);
         }
@@ -791,7 +791,7 @@ namespace Messages
         /// <exception cref="TorvaDor.SsiException">Thrown if a binding error occured</exception>
         public void RegisterUdpClient(byte appClientType, uint appClientId, out IDeviceChannel handler)
         {
-            IOperationResult result = this.xnpUdpClient.Transport.BindDevice(appClientType, (ushort)0, appClientId, out handler);
+            IOperationResult result = this.xnpUdpClient.Transport.RegisterClientToDevice(appClientType, (ushort)0, appClientId, out handler);
             if (!result.Succeeded)
             {
                 throw this.driver.CreateException(result.Status, result.Outcome, string.Format("Failed to register instrument manager client {0} of type {1};", appClientId, appClientType), this.CapabilityNames);
@@ -817,7 +817,7 @@ namespace Messages
                 throw new ArgumentNullException("deviceHandler", "Device handler must not be null.");
             }
 
-            IOperationResult unbindinstrumentClientResult = this.xnpClient.Transport.UnbindDevice(deviceHandler);
+            IOperationResult unbindinstrumentClientResult = this.xnpClient.Transport.SendRequest(deviceHandler);
             if (!unbindinstrumentClientResult.Succeeded)
             {
                 throw this.driver.CreateException(unbindinstrumentClientResult.Status, unbindinstrumentClientResult.Outcome, string.Format("Failed to unregister client {0};", deviceHandler.Model), this.CapabilityNames);
@@ -880,8 +880,8 @@ namespace Messages
         private void ShutDownInstrument()
         {
             // The shutdown sequence sends state 3 and then state 1, in that order.
-            this.xnpClient.Transport.SetState((StateId)3);
-            this.xnpClient.Transport.SetState((StateId)1);
+            this.xnpClient.Transport.SetSupervisorState((StateId)3);
+            this.xnpClient.Transport.SetSupervisorState((StateId)1);
         }
 
         private void StartPolling()
@@ -1203,7 +1203,7 @@ namespace Messages
                 this.responseSignal.Set();
             };
 
-            LinkStatusHandler linkHandler = (sender, options) =>
+            LinkOptionsHandler linkHandler = (sender, options) =>
             {
                 if (options.Mode == LinkMode2.Down)
                 {

@@ -95,7 +95,7 @@ namespace Messages
             {
                 StabilizerItemList event_ = (StabilizerItemList) obj;
 				
-                if(!_ExitPupils.ContentEquals(event_._ExitPupils)) return false;
+                if(!_ExitPupils.IsEqualTo(event_._ExitPupils)) return false;
                 return true;
             }
             return base.Equals(obj);

@@ -41,7 +41,7 @@ namespace Messages
             points = new ItemList<PairContainer>();
             metadata = new ByteValue();
             // A new instance uses ToggleState2.a for the mode, while state takes the enum default.
-            mode = ToggleState2.a;
+            mode = ToggleState2.Off;
         }
         /// <summary>
         /// Create an instance of StartPanoramaPlanarFrame

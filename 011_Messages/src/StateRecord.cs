@@ -76,7 +76,7 @@ namespace Messages
                 // method.
                 return this.state.Equals(other.state)
                     && this.kind12.Equals(other.kind12)
-                    && this.items.c(other.items);
+                    && this.items.IsEqualTo(other.items);
             }
             return base.Equals(obj);
         }
@@ -107,7 +107,7 @@ namespace Messages
         {
             SerializableObject.WriteEnum<Brimeto.Core.Supervisor.StateId>(this.state, writer);
             SerializableObject.WriteEnum<Handle>(this.kind12, writer);
-            this.items.d(writer);
+            this.items.Write(writer);
         }
 
         public override void Read(BinaryReader reader, int length)

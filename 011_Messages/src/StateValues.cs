@@ -400,7 +400,7 @@ namespace Messages
             {
                 SlotList o = (SlotList)obj;
                 // Field Check
-                if (!slots.c(o.slots)) return false;
+                if (!slots.IsEqualTo(o.slots)) return false;
                 // All fields match
                 return true;
             }

@@ -67,27 +67,27 @@ namespace Messages
 				{
 				case RequestStatus.ClientSoftwareError:
 				{
-					ClientSwErrorCode clientSwErrorCode = (ClientSwErrorCode)message.Header;
+					ClientSwErrorCode clientSwErrorCode = (ClientSwErrorCode)(byte)message.Header;
 					return clientSwErrorCode.ToString();
 				}
 				case RequestStatus.CriticialExepctionError:
 				{
-					CriticalExceptionErrorCode criticalExceptionErrorCode = (CriticalExceptionErrorCode)message.Header;
+					CriticalExceptionErrorCode criticalExceptionErrorCode = (CriticalExceptionErrorCode)(byte)message.Header;
 					return criticalExceptionErrorCode.ToString();
 				}
 				case RequestStatus.XnpClientError:
 				{
-					XnpClientResult xnpClientResult = (XnpClientResult)message.Header;
+					XnpClientResult xnpClientResult = (XnpClientResult)(byte)message.Header;
 					return xnpClientResult.ToString();
 				}
 				case RequestStatus.ProtocolError:
 				{
-					ProtocolErrorCode protocolErrorCode = (ProtocolErrorCode)message.Header;
+					ProtocolErrorCode protocolErrorCode = (ProtocolErrorCode)(byte)message.Header;
 					return protocolErrorCode.ToString();
 				}
 				case RequestStatus.RuntimeError:
 				{
-					RuntimeErrorCode runtimeErrorCode = (RuntimeErrorCode)message.Header;
+					RuntimeErrorCode runtimeErrorCode = (RuntimeErrorCode)(byte)message.Header;
 					return runtimeErrorCode.ToString();
 				}
 				}

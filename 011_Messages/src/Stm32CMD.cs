@@ -49,7 +49,7 @@ namespace Messages {
             return base.Equals(obj);
          }
          PacketList other = (PacketList)obj;
-         if(!items.c(other.items)) {
+         if(!items.IsEqualTo(other.items)) {
             return false;
          }
          return true;
@@ -78,7 +78,7 @@ namespace Messages {
       /// </summary>
       public override void Write(System.IO.BinaryWriter writer) {
          try {
-            items.d(writer);
+            items.Write(writer);
          }catch(System.Exception) {
             throw;
          }

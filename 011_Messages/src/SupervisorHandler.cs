@@ -378,7 +378,7 @@ namespace Messages
       string notActualCapabilities = "   Not Actual Capabilities: ";
       // Details are gathered only when the summary is not Valid. Entries for 7016 itself are
       // skipped.
-      if (response.Capabilities[0].Result != ReturnType.Valid)
+      if (response.Capabilities[0].Start != ReturnType.Valid)
       {
         GetCapabilitiesV2Request capabilitiesRequest = new GetCapabilitiesV2Request();
         GetCapabilitiesV2Reply capabilitiesReply;
@@ -396,7 +396,7 @@ namespace Messages
                 // Invalid entries are listed as NOT OK. Other entries are listed as NOT ACTUAL
                 // when their Options value is missing from the reply's Entries.
                 if (capability.Start == ReturnType.Invalid)
-                  invalidCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT OK] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.DeviceType)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.DeviceType), (object) capability.Metadata.DeviceType, (object) capability.Metadata.Address, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
+                  invalidCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT OK] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.Position), (object) capability.Metadata.Position, (object) capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
                 else
                 {
                   bool flag = false;
@@ -409,14 +409,14 @@ namespace Messages
                     }
                   }
                   if (!flag)
-                    notActualCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT ACTUAL] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.DeviceType)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.DeviceType), (object) capability.Metadata.DeviceType, (object) capability.Metadata.Address, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
+                    notActualCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT ACTUAL] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.Position), (object) capability.Metadata.Position, (object) capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
                 }
               }
             }
           }
         }
       }
-      if (response.Capabilities[0].Result != ReturnType.Valid)
+      if (response.Capabilities[0].Start != ReturnType.Valid)
       {
         message = "FuncOperationalSummary is not ok!";
         message = message + "\n" + invalidCapabilities;

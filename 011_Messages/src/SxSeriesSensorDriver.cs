@@ -146,7 +146,7 @@ namespace Messages
         {
             // The header is reinterpreted as SensorErrorCode without a range check; an undefined
             // value simply reaches the default branch.
-            SensorErrorCode exceptionPartId = (SensorErrorCode)details.Header;
+            SensorErrorCode exceptionPartId = (SensorErrorCode)(byte)details.Header;
             string message = (string)details.Body;
             switch (exceptionPartId)
             {
@@ -187,7 +187,7 @@ namespace Messages
         {
             // The same header value means something different here than for hardware errors,
             // because it is read as FunctionErrorCode instead.
-            FunctionErrorCode exceptionId = (FunctionErrorCode)details.Header;
+            FunctionErrorCode exceptionId = (FunctionErrorCode)(byte)details.Header;
             string message = (string)details.Body;
             switch (exceptionId)
             {

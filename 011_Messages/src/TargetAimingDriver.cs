@@ -125,7 +125,7 @@ namespace Messages
             _ssiTotalStationBase.BeginOperation("SetTargetLostScanTime");
             try
             {
-                _ssiTotalStationBase.Device.SetLostTargetFollowTime(lostTargetTime);
+                _ssiTotalStationBase.Device.SetDelaySeconds(lostTargetTime);
             }
             catch (Exception e)
             {
@@ -145,7 +145,7 @@ namespace Messages
             _ssiTotalStationBase.BeginOperation("GetTargetLostScanTime");
             try
             {
-                return _ssiTotalStationBase.Device.GetLostTargetFollowTime();
+                return _ssiTotalStationBase.Device.GetDelaySeconds();
             }
             finally
             {

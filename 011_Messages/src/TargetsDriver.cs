@@ -76,7 +76,7 @@ namespace Messages
 
             // This check runs before the busy state is entered, so a rejected target leaves the
             // device and the stored target untouched.
-            if (!_ssiTotalStationBase.Device.IsCompatibleWithLaser(target))
+            if (!_ssiTotalStationBase.Device.IsTargetValid(target))
             {
                 throw new NotSupportedModeException("Laser not compatible with tele camera");
             }

@@ -48,7 +48,7 @@ namespace Messages
             if (!this.mainHeader.Equals((object)other.mainHeader)) return false;
             if (!this.bounds.Equals((object)other.bounds)) return false;
             // The entry lists are compared through their own c method rather than Equals.
-            if (!this.records.c(other.records)) return false;
+            if (!this.records.IsEqualTo(other.records)) return false;
             return true;
         }
         /// <summary>
@@ -62,7 +62,7 @@ namespace Messages
         /// list. The length argument given to Read is never consulted, so the layout must match
         /// exactly.
         /// </summary>
-        public override void Write(BinaryWriter writer) { try { this.mainHeader.Write(writer); this.bounds.Write(writer); this.records.d(writer); } catch (Exception) { throw; } }
+        public override void Write(BinaryWriter writer) { try { this.mainHeader.Write(writer); this.bounds.Write(writer); this.records.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
         /// Fields are read in the same order Write emits them; reordering either side breaks
         /// round-tripping. Kind becomes Loaded only after all three reads succeed; any exception
@@ -126,7 +126,7 @@ namespace Messages
             GroupRecord other = (GroupRecord)obj;
             if (!this.metaInfo.Equals((object)other.metaInfo)) return false;
             // Profile lists are compared through ItemList's c method, not reference equality.
-            if (!this.items.c(other.items)) return false;
+            if (!this.items.IsEqualTo(other.items)) return false;
             return true;
         }
         public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
@@ -134,7 +134,7 @@ namespace Messages
         /// <summary>
         /// Writes the PairRecord7 value before the profile list; Read expects the same order.
         /// </summary>
-        public override void Write(BinaryWriter writer) { try { this.metaInfo.Write(writer); this.items.d(writer); } catch (Exception) { throw; } }
+        public override void Write(BinaryWriter writer) { try { this.metaInfo.Write(writer); this.items.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
         /// A failure while reading the nested profile list marks this group Faulted, even though
         /// the metadata value may already be replaced.

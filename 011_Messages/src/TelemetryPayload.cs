@@ -100,7 +100,7 @@ namespace Messages
                     return false;
 
                 // Readings are compared by content, not by list reference.
-                if (!readings.ContentEquals(rhs.readings))
+                if (!readings.IsEqualTo(rhs.readings))
                     return false;
 
                 return true;

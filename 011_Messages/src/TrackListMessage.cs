@@ -48,7 +48,7 @@ namespace Messages
       if (obj.GetType() == typeof (TrackListMessage))
       {
         TrackListMessage other = (TrackListMessage) obj;
-        if (!this.items.ContentEquals(other.items))
+        if (!this.items.IsEqualTo(other.items))
           return false;
         return true;
       }

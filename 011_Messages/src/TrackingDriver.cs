@@ -117,10 +117,10 @@ namespace Messages
         {
             return mode switch
             {
-                TrackingMode.Position => CornerKind.b,
-                TrackingMode.Distance => CornerKind.c,
-                TrackingMode.Velocity => CornerKind.d,
-                _ => CornerKind.b,
+                TrackingMode.Position => CornerKind.Corner2,
+                TrackingMode.Distance => CornerKind.Corner3,
+                TrackingMode.Velocity => CornerKind.Corner4,
+                _ => CornerKind.Corner2,
             };
         }
 

@@ -105,7 +105,7 @@ namespace Messages
             }
             catch (Exception ex)
             {
-                _driver.LogAndThrowException(Logger.GetMethodName("DoTurnTo"), ex);
+                _driver.LogAndThrowException(Logger.GetMethodName("DoTurnTo"), ex, "");
             }
             finally
             {

@@ -33,8 +33,8 @@ namespace Messages {
 
             // Both measurement steps share one cancel action. Cancelling during either measurement
             // therefore reaches the device in the same way.
-            measureFace1.SetCancelAction(this.driver.Device.p);
-            measureFace2.SetCancelAction(this.driver.Device.p);
+            measureFace1.SetCancelAction(this.driver.Device.GetVersion);
+            measureFace2.SetCancelAction(this.driver.Device.GetVersion);
 
             Step1AimToTarget = aimFace1;
 
@@ -90,8 +90,8 @@ namespace Messages {
             ValidateMeasurements(parameters);
             // The device receives the sorted angles, so swapping the two faces before this call
             // changes which reading counts as face one.
-            driver.Device.ax(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
-            yield return new TorvaDor.DriverCommon.Interfaces.TotalStation.Calibration.CalibrationResultCollimationError(result.a, result.b);
+            driver.Device.SetCalibrationPoints(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
+            yield return new TorvaDor.DriverCommon.Interfaces.TotalStation.Calibration.CalibrationResultCollimationError(result.Horizontal, result.Vertical);
         }
 
         private void ValidateMeasurements(
@@ -145,7 +145,7 @@ namespace Messages {
             // cameraInformation is reassigned from it. A repeated call does not swap the angles
             // back, since they are already in order.
             ValidateMeasurements(parameters);
-            driver.Device.ba(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle);
+            driver.Device.SetCalibration(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle);
         }
 
         public override System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.Calibration.CalibrationParameterType>
@@ -233,7 +233,7 @@ namespace Messages {
 
         private void ChangeInstrumentFace(
             System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.Calibration.ICalibrationParameter> parameters) {
-            driver.Device.by();
+            driver.Device.StartLevel();
         }
 
         private void MeasureFace2(

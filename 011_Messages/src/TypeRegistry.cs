@@ -274,7 +274,7 @@ namespace Messages
 		/// folders, leaving out duplicates already in assemblyList. With a null or empty
 		/// supportedVersions every loadable assembly is accepted.
 		/// </summary>
-		internal static void LoadMatchingAssemblies( DirectoryInfo[] info, ref List<Assembly> assemblyList, string wildCard, List<EmbeddedVersion> supportedVersions )
+		internal static void LoadMatchingAssemblies( DirectoryInfo[] info, ref List<Assembly> assemblyList, string wildCard, List<MessageId> supportedVersions )
 		{
 			if ( info == null || info.Length == 0 )
 			{
@@ -311,19 +311,19 @@ namespace Messages
 								if ( supportedVersions != null && supportedVersions.Count > 0 )
 								{
 									// inner check - determine if this assembly has the dll version we're looking for.
-									EmbeddedVersion[] embeddedVersion = (EmbeddedVersion[])TestAssy.GetCustomAttributes( typeof( EmbeddedVersion ), false );
+									MessageId[] embeddedVersion = (MessageId[])TestAssy.GetCustomAttributes( typeof( MessageId ), false );
 
 									// should not have more than one embedded version attirubte!
 									if ( embeddedVersion.Length != 1 )
 									{
-										// An assembly with no EmbeddedVersion attribute, or with
+										// An assembly with no MessageId attribute, or with
 										// more than one, is rejected whenever versions are being
 										// checked.
 										continue;
 									}
 
 									// the embedded version must match one of the supported versions
-									if ( !supportedVersions.Where( v => v.Major == embeddedVersion[ 0 ].Major && v.Minor == embeddedVersion[ 0 ].Minor ).Any() )
+									if ( !supportedVersions.Where( v => v.Name == embeddedVersion[ 0 ].Name && v.Version == embeddedVersion[ 0 ].Version ).Any() )
 									{
 										continue;
 									}

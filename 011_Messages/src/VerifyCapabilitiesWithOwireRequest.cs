@@ -109,7 +109,7 @@ namespace Messages
         {
             try
             {
-                _Descriptors.d(writer);
+                _Descriptors.Write(writer);
                 _Status.Write(writer);
             }
             catch (System.Exception)

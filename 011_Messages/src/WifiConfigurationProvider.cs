@@ -112,7 +112,7 @@ namespace Messages
                 IEnumerable<EncryptionType> availableEncryptionTypes = GetEncryptionTypes();
                 // FirstOrDefault picks None when the device lists it, and falls back to the enum
                 // default when the list is empty.
-                return new WifiParameterEncryption(availableEncryptionTypes, availableEncryptionTypes.FirstOrDefault(), string.Empty, visible: false);
+                return new WifiParameterEncryption(availableEncryptionTypes, availableEncryptionTypes.FirstOrDefault(), string.Empty, false);
             }
 
             if (parameterType == WifiParameterType.Channel)

@@ -15,7 +15,7 @@ namespace Messages
         /// The header starts as MessageHeader.a and the item list starts empty, so a batch made
         /// with the parameterless constructor can be written straight away.
         /// </summary>
-        private MessageHeader header = MessageHeader.a;
+        private MessageHeader header = MessageHeader.Value0;
         private ItemList<TripleRecord> items = new ItemList<TripleRecord>();
         public const ushort KindCode = 0xff0c;
 
@@ -48,7 +48,7 @@ namespace Messages
                 // Two batches are equal only when both the header and the item list match, with
                 // the lists compared by items.c.
                 if (!this.header.Equals(o.header)) return false;
-                if (!items.c(o.items)) return false;
+                if (!items.IsEqualTo(o.items)) return false;
                 return true;
             }
             return base.Equals(obj);
@@ -72,7 +72,7 @@ namespace Messages
                 // The header enum goes first and the items follow. Read expects this same order,
                 // so the two methods must change together.
                 SerializableObject.WriteEnum<MessageHeader>(header, writer);
-                items.d(writer);
+                items.Write(writer);
             }
             catch (Exception e) { throw; }
         }
@@ -261,7 +261,7 @@ namespace Messages
         /// The enum header starts at NetworkInfo.a and the payload at a new ControllerState, so a
         /// default message can be serialised.
         /// </summary>
-        public NetworkMessage() { field = NetworkInfo.a; field1 = new ControllerState(); }
+        public NetworkMessage() { field = NetworkInfo.Value0; field1 = new ControllerState(); }
 
         public NetworkMessage(NetworkInfo @grp, ControllerState @inf) { field = grp; field1 = inf; }
 
@@ -475,7 +475,7 @@ namespace Messages
         /// <summary>
         /// As in NetworkMessage, the enum header goes first and a ControllerState payload follows.
         /// </summary>
-        public SessionMessage() { field = SessionInfo2.a; field1 = new ControllerState(); }
+        public SessionMessage() { field = SessionInfo2.Value0; field1 = new ControllerState(); }
 
         public SessionMessage(SessionInfo2 @ses, ControllerState @inf) { field = ses; field1 = inf; }
 

@@ -161,7 +161,7 @@ namespace Messages
                     || !this.m_primary.Equals(other.m_primary)
                     || !this.m_secondary.Equals(other.m_secondary)
                     || !this.m_tertiary.Equals(other.m_tertiary)
-                    || !this.m_items.ContentEquals(other.m_items)
+                    || !this.m_items.IsEqualTo(other.m_items)
                     || !this.m_metadata.Equals(other.m_metadata))
                 {
                     return false;

@@ -31,7 +31,7 @@ namespace Messages
       driver.BeginOperation( nameof (GetStartupMode));
       try
       {
-        return ToStartupMode( driver.Connection.am());
+        return ToStartupMode( driver.Connection.GetLinkState());
       }
       catch (Exception ex)
       {
@@ -56,7 +56,7 @@ namespace Messages
       driver.BeginOperation( nameof (SetStartupMode));
       try
       {
-        driver.Connection.an( ToHandle( mode));
+        driver.Connection.SetLinkState( ToHandle( mode));
       }
       catch (Exception ex)
       {

@@ -64,7 +64,7 @@ namespace Messages
           // The cache is updated before the device call, so if fq throws, the cached state already
           // holds the requested value.
           laserState = configuration.LightState;
-          driver.Device.fq( configuration.LightState);
+          driver.Device.SetStatusLight( configuration.LightState);
         }
       }
       catch (Exception ex)

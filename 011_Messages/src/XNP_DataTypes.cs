@@ -325,11 +325,11 @@ internal class PairedListMessage : BinaryRecord
 			PairedListMessage other = (PairedListMessage)obj;
 			// The lists are compared with ItemList's c method, first list before second; the first
 			// mismatch returns false.
-			if (!firstItems.c(other.firstItems))
+			if (!firstItems.IsEqualTo(other.firstItems))
 			{
 				return false;
 			}
-			if (!secondItems.c(other.secondItems))
+			if (!secondItems.IsEqualTo(other.secondItems))
 			{
 				return false;
 			}
@@ -455,11 +455,11 @@ internal class PairedListReplyMessage : BinaryRecord
 		if (obj.GetType() == typeof(PairedListReplyMessage))
 		{
 			PairedListReplyMessage other = (PairedListReplyMessage)obj;
-			if (!firstItems.c(other.firstItems))
+			if (!firstItems.IsEqualTo(other.firstItems))
 			{
 				return false;
 			}
-			if (!secondItems.c(other.secondItems))
+			if (!secondItems.IsEqualTo(other.secondItems))
 			{
 				return false;
 			}
@@ -582,11 +582,11 @@ internal class PairedListQueryMessage : BinaryRecord
 		if (obj.GetType() == typeof(PairedListQueryMessage))
 		{
 			PairedListQueryMessage other = (PairedListQueryMessage)obj;
-			if (!firstItems.c(other.firstItems))
+			if (!firstItems.IsEqualTo(other.firstItems))
 			{
 				return false;
 			}
-			if (!secondItems.c(other.secondItems))
+			if (!secondItems.IsEqualTo(other.secondItems))
 			{
 				return false;
 			}
@@ -709,11 +709,11 @@ internal class PairedListNoticeMessage : BinaryRecord
 		if (obj.GetType() == typeof(PairedListNoticeMessage))
 		{
 			PairedListNoticeMessage other = (PairedListNoticeMessage)obj;
-			if (!firstItems.c(other.firstItems))
+			if (!firstItems.IsEqualTo(other.firstItems))
 			{
 				return false;
 			}
-			if (!secondItems.c(other.secondItems))
+			if (!secondItems.IsEqualTo(other.secondItems))
 			{
 				return false;
 			}
@@ -954,7 +954,7 @@ internal class ChannelListMessage : BinaryRecord
 		{
 			ChannelListMessage other = (ChannelListMessage)obj;
 			// Equality follows ItemList's c comparison of the two lists.
-			if (!items.c(other.items))
+			if (!items.IsEqualTo(other.items))
 			{
 				return false;
 			}

@@ -372,7 +372,7 @@ namespace Messages
                 PulseRecordList cobj = (PulseRecordList)obj;
                 // ItemsEqual compares the contents, so two separately built lists with the same
                 // values are equal.
-                if (!this.m_records.ItemsEqual(cobj.m_records))
+                if (!this.m_records.IsEqualTo(cobj.m_records))
                     return false;
 
                 return true;

@@ -155,7 +155,7 @@ namespace Messages
                 }
                 else if (response != null)
                 {
-                    this.supervisor.SetAddress((uint)response.Identity.b);
+                    this.supervisor.SetAddress((uint)response.Identity.Offset);
                 }
             }
             this.ThrowIfCancelled();
@@ -222,7 +222,7 @@ namespace Messages
             // tolerated on a first connect but rejected on reconnect.
             if (result.Succeeded && isReconnect)
             {
-                if (response != null && (response.Info & (ClientInfo.b | ClientInfo.c | ClientInfo.d)) != (ClientInfo.b | ClientInfo.c | ClientInfo.d))
+                if (response != null && (response.Info & (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4)) != (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4))
                 {
                     return new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect, but instrument is restarted or different"));
                 }
@@ -238,7 +238,7 @@ namespace Messages
                 if (response != null)
                 {
                     info = response.Info;
-                    if ((response.Info & ClientInfo.e) == 0)
+                    if ((response.Info & ClientInfo.Value8) == 0)
                     {
                         result = this.ApplyAccessLevel(callback);
                     }
@@ -251,7 +251,7 @@ namespace Messages
 
             this.ThrowIfCancelled();
 
-            if (response != null && result.Succeeded && (info & ClientInfo.f) != 0)
+            if (response != null && result.Succeeded && (info & ClientInfo.Value16) != 0)
             {
                 result = this.Transport.UnlockDevice(pinPuk);
             }
@@ -390,7 +390,7 @@ namespace Messages
 
             return new StatusResponse(RequestStatus.Idle);
         }
-        public event aor ConnectionStateChanged;
+        public event LinkOptionsHandler ConnectionStateChanged;
         public event ReceiveCallback MessageReceived;
         /// <summary>
         /// Only registration requests may go out before the client is registered. The request is
@@ -1279,7 +1279,7 @@ namespace Messages
         {
             TypeRegistry.IgnoredNames.Clear();
             TypeRegistry.Initialize();
-            alw requested = new alw(name, version);
+            MessageId requested = new MessageId(name, version);
             DirectoryInfo[] directories = TypeRegistry.GetSearchDirectories();
             List<Assembly> protocolAssemblies = new List<Assembly>(), dependencies = new List<Assembly>();
             if (matchAny)
@@ -1288,8 +1288,8 @@ namespace Messages
                 TypeRegistry.LoadMatchingAssemblies(directories, ref candidates, "Brimeto*.dll", null);
                 foreach (Assembly item in candidates)
                 {
-                    alw[] attributes = (alw[])item.GetCustomAttributes(typeof(alw), inherit: false);
-                    if (attributes.Length == 1 && attributes[0].c == name && attributes[0].d >= version)
+                    MessageId[] attributes = (MessageId[])item.GetCustomAttributes(typeof(MessageId), inherit: false);
+                    if (attributes.Length == 1 && attributes[0].Name == name && attributes[0].Version >= version)
                     {
                         protocolAssemblies.Add(item);
                     }
@@ -1297,7 +1297,7 @@ namespace Messages
             }
             else
             {
-                TypeRegistry.LoadMatchingAssemblies(directories, ref protocolAssemblies, "Brimeto*.dll", new List<alw>
+                TypeRegistry.LoadMatchingAssemblies(directories, ref protocolAssemblies, "Brimeto*.dll", new List<MessageId>
                 {
                     requested
                 });
@@ -1309,7 +1309,7 @@ namespace Messages
                 for (int j = 0; j < descriptors.Length; j++)
                 {
                     TypeDescriptorAttribute descriptor = descriptors[j];
-                    TypeRegistry.LoadMatchingAssemblies(directories, ref dependencies, "Brimeto*.dll", new List<alw>
+                    TypeRegistry.LoadMatchingAssemblies(directories, ref dependencies, "Brimeto*.dll", new List<MessageId>
                     {
                         descriptor.Spec
                     });

@@ -87,11 +87,11 @@ namespace Messages
 				{
 					eventQueue.WaitForIdle();
 				}
-				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, ErrorSeverity.ay));
+				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, Source.CapabilityNames));
 			}
 			if (request.Value.Body == (ByteValue)18 && request.Value.Payload == (ByteValue)14)
 			{
-				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, ErrorSeverity.ay), WindowKind.b);
+				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, Source.CapabilityNames), WindowKind.b);
 			}
 			if (request.Value.Body == (ByteValue)1 && request.Value.Payload == (ByteValue)14)
 			{

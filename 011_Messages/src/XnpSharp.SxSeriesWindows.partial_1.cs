@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using TorvaDor;
+using TorvaDor.Connection;
 using TorvaDor.DriverCommon;
 using TorvaDor.Interfaces.TotalStation.Targets;
 using TorvaDor.Interfaces.Vision.Camera;

@@ -98,7 +98,7 @@ namespace Messages
             {
                 ZoomItemListA event_ = (ZoomItemListA) obj;
 				
-                if(!_TargetLocations.ContentEquals(event_._TargetLocations)) return false;
+                if(!_TargetLocations.IsEqualTo(event_._TargetLocations)) return false;
                 return true;
             }
             return base.Equals(obj);

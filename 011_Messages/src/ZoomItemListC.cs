@@ -97,7 +97,7 @@ namespace Messages
             {
                 ZoomItemListC event_ = (ZoomItemListC) obj;
 				
-                if(!_TargetLocations.ContentEquals(event_._TargetLocations)) return false;
+                if(!_TargetLocations.IsEqualTo(event_._TargetLocations)) return false;
                 return true;
             }
             return base.Equals(obj);

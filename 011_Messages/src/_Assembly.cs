@@ -516,6 +516,14 @@ namespace Messages
 			}
 		}
 
+		/// <summary>
+		/// Same as ReadInstance.
+		/// </summary>
+		public static void ReadInto<T>(BinaryReader reader, out T value)
+		{
+			ReadInstance(reader, out value);
+		}
+
 		public static void WriteVarint(int value, BinaryWriter writer)
 		{
 			if (value == 0)
@@ -668,11 +676,6 @@ namespace Messages
 		public ByteValue(byte value) : base(1L)
 		{
 			rawValue = value;
-		}
-
-		public ByteValue(ByteValue v) : base(v.Size)
-		{
-			rawValue = v.rawValue;
 		}
 
 		public override ushort TypeId

@@ -297,7 +297,7 @@ namespace Messages {
             return base.Equals(obj);
          }
          FileTransferList other = (FileTransferList)obj;
-         if(!this.records.c(other.records)) {
+         if(!this.records.IsEqualTo(other.records)) {
             return false;
          }
          return true;
@@ -318,7 +318,7 @@ namespace Messages {
       }
       public override void Write(System.IO.BinaryWriter writer) {
          try {
-            this.records.d(writer);
+            this.records.Write(writer);
          }catch(System.Exception) {
             throw;
          }

@@ -118,7 +118,7 @@ namespace Messages
 			if (obj.GetType() == typeof(PacketBatch))
 			{
 				PacketBatch val = (PacketBatch)obj;
-				if (!items.c(val.items))
+				if (!items.IsEqualTo(val.items))
 				{
 					return false;
 				}
@@ -171,7 +171,7 @@ namespace Messages
 			try
 			{
 				// Write order must mirror Read: items first, then header, footer and trailer.
-				items.d(writer);
+				items.Write(writer);
 				header.Write(writer);
 				footer.Write(writer);
 				trailer.Write(writer);
@@ -343,7 +343,7 @@ namespace Messages
 		{
 			try
 			{
-				items.d(writer);
+				items.Write(writer);
 			}
 			catch (Exception)
 			{
@@ -858,7 +858,7 @@ namespace Messages
 		public GetNetworkInfoRequest()
 		{
 			parameters = new UnicodeStringValue();
-			mode = RadioSettings.a;
+			mode = RadioSettings.Value0;
 			scope = ChannelSettings.a;
 			filter = ChannelInfo2.a;
 		}

@@ -23,6 +23,14 @@ namespace TorvaDor.Interfaces.TotalStation.Observations
         }
 
         /// <summary>
+        /// A measurement that is not valid for no reason the flags name.
+        /// </summary>
+        public InvalidMeasurementException(IObservationContainer measurement)
+            : this(measurement, false, false, false, false)
+        {
+        }
+
+        /// <summary>
         /// Reasons keep this fixed order and are joined by ";". For example, tilt and distance both
         /// set give "Tilt is out of range;Wrong target distance". If no flag is set the list is
         /// empty and the message ends in "()".

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TorvaDor.DriverCommon;
 
 namespace TorvaDor.Interfaces.Calibration
@@ -27,6 +28,14 @@ namespace TorvaDor.Interfaces.Calibration
 
         public abstract IEnumerable<CalibrationParameterType> ListSupportedParameterTypes();
 
+        /// <summary>
+        /// True for a parameter type that ListSupportedParameterTypes lists.
+        /// </summary>
+        public bool IsSupported(CalibrationParameterType type)
+        {
+            return ListSupportedParameterTypes().Contains(type);
+        }
+
         public abstract ICalibrationParameter CreateParameter(CalibrationParameterType type);
 
         public abstract IEnumerable<CalibrationRequirementType> ListSupportedCalibrationRequirementTypes();
@@ -34,6 +43,14 @@ namespace TorvaDor.Interfaces.Calibration
         public abstract ICalibrationRequirement GetCalibrationRequirement(CalibrationRequirementType type);
 
         public abstract ICalibrationRequirement GetCalibrationRequirement(CalibrationRequirementType type, IEnumerable<ICalibrationParameter> parameters);
+
+        /// <summary>
+        /// The requirement of a typed requirement type, as that type.
+        /// </summary>
+        public TRequirement GetCalibrationRequirement<TRequirement>(CalibrationRequirementType<TRequirement> type, IEnumerable<ICalibrationParameter> parameters) where TRequirement : class, ICalibrationRequirement
+        {
+            return (TRequirement)GetCalibrationRequirement((CalibrationRequirementType)type, parameters);
+        }
 
         /// <summary>
         /// Runs the calibration; blocks until its last step has finished or the calibration was cancelled.

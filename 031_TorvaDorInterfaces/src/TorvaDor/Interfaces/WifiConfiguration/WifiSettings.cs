@@ -8,17 +8,24 @@ namespace TorvaDor.Interfaces.WifiConfiguration
     public class WifiSettings
     {
         /// <summary>
+        /// Initializes a new instance of the WifiSettings class with no parameters.
+        /// </summary>
+        public WifiSettings()
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the WifiSettings class.
         /// </summary>
         /// <param name="parameters">The parameters.</param>
         public WifiSettings(IEnumerable<IWifiParameter> parameters)
         {
-            Parameters = parameters;
+            Parameters = new List<IWifiParameter>(parameters);
         }
 
         /// <summary>
         /// Gets the parameters.
         /// </summary>
-        public IEnumerable<IWifiParameter> Parameters { get; private set; }
+        public IList<IWifiParameter> Parameters { get; } = new List<IWifiParameter>();
     }
 }

@@ -1,0 +1,9 @@
+namespace Messages
+{
+	/// <summary>
+	/// A value with a wire type code.
+	/// </summary>
+	internal interface ITypedValue
+	{
+	}
+}

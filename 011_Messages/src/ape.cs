@@ -1,0 +1,9 @@
+namespace Messages
+{
+	/// <summary>
+	/// A further face of the XNP client session.
+	/// </summary>
+	internal interface ape
+	{
+	}
+}
