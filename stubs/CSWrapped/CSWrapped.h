@@ -83,6 +83,36 @@ typedef void (*ExceptionCallback)(const char *message);
 typedef void (*ExceptionArgumentCallback)(const char *message, const char *paramName);
 typedef char *(*StringCallback)(const char *text);
 
+/*
+ * The SWIG exception, argument exception and string callbacks that a module's managed P/Invoke
+ * class registers from its static constructor, kept per library, with the three registration
+ * entry points named after the module.
+ */
+#define SWIG_CALLBACK_REGISTRATION(module) \
+    static ExceptionCallback exceptionCallbacks[11]; \
+    static ExceptionArgumentCallback argumentExceptionCallbacks[3]; \
+    static StringCallback stringCallback; \
+    void SWIGRegisterExceptionCallbacks_##module(ExceptionCallback application, ExceptionCallback arithmetic, \
+        ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast, \
+        ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference, \
+        ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system) \
+    { \
+        ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast, \
+            invalidOperation, io, nullReference, outOfMemory, overflow, system }; \
+        memcpy(exceptionCallbacks, callbacks, sizeof(callbacks)); \
+    } \
+    void SWIGRegisterExceptionArgumentCallbacks_##module(ExceptionArgumentCallback argument, \
+        ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange) \
+    { \
+        argumentExceptionCallbacks[0] = argument; \
+        argumentExceptionCallbacks[1] = argumentNull; \
+        argumentExceptionCallbacks[2] = argumentOutOfRange; \
+    } \
+    void SWIGRegisterStringCallback_##module(StringCallback callback) \
+    { \
+        stringCallback = callback; \
+    }
+
 /* A pair of angles in radians (SphericalAnglesProxy). */
 typedef struct
 {

@@ -38,14 +38,7 @@
 #define BATTERY_LEVEL 80
 
 /* The SWIG exception and string callbacks DriverManagerNative registers (its calls here never fail). */
-typedef struct
-{
-    ExceptionCallback exceptions[11];
-    ExceptionArgumentCallback argumentExceptions[3];
-    StringCallback string;
-} SwigCallbacks;
-
-static SwigCallbacks driverManagementCallbacks;
+SWIG_CALLBACK_REGISTRATION(TorvaDorDriverManagement)
 
 typedef void (*SsiCallback)(void);
 typedef void (*SsiExceptionCallback)(int sourceModuleIdentifier, const char *exceptionClass, const char *message, int errorCode);
@@ -70,29 +63,6 @@ static char *CopyString(const char *text)
 }
 
 /* ---- Registration (the static constructors of the managed P/Invoke classes) ---- */
-
-void SWIGRegisterExceptionCallbacks_TorvaDorDriverManagement(ExceptionCallback application, ExceptionCallback arithmetic,
-    ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast,
-    ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference,
-    ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system)
-{
-    ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast,
-        invalidOperation, io, nullReference, outOfMemory, overflow, system };
-    memcpy(driverManagementCallbacks.exceptions, callbacks, sizeof(callbacks));
-}
-
-void SWIGRegisterExceptionArgumentCallbacks_TorvaDorDriverManagement(ExceptionArgumentCallback argument,
-    ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange)
-{
-    driverManagementCallbacks.argumentExceptions[0] = argument;
-    driverManagementCallbacks.argumentExceptions[1] = argumentNull;
-    driverManagementCallbacks.argumentExceptions[2] = argumentOutOfRange;
-}
-
-void SWIGRegisterStringCallback_TorvaDorDriverManagement(StringCallback callback)
-{
-    driverManagementCallbacks.string = callback;
-}
 
 void CSharp_SetModuleTypeIdentifier(int identifier)
 {

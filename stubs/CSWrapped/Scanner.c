@@ -34,9 +34,7 @@
 #define POINT_LUMINANCE 128
 #define TWO_PI 6.283185307179586
 
-static ExceptionCallback exceptionCallbacks[11];
-static ExceptionArgumentCallback argumentExceptionCallbacks[3];
-static StringCallback stringCallback;
+SWIG_CALLBACK_REGISTRATION(TorvaDorScanner)
 static int moduleTypeIdentifier;
 
 /* Sets an InvalidOperationException pending for the managed caller. */
@@ -49,29 +47,6 @@ static void RaiseInvalidOperation(const char *message)
 }
 
 /* ---- Registration (the static constructor of ScannerNative) ---- */
-
-void SWIGRegisterExceptionCallbacks_TorvaDorScanner(ExceptionCallback application, ExceptionCallback arithmetic,
-    ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast,
-    ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference,
-    ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system)
-{
-    ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast,
-        invalidOperation, io, nullReference, outOfMemory, overflow, system };
-    memcpy(exceptionCallbacks, callbacks, sizeof(callbacks));
-}
-
-void SWIGRegisterExceptionArgumentCallbacks_TorvaDorScanner(ExceptionArgumentCallback argument,
-    ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange)
-{
-    argumentExceptionCallbacks[0] = argument;
-    argumentExceptionCallbacks[1] = argumentNull;
-    argumentExceptionCallbacks[2] = argumentOutOfRange;
-}
-
-void SWIGRegisterStringCallback_TorvaDorScanner(StringCallback callback)
-{
-    stringCallback = callback;
-}
 
 void SetModuleTypeIdentifier_TorvaDorScanner(int identifier)
 {

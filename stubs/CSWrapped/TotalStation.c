@@ -31,9 +31,7 @@
 /* How close (radians) the telescope must point to the prism to see it. */
 #define PRISM_FIELD_OF_VIEW 1e-6
 
-static ExceptionCallback exceptionCallbacks[11];
-static ExceptionArgumentCallback argumentExceptionCallbacks[3];
-static StringCallback stringCallback;
+SWIG_CALLBACK_REGISTRATION(TorvaDorTotalStation)
 static void *invalidMeasurementCallback;
 static void *invalidTrackingObservationsCallback;
 static int moduleTypeIdentifier;
@@ -61,29 +59,6 @@ static double Absolute(double value)
 }
 
 /* ---- Registration (the static constructor of NativeBindings) ---- */
-
-void SWIGRegisterExceptionCallbacks_TorvaDorTotalStation(ExceptionCallback application, ExceptionCallback arithmetic,
-    ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast,
-    ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference,
-    ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system)
-{
-    ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast,
-        invalidOperation, io, nullReference, outOfMemory, overflow, system };
-    memcpy(exceptionCallbacks, callbacks, sizeof(callbacks));
-}
-
-void SWIGRegisterExceptionArgumentCallbacks_TorvaDorTotalStation(ExceptionArgumentCallback argument,
-    ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange)
-{
-    argumentExceptionCallbacks[0] = argument;
-    argumentExceptionCallbacks[1] = argumentNull;
-    argumentExceptionCallbacks[2] = argumentOutOfRange;
-}
-
-void SWIGRegisterStringCallback_TorvaDorTotalStation(StringCallback callback)
-{
-    stringCallback = callback;
-}
 
 void SsiInvalidMeasurementExceptionRegisterCallback(void *callback)
 {

@@ -24,35 +24,10 @@
 #define IMAGE_GRAY 128
 #define BMP_HEADER_SIZE 54
 
-static ExceptionCallback exceptionCallbacks[11];
-static ExceptionArgumentCallback argumentExceptionCallbacks[3];
-static StringCallback stringCallback;
+SWIG_CALLBACK_REGISTRATION(TorvaDorVision)
 static int moduleTypeIdentifier;
 
 /* ---- Registration (the static constructors of VisionNativeMethods' helpers) ---- */
-
-void SWIGRegisterExceptionCallbacks_TorvaDorVision(ExceptionCallback application, ExceptionCallback arithmetic,
-    ExceptionCallback divideByZero, ExceptionCallback indexOutOfRange, ExceptionCallback invalidCast,
-    ExceptionCallback invalidOperation, ExceptionCallback io, ExceptionCallback nullReference,
-    ExceptionCallback outOfMemory, ExceptionCallback overflow, ExceptionCallback system)
-{
-    ExceptionCallback callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast,
-        invalidOperation, io, nullReference, outOfMemory, overflow, system };
-    memcpy(exceptionCallbacks, callbacks, sizeof(callbacks));
-}
-
-void SWIGRegisterExceptionArgumentCallbacks_TorvaDorVision(ExceptionArgumentCallback argument,
-    ExceptionArgumentCallback argumentNull, ExceptionArgumentCallback argumentOutOfRange)
-{
-    argumentExceptionCallbacks[0] = argument;
-    argumentExceptionCallbacks[1] = argumentNull;
-    argumentExceptionCallbacks[2] = argumentOutOfRange;
-}
-
-void SWIGRegisterStringCallback_TorvaDorVision(StringCallback callback)
-{
-    stringCallback = callback;
-}
 
 void SetModuleTypeIdentifier_TorvaDorVision(int identifier)
 {
