@@ -15,7 +15,7 @@ namespace Tests.Drivers
         public void ListsTheDriversOfTheConfigurationAndCreatesEachOnce()
         {
             // The program's configuration names the driver assemblies: "<program>.config" beside the
-            // host (where it was loaded from: the test runner runs a shadow copy).
+            // host, in the folder it was loaded from, as the host looks it up.
             var library = typeof(DriverManager).Assembly.Location;
             var folder = Path.GetDirectoryName(new Uri(typeof(DriverManager).Assembly.CodeBase).LocalPath);
             var config = Path.Combine(folder, AppDomain.CurrentDomain.FriendlyName + ".config");
