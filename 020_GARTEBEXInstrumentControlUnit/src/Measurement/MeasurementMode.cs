@@ -11,7 +11,6 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
     {
         Fine,
         Coarse,
-        NotStarted,
-        Infrared
+        NotStarted
     }
 }

@@ -709,7 +709,7 @@ namespace ObdeNix
             // Targetlockを有効化するためのタイマー
             _timer_SetUseTargetLock = new Timer(async (args) =>
             {
-                if (_measurementMode == MeasurementMode.Infrared)
+                if (_measurementMode == MeasurementMode.Coarse)
                 {
                     //プリズムモード、TargetLock有効設定あり、TargetLock無効状態
                     if (DataManager.IsPrism && DataManager.AutoTargetlockOff && GetUseTargetLock(true) == false)
@@ -728,7 +728,7 @@ namespace ObdeNix
                         // For non-prism infrared measurement, the start status is sent when the
                         // state turns Measuring. Other modes report their start in the Starting
                         // branch instead.
-                        if (!DataManager.IsPrism && _measurementMode == MeasurementMode.Infrared)
+                        if (!DataManager.IsPrism && _measurementMode == MeasurementMode.Coarse)
                         {
                             MainApp.SendMessage("@_STS020");
                             StartMeasureTimer();
@@ -979,7 +979,7 @@ namespace ObdeNix
                 //プリズム＆TargetLock使用フラグ＆接続中並行測定フラグが全て立っていたら測定開始
                 _AutoOff = false;
 
-                if (_measurementMode == MeasurementMode.Infrared)
+                if (_measurementMode == MeasurementMode.Coarse)
                 {
                     // In infrared mode with a prism and auto-off enabled, target lock is switched
                     // off for the measurement. _AutoOff records this so the None-state handler can

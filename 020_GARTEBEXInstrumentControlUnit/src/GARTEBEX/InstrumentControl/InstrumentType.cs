@@ -17,6 +17,6 @@ namespace GARTEBEX.InstrumentControl
         SX10TotalStation,
         SpectraPrecisionLaserManager,
         Dummy,
-        Theodolite
+        Theodolite = BrimetoSSeries
     }
 }

@@ -374,7 +374,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
             {
                 hAngle = new Angle(0d, AngleUnitType.Dms);
             }
-            hAngle = HorizontalZeroOffset(hAngle, station, backsight);
+            hAngle = new Angle(HorizontalZeroOffset(hAngle, station, backsight).Raw, AngleUnitType.Dms);
             // The dummy sighting is level: it uses π/2 when zenith is zero, otherwise 0.
             double vAngleRaw = VerticalZero == AngleZeroDirection.ZenithZero ? Math.PI / 2d : 0d;
             var vAngle = new Angle(vAngleRaw, AngleUnitType.Dms);
