@@ -6,10 +6,11 @@ using Brimeto.Csi.IO.Win32;
 namespace GARTEBEX.InstrumentControl
 {
     /// <summary>
-    /// A Bluetooth device found on this machine, with the serial port it is bound to. Addresses
-    /// compare without their separators and case.
+    /// A Bluetooth device found on this machine, with the serial port it is bound to, and the
+    /// channel and network id of a radio reached through it. Addresses compare without their
+    /// separators and case.
     /// </summary>
-    public sealed class BluetoothConnectionParameter : IBluetoothConnectionParameter
+    public sealed class BluetoothConnectionParameter : IBluetoothRadioConnectionParameter
     {
         private BluetoothConnectionParameter(IBluetoothDevice device)
         {
@@ -23,6 +24,10 @@ namespace GARTEBEX.InstrumentControl
         public string Address { get; }
 
         public int Port { get; }
+
+        public int Channel { get; set; }
+
+        public int NetworkId { get; set; }
 
         /// <summary>
         /// Throws ArgumentException when no device of that name is found.

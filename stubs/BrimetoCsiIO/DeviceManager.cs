@@ -2,11 +2,14 @@
 // can't be had here (it is Windows-only). It discovers from this machine's own state: a Wi-Fi
 // device is a wireless network adapter, connected while it is up with a gateway, whose peer is
 // that gateway; a Bluetooth device is a remote device bound to an RFCOMM serial port
-// (/sys/class/tty/rfcommN, its name from the BlueZ device store where that can be read).
+// (/sys/class/tty/rfcommN, its name from the BlueZ device store where that can be read). Settings
+// add an instrument reached otherwise: CSI_WIFI_PEER (an IPv4 address) a connected Wi-Fi device
+// with that peer, CSI_BLUETOOTH_DEVICE ("address,port[,name]") a Bluetooth device on that port.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -32,11 +35,19 @@ namespace Brimeto.Csi.IO.Win32
         {
             public Task<IEnumerable<IWifiDevice>> DiscoverAsync()
             {
-                return Task.Run(() => NetworkInterface.GetAllNetworkInterfaces()
-                    .Where(x => x.NetworkInterfaceType == NetworkInterfaceType.Wireless80211)
-                    .Select(x => (IWifiDevice)new WifiDevice(x))
-                    .ToList()
-                    .AsEnumerable());
+                return Task.Run(() =>
+                {
+                    var devices = new List<IWifiDevice>();
+                    if (IPAddress.TryParse(Environment.GetEnvironmentVariable("CSI_WIFI_PEER") ?? string.Empty, out var peer))
+                    {
+                        devices.Add(new WifiDevice("CSI_WIFI_PEER", peer));
+                    }
+
+                    devices.AddRange(NetworkInterface.GetAllNetworkInterfaces()
+                        .Where(x => x.NetworkInterfaceType == NetworkInterfaceType.Wireless80211)
+                        .Select(x => (IWifiDevice)new WifiDevice(x)));
+                    return devices.AsEnumerable();
+                });
             }
         }
 
@@ -52,6 +63,12 @@ namespace Brimeto.Csi.IO.Win32
                 var connected = networkInterface.OperationalStatus == OperationalStatus.Up && gateway != null;
 
                 ConnectionStatus = new ConnectionStatus(connected ? ConnectionState.Connected : ConnectionState.Disconnected, gateway);
+            }
+
+            public WifiDevice(string name, IPAddress peer)
+            {
+                Name = name;
+                ConnectionStatus = new ConnectionStatus(ConnectionState.Connected, peer);
             }
 
             public string Name { get; }
@@ -70,6 +87,12 @@ namespace Brimeto.Csi.IO.Win32
                 return Task.Run(() =>
                 {
                     var devices = new List<IBluetoothDevice>();
+                    var setting = (Environment.GetEnvironmentVariable("CSI_BLUETOOTH_DEVICE") ?? string.Empty).Split(',');
+                    if (setting.Length > 1 && int.TryParse(setting[1], out var settingPort))
+                    {
+                        devices.Add(new BluetoothDevice(setting.Length > 2 ? setting[2] : null, setting[0].Trim().ToUpperInvariant(), settingPort));
+                    }
+
                     if (!Directory.Exists(TtyFolder))
                     {
                         return devices.AsEnumerable();

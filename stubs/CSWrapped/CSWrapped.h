@@ -13,7 +13,13 @@
 
 /* ConnectionTypeProxy, ConnectionParameterTypeProxy, ConnectionStateProxy */
 #define CT_TCPIP 0
+#define CT_WIFI 1
+#define CT_BLUETOOTH 3
+#define CT_BLUETOOTHRADIO 5
 #define CPT_TCPIPSETTINGS 0
+#define CPT_BLUETOOTHSETTINGS 2
+#define CPT_RADIOSETTINGS 4
+#define CPT_WIFISETTINGS 5
 #define CS_DISCONNECTED 0
 #define CS_CONNECTED 2
 

@@ -2,11 +2,12 @@
  * Stand-in for the maker's native TorvaDor.CSWrapped.Common.dll (built as
  * libTorvaDor.CSWrapped.Common.so), which can't be had here, together with the native S-Series
  * driver it loads by name. It serves the common part of the S-Series path: the driver manager,
- * the licence director, the driver and its information, the sensor with its TCP/IP connection,
- * its interface list, the angle pairs and the power feature (the internal battery). The sensor is a
- * plain simulated instrument: connecting with a TCP/IP parameter succeeds (the address and port are
- * the caller's), and its state (the direction the telescope points to, the distance to the ground,
- * the prism set up in the field, the target, tilt, lights, battery) lives in the sensor object.
+ * the licence director, the driver and its information, the sensor with its connections (TCP/IP,
+ * Wi-Fi, Bluetooth socket, radio over Bluetooth), its interface list, the angle pairs and the power
+ * feature (the internal battery). The sensor is a plain simulated instrument: connecting with the
+ * parameters of one of those links succeeds (the address and port are the caller's), and its state
+ * (the direction the telescope points to, the distance to the ground, the prism set up in the
+ * field, the target, tilt, lights, battery) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
  */
@@ -392,31 +393,57 @@ int CSharp_ISensorProxy_getConnectionState(Sensor *sensor)
     return sensor->connectionState;
 }
 
+/*
+ * The links the instrument offers, each with the parameters a connect over it needs (-1 ends a
+ * row): TCP/IP and Wi-Fi take an address and port, a Bluetooth socket the device's settings, a
+ * radio over Bluetooth those and the radio's channel and network.
+ */
+static const int connectionTypes[][3] = { { CT_TCPIP, CPT_TCPIPSETTINGS, -1 }, { CT_WIFI, CPT_WIFISETTINGS, -1 },
+    { CT_BLUETOOTH, CPT_BLUETOOTHSETTINGS, -1 }, { CT_BLUETOOTHRADIO, CPT_BLUETOOTHSETTINGS, CPT_RADIOSETTINGS } };
+#define CONNECTION_TYPE_COUNT ((int)(sizeof(connectionTypes) / sizeof(connectionTypes[0])))
+
+static const int *ConnectionParameterTypes(int connectionType)
+{
+    for (int i = 0; i < CONNECTION_TYPE_COUNT; i++)
+    {
+        if (connectionTypes[i][0] == connectionType)
+        {
+            return connectionTypes[i] + 1;
+        }
+    }
+    return NULL;
+}
+
 IntVector *CSharp_ISensorProxy_listSupportedConnectionTypes(Sensor *sensor)
 {
     IntVector *vector = IntVector_New();
-    IntVector_Add(vector, CT_TCPIP);
+    for (int i = 0; i < CONNECTION_TYPE_COUNT; i++)
+    {
+        IntVector_Add(vector, connectionTypes[i][0]);
+    }
     return vector;
 }
 
 unsigned int CSharp_ISensorProxy_isConnectionTypeSupported(Sensor *sensor, int connectionType)
 {
-    return connectionType == CT_TCPIP;
+    return ConnectionParameterTypes(connectionType) != NULL;
 }
 
 IntVector *CSharp_ISensorProxy_listSupportedConnectionParameterTypes(Sensor *sensor, int connectionType)
 {
     IntVector *vector = IntVector_New();
-    if (connectionType == CT_TCPIP)
+    const int *types = ConnectionParameterTypes(connectionType);
+    for (int i = 0; types != NULL && i < 2 && types[i] >= 0; i++)
     {
-        IntVector_Add(vector, CPT_TCPIPSETTINGS);
+        IntVector_Add(vector, types[i]);
     }
     return vector;
 }
 
 unsigned int CSharp_ISensorProxy_isConnectionParameterTypeSupported(Sensor *sensor, int connectionType, int connectionParameterType)
 {
-    return connectionType == CT_TCPIP && connectionParameterType == CPT_TCPIPSETTINGS;
+    const int *types = ConnectionParameterTypes(connectionType);
+    return types != NULL && (types[0] == connectionParameterType || types[1] == connectionParameterType);
 }
 
 /* The instrument knows no disconnect modes: it just closes the connection. */
@@ -437,7 +464,15 @@ typedef struct
     int type;
     char *address;
     int port;
+    int channel;
+    int networkId;
 } ConnectionParameter;
+
+/* The radio's channels and network ids. */
+#define RADIO_CHANNEL_MINIMUM 0
+#define RADIO_CHANNEL_MAXIMUM 15
+#define RADIO_NETWORK_ID_MINIMUM 0
+#define RADIO_NETWORK_ID_MAXIMUM 255
 
 typedef struct
 {
@@ -447,7 +482,8 @@ typedef struct
 
 ConnectionParameter *CSharp_ISensorProxy_createConnectionParameter(Sensor *sensor, int connectionParameterType)
 {
-    if (connectionParameterType != CPT_TCPIPSETTINGS)
+    if (connectionParameterType != CPT_TCPIPSETTINGS && connectionParameterType != CPT_WIFISETTINGS
+        && connectionParameterType != CPT_BLUETOOTHSETTINGS && connectionParameterType != CPT_RADIOSETTINGS)
     {
         RaiseException("The connection parameter type is not supported.");
         return NULL;
@@ -464,6 +500,8 @@ static ConnectionParameter *CopyConnectionParameter(const ConnectionParameter *p
     copy->type = parameter->type;
     copy->address = CopyString(parameter->address);
     copy->port = parameter->port;
+    copy->channel = parameter->channel;
+    copy->networkId = parameter->networkId;
     return copy;
 }
 
@@ -494,9 +532,6 @@ ConnectionParameter *CSharp_IConnectionParameterProxy_getTCPIPSettings(Connectio
 
 void *CSharp_IConnectionParameterProxy_getSerialSettings(ConnectionParameter *parameter) { return NULL; }
 void *CSharp_IConnectionParameterProxy_getExternalSettings(ConnectionParameter *parameter) { return NULL; }
-void *CSharp_IConnectionParameterProxy_getBluetoothSettings(ConnectionParameter *parameter) { return NULL; }
-void *CSharp_IConnectionParameterProxy_getWifiSettings(ConnectionParameter *parameter) { return NULL; }
-void *CSharp_IConnectionParameterProxy_getRadioSettings(ConnectionParameter *parameter) { return NULL; }
 void *CSharp_IConnectionParameterProxy_getUSBSettings(ConnectionParameter *parameter) { return NULL; }
 void *CSharp_IConnectionParameterProxy_getSerialNumberSettings(ConnectionParameter *parameter) { return NULL; }
 void *CSharp_IConnectionParameterProxy_getPukSettings(ConnectionParameter *parameter) { return NULL; }
@@ -543,6 +578,63 @@ void CSharp_IConnectionParameterTCPIPSettingsProxy_setTCPIPPort(ConnectionParame
 {
     parameter->port = port;
 }
+
+/* The Bluetooth, Wi-Fi and radio settings views are the parameter itself too. */
+ConnectionParameter *CSharp_IConnectionParameterProxy_getBluetoothSettings(ConnectionParameter *parameter)
+{
+    return parameter != NULL && parameter->type == CPT_BLUETOOTHSETTINGS ? parameter : NULL;
+}
+
+ConnectionParameter *CSharp_IConnectionParameterProxy_getWifiSettings(ConnectionParameter *parameter)
+{
+    return parameter != NULL && parameter->type == CPT_WIFISETTINGS ? parameter : NULL;
+}
+
+ConnectionParameter *CSharp_IConnectionParameterProxy_getRadioSettings(ConnectionParameter *parameter)
+{
+    return parameter != NULL && parameter->type == CPT_RADIOSETTINGS ? parameter : NULL;
+}
+
+void *CSharp_IConnectionParameterBluetoothSettingsProxy_SWIGUpcast(ConnectionParameter *parameter) { return parameter; }
+void *CSharp_IConnectionParameterWifiSettingsProxy_SWIGUpcast(ConnectionParameter *parameter) { return parameter; }
+void *CSharp_IConnectionParameterRadioSettingsProxy_SWIGUpcast(ConnectionParameter *parameter) { return parameter; }
+void CSharp_delete_IConnectionParameterBluetoothSettingsProxy(ConnectionParameter *parameter) { CSharp_delete_IConnectionParameterProxy(parameter); }
+void CSharp_delete_IConnectionParameterWifiSettingsProxy(ConnectionParameter *parameter) { CSharp_delete_IConnectionParameterProxy(parameter); }
+void CSharp_delete_IConnectionParameterRadioSettingsProxy(ConnectionParameter *parameter) { CSharp_delete_IConnectionParameterProxy(parameter); }
+int CSharp_IConnectionParameterBluetoothSettingsProxy_getConnectionParameterType(ConnectionParameter *parameter) { return parameter->type; }
+int CSharp_IConnectionParameterWifiSettingsProxy_getConnectionParameterType(ConnectionParameter *parameter) { return parameter->type; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getConnectionParameterType(ConnectionParameter *parameter) { return parameter->type; }
+
+char *CSharp_IConnectionParameterBluetoothSettingsProxy_getAddress(ConnectionParameter *parameter)
+{
+    return CopyString(parameter->address);
+}
+
+void CSharp_IConnectionParameterBluetoothSettingsProxy_setAddress(ConnectionParameter *parameter, const char *address)
+{
+    CSharp_IConnectionParameterTCPIPSettingsProxy_setIPV4Address(parameter, address);
+}
+
+char *CSharp_IConnectionParameterWifiSettingsProxy_getIPV4Address(ConnectionParameter *parameter)
+{
+    return CopyString(parameter->address);
+}
+
+void CSharp_IConnectionParameterWifiSettingsProxy_setIPV4Address(ConnectionParameter *parameter, const char *address)
+{
+    CSharp_IConnectionParameterTCPIPSettingsProxy_setIPV4Address(parameter, address);
+}
+
+int CSharp_IConnectionParameterWifiSettingsProxy_getTCPIPPort(ConnectionParameter *parameter) { return parameter->port; }
+void CSharp_IConnectionParameterWifiSettingsProxy_setTCPIPPort(ConnectionParameter *parameter, int port) { parameter->port = port; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getChannel(ConnectionParameter *parameter) { return parameter->channel; }
+void CSharp_IConnectionParameterRadioSettingsProxy_setChannel(ConnectionParameter *parameter, int channel) { parameter->channel = channel; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getChannelMinimum(ConnectionParameter *parameter) { return RADIO_CHANNEL_MINIMUM; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getChannelMaximum(ConnectionParameter *parameter) { return RADIO_CHANNEL_MAXIMUM; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getNetworkId(ConnectionParameter *parameter) { return parameter->networkId; }
+void CSharp_IConnectionParameterRadioSettingsProxy_setNetworkId(ConnectionParameter *parameter, int networkId) { parameter->networkId = networkId; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getNetworkIdMinimum(ConnectionParameter *parameter) { return RADIO_NETWORK_ID_MINIMUM; }
+int CSharp_IConnectionParameterRadioSettingsProxy_getNetworkIdMaximum(ConnectionParameter *parameter) { return RADIO_NETWORK_ID_MAXIMUM; }
 
 /* A vector of connection parameters holds pointers; the parameters belong to their creators. */
 PointerVector *CSharp_new_IConnectionParameterVector__SWIG_0(void)
@@ -679,8 +771,9 @@ void CSharp_ISensorProxy_removeConnectionStateChangedListener(Sensor *sensor, Co
 }
 
 /*
- * Connects over TCP/IP to the address and port of the settings' TCP/IP parameter. The simulated
- * instrument answers at once. The licence is asked whether this sensor model is allowed; only then
+ * Connects over one of the offered links with the parameters it needs; the address (and port) is
+ * that of the settings' first parameter (TCP/IP, Wi-Fi or Bluetooth). The simulated instrument
+ * answers at once. The licence is asked whether this sensor model is allowed; only then
  * does the sensor offer its interfaces.
  */
 void CSharp_ISensorProxy_connect(Sensor *sensor, ConnectionSettings *settings)
@@ -690,10 +783,16 @@ void CSharp_ISensorProxy_connect(Sensor *sensor, ConnectionSettings *settings)
         RaiseException("No connection settings.");
         return;
     }
-    ConnectionParameter *parameter = CSharp_ConnectionSettingsProxy_getConnectionParameter(settings, CPT_TCPIPSETTINGS);
-    if (settings->connectionType != CT_TCPIP || parameter == NULL)
+    const int *types = ConnectionParameterTypes(settings->connectionType);
+    if (types == NULL)
     {
-        RaiseException("The sensor connects over TCP/IP with TCP/IP settings only.");
+        RaiseException("The connection type is not supported.");
+        return;
+    }
+    ConnectionParameter *parameter = CSharp_ConnectionSettingsProxy_getConnectionParameter(settings, types[0]);
+    if (parameter == NULL || (types[1] >= 0 && !CSharp_ConnectionSettingsProxy_hasConnectionParameter(settings, types[1])))
+    {
+        RaiseException("A connection parameter the connection type needs is missing.");
         return;
     }
     License *license = sensor->driver->license;
