@@ -91,6 +91,36 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void ListsBothMeasurementModes()
+        {
+            var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);
+            Assert.Equal(new[] { MeasurementMode.Fine, MeasurementMode.Coarse }, measurement.ListSupportedMeasurementModes().ToArray());
+            Assert.True(measurement.IsSupported(MeasurementMode.Coarse));
+        }
+
+        [Fact]
+        public void AFineMeasurementRightAfterConnectingReturnsAMeasurement()
+        {
+            // A controller of its own, whose target unit was never read: the measurement's result
+            // reads the current target while the run holds the controller's lock.
+            var control = MockInstrument.Open();
+            try
+            {
+                Assert.True(control.GetUnitControl(UnitType.Measurement, out IMeasurementUnitControl measurement));
+                var results = new BlockingCollection<IMeasurements>();
+                measurement.RegisterEvent(results.Add);
+                Assert.True(measurement.StartMeasurement(MeasurementMode.Fine, 1));
+                Assert.True(results.TryTake(out var result, 5000));
+                Assert.InRange(result.SlopeDistance.Raw, 7.5, 12.5);
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
+            }
+        }
+
+        [Fact]
         public void StreamsTheTiltAndSwitchesTheCompensator()
         {
             var tilt = Unit<ITiltUnitControl>(UnitType.Tilt);

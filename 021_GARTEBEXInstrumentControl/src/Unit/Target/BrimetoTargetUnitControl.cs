@@ -1079,16 +1079,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         }
 
         /// <summary>
-        /// Returns null if the lock cannot be taken or the instrument query fails. Callers treat
-        /// that the same as "no target".
+        /// Returns null if the instrument query fails. Callers treat that the same as "no target".
+        /// It takes no controller lock: the first read of CurrentTarget can come from inside an
+        /// operation that holds that lock (a fine measurement publishing its result, its stop),
+        /// and the lock is not re-entrant.
         /// </summary>
         private ITarget GetCurrentTarget()
         {
-            if (SemaphoreExtensions.Wait(this.ControllerId) == false)
-            {
-                return null;
-            }
-
             try
             {
                 return this.ToNotifyTarget(this._ssiTargets.GetTarget());
@@ -1096,10 +1093,6 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             catch
             {
                 // ignored
-            }
-            finally
-            {
-                SemaphoreExtensions.Release(this.ControllerId);
             }
 
             return null;
