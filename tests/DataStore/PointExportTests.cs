@@ -1,9 +1,15 @@
 using System.IO;
 using System.Text;
 using GARTEBEX.DataStore;
+using GARTEBEX.DataStore.Entity;
 using GARTEBEX.DataStore.Entity.Setting;
+using GARTEBEX.DataStore.Entity.Station;
+using GARTEBEX.DataStore.Entity.Survey;
+using GARTEBEX.DataStore.Entity.Survey.Point;
 using GARTEBEX.DataStore.IO;
 using GARTEBEX.DataStore.IO.Point;
+using GARTEBEX.DataStore.IO.Survey.Point;
+using GARTEBEX.Model.Raw;
 using Xunit;
 
 namespace Tests.DataStore
@@ -22,6 +28,19 @@ namespace Tests.DataStore
             var lines = ReadLines("p.txt");
             Assert.Contains(line1, lines);
             if (line2 != null) Assert.Contains(line2, lines);
+        }
+
+        [Fact]
+        public void TheLegacySurveyExportWritesTheDummyBacksightSightingInDms()
+        {
+            // Backsight 11 at azimuth 45° from station 10.
+            StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByPointEntity(AddPoint(11, "B", 200, 300, 50)));
+            var info = new SurveyInfoEntity(WeatherState.Sunny, WindState.Calm, new Temperature(20), new Pressure(1013), "Sato", "TS", "7");
+            PointSurveyCollection.NewCollection(info, "PS1").AddPoint(AddPoint(12, "T", 150, 250, 50), Shot(100, 200, 51.5, 150, 250, 50));
+            new LegacyPointSurveyExporter(AngleZeroDirection.NorthZero, AngleZeroDirection.ZenithZero, InputMode.Number)
+                .Export(OutFile("ps.txt"), Encoding.UTF8, new[] { PointSurveyCollection.Last() });
+            // The dummy sighting: to the backsight, level, no distance.
+            Assert.Contains(" 45.0000, 90.0000,   0.000,   0.000,   0.000,   0.000, 0.000", ReadLines("ps.txt"));
         }
     }
 }
