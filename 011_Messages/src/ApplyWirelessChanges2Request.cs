@@ -22,9 +22,9 @@ namespace Messages
 		public ApplyWirelessChanges2Request()
                         : base()
 		{
-			// ApplyMode.Default is used when no mode is supplied, so a parameterless request still
+			// ApplyMode.NoChange is used when no mode is supplied, so a parameterless request still
 			// carries a defined value.
-			this._mode = ApplyMode.Default;
+			this._mode = ApplyMode.NoChange;
 		}
 
 		/// <summary>

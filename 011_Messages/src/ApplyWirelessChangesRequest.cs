@@ -5,7 +5,7 @@ using System.IO;
 namespace Messages;
 
 /// <summary>
-/// Carries one ApplyMode value; the default is ApplyMode.Unknown, so callers set a mode before
+/// Carries one ApplyMode value; the default is ApplyMode.NoChange, so callers set a mode before
 /// sending.
 /// </summary>
 [Sequence]
@@ -40,7 +40,7 @@ internal class ApplyWirelessChangesRequest : ValueRecord<ApplyWirelessChangesReq
 
 	public ApplyWirelessChangesRequest()
 	{
-		wirelessChanges_ = ApplyMode.Unknown;
+		wirelessChanges_ = ApplyMode.NoChange;
 	}
 
 	public ApplyWirelessChangesRequest(ApplyMode wirelessChanges)

@@ -10,8 +10,8 @@ namespace Messages
         private Bounds blob ;
         public BlobMessage ( )
         {
-            // Starts from Bounds.Default instead of a constructed value.
-            blob = Bounds . Default ;
+            // Starts from Bounds.Undefined instead of a constructed value.
+            blob = Bounds . Undefined ;
         }
         public BlobMessage ( Bounds initialBlob )
         {

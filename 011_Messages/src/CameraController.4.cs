@@ -295,7 +295,7 @@ namespace Messages
 
 		internal bool HasNoCameraFeatures()
 		{
-			if (this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev) || this.IsFlagSet(CameraFeature.ey) || this.IsFlagSet(CameraFeature.eu))
+			if (this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning) || this.IsFlagSet(CameraFeature.AxisOverloaded) || this.IsFlagSet(CameraFeature.PredictPositionAfterLock))
 			{
 				return true;
 			}
@@ -308,17 +308,17 @@ namespace Messages
 			switch (camera)
 			{
 				case CameraInformation.Fac:
-					return this.IsFlagSet(CameraFeature.eu) || this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.PredictPositionAfterLock) || this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				case CameraInformation.Field:
-					return this.IsFlagSet(CameraFeature.eu);
+					return this.IsFlagSet(CameraFeature.PredictPositionAfterLock);
 				case CameraInformation.FocusForDfc:
-					return this.IsFlagSet(CameraFeature.et);
+					return this.IsFlagSet(CameraFeature.NoLockingResponse);
 				case CameraInformation.FocusForMm:
-					return this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				case CameraInformation.FocusForLm:
-					return this.IsFlagSet(CameraFeature.ey);
+					return this.IsFlagSet(CameraFeature.AxisOverloaded);
 				case CameraInformation.FocusForIs4Rgb:
-					return this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				default:
 					return false;
 			}
@@ -331,12 +331,12 @@ namespace Messages
 
 		internal bool IsFastModeEnabled()
 		{
-			return connection.UdpEnabled && this.IsFlagSet(CameraFeature.fv);
+			return connection.UdpEnabled && this.IsFlagSet(CameraFeature.AtrOff);
 		}
 
 		internal bool SupportsFragments()
 		{
-			return this.IsFlagSet(CameraFeature.fu);
+			return this.IsFlagSet(CameraFeature.Transition);
 		}
 
 		internal void StartCameras()

@@ -322,7 +322,7 @@ namespace Messages
             CameraController2 device = this.GetCameraDevice(cameraInformation);
             source = ToCameraSource(cameraInformation);
             presets = new Dictionary<int, CameraController2.CalibrationEntry>();
-            if (this.IsFlagSet(CameraFeature.fs))
+            if (this.IsFlagSet(CameraFeature.Parking))
                 presets = device.ReadCameraZoomProperties(source, cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine);
             if (presets.Count == 0)
                 presets = device.BuildCalibrationTable(source);

@@ -47,7 +47,7 @@ namespace Messages
 
     internal bool HasFeatureFi()
     {
-      return this.IsFlagSet(CameraFeature.fi);
+      return this.IsFlagSet(CameraFeature.FirstUse);
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ namespace Messages
 
     internal bool HasFeatureEx()
     {
-      return this.IsFlagSet(CameraFeature.ex);
+      return this.IsFlagSet(CameraFeature.AccessDenied);
     }
 
     internal void StartScan(PairContainer start, PairContainer end, ModeFlags mode, int resolution, ToggleState2 toggle)
@@ -273,7 +273,7 @@ namespace Messages
 
     internal bool HasFeatureEr()
     {
-      return this.IsFlagSet(CameraFeature.er);
+      return this.IsFlagSet(CameraFeature.LockedSb5);
     }
 
     /// <summary>

@@ -310,22 +310,22 @@ namespace Messages
 				CameraFeature feature = (CameraFeature)((ushort)entry.Options);
 				switch (feature)
 				{
-				case CameraFeature.r:
+				case CameraFeature.PinPukRequired:
 					this.measurementData.ad = (string)entry.Tertiary;
 					break;
-				case CameraFeature.ai:
+				case CameraFeature.ImuTiltDetermined:
 					this.measurementData.ac = (string)entry.Tertiary;
 					break;
-				case CameraFeature.aj:
+				case CameraFeature.ImuZeroMotionAlignmentInProgress:
 					this.measurementData.ab = (string)entry.Tertiary;
 					break;
-				case CameraFeature.ak:
+				case CameraFeature.ImuDynamicAlignmentInitialized:
 					this.measurementData.z = (string)entry.Tertiary;
 					break;
-				case CameraFeature.al:
+				case CameraFeature.ImuAttitudeLost:
 					this.measurementData.aa = (string)entry.Tertiary;
 					break;
-				case CameraFeature.bz:
+				case CameraFeature.TransitionToScreen:
 					// Set when either the start or the limit return type equals c.
 					this.measurementData.ae = (entry.Start == ReturnType.c || entry.Limit == ReturnType.c);
 					break;
@@ -370,26 +370,26 @@ namespace Messages
 		/// </summary>
 		internal bool GetSummary()
 		{
-			if (!this.IsFlagSet(CameraFeature.fq) && !this.IsFlagSet(CameraFeature.fa))
+			if (!this.IsFlagSet(CameraFeature.Failed) && !this.IsFlagSet(CameraFeature.InvalidParameters))
 			{
-				this.IsFlagSet(CameraFeature.fo);
+				this.IsFlagSet(CameraFeature.Locking);
 			}
 			return true;
 		}
 
 		internal bool GetItems()
 		{
-			return this.IsFlagSet(CameraFeature.fb);
+			return this.IsFlagSet(CameraFeature.HardwareFailure);
 		}
 
 		internal bool GetNames()
 		{
-			return this.IsFlagSet(CameraFeature.ft);
+			return this.IsFlagSet(CameraFeature.Offline);
 		}
 
 		internal bool Refresh()
 		{
-			return this.IsFlagSet(CameraFeature.fl);
+			return this.IsFlagSet(CameraFeature.Preparing);
 		}
 
 		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, CommandKind kind)
@@ -636,7 +636,7 @@ namespace Messages
 
 		internal bool GetConfig()
 		{
-			return this.IsFlagSet(CameraFeature.fp);
+			return this.IsFlagSet(CameraFeature.SoftDocked);
 		}
 
 		public DateTime GetScanTimestamp()
@@ -691,7 +691,7 @@ namespace Messages
 
 		internal bool IsFinished()
 		{
-			return this.IsFlagSet(CameraFeature.ep);
+			return this.IsFlagSet(CameraFeature.AtrOccupied);
 		}
 
 		public double GetElevationOffset()

@@ -4,7 +4,7 @@ namespace Messages {
 	/// </summary>
 	internal enum ChannelKind2 : byte {
 		Channel1 = 1,
-		Channel2 = 2,
-		Channel3 = 3
+		NotFound = 2,
+		Unavailable = 3
 	}
 }

@@ -941,6 +941,18 @@ internal enum CameraFeature : ushort
     /// Ready literal: M.
     /// </summary>
     ReadyM = 50008,
+    // The camera flags of HasCamera, in the order HasNoCameraFeatures tests the same four.
+    OverviewCamera = NoLockingResponse,
+    PrimaryCamera = PrismEdgeFoundScanning,
+    TelescopeCamera = AxisOverloaded,
+    PlummetCamera = PredictPositionAfterLock,
+    // The code gives no ids for these: ids of the 7001-7025 block no other test uses, in BuildInterfaces order.
+    TiltSensor = 7001,
+    LaserPointer = 7002,
+    Connectivity = 7003,
+    MeasurementProgram = 7004,
+    SetupProgram = 7005,
+    PowerSupply = 7006,
 }
 
 /// <summary>

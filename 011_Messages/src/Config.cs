@@ -52,7 +52,7 @@ namespace Messages
             this.header = new BlobValue();
             this.payload = new UInt32Value();
             this.trailer = new UInt32Value();
-            kind = CursorKind.None;
+            kind = CursorKind.Cursor0;
         }
         /// <summary>
         /// Initializer constructor.
@@ -694,7 +694,7 @@ namespace Messages
         /// </summary>
         public GetCheckSumRequest()
         {
-            kind = CursorKind.None;
+            kind = CursorKind.Cursor0;
         }
         /// <summary>
         /// Initializer constructor.

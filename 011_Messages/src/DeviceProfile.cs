@@ -98,8 +98,8 @@ namespace Messages
 		{
 			lc = new UnicodeStringValue();
 			lo = RadioSettings.Value0;
-			lf = ChannelSettings.a;
-			le = ChannelInfo2.a;
+			lf = ChannelSettings.NoChange;
+			le = ChannelInfo2.None;
 			lp = new UnicodeStringValue();
 			lq = Source.b;
 		}

@@ -38,7 +38,7 @@ namespace Messages
             // registry.
             this.notificationTimeout = (UInt32Value)notificationTimeout;
             this.bindings = bindings;
-            target = AccessLevel.Standard;
+            target = AccessLevel.User;
         }
 
         ~DeviceRegistry()

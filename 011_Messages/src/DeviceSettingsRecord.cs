@@ -52,7 +52,7 @@ namespace Messages
             // The enum fields default to None so that Equals and Write have defined values to work
             // with.
             channel = ChannelInfo2.None;
-            mode = ChannelSettings.None;
+            mode = ChannelSettings.NoChange;
         }
 
         public DeviceSettingsRecord(UnicodeStringValue header, UInt32Value settings, ChannelInfo2 channel, ChannelSettings mode)

@@ -1348,7 +1348,7 @@ internal class DeleteRequest : ValueRecord<DeleteRequest>
 	/// </summary>
 	public DeleteRequest()
 	{
-		this.selection = CursorKind.None;
+		this.selection = CursorKind.Cursor0;
 	}
 	
 	/// <summary>Parameterized constructor for DeleteRequest.

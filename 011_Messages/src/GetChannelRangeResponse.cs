@@ -68,7 +68,7 @@ internal class GetChannelRangeResponse : ReadableValue<GetChannelRangeResponse>
 
 	public GetChannelRangeResponse()
 	{
-		channelConfig_ = ChannelConfig2.Unknown;
+		channelConfig_ = ChannelConfig2.None;
 		channelRanges_ = new ItemList<UInt16Value>();
 		rangeLimit_ = new UInt16Value();
 	}

@@ -22,9 +22,9 @@ namespace Messages
 		public GetHalowApChannelsForRegionRequest()
                         : base()
 		{
-			// Defaults to Bounds.Default so a parameterless request still carries a defined
+			// Defaults to Bounds.Undefined so a parameterless request still carries a defined
 			// region.
-			this._region = Bounds.Default;
+			this._region = Bounds.Undefined;
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace Messages
       this.status = default(PairMode);
       this.primary = new AsciiStringValue();
       this.secondary = new AsciiStringValue();
-      this.mode = ChoiceKind.Default;
+      this.mode = ChoiceKind.Choice0;
       this.tag = new UInt32Value();
       this.extra = new UInt32Value();
     }

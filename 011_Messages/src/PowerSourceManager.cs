@@ -62,7 +62,7 @@ namespace Messages {
 
       private static ExternalPowerState ToExternalPowerState(DeviceKind2 kind) {
          switch (kind) {
-            case DeviceKind2.b:
+            case DeviceKind2.Value1:
                return ExternalPowerState.Plugged;
             default:
                return ExternalPowerState.Unknown;
@@ -70,18 +70,18 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Code d maps to Full and the other listed codes to Charging; any other code, including one
+      /// Code Value8 maps to Full and the other listed codes to Charging; any other code, including one
       /// added later to the enum, maps to Disabled.
       /// </summary>
       private static BatteryChargingState ToChargingState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.d:
+            case BatteryStateCode.Value8:
                return BatteryChargingState.Full;
-            case BatteryStateCode.a:
-            case BatteryStateCode.b:
-            case BatteryStateCode.c:
-            case BatteryStateCode.e:
-            case BatteryStateCode.f:
+            case BatteryStateCode.Value1:
+            case BatteryStateCode.Value2:
+            case BatteryStateCode.Value4:
+            case BatteryStateCode.Value128:
+            case BatteryStateCode.Unknown:
                return BatteryChargingState.Charging;
             default:
                return BatteryChargingState.Disabled;
@@ -89,17 +89,17 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Codes e and f fall through to Unknown here, although ToChargingState treats them as
+      /// Codes Value128 and Unknown fall through to Unknown here, although ToChargingState treats them as
       /// charging.
       /// </summary>
       private static BatteryState ToBatteryState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.a:
-            case BatteryStateCode.d:
+            case BatteryStateCode.Value1:
+            case BatteryStateCode.Value8:
                return BatteryState.Normal;
-            case BatteryStateCode.b:
+            case BatteryStateCode.Value2:
                return BatteryState.Discharging;
-            case BatteryStateCode.c:
+            case BatteryStateCode.Value4:
                return BatteryState.Critical;
             default:
                return BatteryState.Unknown;

@@ -730,12 +730,12 @@ namespace Messages
 
     internal enum ChannelInfo2 : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value4 = 4,
         Value5 = 5,
-        Value6 = 6,
+        WPA2 = 6,
         Value7 = 7,
     }
 
@@ -822,12 +822,12 @@ namespace Messages
 
     internal enum Bounds : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
-        Value3 = 3u,
-        Value4 = 4u,
-        Value5 = 5u,
+        Undefined = 0u,
+        Fcc = 1u,
+        Etsi = 2u,
+        Ic = 3u,
+        Telec = 4u,
+        Mic = 5u,
     }
 
     /// <summary>
@@ -850,11 +850,11 @@ namespace Messages
     /// </summary>
     internal enum AuthenticationMode : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
-        Value3 = 3u,
-        Value4 = 4u,
+        None = 0u,
+        Owe = 1u,
+        Aes = 2u,
+        Sae = 3u,
+        Wpa2 = 4u,
     }
 
     internal enum RecordVersion : byte
@@ -1060,15 +1060,16 @@ namespace Messages
         Value32 = 32,
         Value64 = 64,
         Value128 = 128,
+        All = 255,
     }
 
     internal enum ConfigCommand : byte
     {
         Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        SetAutoExpose = 1,
+        ClearAutoExpose = 2,
+        Subscribe = 3,
+        Unsubscribe = 4,
     }
 
     /// <summary>
@@ -1165,10 +1166,10 @@ namespace Messages
 
     internal enum CauseInfo : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
+        None = 0,
+        Start = 1,
+        End = 2,
+        Limit = 3,
     }
 
     [System.Flags]
@@ -1276,8 +1277,8 @@ namespace Messages
 
     internal enum BaseRecord : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        Default = 0,
+        Locked = 1,
         Value2 = 2,
         Value3 = 3,
     }
@@ -1529,17 +1530,17 @@ namespace Messages
         Value6000 = 6000,
         Value6001 = 6001,
         Value7016 = 7016,
-        Value7017 = 7017,
+        EncryptionNone = 7017,
         Value7018 = 7018,
         Value7019 = 7019,
-        Value7092 = 7092,
-        Value7093 = 7093,
-        Value7094 = 7094,
+        WifiEncryption = 7092,
+        HaLowRadio = 7093,
+        HaLowEncryption = 7094,
         Value7095 = 7095,
-        Value7096 = 7096,
-        Value7097 = 7097,
-        Value7098 = 7098,
-        Value7099 = 7099,
+        WifiChannel = 7096,
+        EncryptionWpa2 = 7097,
+        ServiceDate = 7098,
+        EncryptionWpa = 7099,
         Value10000 = 10000,
         Value10001 = 10001,
         Value10002 = 10002,
@@ -1637,13 +1638,13 @@ namespace Messages
 
     internal enum CapabilitySet : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        None = 0u,
+        Secondary = 1u,
         Value2 = 2u,
         Value3 = 3u,
         Value4 = 4u,
         Value5 = 5u,
-        Value6 = 6u,
+        Extended = 6u,
     }
 
     /// <summary>
@@ -1651,8 +1652,8 @@ namespace Messages
     /// </summary>
     internal enum AccessLevel : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        Locked = 0,
+        User = 1,
         Value18 = 18,
         Value20 = 20,
         Value50 = 50,
@@ -1685,8 +1686,8 @@ namespace Messages
 
     internal enum CompletionStatus : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        None = 0u,
+        Success = 1u,
         Value2 = 2u,
         Value3 = 3u,
         Value4 = 4u,
@@ -1719,11 +1720,11 @@ namespace Messages
         Value4 = 4u,
         Value8 = 8u,
         Value128 = 128u,
-        Value255 = 255u,
+        Unknown = 255u,
         Value4096 = 4096u,
-        Value8192 = 8192u,
-        Value65536 = 65536u,
-        Value131072 = 131072u,
+        ShutdownPending = 8192u,
+        Reboot = 65536u,
+        PowerOff = 131072u,
     }
 
     internal enum OperatingMode : uint
@@ -1742,7 +1743,7 @@ namespace Messages
         Value0 = 0u,
         Value1 = 1u,
         Value2 = 2u,
-        Value255 = 255u,
+        Unknown = 255u,
     }
 
     internal enum StatusVersion : byte

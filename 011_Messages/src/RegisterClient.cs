@@ -23,8 +23,8 @@ namespace Messages
         {
             this.identity = new UInt16Value();
             this.capabilities = new AsciiStringValue();
-            // A new command requests AccessLevel.None until a mode is set.
-            this.mode = AccessLevel.None;
+            // A new command requests AccessLevel.Locked until a mode is set.
+            this.mode = AccessLevel.Locked;
         }
         public RegisterClient(UInt16Value identity, AsciiStringValue capabilities, AccessLevel mode)
         {

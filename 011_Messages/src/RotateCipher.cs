@@ -35,8 +35,8 @@ namespace Messages
 			{
 				switch (level)
 				{
-				case AccessLevel.e:
-				case AccessLevel.g:
+				case AccessLevel.Value50:
+				case AccessLevel.Value100:
 					return Encrypt((byte)level, value);
 				}
 			}
@@ -44,9 +44,9 @@ namespace Messages
 			{
 				switch (level)
 				{
-				case AccessLevel.c:
+				case AccessLevel.Value18:
 					return Encrypt((byte)level, value);
-				case AccessLevel.d:
+				case AccessLevel.Value20:
 					return Encrypt((byte)level, value);
 				}
 			}

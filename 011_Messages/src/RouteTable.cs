@@ -60,7 +60,7 @@ namespace Messages
 		/// </summary>
 		public RouteTable()
 		{
-			lr = ChannelConfig2.a;
+			lr = ChannelConfig2.None;
 			lk = new ItemList<UInt16Value>();
 			ls = new UInt16Value();
 		}

@@ -82,7 +82,7 @@ namespace Messages
 			sensor = PowerState.Off;
 			range = PanelKind.MFD;
 			filter = OffsetKind.ExtendedSurveyProctorMode;
-			unit = CountKind.None;
+			unit = CountKind.Count0;
 		}
 
 		public ScanSettings(PowerState sensor, PanelKind range, OffsetKind filter, CountKind unit)

@@ -76,7 +76,7 @@ internal class SetChannelRangeRequest : ValueRecord<SetChannelRangeRequest>
 	/// </summary>
 	public SetChannelRangeRequest()
 	{
-		channelConfig_ = ChannelConfig2.Unknown;
+		channelConfig_ = ChannelConfig2.None;
 		channelRanges_ = new ItemList<UInt16Value>();
 		rangeLimit_ = new UInt16Value();
 	}

@@ -24,9 +24,9 @@ namespace Messages
                         : base()
 		{
 			this._setting = new UInt32Value();
-			// Bounds.Default is used until a region is given, so a default request writes a
+			// Bounds.Undefined is used until a region is given, so a default request writes a
 			// defined enum value.
-			this._region = Bounds.Default;
+			this._region = Bounds.Undefined;
 		}
 
 		/// <summary>

@@ -508,9 +508,9 @@ internal class ReadingRecord : SerializableValue {
     public ReadingRecord() {
         this.reading = new UInt16Value();
         this.fileCheck = new AsciiStringValue();
-        // AccessLevel.a is the starting signature, and a fresh record carries it until it is set
+        // AccessLevel.Locked is the starting signature, and a fresh record carries it until it is set
         // or read.
-        this.signature = AccessLevel.a;
+        this.signature = AccessLevel.Locked;
         this.entries = new ItemList<UInt16Value>();
     }
 

@@ -1117,7 +1117,7 @@ namespace Messages
 
         private void RevertWirelessChanges()
         {
-            ApplyWirelessChangesRequest request = new ApplyWirelessChangesRequest(ApplyMode.Revert);
+            ApplyWirelessChangesRequest request = new ApplyWirelessChangesRequest(ApplyMode.NoChange);
             this.SendCommand(request, this.xnpClient.Transport);
         }
 

@@ -348,7 +348,7 @@ namespace Messages
       GetCapabilitiesExResponse response = (GetCapabilitiesExResponse) null;
       GetCapabilitiesExRequest request = new GetCapabilitiesExRequest();
       request.Header = (BoolValue) false;
-      request.Capabilities = CapabilitySet.Selected;
+      request.Capabilities = CapabilitySet.Extended;
       // Asks only for capability 7016. The checks below expect exactly one entry back.
       request.PayloadKinds = (UInt16Value[]) new ItemList<UInt16Value>(new UInt16Value[1]{ (UInt16Value) (ushort) 7016 });
       int retries = 2;

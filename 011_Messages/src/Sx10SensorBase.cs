@@ -249,7 +249,7 @@ namespace Messages
         return ConnectionState.Disconnecting;
       }
       var powerState = this.Device.Payload.PowerState;
-      if ((powerState & BatteryStateCode.Standby) == BatteryStateCode.Standby)
+      if ((powerState & BatteryStateCode.Value4) == BatteryStateCode.Value4)
       {
         return ConnectionState.Standby;
       }

@@ -685,7 +685,7 @@ namespace Messages
         public SubscribeMessage()
         {
             // Instantiate all of the non-base class embedded classes with their default values.
-            field = ConfigCommand.a;
+            field = ConfigCommand.Value0;
             field1 = new ByteValue();
             field2 = new ByteValue();
             field3 = new UInt16Value();

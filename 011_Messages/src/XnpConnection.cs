@@ -99,19 +99,19 @@ namespace Messages
         public virtual IOperationResult Connect5(CommLink link, AccessLevel accessLevel, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback)
         {
             // target is set before connecting so the access level is in place during the
-            // handshake. It is reset to AccessLevel.a on failure so CurrentLevel does not report a
+            // handshake. It is reset to AccessLevel.Locked on failure so CurrentLevel does not report a
             // level that was never reached.
             target = accessLevel;
             var result = Connect2(link, accessLevelCallback, pinPukCallback);
             if (!result.Succeeded)
             {
-                target = AccessLevel.a;
+                target = AccessLevel.Locked;
                 return result;
             }
 
-            // For levels d and c, no default session is created, so hasSession stays as it was and
+            // For levels Value20 and Value18, no default session is created, so hasSession stays as it was and
             // Timeout keeps its previous value.
-            if (target != AccessLevel.d && target != AccessLevel.c)
+            if (target != AccessLevel.Value20 && target != AccessLevel.Value18)
             {
                 result = SetName("XnpWrapper default session");
             }

@@ -669,6 +669,8 @@ namespace Messages
 	{
 		protected byte rawValue;
 
+		public const byte ZEETA_SPECIFIC = 0, HANDLE_ERROR = 1, TIME_OUT = 2;
+
 		public ByteValue() : base(1L)
 		{
 		}

@@ -859,8 +859,8 @@ namespace Messages
 		{
 			parameters = new UnicodeStringValue();
 			mode = RadioSettings.Value0;
-			scope = ChannelSettings.a;
-			filter = ChannelInfo2.a;
+			scope = ChannelSettings.NoChange;
+			filter = ChannelInfo2.None;
 		}
 
 		public GetNetworkInfoRequest(UnicodeStringValue parameters, RadioSettings mode, ChannelSettings scope, ChannelInfo2 filter)
