@@ -23,9 +23,9 @@ namespace Messages
         public SettingsRecord()
         {
             origin = new UInt32Value();
-            // The address is an enum, not a value object, so it starts as IndexKind.None and is
+            // The address is an enum, not a value object, so it starts as IndexKind.Index0 and is
             // serialized through SerializableObject.
-            address = IndexKind.None;
+            address = IndexKind.Index0;
             status = new UInt16Value();
             extra = new UInt32Value();
         }

@@ -217,7 +217,7 @@ namespace Messages
         protected override void ChangeFocusMode(FocusMode focusMode)
         {
             _source.Device.SetFocusMode(
-                focusMode == FocusMode.NoFocus ? FocusMode2.FocusNo : FocusMode2.FocusInfinity,
+                focusMode == FocusMode.NoFocus ? FocusMode2.Value1 : FocusMode2.Value2,
                 _camera.CameraInfo,
                 CameraController.RouteMode.Default);
         }

@@ -24,7 +24,7 @@ namespace Messages
             TiltCalibrationCompleteMessage complete;
             // Starts the full tilt-offset calibration and blocks until the completion message
             // arrives or the 120000 timeout passes. StopVideo sends the matching stop request.
-            RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Full), 120000, out complete);
+            RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Bit3), 120000, out complete);
         }
 
         internal void StopVideo()

@@ -365,7 +365,7 @@ namespace Messages
 			TrackingRecord record = default(TrackingRecord);
 			// A time is reported only when both the index and the record are valid.
 			record.HasTime = measureData.Index.IsValid && measureData.Record.IsValid;
-			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Status == FormatKind.Primary;
+			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Status == FormatKind.Format0;
 			record.IsCompensated = measureData.Reference.Id == ModeSwitch.On;
 			record.SlopeDistance = ToDisplayUnits((uint)measureData.Descriptor.Payload);
 			record.HorizontalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.Start);

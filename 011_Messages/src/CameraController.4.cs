@@ -240,7 +240,7 @@ namespace Messages
 		{
 			TrackingRecord record = new TrackingRecord();
 			record.HasTime = bundle.Index.IsValid && bundle.Record.IsValid;
-			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.a;
+			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.Format0;
 			record.IsCompensated = bundle.Reference.Id == ModeSwitch.Off;
 			record.SlopeDistance = ToDisplayUnits(bundle.Descriptor.Payload);
 			record.HorizontalAngle = AngleMath.NormalizeAngle(bundle.Reference.Start);

@@ -240,10 +240,10 @@ namespace Messages
         public void SetFocusMode(FocusMode2 mode, TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, RouteMode route)
         {
             if (route == RouteMode.Default)
-                isModeOne = mode == FocusMode2.b;
+                isModeOne = mode == FocusMode2.Value2;
             else
             {
-                isModeTwo = mode == FocusMode2.b;
+                isModeTwo = mode == FocusMode2.Value2;
                 // Only the alternate route changes the stream state from here; the default-route
                 // focus flag affects just the focus value sent below.
                 UpdateStreamState(isModeTwo, RouteMode.Alternate);

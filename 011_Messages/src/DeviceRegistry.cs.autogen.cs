@@ -187,7 +187,7 @@ namespace Messages
         {
             // When the link falls back to the notification channel, the requested list is emptied.
             // The next prepare then asks for no extra devices.
-            if (ConnectionState == LinkMode2.CmNotificationChannel)
+            if (ConnectionState == LinkMode2.Disconnected)
             {
                 // This clears the device registry. 
                 activeDevices.Clear();

@@ -18,7 +18,7 @@ namespace Messages
 
 		public FixRecord()
 		{
-			this.status = FormatKind.a;
+			this.status = FormatKind.Format0;
 			this.payload = new UInt32Value();
 		}
 

@@ -97,7 +97,7 @@ namespace Messages
 
 		public ImStatusEventMessage()
 		{
-			this.status = FlagKind.None;
+			this.status = FlagKind.Cleared;
 			this.details = new Int16Value();
 			this.flags = new UInt16Value();
 		}

@@ -18,8 +18,8 @@ namespace Messages
 
     public ImStatusMessage()
     {
-      // FlagKind starts at its member a; the numeric fields start as fresh empty values.
-      this.imStatus = FlagKind.a;
+      // FlagKind starts at its member Cleared; the numeric fields start as fresh empty values.
+      this.imStatus = FlagKind.Cleared;
       this.status = new Int16Value();
       this.details = new UInt16Value();
     }

@@ -17,9 +17,9 @@ namespace Messages
 
         public LinkedRecord()
         {
-            // The default constructor starts with Handle.a and empty strings, so Write never meets
+            // The default constructor starts with Handle.None and empty strings, so Write never meets
             // a null field.
-            this.mode = Handle.a;
+            this.mode = Handle.None;
             this.first = new UnicodeStringValue();
             this.second = new UnicodeStringValue();
         }

@@ -1158,9 +1158,9 @@ namespace Messages
         /// Create Default instance.
         public GetLinkAdapters()
         {
-            // Handle.h is the default adapter value, so a default-constructed request still
+            // Handle.Value255 is the default adapter value, so a default-constructed request still
             // serializes a concrete enum value.
-            this.adapter = Handle.h;
+            this.adapter = Handle.Value255;
         }
 
         /// Create instance with parameters.

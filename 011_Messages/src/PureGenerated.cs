@@ -448,8 +448,8 @@ namespace Messages
 
         public ValueRecord2()
         {
-            // The default value is Handle.Count, taken as it stands from the Handle type.
-            this.value = Handle.Count;
+            // The default value is Handle.Value255, taken as it stands from the Handle type.
+            this.value = Handle.Value255;
         }
 
         public ValueRecord2(

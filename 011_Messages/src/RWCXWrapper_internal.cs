@@ -116,10 +116,10 @@ namespace Messages
     /// </summary>
     internal enum LinkMode2 : int
     {
-        Mode0 = 0,
-        Mode1 = 1,
-        Mode2 = 2,
-        Mode3 = 3,
+        Unknown = 0,
+        Disconnected = 1,
+        Connected = 2,
+        Down = 3,
     }
 
     /// <summary>
@@ -1138,9 +1138,9 @@ namespace Messages
     /// </summary>
     internal enum Handle : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        None = 0,
+        Primary = 1,
+        Secondary = 2,
         Value129 = 129,
         Value130 = 130,
         Value132 = 132,
@@ -1285,8 +1285,8 @@ namespace Messages
 
     internal enum Header : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        Standard = 0u,
+        HighAccuracy = 1u,
     }
 
     /// <summary>
@@ -1625,13 +1625,13 @@ namespace Messages
     }
 
     /// <summary>
-    /// Flags, yet Value3 equals Value1 | Value2.
+    /// Flags, yet Value3 equals Connected | Value2.
     /// </summary>
     [System.Flags]
     internal enum ExtraPayload : byte
     {
         None = 0,
-        Value1 = 1,
+        Connected = 1,
         Value2 = 2,
         Value3 = 3,
     }

@@ -352,7 +352,7 @@ namespace Messages
 
 		public ConfigRecord() : base()
 		{
-			header = HeaderInfo.Default;
+			header = HeaderInfo.Value0;
 			primary = new ByteValue((byte)0);
 			secondary = new ByteValue((byte)0);
 			tertiary = new ByteValue((byte)0);

@@ -80,7 +80,7 @@ namespace Messages
             {
                 // Alignment maps to the device's angle-only mode; every other mode maps to angle
                 // plus distance.
-                _driver.Device.SetFocusMode(parameterFocusMode.Mode == FocusMode.Alignment ? FocusMode2.Angle : FocusMode2.Angle_Distance, default(CameraInformation), CameraController.RouteMode.Alternate);
+                _driver.Device.SetFocusMode(parameterFocusMode.Mode == FocusMode.Alignment ? FocusMode2.Value1 : FocusMode2.Value2, default(CameraInformation), CameraController.RouteMode.Alternate);
                 // The stored mode changes only after the device call returns, so a failed call
                 // keeps the previous value.
                 _focusMode = parameterFocusMode.Mode;

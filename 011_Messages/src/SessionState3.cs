@@ -21,9 +21,9 @@ namespace Messages
 		{
 			this.location = new UInt16Value();
 			this.size = new UInt32Value();
-			// Default label is ExtraPayload.a so a new record always has a defined enum value to
+			// Default label is ExtraPayload.None so a new record always has a defined enum value to
 			// write.
-			this.label = ExtraPayload.a;
+			this.label = ExtraPayload.None;
 		}
 
 		public SessionState3(UInt16Value location, UInt32Value size, ExtraPayload label)

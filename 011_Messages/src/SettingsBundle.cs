@@ -78,8 +78,8 @@ namespace Messages
 			name = new ByteValue();
 			flags = new UInt16Value();
 			stamp = new UInt32Value();
-			// The enum field starts at ExtraPayload.Default rather than being left unset.
-			payload = ExtraPayload.Default;
+			// The enum field starts at ExtraPayload.None rather than being left unset.
+			payload = ExtraPayload.None;
 		}
 
 		public SettingsBundle(ByteValue name, UInt16Value flags, UInt32Value stamp, ExtraPayload payload)

@@ -15,7 +15,7 @@ namespace Messages
 
         public SingleValueRecord()
         {
-            this.mode = Handle.a;
+            this.mode = Handle.None;
         }
 
         public SingleValueRecord(Handle mode)

@@ -27,9 +27,9 @@ namespace Messages
         public StartBounceMessage()
         {
             request = new UInt16Value();
-            // With no arguments the option starts as AnchorKind.Initial, not as the enum's
+            // With no arguments the option starts as AnchorKind.Anchor1, not as the enum's
             // default.
-            option = AnchorKind.Initial;
+            option = AnchorKind.Anchor1;
             payload = new UInt16Value();
         }
 

@@ -18,9 +18,9 @@ namespace Messages
 
         public StateRecord()
         {
-            // StateId.None and Handle.a give a writable default before any field is set.
+            // StateId.None and Handle.None give a writable default before any field is set.
             this.state = Brimeto.Core.Supervisor.StateId.None;
-            this.kind12 = Handle.a;
+            this.kind12 = Handle.None;
             this.items = new ItemList<TripleRecord>();
         }
 

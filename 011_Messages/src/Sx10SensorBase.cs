@@ -217,12 +217,12 @@ namespace Messages
         ConnectionState = ConnectionState.Disconnected;
         return;
       }
-      if ( connectionState != LinkMode2.StateChanged )
+      if ( connectionState != LinkMode2.Down )
       {
         return;
       }
 
-      // A StateChanged event while connected re-derives the state from the device power flags.
+      // A Down event while connected re-derives the state from the device power flags.
       // Entering standby starts a background watchdog that later either confirms the reconnect or
       // forces a disconnect.
       var newState = CheckConnectionState();

@@ -73,17 +73,17 @@ namespace Messages
 
     private static StartupMode ToStartupMode( Handle handle)
     {
-      // Any handle other than e is reported as NotSupported, so the device's answer always maps to
+      // Any handle other than Value130 is reported as NotSupported, so the device's answer always maps to
       // one of the two modes listed above.
-      return handle == Handle.e ? StartupMode.Connect : StartupMode.NotSupported;
+      return handle == Handle.Value130 ? StartupMode.Connect : StartupMode.NotSupported;
     }
 
     private static Handle ToHandle( StartupMode mode)
     {
       if (mode == StartupMode.NotSupported)
-        return Handle.f;
+        return Handle.Value132;
       if (mode == StartupMode.Connect)
-        return Handle.e;
+        return Handle.Value130;
       // Any other mode value ends up here; SetStartupMode catches this and rethrows it wrapped in
       // a SensorException.
       throw new ArgumentOutOfRangeException( "startup mode.");

@@ -856,15 +856,15 @@ namespace Messages
         {
             if (this.IsConnected)
             {
-                this.ConnectionState = LinkMode2.c;
+                this.ConnectionState = LinkMode2.Connected;
             }
             else if (!this.connectCalled)
             {
-                this.ConnectionState = LinkMode2.b;
+                this.ConnectionState = LinkMode2.Disconnected;
             }
             else
             {
-                this.ConnectionState = LinkMode2.d;
+                this.ConnectionState = LinkMode2.Down;
             }
         }
         /// <summary>
@@ -1169,12 +1169,12 @@ namespace Messages
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Reset();
             stopwatch.Start();
-            while (ConnectionState != LinkMode2.c && stopwatch.ElapsedMilliseconds < link.TimeoutMs)
+            while (ConnectionState != LinkMode2.Connected && stopwatch.ElapsedMilliseconds < link.TimeoutMs)
             {
                 Thread.Sleep(200);
             }
 
-            if (ConnectionState != LinkMode2.c)
+            if (ConnectionState != LinkMode2.Connected)
             {
                 return XnpClientResult.NotConnected;
             }

@@ -417,7 +417,7 @@ namespace Messages {
         private Header header;
         public const ushort TypeId22 = 57352;
         public BfWrapper() {
-            this.header = Header.Default;
+            this.header = Header.Standard;
         }
         public BfWrapper(Header value) {
             this.header = value;
