@@ -326,8 +326,8 @@ namespace Messages
 					this.measurementData.aa = (string)entry.Tertiary;
 					break;
 				case CameraFeature.bz:
-					// Set when either the start or the limit return type equals c.
-					this.measurementData.ae = (entry.Start == ReturnType.c || entry.Limit == ReturnType.c);
+					// Set when either the start or the limit return type equals Invalid.
+					this.measurementData.ae = (entry.Start == ReturnType.Invalid || entry.Limit == ReturnType.Invalid);
 					break;
 				}
 				num++;

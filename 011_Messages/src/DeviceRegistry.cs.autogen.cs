@@ -71,7 +71,7 @@ namespace Messages
                 // result itself is not checked.
                 if (completeEvent == null)
                 {
-                    return new StatusResponse(RequestStatus.Nack, new SnapshotMessage(
+                    return new StatusResponse(RequestStatus.Failed, new SnapshotMessage(
                         (ByteValue)0,
                         (AsciiStringValue)string.Format("PrepareCompleteEvent timed out after {0} seconds", TIMEOUT_IN_SECS)));
                 }
@@ -81,7 +81,7 @@ namespace Messages
                     // and echoes this client's address.
                     if (completeEvent.State != Brimeto.Core.Supervisor.StateId.Run)
                     {
-                        return new StatusResponse(RequestStatus.Nack, new SnapshotMessage(
+                        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage(
                             (ByteValue)0,
                             (AsciiStringValue)string.Format("Current state {0} does not equal desired state {1}",
                                 completeEvent.State,
@@ -89,7 +89,7 @@ namespace Messages
                     }
                     else if (!string.Equals((string)completeEvent.Options, Address))
                     {
-                        return new StatusResponse(RequestStatus.Nack, new SnapshotMessage(
+                        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage(
                             (ByteValue)0,
                             (AsciiStringValue)string.Format("Client ID in prepare response '{0}' does not equal client ID in request '{1}'",
                                 completeEvent.Options,
@@ -242,7 +242,7 @@ namespace Messages
         }
 
         /// <summary>
-        /// When not connected, the pair is only recorded and Ack is returned. The device is added
+        /// When not connected, the pair is only recorded and Ok is returned. The device is added
         /// at the next prepare, and the out value stays null.
         /// </summary>
         public virtual IOperationResult AddDevice(byte deviceType, uint serialNumber, out IDeviceChannel device)
@@ -251,7 +251,7 @@ namespace Messages
             // Types 0 and 255 are refused because 255 means the link itself.
             if (deviceType == 0 || deviceType == 255)
             {
-                return new StatusResponse(RequestStatus.Nack, new SnapshotMessage((ByteValue)0,
+                return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue)0,
                     (AsciiStringValue)"DeviceType of 0 or 255 is not valid"));
             }
 
@@ -281,12 +281,12 @@ namespace Messages
                     }
                     else
                     {
-                        response = new StatusResponse(RequestStatus.Ack);
+                        response = new StatusResponse(RequestStatus.Ok);
                     }
                 }
                 else
                 {
-                    response = new StatusResponse(RequestStatus.Nack, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Device is already in list"));
+                    response = new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Device is already in list"));
                 }
             }
 
@@ -300,7 +300,7 @@ namespace Messages
 
         public virtual IOperationResult RemoveDevice(byte deviceType, uint serialNumber)
         {
-            IOperationResult response = new StatusResponse(RequestStatus.Ack);
+            IOperationResult response = new StatusResponse(RequestStatus.Ok);
 
             DeviceMatcher deviceTypeAndSerialNumber = new DeviceMatcher((ByteValue)deviceType, (UInt32Value)serialNumber);
             lock (activeDevices)
@@ -310,7 +310,7 @@ namespace Messages
 
                 if (index >= 0)
                 {
-                    // The request is removed even when disconnected, and Ack is returned then.
+                    // The request is removed even when disconnected, and Ok is returned then.
                     activeDevices.RemoveAt(index);
 
                     var tmpMyVisionDevices = devices; 
@@ -332,7 +332,7 @@ namespace Messages
                 }
                 else
                 {
-                    response = new StatusResponse(RequestStatus.Nack, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Could not find a matching device."));
+                    response = new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Could not find a matching device."));
                 }
             }
 
@@ -351,7 +351,7 @@ namespace Messages
             }
             else
             {
-                return new StatusResponse(RequestStatus.Ack);
+                return new StatusResponse(RequestStatus.Ok);
             }
         }
 
@@ -367,7 +367,7 @@ namespace Messages
             }
             else
             {
-                return new StatusResponse(RequestStatus.Ack);
+                return new StatusResponse(RequestStatus.Ok);
             }
         }
 

@@ -18,8 +18,8 @@ namespace Messages
         public const byte PowerStateReachedCode = 112;
         public PowerStateReached()
         {
-            // A new event reports Unknown until a state is set or read.
-            this.state = PowerState.Unknown;
+            // A new event reports None until a state is set or read.
+            this.state = PowerState.None;
         }
         public PowerStateReached(PowerState state)
         {

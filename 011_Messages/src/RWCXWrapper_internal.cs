@@ -588,7 +588,7 @@ namespace Messages
 
     internal enum RouteMode : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -668,8 +668,8 @@ namespace Messages
     /// </summary>
     internal enum PowerState : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        None = 0,
+        Off = 1,
         Value2 = 2,
         Value4 = 4,
         Value5 = 5,
@@ -933,9 +933,9 @@ namespace Messages
     /// </summary>
     internal enum PinStatus : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        Unknown = 0,
+        PinRequired = 1,
+        PukRequired = 2,
         Value3 = 3,
         Value4 = 4,
         Value5 = 5,
@@ -1662,9 +1662,9 @@ namespace Messages
 
     internal enum ReturnType : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        None = 0,
+        Valid = 1,
+        Invalid = 2,
         Value3 = 3,
     }
 

@@ -1204,7 +1204,7 @@ namespace Messages
         public QueryRequestStatusRequest()
         {
             // None is the starting status until a reply is read.
-            this.status = RequestStatus.None;
+            this.status = RequestStatus.Ok;
         }
 
         public QueryRequestStatusRequest(RequestStatus status)

@@ -135,7 +135,7 @@ namespace Messages
 				{
 					// The handle in the success result is taken from the record that carried the
 					// event.
-					Response = new StatusResponse(RequestStatus.SUCCESS, null, (byte)record.Extra);
+					Response = new StatusResponse(RequestStatus.Ok, null, (byte)record.Extra);
 					Signal.Set();
 				}
 			}
@@ -154,7 +154,7 @@ namespace Messages
 				if (item.GetType() == typeof(TEvent))
 				{
 					Value = (TEvent)(object)item;
-					Response = new StatusResponse(RequestStatus.SUCCESS, null, (byte)record.Extra);
+					Response = new StatusResponse(RequestStatus.Ok, null, (byte)record.Extra);
 					Signal.Set();
 				}
 			}
@@ -326,7 +326,7 @@ namespace Messages
 			{
 				if (IsReserved(handle))
 				{
-					return new StatusResponse(RequestStatus.ERROR_VALIDATION_FAILED, new SnapshotMessage(ByteValue.HANDLE_ERROR, "Trying to send event with a reserved handle!"));
+					return new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.HANDLE_ERROR, "Trying to send event with a reserved handle!"));
 				}
 				lock (events)
 				{
@@ -341,7 +341,7 @@ namespace Messages
 			}
 			catch (Exception ex)
 			{
-				return new StatusResponse(RequestStatus.ERROR_INTERNAL, new SnapshotMessage(ByteValue.HANDLE_ERROR, ex.Message));
+				return new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.HANDLE_ERROR, ex.Message));
 			}
 		}
 
@@ -379,7 +379,7 @@ namespace Messages
 						// read is treated as an error instead of being waited on.
 						if (entry.Count < seen)
 						{
-							result = new StatusResponse(RequestStatus.ERROR, new SnapshotMessage(ByteValue.ZEETA_SPECIFIC, "eventHolder.Count is corrupt"));
+							result = new StatusResponse(RequestStatus.Failed, new SnapshotMessage(ByteValue.ZEETA_SPECIFIC, "eventHolder.Count is corrupt"));
 							break;
 						}
 						seen = entry.Count;
@@ -400,7 +400,7 @@ namespace Messages
 						if (!keepWaiting || entry.Count >= count)
 						{
 							item = entry.Value;
-							result = new StatusResponse(RequestStatus.SUCCESS, null, handle);
+							result = new StatusResponse(RequestStatus.Ok, null, handle);
 							break;
 						}
 					}
@@ -410,7 +410,7 @@ namespace Messages
 				// signal: with timeout 1000 and 300 ms already spent, the next wait is for 700 ms.
 				if (remaining <= 0 || !eventSignal.WaitOne(remaining, exitContext: false))
 				{
-					result = new StatusResponse(RequestStatus.ERROR_INTERNAL, new SnapshotMessage(ByteValue.TIME_OUT, "Timeout waiting for event"), handle);
+					result = new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.TIME_OUT, "Timeout waiting for event"), handle);
 					break;
 				}
 				// The shared signal is cleared before the entry is read again; an event that
@@ -448,7 +448,7 @@ namespace Messages
 		public virtual IOperationResult ReceiveResponse<TEvent>(int timeout)
 		{
 			ResponseWaiter<TEvent> waiter = new ResponseWaiter<TEvent>();
-			waiter.Response = new StatusResponse(RequestStatus.SUCCESS);
+			waiter.Response = new StatusResponse(RequestStatus.Ok);
 			waiter.Signal = new AutoResetEvent(initialState: false);
 			NotificationHandler handler = new NotificationHandler(waiter.Complete);
 			Changed += handler;
@@ -465,7 +465,7 @@ namespace Messages
 		{
 			OutValueWaiter<TEvent> waiter = new OutValueWaiter<TEvent>();
 			waiter.Value = default(TEvent);
-			waiter.Response = new StatusResponse(RequestStatus.SUCCESS);
+			waiter.Response = new StatusResponse(RequestStatus.Ok);
 			waiter.Signal = new AutoResetEvent(initialState: false);
 			NotificationHandler handler = new NotificationHandler(waiter.Complete);
 			Changed += handler;
@@ -495,9 +495,9 @@ namespace Messages
 			{
 				if (!waiter.Signal.WaitOne(timeout, exitContext: false))
 				{
-					// A timeout here is reported as ERROR, unlike the other waits, which report
-					// ERROR_INTERNAL; the events collected so far are still returned.
-					result = new StatusResponse(RequestStatus.ERROR, new SnapshotMessage(ByteValue.ZEETA_SPECIFIC, "Timeout waiting for event(s)"));
+					// A timeout here is reported as Failed, unlike the other waits, which report
+					// ClientSoftwareError; the events collected so far are still returned.
+					result = new StatusResponse(RequestStatus.Failed, new SnapshotMessage(ByteValue.ZEETA_SPECIFIC, "Timeout waiting for event(s)"));
 				}
 			}
 			Changed -= handler;
@@ -531,13 +531,13 @@ namespace Messages
 
 		private static IOperationResult WaitForSignal(EventWaitHandle signal, int timeout)
 		{
-			StatusResponse result = new StatusResponse(RequestStatus.SUCCESS);
+			StatusResponse result = new StatusResponse(RequestStatus.Ok);
 			// The signal is cleared before the wait, so a set made after the handler was attached
 			// but before this line is lost.
 			signal.Reset();
 			if (!signal.WaitOne(timeout, exitContext: false))
 			{
-				result = new StatusResponse(RequestStatus.ERROR_INTERNAL, new SnapshotMessage(ByteValue.TIME_OUT, "Waiting for event timed out!"));
+				result = new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.TIME_OUT, "Waiting for event timed out!"));
 			}
 			return result;
 		}
@@ -549,7 +549,7 @@ namespace Messages
 			{
 				if (IsReserved(handle))
 				{
-					return new StatusResponse(RequestStatus.ERROR_VALIDATION_FAILED, new SnapshotMessage(ByteValue.HANDLE_ERROR, "Trying to send request with a reserved handle!"));
+					return new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.HANDLE_ERROR, "Trying to send request with a reserved handle!"));
 				}
 				lock (events)
 				{
@@ -562,7 +562,7 @@ namespace Messages
 			}
 			catch (Exception ex)
 			{
-				return new StatusResponse(RequestStatus.ERROR_INTERNAL, new SnapshotMessage(ByteValue.HANDLE_ERROR, ex.Message));
+				return new StatusResponse(RequestStatus.ClientSoftwareError, new SnapshotMessage(ByteValue.HANDLE_ERROR, ex.Message));
 			}
 		}
 

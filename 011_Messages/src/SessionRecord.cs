@@ -30,13 +30,13 @@ internal class SessionRecord : SerializableValue
 	public const ushort SessionCode = 44514;
 
 	/// <summary>
-	/// Defaults are zero values, RouteMode.a and RequestStatus.Ok, giving a writable record without
+	/// Defaults are zero values, RouteMode.None and RequestStatus.Ok, giving a writable record without
 	/// arguments.
 	/// </summary>
 	public SessionRecord()
 	{
 		this.payload = new ByteValue(0);
-		this.route = RouteMode.a;
+		this.route = RouteMode.None;
 		this.body = new ByteValue(0);
 		this.flags = new UInt16Value(0);
 		this.extra = new ByteValue(0);

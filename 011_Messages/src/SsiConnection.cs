@@ -539,17 +539,17 @@ namespace Messages
             // merged without duplicates.
             foreach (WorkspaceState capability in extendedReply.Capabilities.Where(c => c.Options == (UInt16Value)7016))
             {
-                if (capability.End == ReturnType.Denied)
+                if (capability.End == ReturnType.Invalid)
                 {
                     this.GetCapabilityRootCauses(CauseInfo.End, ref rootCauses, ref allowedCodes);
                 }
 
-                if (capability.Start == ReturnType.Denied)
+                if (capability.Start == ReturnType.Invalid)
                 {
                     this.GetCapabilityRootCauses(CauseInfo.Start, ref rootCauses, ref allowedCodes);
                 }
 
-                if (capability.Limit == ReturnType.Denied)
+                if (capability.Limit == ReturnType.Invalid)
                 {
                     this.GetCapabilityRootCauses(CauseInfo.Limit, ref rootCauses, ref allowedCodes);
                 }
@@ -982,7 +982,7 @@ namespace Messages
             // Any heartbeat-capable instrument counts as having every service flag; otherwise the
             // extended capability with that code must be Granted at Start.
             return this.SupportsHeartbeat()
-                || this.ExtendedCapabilities.Any(c => (ushort)c.Options == (ushort)flag && c.Start == ReturnType.Granted);
+                || this.ExtendedCapabilities.Any(c => (ushort)c.Options == (ushort)flag && c.Start == ReturnType.Valid);
         }
 
         public Handle GetLinkState()

@@ -33,16 +33,16 @@ namespace Messages
 				bool flag = false;
 				switch (record.Route)
 				{
-				case RouteMode.b:
+				case RouteMode.Value1:
 					flag = TypeRegistry.SimpleTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.c:
+				case RouteMode.Value2:
 					flag = TypeRegistry.StructTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.d:
+				case RouteMode.Value3:
 					flag = TypeRegistry.EnumTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.e:
+				case RouteMode.Value4:
 					flag = TypeRegistry.FlagTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
 				}

@@ -33,7 +33,7 @@ namespace Messages
         {
             // Defaults are the first listed power state, an Ok status and an empty message, so a
             // fresh reply reports success until read or set.
-            this.device = PowerState.a;
+            this.device = PowerState.None;
             this.status = RequestStatus.Ok;
             this.error = new SnapshotMessage();
         }

@@ -742,11 +742,11 @@ namespace Messages
       // Format: "<status name> [<code>]", followed by non-success calibration results, then the
       // dependencies that are themselves in the current error list.
       text = string.Concat( text, GetXnpStatus( (ushort)xnpDeviceData.Options ), " [", xnpDeviceData.Options?.ToString(), "]" );
-      if (xnpDeviceData.Limit != ReturnType.Success)
+      if (xnpDeviceData.Limit != ReturnType.Valid)
       {
         text += string.Format( " (UserCalibration: {0})", xnpDeviceData.Limit );
       }
-      if (xnpDeviceData.End != ReturnType.Success)
+      if (xnpDeviceData.End != ReturnType.Valid)
       {
         text += string.Format( " (FactoryCalibration: {0})", xnpDeviceData.End );
       }

@@ -20,14 +20,14 @@ namespace Messages
         public const byte MessageCode = 0x0C;
 
         /// <summary>
-        /// Both states default to PowerState.a, and header and body start as fresh values.
+        /// Both states default to PowerState.None, and header and body start as fresh values.
         /// </summary>
         public VerifyDeviceStatesQuery()
         {
             this.header = new ByteValue();
             this.body = new UInt32Value();
-            this.currentState = PowerState.a;
-            previousState = PowerState.a;
+            this.currentState = PowerState.None;
+            previousState = PowerState.None;
         }
 
         /// <summary>

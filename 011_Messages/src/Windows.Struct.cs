@@ -547,7 +547,7 @@ namespace Messages
         /// All four parts get defaults. The two object fields must be non-null because Write calls
         /// them directly.
         /// </summary>
-        public DeviceStateChangeMessage() { field = PowerState.a; field1 = new ControllerState(); field2 = default(DeviceStateInfo); field3 = new BoolValue(); }
+        public DeviceStateChangeMessage() { field = PowerState.None; field1 = new ControllerState(); field2 = default(DeviceStateInfo); field3 = new BoolValue(); }
 
         /// <summary>
         /// None of the arguments are checked. A null ControllerState or BoolValue makes Write

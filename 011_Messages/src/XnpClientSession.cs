@@ -189,7 +189,7 @@ namespace Messages
             }
             else
             {
-                result = new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to unlock instrument with access level = Locked."));
+                result = new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to unlock instrument with access level = Locked."));
             }
             return result;
         }
@@ -224,12 +224,12 @@ namespace Messages
             {
                 if (response != null && (response.Info & (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4)) != (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4))
                 {
-                    return new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect, but instrument is restarted or different"));
+                    return new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect, but instrument is restarted or different"));
                 }
 
                 if (response == null)
                 {
-                    return new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect but response field is empty "));
+                    return new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect but response field is empty "));
                 }
             }
 
@@ -277,7 +277,7 @@ namespace Messages
             IOperationResult result = default;
             if (this.connectCalled)
             {
-                return new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)1, (AsciiStringValue)"Connect already called."));
+                return new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)1, (AsciiStringValue)"Connect already called."));
             }
             this.connectCalled = true;
             // The abort flag is cleared here, on each connect, so an earlier Reset does not cancel
@@ -334,17 +334,17 @@ namespace Messages
         }
         /// <summary>
         /// This only sets the abort flag. The running connect or reconnect notices it at its next
-        /// ThrowIfCancelled. A second call before the flag is cleared returns AccessViolation.
+        /// ThrowIfCancelled. A second call before the flag is cleared returns ProtocolError.
         /// </summary>
         public virtual IOperationResult Reset()
         {
             if (!this.aborted)
             {
                 this.aborted = true;
-                return new StatusResponse(RequestStatus.Idle);
+                return new StatusResponse(RequestStatus.Ok);
             }
 
-            return new StatusResponse(RequestStatus.AccessViolation);
+            return new StatusResponse(RequestStatus.ProtocolError);
         }
         protected void ThrowIfCancelled()
         {
@@ -388,7 +388,7 @@ namespace Messages
                 this.UpdateConnectionState();
             }
 
-            return new StatusResponse(RequestStatus.Idle);
+            return new StatusResponse(RequestStatus.Ok);
         }
         public event LinkOptionsHandler ConnectionStateChanged;
         public event ReceiveCallback MessageReceived;
@@ -498,10 +498,10 @@ namespace Messages
                             using (var binaryReader2 = new BinaryReader(memoryStream2))
                             {
                                 responseHeader.Read(binaryReader2, 1);
-                                // A payload is parsed only when both the header status is Idle and
+                                // A payload is parsed only when both the header status is Ok and
                                 // the native call returned 0. Any other combination takes the
                                 // error-parsing path.
-                                if (responseHeader.Status == RequestStatus.Idle && nativeResult == 0)
+                                if (responseHeader.Status == RequestStatus.Ok && nativeResult == 0)
                                 {
                                     var message = ParseMessage(responseHeader, binaryReader2);
                                     if (message == null)
@@ -571,12 +571,12 @@ namespace Messages
                                     else if (nativeResult == 0)
                                     {
                                         string missingError = "Parse failed, error response is missing.";
-                                        result = new StatusResponse(RequestStatus.AccessViolation, new SnapshotMessage((ByteValue)0, (AsciiStringValue)missingError), (byte)responseHeader.Extra);
+                                        result = new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)missingError), (byte)responseHeader.Extra);
                                     }
                                     else
                                     {
                                         string missingResponse = string.Format("Parse of response failed, error response is missing. Return code: {0} {1}", nativeResult, XnpNativeMethods.FormatResult(nativeResult));
-                                        result = new StatusResponse(RequestStatus.RequestFailed, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)missingResponse), (byte)responseHeader.Extra);
+                                        result = new StatusResponse(RequestStatus.XnpClientError, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)missingResponse), (byte)responseHeader.Extra);
                                     }
                                 }
                             }
@@ -585,7 +585,7 @@ namespace Messages
                     else
                     {
                         string callFailed = string.Format("XnpClientApi.XnpSendRequest call failed. Code: {0} {1}", nativeResult, XnpNativeMethods.FormatResult(nativeResult));
-                        result = new StatusResponse(RequestStatus.RequestFailed, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)callFailed), (byte)responseHeader.Extra);
+                        result = new StatusResponse(RequestStatus.XnpClientError, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)callFailed), (byte)responseHeader.Extra);
                     }
                 }
             }
@@ -594,7 +594,7 @@ namespace Messages
         }
         public virtual IOperationResult SendEventReliable(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.e);
+            return this.SendEventCore(item, sequence, connection, RouteMode.Value4);
         }
         /// <summary>
         /// Mode d sends a plain event and mode e sends a reliable event. Any other mode throws. The
@@ -642,11 +642,11 @@ namespace Messages
             }
 
             SessionRecord header;
-            if (mode == RouteMode.d)
+            if (mode == RouteMode.Value3)
             {
                 header = CreateEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
-            else if (mode == RouteMode.e)
+            else if (mode == RouteMode.Value4)
             {
                 header = CreateReliableEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
@@ -687,7 +687,7 @@ namespace Messages
                     if (nativeResult != 0)
                     {
                         string callFailed = string.Format("XnpClientApi.XnpSendEvent call failed: {0} {1}", nativeResult, XnpNativeMethods.FormatResult(nativeResult));
-                        result = new StatusResponse(RequestStatus.RequestFailed, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)callFailed));
+                        result = new StatusResponse(RequestStatus.XnpClientError, new SnapshotMessage((ByteValue)(byte)nativeResult, (AsciiStringValue)callFailed));
                     }
                 }
             }
@@ -794,7 +794,7 @@ namespace Messages
         }
         public virtual IOperationResult SendEvent(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.d);
+            return this.SendEventCore(item, sequence, connection, RouteMode.Value3);
         }
         public virtual uint Baud
         {
@@ -886,7 +886,7 @@ namespace Messages
                 return;
             }
 
-            if (header.Status == RequestStatus.Idle)
+            if (header.Status == RequestStatus.Ok)
             {
                 try
                 {
@@ -1088,15 +1088,15 @@ namespace Messages
         }
         private static SessionRecord CreateRequestHeader(byte level, byte port, UInt16Value sequenceLevel, int sequence)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.b, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Idle, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.Value1, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         private static SessionRecord CreateReliableEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.e, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Idle, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.Value4, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         private static SessionRecord CreateEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.d, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Idle, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.Value3, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         /// <summary>
         /// This closes any existing link, then creates and activates a new one. The native create
