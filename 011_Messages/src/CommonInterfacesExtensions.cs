@@ -86,15 +86,15 @@ internal enum ErrorId : uint
 internal enum SensorErrorCode : byte
 {
     Value0 = 0,
-    Value1 = 1,
-    Value2 = 2,
-    Value3 = 3,
-    Value4 = 4,
-    Value5 = 5,
-    Value31 = 31,
-    Value32 = 32,
-    Value33 = 33,
-    Value34 = 34,
+    General = 1,
+    Flash = 2,
+    Ram = 3,
+    I2C = 4,
+    Smsb = 5,
+    SmsbLightLow = 31,
+    CamSmsb = 32,
+    FileSystem = 33,
+    MissingOneWire = 34,
 }
 
 /// <summary>

@@ -4,7 +4,7 @@ namespace Messages {
 	/// </summary>
 	internal enum OffsetKind : int {
 		Unset = -1,
-		Offset0 = 0,
+		ExtendedSurveyProctorMode = 0,
 		Offset1 = 1,
 		Offset2 = 2,
 		Offset3 = 3

@@ -1,10 +1,10 @@
 namespace Messages {
 	/// <summary>
-	/// Panel0 is zero and is the default.
+	/// None is zero and is the default.
 	/// </summary>
 	internal enum PanelKind : uint {
-		Panel0 = 0U,
-		Panel1 = 1U,
+		None = 0U,
+		MFD = 1U,
 		Panel2 = 2U
 	}
 }

@@ -681,7 +681,7 @@ namespace Messages
 
     internal enum TargetRef : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -950,7 +950,7 @@ namespace Messages
 
     internal enum TestAction : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
     }
 
@@ -968,7 +968,7 @@ namespace Messages
 
     internal enum OwireStatus : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
     }
@@ -1089,13 +1089,13 @@ namespace Messages
 
     internal enum ServerInfo : uint
     {
-        Value1 = 1u,
+        Regular = 1u,
     }
 
     internal enum StateChangeInfo : uint
     {
         Value1 = 1u,
-        Value2 = 2u,
+        Completed = 2u,
     }
 
     internal enum PageMode : uint
@@ -1319,7 +1319,7 @@ namespace Messages
 
     internal enum MessageHeader2 : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -1360,7 +1360,7 @@ namespace Messages
 
     internal enum RevisionInfo : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -1370,10 +1370,10 @@ namespace Messages
     internal enum TimeoutReason : byte
     {
         Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        PositioningAccuracy = 1,
+        ImageCapture = 2,
+        PcsPositioning = 3,
+        TiltStabilization = 4,
     }
 
     internal enum StopReason : uint
@@ -1734,7 +1734,7 @@ namespace Messages
         Value4 = 4u,
         Value5 = 5u,
         Value6 = 6u,
-        Value255 = 255u,
+        Unknown = 255u,
     }
 
     internal enum DeviceKind2 : uint
