@@ -546,7 +546,7 @@ namespace Messages
 					if (isReconnect)
 					{
 						this.TryLoadPendingScan();
-						this.ReportError(null, WindowKind.b);
+						this.ReportError(null, WindowKind.Aborted);
 					}
 					else
 					{

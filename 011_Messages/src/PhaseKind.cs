@@ -3,7 +3,7 @@ namespace Messages {
 	/// Phase0 is zero and is the default.
 	/// </summary>
 	internal enum PhaseKind : uint {
-		Phase0 = 0U,
+		CalibrationTarget = 0U,
 		Phase1 = 1U,
 		Phase2 = 2U,
 		Phase3 = 3U

@@ -627,8 +627,8 @@ namespace Messages {
         /// Default (parameterless) constructor.
         /// </summary>
         public TargetModeCommand() {
-            // Without an argument the target type starts as SUPER_REFLECTIVE.
-            this.targetType = SwitchState.SUPER_REFLECTIVE;
+            // Without an argument the target type starts as Off.
+            this.targetType = SwitchState.Off;
         } // constructor
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Messages
             this.sessionID = new UInt32Value();
             this.targetBufferIndex = new ValuePair();
             this.scanType = PhaseKind.CalibrationTarget;
-            this.option = WindowKind.Default;
+            this.option = WindowKind.Completed;
         }
 
         // Constructors

@@ -22,7 +22,7 @@ namespace Messages
         {
             this.sessionID = new UInt32Value();
             this.targetBufferIndex = new ValuePair();
-            this.option = WindowKind.Default;
+            this.option = WindowKind.Completed;
         }
 
         // Constructors

@@ -3,6 +3,6 @@ namespace Messages {
 	/// The only member is zero, which is also the default value.
 	/// </summary>
 	internal enum SingleMode : uint {
-		Default = 0U
+		NONE = 0U
 	}
 }

@@ -3,6 +3,6 @@ namespace Messages {
 	/// The only member is zero, which is also the default value.
 	/// </summary>
 	internal enum SoloMode : uint {
-		Default = 0U
+		Normal = 0U
 	}
 }

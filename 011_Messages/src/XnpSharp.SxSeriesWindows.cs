@@ -91,7 +91,7 @@ namespace Messages
 			}
 			if (request.Value.Body == (ByteValue)18 && request.Value.Payload == (ByteValue)14)
 			{
-				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, Source.CapabilityNames), WindowKind.b);
+				this.ReportError(connection.CreateRequestExceptionNoContext(request.Value.Status, response.Detail, Source.CapabilityNames), WindowKind.Aborted);
 			}
 			if (request.Value.Body == (ByteValue)1 && request.Value.Payload == (ByteValue)14)
 			{
