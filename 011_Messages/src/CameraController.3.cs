@@ -53,7 +53,7 @@ namespace Messages
 				GetDrTargetResponse drTargetResponse;
 				this.ExecuteRequest<GetDrTargetResponse>(new GetDrTargetRequest(), out drTargetResponse);
 				IDirectReflexTarget directReflexTarget = (IDirectReflexTarget)targetFactory.CreateTarget(TargetType.DirectReflex);
-				directReflexTarget.UseLaserPointer = (drTargetResponse.Target.Text == VisibilityKind.On);
+				directReflexTarget.UseLaserPointer = (drTargetResponse.Target.Text == VisibilityKind.Visible);
 				this.state.UseLaserPointer = directReflexTarget.UseLaserPointer;
 				target = directReflexTarget;
 				return;
@@ -142,7 +142,7 @@ namespace Messages
 			{
 				SetActiveTargetDrRequest request = new SetActiveTargetDrRequest(new LnWrapper
 				{
-					Text = VisibilityKind.Off
+					Text = VisibilityKind.Hidden
 				});
 				this.SendRequest(request);
 				this.state.UseLaserPointer = false;
@@ -372,8 +372,8 @@ namespace Messages
 			record.VerticalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.End);
 			record.HorizontalOffset = ToDisplayUnits((double)measureData.Options.First);
 			record.VerticalOffset = ToDisplayUnits((double)measureData.Options.Second);
-			// Tilt counts as present both when the region is None and when it is Valid.
-			record.HasTilt = measureData.Group.Mode == RegionKind.None || measureData.Group.Mode == RegionKind.Valid;
+			// Tilt counts as present both when the region is Ok and when it is Settled.
+			record.HasTilt = measureData.Group.Mode == RegionKind.Ok || measureData.Group.Mode == RegionKind.Settled;
 			record.IsQuick = false;
 			if (record.HasTime)
 			{

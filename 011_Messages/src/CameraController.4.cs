@@ -207,12 +207,12 @@ namespace Messages
 
 		internal void Start()
 		{
-			this.SendCommand(CornerKind.Corner2, TierKind.a);
+			this.SendCommand(CornerKind.Corner2, TierKind.None);
 		}
 
 		internal void StartMeasurement(CornerKind corner)
 		{
-			this.SendCommand(corner, TierKind.c);
+			this.SendCommand(corner, TierKind.Tier3);
 			// The measuring flag is set only after the start request returns without throwing.
 			state.c = true;
 		}
@@ -247,10 +247,10 @@ namespace Messages
 			record.VerticalAngle = AngleMath.NormalizeAngle(bundle.Reference.End);
 			record.HorizontalOffset = 0d;
 			record.VerticalOffset = 0d;
-			// Tilt is reported for the default region and regions b and c. Only region c with mark
-			// a flags it as out of tilt.
-			record.HasTilt = bundle.Group.Mode == default(RegionKind) || bundle.Group.Mode == RegionKind.b || bundle.Group.Mode == RegionKind.c;
-			record.IsQuick = bundle.Group.Mode == RegionKind.c && bundle.Group.Quality == MarkKind.a;
+			// Tilt is reported for the default region and regions Settled and OutOfRange. Only OutOfRange with mark
+			// On flags it as out of tilt.
+			record.HasTilt = bundle.Group.Mode == default(RegionKind) || bundle.Group.Mode == RegionKind.Settled || bundle.Group.Mode == RegionKind.OutOfRange;
+			record.IsQuick = bundle.Group.Mode == RegionKind.OutOfRange && bundle.Group.Quality == MarkKind.On;
 
 			if (record.HasTime)
 			{

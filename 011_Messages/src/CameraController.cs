@@ -437,8 +437,8 @@ namespace Messages
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
-				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.a);
-				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.c);
+				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.None);
+				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.Tier3);
 			}
 			return plan;
 		}

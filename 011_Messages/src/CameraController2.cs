@@ -390,7 +390,7 @@ namespace Messages
 
             // The start response carries a first image, which is raised as a frame before any
             // streamed fragment.
-            RaiseFrameData(startVideoResponse.VideoOptions.Data, cameraId, startVideoResponse.OutputSettings, ViewKind.b, new SessionState());
+            RaiseFrameData(startVideoResponse.VideoOptions.Data, cameraId, startVideoResponse.OutputSettings, ViewKind.View1, new SessionState());
 
             if (_udpEnabled)
             {

@@ -38,7 +38,7 @@ internal class DeviceSnapshot : SerializableValue
 		// Enums start from their default or None member and wrapper fields get fresh instances.
 		// Write can then run on a default-constructed snapshot without meeting a null field.
 		this.deviceId = default(MarkKind);
-		this.location = RegionKind.None;
+		this.location = RegionKind.Ok;
 		this.status = default(ZoneKind);
 		this.primaryChannel = new Int32Value();
 		this.secondaryChannel = new Int32Value();
@@ -1197,7 +1197,7 @@ internal class GetStatusResponse : ReadableValue<GetStatusResponse>
 	{
 		this.header = new UInt32Value();
 		this.state = ItemKind.Item0;
-		this.health = ToggleMode.None;
+		this.health = ToggleMode.Off;
 		this.diagnostics = new AsciiStringValue();
 	}
 	

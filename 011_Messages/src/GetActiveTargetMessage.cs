@@ -38,9 +38,9 @@ namespace Messages
 
 		public GetActiveTargetMessage()
 		{
-			// The default instance starts at TrackKind.a rather than default(TrackKind), so a
+			// The default instance starts at TrackKind.Track2 rather than default(TrackKind), so a
 			// reply that has not been read reports that value.
-			activeTarget = TrackKind.a;
+			activeTarget = TrackKind.Track2;
 		}
 
 		public GetActiveTargetMessage(TrackKind activeTarget)

@@ -18,9 +18,9 @@ namespace Messages
 		{
 			/* Optional properties. */
 			this.trackingSettings = new BoolValue();
-			// The mode uses the enum's default value, while the state is set to Normal explicitly.
+			// The mode uses the enum's default value, while the state is set to None explicitly.
 			this.trackingMode = default(CornerKind);
-			this.trackingState = TierKind.Normal;
+			this.trackingState = TierKind.None;
 		}
 
 		/// <summary>

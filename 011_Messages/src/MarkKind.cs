@@ -3,7 +3,7 @@ namespace Messages {
 	/// Two codes with no member for zero.
 	/// </summary>
 	internal enum MarkKind : uint {
-		Mark1 = 1U,
-		Mark2 = 2U
+		On = 1U,
+		Off = 2U
 	}
 }

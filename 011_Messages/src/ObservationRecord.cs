@@ -22,7 +22,7 @@ namespace Messages
 
 		public ObservationRecord()
 		{
-			this.mode = RegionKind.a;
+			this.mode = RegionKind.Ok;
 			this.start = new DoubleValue();
 			this.end = new DoubleValue();
 			// default(MarkKind) is the enum's zero value, whatever member that maps to.

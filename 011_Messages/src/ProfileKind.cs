@@ -1,10 +1,10 @@
 namespace Messages {
 	/// <summary>
-	/// Profile0 is zero and is the default.
+	/// Off is zero and is the default.
 	/// </summary>
 	internal enum ProfileKind : byte {
-		Profile0 = 0,
-		Profile1 = 1,
-		Profile2 = 2
+		Off = 0,
+		On = 1,
+		Extended = 2
 	}
 }

@@ -1,10 +1,10 @@
 namespace Messages {
 	/// <summary>
-	/// Scope0 is zero and is the default.
+	/// Default is zero.
 	/// </summary>
 	internal enum ScopeKind : uint {
-		Scope0 = 0U,
-		Scope1 = 1U,
+		Default = 0U,
+		SURVEYMODE = 1U,
 		Scope2 = 2U
 	}
 }

@@ -19,9 +19,9 @@ namespace Messages
         public StartTrackingCommand()
         {
             // The mode starts at the enum's zero value, while the options start at the named
-            // Default member.
+            // None member.
             this.mode = default(CornerKind);
-            this.options = TierKind.Default;
+            this.options = TierKind.None;
         }
 
         // Constructors

@@ -3,7 +3,7 @@ namespace Messages {
 	/// Two codes with no member for zero.
 	/// </summary>
 	internal enum StateFlag : uint {
-		State1 = 1U,
-		State2 = 2U
+		Left = 1U,
+		Right = 2U
 	}
 }

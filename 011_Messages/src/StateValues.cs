@@ -803,8 +803,8 @@ namespace Messages
         /// </summary>
         public ModeState() 
         {
-            mode = ProfileKind.a;
-            options = ThemeKind.a;
+            mode = ProfileKind.Off;
+            options = ThemeKind.Default;
         }
 
         /// <summary>
@@ -963,8 +963,8 @@ namespace Messages
         {
             // Defaults use the member named a in each enum, the same starting point as ModeState.
             header = Header.a;
-            mode = ProfileKind.a;
-            options = ThemeKind.a;
+            mode = ProfileKind.Off;
+            options = ThemeKind.Default;
         }
 
         /// <summary>

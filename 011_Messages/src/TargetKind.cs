@@ -1,9 +1,9 @@
 namespace Messages {
 	/// <summary>
-	/// Target0 is zero and is the default.
+	/// Basic is zero and is the default.
 	/// </summary>
 	internal enum TargetKind : uint {
-		Target0 = 0U,
+		Basic = 0U,
 		Target1 = 1U,
 		Target2 = 2U
 	}

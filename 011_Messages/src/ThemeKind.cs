@@ -1,10 +1,10 @@
 namespace Messages {
 	/// <summary>
-	/// Theme0 is zero and is the default.
+	/// Default is zero.
 	/// </summary>
 	internal enum ThemeKind : byte {
-		Theme0 = 0,
-		Theme1 = 1,
-		Theme2 = 2
+		Default = 0,
+		Alternate = 1,
+		Measuring = 2
 	}
 }

@@ -3,7 +3,7 @@ namespace Messages {
 	/// Value 2 has no member.
 	/// </summary>
 	internal enum TierKind : byte {
-		Tier0 = 0,
+		None = 0,
 		Tier1 = 1,
 		Tier3 = 3
 	}

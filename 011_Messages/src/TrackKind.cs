@@ -1,10 +1,10 @@
 namespace Messages {
 	/// <summary>
-	/// Track0 is zero and is the default.
+	/// DirectReflex is zero.
 	/// </summary>
 	internal enum TrackKind : uint {
-		Track0 = 0U,
-		Track1 = 1U,
+		DirectReflex = 0U,
+		Prism = 1U,
 		Track2 = 2U
 	}
 }

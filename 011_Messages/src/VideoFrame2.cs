@@ -46,7 +46,7 @@ namespace Messages
             metadata = new SessionState();
             region = new BlobValue();
             status = Brimeto.Core.XnpProtocol.RequestStatus.Ok;
-            quality = ViewKind.a;
+            quality = ViewKind.Unknown;
         }
 
         /// <summary>

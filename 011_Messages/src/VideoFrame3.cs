@@ -44,7 +44,7 @@ namespace Messages
             metadata = new SessionState();
             region = new BlobValue();
             status = Brimeto.Core.XnpProtocol.RequestStatus.Ok;
-            quality = ViewKind.a;
+            quality = ViewKind.Unknown;
         }
 
         /// <summary>

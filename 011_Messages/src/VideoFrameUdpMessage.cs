@@ -48,7 +48,7 @@ namespace Messages
             timing = new SessionState();
             options = new BlobValue();
             status = Brimeto.Core.XnpProtocol.RequestStatus.Ok;
-            flags = ViewKind.a;
+            flags = ViewKind.Unknown;
         }
 
         public VideoFrameUdpMessage(UInt32Value sequence, TransferMode kind10, UInt32Value data, UInt32Value metadata, ByteValue header, ByteValue footer, DocumentRecord frameInfo, SessionState timing, BlobValue options, Brimeto.Core.XnpProtocol.RequestStatus status, ViewKind flags)

@@ -394,9 +394,9 @@ namespace Messages {
         public const byte Id = 45;
         
         public QuerySubControllerDetailed() {
-            // The default target is ToggleMode.a, so a message built without arguments still has a
+            // The default target is ToggleMode.Off, so a message built without arguments still has a
             // defined mode to serialize.
-            this.target = ToggleMode.a;
+            this.target = ToggleMode.Off;
             this.file = new AsciiStringValue();
         }
         

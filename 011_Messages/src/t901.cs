@@ -503,7 +503,7 @@ namespace Messages {
         private VisibilityKind text;
         public const ushort TypeId23 = 5326;
         public LnWrapper() {
-            this.text = VisibilityKind.Default;
+            this.text = VisibilityKind.Hidden;
         }
         public LnWrapper(VisibilityKind text) {
             this.text = text;
