@@ -326,8 +326,8 @@ namespace Messages
 					this.measurementData.aa = (string)entry.Tertiary;
 					break;
 				case CameraFeature.TransitionToScreen:
-					// Set when either the start or the limit return type equals c.
-					this.measurementData.ae = (entry.Start == ReturnType.c || entry.Limit == ReturnType.c);
+					// Set when either the start or the limit return type equals Invalid.
+					this.measurementData.ae = (entry.Start == ReturnType.Invalid || entry.Limit == ReturnType.Invalid);
 					break;
 				}
 				num++;
@@ -437,8 +437,8 @@ namespace Messages
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
-				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.a);
-				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.c);
+				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.None);
+				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.Tier3);
 			}
 			return plan;
 		}
@@ -546,7 +546,7 @@ namespace Messages
 					if (isReconnect)
 					{
 						this.TryLoadPendingScan();
-						this.ReportError(null, WindowKind.b);
+						this.ReportError(null, WindowKind.Aborted);
 					}
 					else
 					{

@@ -588,7 +588,7 @@ namespace Messages
 
     internal enum RouteMode : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -668,8 +668,8 @@ namespace Messages
     /// </summary>
     internal enum PowerState : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        None = 0,
+        Off = 1,
         Value2 = 2,
         Value4 = 4,
         Value5 = 5,
@@ -681,7 +681,7 @@ namespace Messages
 
     internal enum TargetRef : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -933,9 +933,9 @@ namespace Messages
     /// </summary>
     internal enum PinStatus : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        Unknown = 0,
+        PinRequired = 1,
+        PukRequired = 2,
         Value3 = 3,
         Value4 = 4,
         Value5 = 5,
@@ -950,7 +950,7 @@ namespace Messages
 
     internal enum TestAction : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
     }
 
@@ -968,7 +968,7 @@ namespace Messages
 
     internal enum OwireStatus : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
     }
@@ -1090,13 +1090,13 @@ namespace Messages
 
     internal enum ServerInfo : uint
     {
-        Value1 = 1u,
+        Regular = 1u,
     }
 
     internal enum StateChangeInfo : uint
     {
         Value1 = 1u,
-        Value2 = 2u,
+        Completed = 2u,
     }
 
     internal enum PageMode : uint
@@ -1320,7 +1320,7 @@ namespace Messages
 
     internal enum MessageHeader2 : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -1361,7 +1361,7 @@ namespace Messages
 
     internal enum RevisionInfo : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -1371,10 +1371,10 @@ namespace Messages
     internal enum TimeoutReason : byte
     {
         Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        PositioningAccuracy = 1,
+        ImageCapture = 2,
+        PcsPositioning = 3,
+        TiltStabilization = 4,
     }
 
     internal enum StopReason : uint
@@ -1663,9 +1663,9 @@ namespace Messages
 
     internal enum ReturnType : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        None = 0,
+        Valid = 1,
+        Invalid = 2,
         Value3 = 3,
     }
 
@@ -1735,7 +1735,7 @@ namespace Messages
         Value4 = 4u,
         Value5 = 5u,
         Value6 = 6u,
-        Value255 = 255u,
+        Unknown = 255u,
     }
 
     internal enum DeviceKind2 : uint
