@@ -31,7 +31,7 @@ namespace Messages
 				p => { });
 			var step2 = new CalibrationStepAutomatic(AutomaticAction.StartCollectingData, CheckAutolockCalibrationBaseValues);
 			// Canceling step 2 also aborts the calibration on the device.
-			step2.SetCancelAction(sx.Device.AbortCalibration);
+			step2.SetCancelAction(sx.Device.Reset);
 			Step2AutolockCalibration = step2;
 			Step3Results = new CalibrationStepResult(Step3CheckResults);
 			m_originalCalibration = originalCalibration;
@@ -146,7 +146,7 @@ namespace Messages
 				// Only an accepted result writes the collimation pair from step 2 back to the
 				// instrument.
 				if (result == CalibrationState.Overwritten) {
-					m_sx.Device.SetAutolockCollimation(new SlotPair(m_lastAutolockState.CollimationResult.First,
+					m_sx.Device.SetTrackerCollimationError(new SlotPair(m_lastAutolockState.CollimationResult.First,
 						m_lastAutolockState.CollimationResult.Second));
 				}
 			}

@@ -41,14 +41,14 @@ internal class CalibrationAdapter : SsiCalibrationBase
 		this.autoFocusCalibration = new AutoFocusCalibrationProcedure(driver, this);
 		// Camera procedures stay null when the device has no camera, and the Calibrations getter
 		// skips them.
-		if (driver.Device.IsCameraSupported())
+		if (driver.Device.HasCamera())
 		{
 			this.cameraAutomaticCalibration = new CameraAutomaticCalibration(driver, this);
 			this.cameraResetCalibrator = new CameraResetCalibrator(driver, this);
 		}
 		// The laser pointer and the second autofocus procedure are created together, so both are
 		// present or both are null.
-		if (driver.Device.HasLaserPointer())
+		if (driver.Device.IsLaserEnabled())
 		{
 			this.laserPointerCalibration = new LaserPointerCalibration(driver, this);
 			this.autoFocusCalibration2 = new AutoFocusCalibration2(driver, this);

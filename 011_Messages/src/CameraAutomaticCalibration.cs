@@ -63,7 +63,7 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		cameraInformation = supportedCameraInformation.FirstOrDefault();
 		base.Step1AimToTarget = new CalibrationStepManual(ManualAction.AimToTarget);
 		CalibrationStepAutomatic calibrationStepAutomatic = new CalibrationStepAutomatic(AutomaticAction.Measure, Measure);
-		calibrationStepAutomatic.SetCancelAction(this.driver.Device.CancelCalibration);
+		calibrationStepAutomatic.SetCancelAction(this.driver.Device.LoadSettings);
 		base.Step2Measure = calibrationStepAutomatic;
 		base.Step3Result = new CalibrationStepResult(ComputeResults);
 		base.Step4ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyResults, ApplyResults);

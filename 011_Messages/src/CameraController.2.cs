@@ -106,7 +106,7 @@ namespace Messages
             {
                 throw new CalibrationException("Video is not running.", 1);
             }
-            if (batchConfig.ListBlock.Source.Camera != ToCameraSource(camera))
+            if (batchConfig.ListBlock.First.Kind6 != ToCameraSource(camera))
             {
                 throw new CalibrationException("Video is running with different camera.", 1);
             }
@@ -246,7 +246,7 @@ namespace Messages
                 // This path reads batchConfig without the null check used in
                 // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
                 // be set when camera 4 is used here.
-                double focalLength = batchConfig.ListBlock.Optics.FocalLength.Value;
+                double focalLength = batchConfig.ListBlock.First.Depth.Value;
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }

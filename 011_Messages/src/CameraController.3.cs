@@ -84,7 +84,7 @@ namespace Messages
 		/// </summary>
 		internal bool IsTargetValid(ITarget target)
 		{
-			return target.TargetType != TargetType.LaserPointer || ((ILaserPointerAdvancedTarget)target).OperationMode == LaserPointerOperationMode.None || this.PrimaryHandle.IsSupported();
+			return target.TargetType != TargetType.LaserPointer || ((ILaserPointerAdvancedTarget)target).OperationMode == LaserPointerOperationMode.None || this.PrimaryHandle.CanAdjustSettings();
 		}
 
 		internal void ConfigureTarget(ITarget target)

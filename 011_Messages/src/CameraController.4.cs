@@ -31,7 +31,7 @@ namespace Messages
 			if (record.IsCompensated)
 			{
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleObservation(record.HorizontalAngle, record.VerticalAngle));
-				this.ReadAngleAccuracy(state.a, true, out angleAccuracyFirst, out angleAccuracySecond);
+				this.ReadAngleAccuracy(state.IsReflectorless, true, out angleAccuracyFirst, out angleAccuracySecond);
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleAccuracyObservation(angleAccuracyFirst, angleAccuracySecond));
 				if (System.Math.Abs(record.VerticalOffset) > 1e-07)
 				{
@@ -45,7 +45,7 @@ namespace Messages
 			if (record.IsPrimaryFace)
 			{
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceObservation(record.SlopeDistance));
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.a, true, record.SlopeDistance)));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.IsReflectorless, true, record.SlopeDistance)));
 				if (System.Math.Abs(record.HorizontalOffset) > 1e-07)
 				{
 					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistancePrecisionObservation(record.HorizontalOffset));
@@ -181,12 +181,12 @@ namespace Messages
 
 		private void ConfigureObservationRequest(ref TrackingRecord record)
 		{
-			bmv mode = state.e;
-			if (mode == bmv.b)
+			PrismKind mode = state.PrismType;
+			if (mode == PrismKind.Mini)
 			{
 				AngleMath.ProjectPolarCorrected(ref record.SlopeDistance, ref record.VerticalAngle);
 			}
-			else if (mode == bmv.c)
+			else if (mode == PrismKind.Omni)
 			{
 				AngleMath.ApplyDistortion(ref record.SlopeDistance, ref record.VerticalAngle, false);
 			}
@@ -194,7 +194,7 @@ namespace Messages
 
 		internal bool IsMeasuring()
 		{
-			return state.c;
+			return state.IsMeasuring;
 		}
 
 		public SessionRecord4 GetLastResult()
@@ -214,7 +214,7 @@ namespace Messages
 		{
 			this.SendCommand(corner, TierKind.c);
 			// The measuring flag is set only after the start request returns without throwing.
-			state.c = true;
+			state.IsMeasuring = true;
 		}
 
 		private void SendCommand(CornerKind corner, TierKind tier)
@@ -233,7 +233,7 @@ namespace Messages
 		{
 			this.SendRequest(new StopTrackingCommand());
 			// The flag is cleared after the stop request is sent.
-			state.c = false;
+			state.IsMeasuring = false;
 		}
 
 		private void ProcessMeasurement(SessionBundle2 bundle)
@@ -242,7 +242,7 @@ namespace Messages
 			record.HasTime = bundle.Index.IsValid && bundle.Record.IsValid;
 			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.a;
 			record.IsCompensated = bundle.Reference.Id == ModeSwitch.Off;
-			record.SlopeDistance = ToDisplayUnits(bundle.Descriptor.Payload);
+			record.SlopeDistance = ToDisplayUnits((uint)bundle.Descriptor.Payload);
 			record.HorizontalAngle = AngleMath.NormalizeAngle(bundle.Reference.Start);
 			record.VerticalAngle = AngleMath.NormalizeAngle(bundle.Reference.End);
 			record.HorizontalOffset = 0d;
@@ -287,9 +287,9 @@ namespace Messages
 			if (record.Id == default(ModeSwitch))
 			{
 				IdleAnglesAdapter adapter = connection.FindInterface<IdleAnglesAdapter>();
-				state.h = AngleMath.NormalizeAngle(record.Start);
-				state.i = AngleMath.NormalizeAngle(record.End);
-				adapter.RaiseIdleAnglesChanged(state.h, state.i);
+				state.HorizontalAngle = AngleMath.NormalizeAngle(record.Start);
+				state.VerticalAngle = AngleMath.NormalizeAngle(record.End);
+				adapter.RaiseIdleAnglesChanged(state.HorizontalAngle, state.VerticalAngle);
 			}
 		}
 

@@ -118,12 +118,12 @@ namespace Messages
 
         internal bool CanAdjustZoom(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, int zoomStep)
         {
-            // While state.b is set, the overview camera can't zoom at all and the embedded camera
+            // While the laser pointer is in use, the overview camera can't zoom at all and the embedded camera
             // is limited to steps below 5. Other cameras always allow zoom.
             if (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.overview)
-                return !this.state.b;
+                return !this.state.UseLaserPointer;
             else if (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.embedded)
-                return !this.state.b || zoomStep < 5;
+                return !this.state.UseLaserPointer || zoomStep < 5;
             else
                 return true;
         }

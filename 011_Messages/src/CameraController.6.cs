@@ -82,8 +82,8 @@ namespace Messages
     internal void StartScan(PairContainer start, PairContainer end, ModeFlags mode, int resolution, ToggleState2 toggle)
     {
       StartPanoramaRectangularFrameArea response;
-      // Starting a capture while state.b is set throws LaserPointerException.
-      if (this.state.b)
+      // Starting a capture while the laser pointer is in use throws LaserPointerException.
+      if (this.state.UseLaserPointer)
       {
         throw new LaserPointerException();
       }
@@ -103,7 +103,7 @@ namespace Messages
     internal void StartScanPolygon(IEnumerable<PairContainer> points, ModeFlags mode, int resolution, ToggleState2 toggle)
     {
       StartPanoramaPolygonalFrameArea response;
-      if (this.state.b)
+      if (this.state.UseLaserPointer)
       {
         throw new LaserPointerException();
       }

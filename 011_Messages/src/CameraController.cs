@@ -224,21 +224,21 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Restores the defaults used before LoadScanData runs. The state fields f and g start at
+		/// Restores the defaults used before LoadScanData runs. Pressure and temperature start at
 		/// 1013.25 and 20.0, and both origins start at -1.0. Any text field left untouched by
 		/// LoadScanData reads as empty.
 		/// </summary>
 		internal void ResetScanData()
 		{
-			this.state.f = 1013.25;
-			this.state.g = 20.0;
-			this.state.j = 0.001;
-			this.state.k = 0.001;
-			this.state.b = false;
-			this.state.a = false;
-			this.state.c = false;
-			this.state.d = false;
-			this.state.e = bmv.a;
+			this.state.Pressure = 1013.25;
+			this.state.Temperature = 20.0;
+			this.state.LastHorizontal = 0.001;
+			this.state.LastVertical = 0.001;
+			this.state.UseLaserPointer = false;
+			this.state.IsReflectorless = false;
+			this.state.IsMeasuring = false;
+			this.state.IsLocked = false;
+			this.state.PrismType = PrismKind.Default;
 			this.measurementData.f = -1.0;
 			this.measurementData.g = -1.0;
 			this.measurementData.h = 2.0;
@@ -696,20 +696,20 @@ namespace Messages
 
 		public double GetElevationOffset()
 		{
-			return this.state.f;
+			return this.state.Pressure;
 		}
 
 		public double GetAzimuthOffset()
 		{
-			return this.state.g;
+			return this.state.Temperature;
 		}
 
 		private void ApplyDeviceOffsets(InstrumentStatusMessage status)
 		{
 			// The raw values are in tenths. Details is read unsigned and Status signed, so 10132
 			// gives 1013.2 and a raw -50 gives -5.0.
-			this.state.f = (ushort)status.Details / 10.0;
-			this.state.g = (short)status.Status / 10.0;
+			this.state.Pressure = (ushort)status.Details / 10.0;
+			this.state.Temperature = (short)status.Status / 10.0;
 		}
 
 		/// <summary>
@@ -752,7 +752,7 @@ namespace Messages
 
 		private SurveyRecord measurementData;
 
-		private ChannelState2 state;
+		private ControllerState state;
 
 		private bool isModeOne;
 
@@ -785,5 +785,33 @@ namespace Messages
 		private const double StandardPressureHpa = 1013.25;
 
 		private DocumentRecord batchConfig;
+
+		/// <summary>
+		/// The target, tracking and atmosphere state the controller keeps between requests.
+		/// </summary>
+		private struct ControllerState
+		{
+			public bool IsReflectorless;
+			public bool UseLaserPointer;
+			public bool IsMeasuring;
+			public bool IsLocked;
+			public PrismKind PrismType;
+			public double Pressure;
+			public double Temperature;
+			public double HorizontalAngle;
+			public double VerticalAngle;
+			public double LastHorizontal;
+			public double LastVertical;
+		}
+
+		/// <summary>
+		/// The prism whose offset ConfigureObservationRequest corrects for.
+		/// </summary>
+		private enum PrismKind
+		{
+			Default,
+			Mini,
+			Omni
+		}
 	}
 }

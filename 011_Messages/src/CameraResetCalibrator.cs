@@ -27,19 +27,19 @@ namespace Messages
             // The list keeps the fixed order Nadir, Left, Right, Single, and that order sets the
             // default camera.
             this.availableCameras = new List<CameraInformation>();
-            if (this.driver.Device.IsInstalled(CameraInformation.Nadir))
+            if (this.driver.Device.IsCameraSupported(CameraInformation.Nadir))
             {
                 this.availableCameras.Add(CameraInformation.Nadir);
             }
-            if (this.driver.Device.IsInstalled(CameraInformation.Left))
+            if (this.driver.Device.IsCameraSupported(CameraInformation.Left))
             {
                 this.availableCameras.Add(CameraInformation.Left);
             }
-            if (this.driver.Device.IsInstalled(CameraInformation.Right))
+            if (this.driver.Device.IsCameraSupported(CameraInformation.Right))
             {
                 this.availableCameras.Add(CameraInformation.Right);
             }
-            if (this.driver.Device.IsInstalled(CameraInformation.Single))
+            if (this.driver.Device.IsCameraSupported(CameraInformation.Single))
             {
                 this.availableCameras.Add(CameraInformation.Single);
             }

@@ -181,7 +181,7 @@ namespace Messages
                 throw new NotSupportedModeException("Tele camera not compatible with laser pointer");
             }
 
-            _xnp.Device.LockModule();
+            _xnp.Device.NotifyBotStart();
 
             try
             {
@@ -208,7 +208,7 @@ namespace Messages
 
                 // The zoom step is read back from the device and stamped into every frame's
                 // ImageCapture.
-                videoZoomArrayIndex = _xnp.Device.GetCameraZoomValue(_owner.CameraInfo);
+                videoZoomArrayIndex = _xnp.Device.GetCurrentZoomPreset(_owner.CameraInfo);
                 // This records which camera owns the stream. StopVideo acts only when this
                 // matches.
                 _xnp.CameraInfo = _owner.CameraInfo;
@@ -235,7 +235,7 @@ namespace Messages
 
                 // #PROTOCOL.PROCESS.PRE
                 VideoStreamingState = StreamingState.Stopping;
-                _xnp.Device.StopCameraVideo(cameraInfo);
+                _xnp.Device.StopVideo(cameraInfo);
 
                 // #PROTOCOL.PROCESS.POST
                 if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
@@ -298,7 +298,7 @@ namespace Messages
                     _owner.CameraInfo);
                 // The zoom step is reread before the result is checked, so the index follows the
                 // device even when the change failed.
-                videoZoomArrayIndex = _xnp.Device.GetCameraZoomValue(_owner.CameraInfo);
+                videoZoomArrayIndex = _xnp.Device.GetCurrentZoomPreset(_owner.CameraInfo);
                 if (!result.Succeeded)
                 {
                     throw _xnp.CreateRequestExceptionNoContext(result.Status, result.Outcome, null);
@@ -343,13 +343,13 @@ namespace Messages
                     // When not streaming, step 1 is offered, matching the default StartVideo uses
                     // when no zoom parameter is supplied.
                     int step = VideoStreamingState == StreamingState.Streaming
-                        ? _xnp.Device.GetCameraZoomValue(_owner.CameraInfo)
+                        ? _xnp.Device.GetCurrentZoomPreset(_owner.CameraInfo)
                         : 1;
                     return new CaptureParameterVideoDigitalZoom(
                         _xnp.Device.GetZoomScales(_owner.CameraInfo), step);
 
                 case CaptureParameterType.VideoQuality:
-                    return new CaptureParameterVideoQuality(_xnp.Device.ListVideoQualities());
+                    return new CaptureParameterVideoQuality(_xnp.Device.GetScaleFactor());
 
 
                 case CaptureParameterType.VideoResolution:

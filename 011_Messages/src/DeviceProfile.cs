@@ -101,7 +101,7 @@ namespace Messages
 			lf = ChannelSettings.a;
 			le = ChannelInfo2.a;
 			lp = new UnicodeStringValue();
-			lq = Source.b;
+			lq = Source.Delete;
 		}
 
 		/// <summary>

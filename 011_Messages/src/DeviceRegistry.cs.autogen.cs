@@ -269,7 +269,7 @@ namespace Messages
                     {
                         EmptyResponse myDevice;
                         // This locks only activeDevices, not devices, while it adds to devices.
-                        response = Transport.SendSynchronousCommand(deviceType, (ushort)0, serialNumber, out myDevice);
+                        response = Transport.RegisterClientToDevice(deviceType, (ushort)0, serialNumber, out myDevice);
                         if (response.Succeeded)
                         {
                             // If the command fails, the pair stays in activeDevices, so the next
@@ -324,7 +324,7 @@ namespace Messages
                             {
                                 // The device is dropped from the list even if the instrument
                                 // refuses the command, and the refusal is still returned.
-                                response = Transport.SendSynchronousCommand(device);
+                                response = Transport.SendRequest(device);
                                 devices.Remove(device);
                             }
                         }

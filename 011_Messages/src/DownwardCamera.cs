@@ -15,7 +15,7 @@ namespace Messages
         public DownwardCamera(VisionDriver driver, CameraInformation cameraInformation)
         : base(driver, cameraInformation, Array.Empty<PanoramaResolution>())
         {
-            PropertyList.Add(new CameraImagePropertySerialNumber(Session.q.ap));
+            PropertyList.Add(new CameraImagePropertySerialNumber(Session.Device.Description));
             PropertyList.Add(new CameraImagePropertyOrientation("Downward"));
         }
 

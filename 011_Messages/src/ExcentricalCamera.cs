@@ -17,9 +17,9 @@ namespace Messages
         public ExcentricalCamera(VisionDriver driver, CameraInformation cameraInformation)
     : base(driver, cameraInformation, new PanoramaResolution[1] { PanoramaResolution.RWC })
         {
-            // The serial number is read once here, so a later change in Session.q.an is not
+            // The serial number is read once here, so a later change in Session.Device.CameraName is not
             // reflected.
-            PropertyList.Add(new CameraImagePropertySerialNumber(Session.q.an));
+            PropertyList.Add(new CameraImagePropertySerialNumber(Session.Device.CameraName));
             PropertyList.Add(new CameraImagePropertyOrientation("Excentrical"));
         }
 
@@ -27,9 +27,9 @@ namespace Messages
         {
             get
             {
-                // Session.q.h() is checked on each enumeration, so the result follows the current
+                // Session.Device.GetNames() is checked on each enumeration, so the result follows the current
                 // hardware state: true gives 8 MP, false gives 5 MP.
-                if (Session.q.h())
+                if (Session.Device.GetNames())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

@@ -17,8 +17,8 @@ namespace Messages
         public ExcentricalSecondaryCamera(VisionDriver driver, CameraInformation cameraInformation)
         : base(driver, cameraInformation, new PanoramaResolution[1] { PanoramaResolution.Automatic })
         {
-            // Takes its serial from Session.q.ar, not the primary camera's Session.q.an.
-            PropertyList.Add(new CameraImagePropertySerialNumber(Session.q.ar));
+            // Takes its serial from Session.Device.FirmwareVersion, not the primary camera's Session.Device.CameraName.
+            PropertyList.Add(new CameraImagePropertySerialNumber(Session.Device.FirmwareVersion));
             PropertyList.Add(new CameraImagePropertyOrientation("Excentrical"));
         }
 
@@ -28,7 +28,7 @@ namespace Messages
             {
                 // Same hardware check as the primary off-axis camera, so both cameras always
                 // report the same resolution.
-                if (Session.q.h())
+                if (Session.Device.GetNames())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

@@ -25,7 +25,7 @@ internal class FaceAdapter : SsiFaceBase
 		this.driver.EnsureConnected();
 		try
 		{
-			if (this.driver.Device.IsFace1())
+			if (this.driver.Device.IsTiltLevel())
 			{
 				return InstrumentFace.Face1;
 			}

@@ -18,7 +18,7 @@ namespace Messages {
 		/// </summary>
 		public GetPowerStateResponse() {
 			// ePOWERSTATE_ACTIVE is only the value before any read, not a reported state.
-			_powerState = PowerState.ePOWERSTATE_ACTIVE;
+			_powerState = default(PowerState);
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ internal class HorizontalAngleAdapter : SsiHorizontalAngleAdjustmentBase
 		this.driver.BeginOperation("SetHorizontalAngle");
 		try
 		{
-			this.driver.Device.SetHorizontalAngleOffset(horizontalAngle);
+			this.driver.Device.SetAmbientTemperature(horizontalAngle);
 		}
 		finally
 		{
@@ -33,6 +33,6 @@ internal class HorizontalAngleAdapter : SsiHorizontalAngleAdjustmentBase
 	public override double GetHorizontalAngleOffset()
 	{
 		this.driver.EnsureConnected();
-		return this.driver.Device.GetAzimuthOffset();
+		return this.driver.Device.ReadTemperature();
 	}
 }

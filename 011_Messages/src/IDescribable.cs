@@ -6,5 +6,6 @@ namespace Messages
     internal interface IDescribable
     {
         string Description { get; }
+        IDescribable Parent { get; set; }
     }
 }

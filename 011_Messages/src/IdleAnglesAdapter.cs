@@ -74,7 +74,7 @@ internal class IdleAnglesAdapter : SynchronizedSsiIdleAnglesBase
 		this.driver.BeginOperation("GetIdleAngles");
 		try
 		{
-			SessionRecord4 record = this.driver.Device.GetIdleAngles();
+			SessionRecord4 record = this.driver.Device.GetLastResult();
 			return new SphericalAngles(record.Start, record.End);
 		}
 		catch (Exception ex)

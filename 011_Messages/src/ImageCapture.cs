@@ -27,7 +27,7 @@ namespace Messages
             // by 100000, so 1234567 becomes 12.34567.
             if (ltp.MetaBlock.Status == 0)
             {
-                base.AddProperty(new ImagePropertySlopeDistance(((double) ltp.MetaBlock.Payload) / 100000.0));
+                base.AddProperty(new ImagePropertySlopeDistance(((double)(int) ltp.MetaBlock.Payload) / 100000.0));
             }
             base.AddProperty(new ImagePropertyFlip(ToFlipType(ltp.Status)));
             // Properties from the profile replace any of the same type passed in through prop, so
@@ -40,9 +40,9 @@ namespace Messages
                 }
                 base.AddProperty(property);
             }
-            base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.Second.Start.Placement.a, (double)ltp.ListBlock.Second.Start.Placement.b, (double)ltp.ListBlock.Second.Start.Placement.e, (double)ltp.ListBlock.Second.Start.Dimensions.a, (double)ltp.ListBlock.Second.Start.Dimensions.b, (double)ltp.ListBlock.Second.Start.Dimensions.c, 0.0, 0.0));
-            base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.Second.End.Placement.a, (double)ltp.ListBlock.Second.End.Placement.b, (double)ltp.ListBlock.Second.End.Placement.e, (double)ltp.ListBlock.Second.End.Dimensions.a, (double)ltp.ListBlock.Second.End.Dimensions.b, (double)ltp.ListBlock.Second.End.Dimensions.c, 0.0));
-            base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.Inner.Placement.a, (double)ltp.Tags.Inner.Placement.b, (double)ltp.Tags.Inner.Placement.e, (double)ltp.Tags.Inner.Dimensions.a, (double)ltp.Tags.Inner.Dimensions.b, (double)ltp.Tags.Inner.Dimensions.c));
+            base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.Second.Start.Placement.Origin, (double)ltp.ListBlock.Second.Start.Placement.Target, (double)ltp.ListBlock.Second.Start.Placement.Offset, (double)ltp.ListBlock.Second.Start.Dimensions.Width, (double)ltp.ListBlock.Second.Start.Dimensions.Height, (double)ltp.ListBlock.Second.Start.Dimensions.Depth, 0.0, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.Second.End.Placement.Origin, (double)ltp.ListBlock.Second.End.Placement.Target, (double)ltp.ListBlock.Second.End.Placement.Offset, (double)ltp.ListBlock.Second.End.Dimensions.Width, (double)ltp.ListBlock.Second.End.Dimensions.Height, (double)ltp.ListBlock.Second.End.Dimensions.Depth, 0.0));
+            base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.Inner.Placement.Origin, (double)ltp.Tags.Inner.Placement.Target, (double)ltp.Tags.Inner.Placement.Offset, (double)ltp.Tags.Inner.Dimensions.Width, (double)ltp.Tags.Inner.Dimensions.Height, (double)ltp.Tags.Inner.Dimensions.Depth));
             // Short casts keep the sign of IndexBlock and FooterBlock, while ushort casts read the
             // other four fields as unsigned 16-bit values before widening to int.
             base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.IndexBlock), (int)((short)ltp.FooterBlock), (int)((ushort)ltp.TrailerBlock), (int)((ushort)ltp.EntryBlock), (int)((ushort)ltp.ValueBlock), (int)((ushort)ltp.Header)));

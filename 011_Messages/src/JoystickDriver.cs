@@ -33,18 +33,18 @@ namespace Messages
 				throw new ArgumentException("Unsupported turn type. Use ListAllTurnTypes() to get supported types.", "turnType");
 			}
 			// Direction gives a variable-direction turn and Turn gives a preset-direction turn.
-			// Both are built from the same device value al.
+			// Both are built from the same device value BoresightY.
 			if (turnType != JoystickTurnType.Direction)
 			{
 				if (turnType == JoystickTurnType.Turn)
 				{
-					return new JoystickTurnPresetDirection(this.driver.Device.al);
+					return new JoystickTurnPresetDirection(this.driver.Device.BoresightY);
 				}
 				throw new ArgumentOutOfRangeException(turnType.ToString());
 			}
 			else
 			{
-				return new JoystickTurnVariableDirection(this.driver.Device.al);
+				return new JoystickTurnVariableDirection(this.driver.Device.BoresightY);
 			}
 		}
 
@@ -65,9 +65,9 @@ namespace Messages
 			{
 				double num;
 				double num2;
-				// The mapping depends on the current reading from bz, so it is done inside the
+				// The mapping depends on the current reading from IsTiltLevel, so it is done inside the
 				// operation.
-				SsiJoystickBase.MapJoystickTurnToDirection(turn, this.driver.Device.bz(), out num, out num2);
+				SsiJoystickBase.MapJoystickTurnToDirection(turn, this.driver.Device.IsTiltLevel(), out num, out num2);
 				this.TurningState = TurningState.Busy;
 				this.driver.Device.SetOffset(num, num2);
 				this.TurningState = TurningState.Idle;

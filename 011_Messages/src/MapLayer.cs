@@ -62,7 +62,7 @@ namespace Messages
 		{
 			lv = new ItemList<UInt16Value>();
 			lw = new ItemList<UInt16Value>();
-			lx = Bounds.a;
+			lx = default(Bounds);
 		}
 
 		public MapLayer(ItemList<UInt16Value> points, ItemList<UInt16Value> labels, Bounds bounds)

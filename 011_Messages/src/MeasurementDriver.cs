@@ -51,10 +51,10 @@ namespace Messages
       if (measurementParameterType != MeasurementParameterType.DistancePrecision)
       {
         if (measurementParameterType == MeasurementParameterType.DirectionalPrecision)
-          return (IMeasurementParameter) new MeasurementParameterDirectionalPrecision(driver.Device.dg(), 0.0, 0.1);
+          return (IMeasurementParameter) new MeasurementParameterDirectionalPrecision(driver.Device.GetLastVertical(), 0.0, 0.1);
       }
       else
-        return (IMeasurementParameter) new MeasurementParameterDistancePrecision(driver.Device.df(), 0.0001, 0.1);
+        return (IMeasurementParameter) new MeasurementParameterDistancePrecision(driver.Device.GetLastHorizontal(), 0.0001, 0.1);
       throw new ArgumentException("Unsupported measurement parameter type.", nameof (measurementParameterType));
     }
 
@@ -127,7 +127,7 @@ namespace Messages
       // Without force, the device reset runs only while nothing is prepared.
       if (!force && MeasurementState != MeasurementState.NotPrepared)
         return;
-      driver.Device.dh();
+      driver.Device.CancelMeasurement2();
     }
   }
 }

@@ -22,7 +22,7 @@ namespace Messages
             : base(device, camInfo, new PanoramaResolution[] { PanoramaResolution.MidVGA })
         {
             _CameraFocus = new FocusFeature(device, this);
-            PropertyList.Add(new CameraImagePropertySerialNumber(Session.Device.InstrSerialNo));
+            PropertyList.Add(new CameraImagePropertySerialNumber(((RecordWrapper)Session.Device).GetSummary()));
             PropertyList.Add(new CameraImagePropertyOrientation("Centrical"));
         }
 
@@ -43,7 +43,7 @@ namespace Messages
             get
             {
                 // Only one still resolution is reported, chosen by the instrument's camera type.
-                if (Session.Device.HasEightMegapixelCamera())
+                if (Session.Device.GetNames())
                     yield return Resolution.EightMP3296x2472;
                 else
                     yield return Resolution.FiveMP2592x1944;

@@ -24,12 +24,12 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Each battery is updated only when its code differs from bmg.e; otherwise it keeps its
+      /// Each battery is updated only when its code differs from BatteryStateCode.e; otherwise it keeps its
       /// previous level and states.
       /// </summary>
       private void OnStateChanged(object sender, StateChangedEventArgs e) {
          DeviceStatus status = e.State;
-         if (status.StandbyPowerState != bmg.e) {
+         if (status.StandbyPowerState != BatteryStateCode.e) {
             this.backupBattery.Level = (int)status.Counter;
             this.backupBattery.State = ToBatteryState(status.StandbyPowerState);
             this.backupBattery.ChargingState = ToChargingState(status.StandbyPowerState);
@@ -38,7 +38,7 @@ namespace Messages {
             }
          }
 
-         if (status.PowerState != bmg.e) {
+         if (status.PowerState != BatteryStateCode.e) {
             this.internalBattery.Level = (int)status.SerialData;
             this.internalBattery.State = ToBatteryState(status.PowerState);
             this.internalBattery.ChargingState = ToChargingState(status.PowerState);

@@ -22,7 +22,7 @@ namespace Messages
       {
         // Checked on every read because the values come straight from the live device.
         this.driver.EnsureConnected();
-        return this.driver.Device.c_;
+        return this.driver.Device.OriginX;
       }
     }
 
@@ -31,7 +31,7 @@ namespace Messages
       get
       {
         this.driver.EnsureConnected();
-        return this.driver.Device.d_;
+        return this.driver.Device.OriginY;
       }
     }
   }

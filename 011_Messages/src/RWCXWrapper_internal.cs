@@ -810,7 +810,7 @@ namespace Messages
     /// </summary>
     internal enum InterfaceState : uint
     {
-        Value0 = 0u,
+        Unknown = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,

@@ -57,6 +57,11 @@ namespace Messages
 			return this.Source.InstrumentSerialNumber;
 		}
 
+		public string GetKey()
+		{
+			return this.Source.InstrumentModel;
+		}
+
 		/// <summary>
 		/// The capabilities the instrument reports as not working.
 		/// </summary>

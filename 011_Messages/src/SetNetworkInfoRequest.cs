@@ -97,8 +97,8 @@ internal class SetNetworkInfoRequest : ValueRecord<SetNetworkInfoRequest>
 	public SetNetworkInfoRequest()
 	{
 		networkInfo_ = new UnicodeStringValue();
-		radioSettings_ = RadioSettings.None;
-		channelSettings_ = ChannelSettings.Base;
+		radioSettings_ = RadioSettings.Value0;
+		channelSettings_ = ChannelSettings.NoChange;
 		ipSettings_ = ChannelInfo2.WPA2;
 		backupNetworkInfo_ = new UnicodeStringValue();
 	}

@@ -19,7 +19,7 @@ namespace Messages {
 		public SetPowerStateRequest() {
 			// Defaults to ePOWERSTATE_ACTIVE, so a request sent without setting PowerState asks
 			// for the active state.
-			_powerState = PowerState.ePOWERSTATE_ACTIVE;
+			_powerState = default(PowerState);
 		}
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace Messages {
 		/// </summary>
 		public SetPowerStateResponse() {
 			// Defaults to ePOWERSTATE_ACTIVE until Read replaces it.
-			_powerState = PowerState.ePOWERSTATE_ACTIVE;
+			_powerState = default(PowerState);
 		}
 
 		/// <summary>

@@ -962,7 +962,7 @@ namespace Messages
         public StateBundle() 
         {
             // Defaults use the member named a in each enum, the same starting point as ModeState.
-            header = Header.a;
+            header = default(Header);
             mode = ProfileKind.a;
             options = ThemeKind.a;
         }

@@ -97,11 +97,11 @@ namespace Messages
       TraceMessage xnpMessage = new TraceMessage();
       xnpMessage.Read( new BinaryReader( new MemoryStream( data ) ), 1 );
 
-      if (xnpMessage.Header.MessageType == (UInt16Value)StringMessageType )
+      if (xnpMessage.Header.FirstSetting == (UInt16Value)StringMessageType )
       {
         AsciiStringValue xnpString = new AsciiStringValue();
 
-        if (xnpMessage.Header.MessageType == (UInt16Value)StringMessageType)
+        if (xnpMessage.Header.FirstSetting == (UInt16Value)StringMessageType)
           xnpString.Read( new BinaryReader( new MemoryStream( xnpMessage.Payload.Data ) ), 1 );
 
         Logger.Debug( "SX10 Trace", "{0}| {1}| {2}", new object[3]

@@ -99,8 +99,8 @@ namespace Messages
             {
                 // The returned parameter carries the device's own maximum and minimum follow time,
                 // so each call to CreateParameter queries the device.
-                double maxValue = _ssiTotalStationBase.Device.GetMaxLostTargetFollowTime();
-                double minValue = _ssiTotalStationBase.Device.GetMinLostTargetFollowTime();
+                double maxValue = _ssiTotalStationBase.Device.GetDefaultTolerance();
+                double minValue = _ssiTotalStationBase.Device.GetZeroOffset();
                 return new TargetAimingParameterLostTargetFollowTime(maxValue, minValue);
             }
             throw new ArgumentException("Unsupported parameter type. Use ListSupportedParameterTypes to see which are supported.");

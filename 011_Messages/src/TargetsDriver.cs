@@ -41,7 +41,7 @@ namespace Messages
 
             // The laser pointer target is listed only when the device reports telescope optics, so
             // the supported set can differ from call to call.
-            if (_ssiTotalStationBase.Device.IsTelescopeOpticAvailable())
+            if (_ssiTotalStationBase.Device.IsLaserEnabled())
             {
                 yield return TargetType.LaserPointerAdvanced;
             }
@@ -89,7 +89,7 @@ namespace Messages
                 // the new target is current; if the device call or the change notification throws,
                 // the old target is restored.
                 ApplyTarget(target);
-                _ssiTotalStationBase.Device.SetTargetType(target);
+                _ssiTotalStationBase.Device.ConfigureTarget(target);
                 OnTargetChanged(target);
             }
             catch (Exception e)
@@ -195,7 +195,7 @@ namespace Messages
         /// </summary>
         private TargetState IsMeasurementOk()
         {
-            if (_ssiTotalStationBase.Device.IsMeasurementOk())
+            if (_ssiTotalStationBase.Device.IsLocked())
             {
                 return TargetState.Measured;
             }

@@ -29,7 +29,7 @@ namespace Messages
             // the other drivers, so they can run alongside an operation.
             _ssiTotalStationBase.EnsureConnected();
 
-            return _ssiTotalStationBase.Device.ReadTemperature();
+            return _ssiTotalStationBase.Device.GetAzimuthOffset();
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Messages {
         /// </summary>
         private void Measure(out TorvaDor.SphericalAngles angles, out double distance) {
             angles = TorvaDor.SphericalAngles.Empty;
-            var observations = driver.Device.di(true);
+            var observations = driver.Device.TakeObservation(true, 0.0, 0.0);
             if (observations.HasObservation<TorvaDor.Interfaces.TotalStation.Observations.IAngleObservation>()) {
                 var angleObservation = observations.GetObservation<TorvaDor.Interfaces.TotalStation.Observations.IAngleObservation>();
                 angles = angleObservation.Angles;

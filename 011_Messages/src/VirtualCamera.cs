@@ -30,7 +30,7 @@ namespace Messages
                 list.AddRange(base.Features);
                 // Focus is taken from the panorama driver only when the session check for camera 1
                 // passes.
-                if (this.Session.q.ec((CameraInformation)1))
+                if (this.Session.Device.SupportsCameraInfo((CameraInformation)1))
                 {
                     list.Add(this.cameraDriver.GetFeature<ICameraFeatureFocus>(CameraFeatureType.Focus));
                 }
@@ -54,7 +54,7 @@ namespace Messages
             get
             {
                 // Yields exactly one resolution, chosen by the session's h check.
-                if (this.Session.q.h())
+                if (this.Session.Device.GetNames())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

@@ -56,31 +56,31 @@ namespace Messages
 
 		public IEnumerable<CameraInformation> ListAvailableCameras()
 		{
-			if (_MainInterface.Device.IsCameraAvailable(CameraInformation.WIDE))
+			if (_MainInterface.Device.SupportsCameraInfo(CameraInformation.WIDE))
 			{
 				yield return CameraInformation.WIDE;
 			}
 
-			if (_MainInterface.Device.IsCameraAvailable(CameraInformation.TELEPHOTO))
+			if (_MainInterface.Device.SupportsCameraInfo(CameraInformation.TELEPHOTO))
 			{
 				yield return CameraInformation.TELEPHOTO;
 			}
 
-			if (_MainInterface.Device.IsCameraAvailable(CameraInformation.MODEL_FEATURE_POINT))
+			if (_MainInterface.Device.SupportsCameraInfo(CameraInformation.MODEL_FEATURE_POINT))
 			{
 				yield return CameraInformation.MODEL_FEATURE_POINT;
 			}
 
-			if (_MainInterface.Device.IsCameraAvailable(CameraInformation.INTRINSICS_VIEW))
+			if (_MainInterface.Device.SupportsCameraInfo(CameraInformation.INTRINSICS_VIEW))
 			{
 				yield return CameraInformation.INTRINSICS_VIEW;
 			}
 
-			if (_MainInterface.Device.IsCameraAvailable(CameraInformation.MODEL_FEATURE_POINT_2))
+			if (_MainInterface.Device.SupportsCameraInfo(CameraInformation.MODEL_FEATURE_POINT_2))
 			{
 				yield return CameraInformation.MODEL_FEATURE_POINT_2;
 			}
-			if (_MainInterface.Device.SupportsMultiCameraSelection())
+			if (_MainInterface.Device.HasNoCameraFeatures())
 			{
 				yield return CameraInformation.MULTI_CAMERA_SELECTION;
 			}

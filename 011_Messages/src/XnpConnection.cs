@@ -138,7 +138,7 @@ namespace Messages
             {
                 // This runs only after a full connect succeeds, and its result replaces the
                 // connect result.
-                result = Transport.IsLocked(sourceState);
+                result = Transport.SetSupervisorState(sourceState);
             }
             return result;
         }
