@@ -24,12 +24,12 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Each battery is updated only when its code differs from BatteryStateCode.e; otherwise it keeps its
+      /// Each battery is updated only when its code differs from BatteryStateCode.Value128; otherwise it keeps its
       /// previous level and states.
       /// </summary>
       private void OnStateChanged(object sender, StateChangedEventArgs e) {
          DeviceStatus status = e.State;
-         if (status.StandbyPowerState != BatteryStateCode.e) {
+         if (status.StandbyPowerState != BatteryStateCode.Value128) {
             this.backupBattery.Level = (int)status.Counter;
             this.backupBattery.State = ToBatteryState(status.StandbyPowerState);
             this.backupBattery.ChargingState = ToChargingState(status.StandbyPowerState);
@@ -38,7 +38,7 @@ namespace Messages {
             }
          }
 
-         if (status.PowerState != BatteryStateCode.e) {
+         if (status.PowerState != BatteryStateCode.Value128) {
             this.internalBattery.Level = (int)status.SerialData;
             this.internalBattery.State = ToBatteryState(status.PowerState);
             this.internalBattery.ChargingState = ToChargingState(status.PowerState);
