@@ -101,7 +101,7 @@ namespace Messages
 			lf = ChannelSettings.NoChange;
 			le = ChannelInfo2.None;
 			lp = new UnicodeStringValue();
-			lq = Source.b;
+			lq = Source.Delete;
 		}
 
 		/// <summary>
