@@ -24,7 +24,7 @@ namespace Messages
             TiltCalibrationCompleteMessage complete;
             // Starts the full tilt-offset calibration and blocks until the completion message
             // arrives or the 120000 timeout passes. StopVideo sends the matching stop request.
-            RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Full), 120000, out complete);
+            RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Bit3), 120000, out complete);
         }
 
         internal void StopVideo()
@@ -106,7 +106,7 @@ namespace Messages
             {
                 throw new CalibrationException("Video is not running.", 1);
             }
-            if (batchConfig.ListBlock.Source.Camera != ToCameraSource(camera))
+            if (batchConfig.ListBlock.First.Kind6 != ToCameraSource(camera))
             {
                 throw new CalibrationException("Video is running with different camera.", 1);
             }
@@ -246,7 +246,7 @@ namespace Messages
                 // This path reads batchConfig without the null check used in
                 // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
                 // be set when camera 4 is used here.
-                double focalLength = batchConfig.ListBlock.Optics.FocalLength.Value;
+                double focalLength = batchConfig.ListBlock.First.Depth.Value;
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }

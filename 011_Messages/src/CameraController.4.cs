@@ -31,7 +31,7 @@ namespace Messages
 			if (record.IsCompensated)
 			{
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleObservation(record.HorizontalAngle, record.VerticalAngle));
-				this.ReadAngleAccuracy(state.a, true, out angleAccuracyFirst, out angleAccuracySecond);
+				this.ReadAngleAccuracy(state.IsReflectorless, true, out angleAccuracyFirst, out angleAccuracySecond);
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.AngleAccuracyObservation(angleAccuracyFirst, angleAccuracySecond));
 				if (System.Math.Abs(record.VerticalOffset) > 1e-07)
 				{
@@ -45,7 +45,7 @@ namespace Messages
 			if (record.IsPrimaryFace)
 			{
 				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceObservation(record.SlopeDistance));
-				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.a, true, record.SlopeDistance)));
+				observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistanceAccuracyObservation(this.ComputeDistanceAccuracy(state.IsReflectorless, true, record.SlopeDistance)));
 				if (System.Math.Abs(record.HorizontalOffset) > 1e-07)
 				{
 					observations.Add(new TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.DistancePrecisionObservation(record.HorizontalOffset));
@@ -181,12 +181,12 @@ namespace Messages
 
 		private void ConfigureObservationRequest(ref TrackingRecord record)
 		{
-			bmv mode = state.e;
-			if (mode == bmv.b)
+			PrismKind mode = state.PrismType;
+			if (mode == PrismKind.Mini)
 			{
 				AngleMath.ProjectPolarCorrected(ref record.SlopeDistance, ref record.VerticalAngle);
 			}
-			else if (mode == bmv.c)
+			else if (mode == PrismKind.Omni)
 			{
 				AngleMath.ApplyDistortion(ref record.SlopeDistance, ref record.VerticalAngle, false);
 			}
@@ -194,7 +194,7 @@ namespace Messages
 
 		internal bool IsMeasuring()
 		{
-			return state.c;
+			return state.IsMeasuring;
 		}
 
 		public SessionRecord4 GetLastResult()
@@ -207,14 +207,14 @@ namespace Messages
 
 		internal void Start()
 		{
-			this.SendCommand(CornerKind.Corner2, TierKind.a);
+			this.SendCommand(CornerKind.Corner2, TierKind.None);
 		}
 
 		internal void StartMeasurement(CornerKind corner)
 		{
-			this.SendCommand(corner, TierKind.c);
+			this.SendCommand(corner, TierKind.Tier3);
 			// The measuring flag is set only after the start request returns without throwing.
-			state.c = true;
+			state.IsMeasuring = true;
 		}
 
 		private void SendCommand(CornerKind corner, TierKind tier)
@@ -233,24 +233,24 @@ namespace Messages
 		{
 			this.SendRequest(new StopTrackingCommand());
 			// The flag is cleared after the stop request is sent.
-			state.c = false;
+			state.IsMeasuring = false;
 		}
 
 		private void ProcessMeasurement(SessionBundle2 bundle)
 		{
 			TrackingRecord record = new TrackingRecord();
 			record.HasTime = bundle.Index.IsValid && bundle.Record.IsValid;
-			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.a;
+			record.IsPrimaryFace = bundle.Descriptor.Status == FormatKind.Format0;
 			record.IsCompensated = bundle.Reference.Id == ModeSwitch.Off;
-			record.SlopeDistance = ToDisplayUnits(bundle.Descriptor.Payload);
+			record.SlopeDistance = ToDisplayUnits((uint)bundle.Descriptor.Payload);
 			record.HorizontalAngle = AngleMath.NormalizeAngle(bundle.Reference.Start);
 			record.VerticalAngle = AngleMath.NormalizeAngle(bundle.Reference.End);
 			record.HorizontalOffset = 0d;
 			record.VerticalOffset = 0d;
-			// Tilt is reported for the default region and regions b and c. Only region c with mark
-			// a flags it as out of tilt.
-			record.HasTilt = bundle.Group.Mode == default(RegionKind) || bundle.Group.Mode == RegionKind.b || bundle.Group.Mode == RegionKind.c;
-			record.IsQuick = bundle.Group.Mode == RegionKind.c && bundle.Group.Quality == MarkKind.a;
+			// Tilt is reported for the default region and regions Settled and OutOfRange. Only OutOfRange with mark
+			// On flags it as out of tilt.
+			record.HasTilt = bundle.Group.Mode == default(RegionKind) || bundle.Group.Mode == RegionKind.Settled || bundle.Group.Mode == RegionKind.OutOfRange;
+			record.IsQuick = bundle.Group.Mode == RegionKind.OutOfRange && bundle.Group.Quality == MarkKind.On;
 
 			if (record.HasTime)
 			{
@@ -287,15 +287,15 @@ namespace Messages
 			if (record.Id == default(ModeSwitch))
 			{
 				IdleAnglesAdapter adapter = connection.FindInterface<IdleAnglesAdapter>();
-				state.h = AngleMath.NormalizeAngle(record.Start);
-				state.i = AngleMath.NormalizeAngle(record.End);
-				adapter.RaiseIdleAnglesChanged(state.h, state.i);
+				state.HorizontalAngle = AngleMath.NormalizeAngle(record.Start);
+				state.VerticalAngle = AngleMath.NormalizeAngle(record.End);
+				adapter.RaiseIdleAnglesChanged(state.HorizontalAngle, state.VerticalAngle);
 			}
 		}
 
 		internal bool HasNoCameraFeatures()
 		{
-			if (this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev) || this.IsFlagSet(CameraFeature.ey) || this.IsFlagSet(CameraFeature.eu))
+			if (this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning) || this.IsFlagSet(CameraFeature.AxisOverloaded) || this.IsFlagSet(CameraFeature.PredictPositionAfterLock))
 			{
 				return true;
 			}
@@ -308,17 +308,17 @@ namespace Messages
 			switch (camera)
 			{
 				case CameraInformation.Fac:
-					return this.IsFlagSet(CameraFeature.eu) || this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.PredictPositionAfterLock) || this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				case CameraInformation.Field:
-					return this.IsFlagSet(CameraFeature.eu);
+					return this.IsFlagSet(CameraFeature.PredictPositionAfterLock);
 				case CameraInformation.FocusForDfc:
-					return this.IsFlagSet(CameraFeature.et);
+					return this.IsFlagSet(CameraFeature.NoLockingResponse);
 				case CameraInformation.FocusForMm:
-					return this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				case CameraInformation.FocusForLm:
-					return this.IsFlagSet(CameraFeature.ey);
+					return this.IsFlagSet(CameraFeature.AxisOverloaded);
 				case CameraInformation.FocusForIs4Rgb:
-					return this.IsFlagSet(CameraFeature.et) || this.IsFlagSet(CameraFeature.ev);
+					return this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning);
 				default:
 					return false;
 			}
@@ -331,12 +331,12 @@ namespace Messages
 
 		internal bool IsFastModeEnabled()
 		{
-			return connection.UdpEnabled && this.IsFlagSet(CameraFeature.fv);
+			return connection.UdpEnabled && this.IsFlagSet(CameraFeature.AtrOff);
 		}
 
 		internal bool SupportsFragments()
 		{
-			return this.IsFlagSet(CameraFeature.fu);
+			return this.IsFlagSet(CameraFeature.Transition);
 		}
 
 		internal void StartCameras()

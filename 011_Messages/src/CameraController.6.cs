@@ -47,7 +47,7 @@ namespace Messages
 
     internal bool HasFeatureFi()
     {
-      return this.IsFlagSet(CameraFeature.fi);
+      return this.IsFlagSet(CameraFeature.FirstUse);
     }
 
     /// <summary>
@@ -76,14 +76,14 @@ namespace Messages
 
     internal bool HasFeatureEx()
     {
-      return this.IsFlagSet(CameraFeature.ex);
+      return this.IsFlagSet(CameraFeature.AccessDenied);
     }
 
     internal void StartScan(PairContainer start, PairContainer end, ModeFlags mode, int resolution, ToggleState2 toggle)
     {
       StartPanoramaRectangularFrameArea response;
-      // Starting a capture while state.b is set throws LaserPointerException.
-      if (this.state.b)
+      // Starting a capture while the laser pointer is in use throws LaserPointerException.
+      if (this.state.UseLaserPointer)
       {
         throw new LaserPointerException();
       }
@@ -103,7 +103,7 @@ namespace Messages
     internal void StartScanPolygon(IEnumerable<PairContainer> points, ModeFlags mode, int resolution, ToggleState2 toggle)
     {
       StartPanoramaPolygonalFrameArea response;
-      if (this.state.b)
+      if (this.state.UseLaserPointer)
       {
         throw new LaserPointerException();
       }
@@ -273,7 +273,7 @@ namespace Messages
 
     internal bool HasFeatureEr()
     {
-      return this.IsFlagSet(CameraFeature.er);
+      return this.IsFlagSet(CameraFeature.LockedSb5);
     }
 
     /// <summary>

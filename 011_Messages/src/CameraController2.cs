@@ -216,7 +216,7 @@ namespace Messages
             var zoomStepMaxCount = 0;
             var result = new Dictionary<int, CalibrationEntry>();
             var maxFOV = 0.0;
-            var archivedResult = zoomPropertiesResponse.ZoomSettings.b;
+            var archivedResult = zoomPropertiesResponse.ZoomSettings.Streams;
 
             for (var i = 0; i < archivedResult.Length; i++)
             {
@@ -390,7 +390,7 @@ namespace Messages
 
             // The start response carries a first image, which is raised as a frame before any
             // streamed fragment.
-            RaiseFrameData(startVideoResponse.VideoOptions.Data, cameraId, startVideoResponse.OutputSettings, ViewKind.b, new SessionState());
+            RaiseFrameData(startVideoResponse.VideoOptions.Data, cameraId, startVideoResponse.OutputSettings, ViewKind.View1, new SessionState());
 
             if (_udpEnabled)
             {

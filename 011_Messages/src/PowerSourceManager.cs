@@ -24,12 +24,12 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Each battery is updated only when its code differs from bmg.e; otherwise it keeps its
+      /// Each battery is updated only when its code differs from BatteryStateCode.Value128; otherwise it keeps its
       /// previous level and states.
       /// </summary>
       private void OnStateChanged(object sender, StateChangedEventArgs e) {
          DeviceStatus status = e.State;
-         if (status.StandbyPowerState != bmg.e) {
+         if (status.StandbyPowerState != BatteryStateCode.Value128) {
             this.backupBattery.Level = (int)status.Counter;
             this.backupBattery.State = ToBatteryState(status.StandbyPowerState);
             this.backupBattery.ChargingState = ToChargingState(status.StandbyPowerState);
@@ -38,7 +38,7 @@ namespace Messages {
             }
          }
 
-         if (status.PowerState != bmg.e) {
+         if (status.PowerState != BatteryStateCode.Value128) {
             this.internalBattery.Level = (int)status.SerialData;
             this.internalBattery.State = ToBatteryState(status.PowerState);
             this.internalBattery.ChargingState = ToChargingState(status.PowerState);
@@ -62,7 +62,7 @@ namespace Messages {
 
       private static ExternalPowerState ToExternalPowerState(DeviceKind2 kind) {
          switch (kind) {
-            case DeviceKind2.b:
+            case DeviceKind2.Value1:
                return ExternalPowerState.Plugged;
             default:
                return ExternalPowerState.Unknown;
@@ -70,18 +70,18 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Code d maps to Full and the other listed codes to Charging; any other code, including one
+      /// Code Value8 maps to Full and the other listed codes to Charging; any other code, including one
       /// added later to the enum, maps to Disabled.
       /// </summary>
       private static BatteryChargingState ToChargingState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.d:
+            case BatteryStateCode.Value8:
                return BatteryChargingState.Full;
-            case BatteryStateCode.a:
-            case BatteryStateCode.b:
-            case BatteryStateCode.c:
-            case BatteryStateCode.e:
-            case BatteryStateCode.f:
+            case BatteryStateCode.Value1:
+            case BatteryStateCode.Value2:
+            case BatteryStateCode.Value4:
+            case BatteryStateCode.Value128:
+            case BatteryStateCode.Unknown:
                return BatteryChargingState.Charging;
             default:
                return BatteryChargingState.Disabled;
@@ -89,17 +89,17 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Codes e and f fall through to Unknown here, although ToChargingState treats them as
+      /// Codes Value128 and Unknown fall through to Unknown here, although ToChargingState treats them as
       /// charging.
       /// </summary>
       private static BatteryState ToBatteryState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.a:
-            case BatteryStateCode.d:
+            case BatteryStateCode.Value1:
+            case BatteryStateCode.Value8:
                return BatteryState.Normal;
-            case BatteryStateCode.b:
+            case BatteryStateCode.Value2:
                return BatteryState.Discharging;
-            case BatteryStateCode.c:
+            case BatteryStateCode.Value4:
                return BatteryState.Critical;
             default:
                return BatteryState.Unknown;
