@@ -39,6 +39,22 @@
 #define IT_SEARCH 50
 #define INTERFACE_TYPE_COUNT 128
 
+/* The interfaces the mock GNSS receiver offers (GNSS.c serves them). */
+#define IT_OPTIONCODE 9
+#define IT_ANTENNA 51
+#define IT_POSITIONING 52
+#define IT_RTKSURVEY 53
+#define IT_SATELLITES 54
+#define IT_RTKINITIALIZATION 55
+#define IT_DATALOGSURVEY 57
+#define IT_RECEIVERFILES 58
+#define IT_ELECTRONICBUBBLE 59
+#define IT_TILTEDMEASUREMENT 60
+#define IT_NMEAOUTPUT 61
+#define IT_SESSIONINFO 62
+#define GNSS_INTERFACES IT_OPTIONCODE, IT_ANTENNA, IT_POSITIONING, IT_RTKSURVEY, IT_SATELLITES, IT_RTKINITIALIZATION, \
+    IT_DATALOGSURVEY, IT_RECEIVERFILES, IT_ELECTRONICBUBBLE, IT_TILTEDMEASUREMENT, IT_NMEAOUTPUT, IT_SESSIONINFO
+
 /* StreamingStateProxy */
 #define SS_NOTSTREAMING 0
 #define SS_STREAMING 1
@@ -241,6 +257,8 @@ struct Sensor
     SphericalAngles joystickStartDirection;
     double joystickStartTime;
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
+    /* The state of a GNSS receiver (GNSS.c), made on first use. */
+    void *receiver;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

@@ -20,6 +20,12 @@
 #define SSERIES_COPYRIGHT "Copyright (c) 2024, Brimeto Inc."
 #define SSERIES_LICENSE_NAME "BrimetoSSeries"
 
+/* The native mock GNSS driver (its receiver's features are in GNSS.c) and what it tells about itself. */
+#define MOCKGNSS_LIBRARY "TorvaDor.Driver.Mock.GNSS"
+#define MOCKGNSS_UNIQUE_ID "12326F74-615E-444f-B900-ACCBE3F4EF98"
+#define MOCKGNSS_DISPLAY_NAME "Brimeto Mock Gnss"
+#define MOCKGNSS_LICENSE_NAME "BrimetoMockGnss"
+
 /* The instrument at rest: telescope level (vertical angle a quarter turn), target 10 m away. */
 #define REST_HORIZONTAL_ANGLE 0.0
 #define REST_VERTICAL_ANGLE 1.5707963267948966
@@ -226,10 +232,11 @@ char *CSharp_IDriverManagerProxy_getDriverLogFilePath(DriverManager *manager)
     return CopyString(manager->driverLogFilePath);
 }
 
-/* Loads a driver by its library name; the stand-in holds the S-Series driver only. */
+/* Loads a driver by its library name; the stand-in holds the S-Series and the mock GNSS drivers. */
 struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, const char *libraryName, License *license)
 {
-    if (libraryName == NULL || strcmp(libraryName, SSERIES_LIBRARY) != 0)
+    int gnss = libraryName != NULL && strcmp(libraryName, MOCKGNSS_LIBRARY) == 0;
+    if (!gnss && (libraryName == NULL || strcmp(libraryName, SSERIES_LIBRARY) != 0))
     {
         RaiseException("No driver library of that name.");
         return NULL;
@@ -243,6 +250,12 @@ struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, con
     driver->information.version = SSERIES_VERSION;
     driver->information.copyright = SSERIES_COPYRIGHT;
     driver->information.licenseName = SSERIES_LICENSE_NAME;
+    if (gnss)
+    {
+        driver->information.uniqueId = MOCKGNSS_UNIQUE_ID;
+        driver->information.displayName = MOCKGNSS_DISPLAY_NAME;
+        driver->information.licenseName = MOCKGNSS_LICENSE_NAME;
+    }
     return driver;
 }
 
@@ -339,6 +352,7 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
     if (sensor != NULL)
     {
         free(sensor->address);
+        free(sensor->receiver);
         free(sensor->connectionStateListeners.items);
         free(sensor->idleAnglesListeners.items);
         free(sensor->measurementStateListeners.items);
@@ -728,6 +742,16 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
     IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
+static const int receiverInterfaces[] = { GNSS_INTERFACES };
+#define RECEIVER_INTERFACE_COUNT ((int)(sizeof(receiverInterfaces) / sizeof(receiverInterfaces[0])))
+
+/* The interfaces of the sensor's model: a GNSS receiver's or the total station's. */
+static const int *OfferedInterfaces(Sensor *sensor, int *count)
+{
+    int gnss = strcmp(sensor->driver->information.licenseName, MOCKGNSS_LICENSE_NAME) == 0;
+    *count = gnss ? RECEIVER_INTERFACE_COUNT : OFFERED_INTERFACE_COUNT;
+    return gnss ? receiverInterfaces : offeredInterfaces;
+}
 
 unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *sensor, int interfaceType)
 {
@@ -735,9 +759,11 @@ unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *
     {
         return 0;
     }
-    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    int count;
+    const int *offered = OfferedInterfaces(sensor, &count);
+    for (int i = 0; i < count; i++)
     {
-        if (offeredInterfaces[i] == interfaceType)
+        if (offered[i] == interfaceType)
         {
             return 1;
         }
@@ -748,11 +774,13 @@ unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *
 IntVector *CSharp_ISsiInterfaceProviderProxy_listSupportedInterfaces(Sensor *sensor)
 {
     IntVector *vector = IntVector_New();
-    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    int count;
+    const int *offered = OfferedInterfaces(sensor, &count);
+    for (int i = 0; i < count; i++)
     {
-        if (CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offeredInterfaces[i]))
+        if (CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offered[i]))
         {
-            IntVector_Add(vector, offeredInterfaces[i]);
+            IntVector_Add(vector, offered[i]);
         }
     }
     return vector;

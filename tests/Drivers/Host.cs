@@ -39,7 +39,22 @@ namespace Tests.Drivers
         /// <summary>Connects the S-Series total station over TCP/IP, as a program connects it.</summary>
         internal static ISensor ConnectSSeries(string applicationId = Unrestricted)
         {
-            var sensor = Driver(Manager(applicationId), "BrimetoSSeries").CreateSensor();
+            return ConnectTcpIp(Driver(Manager(applicationId), "BrimetoSSeries").CreateSensor());
+        }
+
+        /// <summary>
+        /// Connects the mock GNSS receiver over the GNSS proxy: the caller registers 008's proxy
+        /// driver assembly, whose driver the host then creates for the mock GNSS driver's id.
+        /// </summary>
+        internal static ISensor ConnectMockGnssProxy(string applicationId = Unrestricted)
+        {
+            var manager = Manager(applicationId);
+            manager.RegisterDriverAssembly(typeof(TorvaDor.Driver.MockGnss.Windows.MockDriver).Assembly);
+            return ConnectTcpIp(Driver(manager, "BrimetoMockGnss").CreateSensor());
+        }
+
+        private static ISensor ConnectTcpIp(ISensor sensor)
+        {
             var parameter = (IConnectionParameterIPSettings)sensor.CreateConnectionParameter(ConnectionParameterType.CPT_TCPIPSettings);
             parameter.Host = "127.0.0.1";
             parameter.Port = 5432;
