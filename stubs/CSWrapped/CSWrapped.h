@@ -257,8 +257,12 @@ struct Sensor
     SphericalAngles joystickStartDirection;
     double joystickStartTime;
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
-    /* The state of a GNSS receiver (GNSS.c), made on first use. */
+    /* The state of a GNSS receiver (GNSS.c), made on first use, and what releases it. */
     void *receiver;
+    void (*releaseReceiver)(void *receiver);
+    /* The position (latitude, longitude in radians, height in metres) that an option code set. */
+    int positionSet;
+    double position[3];
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

@@ -10,6 +10,7 @@
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
  */
+#include <stdio.h>
 #include "CSWrapped.h"
 
 /* The driver this library knows how to load, and what it tells about itself. */
@@ -352,7 +353,10 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
     if (sensor != NULL)
     {
         free(sensor->address);
-        free(sensor->receiver);
+        if (sensor->releaseReceiver != NULL)
+        {
+            sensor->releaseReceiver(sensor->receiver);
+        }
         free(sensor->connectionStateListeners.items);
         free(sensor->idleAnglesListeners.items);
         free(sensor->measurementStateListeners.items);
@@ -945,4 +949,27 @@ unsigned int CSharp_SphericalAnglesProxy_isValid(SphericalAngles *angles)
 void CSharp_SphericalAnglesProxy_invalidate(SphericalAngles *angles)
 {
     angles->valid = 0;
+}
+
+/* ---- Option code (the receiver's "initpos:latitude,longitude,height;" places it) ---- */
+
+SsiInterface *CSharp_ISsiOptionCodeProxy_getSsiOptionCode(SsiInterface *ssiInterface)
+{
+    return ssiInterface != NULL && ssiInterface->type == IT_OPTIONCODE ? ssiInterface : NULL;
+}
+
+void *CSharp_ISsiOptionCodeProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiOptionCodeProxy(SsiInterface *feature) { }
+
+void CSharp_ISsiOptionCodeProxy_installOptionCode(SsiInterface *feature, const char *code)
+{
+    double position[3];
+    char end;
+    if (code == NULL || sscanf(code, "initpos:%lf,%lf,%lf%c", &position[0], &position[1], &position[2], &end) != 4 || end != ';')
+    {
+        RaiseException("Option code unknown.");
+        return;
+    }
+    memcpy(feature->sensor->position, position, sizeof(position));
+    feature->sensor->positionSet = 1;
 }

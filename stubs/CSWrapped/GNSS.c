@@ -1,8 +1,45 @@
 /*
  * Stand-in for the maker's native TorvaDor.CSWrapped.GNSS.dll (built as libTorvaDor.CSWrapped.GNSS.so)
- * and the receiver of the native mock GNSS driver that the Common stand-in loads, which can't be had here.
+ * with the receiver of the native mock GNSS driver that the Common stand-in loads; neither can be had here.
+ * The receiver keeps its state (in GNSS.c's Receiver, made on the sensor's first feature use): its
+ * position (set by the option code, else a default), a sky of satellites of which those above the
+ * mask elevation and of the tracked systems are used, a solution that is autonomous until an RTK
+ * survey's correction source is connected (then RTK float for one epoch, then RTK fixed), the antenna,
+ * an electronic bubble, a logging session, receiver files and NMEA output. Positions and satellites
+ * are streamed from a thread at the positioning rate to the SWIG director listeners. What it doesn't
+ * serve it refuses with the SWIG exceptions (invalid operation, argument).
  */
+#include <pthread.h>
+#include <stdio.h>
+#include <time.h>
+#include <unistd.h>
 #include "CSWrapped.h"
+
+/* A default position (radians, metres) until an option code places the receiver. */
+#define DEFAULT_LATITUDE 0.8377580409572781
+#define DEFAULT_LONGITUDE 0.19198621771937624
+#define DEFAULT_HEIGHT 520.0
+#define DEFAULT_RATE_MS 1000
+
+/* GNSSObservationTypeProxy, SolutionTypeProxy, SatelliteTypeProxy, SatelliteMaskParameterTypeProxy */
+#define OT_COORDINATE 0
+#define OT_SOLUTIONTYPE 1
+#define OT_PRECISION 3
+#define OT_SATELLITES 4
+#define ST_AUTONOMOUS 0
+#define ST_RTKFLOAT 1
+#define ST_RTKFIXED 2
+#define SAT_GPS 0
+#define SAT_GLONASS 1
+#define SAT_GALILEO 4
+#define SAT_BEIDOU 5
+#define SMT_MINELEVATION 0
+#define SMT_TRACKGPS 1
+#define SMT_TRACKGLONASS 2
+#define SMT_TRACKGALILEO 3
+#define SMT_TRACKBEIDOU 4
+#define SYSTEM_COUNT 4
+#define SATELLITES_PER_SYSTEM 8
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorGnss)
 static void *ntripSetupCallback;
@@ -25,6 +62,11 @@ static void RaiseArgumentException(const char *message, const char *paramName)
     }
 }
 
+static char *CopyString(const char *text)
+{
+    return strdup(text != NULL ? text : "");
+}
+
 /* ---- Registration (the static constructor of NativeBridge) ---- */
 
 void SsiNTRIPSetupExceptionRegisterCallback(void *callback)
@@ -36,3 +78,626 @@ void SetModuleTypeIdentifier_TorvaDorGnss(int identifier)
 {
     moduleTypeIdentifier = identifier;
 }
+
+/* ---- The receiver ---- */
+
+static const int systems[SYSTEM_COUNT] = { SAT_GPS, SAT_GLONASS, SAT_GALILEO, SAT_BEIDOU };
+
+/* A satellite mask parameter (ISatelliteMaskParameterProxy and its typed views): its type and value. */
+typedef struct
+{
+    int type;
+    double value;
+} MaskParameter;
+
+typedef struct
+{
+    int count;
+    MaskParameter items[SYSTEM_COUNT + 1];
+} SatelliteMask;
+
+/* A satellite (ISatelliteProxy): number, system, elevation and azimuth in degrees, SNR, enabled, used. */
+typedef struct
+{
+    int number;
+    int type;
+    double elevation;
+    double azimuth;
+    double snr;
+    int enabled;
+    int used;
+} Satellite;
+
+typedef struct
+{
+    int count;
+    Satellite items[SYSTEM_COUNT * SATELLITES_PER_SYSTEM];
+} SatelliteList;
+
+/* A listener (SWIG director): the managed override is called back with an update object. */
+typedef struct
+{
+    void (*callback)(void *self, void *update);
+} Listener;
+
+typedef struct Receiver
+{
+    Sensor *sensor;
+    pthread_mutex_t lock;
+    pthread_t thread;
+    int threadRunning;
+    int positioning;
+    int satelliteStreaming;
+    int rateMs;
+    PointerVector positionListeners;
+    PointerVector satelliteListeners;
+    double minElevation;
+    int tracked[SYSTEM_COUNT];
+    Satellite sky[SYSTEM_COUNT * SATELLITES_PER_SYSTEM];
+    /* The RTK survey: whether it runs, its correction source's type and link state, epochs since. */
+    int surveying;
+    int correctionConnected;
+    int epochsCorrected;
+    int solution;
+} Receiver;
+
+static void ReleaseReceiver(void *data)
+{
+    Receiver *receiver = data;
+    pthread_mutex_lock(&receiver->lock);
+    receiver->positioning = 0;
+    receiver->satelliteStreaming = 0;
+    while (receiver->threadRunning)
+    {
+        pthread_mutex_unlock(&receiver->lock);
+        usleep(10000);
+        pthread_mutex_lock(&receiver->lock);
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    free(receiver->positionListeners.items);
+    free(receiver->satelliteListeners.items);
+    free(receiver);
+}
+
+/* The receiver of the sensor an interface belongs to, made on first use with its sky. */
+static Receiver *ReceiverOf(SsiInterface *ssiInterface)
+{
+    Sensor *sensor = ssiInterface->sensor;
+    if (sensor->receiver == NULL)
+    {
+        Receiver *receiver = calloc(1, sizeof(Receiver));
+        receiver->sensor = sensor;
+        pthread_mutex_init(&receiver->lock, NULL);
+        receiver->rateMs = DEFAULT_RATE_MS;
+        receiver->minElevation = 10.0;
+        for (int s = 0; s < SYSTEM_COUNT; s++)
+        {
+            receiver->tracked[s] = 1;
+            for (int i = 0; i < SATELLITES_PER_SYSTEM; i++)
+            {
+                Satellite *satellite = &receiver->sky[s * SATELLITES_PER_SYSTEM + i];
+                satellite->number = i + 1;
+                satellite->type = systems[s];
+                satellite->elevation = (double)((7 + 29 * (s * SATELLITES_PER_SYSTEM + i)) % 90);
+                satellite->azimuth = (double)((41 + 83 * (s * SATELLITES_PER_SYSTEM + i)) % 360);
+                satellite->snr = 30.0 + satellite->elevation / 5.0;
+                satellite->enabled = 1;
+            }
+        }
+        sensor->receiver = receiver;
+        sensor->releaseReceiver = ReleaseReceiver;
+    }
+    return sensor->receiver;
+}
+
+static SsiInterface *Feature(SsiInterface *ssiInterface, int type)
+{
+    if (ssiInterface == NULL || ssiInterface->type != type)
+    {
+        return NULL;
+    }
+    ReceiverOf(ssiInterface);
+    return ssiInterface;
+}
+
+static int SystemIndex(int type)
+{
+    for (int s = 0; s < SYSTEM_COUNT; s++)
+    {
+        if (systems[s] == type)
+        {
+            return s;
+        }
+    }
+    return -1;
+}
+
+/* The satellites above the mask of the tracked systems; the enabled ones are used. Lock held. */
+static void VisibleSatellites(Receiver *receiver, SatelliteList *list)
+{
+    list->count = 0;
+    for (int i = 0; i < SYSTEM_COUNT * SATELLITES_PER_SYSTEM; i++)
+    {
+        Satellite *satellite = &receiver->sky[i];
+        if (receiver->tracked[SystemIndex(satellite->type)] && satellite->elevation >= receiver->minElevation)
+        {
+            list->items[list->count] = *satellite;
+            list->items[list->count].used = satellite->enabled;
+            list->count++;
+        }
+    }
+}
+
+static int UsedSatellites(Receiver *receiver)
+{
+    SatelliteList list;
+    VisibleSatellites(receiver, &list);
+    int used = 0;
+    for (int i = 0; i < list.count; i++)
+    {
+        used += list.items[i].used;
+    }
+    return used;
+}
+
+/* ---- Observations (GNSSObservationContainerProxy and its IGNSSObservationProxy items, by value) ---- */
+
+typedef struct
+{
+    int type;
+    double values[3];
+} Observation;
+
+#define MAX_OBSERVATIONS 8
+
+typedef struct
+{
+    int count;
+    Observation items[MAX_OBSERVATIONS];
+} ObservationList;
+
+static void AddObservation(ObservationList *list, int type, double a, double b, double c)
+{
+    list->items[list->count++] = (Observation){ type, { a, b, c } };
+}
+
+/* The position of this epoch from the receiver's state; the solution advances with the corrections. Lock held. */
+static void Epoch(Receiver *receiver, ObservationList *list)
+{
+    Sensor *sensor = receiver->sensor;
+    int used = UsedSatellites(receiver);
+    if (receiver->surveying && receiver->correctionConnected && used >= 5)
+    {
+        receiver->solution = receiver->epochsCorrected++ == 0 ? ST_RTKFLOAT : ST_RTKFIXED;
+    }
+    else
+    {
+        receiver->solution = ST_AUTONOMOUS;
+        receiver->epochsCorrected = 0;
+    }
+    double horizontal = receiver->solution == ST_RTKFIXED ? 0.01 : receiver->solution == ST_RTKFLOAT ? 0.3 : 1.5;
+    list->count = 0;
+    AddObservation(list, OT_COORDINATE, sensor->positionSet ? sensor->position[0] : DEFAULT_LATITUDE,
+        sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE, sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT);
+    AddObservation(list, OT_SOLUTIONTYPE, receiver->solution, 0, 0);
+    AddObservation(list, OT_PRECISION, horizontal, 2 * horizontal, 0);
+    AddObservation(list, OT_SATELLITES, used, 0, 0);
+}
+
+ObservationList *CSharp_PositioningObservationUpdateProxy_getObservations(ObservationList *update)
+{
+    ObservationList *copy = malloc(sizeof(ObservationList));
+    *copy = *update;
+    return copy;
+}
+
+void CSharp_delete_PositioningObservationUpdateProxy(ObservationList *update) { }
+void CSharp_delete_GNSSObservationContainerProxy(ObservationList *container) { free(container); }
+ObservationList *CSharp_GNSSObservationContainerProxy_getObservations(ObservationList *container) { return CSharp_PositioningObservationUpdateProxy_getObservations(container); }
+void CSharp_delete_IGNSSObservationVector(ObservationList *vector) { free(vector); }
+unsigned int CSharp_IGNSSObservationVector_size(ObservationList *vector) { return vector->count; }
+
+Observation *CSharp_IGNSSObservationVector_getitem(ObservationList *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return &vector->items[index];
+}
+
+/* Observations belong to their vector. */
+void CSharp_delete_IGNSSObservationProxy(Observation *observation) { }
+int CSharp_IGNSSObservationProxy_getObservationType(Observation *observation) { return observation->type; }
+static Observation *OfType(Observation *observation, int type) { return observation != NULL && observation->type == type ? observation : NULL; }
+Observation *CSharp_IGNSSObservationProxy_getCoordinateObservation(Observation *observation) { return OfType(observation, OT_COORDINATE); }
+Observation *CSharp_IGNSSObservationProxy_getSolutionTypeObservation(Observation *observation) { return OfType(observation, OT_SOLUTIONTYPE); }
+Observation *CSharp_IGNSSObservationProxy_getPrecisionObservation(Observation *observation) { return OfType(observation, OT_PRECISION); }
+Observation *CSharp_IGNSSObservationProxy_getSatellitesObservation(Observation *observation) { return OfType(observation, OT_SATELLITES); }
+void CSharp_delete_ICoordinateObservationProxy(Observation *observation) { }
+void CSharp_delete_ISolutionTypeObservationProxy(Observation *observation) { }
+void CSharp_delete_IPrecisionObservationProxy(Observation *observation) { }
+void CSharp_delete_ISatellitesObservationProxy(Observation *observation) { }
+
+double *CSharp_ICoordinateObservationProxy_getCoordinates(Observation *observation)
+{
+    double *coordinates = malloc(3 * sizeof(double));
+    memcpy(coordinates, observation->values, 3 * sizeof(double));
+    return coordinates;
+}
+
+void CSharp_delete_CoordinatesProxy(double *coordinates) { free(coordinates); }
+double CSharp_CoordinatesProxy_getLatitude(double *coordinates) { return coordinates[0]; }
+double CSharp_CoordinatesProxy_getLongitude(double *coordinates) { return coordinates[1]; }
+double CSharp_CoordinatesProxy_getHeight(double *coordinates) { return coordinates[2]; }
+int CSharp_ISolutionTypeObservationProxy_getSolutionType(Observation *observation) { return (int)observation->values[0]; }
+double CSharp_IPrecisionObservationProxy_getHorizontalPrecision(Observation *observation) { return observation->values[0]; }
+double CSharp_IPrecisionObservationProxy_getVerticalPrecision(Observation *observation) { return observation->values[1]; }
+int CSharp_ISatellitesObservationProxy_getNumberOfSatellites(Observation *observation) { return (int)observation->values[0]; }
+
+/* ---- Listeners and the streaming thread ---- */
+
+static Listener *NewListener(void) { return calloc(1, sizeof(Listener)); }
+static void ConnectListener(Listener *listener, void *callback) { listener->callback = callback; }
+
+Listener *CSharp_new_IPositionListenerProxy(void) { return NewListener(); }
+void CSharp_IPositionListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IPositionListenerProxy(Listener *listener) { free(listener); }
+void CSharp_IPositionListenerProxy_onPositionUpdate(Listener *listener, void *update) { }
+Listener *CSharp_new_ISatelliteUpdateListenerProxy(void) { return NewListener(); }
+void CSharp_ISatelliteUpdateListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ISatelliteUpdateListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ISatelliteUpdateListenerProxy_onSatelliteUpdate(Listener *listener, void *update) { }
+
+static void AddListener(Receiver *receiver, PointerVector *listeners, Listener *listener)
+{
+    if (listener != NULL)
+    {
+        pthread_mutex_lock(&receiver->lock);
+        PointerVector_Add(listeners, listener);
+        pthread_mutex_unlock(&receiver->lock);
+    }
+}
+
+static void RemoveListener(Receiver *receiver, PointerVector *listeners, Listener *listener)
+{
+    pthread_mutex_lock(&receiver->lock);
+    PointerVector_Remove(listeners, listener);
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* Calls a copy of the listeners back outside the lock, so they may call the receiver again. Lock held. */
+static void Notify(Receiver *receiver, PointerVector *listeners, void *update)
+{
+    int count = listeners->count;
+    Listener **copy = malloc((count + 1) * sizeof(Listener *));
+    memcpy(copy, listeners->items, count * sizeof(Listener *));
+    pthread_mutex_unlock(&receiver->lock);
+    for (int i = 0; i < count; i++)
+    {
+        if (copy[i]->callback != NULL)
+        {
+            copy[i]->callback(copy[i], update);
+        }
+    }
+    free(copy);
+    pthread_mutex_lock(&receiver->lock);
+}
+
+/* Streams positions and satellites at the positioning rate while either runs and the sensor is connected. */
+static void *Stream(void *data)
+{
+    Receiver *receiver = data;
+    pthread_mutex_lock(&receiver->lock);
+    while ((receiver->positioning || receiver->satelliteStreaming) && receiver->sensor->connectionState == CS_CONNECTED)
+    {
+        if (receiver->positioning)
+        {
+            ObservationList update;
+            Epoch(receiver, &update);
+            Notify(receiver, &receiver->positionListeners, &update);
+        }
+        if (receiver->satelliteStreaming)
+        {
+            SatelliteList update;
+            VisibleSatellites(receiver, &update);
+            Notify(receiver, &receiver->satelliteListeners, &update);
+        }
+        int rateMs = receiver->rateMs;
+        pthread_mutex_unlock(&receiver->lock);
+        for (int waited = 0; waited < rateMs; waited += 50)
+        {
+            usleep(50000);
+            if (!receiver->positioning && !receiver->satelliteStreaming)
+            {
+                break;
+            }
+        }
+        pthread_mutex_lock(&receiver->lock);
+    }
+    receiver->positioning = 0;
+    receiver->satelliteStreaming = 0;
+    receiver->threadRunning = 0;
+    pthread_mutex_unlock(&receiver->lock);
+    return NULL;
+}
+
+/* Sets a streaming flag; starts the thread if none runs. */
+static void StartStreaming(Receiver *receiver, int *flag)
+{
+    pthread_mutex_lock(&receiver->lock);
+    *flag = 1;
+    if (!receiver->threadRunning)
+    {
+        receiver->threadRunning = 1;
+        pthread_create(&receiver->thread, NULL, Stream, receiver);
+        pthread_detach(receiver->thread);
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+static void StopStreaming(Receiver *receiver, int *flag)
+{
+    pthread_mutex_lock(&receiver->lock);
+    *flag = 0;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* ---- Positioning ---- */
+
+SsiInterface *CSharp_ISsiPositioningProxy_getSsiPositioning(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_POSITIONING); }
+void CSharp_delete_ISsiPositioningProxy(SsiInterface *feature) { }
+void CSharp_ISsiPositioningProxy_addPositionListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->positionListeners, listener); }
+void CSharp_ISsiPositioningProxy_removePositionListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->positionListeners, listener); }
+void CSharp_ISsiPositioningProxy_startPositioning(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StartStreaming(r, &r->positioning); }
+void CSharp_ISsiPositioningProxy_stopPositioning(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StopStreaming(r, &r->positioning); }
+
+/* ---- Satellites ---- */
+
+SsiInterface *CSharp_ISsiSatellitesProxy_getSsiSatellites(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_SATELLITES); }
+void CSharp_delete_ISsiSatellitesProxy(SsiInterface *feature) { }
+void CSharp_ISsiSatellitesProxy_addSatelliteUpdateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->satelliteListeners, listener); }
+void CSharp_ISsiSatellitesProxy_removeSatelliteUpdateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->satelliteListeners, listener); }
+void CSharp_ISsiSatellitesProxy_startSatelliteStreaming(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StartStreaming(r, &r->satelliteStreaming); }
+void CSharp_ISsiSatellitesProxy_stopSatelliteStreaming(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StopStreaming(r, &r->satelliteStreaming); }
+
+IntVector *CSharp_ISsiSatellitesProxy_listSupportedSatelliteTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int s = 0; s < SYSTEM_COUNT; s++)
+    {
+        IntVector_Add(vector, systems[s]);
+    }
+    return vector;
+}
+
+/* The mask's parameters: the minimum elevation and one tracking switch per system. */
+IntVector *CSharp_ISsiSatellitesProxy_listSupportedSatelliteMaskParameterTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int type = SMT_MINELEVATION; type <= SMT_TRACKBEIDOU; type++)
+    {
+        IntVector_Add(vector, type);
+    }
+    return vector;
+}
+
+static int MaskSystemIndex(int type)
+{
+    return type == SMT_TRACKGPS ? 0 : type == SMT_TRACKGLONASS ? 1 : type == SMT_TRACKGALILEO ? 2 : type == SMT_TRACKBEIDOU ? 3 : -1;
+}
+
+static MaskParameter *NewMaskParameter(Receiver *receiver, int type)
+{
+    MaskParameter *parameter = malloc(sizeof(MaskParameter));
+    parameter->type = type;
+    parameter->value = type == SMT_MINELEVATION ? receiver->minElevation : receiver->tracked[MaskSystemIndex(type)];
+    return parameter;
+}
+
+MaskParameter *CSharp_ISsiSatellitesProxy_createSatelliteMaskParameter(SsiInterface *feature, int type)
+{
+    if (type < SMT_MINELEVATION || type > SMT_TRACKBEIDOU)
+    {
+        RaiseArgumentException("The receiver has no such satellite mask parameter.", "type");
+        return NULL;
+    }
+    return NewMaskParameter(ReceiverOf(feature), type);
+}
+
+SatelliteMask *CSharp_new_SatelliteMaskProxy(void) { return calloc(1, sizeof(SatelliteMask)); }
+void CSharp_delete_SatelliteMaskProxy(SatelliteMask *mask) { free(mask); }
+
+void CSharp_SatelliteMaskProxy_addParameter(SatelliteMask *mask, MaskParameter *parameter)
+{
+    if (parameter == NULL || mask->count == SYSTEM_COUNT + 1)
+    {
+        RaiseArgumentException("The mask takes each parameter once.", "parameter");
+        return;
+    }
+    mask->items[mask->count++] = *parameter;
+}
+
+/* The mask's parameters, read through the mask itself. */
+SatelliteMask *CSharp_SatelliteMaskProxy_getParameters(SatelliteMask *mask) { return mask; }
+void CSharp_delete_ISatelliteMaskParameterVector(SatelliteMask *mask) { }
+unsigned int CSharp_ISatelliteMaskParameterVector_size(SatelliteMask *mask) { return mask->count; }
+
+MaskParameter *CSharp_ISatelliteMaskParameterVector_getitem(SatelliteMask *mask, int index)
+{
+    if (index < 0 || index >= mask->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return &mask->items[index];
+}
+
+SatelliteMask *CSharp_ISsiSatellitesProxy_getSatelliteMask(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    SatelliteMask *mask = CSharp_new_SatelliteMaskProxy();
+    pthread_mutex_lock(&receiver->lock);
+    for (int type = SMT_MINELEVATION; type <= SMT_TRACKBEIDOU; type++)
+    {
+        MaskParameter *parameter = NewMaskParameter(receiver, type);
+        mask->items[mask->count++] = *parameter;
+        free(parameter);
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    return mask;
+}
+
+void CSharp_ISsiSatellitesProxy_setSatelliteMask(SsiInterface *feature, SatelliteMask *mask)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; i < mask->count; i++)
+    {
+        if (mask->items[i].type == SMT_MINELEVATION)
+        {
+            receiver->minElevation = mask->items[i].value;
+        }
+        else
+        {
+            receiver->tracked[MaskSystemIndex(mask->items[i].type)] = mask->items[i].value != 0;
+        }
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* The typed views of a mask parameter are the parameter itself. */
+int CSharp_ISatelliteMaskParameterProxy_getType(MaskParameter *parameter) { return parameter->type; }
+void CSharp_delete_ISatelliteMaskParameterProxy(MaskParameter *parameter) { }
+static MaskParameter *MaskOfType(MaskParameter *parameter, int type) { return parameter != NULL && parameter->type == type ? parameter : NULL; }
+MaskParameter *CSharp_ISatelliteMaskParameterProxy_getSatelliteMaskParameterMinElevation(MaskParameter *p) { return MaskOfType(p, SMT_MINELEVATION); }
+MaskParameter *CSharp_ISatelliteMaskParameterProxy_getSatelliteMaskParameterTrackGPS(MaskParameter *p) { return MaskOfType(p, SMT_TRACKGPS); }
+MaskParameter *CSharp_ISatelliteMaskParameterProxy_getSatelliteMaskParameterTrackGLONASS(MaskParameter *p) { return MaskOfType(p, SMT_TRACKGLONASS); }
+MaskParameter *CSharp_ISatelliteMaskParameterProxy_getSatelliteMaskParameterTrackGalileo(MaskParameter *p) { return MaskOfType(p, SMT_TRACKGALILEO); }
+MaskParameter *CSharp_ISatelliteMaskParameterProxy_getSatelliteMaskParameterTrackBeiDou(MaskParameter *p) { return MaskOfType(p, SMT_TRACKBEIDOU); }
+void CSharp_delete_ISatelliteMaskParameterMinElevationProxy(MaskParameter *p) { }
+void CSharp_delete_ISatelliteMaskParameterTrackGPSProxy(MaskParameter *p) { }
+void CSharp_delete_ISatelliteMaskParameterTrackGLONASSProxy(MaskParameter *p) { }
+void CSharp_delete_ISatelliteMaskParameterTrackGalileoProxy(MaskParameter *p) { }
+void CSharp_delete_ISatelliteMaskParameterTrackBeiDouProxy(MaskParameter *p) { }
+double CSharp_ISatelliteMaskParameterMinElevationProxy_getMinElevation(MaskParameter *p) { return p->value; }
+double CSharp_ISatelliteMaskParameterMinElevationProxy_getMinElevationMinimum(MaskParameter *p) { return 0.0; }
+double CSharp_ISatelliteMaskParameterMinElevationProxy_getMinElevationMaximum(MaskParameter *p) { return 90.0; }
+
+void CSharp_ISatelliteMaskParameterMinElevationProxy_setMinElevation(MaskParameter *p, double value)
+{
+    if (value < 0.0 || value > 90.0)
+    {
+        RaiseArgumentException("The mask elevation is 0 to 90 degrees.", "value");
+        return;
+    }
+    p->value = value;
+}
+
+int CSharp_ISatelliteMaskParameterTrackGPSProxy_getTrackGPS(MaskParameter *p) { return p->value != 0; }
+void CSharp_ISatelliteMaskParameterTrackGPSProxy_setTrackGPS(MaskParameter *p, int value) { p->value = value != 0; }
+int CSharp_ISatelliteMaskParameterTrackGLONASSProxy_getTrackGLONASS(MaskParameter *p) { return p->value != 0; }
+void CSharp_ISatelliteMaskParameterTrackGLONASSProxy_setTrackGLONASS(MaskParameter *p, int value) { p->value = value != 0; }
+int CSharp_ISatelliteMaskParameterTrackGalileoProxy_getTrackGalileo(MaskParameter *p) { return p->value != 0; }
+void CSharp_ISatelliteMaskParameterTrackGalileoProxy_setTrackGalileo(MaskParameter *p, int value) { p->value = value != 0; }
+int CSharp_ISatelliteMaskParameterTrackBeiDouProxy_getTrackBeiDou(MaskParameter *p) { return p->value != 0; }
+void CSharp_ISatelliteMaskParameterTrackBeiDouProxy_setTrackBeiDou(MaskParameter *p, int value) { p->value = value != 0; }
+
+/* Satellite updates, containers and vectors are the list itself; the streaming thread owns the update. */
+SatelliteList *CSharp_SatelliteUpdateProxy_getSatelliteContainer(SatelliteList *update)
+{
+    SatelliteList *copy = malloc(sizeof(SatelliteList));
+    *copy = *update;
+    return copy;
+}
+
+void CSharp_delete_SatelliteUpdateProxy(SatelliteList *update) { }
+void CSharp_delete_SatelliteContainerProxy(SatelliteList *container) { free(container); }
+SatelliteList *CSharp_SatelliteContainerProxy_getSatellites(SatelliteList *container) { return CSharp_SatelliteUpdateProxy_getSatelliteContainer(container); }
+void CSharp_delete_ISatelliteVector(SatelliteList *vector) { free(vector); }
+unsigned int CSharp_ISatelliteVector_size(SatelliteList *vector) { return vector->count; }
+
+Satellite *CSharp_ISatelliteVector_getitem(SatelliteList *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return &vector->items[index];
+}
+
+/* A clone outlives the update; its managed wrapper doesn't own it (as the native API hands it out). */
+Satellite *CSharp_ISatelliteProxy_clone(Satellite *satellite)
+{
+    Satellite *copy = malloc(sizeof(Satellite));
+    *copy = *satellite;
+    return copy;
+}
+
+void CSharp_delete_ISatelliteProxy(Satellite *satellite) { }
+int CSharp_ISatelliteProxy_getNumber(Satellite *satellite) { return satellite->number; }
+int CSharp_ISatelliteProxy_getSatelliteType(Satellite *satellite) { return satellite->type; }
+
+/* The system's letter, as RINEX names it. */
+char CSharp_ISatelliteProxy_getSatelliteTypeChar(Satellite *satellite) { return "GREC"[SystemIndex(satellite->type)]; }
+double CSharp_ISatelliteProxy_getElevation(Satellite *satellite) { return satellite->elevation; }
+double CSharp_ISatelliteProxy_getAzimuth(Satellite *satellite) { return satellite->azimuth; }
+double CSharp_ISatelliteProxy_getSNR1(Satellite *satellite) { return satellite->snr; }
+double CSharp_ISatelliteProxy_getSNR2(Satellite *satellite) { return satellite->snr - 3.0; }
+double CSharp_ISatelliteProxy_getSNR2C(Satellite *satellite) { return satellite->snr - 2.0; }
+double CSharp_ISatelliteProxy_getSNR5(Satellite *satellite) { return satellite->snr - 1.0; }
+int CSharp_ISatelliteProxy_getEnabled(Satellite *satellite) { return satellite->enabled; }
+int CSharp_ISatelliteProxy_getUsed(Satellite *satellite) { return satellite->used; }
+
+/* Enables or disables the sky's satellite of that system and number. */
+void CSharp_ISsiSatellitesProxy_setSatelliteEnabled(SsiInterface *feature, Satellite *satellite, int enabled)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    int index = satellite == NULL ? -1 : SystemIndex(satellite->type);
+    if (index < 0 || satellite->number < 1 || satellite->number > SATELLITES_PER_SYSTEM)
+    {
+        RaiseArgumentException("The receiver doesn't know that satellite.", "satellite");
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    receiver->sky[index * SATELLITES_PER_SYSTEM + satellite->number - 1].enabled = enabled != 0;
+    pthread_mutex_unlock(&receiver->lock);
+    satellite->enabled = enabled != 0;
+}
+
+void CSharp_ISsiSatellitesProxy_resetSatelliteTracking(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; i < SYSTEM_COUNT * SATELLITES_PER_SYSTEM; i++)
+    {
+        receiver->sky[i].enabled = 1;
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* ---- Vectors of enum values ---- */
+
+#define INT_VECTOR(NAME) \
+    void CSharp_delete_##NAME(IntVector *vector) { IntVector_Delete(vector); } \
+    unsigned int CSharp_##NAME##_size(IntVector *vector) { return vector->count; } \
+    int CSharp_##NAME##_getitem(IntVector *vector, int index) \
+    { \
+        if (index < 0 || index >= vector->count) \
+        { \
+            RaiseArgumentException("The index is out of range.", "index"); \
+            return 0; \
+        } \
+        return vector->items[index]; \
+    }
+
+INT_VECTOR(SatelliteTypeVector)
+INT_VECTOR(SatelliteMaskParameterTypeVector)
+INT_VECTOR(PositioningParameterTypeVector)
+
+/* ---- RTK survey ---- */
+
+SsiInterface *CSharp_ISsiRtkSurveyProxy_getSsiRtkSurvey(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RTKSURVEY); }
+void CSharp_delete_ISsiRtkSurveyProxy(SsiInterface *feature) { }

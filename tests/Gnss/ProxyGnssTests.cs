@@ -1,8 +1,13 @@
+using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using Tests.Drivers;
 using TorvaDor;
 using TorvaDor.Connection;
+using TorvaDor.Interfaces.Gnss;
 using TorvaDor.Interfaces.Gnss.Positioning;
+using TorvaDor.Interfaces.Gnss.Satellites;
+using TorvaDor.Interfaces.OptionCode;
 using Xunit;
 
 namespace Tests.Gnss
@@ -13,6 +18,13 @@ namespace Tests.Gnss
     /// </summary>
     public class ProxyGnssTests
     {
+        internal static T Next<T>(BlockingCollection<T> events)
+        {
+            T next;
+            Assert.True(events.TryTake(out next, TimeSpan.FromSeconds(5)));
+            return next;
+        }
+
         [Fact]
         public void TheRegisteredProxyDriverConnectsAndDisconnectsTheReceiver()
         {
@@ -20,9 +32,54 @@ namespace Tests.Gnss
             {
                 Assert.IsType<TorvaDor.DriverProxy.Gnss.Bridge.ProxyGnssSensor>(sensor);
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
-                Assert.Contains((InterfaceType)TorvaDor.Interfaces.Gnss.InterfaceTypeGnss.Positioning, sensor.ListSupportedInterfaceTypes());
+                Assert.Contains((InterfaceType)InterfaceTypeGnss.Positioning, sensor.ListSupportedInterfaceTypes());
                 sensor.Disconnect();
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
+            }
+        }
+
+        [Fact]
+        public void PositionsStreamFromWhereTheOptionCodePlacedTheReceiver()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var positions = new BlockingCollection<IObservation[]>();
+                var positioning = sensor.GetInterface<ISsiPositioning>();
+                positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                sensor.GetInterface<ISsiOptionCode>().InstallOptionCode("initpos:0.8,0.2,600;");
+                positioning.StartPositioning(new PositioningSettings());
+
+                var position = Next(positions);
+                var coordinates = position.OfType<ICoordinateObservation>().Single().Coordinates;
+                Assert.Equal(new[] { 0.8, 0.2, 600 }, new[] { coordinates.Latitude, coordinates.Longitude, coordinates.Height });
+                Assert.Equal(SolutionType.Autonomous, position.OfType<ISolutionTypeObservation>().Single().SolutionType);
+                Assert.Equal(1.5, position.OfType<IPrecisionObservation>().Single().HorizontalPrecision);
+                positioning.StopPositioning();
+                Assert.Throws<SsiException>(() => sensor.GetInterface<ISsiOptionCode>().InstallOptionCode("unknown"));
+            }
+        }
+
+        [Fact]
+        public void SatellitesStreamAboveTheMaskOfTheTrackedSystems()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var satellites = sensor.GetInterface<ISsiSatellites>();
+                var elevation = (ISatelliteMaskParameterMinElevation)satellites.CreateSatelliteMaskParameter(SatelliteMaskParameterType.MinElevation);
+                var glonass = (ISatelliteMaskParameterTrackGlonass)satellites.CreateSatelliteMaskParameter(SatelliteMaskParameterType.TrackGLONASS);
+                elevation.MinElevation = 30;
+                glonass.TrackGlonass = false;
+                satellites.SetSatelliteMask(new SatelliteMask(new ISatelliteMaskParameter[] { elevation, glonass }));
+                Assert.Equal(30, satellites.GetSatelliteMask().Parameters.OfType<ISatelliteMaskParameterMinElevation>().Single().MinElevation);
+
+                var updates = new BlockingCollection<ISatellite[]>();
+                satellites.SatellitesUpdate += (s, e) => updates.Add(e.SatelliteContainer.Satellites.ToArray());
+                satellites.StartSatelliteStreaming();
+                var update = Next(updates);
+                satellites.StopSatelliteStreaming();
+                Assert.NotEmpty(update);
+                Assert.All(update, satellite => Assert.True(satellite.Elevation >= Math.PI / 6 && satellite.SatelliteType != SatelliteType.Glonass));
+                Assert.Contains(update, satellite => satellite.SatelliteType == SatelliteType.Galileo);
             }
         }
     }
