@@ -9,6 +9,7 @@
  * are streamed from a thread at the positioning rate to the SWIG director listeners. What it doesn't
  * serve it refuses with the SWIG exceptions (invalid operation, argument).
  */
+#include <math.h>
 #include <pthread.h>
 #include <stdio.h>
 #include <time.h>
@@ -39,6 +40,24 @@
 #define SMT_TRACKGALILEO 3
 #define SMT_TRACKBEIDOU 4
 #define SYSTEM_COUNT 4
+
+/* AntennaTypeProxy, MeasurementMethodProxy (phase centre, slanted to the bottom, vertical to the
+   bottom of the mount) and the geometry of the internal antenna: its radius and the height of its
+   phase centre above the bottom of the mount (metres). */
+#define AT_INTERNAL 0
+#define AT_EXTERNAL 1
+#define MM_ANTENNAPHASECENTER 0
+#define MM_SLANTEDBOTTOM 1
+#define MM_VERTICALBOTTOM 3
+#define INTERNAL_ANTENNA_ID 104
+#define INTERNAL_ANTENNA_SERIAL "5247R00418"
+#define ANTENNA_RADIUS 0.09
+#define PHASE_CENTRE_OFFSET 0.0655
+
+/* MotionSensorStateProxy; the bubble was calibrated this many days before the receiver was first used. */
+#define MSS_OK 0
+#define MSS_CALIBRATIONEXPIRED 2
+#define CALIBRATION_AGE_DAYS 10
 #define SATELLITES_PER_SYSTEM 8
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorGnss)
@@ -120,6 +139,16 @@ typedef struct
     void (*callback)(void *self, void *update);
 } Listener;
 
+/* An antenna (IAntennaProxy): AntennaTypeProxy, id, serial number, measured height and MeasurementMethodProxy. */
+typedef struct
+{
+    int type;
+    int id;
+    char serialNumber[32];
+    double height;
+    int method;
+} Antenna;
+
 typedef struct Receiver
 {
     Sensor *sensor;
@@ -139,6 +168,14 @@ typedef struct Receiver
     int correctionConnected;
     int epochsCorrected;
     int solution;
+    /* The antennas (internal and external) and which one is in use. */
+    Antenna antennas[2];
+    int antennaInUse;
+    /* The electronic bubble: the pole's tilt (radians), when it was calibrated, the age limit in days. */
+    double tilt[2];
+    time_t lastCalibration;
+    int calibrationAgeLimit;
+    PointerVector bubbleStateListeners;
 } Receiver;
 
 static void ReleaseReceiver(void *data)
@@ -156,6 +193,7 @@ static void ReleaseReceiver(void *data)
     pthread_mutex_unlock(&receiver->lock);
     free(receiver->positionListeners.items);
     free(receiver->satelliteListeners.items);
+    free(receiver->bubbleStateListeners.items);
     free(receiver);
 }
 
@@ -170,6 +208,12 @@ static Receiver *ReceiverOf(SsiInterface *ssiInterface)
         pthread_mutex_init(&receiver->lock, NULL);
         receiver->rateMs = DEFAULT_RATE_MS;
         receiver->minElevation = 10.0;
+        receiver->antennas[AT_INTERNAL] = (Antenna){ AT_INTERNAL, INTERNAL_ANTENNA_ID, INTERNAL_ANTENNA_SERIAL, 0.0, MM_ANTENNAPHASECENTER };
+        receiver->antennas[AT_EXTERNAL] = (Antenna){ AT_EXTERNAL, 0, "", 0.0, MM_ANTENNAPHASECENTER };
+        receiver->tilt[0] = 0.0021;
+        receiver->tilt[1] = -0.0013;
+        receiver->lastCalibration = time(NULL) - CALIBRATION_AGE_DAYS * 86400;
+        receiver->calibrationAgeLimit = 30;
         for (int s = 0; s < SYSTEM_COUNT; s++)
         {
             receiver->tracked[s] = 1;
@@ -228,6 +272,17 @@ static void VisibleSatellites(Receiver *receiver, SatelliteList *list)
     }
 }
 
+/* The height of the antenna's phase centre above the mark, from its measured height and method. */
+static double TrueAntennaHeight(const Antenna *antenna)
+{
+    double height = antenna->height;
+    if (antenna->method == MM_SLANTEDBOTTOM)
+    {
+        height = height > ANTENNA_RADIUS ? sqrt(height * height - ANTENNA_RADIUS * ANTENNA_RADIUS) : 0.0;
+    }
+    return antenna->method == MM_ANTENNAPHASECENTER ? height : height + PHASE_CENTRE_OFFSET;
+}
+
 static int UsedSatellites(Receiver *receiver)
 {
     SatelliteList list;
@@ -277,8 +332,10 @@ static void Epoch(Receiver *receiver, ObservationList *list)
     }
     double horizontal = receiver->solution == ST_RTKFIXED ? 0.01 : receiver->solution == ST_RTKFLOAT ? 0.3 : 1.5;
     list->count = 0;
+    /* The receiver's position is its phase centre's; it reports the mark's, below by the antenna height. */
     AddObservation(list, OT_COORDINATE, sensor->positionSet ? sensor->position[0] : DEFAULT_LATITUDE,
-        sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE, sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT);
+        sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE,
+        (sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT) - TrueAntennaHeight(&receiver->antennas[receiver->antennaInUse]));
     AddObservation(list, OT_SOLUTIONTYPE, receiver->solution, 0, 0);
     AddObservation(list, OT_PRECISION, horizontal, 2 * horizontal, 0);
     AddObservation(list, OT_SATELLITES, used, 0, 0);
@@ -696,8 +753,194 @@ void CSharp_ISsiSatellitesProxy_resetSatelliteTracking(SsiInterface *feature)
 INT_VECTOR(SatelliteTypeVector)
 INT_VECTOR(SatelliteMaskParameterTypeVector)
 INT_VECTOR(PositioningParameterTypeVector)
+INT_VECTOR(AntennaTypeVector)
+INT_VECTOR(MeasurementMethodVector)
 
 /* ---- RTK survey ---- */
 
 SsiInterface *CSharp_ISsiRtkSurveyProxy_getSsiRtkSurvey(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RTKSURVEY); }
 void CSharp_delete_ISsiRtkSurveyProxy(SsiInterface *feature) { }
+
+/* ---- Antenna ---- */
+
+SsiInterface *CSharp_ISsiAntennaProxy_getSsiAntenna(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_ANTENNA); }
+void CSharp_delete_ISsiAntennaProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiAntennaProxy_listSupportedAntennaTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, AT_INTERNAL);
+    IntVector_Add(vector, AT_EXTERNAL);
+    return vector;
+}
+
+/* The receiver's antenna of that type, lent to the caller. */
+Antenna *CSharp_ISsiAntennaProxy_getAntenna(SsiInterface *feature, int type)
+{
+    if (type != AT_INTERNAL && type != AT_EXTERNAL)
+    {
+        RaiseArgumentException("The receiver has no antenna of that type.", "type");
+        return NULL;
+    }
+    return &ReceiverOf(feature)->antennas[type];
+}
+
+/* Uses the antenna given (its height and, for an external one, its id and serial number). */
+void CSharp_ISsiAntennaProxy_setAntenna(SsiInterface *feature, Antenna *antenna)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (antenna == NULL)
+    {
+        RaiseArgumentException("No antenna.", "antenna");
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    if (antenna != &receiver->antennas[antenna->type])
+    {
+        receiver->antennas[antenna->type] = *antenna;
+    }
+    receiver->antennaInUse = antenna->type;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+void CSharp_delete_IAntennaProxy(Antenna *antenna) { }
+void CSharp_delete_IAntennaInternalProxy(Antenna *antenna) { }
+void CSharp_delete_IAntennaExternalProxy(Antenna *antenna) { }
+Antenna *CSharp_IAntennaInternalProxy_getAntennaInternal(Antenna *antenna) { return antenna != NULL && antenna->type == AT_INTERNAL ? antenna : NULL; }
+Antenna *CSharp_IAntennaExternalProxy_getAntennaExternal(Antenna *antenna) { return antenna != NULL && antenna->type == AT_EXTERNAL ? antenna : NULL; }
+void *CSharp_IAntennaInternalProxy_SWIGUpcast(Antenna *antenna) { return antenna; }
+void *CSharp_IAntennaExternalProxy_SWIGUpcast(Antenna *antenna) { return antenna; }
+int CSharp_IAntennaProxy_getType(Antenna *antenna) { return antenna->type; }
+int CSharp_IAntennaProxy_getID(Antenna *antenna) { return antenna->id; }
+char *CSharp_IAntennaProxy_getSerialNumber(Antenna *antenna) { return strdup(antenna->serialNumber); }
+void CSharp_IAntennaExternalProxy_setID(Antenna *antenna, int id) { antenna->id = id; }
+void CSharp_IAntennaExternalProxy_setSerialNumber(Antenna *antenna, const char *serialNumber) { snprintf(antenna->serialNumber, sizeof(antenna->serialNumber), "%s", serialNumber != NULL ? serialNumber : ""); }
+double CSharp_IAntennaProxy_getTrueAntennaHeight(Antenna *antenna) { return TrueAntennaHeight(antenna); }
+
+IntVector *CSharp_IAntennaProxy_listSupportedMeasurementMethods(Antenna *antenna)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, MM_ANTENNAPHASECENTER);
+    IntVector_Add(vector, MM_SLANTEDBOTTOM);
+    IntVector_Add(vector, MM_VERTICALBOTTOM);
+    return vector;
+}
+
+/* A height configuration (AntennaHeightConfigurationProxy) is an antenna holding just height and method. */
+Antenna *CSharp_new_AntennaHeightConfigurationProxy(double height, int method)
+{
+    Antenna *configuration = calloc(1, sizeof(Antenna));
+    configuration->height = height;
+    configuration->method = method;
+    return configuration;
+}
+
+void CSharp_delete_AntennaHeightConfigurationProxy(Antenna *configuration) { free(configuration); }
+double CSharp_AntennaHeightConfigurationProxy_getAntennaHeight(Antenna *configuration) { return configuration->height; }
+int CSharp_AntennaHeightConfigurationProxy_getMeasurementMethod(Antenna *configuration) { return configuration->method; }
+void CSharp_AntennaHeightConfigurationProxy_setAntennaHeight(Antenna *configuration, double height) { configuration->height = height; }
+void CSharp_AntennaHeightConfigurationProxy_setMeasurementMethod(Antenna *configuration, int method) { configuration->method = method; }
+Antenna *CSharp_IAntennaProxy_getAntennaHeightConfiguration(Antenna *antenna) { return CSharp_new_AntennaHeightConfigurationProxy(antenna->height, antenna->method); }
+
+void CSharp_IAntennaProxy_setAntennaHeightConfiguration(Antenna *antenna, Antenna *configuration)
+{
+    if (configuration == NULL || (configuration->method != MM_ANTENNAPHASECENTER && configuration->method != MM_SLANTEDBOTTOM
+        && configuration->method != MM_VERTICALBOTTOM) || configuration->height < 0.0)
+    {
+        RaiseArgumentException("The antenna isn't measured that way.", "heightConfiguration");
+        return;
+    }
+    antenna->height = configuration->height;
+    antenna->method = configuration->method;
+}
+
+/* ---- Electronic bubble ---- */
+
+typedef struct
+{
+    double values[2];
+} Pair;
+
+SsiInterface *CSharp_ISsiElectronicBubbleProxy_getSsiElectronicBubble(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_ELECTRONICBUBBLE); }
+void CSharp_delete_ISsiElectronicBubbleProxy(SsiInterface *feature) { }
+
+/* The bubble's state from the age of its calibration. Lock held. */
+static int BubbleState(Receiver *receiver)
+{
+    return time(NULL) - receiver->lastCalibration > (time_t)receiver->calibrationAgeLimit * 86400 ? MSS_CALIBRATIONEXPIRED : MSS_OK;
+}
+
+int CSharp_ISsiElectronicBubbleProxy_getElectronicBubbleState(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    int state = BubbleState(receiver);
+    pthread_mutex_unlock(&receiver->lock);
+    return state;
+}
+
+Pair *CSharp_ISsiElectronicBubbleProxy_getTiltValues(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    Pair *tilt = malloc(sizeof(Pair));
+    pthread_mutex_lock(&receiver->lock);
+    memcpy(tilt->values, receiver->tilt, sizeof(receiver->tilt));
+    pthread_mutex_unlock(&receiver->lock);
+    return tilt;
+}
+
+void CSharp_delete_TiltValuesProxy(Pair *tilt) { free(tilt); }
+double CSharp_TiltValuesProxy_getX(Pair *tilt) { return tilt->values[0]; }
+double CSharp_TiltValuesProxy_getY(Pair *tilt) { return tilt->values[1]; }
+
+/* The last calibration (seconds since 1970) and the age limit (days). */
+Pair *CSharp_ISsiElectronicBubbleProxy_getCalibrationAgeInformation(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    Pair *information = malloc(sizeof(Pair));
+    pthread_mutex_lock(&receiver->lock);
+    information->values[0] = (double)receiver->lastCalibration;
+    information->values[1] = receiver->calibrationAgeLimit;
+    pthread_mutex_unlock(&receiver->lock);
+    return information;
+}
+
+void CSharp_delete_CalibrationAgeInformationProxy(Pair *information) { free(information); }
+double CSharp_CalibrationAgeInformationProxy_getLastCalibration(Pair *information) { return information->values[0]; }
+int CSharp_CalibrationAgeInformationProxy_getCalibrationAgeLimit(Pair *information) { return (int)information->values[1]; }
+
+/* A new age limit may expire the calibration (or renew it); the state listeners hear of a change. */
+void CSharp_ISsiElectronicBubbleProxy_setCalibrationAgeLimit(SsiInterface *feature, int days)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (days < 1)
+    {
+        RaiseArgumentException("The calibration age limit is at least a day.", "calibrationAgeLimit");
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    int before = BubbleState(receiver);
+    receiver->calibrationAgeLimit = days;
+    int state = BubbleState(receiver);
+    if (state != before)
+    {
+        Notify(receiver, &receiver->bubbleStateListeners, &state);
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+Listener *CSharp_new_IElectronicBubbleStateListenerProxy(void) { return NewListener(); }
+void CSharp_IElectronicBubbleStateListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IElectronicBubbleStateListenerProxy(Listener *listener) { free(listener); }
+void CSharp_IElectronicBubbleStateListenerProxy_onElectronicBubbleStateUpdate(Listener *listener, void *update) { }
+void CSharp_delete_ElectronicBubbleStateUpdateProxy(int *state) { }
+int CSharp_ElectronicBubbleStateUpdateProxy_getElectronicBubbleState(int *state) { return *state; }
+void CSharp_ISsiElectronicBubbleProxy_addElectronicBubbleStateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->bubbleStateListeners, listener); }
+void CSharp_ISsiElectronicBubbleProxy_removeElectronicBubbleStateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->bubbleStateListeners, listener); }
+
+/* The bubble reports its tilt on request only: it streams no tilt values. */
+void CSharp_ISsiElectronicBubbleProxy_addTiltValuesListener(SsiInterface *feature, Listener *listener) { }
+void CSharp_ISsiElectronicBubbleProxy_removeTiltValuesListener(SsiInterface *feature, Listener *listener) { }
+void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_0(SsiInterface *feature) { RaiseInvalidOperation("The bubble streams no tilt values."); }
+void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_1(SsiInterface *feature, int rate) { RaiseInvalidOperation("The bubble streams no tilt values."); }
+void CSharp_ISsiElectronicBubbleProxy_stopStreamingTiltValues(SsiInterface *feature) { }

@@ -5,6 +5,8 @@ using Tests.Drivers;
 using TorvaDor;
 using TorvaDor.Connection;
 using TorvaDor.Interfaces.Gnss;
+using TorvaDor.Interfaces.Gnss.Antenna;
+using TorvaDor.Interfaces.Gnss.ElectronicBubble;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Satellites;
 using TorvaDor.Interfaces.OptionCode;
@@ -80,6 +82,45 @@ namespace Tests.Gnss
                 Assert.NotEmpty(update);
                 Assert.All(update, satellite => Assert.True(satellite.Elevation >= Math.PI / 6 && satellite.SatelliteType != SatelliteType.Glonass));
                 Assert.Contains(update, satellite => satellite.SatelliteType == SatelliteType.Galileo);
+            }
+        }
+    
+        [Fact]
+        public void TheAntennaHeightMovesThePositionToTheMark()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var antenna = sensor.GetInterface<ISsiAntenna>();
+                var internalAntenna = antenna.GetAntenna(AntennaType.Internal);
+                internalAntenna.HeightConfiguration = new AntennaHeightConfiguration(1.8, MeasurementMethod.VerticalSquareBottom);
+                antenna.SetAntenna(internalAntenna);
+                var used = antenna.GetAntenna(AntennaType.Internal);
+                Assert.Equal(1.8655, used.TrueAntennaHeight, 9);
+                Assert.Equal(MeasurementMethod.VerticalSquareBottom, used.HeightConfiguration.MeasurementMethod);
+
+                var positions = new BlockingCollection<IObservation[]>();
+                var positioning = sensor.GetInterface<ISsiPositioning>();
+                positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                positioning.StartPositioning(new PositioningSettings());
+                var height = Next(positions).OfType<ICoordinateObservation>().Single().Coordinates.Height;
+                positioning.StopPositioning();
+                Assert.Equal(520 - 1.8655, height, 9);
+            }
+        }
+
+        [Fact]
+        public void TheBubbleTellsItsTiltAndWhenItsCalibrationIsTooOld()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var bubble = sensor.GetInterface<ISsiElectronicBubble>();
+                Assert.Equal(MotionSensorState.Ok, bubble.ElectronicBubbleState);
+                Assert.Equal(0.0021, bubble.GetTiltValues().X);
+                var states = new BlockingCollection<MotionSensorState>();
+                bubble.ElectronicBubbleStateChanged += (s, e) => states.Add(e.State);
+                bubble.SetCalibrationAgeLimit(5);
+                Assert.Equal(MotionSensorState.MSS_CalibrationExpired, Next(states));
+                Assert.Equal(5, bubble.GetCalibrationAgeInformation().CalibrationAgeLimit);
             }
         }
     }
