@@ -149,6 +149,23 @@ typedef struct
     int method;
 } Antenna;
 
+/*
+ * The settings of a link (ILinkParameterProxy and its typed views, one per link type, kept by the
+ * receiver) or of a correction data source (ICorrectionDataSourceProxy and its typed views): its type
+ * and its text and number properties by slot.
+ */
+#define SETTING_SLOTS 8
+typedef struct
+{
+    struct Receiver *receiver;
+    int type;
+    char *text[SETTING_SLOTS];
+    int number[SETTING_SLOTS];
+    Listener *mountPointRequest;
+} Settings;
+
+#define LINK_TYPES 11
+
 typedef struct Receiver
 {
     Sensor *sensor;
@@ -168,6 +185,8 @@ typedef struct Receiver
     int correctionConnected;
     int epochsCorrected;
     int solution;
+    Settings *survey;
+    Settings links[LINK_TYPES];
     /* The antennas (internal and external) and which one is in use. */
     Antenna antennas[2];
     int antennaInUse;
@@ -755,12 +774,459 @@ INT_VECTOR(SatelliteMaskParameterTypeVector)
 INT_VECTOR(PositioningParameterTypeVector)
 INT_VECTOR(AntennaTypeVector)
 INT_VECTOR(MeasurementMethodVector)
+INT_VECTOR(LinkParameterTypeVector)
+INT_VECTOR(CorrectionDataSourceTypeVector)
+INT_VECTOR(RTKFeatureTypeVector)
+INT_VECTOR(CorrectionDataFormatVector)
 
-/* ---- RTK survey ---- */
+/* ---- RTK survey: links, correction data sources and the survey ---- */
+
+/* LinkParameterTypeProxy, CorrectionDataSourceTypeProxy, CorrectionDataFormatProxy (RTCM 3.0) */
+#define LINK_INTERNALRADIO 0
+#define LINK_INTERNALMODEM 2
+#define LINK_INTERNALINTERNET 3
+#define LINK_BLUETOOTHMODEM 5
+#define LINK_EXTERNALCORRECTIONDATA 8
+#define SOURCE_NTRIP 0
+#define SOURCE_GSMINTERNAL 1
+#define SOURCE_GSM 2
+#define SOURCE_RADIOROVER 3
+#define SOURCE_NTRIPVRS 8
+#define SOURCE_BRIMETOHUB 12
+#define SOURCE_EXTERNALCORRECTIONDATA 14
+#define FORMAT_RTCM30 3
+#define NTRIP_DEFAULT_PORT 2101
+/* The internal radio's channels (MHz) and the one a base in the field sends on. */
+#define RADIO_CHANNELS 8
+#define RADIO_BASE_CHANNEL 3
+/* The mount points of the NTRIP caster, as its source table lists them ("STR;name;identifier;format;..."). */
+#define SOURCE_TABLE_ENTRY "STR;"
+static const char *const casterMountPoints[] = { "STR;RTCM3;Single base;RTCM 3.0", "STR;CMRX;Network;CMRx", "STR;VRS3;Network VRS;RTCM 3.2" };
+#define CASTER_MOUNT_POINTS 3
+
+/* Setting slots: texts and numbers of each settings type. */
+enum { NTRIP_MOUNTPOINT, NTRIP_PASSWORD, NTRIP_SERVER, NTRIP_USER };
+enum { GSM_DIALCOMMAND, GSM_DIALIN, GSM_DIALINIT, GSM_HANGUP };
+enum { HUB_MOUNTPOINT, HUB_PASSWORD, HUB_SERVER, HUB_USER };
+enum { HUB_PORT, HUB_USELOCAL, HUB_RTXFALLBACK, HUB_SBAS, HUB_SURVEYMONITOR, HUB_CORRECTIONTYPE, HUB_FORMAT };
+enum { INTERNET_APN, INTERNET_PIN, INTERNET_PASSWORD, INTERNET_USER };
+enum { BLUETOOTH_ADDRESS, BLUETOOTH_PIN, BLUETOOTH_MODEMPIN };
+#define NUMBER_PORT 0
+#define NUMBER_CHANNEL 0
+#define NUMBER_BYTES 0
+#define NUMBER_FORMAT 7
+
+/* The link a source's corrections come over. */
+static int LinkOfSource(int type)
+{
+    switch (type)
+    {
+        case SOURCE_NTRIP: case SOURCE_NTRIPVRS: case SOURCE_BRIMETOHUB: return LINK_INTERNALINTERNET;
+        case SOURCE_GSMINTERNAL: return LINK_INTERNALMODEM;
+        case SOURCE_GSM: return LINK_BLUETOOTHMODEM;
+        case SOURCE_RADIOROVER: return LINK_INTERNALRADIO;
+        case SOURCE_EXTERNALCORRECTIONDATA: return LINK_EXTERNALCORRECTIONDATA;
+        default: return -1;
+    }
+}
+
+static int IsLinkSupported(int type)
+{
+    return type == LINK_INTERNALRADIO || type == LINK_INTERNALMODEM || type == LINK_INTERNALINTERNET
+        || type == LINK_BLUETOOTHMODEM || type == LINK_EXTERNALCORRECTIONDATA;
+}
+
+static const char *Text(Settings *settings, int slot) { return settings->text[slot] != NULL ? settings->text[slot] : ""; }
+static int HasText(Settings *settings, int slot) { return Text(settings, slot)[0] != '\0'; }
+
+static void SetText(Settings *settings, int slot, const char *value)
+{
+    free(settings->text[slot]);
+    settings->text[slot] = CopyString(value);
+}
+
+#define TEXT_PROPERTY(CLASS, NAME, SLOT) \
+    char *CSharp_##CLASS##_get##NAME(Settings *settings) { return CopyString(Text(settings, SLOT)); } \
+    void CSharp_##CLASS##_set##NAME(Settings *settings, const char *value) { SetText(settings, SLOT, value); }
+#define NUMBER_PROPERTY(CLASS, NAME, SLOT) \
+    int CSharp_##CLASS##_get##NAME(Settings *settings) { return settings->number[SLOT]; } \
+    void CSharp_##CLASS##_set##NAME(Settings *settings, int value) { settings->number[SLOT] = value; }
+/* The typed view of settings of a type is the settings themselves. */
+#define SETTINGS_VIEW(OWNER, VIEW, CONDITION) \
+    Settings *CSharp_##OWNER##_get##VIEW(Settings *settings) { return settings != NULL && (CONDITION) ? settings : NULL; } \
+    void CSharp_delete_##VIEW##Proxy(Settings *settings) { }
 
 SsiInterface *CSharp_ISsiRtkSurveyProxy_getSsiRtkSurvey(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RTKSURVEY); }
 void CSharp_delete_ISsiRtkSurveyProxy(SsiInterface *feature) { }
 
+IntVector *CSharp_ISsiRtkSurveyProxy_listSupportedLinkParameterTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int type = 0; type < LINK_TYPES; type++)
+    {
+        if (IsLinkSupported(type))
+        {
+            IntVector_Add(vector, type);
+        }
+    }
+    return vector;
+}
+
+IntVector *CSharp_ISsiRtkSurveyProxy_listSupportedCorrectionDataSourceTypes(SsiInterface *feature, int linkType)
+{
+    IntVector *vector = IntVector_New();
+    for (int type = SOURCE_NTRIP; type <= SOURCE_EXTERNALCORRECTIONDATA; type++)
+    {
+        if (LinkOfSource(type) == linkType)
+        {
+            IntVector_Add(vector, type);
+        }
+    }
+    return vector;
+}
+
+/* The receiver has no RTK features (PPP, user id, xFill). */
+IntVector *CSharp_ISsiRtkSurveyProxy_listSupportedRTKFeatureTypes(SsiInterface *feature, int sourceType) { return IntVector_New(); }
+
+void *CSharp_ISsiRtkSurveyProxy_createRTKFeature(SsiInterface *feature, int type)
+{
+    RaiseArgumentException("The receiver has no such RTK feature.", "rtkFeatureType");
+    return NULL;
+}
+
+/* The receiver's settings of that link, lent to the caller. */
+Settings *CSharp_ISsiRtkSurveyProxy_createLinkParameter(SsiInterface *feature, int type)
+{
+    if (!IsLinkSupported(type))
+    {
+        RaiseArgumentException("The receiver has no such link.", "linkParameterType");
+        return NULL;
+    }
+    Settings *link = &ReceiverOf(feature)->links[type];
+    link->receiver = ReceiverOf(feature);
+    link->type = type;
+    return link;
+}
+
+/* New settings of a correction data source; the receiver keeps them (the caller doesn't own them). */
+Settings *CSharp_ISsiRtkSurveyProxy_createCorrectionDataSource(SsiInterface *feature, int type)
+{
+    if (LinkOfSource(type) < 0)
+    {
+        RaiseArgumentException("The receiver has no such correction data source.", "correctionDataSourceType");
+        return NULL;
+    }
+    Settings *source = calloc(1, sizeof(Settings));
+    source->receiver = ReceiverOf(feature);
+    source->type = type;
+    source->number[NUMBER_FORMAT] = FORMAT_RTCM30;
+    source->number[NUMBER_PORT] = NTRIP_DEFAULT_PORT;
+    return source;
+}
+
+static void RaiseNtripSetupException(int setupFailed, int authorizationFaulty, int mountPointWrong)
+{
+    if (ntripSetupCallback != NULL)
+    {
+        ((void (*)(int, int, int))ntripSetupCallback)(setupFailed, authorizationFaulty, mountPointWrong);
+    }
+}
+
+typedef struct
+{
+    int count;
+    const char *const *items;
+} StringList;
+
+/*
+ * An NTRIP source reaches its caster over the internet link with a server address and user; without
+ * a mount point it asks its mount point request callback to choose one of the caster's. Other
+ * sources need their link's settings. Returns whether the corrections flow (external data: once
+ * some has come in); raises the error otherwise and returns -1.
+ */
+static int ConnectSource(Receiver *receiver, Settings *source)
+{
+    Settings *link = &receiver->links[LinkOfSource(source->type)];
+    switch (source->type)
+    {
+        case SOURCE_NTRIP: case SOURCE_NTRIPVRS: case SOURCE_BRIMETOHUB:
+            if (!HasText(link, INTERNET_APN))
+            {
+                RaiseInvalidOperation("The internet link has no access point (APN).");
+                return -1;
+            }
+            if (source->type == SOURCE_BRIMETOHUB)
+            {
+                if (source->number[HUB_USELOCAL] && !HasText(source, HUB_SERVER))
+                {
+                    RaiseNtripSetupException(1, 0, 0);
+                    return -1;
+                }
+                return 1;
+            }
+            if (!HasText(source, NTRIP_SERVER) || !HasText(source, NTRIP_USER))
+            {
+                RaiseNtripSetupException(!HasText(source, NTRIP_SERVER), !HasText(source, NTRIP_USER), 0);
+                return -1;
+            }
+            if (!HasText(source, NTRIP_MOUNTPOINT) && source->mountPointRequest != NULL && source->mountPointRequest->callback != NULL)
+            {
+                StringList list = { CASTER_MOUNT_POINTS, casterMountPoints };
+                const char *chosen = ((const char *(*)(void *, void *))source->mountPointRequest->callback)(source->mountPointRequest, &list);
+                SetText(source, NTRIP_MOUNTPOINT, chosen);
+            }
+            for (int i = 0; i < CASTER_MOUNT_POINTS; i++)
+            {
+                const char *name = casterMountPoints[i] + strlen(SOURCE_TABLE_ENTRY);
+                size_t length = strlen(Text(source, NTRIP_MOUNTPOINT));
+                if (length > 0 && strncmp(name, Text(source, NTRIP_MOUNTPOINT), length) == 0 && name[length] == ';')
+                {
+                    return 1;
+                }
+            }
+            RaiseNtripSetupException(0, 0, 1);
+            return -1;
+        case SOURCE_GSMINTERNAL: case SOURCE_GSM:
+            if (source->type == SOURCE_GSM && !HasText(link, BLUETOOTH_ADDRESS))
+            {
+                RaiseInvalidOperation("No Bluetooth modem is set.");
+                return -1;
+            }
+            if (!HasText(source, GSM_DIALIN))
+            {
+                RaiseInvalidOperation("The GSM source has no number to dial.");
+                return -1;
+            }
+            return 1;
+        case SOURCE_RADIOROVER:
+            return link->number[NUMBER_CHANNEL] == RADIO_BASE_CHANNEL;
+        default:
+            return link->number[NUMBER_BYTES] > 0;
+    }
+}
+
+void CSharp_ISsiRtkSurveyProxy_startSurvey(SsiInterface *feature, Settings *source)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (source == NULL)
+    {
+        RaiseArgumentException("No correction data source.", "correctionDataSource");
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    int running = receiver->survey != NULL;
+    pthread_mutex_unlock(&receiver->lock);
+    if (running)
+    {
+        RaiseInvalidOperation("A survey is running.");
+        return;
+    }
+    int connected = ConnectSource(receiver, source);
+    if (connected < 0)
+    {
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    receiver->survey = source;
+    receiver->surveying = 1;
+    receiver->correctionConnected = connected;
+    receiver->epochsCorrected = 0;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+void CSharp_ISsiRtkSurveyProxy_endSurvey(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    receiver->survey = NULL;
+    receiver->surveying = 0;
+    receiver->correctionConnected = 0;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+void CSharp_ISsiRtkSurveyProxy_cancelStartSurvey(SsiInterface *feature)
+{
+    CSharp_ISsiRtkSurveyProxy_endSurvey(feature);
+}
+
+/* The corrections stop when the survey's source goes over that link. */
+void CSharp_ISsiRtkSurveyProxy_disconnectCorrectionSource(SsiInterface *feature, int linkType)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    if (receiver->survey != NULL && LinkOfSource(receiver->survey->type) == linkType)
+    {
+        receiver->correctionConnected = 0;
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* Link settings */
+void CSharp_delete_ILinkParameterProxy(Settings *link) { }
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalRadioSettings, settings->type == LINK_INTERNALRADIO)
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalModemSettings, settings->type == LINK_INTERNALMODEM)
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalInternetSettings, settings->type == LINK_INTERNALINTERNET)
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterBluetoothModemSettings, settings->type == LINK_BLUETOOTHMODEM)
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterExternalCorrectionDataSettings, settings->type == LINK_EXTERNALCORRECTIONDATA)
+TEXT_PROPERTY(ILinkParameterInternalInternetSettingsProxy, APN, INTERNET_APN)
+TEXT_PROPERTY(ILinkParameterInternalInternetSettingsProxy, PIN, INTERNET_PIN)
+TEXT_PROPERTY(ILinkParameterInternalInternetSettingsProxy, Password, INTERNET_PASSWORD)
+TEXT_PROPERTY(ILinkParameterInternalInternetSettingsProxy, User, INTERNET_USER)
+TEXT_PROPERTY(ILinkParameterInternalModemSettingsProxy, Pin, 0)
+TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, BluetoothAddress, BLUETOOTH_ADDRESS)
+TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, BluetoothPin, BLUETOOTH_PIN)
+TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, ModemPin, BLUETOOTH_MODEMPIN)
+NUMBER_PROPERTY(ILinkParameterInternalRadioSettingsProxy, ChannelID, NUMBER_CHANNEL)
+
+/* The internal radio's channels; the one a base sends on is in use. */
+typedef struct
+{
+    int id;
+    double frequency;
+    int inUse;
+} RadioChannel;
+
+typedef struct
+{
+    int count;
+    RadioChannel items[RADIO_CHANNELS];
+} RadioChannelList;
+
+RadioChannelList *CSharp_ILinkParameterInternalRadioSettingsProxy_scanForChannels(Settings *link)
+{
+    RadioChannelList *list = calloc(1, sizeof(RadioChannelList));
+    for (int i = 0; i < RADIO_CHANNELS; i++)
+    {
+        list->items[list->count++] = (RadioChannel){ i + 1, 410.0 + 0.0125 * i, i + 1 == RADIO_BASE_CHANNEL };
+    }
+    return list;
+}
+
+void CSharp_delete_RadioChannelVector(RadioChannelList *list) { free(list); }
+unsigned int CSharp_RadioChannelVector_size(RadioChannelList *list) { return list->count; }
+
+RadioChannel *CSharp_RadioChannelVector_getitem(RadioChannelList *list, int index)
+{
+    if (index < 0 || index >= list->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return &list->items[index];
+}
+
+void CSharp_delete_RadioChannelProxy(RadioChannel *channel) { }
+int CSharp_RadioChannelProxy_getId(RadioChannel *channel) { return channel->id; }
+double CSharp_RadioChannelProxy_getFrequency(RadioChannel *channel) { return channel->frequency; }
+int CSharp_RadioChannelProxy_isInUse(RadioChannel *channel) { return channel->inUse; }
+
+/* Correction data handed in over the external link; the first of it brings the corrections of an external source. */
+void CSharp_ILinkParameterExternalCorrectionDataSettingsProxy_inputCorrectionData(Settings *link, const unsigned char *data, unsigned int length)
+{
+    Receiver *receiver = link->receiver;
+    link->number[NUMBER_BYTES] += (int)length;
+    pthread_mutex_lock(&receiver->lock);
+    if (receiver->survey != NULL && receiver->survey->type == SOURCE_EXTERNALCORRECTIONDATA && length > 0)
+    {
+        receiver->correctionConnected = 1;
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+void CSharp_ILinkParameterExternalCorrectionDataSettingsProxy_resetCorrectionData(Settings *link)
+{
+    link->number[NUMBER_BYTES] = 0;
+}
+
+/* Correction data sources */
+void CSharp_delete_ICorrectionDataSourceProxy(Settings *source) { }
+SETTINGS_VIEW(ICorrectionDataSourceProxy, CorrectionDataSourceAdvanced, 1)
+SETTINGS_VIEW(ICorrectionDataSourceProxy, CorrectionDataSourceNTRIPSettings, settings->type == SOURCE_NTRIP || settings->type == SOURCE_NTRIPVRS)
+SETTINGS_VIEW(ICorrectionDataSourceProxy, CorrectionDataSourceGSMInternalSettings, settings->type == SOURCE_GSMINTERNAL)
+SETTINGS_VIEW(ICorrectionDataSourceProxy, CorrectionDataSourceGSMExternalSettings, settings->type == SOURCE_GSM)
+SETTINGS_VIEW(ICorrectionDataSourceProxy, CorrectionDataSourceBrimetoHubSettings, settings->type == SOURCE_BRIMETOHUB)
+NUMBER_PROPERTY(ICorrectionDataSourceAdvancedProxy, DataFormat, NUMBER_FORMAT)
+
+IntVector *CSharp_ICorrectionDataSourceAdvancedProxy_listSupportedCorrectionDataFormats(Settings *source)
+{
+    IntVector *vector = IntVector_New();
+    for (int format = 0; format <= 14; format++)
+    {
+        IntVector_Add(vector, format);
+    }
+    return vector;
+}
+
+TEXT_PROPERTY(ICorrectionDataSourceNTRIPSettingsProxy, MountPoint, NTRIP_MOUNTPOINT)
+TEXT_PROPERTY(ICorrectionDataSourceNTRIPSettingsProxy, Password, NTRIP_PASSWORD)
+TEXT_PROPERTY(ICorrectionDataSourceNTRIPSettingsProxy, ServerAddress, NTRIP_SERVER)
+TEXT_PROPERTY(ICorrectionDataSourceNTRIPSettingsProxy, User, NTRIP_USER)
+NUMBER_PROPERTY(ICorrectionDataSourceNTRIPSettingsProxy, ServerPort, NUMBER_PORT)
+TEXT_PROPERTY(ICorrectionDataSourceGSMInternalSettingsProxy, DialCommand, GSM_DIALCOMMAND)
+TEXT_PROPERTY(ICorrectionDataSourceGSMInternalSettingsProxy, DialInNumber, GSM_DIALIN)
+TEXT_PROPERTY(ICorrectionDataSourceGSMInternalSettingsProxy, DialInitCommand, GSM_DIALINIT)
+NUMBER_PROPERTY(ICorrectionDataSourceGSMInternalSettingsProxy, DataFormat, NUMBER_FORMAT)
+TEXT_PROPERTY(ICorrectionDataSourceGSMExternalSettingsProxy, DialCommand, GSM_DIALCOMMAND)
+TEXT_PROPERTY(ICorrectionDataSourceGSMExternalSettingsProxy, DialInNumber, GSM_DIALIN)
+TEXT_PROPERTY(ICorrectionDataSourceGSMExternalSettingsProxy, DialInitCommand, GSM_DIALINIT)
+TEXT_PROPERTY(ICorrectionDataSourceGSMExternalSettingsProxy, HangUpCommand, GSM_HANGUP)
+NUMBER_PROPERTY(ICorrectionDataSourceGSMExternalSettingsProxy, DataFormat, NUMBER_FORMAT)
+TEXT_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalMountPoint, HUB_MOUNTPOINT)
+TEXT_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalPassword, HUB_PASSWORD)
+TEXT_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalServerAddress, HUB_SERVER)
+TEXT_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalUser, HUB_USER)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalServerPort, HUB_PORT)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, UseLocalSettings, HUB_USELOCAL)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, UseRTXFallBack, HUB_RTXFALLBACK)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, UseSBAS, HUB_SBAS)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, UseSurveyMonitor, HUB_SURVEYMONITOR)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalCorrectionType, HUB_CORRECTIONTYPE)
+NUMBER_PROPERTY(ICorrectionDataSourceBrimetoHubSettingsProxy, LocalCorrectionDataFormat, HUB_FORMAT)
+
+/* The mount point request callback (a SWIG director) is asked with the caster's list. */
+Listener *CSharp_new_IMountPointRequestCallbackProxy(void) { return NewListener(); }
+void CSharp_IMountPointRequestCallbackProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IMountPointRequestCallbackProxy(Listener *listener) { free(listener); }
+char *CSharp_IMountPointRequestCallbackProxy_selectMountPointList(Listener *listener, StringList *list) { return CopyString(""); }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_setMountPointRequestCallback(Settings *source, Listener *callback) { source->mountPointRequest = callback; }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_removeMountPointRequestCallback(Settings *source) { source->mountPointRequest = NULL; }
+void CSharp_delete_MountPointListProxy(StringList *list) { }
+
+StringList *CSharp_MountPointListProxy_getList(StringList *list)
+{
+    StringList *copy = malloc(sizeof(StringList));
+    *copy = *list;
+    return copy;
+}
+
+void CSharp_delete_StringVector(StringList *list) { free(list); }
+unsigned int CSharp_StringVector_size(StringList *list) { return list->count; }
+
+char *CSharp_StringVector_getitem(StringList *list, int index)
+{
+    if (index < 0 || index >= list->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return CopyString(list->items[index]);
+}
+
+/* The sources report no connection or dial-in status: their listeners are kept by nobody. */
+Listener *CSharp_new_IRTKConnectionStatusListenerProxy(void) { return NewListener(); }
+void CSharp_IRTKConnectionStatusListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IRTKConnectionStatusListenerProxy(Listener *listener) { free(listener); }
+Listener *CSharp_new_IDialInStatusListenerProxy(void) { return NewListener(); }
+void CSharp_IDialInStatusListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IDialInStatusListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { }
+void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { }
 /* ---- Antenna ---- */
 
 SsiInterface *CSharp_ISsiAntennaProxy_getSsiAntenna(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_ANTENNA); }
