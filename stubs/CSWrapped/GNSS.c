@@ -21,6 +21,7 @@
 #define DEFAULT_LONGITUDE 0.19198621771937624
 #define DEFAULT_HEIGHT 520.0
 #define DEFAULT_RATE_MS 1000
+#define EARTH_RADIUS 6371000.0
 
 /* GNSSObservationTypeProxy, SolutionTypeProxy, SatelliteTypeProxy, SatelliteMaskParameterTypeProxy */
 #define OT_COORDINATE 0
@@ -173,9 +174,11 @@ typedef struct Receiver
     pthread_t thread;
     int threadRunning;
     int positioning;
+    int tiltedPositioning;
     int satelliteStreaming;
     int rateMs;
     PointerVector positionListeners;
+    PointerVector tiltedPositionListeners;
     PointerVector satelliteListeners;
     double minElevation;
     int tracked[SYSTEM_COUNT];
@@ -202,6 +205,7 @@ static void ReleaseReceiver(void *data)
     Receiver *receiver = data;
     pthread_mutex_lock(&receiver->lock);
     receiver->positioning = 0;
+    receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
     while (receiver->threadRunning)
     {
@@ -212,6 +216,7 @@ static void ReleaseReceiver(void *data)
     pthread_mutex_unlock(&receiver->lock);
     free(receiver->positionListeners.items);
     free(receiver->satelliteListeners.items);
+    free(receiver->tiltedPositionListeners.items);
     free(receiver->bubbleStateListeners.items);
     free(receiver);
 }
@@ -335,12 +340,10 @@ static void AddObservation(ObservationList *list, int type, double a, double b, 
     list->items[list->count++] = (Observation){ type, { a, b, c } };
 }
 
-/* The position of this epoch from the receiver's state; the solution advances with the corrections. Lock held. */
-static void Epoch(Receiver *receiver, ObservationList *list)
+/* The solution of a new epoch; it advances while the corrections flow. Lock held. */
+static void Advance(Receiver *receiver)
 {
-    Sensor *sensor = receiver->sensor;
-    int used = UsedSatellites(receiver);
-    if (receiver->surveying && receiver->correctionConnected && used >= 5)
+    if (receiver->surveying && receiver->correctionConnected && UsedSatellites(receiver) >= 5)
     {
         receiver->solution = receiver->epochsCorrected++ == 0 ? ST_RTKFLOAT : ST_RTKFIXED;
     }
@@ -349,15 +352,32 @@ static void Epoch(Receiver *receiver, ObservationList *list)
         receiver->solution = ST_AUTONOMOUS;
         receiver->epochsCorrected = 0;
     }
+}
+
+/*
+ * The position of this epoch. The receiver's own position is its antenna's phase centre, on a pole of
+ * the true antenna height. Positioning reports the point that far below the antenna; a tilted
+ * measurement reports the pole's tip, compensated with the bubble's tilt (east, north). Lock held.
+ */
+static void Observe(Receiver *receiver, ObservationList *list, int tilted)
+{
+    Sensor *sensor = receiver->sensor;
+    double latitude = sensor->positionSet ? sensor->position[0] : DEFAULT_LATITUDE;
+    double longitude = sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE;
+    double height = sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT;
+    double pole = TrueAntennaHeight(&receiver->antennas[receiver->antennaInUse]);
+    if (tilted)
+    {
+        latitude -= pole * sin(receiver->tilt[1]) / EARTH_RADIUS;
+        longitude -= pole * sin(receiver->tilt[0]) / (EARTH_RADIUS * cos(latitude));
+        pole *= cos(receiver->tilt[0]) * cos(receiver->tilt[1]);
+    }
     double horizontal = receiver->solution == ST_RTKFIXED ? 0.01 : receiver->solution == ST_RTKFLOAT ? 0.3 : 1.5;
     list->count = 0;
-    /* The receiver's position is its phase centre's; it reports the mark's, below by the antenna height. */
-    AddObservation(list, OT_COORDINATE, sensor->positionSet ? sensor->position[0] : DEFAULT_LATITUDE,
-        sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE,
-        (sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT) - TrueAntennaHeight(&receiver->antennas[receiver->antennaInUse]));
+    AddObservation(list, OT_COORDINATE, latitude, longitude, height - pole);
     AddObservation(list, OT_SOLUTIONTYPE, receiver->solution, 0, 0);
     AddObservation(list, OT_PRECISION, horizontal, 2 * horizontal, 0);
-    AddObservation(list, OT_SATELLITES, used, 0, 0);
+    AddObservation(list, OT_SATELLITES, UsedSatellites(receiver), 0, 0);
 }
 
 ObservationList *CSharp_PositioningObservationUpdateProxy_getObservations(ObservationList *update)
@@ -466,13 +486,20 @@ static void *Stream(void *data)
 {
     Receiver *receiver = data;
     pthread_mutex_lock(&receiver->lock);
-    while ((receiver->positioning || receiver->satelliteStreaming) && receiver->sensor->connectionState == CS_CONNECTED)
+    while ((receiver->positioning || receiver->tiltedPositioning || receiver->satelliteStreaming) && receiver->sensor->connectionState == CS_CONNECTED)
     {
+        Advance(receiver);
         if (receiver->positioning)
         {
             ObservationList update;
-            Epoch(receiver, &update);
+            Observe(receiver, &update, 0);
             Notify(receiver, &receiver->positionListeners, &update);
+        }
+        if (receiver->tiltedPositioning)
+        {
+            ObservationList update;
+            Observe(receiver, &update, 1);
+            Notify(receiver, &receiver->tiltedPositionListeners, &update);
         }
         if (receiver->satelliteStreaming)
         {
@@ -485,7 +512,7 @@ static void *Stream(void *data)
         for (int waited = 0; waited < rateMs; waited += 50)
         {
             usleep(50000);
-            if (!receiver->positioning && !receiver->satelliteStreaming)
+            if (!receiver->positioning && !receiver->tiltedPositioning && !receiver->satelliteStreaming)
             {
                 break;
             }
@@ -493,6 +520,7 @@ static void *Stream(void *data)
         pthread_mutex_lock(&receiver->lock);
     }
     receiver->positioning = 0;
+    receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
     receiver->threadRunning = 0;
     pthread_mutex_unlock(&receiver->lock);
@@ -1410,3 +1438,25 @@ void CSharp_ISsiElectronicBubbleProxy_removeTiltValuesListener(SsiInterface *fea
 void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_0(SsiInterface *feature) { RaiseInvalidOperation("The bubble streams no tilt values."); }
 void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_1(SsiInterface *feature, int rate) { RaiseInvalidOperation("The bubble streams no tilt values."); }
 void CSharp_ISsiElectronicBubbleProxy_stopStreamingTiltValues(SsiInterface *feature) { }
+
+/* ---- Tilted measurement (the bubble's calibration state) and RTK initialization ---- */
+
+SsiInterface *CSharp_ISsiTiltedMeasurementProxy_getSsiTiltedMeasurement(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_TILTEDMEASUREMENT); }
+void CSharp_delete_ISsiTiltedMeasurementProxy(SsiInterface *feature) { }
+void CSharp_ISsiTiltedMeasurementProxy_addPositionListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->tiltedPositionListeners, listener); }
+void CSharp_ISsiTiltedMeasurementProxy_removePositionListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->tiltedPositionListeners, listener); }
+void CSharp_ISsiTiltedMeasurementProxy_startPositioning(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StartStreaming(r, &r->tiltedPositioning); }
+void CSharp_ISsiTiltedMeasurementProxy_stopPositioning(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StopStreaming(r, &r->tiltedPositioning); }
+int CSharp_ISsiTiltedMeasurementProxy_getTiltSensorCalibrationState(SsiInterface *feature) { return CSharp_ISsiElectronicBubbleProxy_getElectronicBubbleState(feature); }
+
+SsiInterface *CSharp_ISsiRtkInitializationProxy_getSsiRtkInitialization(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RTKINITIALIZATION); }
+void CSharp_delete_ISsiRtkInitializationProxy(SsiInterface *feature) { }
+
+/* Drops the fixed ambiguities: the solution starts again from float. */
+void CSharp_ISsiRtkInitializationProxy_reset(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    receiver->epochsCorrected = 0;
+    pthread_mutex_unlock(&receiver->lock);
+}

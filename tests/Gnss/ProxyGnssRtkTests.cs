@@ -4,6 +4,7 @@ using Tests.Drivers;
 using TorvaDor;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
+using TorvaDor.Interfaces.Gnss.RtkInitialization;
 using Xunit;
 
 namespace Tests.Gnss
@@ -40,10 +41,58 @@ namespace Tests.Gnss
                 rtk.StartSurvey(new SurveySettings { CorrectionDataSource = ntrip });
                 while (NextSolution(positions) != SolutionType.RTKFloat) { }
                 Assert.Equal(SolutionType.RTKFixed, NextSolution(positions));
+                sensor.GetInterface<ISsiRtkInitialization>().Reset();
+                while (NextSolution(positions) != SolutionType.RTKFloat) { }
 
                 rtk.DisconnectCorrectionSource(LinkParameterType.InternalInternet);
                 while (NextSolution(positions) != SolutionType.Autonomous) { }
                 rtk.EndSurvey();
+                positioning.StopPositioning();
+            }
+        }
+    
+        [Fact]
+        public void EachSourceConnectsOverItsLinkOnceItsSettingsAreComplete()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var rtk = sensor.GetInterface<ISsiRtkSurvey>();
+                Assert.Equal(CorrectionDataSourceType.GSMExternal, rtk.ListSupportedCorrectionDataSourceTypes(LinkParameterType.BluetoothModem).Single());
+                var gsm = (ICorrectionDataSourceGSMInternalSettings)rtk.CreateCorrectionDataSource(CorrectionDataSourceType.GSMInternal);
+                Assert.Throws<System.InvalidOperationException>(() => rtk.StartSurvey(new SurveySettings { CorrectionDataSource = gsm }));
+                gsm.DialInNumber = "+4930123456";
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = gsm });
+                Assert.Throws<System.InvalidOperationException>(() => rtk.StartSurvey(new SurveySettings { CorrectionDataSource = gsm }));
+                rtk.EndSurvey();
+
+                var external = (ICorrectionDataSourceGSMExternalSettings)rtk.CreateCorrectionDataSource(CorrectionDataSourceType.GSMExternal);
+                external.DialInNumber = "+4930123456";
+                Assert.Throws<System.InvalidOperationException>(() => rtk.StartSurvey(new SurveySettings { CorrectionDataSource = external }));
+                ((ILinkParameterBluetoothModemSettings)rtk.CreateLinkParameter(LinkParameterType.BluetoothModem)).BluetoothAddress = "00:11:22:33:44:55";
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = external });
+                rtk.EndSurvey();
+
+                var hub = (ICorrectionDataSourceBrimetoHubSettings)rtk.CreateCorrectionDataSource(CorrectionDataSourceType.BrimetoHub);
+                ((ILinkParameterInternalInternetSettings)rtk.CreateLinkParameter(LinkParameterType.InternalInternet)).APN = "internet.example";
+                hub.UseLocalSettings = true;
+                Assert.True(Assert.Throws<NTRIPSetupException>(() => rtk.StartSurvey(new SurveySettings { CorrectionDataSource = hub })).HasSetupFailed);
+                hub.UseLocalSettings = false;
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = hub });
+                rtk.EndSurvey();
+
+                var radio = (ILinkParameterInternalRadioSettings)rtk.CreateLinkParameter(LinkParameterType.InternalRadio);
+                radio.ChannelId = radio.ScanForChannels().Single(channel => channel.InUse).Id;
+                Assert.Equal(3, ((ILinkParameterInternalRadioSettings)rtk.CreateLinkParameter(LinkParameterType.InternalRadio)).ChannelId);
+
+                // External corrections flow once the first data is handed in.
+                var positions = new BlockingCollection<IObservation[]>();
+                var positioning = sensor.GetInterface<ISsiPositioning>();
+                positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                positioning.StartPositioning(new PositioningSettings());
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = rtk.CreateCorrectionDataSource(CorrectionDataSourceType.ExternalRTK) });
+                Assert.Equal(SolutionType.Autonomous, NextSolution(positions));
+                ((ILinkParameterExternalCorrectionDataSettings)rtk.CreateLinkParameter(LinkParameterType.ExternalCorrectionData)).InputCorrectionData(new byte[] { 0xD3, 0, 0 });
+                while (NextSolution(positions) != SolutionType.RTKFixed) { }
                 positioning.StopPositioning();
             }
         }

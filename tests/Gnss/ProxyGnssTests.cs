@@ -121,6 +121,20 @@ namespace Tests.Gnss
                 bubble.SetCalibrationAgeLimit(5);
                 Assert.Equal(MotionSensorState.MSS_CalibrationExpired, Next(states));
                 Assert.Equal(5, bubble.GetCalibrationAgeInformation().CalibrationAgeLimit);
+
+                // A tilted measurement reports the tip of the 2 m pole, compensated with the bubble's tilt.
+                var antenna = sensor.GetInterface<ISsiAntenna>();
+                var internalAntenna = antenna.GetAntenna(AntennaType.Internal);
+                internalAntenna.HeightConfiguration = new AntennaHeightConfiguration(2, MeasurementMethod.AntennaApc);
+                antenna.SetAntenna(internalAntenna);
+                var positions = new BlockingCollection<IObservation[]>();
+                var tilted = sensor.GetInterface<ISsiTiltedMeasurementBeta>();
+                tilted.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations().GetObservations().ToArray());
+                tilted.StartPositioning();
+                var tip = Next(positions).OfType<ICoordinateObservation>().Single().Coordinates;
+                tilted.StopPositioning();
+                Assert.Equal(520 - 2 * Math.Cos(0.0021) * Math.Cos(-0.0013), tip.Height, 9);
+                Assert.True(tip.Latitude > 0.8377580409572781);
             }
         }
     }
