@@ -167,6 +167,46 @@ typedef struct
 
 #define LINK_TYPES 11
 
+/* One piece of a logged session's information (ILogInfoProxy and its typed views). */
+typedef struct
+{
+    int type;
+    double value;
+    char name[64];
+    Antenna heightConfiguration;
+} LogInfo;
+
+/* A logging session: its type, name, file, interval, start, duration and epochs, the antenna and mask
+   it logged with, the position it logged, and its log information. */
+#define MAX_FILES 32
+#define SESSION_INFOS 6
+typedef struct
+{
+    int type;
+    int active;
+    int deleted;
+    char name[32];
+    char fileName[64];
+    double interval;
+    time_t start;
+    unsigned int duration;
+    unsigned int epochs;
+    Antenna antenna;
+    double elevationMask;
+    double position[3];
+    LogInfo infos[SESSION_INFOS];
+} LoggingSession;
+
+/* A file of the receiver: the file a session logged into. */
+typedef struct
+{
+    char name[64];
+    unsigned int size;
+    double created;
+    int deleted;
+    LoggingSession session;
+} ReceiverFile;
+
 typedef struct Receiver
 {
     Sensor *sensor;
@@ -190,6 +230,13 @@ typedef struct Receiver
     int solution;
     Settings *survey;
     Settings links[LINK_TYPES];
+    /* The logging session running, the sessions logged and their files. */
+    LoggingSession logging;
+    LoggingSession sessions[MAX_FILES];
+    int sessionCount;
+    ReceiverFile files[MAX_FILES];
+    int fileCount;
+    PointerVector importListeners;
     /* The antennas (internal and external) and which one is in use. */
     Antenna antennas[2];
     int antennaInUse;
@@ -217,6 +264,7 @@ static void ReleaseReceiver(void *data)
     free(receiver->positionListeners.items);
     free(receiver->satelliteListeners.items);
     free(receiver->tiltedPositionListeners.items);
+    free(receiver->importListeners.items);
     free(receiver->bubbleStateListeners.items);
     free(receiver);
 }
@@ -1460,3 +1508,437 @@ void CSharp_ISsiRtkInitializationProxy_reset(SsiInterface *feature)
     receiver->epochsCorrected = 0;
     pthread_mutex_unlock(&receiver->lock);
 }
+
+/* ---- Data logging, session info and receiver files ---- */
+
+/* LogParameterTypeProxy, SurveyLogSessionTypeProxy, SurveyMotionStateProxy, LoggingInfoTypeProxy */
+#define LPT_LOGFILE 0
+#define LPT_LOGINTERVAL 5
+#define SLT_STATICSINGLE 3
+#define SMS_ROVING 0
+#define SMS_STATIC 1
+#define LI_LOGGINGTIME 2
+#define LI_LOGSTARTTIME 3
+#define LI_ANTENNAHEIGHT 11
+#define LI_SESSIONNAME 13
+#define LI_EPOCHINTERVAL 15
+#define LI_ELEVATIONMASK 17
+/* Each logged epoch takes this many bytes of its file. */
+#define EPOCH_RECORD_SIZE 64
+
+/* A log parameter (ILogParameterProxy and its typed views): its type, file name and path, interval. */
+typedef struct
+{
+    int type;
+    char fileName[64];
+    char filePath[128];
+    double interval;
+} LogParameter;
+
+typedef struct
+{
+    int sessionType;
+    int count;
+    LogParameter items[4];
+} LogSettings;
+
+
+static ReceiverFile *FileNamed(Receiver *receiver, const char *name)
+{
+    for (int i = 0; i < receiver->fileCount; i++)
+    {
+        if (!receiver->files[i].deleted && strcmp(receiver->files[i].name, name) == 0)
+        {
+            return &receiver->files[i];
+        }
+    }
+    return NULL;
+}
+
+SsiInterface *CSharp_ISsiDataLogSurveyProxy_getSsiDataLogSurvey(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_DATALOGSURVEY); }
+void CSharp_delete_ISsiDataLogSurveyProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiDataLogSurveyProxy_listSupportedSessionTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, SLT_STATICSINGLE);
+    return vector;
+}
+
+static IntVector *LogParameterTypes(void)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, LPT_LOGFILE);
+    IntVector_Add(vector, LPT_LOGINTERVAL);
+    return vector;
+}
+
+IntVector *CSharp_ISsiDataLogSurveyProxy_listSupportedSurveyLogParameters(SsiInterface *feature, int sessionType) { return LogParameterTypes(); }
+
+/* A new log parameter; the receiver keeps it (the caller doesn't own it). */
+LogParameter *CSharp_ISsiDataLogSurveyProxy_createLogParameter(SsiInterface *feature, int type)
+{
+    if (type != LPT_LOGFILE && type != LPT_LOGINTERVAL)
+    {
+        RaiseArgumentException("The receiver has no such log parameter.", "logParameterType");
+        return NULL;
+    }
+    LogParameter *parameter = calloc(1, sizeof(LogParameter));
+    parameter->type = type;
+    parameter->interval = 1.0;
+    return parameter;
+}
+
+void CSharp_delete_ILogParameterProxy(LogParameter *parameter) { }
+void CSharp_delete_ILogFileParameterProxy(LogParameter *parameter) { }
+void CSharp_delete_ILogIntervalParameterProxy(LogParameter *parameter) { }
+LogParameter *CSharp_ILogParameterProxy_getLogFileParameter(LogParameter *parameter) { return parameter != NULL && parameter->type == LPT_LOGFILE ? parameter : NULL; }
+LogParameter *CSharp_ILogParameterProxy_getLogIntervalParameter(LogParameter *parameter) { return parameter != NULL && parameter->type == LPT_LOGINTERVAL ? parameter : NULL; }
+char *CSharp_ILogFileParameterProxy_getFileName(LogParameter *parameter) { return CopyString(parameter->fileName); }
+char *CSharp_ILogFileParameterProxy_getFilePath(LogParameter *parameter) { return CopyString(parameter->filePath); }
+void CSharp_ILogFileParameterProxy_setFileName(LogParameter *parameter, const char *name) { snprintf(parameter->fileName, sizeof(parameter->fileName), "%s", name != NULL ? name : ""); }
+void CSharp_ILogFileParameterProxy_setFilePath(LogParameter *parameter, const char *path) { snprintf(parameter->filePath, sizeof(parameter->filePath), "%s", path != NULL ? path : ""); }
+double CSharp_ILogIntervalParameterProxy_getInterval(LogParameter *parameter) { return parameter->interval; }
+
+void CSharp_ILogIntervalParameterProxy_setInterval(LogParameter *parameter, double interval)
+{
+    if (interval <= 0.0)
+    {
+        RaiseArgumentException("The log interval is more than zero seconds.", "interval");
+        return;
+    }
+    parameter->interval = interval;
+}
+
+LogSettings *CSharp_new_LogSettingsProxy(int sessionType)
+{
+    LogSettings *settings = calloc(1, sizeof(LogSettings));
+    settings->sessionType = sessionType;
+    return settings;
+}
+
+void CSharp_delete_LogSettingsProxy(LogSettings *settings) { free(settings); }
+
+void CSharp_LogSettingsProxy_add(LogSettings *settings, LogParameter *parameter)
+{
+    if (parameter == NULL || settings->count == 4)
+    {
+        RaiseArgumentException("The settings take each log parameter once.", "logParameter");
+        return;
+    }
+    settings->items[settings->count++] = *parameter;
+}
+
+/* Starts logging into a file of the receiver (the log file parameter's name, or one after the session). */
+LoggingSession *CSharp_ISsiDataLogSurveyProxy_startSurvey(SsiInterface *feature, LogSettings *settings)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (settings == NULL || settings->sessionType != SLT_STATICSINGLE)
+    {
+        RaiseArgumentException("The receiver logs static sessions only.", "logSettings");
+        return NULL;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    LoggingSession *session = &receiver->logging;
+    if (session->active || receiver->fileCount == MAX_FILES || receiver->sessionCount == MAX_FILES)
+    {
+        pthread_mutex_unlock(&receiver->lock);
+        RaiseInvalidOperation(session->active ? "Logging runs already." : "The receiver's memory is full.");
+        return NULL;
+    }
+    memset(session, 0, sizeof(LoggingSession));
+    session->type = settings->sessionType;
+    session->interval = 1.0;
+    snprintf(session->name, sizeof(session->name), "Session%03d", receiver->sessionCount + 1);
+    snprintf(session->fileName, sizeof(session->fileName), "%s.T04", session->name);
+    for (int i = 0; i < settings->count; i++)
+    {
+        if (settings->items[i].type == LPT_LOGINTERVAL)
+        {
+            session->interval = settings->items[i].interval;
+        }
+        else if (settings->items[i].fileName[0] != '\0')
+        {
+            snprintf(session->fileName, sizeof(session->fileName), "%s", settings->items[i].fileName);
+        }
+    }
+    if (FileNamed(receiver, session->fileName) != NULL)
+    {
+        pthread_mutex_unlock(&receiver->lock);
+        RaiseInvalidOperation("The receiver has a file of that name.");
+        return NULL;
+    }
+    session->start = time(NULL);
+    session->antenna = receiver->antennas[receiver->antennaInUse];
+    session->elevationMask = receiver->minElevation;
+    Sensor *sensor = receiver->sensor;
+    session->position[0] = sensor->positionSet ? sensor->position[0] : DEFAULT_LATITUDE;
+    session->position[1] = sensor->positionSet ? sensor->position[1] : DEFAULT_LONGITUDE;
+    session->position[2] = (sensor->positionSet ? sensor->position[2] : DEFAULT_HEIGHT) - TrueAntennaHeight(&session->antenna);
+    session->active = 1;
+    pthread_mutex_unlock(&receiver->lock);
+    return session;
+}
+
+/* Ends logging: the file holds an epoch per interval logged, and the session joins the session list. */
+void CSharp_ISsiDataLogSurveyProxy_endSurvey(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    LoggingSession *session = &receiver->logging;
+    if (!session->active)
+    {
+        pthread_mutex_unlock(&receiver->lock);
+        RaiseInvalidOperation("No logging runs.");
+        return;
+    }
+    session->active = 0;
+    session->duration = (unsigned int)(time(NULL) - session->start);
+    session->epochs = (unsigned int)(session->duration / session->interval) + 1;
+    ReceiverFile *file = &receiver->files[receiver->fileCount++];
+    memset(file, 0, sizeof(ReceiverFile));
+    snprintf(file->name, sizeof(file->name), "%s", session->fileName);
+    file->created = (double)session->start;
+    file->session = *session;
+    file->size = session->epochs * EPOCH_RECORD_SIZE;
+    receiver->sessions[receiver->sessionCount++] = *session;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+int CSharp_ISsiDataLogSurveyProxy_isLoggingActive(SsiInterface *feature) { return ReceiverOf(feature)->logging.active; }
+double CSharp_ISsiDataLogSurveyProxy_getLogInterval(SsiInterface *feature) { return ReceiverOf(feature)->logging.active ? ReceiverOf(feature)->logging.interval : 0.0; }
+int CSharp_ISsiDataLogSurveyProxy_getCurrentSurveyMotionState(SsiInterface *feature) { return ReceiverOf(feature)->logging.active ? SMS_STATIC : SMS_ROVING; }
+void CSharp_delete_ISurveyLogSessionProxy(LoggingSession *session) { }
+int CSharp_ISurveyLogSessionProxy_getSurveyLogSessionType(LoggingSession *session) { return session->type; }
+IntVector *CSharp_ISurveyLogSessionProxy_listSupportedSessionLogParameterTypes(LoggingSession *session) { return LogParameterTypes(); }
+
+/* The session reports no log information while it runs. */
+Listener *CSharp_new_ILogInfoListenerProxy(void) { return NewListener(); }
+void CSharp_ILogInfoListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ILogInfoListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ISurveyLogSessionProxy_addLogInfoListener(LoggingSession *session, Listener *listener) { }
+void CSharp_ISurveyLogSessionProxy_removeLogInfoListener(LoggingSession *session, Listener *listener) { }
+
+/* Session info: a list of the logged sessions, each a list of log information. */
+SsiInterface *CSharp_ISsiSessionInfoProxy_getSsiSessionInfo(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_SESSIONINFO); }
+void CSharp_delete_ISsiSessionInfoProxy(SsiInterface *feature) { }
+
+static void LogInfosOf(LoggingSession *session)
+{
+    LogInfo *infos = session->infos;
+    infos[0] = (LogInfo){ LI_SESSIONNAME };
+    snprintf(infos[0].name, sizeof(infos[0].name), "%s", session->name);
+    infos[1] = (LogInfo){ LI_LOGSTARTTIME, (double)session->start };
+    infos[2] = (LogInfo){ LI_LOGGINGTIME, session->duration };
+    infos[3] = (LogInfo){ LI_EPOCHINTERVAL, session->interval };
+    infos[4] = (LogInfo){ LI_ELEVATIONMASK, session->elevationMask };
+    infos[5] = (LogInfo){ LI_ANTENNAHEIGHT };
+    infos[5].heightConfiguration = session->antenna;
+}
+
+PointerVector *CSharp_ISsiSessionInfoProxy_readSessionList(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    PointerVector *list = calloc(1, sizeof(PointerVector));
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; i < receiver->sessionCount; i++)
+    {
+        if (!receiver->sessions[i].deleted)
+        {
+            LogInfosOf(&receiver->sessions[i]);
+            PointerVector_Add(list, &receiver->sessions[i]);
+        }
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    return list;
+}
+
+static void DeletePointerVector(PointerVector *vector)
+{
+    free(vector->items);
+    free(vector);
+}
+
+static PointerVector *CopyPointerVector(PointerVector *vector)
+{
+    PointerVector *copy = calloc(1, sizeof(PointerVector));
+    for (int i = 0; i < vector->count; i++)
+    {
+        PointerVector_Add(copy, vector->items[i]);
+    }
+    return copy;
+}
+
+static void *PointerAt(PointerVector *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return NULL;
+    }
+    return vector->items[index];
+}
+
+void CSharp_delete_SessionInfoListProxy(PointerVector *list) { DeletePointerVector(list); }
+PointerVector *CSharp_SessionInfoListProxy_getSessionInfo(PointerVector *list) { return CopyPointerVector(list); }
+void CSharp_delete_LogInfoContainerVector(PointerVector *vector) { DeletePointerVector(vector); }
+unsigned int CSharp_LogInfoContainerVector_size(PointerVector *vector) { return vector->count; }
+LoggingSession *CSharp_LogInfoContainerVector_getitem(PointerVector *vector, int index) { return PointerAt(vector, index); }
+void CSharp_delete_LogInfoContainerProxy(LoggingSession *session) { }
+
+PointerVector *CSharp_LogInfoContainerProxy_getLogInfoList(LoggingSession *session)
+{
+    PointerVector *infos = calloc(1, sizeof(PointerVector));
+    for (int i = 0; i < SESSION_INFOS; i++)
+    {
+        PointerVector_Add(infos, &session->infos[i]);
+    }
+    return infos;
+}
+
+void CSharp_delete_ILogInfoVector(PointerVector *vector) { DeletePointerVector(vector); }
+unsigned int CSharp_ILogInfoVector_size(PointerVector *vector) { return vector->count; }
+LogInfo *CSharp_ILogInfoVector_getitem(PointerVector *vector, int index) { return PointerAt(vector, index); }
+
+/* A clone outlives the list; its managed wrapper doesn't own it (as the native API hands it out). */
+LogInfo *CSharp_ILogInfoProxy_clone(LogInfo *info)
+{
+    LogInfo *copy = malloc(sizeof(LogInfo));
+    *copy = *info;
+    return copy;
+}
+
+void CSharp_delete_ILogInfoProxy(LogInfo *info) { }
+int CSharp_ILogInfoProxy_getLoggingInfoType(LogInfo *info) { return info->type; }
+static LogInfo *InfoOfType(LogInfo *info, int type) { return info != NULL && info->type == type ? info : NULL; }
+LogInfo *CSharp_ILogInfoProxy_getLogSessionName(LogInfo *info) { return InfoOfType(info, LI_SESSIONNAME); }
+LogInfo *CSharp_ILogInfoProxy_getLogStartTime(LogInfo *info) { return InfoOfType(info, LI_LOGSTARTTIME); }
+LogInfo *CSharp_ILogInfoProxy_getLogTime(LogInfo *info) { return InfoOfType(info, LI_LOGGINGTIME); }
+LogInfo *CSharp_ILogInfoProxy_getLogInterval(LogInfo *info) { return InfoOfType(info, LI_EPOCHINTERVAL); }
+LogInfo *CSharp_ILogInfoProxy_getLogElevationMask(LogInfo *info) { return InfoOfType(info, LI_ELEVATIONMASK); }
+LogInfo *CSharp_ILogInfoProxy_getLogAntennaHeight(LogInfo *info) { return InfoOfType(info, LI_ANTENNAHEIGHT); }
+void CSharp_delete_ILogSessionNameProxy(LogInfo *info) { }
+void CSharp_delete_ILogStartTimeProxy(LogInfo *info) { }
+void CSharp_delete_ILogTimeProxy(LogInfo *info) { }
+void CSharp_delete_ILogIntervalProxy(LogInfo *info) { }
+void CSharp_delete_ILogElevationMaskProxy(LogInfo *info) { }
+void CSharp_delete_ILogAntennaHeightProxy(LogInfo *info) { }
+char *CSharp_ILogSessionNameProxy_getName(LogInfo *info) { return CopyString(info->name); }
+double CSharp_ILogStartTimeProxy_getStartTime(LogInfo *info) { return info->value; }
+unsigned int CSharp_ILogTimeProxy_getTime(LogInfo *info) { return (unsigned int)info->value; }
+double CSharp_ILogIntervalProxy_getInterval(LogInfo *info) { return info->value; }
+double CSharp_ILogElevationMaskProxy_getElevationMask(LogInfo *info) { return info->value; }
+Antenna *CSharp_ILogAntennaHeightProxy_getHeightConfiguration(LogInfo *info) { return CSharp_new_AntennaHeightConfigurationProxy(info->heightConfiguration.height, info->heightConfiguration.method); }
+
+void CSharp_ISsiSessionInfoProxy_deleteSession(SsiInterface *feature, LogInfo *sessionName)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; sessionName != NULL && i < receiver->sessionCount; i++)
+    {
+        if (!receiver->sessions[i].deleted && strcmp(receiver->sessions[i].name, sessionName->name) == 0)
+        {
+            receiver->sessions[i].deleted = 1;
+            pthread_mutex_unlock(&receiver->lock);
+            return;
+        }
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    RaiseArgumentException("The receiver has no session of that name.", "sessionName");
+}
+
+/* Receiver files: the files of the logged sessions. */
+SsiInterface *CSharp_ISsiReceiverFilesProxy_getSsiReceiverFiles(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RECEIVERFILES); }
+void CSharp_delete_ISsiReceiverFilesProxy(SsiInterface *feature) { }
+
+PointerVector *CSharp_ISsiReceiverFilesProxy_readFileList(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    PointerVector *list = calloc(1, sizeof(PointerVector));
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; i < receiver->fileCount; i++)
+    {
+        if (!receiver->files[i].deleted)
+        {
+            PointerVector_Add(list, &receiver->files[i]);
+        }
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    return list;
+}
+
+void CSharp_delete_ReceiverFileInfoVector(PointerVector *vector) { DeletePointerVector(vector); }
+unsigned int CSharp_ReceiverFileInfoVector_size(PointerVector *vector) { return vector->count; }
+ReceiverFile *CSharp_ReceiverFileInfoVector_getitem(PointerVector *vector, int index) { return PointerAt(vector, index); }
+void CSharp_delete_ReceiverFileInfoProxy(ReceiverFile *file) { }
+char *CSharp_ReceiverFileInfoProxy_getFileName(ReceiverFile *file) { return CopyString(file->name); }
+unsigned int CSharp_ReceiverFileInfoProxy_getSize(ReceiverFile *file) { return file->size; }
+double CSharp_ReceiverFileInfoProxy_getCreated(ReceiverFile *file) { return file->created; }
+
+void CSharp_ISsiReceiverFilesProxy_deleteFile(SsiInterface *feature, ReceiverFile *file)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (file == NULL || file->deleted)
+    {
+        RaiseArgumentException("The receiver has no such file.", "receiverFileInfo");
+        return;
+    }
+    pthread_mutex_lock(&receiver->lock);
+    file->deleted = 1;
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+void CSharp_ISsiReceiverFilesProxy_deleteAllFiles(SsiInterface *feature)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    pthread_mutex_lock(&receiver->lock);
+    for (int i = 0; i < receiver->fileCount; i++)
+    {
+        receiver->files[i].deleted = 1;
+    }
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+/* Deleting and importing finish at once, so there is nothing to cancel. */
+void CSharp_ISsiReceiverFilesProxy_cancelDeleteAllFiles(SsiInterface *feature) { }
+void CSharp_ISsiReceiverFilesProxy_cancelImport(SsiInterface *feature) { }
+
+/* Writes the file into the folder: a line per logged epoch (seconds since 1970, latitude and longitude in radians, height). */
+void CSharp_ISsiReceiverFilesProxy_importFile(SsiInterface *feature, ReceiverFile *file, const char *folder)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (file == NULL || file->deleted || folder == NULL)
+    {
+        RaiseArgumentException("The receiver has no such file.", "srcFileInfo");
+        return;
+    }
+    char path[512];
+    snprintf(path, sizeof(path), "%s/%s", folder, file->name);
+    FILE *output = fopen(path, "w");
+    if (output == NULL)
+    {
+        if (exceptionCallbacks[6] != NULL)
+        {
+            exceptionCallbacks[6]("The file can't be written there.");
+        }
+        return;
+    }
+    LoggingSession *session = &file->session;
+    for (unsigned int epoch = 0; epoch < session->epochs; epoch++)
+    {
+        fprintf(output, "%.1f %.10f %.10f %.3f\n", session->start + epoch * session->interval, session->position[0], session->position[1], session->position[2]);
+    }
+    fclose(output);
+    int progress = 100;
+    pthread_mutex_lock(&receiver->lock);
+    Notify(receiver, &receiver->importListeners, &progress);
+    pthread_mutex_unlock(&receiver->lock);
+}
+
+Listener *CSharp_new_IFileImportProgressListenerProxy(void) { return NewListener(); }
+void CSharp_IFileImportProgressListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_IFileImportProgressListenerProxy(Listener *listener) { free(listener); }
+void CSharp_delete_FileImportProgressProxy(int *progress) { }
+int CSharp_FileImportProgressProxy_getProgress(int *progress) { return *progress; }
+void CSharp_ISsiReceiverFilesProxy_addFileImportProgressListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->importListeners, listener); }
+void CSharp_ISsiReceiverFilesProxy_removeFileImportProgressListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->importListeners, listener); }

@@ -232,8 +232,25 @@ namespace CorrectionSources {
 		/// MappingTable supplies.
 		/// </summary>
 		private class LogParameterTypeMap : MappingTable<LogParameterTypeMap, LogParameterType, LogParameterTypeProxy> {
+			protected override void Fill() {
+				Add( LogParameterType.LogFile, LogParameterTypeProxy.LogParameterType_LogFile );
+				Add( LogParameterType.LogAntennaHeight, LogParameterTypeProxy.LogParameterType_LogAntennaHeight );
+				Add( LogParameterType.LogDuration, LogParameterTypeProxy.LogParameterType_LogDuration );
+				Add( LogParameterType.LogPointCode, LogParameterTypeProxy.LogParameterType_LogPointCode );
+				Add( LogParameterType.LogPointName, LogParameterTypeProxy.LogParameterType_LogPointName );
+				Add( LogParameterType.LogInterval, LogParameterTypeProxy.LogParameterType_LogInterval );
+				Add( LogParameterType.LogStartTime, LogParameterTypeProxy.LogParameterType_LogStartTime );
+				Add( LogParameterType.LogFastStaticTime, LogParameterTypeProxy.LogParameterType_LogFastStaticTime );
+				Add( LogParameterType.LogDiagnostic, LogParameterTypeProxy.LogParameterType_LogDiagnostic );
+				Add( LogParameterType.LogPPA, LogParameterTypeProxy.LogParameterType_PostProcessingAssessment );
+			}
 		}
 		public class SurveyLogSessionTypeMap : MappingTable<SurveyLogSessionTypeMap, SurveyLogSessionType, SurveyLogSessionTypeProxy> {
+			protected override void Fill() {
+				Add( SurveyLogSessionType.StaticSingle, SurveyLogSessionTypeProxy.SurveyLogSessionType_StaticSingle );
+				Add( SurveyLogSessionType.ScheduledStaticSingle, SurveyLogSessionTypeProxy.SurveyLogSessionType_ScheduledStaticSingle );
+				Add( SurveyLogSessionType.FastStatic, SurveyLogSessionTypeProxy.SurveyLogSessionType_FastStatic );
+			}
 		}
 		public class SurveyMotionStateMap : MappingTable<SurveyMotionStateMap, SurveyMotionState, SurveyMotionStateProxy> {
 			/// <summary>
