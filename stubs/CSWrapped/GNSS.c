@@ -207,6 +207,16 @@ typedef struct
     LoggingSession session;
 } ReceiverFile;
 
+/* The NMEA output of a port (INmeaOutputSettingsProxy): the OutputRateProxy of each sentence, and the
+   serial port's baud rate and parity. */
+typedef struct
+{
+    int port;
+    int rates[10];
+    int baudrate;
+    int parity;
+} NmeaSettings;
+
 typedef struct Receiver
 {
     Sensor *sensor;
@@ -237,6 +247,11 @@ typedef struct Receiver
     ReceiverFile files[MAX_FILES];
     int fileCount;
     PointerVector importListeners;
+    /* The NMEA output configured per port, whether it runs, and the epochs output. */
+    NmeaSettings nmea[2];
+    int nmeaOutput;
+    int nmeaEpoch;
+    PointerVector nmeaListeners;
     /* The antennas (internal and external) and which one is in use. */
     Antenna antennas[2];
     int antennaInUse;
@@ -254,6 +269,7 @@ static void ReleaseReceiver(void *data)
     receiver->positioning = 0;
     receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
+    receiver->nmeaOutput = 0;
     while (receiver->threadRunning)
     {
         pthread_mutex_unlock(&receiver->lock);
@@ -265,6 +281,7 @@ static void ReleaseReceiver(void *data)
     free(receiver->satelliteListeners.items);
     free(receiver->tiltedPositionListeners.items);
     free(receiver->importListeners.items);
+    free(receiver->nmeaListeners.items);
     free(receiver->bubbleStateListeners.items);
     free(receiver);
 }
@@ -529,12 +546,14 @@ static void Notify(Receiver *receiver, PointerVector *listeners, void *update)
     pthread_mutex_lock(&receiver->lock);
 }
 
+static void OutputNmea(Receiver *receiver, const ObservationList *epoch);
+
 /* Streams positions and satellites at the positioning rate while either runs and the sensor is connected. */
 static void *Stream(void *data)
 {
     Receiver *receiver = data;
     pthread_mutex_lock(&receiver->lock);
-    while ((receiver->positioning || receiver->tiltedPositioning || receiver->satelliteStreaming) && receiver->sensor->connectionState == CS_CONNECTED)
+    while ((receiver->positioning || receiver->tiltedPositioning || receiver->satelliteStreaming || receiver->nmeaOutput) && receiver->sensor->connectionState == CS_CONNECTED)
     {
         Advance(receiver);
         if (receiver->positioning)
@@ -549,6 +568,12 @@ static void *Stream(void *data)
             Observe(receiver, &update, 1);
             Notify(receiver, &receiver->tiltedPositionListeners, &update);
         }
+        if (receiver->nmeaOutput)
+        {
+            ObservationList epoch;
+            Observe(receiver, &epoch, 0);
+            OutputNmea(receiver, &epoch);
+        }
         if (receiver->satelliteStreaming)
         {
             SatelliteList update;
@@ -560,7 +585,7 @@ static void *Stream(void *data)
         for (int waited = 0; waited < rateMs; waited += 50)
         {
             usleep(50000);
-            if (!receiver->positioning && !receiver->tiltedPositioning && !receiver->satelliteStreaming)
+            if (!receiver->positioning && !receiver->tiltedPositioning && !receiver->satelliteStreaming && !receiver->nmeaOutput)
             {
                 break;
             }
@@ -570,6 +595,7 @@ static void *Stream(void *data)
     receiver->positioning = 0;
     receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
+    receiver->nmeaOutput = 0;
     receiver->threadRunning = 0;
     pthread_mutex_unlock(&receiver->lock);
     return NULL;
@@ -854,6 +880,7 @@ INT_VECTOR(LinkParameterTypeVector)
 INT_VECTOR(CorrectionDataSourceTypeVector)
 INT_VECTOR(RTKFeatureTypeVector)
 INT_VECTOR(CorrectionDataFormatVector)
+INT_VECTOR(NmeaDevicePortVector)
 
 /* ---- RTK survey: links, correction data sources and the survey ---- */
 
@@ -1942,3 +1969,158 @@ void CSharp_delete_FileImportProgressProxy(int *progress) { }
 int CSharp_FileImportProgressProxy_getProgress(int *progress) { return *progress; }
 void CSharp_ISsiReceiverFilesProxy_addFileImportProgressListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->importListeners, listener); }
 void CSharp_ISsiReceiverFilesProxy_removeFileImportProgressListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->importListeners, listener); }
+
+/* ---- NMEA output ---- */
+
+/* NmeaDevicePortProxy, OutputRateProxy (off, 20/10/5/2/1 Hz, then periods) and the sentences' order here. */
+#define NMEA_PORTS 2
+#define RATE_ONEHZ 5
+enum { NMEA_GGA, NMEA_GGK, NMEA_GLL, NMEA_GNS, NMEA_GSA, NMEA_GST, NMEA_GSV, NMEA_RMC, NMEA_VTG, NMEA_ZDA, NMEA_SENTENCES };
+static const char *const sentenceNames[NMEA_SENTENCES] = { "GGA", "GGK", "GLL", "GNS", "GSA", "GST", "GSV", "RMC", "VTG", "ZDA" };
+/* The epochs between two outputs at each rate slower than one a second. */
+static const int periodEpochs[] = { 2, 5, 10, 15, 30, 60, 300, 600 };
+
+SsiInterface *CSharp_ISsiNmeaOutputProxy_getSsiNmeaOutput(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_NMEAOUTPUT); }
+void CSharp_delete_ISsiNmeaOutputProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiNmeaOutputProxy_listSupportedNmeaDevicePorts(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int port = 0; port < NMEA_PORTS; port++)
+    {
+        IntVector_Add(vector, port);
+    }
+    return vector;
+}
+
+/* New settings of a port, as the port is configured now; the receiver keeps them. */
+NmeaSettings *CSharp_ISsiNmeaOutputProxy_createNmeaOutputSettings(SsiInterface *feature, int port)
+{
+    if (port < 0 || port >= NMEA_PORTS)
+    {
+        RaiseArgumentException("The receiver has no such NMEA port.", "nmeaDevicePort");
+        return NULL;
+    }
+    Receiver *receiver = ReceiverOf(feature);
+    NmeaSettings *settings = malloc(sizeof(NmeaSettings));
+    pthread_mutex_lock(&receiver->lock);
+    *settings = receiver->nmea[port];
+    pthread_mutex_unlock(&receiver->lock);
+    settings->port = port;
+    return settings;
+}
+
+/* Configures the settings' port; the stream runs while any sentence of any port is output. */
+void CSharp_ISsiNmeaOutputProxy_configureNmeaOutput(SsiInterface *feature, NmeaSettings *settings)
+{
+    Receiver *receiver = ReceiverOf(feature);
+    if (settings == NULL)
+    {
+        RaiseArgumentException("No NMEA output settings.", "outputSettings");
+        return;
+    }
+    int output = 0;
+    pthread_mutex_lock(&receiver->lock);
+    receiver->nmea[settings->port] = *settings;
+    for (int port = 0; port < NMEA_PORTS; port++)
+    {
+        for (int sentence = 0; sentence < NMEA_SENTENCES; sentence++)
+        {
+            output |= receiver->nmea[port].rates[sentence] != 0;
+        }
+    }
+    pthread_mutex_unlock(&receiver->lock);
+    if (output)
+    {
+        StartStreaming(receiver, &receiver->nmeaOutput);
+    }
+    else
+    {
+        StopStreaming(receiver, &receiver->nmeaOutput);
+    }
+}
+
+void CSharp_delete_INmeaOutputSettingsProxy(NmeaSettings *settings) { }
+void CSharp_delete_INmeaSerialOutputSettingsProxy(NmeaSettings *settings) { }
+NmeaSettings *CSharp_INmeaSerialOutputSettingsProxy_getNmeaSerialOutputSettings(NmeaSettings *settings) { return settings != NULL && settings->port == 0 ? settings : NULL; }
+int CSharp_INmeaOutputSettingsProxy_getDevicePort(NmeaSettings *settings) { return settings->port; }
+
+void CSharp_INmeaOutputSettingsProxy_setDevicePort(NmeaSettings *settings, int port)
+{
+    if (port < 0 || port >= NMEA_PORTS)
+    {
+        RaiseArgumentException("The receiver has no such NMEA port.", "devicePort");
+        return;
+    }
+    settings->port = port;
+}
+
+#define NMEA_RATE(NAME) \
+    int CSharp_INmeaOutputSettingsProxy_get##NAME##OutputRate(NmeaSettings *settings) { return settings->rates[NMEA_##NAME]; } \
+    void CSharp_INmeaOutputSettingsProxy_set##NAME##OutputRate(NmeaSettings *settings, int rate) { settings->rates[NMEA_##NAME] = rate; }
+
+NMEA_RATE(GGA)
+NMEA_RATE(GGK)
+NMEA_RATE(GLL)
+NMEA_RATE(GNS)
+NMEA_RATE(GSA)
+NMEA_RATE(GST)
+NMEA_RATE(GSV)
+NMEA_RATE(RMC)
+NMEA_RATE(VTG)
+NMEA_RATE(ZDA)
+int CSharp_INmeaSerialOutputSettingsProxy_getBaudrate(NmeaSettings *settings) { return settings->baudrate; }
+void CSharp_INmeaSerialOutputSettingsProxy_setBaudrate(NmeaSettings *settings, int baudrate) { settings->baudrate = baudrate; }
+int CSharp_INmeaSerialOutputSettingsProxy_getParity(NmeaSettings *settings) { return settings->parity; }
+void CSharp_INmeaSerialOutputSettingsProxy_setParity(NmeaSettings *settings, int parity) { settings->parity = parity; }
+
+Listener *CSharp_new_INmeaOutputListenerProxy(void) { return NewListener(); }
+void CSharp_INmeaOutputListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_INmeaOutputListenerProxy(Listener *listener) { free(listener); }
+void CSharp_INmeaOutputListenerProxy_onNmeaOutput(Listener *listener, void *output) { }
+void CSharp_delete_NmeaOutputProxy(char *sentence) { }
+void CSharp_ISsiNmeaOutputProxy_addNmeaOutputListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->nmeaListeners, listener); }
+void CSharp_ISsiNmeaOutputProxy_removeNmeaOutputListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->nmeaListeners, listener); }
+
+/* Degrees and minutes of an angle in radians, as NMEA writes them. */
+static double DegreesMinutes(double radians)
+{
+    double degrees = fabs(radians) * 180.0 / M_PI;
+    return floor(degrees) * 100.0 + (degrees - floor(degrees)) * 60.0;
+}
+
+/* Outputs the sentences due at this epoch to the listeners, each with its checksum. Lock held. */
+static void OutputNmea(Receiver *receiver, const ObservationList *epoch)
+{
+    time_t now = time(NULL);
+    struct tm utc;
+    gmtime_r(&now, &utc);
+    int quality = receiver->solution == ST_RTKFIXED ? 4 : receiver->solution == ST_RTKFLOAT ? 5 : 1;
+    const double *position = epoch->items[0].values;
+    receiver->nmeaEpoch++;
+    for (int port = 0; port < NMEA_PORTS; port++)
+    {
+        for (int sentence = 0; sentence < NMEA_SENTENCES; sentence++)
+        {
+            int rate = receiver->nmea[port].rates[sentence];
+            if (rate == 0 || (rate > RATE_ONEHZ && receiver->nmeaEpoch % periodEpochs[rate - RATE_ONEHZ - 1] != 0))
+            {
+                continue;
+            }
+            char body[120], text[128];
+            int length = snprintf(body, sizeof(body), "GN%s,%02d%02d%02d.00", sentenceNames[sentence], utc.tm_hour, utc.tm_min, utc.tm_sec);
+            if (sentence == NMEA_GGA)
+            {
+                snprintf(body + length, sizeof(body) - length, ",%.5f,%c,%.5f,%c,%d,%02d,1.0,%.3f,M,,M,,", DegreesMinutes(position[0]),
+                    position[0] < 0 ? 'S' : 'N', DegreesMinutes(position[1]), position[1] < 0 ? 'W' : 'E', quality, UsedSatellites(receiver), position[2]);
+            }
+            unsigned char checksum = 0;
+            for (const char *c = body; *c != '\0'; c++)
+            {
+                checksum ^= (unsigned char)*c;
+            }
+            snprintf(text, sizeof(text), "$%s*%02X", body, checksum);
+            Notify(receiver, &receiver->nmeaListeners, text);
+        }
+    }
+}

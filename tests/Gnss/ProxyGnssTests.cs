@@ -7,6 +7,7 @@ using TorvaDor.Connection;
 using TorvaDor.Interfaces.Gnss;
 using TorvaDor.Interfaces.Gnss.Antenna;
 using TorvaDor.Interfaces.Gnss.ElectronicBubble;
+using TorvaDor.Interfaces.Gnss.NMEAOutput;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Satellites;
 using TorvaDor.Interfaces.OptionCode;
@@ -135,6 +136,24 @@ namespace Tests.Gnss
                 tilted.StopPositioning();
                 Assert.Equal(520 - 2 * Math.Cos(0.0021) * Math.Cos(-0.0013), tip.Height, 9);
                 Assert.True(tip.Latitude > 0.8377580409572781);
+            }
+        }
+    
+        [Fact]
+        public void TheConfiguredNmeaSentencesAreOutput()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var nmea = sensor.GetInterface<ISsiNmeaOutputBeta>();
+                var settings = nmea.CreateNmeaOutputSettings(NmeaDevicePort.Bluetooth);
+                settings.GGAOutputRate = OutputRate.OneHz;
+                var outputs = new BlockingCollection<NmeaOutputEventArgs>();
+                nmea.NmeaOutputEvent += (s, e) => outputs.Add(e);
+                nmea.ConfigureNmeaOutput(settings);
+                Assert.Equal(OutputRate.OneHz, nmea.CreateNmeaOutputSettings(NmeaDevicePort.Bluetooth).GGAOutputRate);
+                Next(outputs);
+                settings.GGAOutputRate = OutputRate.Off;
+                nmea.ConfigureNmeaOutput(settings);
             }
         }
     }

@@ -18,14 +18,17 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.NMEA
             // driver supports. A caller that needs a supported port should check it first through
             // the driver's IsSupported method. The rates, baud rate and parity keep their type
             // defaults until they are set. Baudrate starts at zero, so a caller that leaves it
-            // unset passes zero on to ConfigureNmeaOutput.
-            DevicePort = port;
+            // unset passes zero on to ConfigureNmeaOutput. The field is set, so the overridden
+            // setter of a proxy subclass doesn't run before the subclass has its proxy.
+            devicePort = port;
         }
+
+        private NmeaDevicePort devicePort;
 
         /// <summary>
         /// Gets or Sets the Device capabilities
         /// </summary>
-        public virtual NmeaDevicePort DevicePort { get; set; }
+        public virtual NmeaDevicePort DevicePort { get { return devicePort; } set { devicePort = value; } }
 
         /// <summary>
         /// Gets or Sets the Global Position System Fix Data(GGA) Output rate
