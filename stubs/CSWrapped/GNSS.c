@@ -881,6 +881,8 @@ INT_VECTOR(CorrectionDataSourceTypeVector)
 INT_VECTOR(RTKFeatureTypeVector)
 INT_VECTOR(CorrectionDataFormatVector)
 INT_VECTOR(NmeaDevicePortVector)
+INT_VECTOR(SurveyLogSessionTypeVector)
+INT_VECTOR(LogParameterTypeVector)
 
 /* ---- RTK survey: links, correction data sources and the survey ---- */
 
