@@ -41,6 +41,7 @@
 #define SMT_TRACKGALILEO 3
 #define SMT_TRACKBEIDOU 4
 #define SYSTEM_COUNT 4
+#define SATELLITES_PER_SYSTEM 8
 
 /* AntennaTypeProxy, MeasurementMethodProxy (phase centre, slanted to the bottom, vertical to the
    bottom of the mount) and the geometry of the internal antenna: its radius and the height of its
@@ -59,7 +60,6 @@
 #define MSS_OK 0
 #define MSS_CALIBRATIONEXPIRED 2
 #define CALIBRATION_AGE_DAYS 10
-#define SATELLITES_PER_SYSTEM 8
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorGnss)
 static void *ntripSetupCallback;
@@ -233,7 +233,8 @@ typedef struct Receiver
     double minElevation;
     int tracked[SYSTEM_COUNT];
     Satellite sky[SYSTEM_COUNT * SATELLITES_PER_SYSTEM];
-    /* The RTK survey: whether it runs, its correction source's type and link state, epochs since. */
+    /* The RTK survey: whether it runs, its correction source, whether the corrections flow, the epochs
+       since they do, the solution, and the receiver's link settings. */
     int surveying;
     int correctionConnected;
     int epochsCorrected;
