@@ -223,6 +223,7 @@ typedef struct Receiver
     pthread_mutex_t lock;
     pthread_t thread;
     int threadRunning;
+    int threadJoinable;
     int positioning;
     int tiltedPositioning;
     int satelliteStreaming;
@@ -271,13 +272,12 @@ static void ReleaseReceiver(void *data)
     receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
     receiver->nmeaOutput = 0;
-    while (receiver->threadRunning)
-    {
-        pthread_mutex_unlock(&receiver->lock);
-        usleep(10000);
-        pthread_mutex_lock(&receiver->lock);
-    }
+    int joinable = receiver->threadJoinable;
     pthread_mutex_unlock(&receiver->lock);
+    if (joinable)
+    {
+        pthread_join(receiver->thread, NULL);
+    }
     free(receiver->positionListeners.items);
     free(receiver->satelliteListeners.items);
     free(receiver->tiltedPositionListeners.items);
@@ -609,9 +609,14 @@ static void StartStreaming(Receiver *receiver, int *flag)
     *flag = 1;
     if (!receiver->threadRunning)
     {
+        /* A thread that has stopped no longer needs the lock, so it is joined under it. */
+        if (receiver->threadJoinable)
+        {
+            pthread_join(receiver->thread, NULL);
+        }
         receiver->threadRunning = 1;
+        receiver->threadJoinable = 1;
         pthread_create(&receiver->thread, NULL, Stream, receiver);
-        pthread_detach(receiver->thread);
     }
     pthread_mutex_unlock(&receiver->lock);
 }
