@@ -9,6 +9,8 @@
  * the prism set up in the field, the target, tilt, lights, battery) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
+ * It loads the native mock GNSS driver the same way; that receiver's features are in GNSS.c, and an
+ * option code places it.
  */
 #include <stdio.h>
 #include "CSWrapped.h"

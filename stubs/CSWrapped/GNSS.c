@@ -7,7 +7,8 @@
  * survey's correction source is connected (then RTK float for one epoch, then RTK fixed), the antenna,
  * an electronic bubble, a logging session, receiver files and NMEA output. Positions and satellites
  * are streamed from a thread at the positioning rate to the SWIG director listeners. What it doesn't
- * serve it refuses with the SWIG exceptions (invalid operation, argument).
+ * serve it refuses with the SWIG exceptions (invalid operation, argument) or, for NTRIP, the NTRIP
+ * setup exception.
  */
 #include <math.h>
 #include <pthread.h>
