@@ -10,7 +10,10 @@
  * field, the target, tilt, lights, battery) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
+ * It loads the native mock GNSS driver the same way; that receiver's features are in GNSS.c, and an
+ * option code places it.
  */
+#include <stdio.h>
 #include "CSWrapped.h"
 
 /* The driver this library knows how to load, and what it tells about itself. */
@@ -20,6 +23,12 @@
 #define SSERIES_VERSION "2025.1.28484.68"
 #define SSERIES_COPYRIGHT "Copyright (c) 2024, Brimeto Inc."
 #define SSERIES_LICENSE_NAME "BrimetoSSeries"
+
+/* The native mock GNSS driver (its receiver's features are in GNSS.c) and what it tells about itself. */
+#define MOCKGNSS_LIBRARY "TorvaDor.Driver.Mock.GNSS"
+#define MOCKGNSS_UNIQUE_ID "12326F74-615E-444f-B900-ACCBE3F4EF98"
+#define MOCKGNSS_DISPLAY_NAME "Brimeto Mock Gnss"
+#define MOCKGNSS_LICENSE_NAME "BrimetoMockGnss"
 
 /* The instrument at rest: telescope level (vertical angle a quarter turn), target 10 m away. */
 #define REST_HORIZONTAL_ANGLE 0.0
@@ -227,10 +236,11 @@ char *CSharp_IDriverManagerProxy_getDriverLogFilePath(DriverManager *manager)
     return CopyString(manager->driverLogFilePath);
 }
 
-/* Loads a driver by its library name; the stand-in holds the S-Series driver only. */
+/* Loads a driver by its library name; the stand-in holds the S-Series and the mock GNSS drivers. */
 struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, const char *libraryName, License *license)
 {
-    if (libraryName == NULL || strcmp(libraryName, SSERIES_LIBRARY) != 0)
+    int gnss = libraryName != NULL && strcmp(libraryName, MOCKGNSS_LIBRARY) == 0;
+    if (!gnss && (libraryName == NULL || strcmp(libraryName, SSERIES_LIBRARY) != 0))
     {
         RaiseException("No driver library of that name.");
         return NULL;
@@ -244,6 +254,12 @@ struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, con
     driver->information.version = SSERIES_VERSION;
     driver->information.copyright = SSERIES_COPYRIGHT;
     driver->information.licenseName = SSERIES_LICENSE_NAME;
+    if (gnss)
+    {
+        driver->information.uniqueId = MOCKGNSS_UNIQUE_ID;
+        driver->information.displayName = MOCKGNSS_DISPLAY_NAME;
+        driver->information.licenseName = MOCKGNSS_LICENSE_NAME;
+    }
     return driver;
 }
 
@@ -340,6 +356,10 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
     if (sensor != NULL)
     {
         free(sensor->address);
+        if (sensor->releaseReceiver != NULL)
+        {
+            sensor->releaseReceiver(sensor->receiver);
+        }
         free(sensor->connectionStateListeners.items);
         free(sensor->idleAnglesListeners.items);
         free(sensor->measurementStateListeners.items);
@@ -827,6 +847,16 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
     IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
+static const int receiverInterfaces[] = { GNSS_INTERFACES };
+#define RECEIVER_INTERFACE_COUNT ((int)(sizeof(receiverInterfaces) / sizeof(receiverInterfaces[0])))
+
+/* The interfaces of the sensor's model: a GNSS receiver's or the total station's. */
+static const int *OfferedInterfaces(Sensor *sensor, int *count)
+{
+    int gnss = strcmp(sensor->driver->information.licenseName, MOCKGNSS_LICENSE_NAME) == 0;
+    *count = gnss ? RECEIVER_INTERFACE_COUNT : OFFERED_INTERFACE_COUNT;
+    return gnss ? receiverInterfaces : offeredInterfaces;
+}
 
 unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *sensor, int interfaceType)
 {
@@ -834,9 +864,11 @@ unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *
     {
         return 0;
     }
-    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    int count;
+    const int *offered = OfferedInterfaces(sensor, &count);
+    for (int i = 0; i < count; i++)
     {
-        if (offeredInterfaces[i] == interfaceType)
+        if (offered[i] == interfaceType)
         {
             return 1;
         }
@@ -847,11 +879,13 @@ unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *
 IntVector *CSharp_ISsiInterfaceProviderProxy_listSupportedInterfaces(Sensor *sensor)
 {
     IntVector *vector = IntVector_New();
-    for (int i = 0; i < OFFERED_INTERFACE_COUNT; i++)
+    int count;
+    const int *offered = OfferedInterfaces(sensor, &count);
+    for (int i = 0; i < count; i++)
     {
-        if (CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offeredInterfaces[i]))
+        if (CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(sensor, offered[i]))
         {
-            IntVector_Add(vector, offeredInterfaces[i]);
+            IntVector_Add(vector, offered[i]);
         }
     }
     return vector;
@@ -1016,4 +1050,27 @@ unsigned int CSharp_SphericalAnglesProxy_isValid(SphericalAngles *angles)
 void CSharp_SphericalAnglesProxy_invalidate(SphericalAngles *angles)
 {
     angles->valid = 0;
+}
+
+/* ---- Option code (the receiver's "initpos:latitude,longitude,height;" places it) ---- */
+
+SsiInterface *CSharp_ISsiOptionCodeProxy_getSsiOptionCode(SsiInterface *ssiInterface)
+{
+    return ssiInterface != NULL && ssiInterface->type == IT_OPTIONCODE ? ssiInterface : NULL;
+}
+
+void *CSharp_ISsiOptionCodeProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiOptionCodeProxy(SsiInterface *feature) { }
+
+void CSharp_ISsiOptionCodeProxy_installOptionCode(SsiInterface *feature, const char *code)
+{
+    double position[3];
+    char end;
+    if (code == NULL || sscanf(code, "initpos:%lf,%lf,%lf%c", &position[0], &position[1], &position[2], &end) != 4 || end != ';')
+    {
+        RaiseException("Option code unknown.");
+        return;
+    }
+    memcpy(feature->sensor->position, position, sizeof(position));
+    feature->sensor->positionSet = 1;
 }
