@@ -22,6 +22,7 @@
  * Search; the features themselves are fetched as PostponedMeasurements (or Measurement) and SpiralSearch.
  */
 #define IT_JOYSTICK 7
+#define IT_SENSORPROPERTIES 14
 #define IT_POWER 10
 #define IT_SERVO 16
 #define IT_TILT 20
@@ -32,6 +33,7 @@
 #define IT_SERVOFOCUS 30
 #define IT_TARGETS 31
 #define IT_TRACKING 32
+#define IT_TARGETAIMING 37
 #define IT_VISION 40
 #define IT_SCANNER 41
 #define IT_STATUSLIGHT 43
@@ -241,6 +243,8 @@ struct Sensor
     SphericalAngles joystickStartDirection;
     double joystickStartTime;
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
+    /* How long (s) tracking holds on to a target it lost. */
+    double lostTargetFollowTime;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

@@ -726,7 +726,8 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 /* ---- Interfaces ---- */
 
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
-    IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER };
+    IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER, IT_TARGETAIMING,
+    IT_SENSORPROPERTIES };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
 
 unsigned int CSharp_ISsiInterfaceProviderProxy_isInterfaceTypeSupported(Sensor *sensor, int interfaceType)
@@ -918,3 +919,67 @@ void CSharp_SphericalAnglesProxy_invalidate(SphericalAngles *angles)
 {
     angles->valid = 0;
 }
+
+/* ---- Sensor properties (what the instrument tells about itself) ---- */
+
+/* SensorPropertyTypeProxy; the instrument's model code (an S5 DR Plus Bluetooth), serial number and
+   firmware. */
+#define SPT_FIRMWARE 0
+#define SPT_NAME 2
+#define SPT_MODEL 3
+#define SPT_SERIALNUMBER 4
+#define INSTRUMENT_MODEL "366"
+#define INSTRUMENT_SERIAL_NUMBER "S5-0000366"
+#define INSTRUMENT_FIRMWARE "S-Series R2025.1"
+
+typedef struct
+{
+    int type;
+    const char *value;
+} SensorProperty;
+
+static const SensorProperty sensorProperties[] = { { SPT_FIRMWARE, INSTRUMENT_FIRMWARE },
+    { SPT_NAME, SSERIES_DISPLAY_NAME }, { SPT_MODEL, INSTRUMENT_MODEL }, { SPT_SERIALNUMBER, INSTRUMENT_SERIAL_NUMBER } };
+
+void *CSharp_ISsiSensorPropertiesProxy_getSsiSensorProperties(SsiInterface *ssiInterface)
+{
+    return ssiInterface != NULL && ssiInterface->type == IT_SENSORPROPERTIES ? ssiInterface : NULL;
+}
+
+void *CSharp_ISsiSensorPropertiesProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiSensorPropertiesProxy(SsiInterface *feature) { }
+
+/* The properties belong to the instrument; a type it doesn't tell is null. */
+const SensorProperty *CSharp_ISsiSensorPropertiesProxy_getProperty(SsiInterface *feature, int type)
+{
+    for (int i = 0; i < (int)(sizeof(sensorProperties) / sizeof(sensorProperties[0])); i++)
+    {
+        if (sensorProperties[i].type == type)
+        {
+            return &sensorProperties[i];
+        }
+    }
+    return NULL;
+}
+
+static const SensorProperty *AsProperty(const SensorProperty *property, int type)
+{
+    return property != NULL && property->type == type ? property : NULL;
+}
+
+void CSharp_delete_ISensorPropertyProxy(SensorProperty *property) { }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorFirmwareProperty(const SensorProperty *property) { return AsProperty(property, SPT_FIRMWARE); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorNameProperty(const SensorProperty *property) { return AsProperty(property, SPT_NAME); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorModelProperty(const SensorProperty *property) { return AsProperty(property, SPT_MODEL); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorSerialNumberProperty(const SensorProperty *property) { return AsProperty(property, SPT_SERIALNUMBER); }
+const void *CSharp_IStringSensorProperty_SWIGUpcast(const SensorProperty *property) { return property; }
+void CSharp_delete_IStringSensorProperty(SensorProperty *property) { }
+char *CSharp_IStringSensorProperty_getValue(const SensorProperty *property) { return strdup(property->value); }
+const void *CSharp_ISensorFirmwarePropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorNamePropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorModelPropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorSerialNumberPropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+void CSharp_delete_ISensorFirmwarePropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorNamePropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorModelPropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorSerialNumberPropertyProxy(SensorProperty *property) { }

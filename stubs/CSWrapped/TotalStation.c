@@ -1768,6 +1768,65 @@ void CSharp_IJoystickTurnVariableDirection_setVerticalSpeed(JoystickTurn *turn, 
     }
 }
 
+/* ---- Target aiming ---- */
+
+/* TargetAimingParameterTypeProxy; the instrument holds a lost target for up to 10 s. */
+#define TAPT_LOSTTARGETFOLLOWTIME 0
+#define LOST_TARGET_FOLLOW_TIME_MAX 10.0
+
+/* The one parameter is a view of the sensor's setting: the feature lends itself as the parameter,
+   and setting the time on it stores it in the sensor. */
+SsiInterface *CSharp_ISsiTargetAimingProxy_getTargetAiming(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TARGETAIMING); }
+void *CSharp_ISsiTargetAimingProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTargetAimingProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiTargetAimingProxy_listSupportedParameterTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TAPT_LOSTTARGETFOLLOWTIME);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTargetAimingProxy_isSupported(SsiInterface *feature, int type)
+{
+    return type == TAPT_LOSTTARGETFOLLOWTIME;
+}
+
+SsiInterface *CSharp_ISsiTargetAimingProxy_getTargetAimingParameter(SsiInterface *feature, int type)
+{
+    if (type != TAPT_LOSTTARGETFOLLOWTIME)
+    {
+        RaiseArgumentException("The target aiming parameter type is not supported.", "targetAimingParameterType");
+        return NULL;
+    }
+    return feature;
+}
+
+void CSharp_ISsiTargetAimingProxy_setTargetAimingParameter(SsiInterface *feature, SsiInterface *parameter)
+{
+    if (parameter != feature)
+    {
+        RaiseArgumentException("No target aiming parameter of this instrument.", "targetAimingParameter");
+    }
+}
+
+void CSharp_delete_ITargetAimingParameterProxy(SsiInterface *parameter) { }
+int CSharp_ITargetAimingParameterProxy_getTargetAimingParameterType(SsiInterface *parameter) { return TAPT_LOSTTARGETFOLLOWTIME; }
+SsiInterface *CSharp_getTargetAimingParameterLostTargetFollowTime(SsiInterface *parameter) { return parameter; }
+void *CSharp_getTargetAimingParameterKnobSpeed(SsiInterface *parameter) { return NULL; }
+void *CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_SWIGSmartPtrUpcast(SsiInterface *parameter) { return parameter; }
+void CSharp_delete_ITargetAimingParameterLostTargetFollowTimeProxy(SsiInterface *parameter) { }
+int CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_getTargetAimingParameterType(SsiInterface *parameter) { return TAPT_LOSTTARGETFOLLOWTIME; }
+double CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_getLostTargetFollowTime(SsiInterface *parameter) { return parameter->sensor->lostTargetFollowTime; }
+
+void CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_setLostTargetFollowTime(SsiInterface *parameter, double seconds)
+{
+    if (InRange(seconds, 0, LOST_TARGET_FOLLOW_TIME_MAX, "lostTargetFollowTime"))
+    {
+        parameter->sensor->lostTargetFollowTime = seconds;
+    }
+}
+
 /* ---- Vectors of enum values ---- */
 
 #define INT_VECTOR(NAME, NEW) \
@@ -1797,3 +1856,4 @@ INT_VECTOR(StatusLightTypeVector, new_StatusLightTypeVector)
 INT_VECTOR(StatusLightStateVector, new_StatusLightStateVector)
 INT_VECTOR(InstrumentFaceVector, new_InstrumentFaceVector)
 INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)
+INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
