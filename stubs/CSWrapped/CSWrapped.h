@@ -8,6 +8,7 @@
 #ifndef CSWRAPPED_H
 #define CSWRAPPED_H
 
+#include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -251,6 +252,9 @@ struct Sensor
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
     /* How long (s) tracking holds on to a target it lost. */
     double lostTargetFollowTime;
+    /* The thread that streams the idle angles while streaming is on. */
+    pthread_t idleAnglesThread;
+    int idleAnglesThreadStarted;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)
@@ -297,6 +301,17 @@ static inline void PointerVector_Remove(PointerVector *vector, void *value)
             vector->count--;
             return;
         }
+    }
+}
+
+/* Stops streaming the idle angles and waits for the streaming thread to end. */
+static inline void Sensor_StopIdleAnglesStream(Sensor *sensor)
+{
+    sensor->streamingState = SS_NOTSTREAMING;
+    if (sensor->idleAnglesThreadStarted)
+    {
+        pthread_join(sensor->idleAnglesThread, NULL);
+        sensor->idleAnglesThreadStarted = 0;
     }
 }
 

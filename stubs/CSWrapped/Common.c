@@ -339,6 +339,7 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
 {
     if (sensor != NULL)
     {
+        Sensor_StopIdleAnglesStream(sensor);
         free(sensor->address);
         free(sensor->connectionStateListeners.items);
         free(sensor->idleAnglesListeners.items);
@@ -810,7 +811,7 @@ void CSharp_ISensorProxy_cancelConnect(Sensor *sensor)
 
 void CSharp_ISensorProxy_disconnect__SWIG_0(Sensor *sensor)
 {
-    sensor->streamingState = SS_NOTSTREAMING;
+    Sensor_StopIdleAnglesStream(sensor);
     sensor->trackingState = OTS_NOTTRACKING;
     sensor->turningState = TNS_NOTTURNING;
     sensor->licensed = 0;

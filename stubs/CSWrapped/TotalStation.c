@@ -11,7 +11,9 @@
  * telescope at the speeds given until stopped). The state lives in the sensor object; listeners are
  * SWIG directors and are called back on each change. Objects are opaque malloc'd structs.
  */
+#define _GNU_SOURCE
 #include <time.h>
+#include <unistd.h>
 #include "CSWrapped.h"
 
 /* What the simulated instrument allows for its measurement parameters. */
@@ -184,15 +186,21 @@ SphericalAngles *CSharp_ISsiIdleAngles_getIdleAngles(SsiInterface *feature)
     return SphericalAngles_New(sensor->direction.horizontal, sensor->direction.vertical);
 }
 
-/* While streaming, the idle angles listeners hear of every new direction. */
+/* While streaming, the idle angles listeners hear of every new direction. Their list is guarded
+   against the streaming thread. */
+#define IDLE_ANGLES_PERIOD_US 200000
+static pthread_mutex_t idleAnglesLock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+
 static void DirectionChanged(Sensor *sensor)
 {
     if (sensor->streamingState != SS_STREAMING)
     {
         return;
     }
+    pthread_mutex_lock(&idleAnglesLock);
     IdleAnglesChangedEvent event = { sensor->direction };
     Notify(&sensor->idleAnglesListeners, &event);
+    pthread_mutex_unlock(&idleAnglesLock);
 }
 
 /* Whether the telescope points at the prism. */
@@ -208,15 +216,35 @@ static double SlopeDistanceInDirection(const Sensor *sensor)
     return PointsAtPrism(sensor) ? sensor->prismDistance : sensor->slopeDistance;
 }
 
+/* While streaming, the instrument sends its direction five times a second, as a turning telescope
+   (the joystick) moves. */
+static void *StreamIdleAngles(void *argument)
+{
+    Sensor *sensor = argument;
+    while (sensor->streamingState == SS_STREAMING)
+    {
+        FollowJoystick(sensor);
+        DirectionChanged(sensor);
+        usleep(IDLE_ANGLES_PERIOD_US);
+    }
+    return NULL;
+}
+
 void CSharp_ISsiIdleAngles_startStreamingIdleAngles(SsiInterface *feature)
 {
-    feature->sensor->streamingState = SS_STREAMING;
-    DirectionChanged(feature->sensor);
+    Sensor *sensor = feature->sensor;
+    if (sensor->streamingState == SS_STREAMING)
+    {
+        return;
+    }
+    Sensor_StopIdleAnglesStream(sensor);
+    sensor->streamingState = SS_STREAMING;
+    sensor->idleAnglesThreadStarted = pthread_create(&sensor->idleAnglesThread, NULL, StreamIdleAngles, sensor) == 0;
 }
 
 void CSharp_ISsiIdleAngles_stopStreamingIdleAngles(SsiInterface *feature)
 {
-    feature->sensor->streamingState = SS_NOTSTREAMING;
+    Sensor_StopIdleAnglesStream(feature->sensor);
 }
 
 int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
@@ -226,12 +254,16 @@ int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
 
 void CSharp_ISsiIdleAngles_addIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&idleAnglesLock);
     PointerVector_Add(&feature->sensor->idleAnglesListeners, listener);
+    pthread_mutex_unlock(&idleAnglesLock);
 }
 
 void CSharp_ISsiIdleAngles_removeIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&idleAnglesLock);
     PointerVector_Remove(&feature->sensor->idleAnglesListeners, listener);
+    pthread_mutex_unlock(&idleAnglesLock);
 }
 
 /* The streaming state changes only by the caller's own start and stop, so there is nothing to tell
