@@ -252,9 +252,10 @@ struct Sensor
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
     /* How long (s) tracking holds on to a target it lost. */
     double lostTargetFollowTime;
-    /* The thread that streams the idle angles while streaming is on. */
-    pthread_t idleAnglesThread;
-    int idleAnglesThreadStarted;
+    /* Whether the tilt streams, and the thread that streams the idle angles and the tilt. */
+    int tiltStreaming;
+    pthread_t streamThread;
+    int streamThreadStarted;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)
@@ -304,14 +305,15 @@ static inline void PointerVector_Remove(PointerVector *vector, void *value)
     }
 }
 
-/* Stops streaming the idle angles and waits for the streaming thread to end. */
-static inline void Sensor_StopIdleAnglesStream(Sensor *sensor)
+/* Stops streaming the idle angles and the tilt and waits for the streaming thread to end. */
+static inline void Sensor_StopStreams(Sensor *sensor)
 {
     sensor->streamingState = SS_NOTSTREAMING;
-    if (sensor->idleAnglesThreadStarted)
+    sensor->tiltStreaming = 0;
+    if (sensor->streamThreadStarted)
     {
-        pthread_join(sensor->idleAnglesThread, NULL);
-        sensor->idleAnglesThreadStarted = 0;
+        pthread_join(sensor->streamThread, NULL);
+        sensor->streamThreadStarted = 0;
     }
 }
 

@@ -339,7 +339,7 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
 {
     if (sensor != NULL)
     {
-        Sensor_StopIdleAnglesStream(sensor);
+        Sensor_StopStreams(sensor);
         free(sensor->address);
         free(sensor->connectionStateListeners.items);
         free(sensor->idleAnglesListeners.items);
@@ -811,7 +811,7 @@ void CSharp_ISensorProxy_cancelConnect(Sensor *sensor)
 
 void CSharp_ISensorProxy_disconnect__SWIG_0(Sensor *sensor)
 {
-    Sensor_StopIdleAnglesStream(sensor);
+    Sensor_StopStreams(sensor);
     sensor->trackingState = OTS_NOTTRACKING;
     sensor->turningState = TNS_NOTTURNING;
     sensor->licensed = 0;

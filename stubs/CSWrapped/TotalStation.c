@@ -12,6 +12,7 @@
  * SWIG directors and are called back on each change. Objects are opaque malloc'd structs.
  */
 #define _GNU_SOURCE
+#include <math.h>
 #include <time.h>
 #include <unistd.h>
 #include "CSWrapped.h"
@@ -186,10 +187,10 @@ SphericalAngles *CSharp_ISsiIdleAngles_getIdleAngles(SsiInterface *feature)
     return SphericalAngles_New(sensor->direction.horizontal, sensor->direction.vertical);
 }
 
-/* While streaming, the idle angles listeners hear of every new direction. Their list is guarded
-   against the streaming thread. */
-#define IDLE_ANGLES_PERIOD_US 200000
-static pthread_mutex_t idleAnglesLock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+/* While streaming, the idle angles listeners hear of every new direction. The listener lists of the
+   streams are guarded against the streaming thread. */
+#define STREAM_PERIOD_US 200000
+static pthread_mutex_t streamLock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 
 static void DirectionChanged(Sensor *sensor)
 {
@@ -197,10 +198,10 @@ static void DirectionChanged(Sensor *sensor)
     {
         return;
     }
-    pthread_mutex_lock(&idleAnglesLock);
+    pthread_mutex_lock(&streamLock);
     IdleAnglesChangedEvent event = { sensor->direction };
     Notify(&sensor->idleAnglesListeners, &event);
-    pthread_mutex_unlock(&idleAnglesLock);
+    pthread_mutex_unlock(&streamLock);
 }
 
 /* Whether the telescope points at the prism. */
@@ -216,35 +217,50 @@ static double SlopeDistanceInDirection(const Sensor *sensor)
     return PointsAtPrism(sensor) ? sensor->prismDistance : sensor->slopeDistance;
 }
 
-/* While streaming, the instrument sends its direction five times a second, as a turning telescope
-   (the joystick) moves. */
-static void *StreamIdleAngles(void *argument)
+/* While streaming, the instrument sends its direction (as a turning telescope moves) and its tilt
+   five times a second. */
+static void TiltChanged(Sensor *sensor);
+
+static void *Stream(void *argument)
 {
     Sensor *sensor = argument;
-    while (sensor->streamingState == SS_STREAMING)
+    while (sensor->streamingState == SS_STREAMING || sensor->tiltStreaming)
     {
         FollowJoystick(sensor);
         DirectionChanged(sensor);
-        usleep(IDLE_ANGLES_PERIOD_US);
+        TiltChanged(sensor);
+        usleep(STREAM_PERIOD_US);
     }
     return NULL;
 }
 
+/* Starts the streaming thread unless it runs; a stream that ends stops it (Sensor_StopStreams). */
+static void StartStream(Sensor *sensor)
+{
+    if (!sensor->streamThreadStarted)
+    {
+        sensor->streamThreadStarted = pthread_create(&sensor->streamThread, NULL, Stream, sensor) == 0;
+    }
+}
+
+static void StopStream(Sensor *sensor)
+{
+    if (sensor->streamingState != SS_STREAMING && !sensor->tiltStreaming)
+    {
+        Sensor_StopStreams(sensor);
+    }
+}
+
 void CSharp_ISsiIdleAngles_startStreamingIdleAngles(SsiInterface *feature)
 {
-    Sensor *sensor = feature->sensor;
-    if (sensor->streamingState == SS_STREAMING)
-    {
-        return;
-    }
-    Sensor_StopIdleAnglesStream(sensor);
-    sensor->streamingState = SS_STREAMING;
-    sensor->idleAnglesThreadStarted = pthread_create(&sensor->idleAnglesThread, NULL, StreamIdleAngles, sensor) == 0;
+    feature->sensor->streamingState = SS_STREAMING;
+    StartStream(feature->sensor);
 }
 
 void CSharp_ISsiIdleAngles_stopStreamingIdleAngles(SsiInterface *feature)
 {
-    Sensor_StopIdleAnglesStream(feature->sensor);
+    feature->sensor->streamingState = SS_NOTSTREAMING;
+    StopStream(feature->sensor);
 }
 
 int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
@@ -254,16 +270,16 @@ int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
 
 void CSharp_ISsiIdleAngles_addIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
-    pthread_mutex_lock(&idleAnglesLock);
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->idleAnglesListeners, listener);
-    pthread_mutex_unlock(&idleAnglesLock);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiIdleAngles_removeIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
-    pthread_mutex_lock(&idleAnglesLock);
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->idleAnglesListeners, listener);
-    pthread_mutex_unlock(&idleAnglesLock);
+    pthread_mutex_unlock(&streamLock);
 }
 
 /* The streaming state changes only by the caller's own start and stop, so there is nothing to tell
@@ -1413,12 +1429,16 @@ LevelTilt *CSharp_ISsiTiltProxy_getTilt(SsiInterface *feature)
 
 void CSharp_ISsiTiltProxy_addTiltChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTiltProxy_removeTiltChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTiltProxy_addTiltStateChangedListener(SsiInterface *feature, Listener *listener)
@@ -1431,15 +1451,29 @@ void CSharp_ISsiTiltProxy_removeTiltStateChangedListener(SsiInterface *feature, 
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILTSTATE], listener);
 }
 
-/* The instrument stands still, so a stream of tilt values starts with the one tilt it has. */
+/* While the tilt streams, the tilt listeners hear of the instrument's tilt (see Stream). */
+static void TiltChanged(Sensor *sensor)
+{
+    if (!sensor->tiltStreaming)
+    {
+        return;
+    }
+    pthread_mutex_lock(&streamLock);
+    TiltChangedEvent event = { sensor->tilt };
+    Notify(&sensor->featureListeners[LISTENERS_TILT], &event);
+    pthread_mutex_unlock(&streamLock);
+}
+
 void CSharp_ISsiTiltProxy_startStreamingTiltValues(SsiInterface *feature)
 {
-    TiltChangedEvent event = { feature->sensor->tilt };
-    Notify(&feature->sensor->featureListeners[LISTENERS_TILT], &event);
+    feature->sensor->tiltStreaming = 1;
+    StartStream(feature->sensor);
 }
 
 void CSharp_ISsiTiltProxy_stopStreamingTiltValues(SsiInterface *feature)
 {
+    feature->sensor->tiltStreaming = 0;
+    StopStream(feature->sensor);
 }
 
 /* ---- Servo focus ---- */
@@ -1641,8 +1675,11 @@ void CSharp_ISsiFace_changeFace(SsiInterface *feature)
 
 /* ---- Joystick ---- */
 
-/* JoystickTurnTypeProxy, TurningStateProxy; the servo turns at up to a radian a second. */
+/* JoystickTurnTypeProxy, TurningStateProxy; the servo turns at up to a radian a second. A preset
+   turn goes one of eight directions (DirectionPresetProxy, clockwise from up) at one speed. */
 #define JTT_VARIABLEDIRECTION 0
+#define JTT_PRESETDIRECTION 1
+#define DIRECTION_PRESET_COUNT 8
 #define TNS_STARTING 0
 #define TNS_TURNING 1
 #define TNS_STOPPING 2
@@ -1653,6 +1690,8 @@ typedef struct
     int type;
     double horizontalSpeed;
     double verticalSpeed;
+    int preset;
+    double speed;
 } JoystickTurn;
 
 static double Now(void)
@@ -1719,18 +1758,19 @@ IntVector *CSharp_ISsiJoystick_listSupportedTurnTypes(SsiInterface *feature)
 {
     IntVector *vector = IntVector_New();
     IntVector_Add(vector, JTT_VARIABLEDIRECTION);
+    IntVector_Add(vector, JTT_PRESETDIRECTION);
     return vector;
 }
 
 unsigned int CSharp_ISsiJoystick_isTurnTypeSupported(SsiInterface *feature, int type)
 {
-    return type == JTT_VARIABLEDIRECTION;
+    return type == JTT_VARIABLEDIRECTION || type == JTT_PRESETDIRECTION;
 }
 
 /* A new turn stands still; it belongs to its caller. */
 JoystickTurn *CSharp_ISsiJoystick_createTurn(SsiInterface *feature, int type)
 {
-    if (type != JTT_VARIABLEDIRECTION)
+    if (type != JTT_VARIABLEDIRECTION && type != JTT_PRESETDIRECTION)
     {
         RaiseArgumentException("The joystick turn type is not supported.", "turnType");
         return NULL;
@@ -1748,6 +1788,13 @@ void CSharp_ISsiJoystick_startJoystick(SsiInterface *feature, JoystickTurn *turn
     {
         RaiseArgumentException("No joystick turn.", "turn");
         return;
+    }
+    if (turn->type == JTT_PRESETDIRECTION)
+    {
+        /* Up raises the telescope (the zenith angle falls), right turns it clockwise. */
+        double angle = turn->preset * FULL_TURN / DIRECTION_PRESET_COUNT;
+        turn->horizontalSpeed = turn->speed * sin(angle);
+        turn->verticalSpeed = -turn->speed * cos(angle);
     }
     FollowJoystick(sensor);
     if (sensor->turningState != TNS_TURNING)
@@ -1777,7 +1824,28 @@ void CSharp_ISsiJoystick_stopJoystick(SsiInterface *feature)
 void CSharp_delete_IJoystickTurnProxy(JoystickTurn *turn) { free(turn); }
 int CSharp_IJoystickTurnProxy_getJoystickTurnType(JoystickTurn *turn) { return turn->type; }
 JoystickTurn *CSharp_IJoystickTurnProxy_getJoystickTurnVariableDirection(JoystickTurn *turn) { return turn != NULL && turn->type == JTT_VARIABLEDIRECTION ? turn : NULL; }
-void *CSharp_IJoystickTurnProxy_getJoystickTurnPresetDirection(JoystickTurn *turn) { return NULL; }
+JoystickTurn *CSharp_IJoystickTurnProxy_getJoystickTurnPresetDirection(JoystickTurn *turn) { return turn != NULL && turn->type == JTT_PRESETDIRECTION ? turn : NULL; }
+void *CSharp_IJoystickTurnPresetDirection_SWIGUpcast(JoystickTurn *turn) { return turn; }
+void CSharp_delete_IJoystickTurnPresetDirection(JoystickTurn *turn) { }
+double CSharp_IJoystickTurnPresetDirection_getMaximumSpeed(JoystickTurn *turn) { return JOYSTICK_MAXIMUM_SPEED; }
+double CSharp_IJoystickTurnPresetDirection_getSpeed(JoystickTurn *turn) { return turn->speed; }
+int CSharp_IJoystickTurnPresetDirection_getDirectionPreset(JoystickTurn *turn) { return turn->preset; }
+
+void CSharp_IJoystickTurnPresetDirection_setSpeed(JoystickTurn *turn, double speed)
+{
+    if (InRange(speed, 0, JOYSTICK_MAXIMUM_SPEED, "speed"))
+    {
+        turn->speed = speed;
+    }
+}
+
+void CSharp_IJoystickTurnPresetDirection_setDirectionPreset(JoystickTurn *turn, int preset)
+{
+    if (InRange(preset, 0, DIRECTION_PRESET_COUNT - 1, "directionPreset"))
+    {
+        turn->preset = preset;
+    }
+}
 void *CSharp_IJoystickTurnVariableDirection_SWIGUpcast(JoystickTurn *turn) { return turn; }
 void CSharp_delete_IJoystickTurnVariableDirection(JoystickTurn *turn) { }
 double CSharp_IJoystickTurnVariableDirection_getMaximumSpeed(JoystickTurn *turn) { return JOYSTICK_MAXIMUM_SPEED; }
