@@ -29,10 +29,13 @@
  * Search; the features themselves are fetched as PostponedMeasurements (or Measurement) and SpiralSearch.
  */
 #define IT_JOYSTICK 7
+#define IT_PRESSURE 12
 #define IT_SENSORPROPERTIES 14
 #define IT_POWER 10
 #define IT_SERVO 16
+#define IT_TEMPERATURE 19
 #define IT_TILT 20
+#define IT_TILTCOMPENSATOR 21
 #define IT_IDLEANGLES 23
 #define IT_FACE 24
 #define IT_POSTPONEDMEASUREMENTS 25
@@ -40,6 +43,7 @@
 #define IT_SERVOFOCUS 30
 #define IT_TARGETS 31
 #define IT_TRACKING 32
+#define IT_RETICLE 36
 #define IT_TARGETAIMING 37
 #define IT_VISION 40
 #define IT_SCANNER 41
@@ -250,8 +254,11 @@ struct Sensor
     SphericalAngles joystickStartDirection;
     double joystickStartTime;
     PointerVector featureListeners[FEATURE_LISTENER_KINDS];
-    /* How long (s) tracking holds on to a target it lost. */
+    /* How long (s) tracking holds on to a target it lost, the reticle's brightness (%), whether the
+       tilt compensator corrects the angles. */
     double lostTargetFollowTime;
+    int reticleBrightness;
+    int compensatorEnabled;
     /* Whether the tilt streams, and the thread that streams the idle angles and the tilt. */
     int tiltStreaming;
     pthread_t streamThread;

@@ -171,7 +171,6 @@ static SsiInterface *AsFeature(SsiInterface *ssiInterface, int type)
 void CSharp_delete_ISsiIdleAngles(SsiInterface *feature) { }
 void CSharp_delete_ISsiMeasurementProxy(SsiInterface *feature) { }
 void CSharp_delete_ISsiServoProxy(SsiInterface *feature) { }
-void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
 
 /* ---- Idle angles ---- */
 
@@ -1475,6 +1474,43 @@ void CSharp_ISsiTiltProxy_stopStreamingTiltValues(SsiInterface *feature)
     feature->sensor->tiltStreaming = 0;
     StopStream(feature->sensor);
 }
+
+/* ---- Tilt compensator (corrects the angles for the tilt while enabled) ---- */
+
+SsiInterface *CSharp_ISsiTiltCompensatorProxy_getSsiTiltCompensator(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TILTCOMPENSATOR); }
+void *CSharp_ISsiTiltCompensatorProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
+unsigned int CSharp_ISsiTiltCompensatorProxy_getEnabled(SsiInterface *feature) { return feature->sensor->compensatorEnabled; }
+void CSharp_ISsiTiltCompensatorProxy_setEnabled(SsiInterface *feature, unsigned int enabled) { feature->sensor->compensatorEnabled = (enabled & 0xff) != 0; }
+
+/* ---- Reticle ---- */
+
+SsiInterface *CSharp_ISsiReticleProxy_getSsiReticle(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_RETICLE); }
+void *CSharp_ISsiReticleProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiReticleProxy(SsiInterface *feature) { }
+int CSharp_ISsiReticleProxy_getReticleBrightness(SsiInterface *feature) { return feature->sensor->reticleBrightness; }
+
+void CSharp_ISsiReticleProxy_setReticleBrightness(SsiInterface *feature, int brightness)
+{
+    if (InRange(brightness, 0, 100, "brightness"))
+    {
+        feature->sensor->reticleBrightness = brightness;
+    }
+}
+
+/* ---- Barometer and thermometer (the air around the instrument: a standard atmosphere) ---- */
+
+#define AIR_PRESSURE_HPA 1013.25
+#define AIR_TEMPERATURE_CELSIUS 15.0
+
+SsiInterface *CSharp_ISsiPressureProxy_getSsiPressure(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_PRESSURE); }
+void *CSharp_ISsiPressureProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiPressureProxy(SsiInterface *feature) { }
+double CSharp_ISsiPressureProxy_getPressure(SsiInterface *feature) { return AIR_PRESSURE_HPA; }
+SsiInterface *CSharp_ISsiTemperatureProxy_getSsiTemperature(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TEMPERATURE); }
+void *CSharp_ISsiTemperatureProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTemperatureProxy(SsiInterface *feature) { }
+double CSharp_ISsiTemperatureProxy_getTemperature(SsiInterface *feature) { return AIR_TEMPERATURE_CELSIUS; }
 
 /* ---- Servo focus ---- */
 
