@@ -31,8 +31,8 @@
 #define TLS_OUTOFRANGE 1
 #define SLS_FAST 3
 
-/* How close (radians) the telescope must point to the prism to see it. */
-#define PRISM_FIELD_OF_VIEW 1e-6
+/* How close (radians) the telescope must point to the prism to see it (the spread of the EDM beam, some 4"). */
+#define PRISM_FIELD_OF_VIEW 2e-5
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorTotalStation)
 static void *invalidMeasurementCallback;

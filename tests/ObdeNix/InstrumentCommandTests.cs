@@ -1,0 +1,202 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GARTEBEX.InstrumentControl;
+using Tests.Drivers;
+using Xunit;
+using ObdeNixApp = global::ObdeNix.App;
+
+namespace Tests.ObdeNix
+{
+    /// <summary>
+    /// ObdeNix started in this process drives the S-Series stand-in, found by discovery as a
+    /// Bluetooth device; the test plays the outside controller. ObdeNix's own start sets up the
+    /// instrument management for its scrubbed application id, which the host entitles to no
+    /// driver; the test then sets it up for an application the host's table entitles. The
+    /// collection runs alone: ObdeNix's start disposes every controller of the management.
+    /// </summary>
+    [CollectionDefinition("ObdeNix instrument", DisableParallelization = true)]
+    public class ObdeNixInstrumentCollection
+    {
+    }
+
+    [Collection("ObdeNix instrument")]
+    public class InstrumentCommandTests
+    {
+        private const string Address = "00:11:22:33:44:55";
+
+        /// <summary>The prism stands at 0.5 rad, 1.55 rad (28°38'52", 88°48'30"), 25 m away.</summary>
+        private const string PrismAngles = "0283852" + "0884830";
+
+        private sealed class Controller : IDisposable
+        {
+            private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly ObdeNixApp _app = new ObdeNixApp();
+            private readonly TcpClient _client;
+            private readonly StreamReader _reader;
+            private readonly StreamWriter _writer;
+
+            public Controller(bool entitled = true)
+            {
+                _listener.Start();
+                Environment.SetEnvironmentVariable("GZG3D_PORT", ((IPEndPoint)_listener.LocalEndpoint).Port.ToString());
+                Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", Address + ",7");
+                var accept = _listener.AcceptTcpClientAsync();
+                Assert.True(_app.OnStartup());
+                if (entitled)
+                {
+                    InstrumentManagement.Init(Host.Unrestricted, string.Empty);
+                }
+
+                _client = accept.Result;
+                _client.ReceiveTimeout = 20000;
+                _reader = new StreamReader(_client.GetStream());
+                _writer = new StreamWriter(_client.GetStream()) { AutoFlush = true };
+            }
+
+            public void Send(string message) => _writer.Write(message + "\r\n");
+
+            /// <summary>Skips the lines before the first that starts with the prefix.</summary>
+            public string Await(string prefix)
+            {
+                string line;
+                while (!(line = _reader.ReadLine()).StartsWith(prefix))
+                {
+                }
+
+                return line;
+            }
+
+            public string Ask(string message, string prefix)
+            {
+                Send(message);
+                return Await(prefix);
+            }
+
+            public void Connect() => Assert.Equal("@_CON10", Ask("@$CON1" + Address + "-01-01", "@_CON"));
+
+            public void Dispose()
+            {
+                _app.OnExit();
+                _client.Close();
+                _listener.Stop();
+                Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", null);
+            }
+        }
+
+        [Fact]
+        public void ConnectsOverBluetoothAndItsRadioBehindTheLicenceAndDisconnects()
+        {
+            // For ObdeNix's own application the instrument connects but offers no feature.
+            using (var unentitled = new Controller(false))
+            {
+                unentitled.Connect();
+                Assert.Equal("@_SYS100000000000", unentitled.Ask("@?SYS", "@_SYS"));
+            }
+
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                Assert.Equal("@_SER" + "S5 5\" DR Plus Blueto" + "S5-0000366".PadRight(20) + "S-Series R2025.1".PadRight(20), controller.Ask("@?SER", "@_SER"));
+                Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
+                Assert.Equal("@_SYS000000000000", controller.Ask("@?SYS", "@_SYS"));
+                // Maker and mode given: through the Bluetooth radio.
+                Assert.Equal("@_CON10", controller.Ask("@$CON1" + Address + "001002", "@_CON"));
+                Assert.Equal("@_SYS110000010110", controller.Ask("@?SYS", "@_SYS"));
+                Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
+            }
+        }
+
+        [Fact]
+        public void ActionsTurnMeasureAndFlipTheInstrument()
+        {
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                controller.Ask("@$ROL02" + PrismAngles, "@_STS004");
+                Assert.Equal("@_ANG" + PrismAngles, controller.Ask("@?ANG", "@_ANG"));
+                controller.Send("@$MSR202");
+                Assert.Equal("@_AVD" + PrismAngles + "0025000", controller.Await("@_AVD"));
+
+                // 10° to the right of the prism the ground is 10 m away.
+                controller.Ask("@$ROL10" + "0100000" + "0000000", "@_STS004");
+                Assert.Equal("@_ANG" + "0383852" + "0884830", controller.Ask("@?ANG", "@_ANG"));
+                Assert.Equal("@_AVD" + "0383852" + "0884830" + "0010000", controller.Ask("@$MSR201", "@_AVD"));
+
+                controller.Ask("@$REV", "@_STS005");
+                Assert.Equal("@_ANG" + "2183852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
+
+                // The joystick turns the telescope up (on face 2 the zenith angle falls) until stopped.
+                controller.Send("@$ROT111");
+                System.Threading.Thread.Sleep(500);
+                controller.Send("@$ROT000");
+                Assert.InRange(int.Parse(controller.Ask("@?ANG", "@_ANG").Substring(12, 3)), 250, 270);
+            }
+        }
+    
+        [Fact]
+        public void SettingsReachTheInstrumentAndReadBack()
+        {
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                // The offset is kept for the instrument after it disconnects; 0 puts it back.
+                controller.Send("@!HAN1234500");
+                Assert.Equal("@_ANG" + "1234500" + "0900000", controller.Ask("@?ANG", "@_ANG"));
+                controller.Send("@!HAN0000000");
+                Assert.Equal("@_RTI050", controller.Ask("@?RTI", "@_RTI"));
+                controller.Send("@!RTI080");
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal("@_RTI080", controller.Ask("@?RTI", "@_RTI"));
+                // The compensator's wire value is inverted: 1 is off.
+                controller.Ask("@!CPS1", "@_STS007");
+                Assert.Equal("@_CPS1", controller.Ask("@?CPS", "@_CPS"));
+                controller.Send("@!AST050");
+                Assert.Equal("@_AST050", controller.Ask("@?AST", "@_AST"));
+                controller.Ask("@!TGT1", "@_STS011");
+                Assert.Equal("@_TGT1", controller.Ask("@?TGT", "@_TGT"));
+                controller.Send("@!LPT1");
+                Assert.Equal("@_LPT1", controller.Ask("@?LPT", "@_LPT"));
+                controller.Ask("@!MSR1", "@_STS010");
+                Assert.Equal("@_MSR1", controller.Ask("@?MSR", "@_MSR"));
+                // ObdeNix keeps the mode for the next instrument.
+                controller.Ask("@!MSR0", "@_STS010");
+            }
+        }
+
+        [Fact]
+        public void QueriesAnswerFromTheInstrument()
+        {
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                // The internal battery at 80 %, a level instrument, a standard atmosphere.
+                Assert.Equal("@_BAT09", controller.Ask("@?BAT", "@_BAT"));
+                Assert.Equal("@_TLT1", controller.Ask("@?TLT", "@_TLT"));
+                Assert.Equal("@_PRS101325", controller.Ask("@?PRS", "@_PRS"));
+                Assert.Equal("@_DIA1", controller.Ask("@?DIA", "@_DIA"));
+            }
+        }
+
+        [Fact]
+        public void StreamsAndStatusEventsComeUnprompted()
+        {
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                controller.Send("@$SRM1");
+                controller.Ask("@$ROL02" + PrismAngles, "@_STS004");
+                Assert.Equal("@_SRM" + PrismAngles, controller.Await("@_SRM" + PrismAngles.Substring(0, 3)));
+                controller.Send("@$SRM0");
+                controller.Ask("@$TSM1", "@_STS031");
+                Assert.Equal("@_TSM" + "00000000" + "00000000" + "00", controller.Await("@_TSM"));
+                controller.Ask("@$TSM0", "@_STS032");
+                // The measurement starts (STS020) and its result comes as an event.
+                controller.Send("@$MSR203");
+                Assert.Equal("@_STS020", controller.Await("@_STS02"));
+                Assert.Equal("@_AVD" + PrismAngles + "0025000", controller.Await("@_AVD"));
+            }
+        }
+    }
+}
