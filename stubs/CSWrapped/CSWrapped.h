@@ -259,10 +259,11 @@ struct Sensor
     double lostTargetFollowTime;
     int reticleBrightness;
     int compensatorEnabled;
-    /* Whether the tilt streams, and the thread that streams the idle angles and the tilt. */
+    /* Whether the tilt streams, and the thread that streams the idle angles, the tilt and the
+       tracked observations. */
     int tiltStreaming;
     pthread_t streamThread;
-    int streamThreadStarted;
+    volatile int streamThreadStarted;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)
@@ -312,15 +313,17 @@ static inline void PointerVector_Remove(PointerVector *vector, void *value)
     }
 }
 
-/* Stops streaming the idle angles and the tilt and waits for the streaming thread to end. */
+/* Stops streaming the idle angles and the tilt, ends tracking and waits for the streaming thread
+   to end. */
 static inline void Sensor_StopStreams(Sensor *sensor)
 {
     sensor->streamingState = SS_NOTSTREAMING;
     sensor->tiltStreaming = 0;
+    sensor->trackingState = OTS_NOTTRACKING;
     if (sensor->streamThreadStarted)
     {
-        pthread_join(sensor->streamThread, NULL);
         sensor->streamThreadStarted = 0;
+        pthread_join(sensor->streamThread, NULL);
     }
 }
 

@@ -216,35 +216,39 @@ static double SlopeDistanceInDirection(const Sensor *sensor)
     return PointsAtPrism(sensor) ? sensor->prismDistance : sensor->slopeDistance;
 }
 
-/* While streaming, the instrument sends its direction (as a turning telescope moves) and its tilt
-   five times a second. */
+/* While streaming, the instrument sends its direction (as a turning telescope moves), its tilt and,
+   while tracking, where the prism is five times a second. */
 static void TiltChanged(Sensor *sensor);
+static void Tracked(Sensor *sensor);
 
 static void *Stream(void *argument)
 {
     Sensor *sensor = argument;
-    while (sensor->streamingState == SS_STREAMING || sensor->tiltStreaming)
+    while (sensor->streamThreadStarted)
     {
         FollowJoystick(sensor);
         DirectionChanged(sensor);
         TiltChanged(sensor);
+        Tracked(sensor);
         usleep(STREAM_PERIOD_US);
     }
     return NULL;
 }
 
-/* Starts the streaming thread unless it runs; a stream that ends stops it (Sensor_StopStreams). */
+/* Starts the streaming thread unless it runs; it runs until the last stream stops or the instrument
+   disconnects (Sensor_StopStreams). */
 static void StartStream(Sensor *sensor)
 {
     if (!sensor->streamThreadStarted)
     {
+        sensor->streamThreadStarted = 1;
         sensor->streamThreadStarted = pthread_create(&sensor->streamThread, NULL, Stream, sensor) == 0;
     }
 }
 
 static void StopStream(Sensor *sensor)
 {
-    if (sensor->streamingState != SS_STREAMING && !sensor->tiltStreaming)
+    if (sensor->streamingState != SS_STREAMING && !sensor->tiltStreaming && sensor->trackingState != OTS_TRACKING)
     {
         Sensor_StopStreams(sensor);
     }
@@ -1282,12 +1286,16 @@ unsigned int CSharp_ISsiTrackingProxy_isTrackingModeSupported(SsiInterface *feat
 
 void CSharp_ISsiTrackingProxy_addTrackingObservationsListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTrackingProxy_removeTrackingObservationsListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_0(SsiInterface *feature, Target *target)
@@ -1300,10 +1308,24 @@ unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_1(SsiInterface *fe
     return IsPrismTarget(target) && mode == TM_NORMAL;
 }
 
+/* While tracking, the observations listeners hear where the prism is (see Stream). */
+static void Tracked(Sensor *sensor)
+{
+    if (sensor->trackingState != OTS_TRACKING)
+    {
+        return;
+    }
+    pthread_mutex_lock(&streamLock);
+    TrackingObservationsEvent event = { NewObservations(MT_ANGLESANDDISTANCE, sensor->direction, SlopeDistanceInDirection(sensor)) };
+    Notify(&sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], &event);
+    DeleteObservations(event.observations);
+    pthread_mutex_unlock(&streamLock);
+}
+
 /*
  * Starts tracking: the tracker locks onto the prism the telescope points to (after a search or a
- * turn to it) and then follows it, telling the observations listeners where the prism is (the
- * prism stands still, so that is once). Without a prism target or a prism in view it does not start.
+ * turn to it) and then follows it, telling the observations listeners where the prism is at once
+ * and then with the stream. Without a prism target or a prism in view it does not start.
  */
 void CSharp_ISsiTrackingProxy_startTracking__SWIG_1(SsiInterface *feature, int mode)
 {
@@ -1325,9 +1347,8 @@ void CSharp_ISsiTrackingProxy_startTracking__SWIG_1(SsiInterface *feature, int m
         return;
     }
     SetTrackingState(sensor, OTS_TRACKING);
-    TrackingObservationsEvent event = { NewObservations(MT_ANGLESANDDISTANCE, sensor->direction, SlopeDistanceInDirection(sensor)) };
-    Notify(&sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], &event);
-    DeleteObservations(event.observations);
+    Tracked(sensor);
+    StartStream(sensor);
 }
 
 void CSharp_ISsiTrackingProxy_startTracking__SWIG_0(SsiInterface *feature)
@@ -1344,6 +1365,7 @@ void CSharp_ISsiTrackingProxy_stopTracking(SsiInterface *feature)
     }
     SetTrackingState(sensor, OTS_STOPPING);
     SetTrackingState(sensor, OTS_NOTTRACKING);
+    StopStream(sensor);
 }
 
 /* ---- Tilt ---- */

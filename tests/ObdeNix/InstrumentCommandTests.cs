@@ -192,10 +192,13 @@ namespace Tests.ObdeNix
                 controller.Ask("@$TSM1", "@_STS031");
                 Assert.Equal("@_TSM" + "00000000" + "00000000" + "00", controller.Await("@_TSM"));
                 controller.Ask("@$TSM0", "@_STS032");
-                // The measurement starts (STS020) and its result comes as an event.
-                controller.Send("@$MSR203");
+                // Tracking (the measurement mode 1) locks onto the prism in view: STS020, then its
+                // results come as events.
+                controller.Ask("@!MSR1", "@_STS010");
+                controller.Send("@$MSR202");
                 Assert.Equal("@_STS020", controller.Await("@_STS02"));
                 Assert.Equal("@_AVD" + PrismAngles + "0025000", controller.Await("@_AVD"));
+                controller.Ask("@!MSR0", "@_STS010");
             }
         }
     }

@@ -10,9 +10,9 @@ namespace TorvaDor.Interfaces.TotalStation.Observations
         TwentyHz,
         Fast,
         Camera,
-        Off,
         Distance,
         Position,
-        Velocity
+        Velocity,
+        Off = Normal
     }
 }
