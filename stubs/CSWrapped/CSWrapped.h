@@ -43,6 +43,7 @@
 #define IT_SERVOFOCUS 30
 #define IT_TARGETS 31
 #define IT_TRACKING 32
+#define IT_TRACKLIGHT 33
 #define IT_RETICLE 36
 #define IT_TARGETAIMING 37
 #define IT_VISION 40
@@ -82,6 +83,9 @@
 #define OTS_NOTTRACKING 3
 #define TLS_OK 0
 #define SLS_OFF 0
+/* TrackLightStateProxy */
+#define TRACK_LIGHT_ON 0
+#define TRACK_LIGHT_OFF 1
 #define TNS_NOTTURNING 3
 
 /* TurnToParameterTypeProxy, TurnToFeatureTypeProxy, TurnToStateProxy */
@@ -259,6 +263,8 @@ struct Sensor
     double lostTargetFollowTime;
     int reticleBrightness;
     int compensatorEnabled;
+    /* The track light (TrackLightStateProxy). */
+    int trackLightState;
     /* Whether the tilt streams, and the thread that streams the idle angles, the tilt and the
        tracked observations. */
     int tiltStreaming;

@@ -1505,6 +1505,34 @@ void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
 unsigned int CSharp_ISsiTiltCompensatorProxy_getEnabled(SsiInterface *feature) { return feature->sensor->compensatorEnabled; }
 void CSharp_ISsiTiltCompensatorProxy_setEnabled(SsiInterface *feature, unsigned int enabled) { feature->sensor->compensatorEnabled = (enabled & 0xff) != 0; }
 
+/* ---- Track light ---- */
+
+SsiInterface *CSharp_ISsiTrackLightProxy_getSsiTrackLight(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TRACKLIGHT); }
+void *CSharp_ISsiTrackLightProxy_SWIGSmartPtrUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTrackLightProxy(SsiInterface *feature) { }
+int CSharp_ISsiTrackLightProxy_getTrackLightState(SsiInterface *feature) { return feature->sensor->trackLightState; }
+
+IntVector *CSharp_ISsiTrackLightProxy_listSupportedTrackLightStates(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TRACK_LIGHT_ON);
+    IntVector_Add(vector, TRACK_LIGHT_OFF);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTrackLightProxy_isTrackLightStateSupported(SsiInterface *feature, int state)
+{
+    return state == TRACK_LIGHT_ON || state == TRACK_LIGHT_OFF;
+}
+
+void CSharp_ISsiTrackLightProxy_setTrackLightState(SsiInterface *feature, int state)
+{
+    if (InRange(state, TRACK_LIGHT_ON, TRACK_LIGHT_OFF, "state"))
+    {
+        feature->sensor->trackLightState = state;
+    }
+}
+
 /* ---- Reticle ---- */
 
 SsiInterface *CSharp_ISsiReticleProxy_getSsiReticle(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_RETICLE); }
@@ -2015,3 +2043,4 @@ INT_VECTOR(StatusLightStateVector, new_StatusLightStateVector)
 INT_VECTOR(InstrumentFaceVector, new_InstrumentFaceVector)
 INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)
 INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
+INT_VECTOR(TrackLightStateVector, new_TrackLightStateVector)

@@ -103,7 +103,7 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_SYS000000000000", controller.Ask("@?SYS", "@_SYS"));
                 // Maker and mode given: through the Bluetooth radio.
                 Assert.Equal("@_CON10", controller.Ask("@$CON1" + Address + "001002", "@_CON"));
-                Assert.Equal("@_SYS110000010110", controller.Ask("@?SYS", "@_SYS"));
+                Assert.Equal("@_SYS110000110110", controller.Ask("@?SYS", "@_SYS"));
                 Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
             }
         }
@@ -158,6 +158,11 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_TGT1", controller.Ask("@?TGT", "@_TGT"));
                 controller.Send("@!LPT1");
                 Assert.Equal("@_LPT1", controller.Ask("@?LPT", "@_LPT"));
+                // The track light and the laser pointer exclude each other.
+                Assert.Equal("@_LGT0", controller.Ask("@?LGT", "@_LGT"));
+                controller.Ask("@!LGT1", "@_STS013");
+                Assert.Equal("@_LGT1", controller.Ask("@?LGT", "@_LGT"));
+                Assert.Equal("@_LPT0", controller.Ask("@?LPT", "@_LPT"));
                 controller.Ask("@!MSR1", "@_STS010");
                 Assert.Equal("@_MSR1", controller.Ask("@?MSR", "@_MSR"));
                 // ObdeNix keeps the mode for the next instrument.

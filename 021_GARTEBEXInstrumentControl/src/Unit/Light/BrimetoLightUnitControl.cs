@@ -164,9 +164,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                 {
                     // first, gets track light's current state.
                     var currTrackLightState = _ssiTrackLight.GetTrackLightState();
-                    // The SSI value is mapped inversely here, Off to On, just as in
-                    // GetCurrentTrackLightState; both places must stay alike.
-                    _trackLightState = (currTrackLightState == TotalStation.TrackLightState.Off) ? TrackLightState.On : TrackLightState.Off;
+                    // Mapped as in GetCurrentTrackLightState; both places must stay alike.
+                    _trackLightState = (currTrackLightState == TotalStation.TrackLightState.Off) ? TrackLightState.Off : TrackLightState.On;
                     _isFirstTrackLightState = false;
                 }
 
@@ -239,7 +238,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                     if (CheckTrackLightSupported())
                     {
                         var currTrackLightState = _ssiTrackLight.GetTrackLightState();
-                        return (currTrackLightState == TotalStation.TrackLightState.Off) ? TrackLightState.On : TrackLightState.Off;
+                        return (currTrackLightState == TotalStation.TrackLightState.Off) ? TrackLightState.Off : TrackLightState.On;
                     }
                 }
             }
