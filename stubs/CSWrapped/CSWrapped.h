@@ -29,9 +29,9 @@
  * Search; the features themselves are fetched as PostponedMeasurements (or Measurement) and SpiralSearch.
  */
 #define IT_JOYSTICK 7
+#define IT_POWER 10
 #define IT_PRESSURE 12
 #define IT_SENSORPROPERTIES 14
-#define IT_POWER 10
 #define IT_SERVO 16
 #define IT_TEMPERATURE 19
 #define IT_TILT 20

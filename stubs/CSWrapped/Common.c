@@ -3,11 +3,12 @@
  * libTorvaDor.CSWrapped.Common.so), which can't be had here, together with the native S-Series
  * driver it loads by name. It serves the common part of the S-Series path: the driver manager,
  * the licence director, the driver and its information, the sensor with its connections (TCP/IP,
- * Wi-Fi, Bluetooth socket, radio over Bluetooth), its interface list, the angle pairs and the power
- * feature (the internal battery). The sensor is a plain simulated instrument: connecting with the
- * parameters of one of those links succeeds (the address and port are the caller's), and its state
- * (the direction the telescope points to, the distance to the ground, the prism set up in the
- * field, the target, tilt, lights, battery) lives in the sensor object.
+ * Wi-Fi, Bluetooth socket, radio over Bluetooth), its interface list, the angle pairs, the power
+ * feature (the internal battery) and its properties (name, model, serial number, firmware). The
+ * sensor is a plain simulated instrument: connecting with the parameters of one of those links
+ * succeeds (the address and port are the caller's), and its state (the direction the telescope
+ * points to, the distance to the ground, the prism set up in the field, the target, tilt, lights,
+ * battery, reticle, compensator) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
  */

@@ -7,9 +7,12 @@
  * around it), the servo (turning to angles sets the direction), targets (a prism or direct reflex),
  * search (a window around the telescope or a horizontal sweep; finding the prism points the
  * telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
- * the four status lights, the face (changing it plunges the telescope) and the joystick (turns the
- * telescope at the speeds given until stopped). The state lives in the sensor object; listeners are
- * SWIG directors and are called back on each change. Objects are opaque malloc'd structs.
+ * the four status lights, the track light, the face (changing it plunges the telescope), the
+ * joystick (turns the telescope at the speeds or in the direction given until stopped), target
+ * aiming (the lost target follow time), the reticle, the tilt compensator and a barometer and
+ * thermometer. The state lives in the sensor object; listeners are SWIG directors and are called
+ * back on each change, and a thread streams the idle angles, tilt and tracked prism while asked.
+ * Objects are opaque malloc'd structs.
  */
 #define _GNU_SOURCE
 #include <math.h>
