@@ -134,7 +134,7 @@ namespace Tests.ObdeNix
                 Assert.InRange(int.Parse(controller.Ask("@?ANG", "@_ANG").Substring(12, 3)), 250, 270);
             }
         }
-    
+
         [Fact]
         public void SettingsReachTheInstrumentAndReadBack()
         {
@@ -146,8 +146,9 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_ANG" + "1234500" + "0900000", controller.Ask("@?ANG", "@_ANG"));
                 controller.Send("@!HAN0000000");
                 Assert.Equal("@_RTI050", controller.Ask("@?RTI", "@_RTI"));
+                // The brightness is set in the background.
                 controller.Send("@!RTI080");
-                System.Threading.Thread.Sleep(300);
+                System.Threading.Thread.Sleep(500);
                 Assert.Equal("@_RTI080", controller.Ask("@?RTI", "@_RTI"));
                 // The compensator's wire value is inverted: 1 is off.
                 controller.Ask("@!CPS1", "@_STS007");
