@@ -8,6 +8,7 @@
 #ifndef CSWRAPPED_H
 #define CSWRAPPED_H
 
+#include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -29,8 +30,12 @@
  */
 #define IT_JOYSTICK 7
 #define IT_POWER 10
+#define IT_PRESSURE 12
+#define IT_SENSORPROPERTIES 14
 #define IT_SERVO 16
+#define IT_TEMPERATURE 19
 #define IT_TILT 20
+#define IT_TILTCOMPENSATOR 21
 #define IT_IDLEANGLES 23
 #define IT_FACE 24
 #define IT_POSTPONEDMEASUREMENTS 25
@@ -38,6 +43,9 @@
 #define IT_SERVOFOCUS 30
 #define IT_TARGETS 31
 #define IT_TRACKING 32
+#define IT_TRACKLIGHT 33
+#define IT_RETICLE 36
+#define IT_TARGETAIMING 37
 #define IT_VISION 40
 #define IT_SCANNER 41
 #define IT_STATUSLIGHT 43
@@ -91,6 +99,9 @@
 #define OTS_NOTTRACKING 3
 #define TLS_OK 0
 #define SLS_OFF 0
+/* TrackLightStateProxy */
+#define TRACK_LIGHT_ON 0
+#define TRACK_LIGHT_OFF 1
 #define TNS_NOTTURNING 3
 
 /* TurnToParameterTypeProxy, TurnToFeatureTypeProxy, TurnToStateProxy */
@@ -269,6 +280,18 @@ struct Sensor
     /* The position (latitude, longitude in radians, height in metres) that an option code set. */
     int positionSet;
     double position[3];
+    /* How long (s) tracking holds on to a target it lost, the reticle's brightness (%), whether the
+       tilt compensator corrects the angles. */
+    double lostTargetFollowTime;
+    int reticleBrightness;
+    int compensatorEnabled;
+    /* The track light (TrackLightStateProxy). */
+    int trackLightState;
+    /* Whether the tilt streams, and the thread that streams the idle angles, the tilt and the
+       tracked observations. */
+    int tiltStreaming;
+    pthread_t streamThread;
+    volatile int streamThreadStarted;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)
@@ -315,6 +338,20 @@ static inline void PointerVector_Remove(PointerVector *vector, void *value)
             vector->count--;
             return;
         }
+    }
+}
+
+/* Stops streaming the idle angles and the tilt, ends tracking and waits for the streaming thread
+   to end. */
+static inline void Sensor_StopStreams(Sensor *sensor)
+{
+    sensor->streamingState = SS_NOTSTREAMING;
+    sensor->tiltStreaming = 0;
+    sensor->trackingState = OTS_NOTTRACKING;
+    if (sensor->streamThreadStarted)
+    {
+        sensor->streamThreadStarted = 0;
+        pthread_join(sensor->streamThread, NULL);
     }
 }
 

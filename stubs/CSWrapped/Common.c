@@ -3,11 +3,12 @@
  * libTorvaDor.CSWrapped.Common.so), which can't be had here, together with the native S-Series
  * driver it loads by name. It serves the common part of the S-Series path: the driver manager,
  * the licence director, the driver and its information, the sensor with its connections (TCP/IP,
- * Wi-Fi, Bluetooth socket, radio over Bluetooth), its interface list, the angle pairs and the power
- * feature (the internal battery). The sensor is a plain simulated instrument: connecting with the
- * parameters of one of those links succeeds (the address and port are the caller's), and its state
- * (the direction the telescope points to, the distance to the ground, the prism set up in the
- * field, the target, tilt, lights, battery) lives in the sensor object.
+ * Wi-Fi, Bluetooth socket, radio over Bluetooth), its interface list, the angle pairs, the power
+ * feature (the internal battery) and its properties (name, model, serial number, firmware). The
+ * sensor is a plain simulated instrument: connecting with the parameters of one of those links
+ * succeeds (the address and port are the caller's), and its state (the direction the telescope
+ * points to, the distance to the ground, the prism set up in the field, the target, tilt, lights,
+ * battery, reticle, compensator) lives in the sensor object.
  * At connect the sensor asks the application licence whether its sensor model is allowed; without
  * that it offers no interfaces. Objects are opaque malloc'd structs; strings are returned strdup'd.
  * It loads the native mock GNSS driver the same way; that receiver's features are in GNSS.c, and an
@@ -39,6 +40,9 @@
 #define PRISM_HORIZONTAL_ANGLE 0.5
 #define PRISM_VERTICAL_ANGLE 1.55
 #define PRISM_SLOPE_DISTANCE 25.0
+
+/* The reticle's brightness (%) when the instrument starts. */
+#define RETICLE_BRIGHTNESS 50
 
 /* The instrument's internal battery (PowerSourceTypeProxy, BatteryStateProxy, BatteryChargingStateProxy)
    and its charge in percent. */
@@ -337,6 +341,9 @@ Sensor *CSharp_IDriverProxy_createSensor(struct Driver *driver)
     sensor->trackingState = OTS_NOTTRACKING;
     sensor->tilt.state = TLS_OK;
     sensor->focusDistance = REST_SLOPE_DISTANCE;
+    sensor->reticleBrightness = RETICLE_BRIGHTNESS;
+    sensor->compensatorEnabled = 1;
+    sensor->trackLightState = TRACK_LIGHT_OFF;
     sensor->turningState = TNS_NOTTURNING;
     sensor->battery = (PowerSource){ PST_INTERNALBATTERY, BATTERY_LEVEL, BS_OK, BCS_NOTCHARGING };
     for (int i = 0; i < STATUS_LIGHT_COUNT; i++)
@@ -355,6 +362,7 @@ void CSharp_IDriverProxy_destroySensor(struct Driver *driver, Sensor *sensor)
 {
     if (sensor != NULL)
     {
+        Sensor_StopStreams(sensor);
         free(sensor->address);
         if (sensor->releaseReceiver != NULL)
         {
@@ -830,7 +838,7 @@ void CSharp_ISensorProxy_cancelConnect(Sensor *sensor)
 
 void CSharp_ISensorProxy_disconnect__SWIG_0(Sensor *sensor)
 {
-    sensor->streamingState = SS_NOTSTREAMING;
+    Sensor_StopStreams(sensor);
     sensor->trackingState = OTS_NOTTRACKING;
     sensor->turningState = TNS_NOTTURNING;
     sensor->licensed = 0;
@@ -845,7 +853,8 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 /* ---- Interfaces ---- */
 
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
-    IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER };
+    IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER, IT_TARGETAIMING,
+    IT_SENSORPROPERTIES, IT_RETICLE, IT_TILTCOMPENSATOR, IT_PRESSURE, IT_TEMPERATURE, IT_TRACKLIGHT };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
 static const int receiverInterfaces[] = { GNSS_INTERFACES };
 #define RECEIVER_INTERFACE_COUNT ((int)(sizeof(receiverInterfaces) / sizeof(receiverInterfaces[0])))
@@ -1074,3 +1083,67 @@ void CSharp_ISsiOptionCodeProxy_installOptionCode(SsiInterface *feature, const c
     memcpy(feature->sensor->position, position, sizeof(position));
     feature->sensor->positionSet = 1;
 }
+
+/* ---- Sensor properties (what the instrument tells about itself) ---- */
+
+/* SensorPropertyTypeProxy; the instrument's model code (an S5 DR Plus Bluetooth), serial number and
+   firmware. */
+#define SPT_FIRMWARE 0
+#define SPT_NAME 2
+#define SPT_MODEL 3
+#define SPT_SERIALNUMBER 4
+#define INSTRUMENT_MODEL "366"
+#define INSTRUMENT_SERIAL_NUMBER "S5-0000366"
+#define INSTRUMENT_FIRMWARE "S-Series R2025.1"
+
+typedef struct
+{
+    int type;
+    const char *value;
+} SensorProperty;
+
+static const SensorProperty sensorProperties[] = { { SPT_FIRMWARE, INSTRUMENT_FIRMWARE },
+    { SPT_NAME, SSERIES_DISPLAY_NAME }, { SPT_MODEL, INSTRUMENT_MODEL }, { SPT_SERIALNUMBER, INSTRUMENT_SERIAL_NUMBER } };
+
+void *CSharp_ISsiSensorPropertiesProxy_getSsiSensorProperties(SsiInterface *ssiInterface)
+{
+    return ssiInterface != NULL && ssiInterface->type == IT_SENSORPROPERTIES ? ssiInterface : NULL;
+}
+
+void *CSharp_ISsiSensorPropertiesProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiSensorPropertiesProxy(SsiInterface *feature) { }
+
+/* The properties belong to the instrument; a type it doesn't tell is null. */
+const SensorProperty *CSharp_ISsiSensorPropertiesProxy_getProperty(SsiInterface *feature, int type)
+{
+    for (int i = 0; i < (int)(sizeof(sensorProperties) / sizeof(sensorProperties[0])); i++)
+    {
+        if (sensorProperties[i].type == type)
+        {
+            return &sensorProperties[i];
+        }
+    }
+    return NULL;
+}
+
+static const SensorProperty *AsProperty(const SensorProperty *property, int type)
+{
+    return property != NULL && property->type == type ? property : NULL;
+}
+
+void CSharp_delete_ISensorPropertyProxy(SensorProperty *property) { }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorFirmwareProperty(const SensorProperty *property) { return AsProperty(property, SPT_FIRMWARE); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorNameProperty(const SensorProperty *property) { return AsProperty(property, SPT_NAME); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorModelProperty(const SensorProperty *property) { return AsProperty(property, SPT_MODEL); }
+const SensorProperty *CSharp_ISensorPropertyProxy_getSensorSerialNumberProperty(const SensorProperty *property) { return AsProperty(property, SPT_SERIALNUMBER); }
+const void *CSharp_IStringSensorProperty_SWIGUpcast(const SensorProperty *property) { return property; }
+void CSharp_delete_IStringSensorProperty(SensorProperty *property) { }
+char *CSharp_IStringSensorProperty_getValue(const SensorProperty *property) { return strdup(property->value); }
+const void *CSharp_ISensorFirmwarePropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorNamePropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorModelPropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+const void *CSharp_ISensorSerialNumberPropertyProxy_SWIGUpcast(const SensorProperty *property) { return property; }
+void CSharp_delete_ISensorFirmwarePropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorNamePropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorModelPropertyProxy(SensorProperty *property) { }
+void CSharp_delete_ISensorSerialNumberPropertyProxy(SensorProperty *property) { }

@@ -7,11 +7,17 @@
  * around it), the servo (turning to angles sets the direction), targets (a prism or direct reflex),
  * search (a window around the telescope or a horizontal sweep; finding the prism points the
  * telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
- * the four status lights, the face (changing it plunges the telescope) and the joystick (turns the
- * telescope at the speeds given until stopped). The state lives in the sensor object; listeners are
- * SWIG directors and are called back on each change. Objects are opaque malloc'd structs.
+ * the four status lights, the track light, the face (changing it plunges the telescope), the
+ * joystick (turns the telescope at the speeds or in the direction given until stopped), target
+ * aiming (the lost target follow time), the reticle, the tilt compensator and a barometer and
+ * thermometer. The state lives in the sensor object; listeners are SWIG directors and are called
+ * back on each change, and a thread streams the idle angles, tilt and tracked prism while asked.
+ * Objects are opaque malloc'd structs.
  */
+#define _GNU_SOURCE
+#include <math.h>
 #include <time.h>
+#include <unistd.h>
 #include "CSWrapped.h"
 
 /* What the simulated instrument allows for its measurement parameters. */
@@ -28,8 +34,8 @@
 #define TLS_OUTOFRANGE 1
 #define SLS_FAST 3
 
-/* How close (radians) the telescope must point to the prism to see it. */
-#define PRISM_FIELD_OF_VIEW 1e-6
+/* How close (radians) the telescope must point to the prism to see it (the spread of the EDM beam, some 4"). */
+#define PRISM_FIELD_OF_VIEW 2e-5
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorTotalStation)
 static void *invalidMeasurementCallback;
@@ -168,7 +174,6 @@ static SsiInterface *AsFeature(SsiInterface *ssiInterface, int type)
 void CSharp_delete_ISsiIdleAngles(SsiInterface *feature) { }
 void CSharp_delete_ISsiMeasurementProxy(SsiInterface *feature) { }
 void CSharp_delete_ISsiServoProxy(SsiInterface *feature) { }
-void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
 
 /* ---- Idle angles ---- */
 
@@ -184,15 +189,21 @@ SphericalAngles *CSharp_ISsiIdleAngles_getIdleAngles(SsiInterface *feature)
     return SphericalAngles_New(sensor->direction.horizontal, sensor->direction.vertical);
 }
 
-/* While streaming, the idle angles listeners hear of every new direction. */
+/* While streaming, the idle angles listeners hear of every new direction. The listener lists of the
+   streams are guarded against the streaming thread. */
+#define STREAM_PERIOD_US 200000
+static pthread_mutex_t streamLock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+
 static void DirectionChanged(Sensor *sensor)
 {
     if (sensor->streamingState != SS_STREAMING)
     {
         return;
     }
+    pthread_mutex_lock(&streamLock);
     IdleAnglesChangedEvent event = { sensor->direction };
     Notify(&sensor->idleAnglesListeners, &event);
+    pthread_mutex_unlock(&streamLock);
 }
 
 /* Whether the telescope points at the prism. */
@@ -208,15 +219,54 @@ static double SlopeDistanceInDirection(const Sensor *sensor)
     return PointsAtPrism(sensor) ? sensor->prismDistance : sensor->slopeDistance;
 }
 
+/* While streaming, the instrument sends its direction (as a turning telescope moves), its tilt and,
+   while tracking, where the prism is five times a second. */
+static void TiltChanged(Sensor *sensor);
+static void Tracked(Sensor *sensor);
+
+static void *Stream(void *argument)
+{
+    Sensor *sensor = argument;
+    while (sensor->streamThreadStarted)
+    {
+        FollowJoystick(sensor);
+        DirectionChanged(sensor);
+        TiltChanged(sensor);
+        Tracked(sensor);
+        usleep(STREAM_PERIOD_US);
+    }
+    return NULL;
+}
+
+/* Starts the streaming thread unless it runs; it runs until the last stream stops or the instrument
+   disconnects (Sensor_StopStreams). */
+static void StartStream(Sensor *sensor)
+{
+    if (!sensor->streamThreadStarted)
+    {
+        sensor->streamThreadStarted = 1;
+        sensor->streamThreadStarted = pthread_create(&sensor->streamThread, NULL, Stream, sensor) == 0;
+    }
+}
+
+static void StopStream(Sensor *sensor)
+{
+    if (sensor->streamingState != SS_STREAMING && !sensor->tiltStreaming && sensor->trackingState != OTS_TRACKING)
+    {
+        Sensor_StopStreams(sensor);
+    }
+}
+
 void CSharp_ISsiIdleAngles_startStreamingIdleAngles(SsiInterface *feature)
 {
     feature->sensor->streamingState = SS_STREAMING;
-    DirectionChanged(feature->sensor);
+    StartStream(feature->sensor);
 }
 
 void CSharp_ISsiIdleAngles_stopStreamingIdleAngles(SsiInterface *feature)
 {
     feature->sensor->streamingState = SS_NOTSTREAMING;
+    StopStream(feature->sensor);
 }
 
 int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
@@ -226,12 +276,16 @@ int CSharp_ISsiIdleAngles_getStreamingState(SsiInterface *feature)
 
 void CSharp_ISsiIdleAngles_addIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->idleAnglesListeners, listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiIdleAngles_removeIdleAnglesChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->idleAnglesListeners, listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 /* The streaming state changes only by the caller's own start and stop, so there is nothing to tell
@@ -1235,12 +1289,16 @@ unsigned int CSharp_ISsiTrackingProxy_isTrackingModeSupported(SsiInterface *feat
 
 void CSharp_ISsiTrackingProxy_addTrackingObservationsListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTrackingProxy_removeTrackingObservationsListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_0(SsiInterface *feature, Target *target)
@@ -1253,10 +1311,24 @@ unsigned int CSharp_ISsiTrackingProxy_isTargetSupported__SWIG_1(SsiInterface *fe
     return IsPrismTarget(target) && mode == TM_NORMAL;
 }
 
+/* While tracking, the observations listeners hear where the prism is (see Stream). */
+static void Tracked(Sensor *sensor)
+{
+    if (sensor->trackingState != OTS_TRACKING)
+    {
+        return;
+    }
+    pthread_mutex_lock(&streamLock);
+    TrackingObservationsEvent event = { NewObservations(MT_ANGLESANDDISTANCE, sensor->direction, SlopeDistanceInDirection(sensor)) };
+    Notify(&sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], &event);
+    DeleteObservations(event.observations);
+    pthread_mutex_unlock(&streamLock);
+}
+
 /*
  * Starts tracking: the tracker locks onto the prism the telescope points to (after a search or a
- * turn to it) and then follows it, telling the observations listeners where the prism is (the
- * prism stands still, so that is once). Without a prism target or a prism in view it does not start.
+ * turn to it) and then follows it, telling the observations listeners where the prism is at once
+ * and then with the stream. Without a prism target or a prism in view it does not start.
  */
 void CSharp_ISsiTrackingProxy_startTracking__SWIG_1(SsiInterface *feature, int mode)
 {
@@ -1278,9 +1350,8 @@ void CSharp_ISsiTrackingProxy_startTracking__SWIG_1(SsiInterface *feature, int m
         return;
     }
     SetTrackingState(sensor, OTS_TRACKING);
-    TrackingObservationsEvent event = { NewObservations(MT_ANGLESANDDISTANCE, sensor->direction, SlopeDistanceInDirection(sensor)) };
-    Notify(&sensor->featureListeners[LISTENERS_TRACKINGOBSERVATIONS], &event);
-    DeleteObservations(event.observations);
+    Tracked(sensor);
+    StartStream(sensor);
 }
 
 void CSharp_ISsiTrackingProxy_startTracking__SWIG_0(SsiInterface *feature)
@@ -1297,6 +1368,7 @@ void CSharp_ISsiTrackingProxy_stopTracking(SsiInterface *feature)
     }
     SetTrackingState(sensor, OTS_STOPPING);
     SetTrackingState(sensor, OTS_NOTTRACKING);
+    StopStream(sensor);
 }
 
 /* ---- Tilt ---- */
@@ -1381,12 +1453,16 @@ LevelTilt *CSharp_ISsiTiltProxy_getTilt(SsiInterface *feature)
 
 void CSharp_ISsiTiltProxy_addTiltChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Add(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTiltProxy_removeTiltChangedListener(SsiInterface *feature, Listener *listener)
 {
+    pthread_mutex_lock(&streamLock);
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILT], listener);
+    pthread_mutex_unlock(&streamLock);
 }
 
 void CSharp_ISsiTiltProxy_addTiltStateChangedListener(SsiInterface *feature, Listener *listener)
@@ -1399,16 +1475,95 @@ void CSharp_ISsiTiltProxy_removeTiltStateChangedListener(SsiInterface *feature, 
     PointerVector_Remove(&feature->sensor->featureListeners[LISTENERS_TILTSTATE], listener);
 }
 
-/* The instrument stands still, so a stream of tilt values starts with the one tilt it has. */
+/* While the tilt streams, the tilt listeners hear of the instrument's tilt (see Stream). */
+static void TiltChanged(Sensor *sensor)
+{
+    if (!sensor->tiltStreaming)
+    {
+        return;
+    }
+    pthread_mutex_lock(&streamLock);
+    TiltChangedEvent event = { sensor->tilt };
+    Notify(&sensor->featureListeners[LISTENERS_TILT], &event);
+    pthread_mutex_unlock(&streamLock);
+}
+
 void CSharp_ISsiTiltProxy_startStreamingTiltValues(SsiInterface *feature)
 {
-    TiltChangedEvent event = { feature->sensor->tilt };
-    Notify(&feature->sensor->featureListeners[LISTENERS_TILT], &event);
+    feature->sensor->tiltStreaming = 1;
+    StartStream(feature->sensor);
 }
 
 void CSharp_ISsiTiltProxy_stopStreamingTiltValues(SsiInterface *feature)
 {
+    feature->sensor->tiltStreaming = 0;
+    StopStream(feature->sensor);
 }
+
+/* ---- Tilt compensator (corrects the angles for the tilt while enabled) ---- */
+
+SsiInterface *CSharp_ISsiTiltCompensatorProxy_getSsiTiltCompensator(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TILTCOMPENSATOR); }
+void *CSharp_ISsiTiltCompensatorProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTiltCompensatorProxy(SsiInterface *feature) { }
+unsigned int CSharp_ISsiTiltCompensatorProxy_getEnabled(SsiInterface *feature) { return feature->sensor->compensatorEnabled; }
+void CSharp_ISsiTiltCompensatorProxy_setEnabled(SsiInterface *feature, unsigned int enabled) { feature->sensor->compensatorEnabled = (enabled & 0xff) != 0; }
+
+/* ---- Track light ---- */
+
+SsiInterface *CSharp_ISsiTrackLightProxy_getSsiTrackLight(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TRACKLIGHT); }
+void *CSharp_ISsiTrackLightProxy_SWIGSmartPtrUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTrackLightProxy(SsiInterface *feature) { }
+int CSharp_ISsiTrackLightProxy_getTrackLightState(SsiInterface *feature) { return feature->sensor->trackLightState; }
+
+IntVector *CSharp_ISsiTrackLightProxy_listSupportedTrackLightStates(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TRACK_LIGHT_ON);
+    IntVector_Add(vector, TRACK_LIGHT_OFF);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTrackLightProxy_isTrackLightStateSupported(SsiInterface *feature, int state)
+{
+    return state == TRACK_LIGHT_ON || state == TRACK_LIGHT_OFF;
+}
+
+void CSharp_ISsiTrackLightProxy_setTrackLightState(SsiInterface *feature, int state)
+{
+    if (InRange(state, TRACK_LIGHT_ON, TRACK_LIGHT_OFF, "state"))
+    {
+        feature->sensor->trackLightState = state;
+    }
+}
+
+/* ---- Reticle ---- */
+
+SsiInterface *CSharp_ISsiReticleProxy_getSsiReticle(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_RETICLE); }
+void *CSharp_ISsiReticleProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiReticleProxy(SsiInterface *feature) { }
+int CSharp_ISsiReticleProxy_getReticleBrightness(SsiInterface *feature) { return feature->sensor->reticleBrightness; }
+
+void CSharp_ISsiReticleProxy_setReticleBrightness(SsiInterface *feature, int brightness)
+{
+    if (InRange(brightness, 0, 100, "brightness"))
+    {
+        feature->sensor->reticleBrightness = brightness;
+    }
+}
+
+/* ---- Barometer and thermometer (the air around the instrument: a standard atmosphere) ---- */
+
+#define AIR_PRESSURE_HPA 1013.25
+#define AIR_TEMPERATURE_CELSIUS 15.0
+
+SsiInterface *CSharp_ISsiPressureProxy_getSsiPressure(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_PRESSURE); }
+void *CSharp_ISsiPressureProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiPressureProxy(SsiInterface *feature) { }
+double CSharp_ISsiPressureProxy_getPressure(SsiInterface *feature) { return AIR_PRESSURE_HPA; }
+SsiInterface *CSharp_ISsiTemperatureProxy_getSsiTemperature(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TEMPERATURE); }
+void *CSharp_ISsiTemperatureProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTemperatureProxy(SsiInterface *feature) { }
+double CSharp_ISsiTemperatureProxy_getTemperature(SsiInterface *feature) { return AIR_TEMPERATURE_CELSIUS; }
 
 /* ---- Servo focus ---- */
 
@@ -1609,8 +1764,11 @@ void CSharp_ISsiFace_changeFace(SsiInterface *feature)
 
 /* ---- Joystick ---- */
 
-/* JoystickTurnTypeProxy, TurningStateProxy; the servo turns at up to a radian a second. */
+/* JoystickTurnTypeProxy, TurningStateProxy; the servo turns at up to a radian a second. A preset
+   turn goes one of eight directions (DirectionPresetProxy, clockwise from up) at one speed. */
 #define JTT_VARIABLEDIRECTION 0
+#define JTT_PRESETDIRECTION 1
+#define DIRECTION_PRESET_COUNT 8
 #define TNS_STARTING 0
 #define TNS_TURNING 1
 #define TNS_STOPPING 2
@@ -1621,6 +1779,8 @@ typedef struct
     int type;
     double horizontalSpeed;
     double verticalSpeed;
+    int preset;
+    double speed;
 } JoystickTurn;
 
 static double Now(void)
@@ -1687,18 +1847,19 @@ IntVector *CSharp_ISsiJoystick_listSupportedTurnTypes(SsiInterface *feature)
 {
     IntVector *vector = IntVector_New();
     IntVector_Add(vector, JTT_VARIABLEDIRECTION);
+    IntVector_Add(vector, JTT_PRESETDIRECTION);
     return vector;
 }
 
 unsigned int CSharp_ISsiJoystick_isTurnTypeSupported(SsiInterface *feature, int type)
 {
-    return type == JTT_VARIABLEDIRECTION;
+    return type == JTT_VARIABLEDIRECTION || type == JTT_PRESETDIRECTION;
 }
 
 /* A new turn stands still; it belongs to its caller. */
 JoystickTurn *CSharp_ISsiJoystick_createTurn(SsiInterface *feature, int type)
 {
-    if (type != JTT_VARIABLEDIRECTION)
+    if (type != JTT_VARIABLEDIRECTION && type != JTT_PRESETDIRECTION)
     {
         RaiseArgumentException("The joystick turn type is not supported.", "turnType");
         return NULL;
@@ -1716,6 +1877,13 @@ void CSharp_ISsiJoystick_startJoystick(SsiInterface *feature, JoystickTurn *turn
     {
         RaiseArgumentException("No joystick turn.", "turn");
         return;
+    }
+    if (turn->type == JTT_PRESETDIRECTION)
+    {
+        /* Up raises the telescope (the zenith angle falls), right turns it clockwise. */
+        double angle = turn->preset * FULL_TURN / DIRECTION_PRESET_COUNT;
+        turn->horizontalSpeed = turn->speed * sin(angle);
+        turn->verticalSpeed = -turn->speed * cos(angle);
     }
     FollowJoystick(sensor);
     if (sensor->turningState != TNS_TURNING)
@@ -1745,7 +1913,28 @@ void CSharp_ISsiJoystick_stopJoystick(SsiInterface *feature)
 void CSharp_delete_IJoystickTurnProxy(JoystickTurn *turn) { free(turn); }
 int CSharp_IJoystickTurnProxy_getJoystickTurnType(JoystickTurn *turn) { return turn->type; }
 JoystickTurn *CSharp_IJoystickTurnProxy_getJoystickTurnVariableDirection(JoystickTurn *turn) { return turn != NULL && turn->type == JTT_VARIABLEDIRECTION ? turn : NULL; }
-void *CSharp_IJoystickTurnProxy_getJoystickTurnPresetDirection(JoystickTurn *turn) { return NULL; }
+JoystickTurn *CSharp_IJoystickTurnProxy_getJoystickTurnPresetDirection(JoystickTurn *turn) { return turn != NULL && turn->type == JTT_PRESETDIRECTION ? turn : NULL; }
+void *CSharp_IJoystickTurnPresetDirection_SWIGUpcast(JoystickTurn *turn) { return turn; }
+void CSharp_delete_IJoystickTurnPresetDirection(JoystickTurn *turn) { }
+double CSharp_IJoystickTurnPresetDirection_getMaximumSpeed(JoystickTurn *turn) { return JOYSTICK_MAXIMUM_SPEED; }
+double CSharp_IJoystickTurnPresetDirection_getSpeed(JoystickTurn *turn) { return turn->speed; }
+int CSharp_IJoystickTurnPresetDirection_getDirectionPreset(JoystickTurn *turn) { return turn->preset; }
+
+void CSharp_IJoystickTurnPresetDirection_setSpeed(JoystickTurn *turn, double speed)
+{
+    if (InRange(speed, 0, JOYSTICK_MAXIMUM_SPEED, "speed"))
+    {
+        turn->speed = speed;
+    }
+}
+
+void CSharp_IJoystickTurnPresetDirection_setDirectionPreset(JoystickTurn *turn, int preset)
+{
+    if (InRange(preset, 0, DIRECTION_PRESET_COUNT - 1, "directionPreset"))
+    {
+        turn->preset = preset;
+    }
+}
 void *CSharp_IJoystickTurnVariableDirection_SWIGUpcast(JoystickTurn *turn) { return turn; }
 void CSharp_delete_IJoystickTurnVariableDirection(JoystickTurn *turn) { }
 double CSharp_IJoystickTurnVariableDirection_getMaximumSpeed(JoystickTurn *turn) { return JOYSTICK_MAXIMUM_SPEED; }
@@ -1765,6 +1954,65 @@ void CSharp_IJoystickTurnVariableDirection_setVerticalSpeed(JoystickTurn *turn, 
     if (InRange(speed, -JOYSTICK_MAXIMUM_SPEED, JOYSTICK_MAXIMUM_SPEED, "speed"))
     {
         turn->verticalSpeed = speed;
+    }
+}
+
+/* ---- Target aiming ---- */
+
+/* TargetAimingParameterTypeProxy; the instrument holds a lost target for up to 10 s. */
+#define TAPT_LOSTTARGETFOLLOWTIME 0
+#define LOST_TARGET_FOLLOW_TIME_MAX 10.0
+
+/* The one parameter is a view of the sensor's setting: the feature lends itself as the parameter,
+   and setting the time on it stores it in the sensor. */
+SsiInterface *CSharp_ISsiTargetAimingProxy_getTargetAiming(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_TARGETAIMING); }
+void *CSharp_ISsiTargetAimingProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiTargetAimingProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiTargetAimingProxy_listSupportedParameterTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, TAPT_LOSTTARGETFOLLOWTIME);
+    return vector;
+}
+
+unsigned int CSharp_ISsiTargetAimingProxy_isSupported(SsiInterface *feature, int type)
+{
+    return type == TAPT_LOSTTARGETFOLLOWTIME;
+}
+
+SsiInterface *CSharp_ISsiTargetAimingProxy_getTargetAimingParameter(SsiInterface *feature, int type)
+{
+    if (type != TAPT_LOSTTARGETFOLLOWTIME)
+    {
+        RaiseArgumentException("The target aiming parameter type is not supported.", "targetAimingParameterType");
+        return NULL;
+    }
+    return feature;
+}
+
+void CSharp_ISsiTargetAimingProxy_setTargetAimingParameter(SsiInterface *feature, SsiInterface *parameter)
+{
+    if (parameter != feature)
+    {
+        RaiseArgumentException("No target aiming parameter of this instrument.", "targetAimingParameter");
+    }
+}
+
+void CSharp_delete_ITargetAimingParameterProxy(SsiInterface *parameter) { }
+int CSharp_ITargetAimingParameterProxy_getTargetAimingParameterType(SsiInterface *parameter) { return TAPT_LOSTTARGETFOLLOWTIME; }
+SsiInterface *CSharp_getTargetAimingParameterLostTargetFollowTime(SsiInterface *parameter) { return parameter; }
+void *CSharp_getTargetAimingParameterKnobSpeed(SsiInterface *parameter) { return NULL; }
+void *CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_SWIGSmartPtrUpcast(SsiInterface *parameter) { return parameter; }
+void CSharp_delete_ITargetAimingParameterLostTargetFollowTimeProxy(SsiInterface *parameter) { }
+int CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_getTargetAimingParameterType(SsiInterface *parameter) { return TAPT_LOSTTARGETFOLLOWTIME; }
+double CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_getLostTargetFollowTime(SsiInterface *parameter) { return parameter->sensor->lostTargetFollowTime; }
+
+void CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_setLostTargetFollowTime(SsiInterface *parameter, double seconds)
+{
+    if (InRange(seconds, 0, LOST_TARGET_FOLLOW_TIME_MAX, "lostTargetFollowTime"))
+    {
+        parameter->sensor->lostTargetFollowTime = seconds;
     }
 }
 
@@ -1797,3 +2045,5 @@ INT_VECTOR(StatusLightTypeVector, new_StatusLightTypeVector)
 INT_VECTOR(StatusLightStateVector, new_StatusLightStateVector)
 INT_VECTOR(InstrumentFaceVector, new_InstrumentFaceVector)
 INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)
+INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
+INT_VECTOR(TrackLightStateVector, new_TrackLightStateVector)
