@@ -4,9 +4,10 @@
  * The receiver keeps its state (in GNSS.c's Receiver, made on the sensor's first feature use): its
  * position (set by the option code, else a default), a sky of satellites of which those above the
  * mask elevation and of the tracked systems are used, a solution that is autonomous until an RTK
- * survey's correction source is connected (then RTK float for one epoch, then RTK fixed), the antenna,
- * an electronic bubble, a logging session, receiver files and NMEA output. Positions and satellites
- * are streamed from a thread at the positioning rate to the SWIG director listeners. What it doesn't
+ * survey's correction source is connected (then RTK float for one epoch, then RTK fixed; the source
+ * reports its connection or dial-in steps), the antenna, an electronic bubble, a logging session,
+ * receiver files, NMEA output and the radio's configuration. Positions, satellites and the bubble's
+ * tilt are streamed from a thread at the positioning rate to the SWIG director listeners. What it doesn't
  * serve it refuses with the SWIG exceptions (invalid operation, argument) or, for NTRIP, the NTRIP
  * setup exception.
  */
@@ -164,6 +165,7 @@ typedef struct
     char *text[SETTING_SLOTS];
     int number[SETTING_SLOTS];
     Listener *mountPointRequest;
+    PointerVector statusListeners;
 } Settings;
 
 #define LINK_TYPES 11
@@ -218,6 +220,18 @@ typedef struct
     int parity;
 } NmeaSettings;
 
+/* A configuration of the internal radio (IRadioConfigurationGnssProxy): RadioProtocolTypeProxy, air link
+   speed, output power (W), sensitivity, scrambler and error correction. */
+typedef struct
+{
+    int type;
+    int speed;
+    double outputPower;
+    int sensitivity;
+    int scramblerOn;
+    int errorCorrectionOn;
+} RadioConfiguration;
+
 typedef struct Receiver
 {
     Sensor *sensor;
@@ -263,6 +277,11 @@ typedef struct Receiver
     time_t lastCalibration;
     int calibrationAgeLimit;
     PointerVector bubbleStateListeners;
+    int tiltStreaming;
+    PointerVector tiltValuesListeners;
+    /* The internal radio's configuration in use and the last one made. */
+    RadioConfiguration radio;
+    RadioConfiguration radioMade;
 } Receiver;
 
 static void ReleaseReceiver(void *data)
@@ -273,6 +292,7 @@ static void ReleaseReceiver(void *data)
     receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
     receiver->nmeaOutput = 0;
+    receiver->tiltStreaming = 0;
     int joinable = receiver->threadJoinable;
     pthread_mutex_unlock(&receiver->lock);
     if (joinable)
@@ -285,6 +305,7 @@ static void ReleaseReceiver(void *data)
     free(receiver->importListeners.items);
     free(receiver->nmeaListeners.items);
     free(receiver->bubbleStateListeners.items);
+    free(receiver->tiltValuesListeners.items);
     free(receiver);
 }
 
@@ -305,6 +326,7 @@ static Receiver *ReceiverOf(SsiInterface *ssiInterface)
         receiver->tilt[1] = -0.0013;
         receiver->lastCalibration = time(NULL) - CALIBRATION_AGE_DAYS * 86400;
         receiver->calibrationAgeLimit = 30;
+        receiver->radio = (RadioConfiguration){ 0 /* Pacific Crest */, 9600, 0.5, 1, 0, 1 };
         for (int s = 0; s < SYSTEM_COUNT; s++)
         {
             receiver->tracked[s] = 1;
@@ -549,13 +571,14 @@ static void Notify(Receiver *receiver, PointerVector *listeners, void *update)
 }
 
 static void OutputNmea(Receiver *receiver, const ObservationList *epoch);
+static void StreamTilt(Receiver *receiver);
 
 /* Streams positions and satellites at the positioning rate while either runs and the sensor is connected. */
 static void *Stream(void *data)
 {
     Receiver *receiver = data;
     pthread_mutex_lock(&receiver->lock);
-    while ((receiver->positioning || receiver->tiltedPositioning || receiver->satelliteStreaming || receiver->nmeaOutput) && receiver->sensor->connectionState == CS_CONNECTED)
+    while ((receiver->positioning || receiver->tiltedPositioning || receiver->satelliteStreaming || receiver->nmeaOutput || receiver->tiltStreaming) && receiver->sensor->connectionState == CS_CONNECTED)
     {
         Advance(receiver);
         if (receiver->positioning)
@@ -582,12 +605,16 @@ static void *Stream(void *data)
             VisibleSatellites(receiver, &update);
             Notify(receiver, &receiver->satelliteListeners, &update);
         }
+        if (receiver->tiltStreaming)
+        {
+            StreamTilt(receiver);
+        }
         int rateMs = receiver->rateMs;
         pthread_mutex_unlock(&receiver->lock);
         for (int waited = 0; waited < rateMs; waited += 50)
         {
             usleep(50000);
-            if (!receiver->positioning && !receiver->tiltedPositioning && !receiver->satelliteStreaming && !receiver->nmeaOutput)
+            if (!receiver->positioning && !receiver->tiltedPositioning && !receiver->satelliteStreaming && !receiver->nmeaOutput && !receiver->tiltStreaming)
             {
                 break;
             }
@@ -598,6 +625,7 @@ static void *Stream(void *data)
     receiver->tiltedPositioning = 0;
     receiver->satelliteStreaming = 0;
     receiver->nmeaOutput = 0;
+    receiver->tiltStreaming = 0;
     receiver->threadRunning = 0;
     pthread_mutex_unlock(&receiver->lock);
     return NULL;
@@ -895,6 +923,7 @@ INT_VECTOR(LogParameterTypeVector)
 
 /* LinkParameterTypeProxy, CorrectionDataSourceTypeProxy, CorrectionDataFormatProxy (RTCM 3.0) */
 #define LINK_INTERNALRADIO 0
+#define LINK_EXTERNALRADIO 1
 #define LINK_INTERNALMODEM 2
 #define LINK_INTERNALINTERNET 3
 #define LINK_BLUETOOTHMODEM 5
@@ -911,10 +940,24 @@ INT_VECTOR(LogParameterTypeVector)
 /* The internal radio's channels (MHz) and the one a base in the field sends on. */
 #define RADIO_CHANNELS 8
 #define RADIO_BASE_CHANNEL 3
+/* The external radio: the serial port it is plugged into and its line settings (8N1, parity none). */
+#define EXTERNAL_RADIO_PORT 1
+#define EXTERNAL_RADIO_BAUDRATE 38400
 /* The mount points of the NTRIP caster, as its source table lists them ("STR;name;identifier;format;..."). */
 #define SOURCE_TABLE_ENTRY "STR;"
 static const char *const casterMountPoints[] = { "STR;RTCM3;Single base;RTCM 3.0", "STR;CMRX;Network;CMRx", "STR;VRS3;Network VRS;RTCM 3.2" };
 #define CASTER_MOUNT_POINTS 3
+/* The steps a source reports as its connection goes: GPRSNtripStartStatusProxy (NTRIP, hub) and GSMModemDialStatusProxy. */
+#define NTRIP_PREPARE 0
+#define NTRIP_PPPRUNNING 5
+#define NTRIP_STARTNTRIP 7
+#define NTRIP_NTRIPRUNNING 9
+#define NTRIP_GETSOURCETABLE 10
+#define GSM_INIT 1
+#define GSM_CHECKNETWORK 3
+#define GSM_DIALING 4
+#define GSM_HANGINGUP 5
+#define GSM_CONNECTED 6
 
 /* Setting slots: texts and numbers of each settings type. */
 enum { NTRIP_MOUNTPOINT, NTRIP_PASSWORD, NTRIP_SERVER, NTRIP_USER };
@@ -923,6 +966,7 @@ enum { HUB_MOUNTPOINT, HUB_PASSWORD, HUB_SERVER, HUB_USER };
 enum { HUB_PORT, HUB_USELOCAL, HUB_RTXFALLBACK, HUB_SBAS, HUB_SURVEYMONITOR, HUB_CORRECTIONTYPE, HUB_FORMAT };
 enum { INTERNET_APN, INTERNET_PIN, INTERNET_PASSWORD, INTERNET_USER };
 enum { BLUETOOTH_ADDRESS, BLUETOOTH_PIN, BLUETOOTH_MODEMPIN };
+enum { SERIAL_PORT, SERIAL_BAUDRATE, SERIAL_DATABITS, SERIAL_STOPBITS, SERIAL_PARITY };
 #define NUMBER_PORT 0
 #define NUMBER_CHANNEL 0
 #define NUMBER_BYTES 0
@@ -944,7 +988,7 @@ static int LinkOfSource(int type)
 
 static int IsLinkSupported(int type)
 {
-    return type == LINK_INTERNALRADIO || type == LINK_INTERNALMODEM || type == LINK_INTERNALINTERNET
+    return type == LINK_INTERNALRADIO || type == LINK_EXTERNALRADIO || type == LINK_INTERNALMODEM || type == LINK_INTERNALINTERNET
         || type == LINK_BLUETOOTHMODEM || type == LINK_EXTERNALCORRECTIONDATA;
 }
 
@@ -1050,6 +1094,14 @@ typedef struct
     const char *const *items;
 } StringList;
 
+/* Tells the source's status listeners a step of its connection. */
+static void Report(Receiver *receiver, Settings *source, int status)
+{
+    pthread_mutex_lock(&receiver->lock);
+    Notify(receiver, &source->statusListeners, &status);
+    pthread_mutex_unlock(&receiver->lock);
+}
+
 /*
  * An NTRIP source reaches its caster over the internet link with a server address and user; without
  * a mount point it asks its mount point request callback to choose one of the caster's. Other
@@ -1067,6 +1119,8 @@ static int ConnectSource(Receiver *receiver, Settings *source)
                 RaiseInvalidOperation("The internet link has no access point (APN).");
                 return -1;
             }
+            Report(receiver, source, NTRIP_PREPARE);
+            Report(receiver, source, NTRIP_PPPRUNNING);
             if (source->type == SOURCE_BRIMETOHUB)
             {
                 if (source->number[HUB_USELOCAL] && !HasText(source, HUB_SERVER))
@@ -1074,6 +1128,7 @@ static int ConnectSource(Receiver *receiver, Settings *source)
                     RaiseNtripSetupException(1, 0, 0);
                     return -1;
                 }
+                Report(receiver, source, NTRIP_NTRIPRUNNING);
                 return 1;
             }
             if (!HasText(source, NTRIP_SERVER) || !HasText(source, NTRIP_USER))
@@ -1081,8 +1136,10 @@ static int ConnectSource(Receiver *receiver, Settings *source)
                 RaiseNtripSetupException(!HasText(source, NTRIP_SERVER), !HasText(source, NTRIP_USER), 0);
                 return -1;
             }
+            Report(receiver, source, NTRIP_STARTNTRIP);
             if (!HasText(source, NTRIP_MOUNTPOINT) && source->mountPointRequest != NULL && source->mountPointRequest->callback != NULL)
             {
+                Report(receiver, source, NTRIP_GETSOURCETABLE);
                 StringList list = { CASTER_MOUNT_POINTS, casterMountPoints };
                 const char *chosen = ((const char *(*)(void *, void *))source->mountPointRequest->callback)(source->mountPointRequest, &list);
                 SetText(source, NTRIP_MOUNTPOINT, chosen);
@@ -1093,6 +1150,7 @@ static int ConnectSource(Receiver *receiver, Settings *source)
                 size_t length = strlen(Text(source, NTRIP_MOUNTPOINT));
                 if (length > 0 && strncmp(name, Text(source, NTRIP_MOUNTPOINT), length) == 0 && name[length] == ';')
                 {
+                    Report(receiver, source, NTRIP_NTRIPRUNNING);
                     return 1;
                 }
             }
@@ -1109,6 +1167,10 @@ static int ConnectSource(Receiver *receiver, Settings *source)
                 RaiseInvalidOperation("The GSM source has no number to dial.");
                 return -1;
             }
+            Report(receiver, source, GSM_INIT);
+            Report(receiver, source, GSM_CHECKNETWORK);
+            Report(receiver, source, GSM_DIALING);
+            Report(receiver, source, GSM_CONNECTED);
             return 1;
         case SOURCE_RADIOROVER:
             return link->number[NUMBER_CHANNEL] == RADIO_BASE_CHANNEL;
@@ -1146,14 +1208,25 @@ void CSharp_ISsiRtkSurveyProxy_startSurvey(SsiInterface *feature, Settings *sour
     pthread_mutex_unlock(&receiver->lock);
 }
 
+/* A GSM source hangs up when its survey ends or its corrections are disconnected. */
+static void HangUp(Receiver *receiver, Settings *source)
+{
+    if (source != NULL && (source->type == SOURCE_GSMINTERNAL || source->type == SOURCE_GSM))
+    {
+        Report(receiver, source, GSM_HANGINGUP);
+    }
+}
+
 void CSharp_ISsiRtkSurveyProxy_endSurvey(SsiInterface *feature)
 {
     Receiver *receiver = ReceiverOf(feature);
     pthread_mutex_lock(&receiver->lock);
+    Settings *source = receiver->correctionConnected ? receiver->survey : NULL;
     receiver->survey = NULL;
     receiver->surveying = 0;
     receiver->correctionConnected = 0;
     pthread_mutex_unlock(&receiver->lock);
+    HangUp(receiver, source);
 }
 
 void CSharp_ISsiRtkSurveyProxy_cancelStartSurvey(SsiInterface *feature)
@@ -1166,16 +1239,20 @@ void CSharp_ISsiRtkSurveyProxy_disconnectCorrectionSource(SsiInterface *feature,
 {
     Receiver *receiver = ReceiverOf(feature);
     pthread_mutex_lock(&receiver->lock);
+    Settings *source = NULL;
     if (receiver->survey != NULL && LinkOfSource(receiver->survey->type) == linkType)
     {
+        source = receiver->correctionConnected ? receiver->survey : NULL;
         receiver->correctionConnected = 0;
     }
     pthread_mutex_unlock(&receiver->lock);
+    HangUp(receiver, source);
 }
 
 /* Link settings */
 void CSharp_delete_ILinkParameterProxy(Settings *link) { }
 SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalRadioSettings, settings->type == LINK_INTERNALRADIO)
+SETTINGS_VIEW(ILinkParameterProxy, LinkParameterExternalRadioSettings, settings->type == LINK_EXTERNALRADIO)
 SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalModemSettings, settings->type == LINK_INTERNALMODEM)
 SETTINGS_VIEW(ILinkParameterProxy, LinkParameterInternalInternetSettings, settings->type == LINK_INTERNALINTERNET)
 SETTINGS_VIEW(ILinkParameterProxy, LinkParameterBluetoothModemSettings, settings->type == LINK_BLUETOOTHMODEM)
@@ -1189,6 +1266,11 @@ TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, BluetoothAddress, BLUET
 TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, BluetoothPin, BLUETOOTH_PIN)
 TEXT_PROPERTY(ILinkParameterBluetoothModemSettingsProxy, ModemPin, BLUETOOTH_MODEMPIN)
 NUMBER_PROPERTY(ILinkParameterInternalRadioSettingsProxy, ChannelID, NUMBER_CHANNEL)
+NUMBER_PROPERTY(ILinkParameterExternalRadioSettingsProxy, Port, SERIAL_PORT)
+NUMBER_PROPERTY(ILinkParameterExternalRadioSettingsProxy, BaudRate, SERIAL_BAUDRATE)
+NUMBER_PROPERTY(ILinkParameterExternalRadioSettingsProxy, DataBits, SERIAL_DATABITS)
+NUMBER_PROPERTY(ILinkParameterExternalRadioSettingsProxy, StopBits, SERIAL_STOPBITS)
+NUMBER_PROPERTY(ILinkParameterExternalRadioSettingsProxy, Parity, SERIAL_PARITY)
 
 /* The internal radio's channels; the one a base sends on is in use. */
 typedef struct
@@ -1212,6 +1294,17 @@ RadioChannelList *CSharp_ILinkParameterInternalRadioSettingsProxy_scanForChannel
         list->items[list->count++] = (RadioChannel){ i + 1, 410.0 + 0.0125 * i, i + 1 == RADIO_BASE_CHANNEL };
     }
     return list;
+}
+
+/* The external radio answers on its port with its line settings only; it hears the same channels. */
+RadioChannelList *CSharp_ILinkParameterExternalRadioSettingsProxy_scanForChannels(Settings *link, int port, int baudRate, int dataBits, int stopBits, int parity)
+{
+    if (port != EXTERNAL_RADIO_PORT || baudRate != EXTERNAL_RADIO_BAUDRATE || dataBits != 8 || stopBits != 1 || parity != 0)
+    {
+        RaiseInvalidOperation("No radio answers on that port with these line settings.");
+        return NULL;
+    }
+    return CSharp_ILinkParameterInternalRadioSettingsProxy_scanForChannels(link);
 }
 
 void CSharp_delete_RadioChannelVector(RadioChannelList *list) { free(list); }
@@ -1324,21 +1417,29 @@ char *CSharp_StringVector_getitem(StringList *list, int index)
     return CopyString(list->items[index]);
 }
 
-/* The sources report no connection or dial-in status: their listeners are kept by nobody. */
+/* The connection status (NTRIP, hub) and dial-in status (GSM) listeners of a source; the update is the status. */
 Listener *CSharp_new_IRTKConnectionStatusListenerProxy(void) { return NewListener(); }
 void CSharp_IRTKConnectionStatusListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
 void CSharp_delete_IRTKConnectionStatusListenerProxy(Listener *listener) { free(listener); }
+void CSharp_IRTKConnectionStatusListenerProxy_onConnectionStateChanged(Listener *listener, void *update) { }
+void CSharp_delete_RTKConnectionStatusUpdateProxy(int *status) { }
+int CSharp_RTKConnectionStatusUpdateProxy_getStatus(int *status) { return *status; }
 Listener *CSharp_new_IDialInStatusListenerProxy(void) { return NewListener(); }
 void CSharp_IDialInStatusListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
 void CSharp_delete_IDialInStatusListenerProxy(Listener *listener) { free(listener); }
-void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { }
-void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { }
+void CSharp_IDialInStatusListenerProxy_onDialInStatusChanged(Listener *listener, void *update) { }
+void CSharp_delete_DialInStatusUpdateProxy(int *status) { }
+int CSharp_DialInStatusUpdateProxy_getStatus(int *status) { return *status; }
+static void AddStatusListener(Settings *source, Listener *listener) { AddListener(source->receiver, &source->statusListeners, listener); }
+static void RemoveStatusListener(Settings *source, Listener *listener) { RemoveListener(source->receiver, &source->statusListeners, listener); }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { AddStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceNTRIPSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { RemoveStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_addConnectionStateListener(Settings *source, Listener *listener) { AddStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceBrimetoHubSettingsProxy_removeConnectionStateListener(Settings *source, Listener *listener) { RemoveStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { AddStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceGSMInternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { RemoveStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_addDialInStatusListener(Settings *source, Listener *listener) { AddStatusListener(source, listener); }
+void CSharp_ICorrectionDataSourceGSMExternalSettingsProxy_removeDialInStatusListener(Settings *source, Listener *listener) { RemoveStatusListener(source, listener); }
 /* ---- Antenna ---- */
 
 SsiInterface *CSharp_ISsiAntennaProxy_getSsiAntenna(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_ANTENNA); }
@@ -1516,12 +1617,24 @@ int CSharp_ElectronicBubbleStateUpdateProxy_getElectronicBubbleState(int *state)
 void CSharp_ISsiElectronicBubbleProxy_addElectronicBubbleStateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->bubbleStateListeners, listener); }
 void CSharp_ISsiElectronicBubbleProxy_removeElectronicBubbleStateListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->bubbleStateListeners, listener); }
 
-/* The bubble reports its tilt on request only: it streams no tilt values. */
-void CSharp_ISsiElectronicBubbleProxy_addTiltValuesListener(SsiInterface *feature, Listener *listener) { }
-void CSharp_ISsiElectronicBubbleProxy_removeTiltValuesListener(SsiInterface *feature, Listener *listener) { }
-void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_0(SsiInterface *feature) { RaiseInvalidOperation("The bubble streams no tilt values."); }
-void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_1(SsiInterface *feature, int rate) { RaiseInvalidOperation("The bubble streams no tilt values."); }
-void CSharp_ISsiElectronicBubbleProxy_stopStreamingTiltValues(SsiInterface *feature) { }
+/* The bubble streams its tilt with the positions (TiltValuesUpdateProxy: the tilt of the epoch). */
+static void StreamTilt(Receiver *receiver)
+{
+    Pair update = { { receiver->tilt[0], receiver->tilt[1] } };
+    Notify(receiver, &receiver->tiltValuesListeners, &update);
+}
+
+Listener *CSharp_new_ITiltValuesListenerProxy(void) { return NewListener(); }
+void CSharp_ITiltValuesListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
+void CSharp_delete_ITiltValuesListenerProxy(Listener *listener) { free(listener); }
+void CSharp_ITiltValuesListenerProxy_onTiltValuesUpdate(Listener *listener, void *update) { }
+void CSharp_delete_TiltValuesUpdateProxy(Pair *update) { }
+Pair *CSharp_TiltValuesUpdateProxy_getTiltValues(Pair *update) { Pair *tilt = malloc(sizeof(Pair)); *tilt = *update; return tilt; }
+void CSharp_ISsiElectronicBubbleProxy_addTiltValuesListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); AddListener(r, &r->tiltValuesListeners, listener); }
+void CSharp_ISsiElectronicBubbleProxy_removeTiltValuesListener(SsiInterface *feature, Listener *listener) { Receiver *r = ReceiverOf(feature); RemoveListener(r, &r->tiltValuesListeners, listener); }
+void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_0(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StartStreaming(r, &r->tiltStreaming); }
+void CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_1(SsiInterface *feature, int rate) { CSharp_ISsiElectronicBubbleProxy_startStreamingTiltValues__SWIG_0(feature); }
+void CSharp_ISsiElectronicBubbleProxy_stopStreamingTiltValues(SsiInterface *feature) { Receiver *r = ReceiverOf(feature); StopStreaming(r, &r->tiltStreaming); }
 
 /* ---- Tilted measurement (the bubble's calibration state) and RTK initialization ---- */
 
@@ -2132,4 +2245,140 @@ static void OutputNmea(Receiver *receiver, const ObservationList *epoch)
             Notify(receiver, &receiver->nmeaListeners, text);
         }
     }
+}
+
+/* ---- Radio configuration (the internal radio's protocol and air link) ---- */
+
+/* RadioProtocolTypeProxy: the protocols the radio speaks; those up to Transparent FST have a sensitivity,
+   a scrambler and error correction. */
+#define RP_PACIFICCREST 0
+#define RP_SATEL 1
+#define RP_TRANSPARENTFST 2
+#define RP_TRIMMARK3 4
+#define RP_TRIMTALK450S 6
+static const int radioModes[] = { RP_PACIFICCREST, RP_SATEL, RP_TRANSPARENTFST, RP_TRIMMARK3, RP_TRIMTALK450S };
+static const int radioSpeeds[] = { 4800, 9600, 19200 };
+static const double radioOutputPowers[] = { 0.5, 1.0, 2.0 };
+#define RADIO_MODES 5
+#define RADIO_SPEEDS 3
+#define RADIO_OUTPUT_POWERS 3
+#define RADIO_SENSITIVITIES 3
+
+INT_VECTOR(IntVector)
+INT_VECTOR(RadioProtocolTypeVector)
+
+typedef struct
+{
+    int count;
+    double items[RADIO_OUTPUT_POWERS];
+} DoubleList;
+
+void CSharp_delete_DoubleVector(DoubleList *vector) { free(vector); }
+unsigned int CSharp_DoubleVector_size(DoubleList *vector) { return vector->count; }
+
+double CSharp_DoubleVector_getitem(DoubleList *vector, int index)
+{
+    if (index < 0 || index >= vector->count)
+    {
+        RaiseArgumentException("The index is out of range.", "index");
+        return 0.0;
+    }
+    return vector->items[index];
+}
+
+SsiInterface *CSharp_ISsiRadioConfigurationGnssProxy_getSsiRadioConfigurationGnss(SsiInterface *ssiInterface) { return Feature(ssiInterface, IT_RADIOCONFIGURATIONGNSS); }
+void CSharp_delete_ISsiRadioConfigurationGnssProxy(SsiInterface *feature) { }
+
+IntVector *CSharp_ISsiRadioConfigurationGnssProxy_listSupportedRadioModes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; i < RADIO_MODES; i++)
+    {
+        IntVector_Add(vector, radioModes[i]);
+    }
+    return vector;
+}
+
+/* A configuration of a protocol, from the one in use; the receiver keeps the last one made. */
+RadioConfiguration *CSharp_ISsiRadioConfigurationGnssProxy_createRadioConfiguration(SsiInterface *feature, int type)
+{
+    int supported = 0;
+    for (int i = 0; i < RADIO_MODES; i++)
+    {
+        supported |= radioModes[i] == type;
+    }
+    if (!supported)
+    {
+        RaiseArgumentException("The radio doesn't speak that protocol.", "radioMode");
+        return NULL;
+    }
+    Receiver *receiver = ReceiverOf(feature);
+    receiver->radioMade = receiver->radio;
+    receiver->radioMade.type = type;
+    return &receiver->radioMade;
+}
+
+RadioConfiguration *CSharp_ISsiRadioConfigurationGnssProxy_getRadioConfiguration(SsiInterface *feature) { return &ReceiverOf(feature)->radio; }
+
+/* Uses a configuration whose speed, output power and sensitivity the radio offers. */
+void CSharp_ISsiRadioConfigurationGnssProxy_setRadioConfiguration(SsiInterface *feature, RadioConfiguration *configuration)
+{
+    int speed = 0, power = 0;
+    for (int i = 0; configuration != NULL && i < RADIO_SPEEDS; i++)
+    {
+        speed |= radioSpeeds[i] == configuration->speed;
+    }
+    for (int i = 0; configuration != NULL && i < RADIO_OUTPUT_POWERS; i++)
+    {
+        power |= radioOutputPowers[i] == configuration->outputPower;
+    }
+    if (!speed || !power || configuration->sensitivity < 0 || configuration->sensitivity >= RADIO_SENSITIVITIES)
+    {
+        RaiseArgumentException("The radio offers no such speed, output power or sensitivity.", "configurationProxy");
+        return;
+    }
+    ReceiverOf(feature)->radio = *configuration;
+}
+
+void CSharp_delete_IRadioConfigurationGnssProxy(RadioConfiguration *configuration) { }
+int CSharp_IRadioConfigurationGnssProxy_getType(RadioConfiguration *configuration) { return configuration->type; }
+int CSharp_IRadioConfigurationGnssProxy_getSpeed(RadioConfiguration *configuration) { return configuration->speed; }
+void CSharp_IRadioConfigurationGnssProxy_setSpeed(RadioConfiguration *configuration, int speed) { configuration->speed = speed; }
+double CSharp_IRadioConfigurationGnssProxy_getOutputPower(RadioConfiguration *configuration) { return configuration->outputPower; }
+void CSharp_IRadioConfigurationGnssProxy_setOutputPower(RadioConfiguration *configuration, double power) { configuration->outputPower = power; }
+int CSharp_IRadioConfigurationGnssProxy_getSensitivity(RadioConfiguration *configuration) { return configuration->sensitivity; }
+void CSharp_IRadioConfigurationGnssProxy_setSensitivity(RadioConfiguration *configuration, int sensitivity) { configuration->sensitivity = sensitivity; }
+int CSharp_IRadioConfigurationGnssProxy_isScramblerOn(RadioConfiguration *configuration) { return configuration->scramblerOn; }
+void CSharp_IRadioConfigurationGnssProxy_setScramblerOn(RadioConfiguration *configuration, int on) { configuration->scramblerOn = on; }
+int CSharp_IRadioConfigurationGnssProxy_isErrorCorrectionOn(RadioConfiguration *configuration) { return configuration->errorCorrectionOn; }
+void CSharp_IRadioConfigurationGnssProxy_setErrorCorrectionOn(RadioConfiguration *configuration, int on) { configuration->errorCorrectionOn = on; }
+
+IntVector *CSharp_IRadioConfigurationGnssProxy_listSupportedSpeedRates(RadioConfiguration *configuration)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; i < RADIO_SPEEDS; i++)
+    {
+        IntVector_Add(vector, radioSpeeds[i]);
+    }
+    return vector;
+}
+
+DoubleList *CSharp_IRadioConfigurationGnssProxy_listSupportedOutputPowers(RadioConfiguration *configuration)
+{
+    DoubleList *vector = calloc(1, sizeof(DoubleList));
+    for (int i = 0; i < RADIO_OUTPUT_POWERS; i++)
+    {
+        vector->items[vector->count++] = radioOutputPowers[i];
+    }
+    return vector;
+}
+
+IntVector *CSharp_IRadioConfigurationGnssProxy_listSupportedSensitivityModes(RadioConfiguration *configuration)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; configuration->type <= RP_TRANSPARENTFST && i < RADIO_SENSITIVITIES; i++)
+    {
+        IntVector_Add(vector, i);
+    }
+    return vector;
 }

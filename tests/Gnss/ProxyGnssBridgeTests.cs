@@ -23,12 +23,13 @@ namespace Tests.Gnss
             using (var sensor = Host.ConnectMockGnssProxy())
             {
                 var interfaces = sensor.ListSupportedInterfaceTypes().ToList();
-                Assert.Equal(12, interfaces.Count);
+                Assert.Equal(13, interfaces.Count);
+                Assert.Contains((InterfaceType)InterfaceTypeGnss.RadioConfigurationGnss, interfaces);
                 Assert.Contains((InterfaceType)InterfaceTypeGnss.NmeaOutputBeta, interfaces);
                 Assert.Contains((InterfaceType)InterfaceTypeGnss.TiltedMeasurement, interfaces);
 
                 var rtk = sensor.GetInterface<ISsiRtkSurvey>();
-                Assert.Equal(new[] { LinkParameterType.InternalRadio, LinkParameterType.InternalModem, LinkParameterType.InternalInternet, LinkParameterType.BluetoothModem, LinkParameterType.ExternalCorrectionData },
+                Assert.Equal(new[] { LinkParameterType.InternalRadio, LinkParameterType.ExternalRadio, LinkParameterType.InternalModem, LinkParameterType.InternalInternet, LinkParameterType.BluetoothModem, LinkParameterType.ExternalCorrectionData },
                     rtk.ListSupportedLinkParameterTypes().ToArray());
                 Assert.Equal(new[] { CorrectionDataSourceType.NTRIP, CorrectionDataSourceType.NTRIP_VRS_Position, CorrectionDataSourceType.BrimetoHub },
                     rtk.ListSupportedCorrectionDataSourceTypes(LinkParameterType.InternalInternet).ToArray());

@@ -3,6 +3,7 @@ using System.Linq;
 using Tests.Drivers;
 using TorvaDor;
 using TorvaDor.Interfaces.Gnss.Positioning;
+using TorvaDor.Interfaces.Gnss.RadioConfigurationGnss;
 using TorvaDor.Interfaces.Gnss.Rtk;
 using TorvaDor.Interfaces.Gnss.RtkInitialization;
 using Xunit;
@@ -94,6 +95,66 @@ namespace Tests.Gnss
                 ((ILinkParameterExternalCorrectionDataSettings)rtk.CreateLinkParameter(LinkParameterType.ExternalCorrectionData)).InputCorrectionData(new byte[] { 0xD3, 0, 0 });
                 while (NextSolution(positions) != SolutionType.RTKFixed) { }
                 positioning.StopPositioning();
+            }
+        }
+
+        [Fact]
+        public void SourcesReportTheirConnectionAsItGoes()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var rtk = sensor.GetInterface<ISsiRtkSurvey>();
+                ((ILinkParameterInternalInternetSettings)rtk.CreateLinkParameter(LinkParameterType.InternalInternet)).APN = "internet.example";
+                var ntrip = (ICorrectionDataSourceNTRIPSettings)rtk.CreateCorrectionDataSource(CorrectionDataSourceType.NTRIP);
+                ntrip.ServerAddress = "localhost";
+                ntrip.User = "surveyor";
+                ntrip.MountPoint = "RTCM3";
+                var steps = new BlockingCollection<GPRSNtripStartStatus>();
+                ntrip.ConnectionStatusChanged += (s, e) => steps.Add(e.Status);
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = ntrip });
+                Assert.Equal(GPRSNtripStartStatus.Prepare, ProxyGnssTests.Next(steps));
+                while (ProxyGnssTests.Next(steps) != GPRSNtripStartStatus.NTRIPRunning) { }
+                rtk.EndSurvey();
+
+                var gsm = (ICorrectionDataSourceGSMInternalSettings)rtk.CreateCorrectionDataSource(CorrectionDataSourceType.GSMInternal);
+                gsm.DialInNumber = "+4930123456";
+                var dial = new BlockingCollection<GSMModemDialStatus>();
+                gsm.DialInStatusChanged += (s, e) => dial.Add(e.Status);
+                rtk.StartSurvey(new SurveySettings { CorrectionDataSource = gsm });
+                while (ProxyGnssTests.Next(dial) != GSMModemDialStatus.Connected) { }
+                rtk.EndSurvey();
+                Assert.Equal(GSMModemDialStatus.HangingUp, ProxyGnssTests.Next(dial));
+            }
+        }
+
+        [Fact]
+        public void TheRadioAndItsExternalLinkAreSetAndReadBack()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var rtk = sensor.GetInterface<ISsiRtkSurvey>();
+                var external = (ILinkParameterExternalRadioSettings)rtk.CreateLinkParameter(LinkParameterType.ExternalRadio);
+                external.Port = 1;
+                external.BaudRate = 9600;
+                external.DataBits = 8;
+                external.StopBits = 1;
+                Assert.Throws<System.InvalidOperationException>(() => external.ScanForChannels());
+                external.BaudRate = 38400;
+                Assert.Equal(3, external.ScanForChannels().Single(channel => channel.InUse).Id);
+                Assert.Equal(38400, ((ILinkParameterExternalRadioSettings)rtk.CreateLinkParameter(LinkParameterType.ExternalRadio)).BaudRate);
+
+                var radio = sensor.GetInterface<ISsiRadioConfigurationGnss>();
+                Assert.Contains(RadioProtocolType.TrimMark3, radio.ListSupportedRadioModes());
+                var satel = (IRadioConfigurationSatel)radio.CreateRadioConfiguration(RadioProtocolType.Satel);
+                satel.Speed = 19200;
+                satel.ScramblerOn = true;
+                radio.SetRadioConfiguration(satel);
+                var used = (IRadioConfigurationSatel)radio.GetRadioConfiguration();
+                Assert.Equal(19200, used.Speed);
+                Assert.True(used.ScramblerOn);
+                used.OutputPower = 3;
+                Assert.Throws<System.ArgumentException>(() => radio.SetRadioConfiguration(used));
+                Assert.Throws<System.ArgumentException>(() => radio.CreateRadioConfiguration(RadioProtocolType.TrimMark2));
             }
         }
     }

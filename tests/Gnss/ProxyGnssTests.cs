@@ -140,6 +140,22 @@ namespace Tests.Gnss
         }
     
         [Fact]
+        public void TheBubbleStreamsItsTilt()
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var bubble = sensor.GetInterface<ISsiElectronicBubble>();
+                var tilts = new BlockingCollection<TiltValues>();
+                bubble.TiltValuesChanged += (s, e) => tilts.Add(e.TiltValues);
+                bubble.StartStreamingTiltValues(PositionRate.OneHz);
+                Assert.Equal(TorvaDor.Interfaces.StreamingState.Streaming, bubble.StreamingState);
+                Assert.Equal(-0.0013, Next(tilts).Y);
+                bubble.StopStreamingTiltValues();
+                Assert.Equal(TorvaDor.Interfaces.StreamingState.Stopped, bubble.StreamingState);
+            }
+        }
+
+        [Fact]
         public void TheConfiguredNmeaSentencesAreOutput()
         {
             using (var sensor = Host.ConnectMockGnssProxy())

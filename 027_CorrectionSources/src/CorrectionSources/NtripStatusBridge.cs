@@ -43,6 +43,26 @@ namespace CorrectionSources
         /// The concrete mapping table between managed and driver NTRIP start status values.
         /// </summary>
         private class GprsStartStatusMap : MappingTable<GprsStartStatusMap, GPRSNtripStartStatus, GPRSNtripStartStatusProxy>
-        { }
+        {
+            protected override void Fill()
+            {
+                Add(GPRSNtripStartStatus.Prepare, GPRSNtripStartStatusProxy.GPRSNTRIP_Prepare);
+                Add(GPRSNtripStartStatus.CheckPPP, GPRSNtripStartStatusProxy.GPRSNTRIP_CheckPPP);
+                Add(GPRSNtripStartStatus.InitPPP, GPRSNtripStartStatusProxy.GPRSNTRIP_InitPPP);
+                Add(GPRSNtripStartStatus.CheckPin, GPRSNtripStartStatusProxy.GPRSNTRIP_CheckPin);
+                Add(GPRSNtripStartStatus.StartPPP, GPRSNtripStartStatusProxy.GPRSNTRIP_StartPPP);
+                Add(GPRSNtripStartStatus.PPPRunning, GPRSNtripStartStatusProxy.GPRSNTRIP_PPPRunning);
+                Add(GPRSNtripStartStatus.InitNTRIP, GPRSNtripStartStatusProxy.GPRSNTRIP_InitNTRIP);
+                Add(GPRSNtripStartStatus.StartNTRIP, GPRSNtripStartStatusProxy.GPRSNTRIP_StartNTRIP);
+                Add(GPRSNtripStartStatus.WaitCorrectiondata, GPRSNtripStartStatusProxy.GPRSNTRIP_WaitCorrectiondata);
+                Add(GPRSNtripStartStatus.NTRIPRunning, GPRSNtripStartStatusProxy.GPRSNTRIP_NTRIPRunning);
+                Add(GPRSNtripStartStatus.GetSourceTable, GPRSNtripStartStatusProxy.GPRSNTRIP_GetSourceTable);
+                Add(GPRSNtripStartStatus.GetSourceTableCount, GPRSNtripStartStatusProxy.GPRSNTRIP_GetSourceTableCount);
+                Add(GPRSNtripStartStatus.StartRTXViaIP, GPRSNtripStartStatusProxy.GPRSNTRIP_StartRTXViaIP);
+                Add(GPRSNtripStartStatus.RTXViaIPRunning, GPRSNtripStartStatusProxy.GPRSNTRIP_RTXViaIPRunning);
+                Add(GPRSNtripStartStatus.StartRTXViaSatellite, GPRSNtripStartStatusProxy.GPRSNTRIP_StartRTXViaSatellite);
+                Add(GPRSNtripStartStatus.RTXViaSatelliteRunning, GPRSNtripStartStatusProxy.GPRSNTRIP_RTXViaSatelliteRunning);
+            }
+        }
     }
 }

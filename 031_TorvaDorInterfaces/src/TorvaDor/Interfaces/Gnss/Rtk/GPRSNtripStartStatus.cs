@@ -5,6 +5,21 @@ namespace TorvaDor.Interfaces.Gnss.Rtk
     /// </summary>
     public enum GPRSNtripStartStatus
     {
-
+        Prepare,
+        CheckPPP,
+        InitPPP,
+        CheckPin,
+        StartPPP,
+        PPPRunning,
+        InitNTRIP,
+        StartNTRIP,
+        WaitCorrectiondata,
+        NTRIPRunning,
+        GetSourceTable,
+        GetSourceTableCount,
+        StartRTXViaIP,
+        RTXViaIPRunning,
+        StartRTXViaSatellite,
+        RTXViaSatelliteRunning
     }
 }
