@@ -53,7 +53,7 @@ namespace Messages
 				GetDrTargetResponse drTargetResponse;
 				this.ExecuteRequest<GetDrTargetResponse>(new GetDrTargetRequest(), out drTargetResponse);
 				IDirectReflexTarget directReflexTarget = (IDirectReflexTarget)targetFactory.CreateTarget(TargetType.DirectReflex);
-				directReflexTarget.UseLaserPointer = (drTargetResponse.Target.Text == VisibilityKind.On);
+				directReflexTarget.UseLaserPointer = (drTargetResponse.Target.Text == VisibilityKind.Visible);
 				this.state.UseLaserPointer = directReflexTarget.UseLaserPointer;
 				target = directReflexTarget;
 				return;
@@ -84,7 +84,7 @@ namespace Messages
 		/// </summary>
 		internal bool IsTargetValid(ITarget target)
 		{
-			return target.TargetType != TargetType.LaserPointer || ((ILaserPointerAdvancedTarget)target).OperationMode == LaserPointerOperationMode.None || this.PrimaryHandle.IsSupported();
+			return target.TargetType != TargetType.LaserPointer || ((ILaserPointerAdvancedTarget)target).OperationMode == LaserPointerOperationMode.None || this.PrimaryHandle.CanAdjustSettings();
 		}
 
 		internal void ConfigureTarget(ITarget target)
@@ -142,7 +142,7 @@ namespace Messages
 			{
 				SetActiveTargetDrRequest request = new SetActiveTargetDrRequest(new LnWrapper
 				{
-					Text = VisibilityKind.Off
+					Text = VisibilityKind.Hidden
 				});
 				this.SendRequest(request);
 				this.state.UseLaserPointer = false;
@@ -365,15 +365,15 @@ namespace Messages
 			TrackingRecord record = default(TrackingRecord);
 			// A time is reported only when both the index and the record are valid.
 			record.HasTime = measureData.Index.IsValid && measureData.Record.IsValid;
-			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Status == FormatKind.Primary;
+			record.IsPrimaryFace = isPrimaryFace && measureData.Descriptor.Status == FormatKind.Format0;
 			record.IsCompensated = measureData.Reference.Id == ModeSwitch.On;
 			record.SlopeDistance = ToDisplayUnits((uint)measureData.Descriptor.Payload);
 			record.HorizontalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.Start);
 			record.VerticalAngle = AngleMath.NormalizeAngle((double)measureData.Reference.End);
 			record.HorizontalOffset = ToDisplayUnits((double)measureData.Options.First);
 			record.VerticalOffset = ToDisplayUnits((double)measureData.Options.Second);
-			// Tilt counts as present both when the region is None and when it is Valid.
-			record.HasTilt = measureData.Group.Mode == RegionKind.None || measureData.Group.Mode == RegionKind.Valid;
+			// Tilt counts as present both when the region is Ok and when it is Settled.
+			record.HasTilt = measureData.Group.Mode == RegionKind.Ok || measureData.Group.Mode == RegionKind.Settled;
 			record.IsQuick = false;
 			if (record.HasTime)
 			{

@@ -118,12 +118,12 @@ namespace Messages
 
         internal bool CanAdjustZoom(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, int zoomStep)
         {
-            // While state.b is set, the overview camera can't zoom at all and the embedded camera
+            // While the laser pointer is in use, the overview camera can't zoom at all and the embedded camera
             // is limited to steps below 5. Other cameras always allow zoom.
             if (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.overview)
-                return !this.state.b;
+                return !this.state.UseLaserPointer;
             else if (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.embedded)
-                return !this.state.b || zoomStep < 5;
+                return !this.state.UseLaserPointer || zoomStep < 5;
             else
                 return true;
         }
@@ -240,10 +240,10 @@ namespace Messages
         public void SetFocusMode(FocusMode2 mode, TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, RouteMode route)
         {
             if (route == RouteMode.Default)
-                isModeOne = mode == FocusMode2.b;
+                isModeOne = mode == FocusMode2.Value2;
             else
             {
-                isModeTwo = mode == FocusMode2.b;
+                isModeTwo = mode == FocusMode2.Value2;
                 // Only the alternate route changes the stream state from here; the default-route
                 // focus flag affects just the focus value sent below.
                 UpdateStreamState(isModeTwo, RouteMode.Alternate);
@@ -322,7 +322,7 @@ namespace Messages
             CameraController2 device = this.GetCameraDevice(cameraInformation);
             source = ToCameraSource(cameraInformation);
             presets = new Dictionary<int, CameraController2.CalibrationEntry>();
-            if (this.IsFlagSet(CameraFeature.fs))
+            if (this.IsFlagSet(CameraFeature.Parking))
                 presets = device.ReadCameraZoomProperties(source, cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine);
             if (presets.Count == 0)
                 presets = device.BuildCalibrationTable(source);

@@ -86,15 +86,15 @@ internal enum ErrorId : uint
 internal enum SensorErrorCode : byte
 {
     Value0 = 0,
-    Value1 = 1,
-    Value2 = 2,
-    Value3 = 3,
-    Value4 = 4,
-    Value5 = 5,
-    Value31 = 31,
-    Value32 = 32,
-    Value33 = 33,
-    Value34 = 34,
+    General = 1,
+    Flash = 2,
+    Ram = 3,
+    I2C = 4,
+    Smsb = 5,
+    SmsbLightLow = 31,
+    CamSmsb = 32,
+    FileSystem = 33,
+    MissingOneWire = 34,
 }
 
 /// <summary>
@@ -941,6 +941,18 @@ internal enum CameraFeature : ushort
     /// Ready literal: M.
     /// </summary>
     ReadyM = 50008,
+    // The camera flags of HasCamera, in the order HasNoCameraFeatures tests the same four.
+    OverviewCamera = NoLockingResponse,
+    PrimaryCamera = PrismEdgeFoundScanning,
+    TelescopeCamera = AxisOverloaded,
+    PlummetCamera = PredictPositionAfterLock,
+    // The code gives no ids for these: ids of the 7001-7025 block no other test uses, in BuildInterfaces order.
+    TiltSensor = 7001,
+    LaserPointer = 7002,
+    Connectivity = 7003,
+    MeasurementProgram = 7004,
+    SetupProgram = 7005,
+    PowerSupply = 7006,
 }
 
 /// <summary>
@@ -1021,29 +1033,47 @@ internal enum FunctionErrorCode : uint
     /// </summary>
     RightAngleCircularPrism = 17u,
     /// <summary>
-    /// Values 18 to 38 carry no names beyond their numbers.
+    /// From 18 on, the function error codes the driver reads from the header (38 has no name).
     /// </summary>
-    Value18 = 18u,
-    Value19 = 19u,
-    Value20 = 20u,
-    Value21 = 21u,
-    Value22 = 22u,
-    Value23 = 23u,
-    Value24 = 24u,
-    Value25 = 25u,
-    Value26 = 26u,
-    Value27 = 27u,
-    Value28 = 28u,
-    Value29 = 29u,
-    Value30 = 30u,
-    Value31 = 31u,
-    Value32 = 32u,
-    Value33 = 33u,
-    Value34 = 34u,
-    Value35 = 35u,
-    Value36 = 36u,
-    Value37 = 37u,
+    EdmSlip = 18u,
+    EdmUserSw = 19u,
+    EdmMissPulse = 20u,
+    EdmNoPRF = 21u,
+    EdmSafety = 22u,
+    EdmEnif = 23u,
+    EdmApdAlarm = 24u,
+    EdmHighTemp = 25u,
+    EdmOverHeat = 26u,
+    EdmCoeffMissing = 27u,
+    SRXLaserTempTimeout = 28u,
+    EdmFatInterruptProblem = 29u,
+    EdmSnsReadRetriesExceeded = 30u,
+    EdmRfeInterruptProblem = 31u,
+    EdmFpgaReadProblem = 32u,
+    TrackingInvalidResult = 33u,
+    ChosenTargetOutsideTargetFrame = 34u,
+    TargetFrameTooSmall = 35u,
+    TemplateMatchingFramesTooSmall = 36u,
+    ProbablyBadTemplateMatching = 37u,
     Value38 = 38u,
+    // Codes 1 to 17 under their function error names.
+    AbsAngleLost = 1u,
+    CommunicationProblem = 2u,
+    TimeSyncProblem = 3u,
+    FpgaError = 4u,
+    CalibrationNeeded = 5u,
+    NoPreciseAngEventsInRsp = 6u,
+    ServoFriction = 7u,
+    InvalidEdm = 8u,
+    PllAlarm = 9u,
+    EndStop = 10u,
+    TiltFW = 11u,
+    NoPreciseAngEventsInTrk = 12u,
+    MotionTimeout = 13u,
+    MemAreaCorrupt = 14u,
+    GwiSpiError = 15u,
+    EdmGwiFlagLost = 16u,
+    EdmFlagWrite = 17u,
 }
 
 /// <summary>

@@ -116,10 +116,10 @@ namespace Messages
     /// </summary>
     internal enum LinkMode2 : int
     {
-        Mode0 = 0,
-        Mode1 = 1,
-        Mode2 = 2,
-        Mode3 = 3,
+        Unknown = 0,
+        Disconnected = 1,
+        Connected = 2,
+        Down = 3,
     }
 
     /// <summary>
@@ -588,7 +588,7 @@ namespace Messages
 
     internal enum RouteMode : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -668,8 +668,8 @@ namespace Messages
     /// </summary>
     internal enum PowerState : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        None = 0,
+        Off = 1,
         Value2 = 2,
         Value4 = 4,
         Value5 = 5,
@@ -681,7 +681,7 @@ namespace Messages
 
     internal enum TargetRef : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -730,12 +730,12 @@ namespace Messages
 
     internal enum ChannelInfo2 : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value4 = 4,
         Value5 = 5,
-        Value6 = 6,
+        WPA2 = 6,
         Value7 = 7,
     }
 
@@ -810,7 +810,7 @@ namespace Messages
     /// </summary>
     internal enum InterfaceState : uint
     {
-        Value0 = 0u,
+        Unknown = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -822,12 +822,12 @@ namespace Messages
 
     internal enum Bounds : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
-        Value3 = 3u,
-        Value4 = 4u,
-        Value5 = 5u,
+        Undefined = 0u,
+        Fcc = 1u,
+        Etsi = 2u,
+        Ic = 3u,
+        Telec = 4u,
+        Mic = 5u,
     }
 
     /// <summary>
@@ -850,11 +850,11 @@ namespace Messages
     /// </summary>
     internal enum AuthenticationMode : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
-        Value3 = 3u,
-        Value4 = 4u,
+        None = 0u,
+        Owe = 1u,
+        Aes = 2u,
+        Sae = 3u,
+        Wpa2 = 4u,
     }
 
     internal enum RecordVersion : byte
@@ -933,9 +933,9 @@ namespace Messages
     /// </summary>
     internal enum PinStatus : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        Unknown = 0,
+        PinRequired = 1,
+        PukRequired = 2,
         Value3 = 3,
         Value4 = 4,
         Value5 = 5,
@@ -950,7 +950,7 @@ namespace Messages
 
     internal enum TestAction : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
     }
 
@@ -968,7 +968,7 @@ namespace Messages
 
     internal enum OwireStatus : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
     }
@@ -1060,15 +1060,16 @@ namespace Messages
         Value32 = 32,
         Value64 = 64,
         Value128 = 128,
+        All = 255,
     }
 
     internal enum ConfigCommand : byte
     {
         Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        SetAutoExpose = 1,
+        ClearAutoExpose = 2,
+        Subscribe = 3,
+        Unsubscribe = 4,
     }
 
     /// <summary>
@@ -1089,13 +1090,13 @@ namespace Messages
 
     internal enum ServerInfo : uint
     {
-        Value1 = 1u,
+        Regular = 1u,
     }
 
     internal enum StateChangeInfo : uint
     {
         Value1 = 1u,
-        Value2 = 2u,
+        Completed = 2u,
     }
 
     internal enum PageMode : uint
@@ -1137,9 +1138,9 @@ namespace Messages
     /// </summary>
     internal enum Handle : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        None = 0,
+        Primary = 1,
+        Secondary = 2,
         Value129 = 129,
         Value130 = 130,
         Value132 = 132,
@@ -1165,10 +1166,10 @@ namespace Messages
 
     internal enum CauseInfo : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
+        None = 0,
+        Start = 1,
+        End = 2,
+        Limit = 3,
     }
 
     [System.Flags]
@@ -1276,16 +1277,16 @@ namespace Messages
 
     internal enum BaseRecord : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        Default = 0,
+        Locked = 1,
         Value2 = 2,
         Value3 = 3,
     }
 
     internal enum Header : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        Standard = 0u,
+        HighAccuracy = 1u,
     }
 
     /// <summary>
@@ -1319,7 +1320,7 @@ namespace Messages
 
     internal enum MessageHeader2 : byte
     {
-        Value0 = 0,
+        None = 0,
         Value1 = 1,
         Value2 = 2,
         Value3 = 3,
@@ -1360,7 +1361,7 @@ namespace Messages
 
     internal enum RevisionInfo : uint
     {
-        Value0 = 0u,
+        None = 0u,
         Value1 = 1u,
         Value2 = 2u,
         Value3 = 3u,
@@ -1370,10 +1371,10 @@ namespace Messages
     internal enum TimeoutReason : byte
     {
         Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        PositioningAccuracy = 1,
+        ImageCapture = 2,
+        PcsPositioning = 3,
+        TiltStabilization = 4,
     }
 
     internal enum StopReason : uint
@@ -1529,17 +1530,17 @@ namespace Messages
         Value6000 = 6000,
         Value6001 = 6001,
         Value7016 = 7016,
-        Value7017 = 7017,
+        EncryptionNone = 7017,
         Value7018 = 7018,
         Value7019 = 7019,
-        Value7092 = 7092,
-        Value7093 = 7093,
-        Value7094 = 7094,
+        WifiEncryption = 7092,
+        HaLowRadio = 7093,
+        HaLowEncryption = 7094,
         Value7095 = 7095,
-        Value7096 = 7096,
-        Value7097 = 7097,
-        Value7098 = 7098,
-        Value7099 = 7099,
+        WifiChannel = 7096,
+        EncryptionWpa2 = 7097,
+        ServiceDate = 7098,
+        EncryptionWpa = 7099,
         Value10000 = 10000,
         Value10001 = 10001,
         Value10002 = 10002,
@@ -1624,26 +1625,26 @@ namespace Messages
     }
 
     /// <summary>
-    /// Flags, yet Value3 equals Value1 | Value2.
+    /// Flags, yet Value3 equals Connected | Value2.
     /// </summary>
     [System.Flags]
     internal enum ExtraPayload : byte
     {
         None = 0,
-        Value1 = 1,
+        Connected = 1,
         Value2 = 2,
         Value3 = 3,
     }
 
     internal enum CapabilitySet : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        None = 0u,
+        Secondary = 1u,
         Value2 = 2u,
         Value3 = 3u,
         Value4 = 4u,
         Value5 = 5u,
-        Value6 = 6u,
+        Extended = 6u,
     }
 
     /// <summary>
@@ -1651,8 +1652,8 @@ namespace Messages
     /// </summary>
     internal enum AccessLevel : byte
     {
-        Value0 = 0,
-        Value1 = 1,
+        Locked = 0,
+        User = 1,
         Value18 = 18,
         Value20 = 20,
         Value50 = 50,
@@ -1662,9 +1663,9 @@ namespace Messages
 
     internal enum ReturnType : byte
     {
-        Value0 = 0,
-        Value1 = 1,
-        Value2 = 2,
+        None = 0,
+        Valid = 1,
+        Invalid = 2,
         Value3 = 3,
     }
 
@@ -1685,8 +1686,8 @@ namespace Messages
 
     internal enum CompletionStatus : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
+        None = 0u,
+        Success = 1u,
         Value2 = 2u,
         Value3 = 3u,
         Value4 = 4u,
@@ -1719,11 +1720,11 @@ namespace Messages
         Value4 = 4u,
         Value8 = 8u,
         Value128 = 128u,
-        Value255 = 255u,
+        Unknown = 255u,
         Value4096 = 4096u,
-        Value8192 = 8192u,
-        Value65536 = 65536u,
-        Value131072 = 131072u,
+        ShutdownPending = 8192u,
+        Reboot = 65536u,
+        PowerOff = 131072u,
     }
 
     internal enum OperatingMode : uint
@@ -1734,7 +1735,7 @@ namespace Messages
         Value4 = 4u,
         Value5 = 5u,
         Value6 = 6u,
-        Value255 = 255u,
+        Unknown = 255u,
     }
 
     internal enum DeviceKind2 : uint
@@ -1742,7 +1743,7 @@ namespace Messages
         Value0 = 0u,
         Value1 = 1u,
         Value2 = 2u,
-        Value255 = 255u,
+        Unknown = 255u,
     }
 
     internal enum StatusVersion : byte

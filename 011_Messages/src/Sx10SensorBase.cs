@@ -97,11 +97,11 @@ namespace Messages
       TraceMessage xnpMessage = new TraceMessage();
       xnpMessage.Read( new BinaryReader( new MemoryStream( data ) ), 1 );
 
-      if (xnpMessage.Header.MessageType == (UInt16Value)StringMessageType )
+      if (xnpMessage.Header.FirstSetting == (UInt16Value)StringMessageType )
       {
         AsciiStringValue xnpString = new AsciiStringValue();
 
-        if (xnpMessage.Header.MessageType == (UInt16Value)StringMessageType)
+        if (xnpMessage.Header.FirstSetting == (UInt16Value)StringMessageType)
           xnpString.Read( new BinaryReader( new MemoryStream( xnpMessage.Payload.Data ) ), 1 );
 
         Logger.Debug( "SX10 Trace", "{0}| {1}| {2}", new object[3]
@@ -217,12 +217,12 @@ namespace Messages
         ConnectionState = ConnectionState.Disconnected;
         return;
       }
-      if ( connectionState != LinkMode2.StateChanged )
+      if ( connectionState != LinkMode2.Down )
       {
         return;
       }
 
-      // A StateChanged event while connected re-derives the state from the device power flags.
+      // A Down event while connected re-derives the state from the device power flags.
       // Entering standby starts a background watchdog that later either confirms the reconnect or
       // forces a disconnect.
       var newState = CheckConnectionState();
@@ -249,7 +249,7 @@ namespace Messages
         return ConnectionState.Disconnecting;
       }
       var powerState = this.Device.Payload.PowerState;
-      if ((powerState & BatteryStateCode.Standby) == BatteryStateCode.Standby)
+      if ((powerState & BatteryStateCode.Value4) == BatteryStateCode.Value4)
       {
         return ConnectionState.Standby;
       }
@@ -742,11 +742,11 @@ namespace Messages
       // Format: "<status name> [<code>]", followed by non-success calibration results, then the
       // dependencies that are themselves in the current error list.
       text = string.Concat( text, GetXnpStatus( (ushort)xnpDeviceData.Options ), " [", xnpDeviceData.Options?.ToString(), "]" );
-      if (xnpDeviceData.Limit != ReturnType.Success)
+      if (xnpDeviceData.Limit != ReturnType.Valid)
       {
         text += string.Format( " (UserCalibration: {0})", xnpDeviceData.Limit );
       }
-      if (xnpDeviceData.End != ReturnType.Success)
+      if (xnpDeviceData.End != ReturnType.Valid)
       {
         text += string.Format( " (FactoryCalibration: {0})", xnpDeviceData.End );
       }

@@ -547,7 +547,7 @@ namespace Messages
         /// All four parts get defaults. The two object fields must be non-null because Write calls
         /// them directly.
         /// </summary>
-        public DeviceStateChangeMessage() { field = PowerState.a; field1 = new ControllerState(); field2 = default(DeviceStateInfo); field3 = new BoolValue(); }
+        public DeviceStateChangeMessage() { field = PowerState.None; field1 = new ControllerState(); field2 = default(DeviceStateInfo); field3 = new BoolValue(); }
 
         /// <summary>
         /// None of the arguments are checked. A null ControllerState or BoolValue makes Write
@@ -685,7 +685,7 @@ namespace Messages
         public SubscribeMessage()
         {
             // Instantiate all of the non-base class embedded classes with their default values.
-            field = ConfigCommand.a;
+            field = ConfigCommand.Value0;
             field1 = new ByteValue();
             field2 = new ByteValue();
             field3 = new UInt16Value();

@@ -417,7 +417,7 @@ namespace Messages {
         private Header header;
         public const ushort TypeId22 = 57352;
         public BfWrapper() {
-            this.header = Header.Default;
+            this.header = Header.Standard;
         }
         public BfWrapper(Header value) {
             this.header = value;
@@ -503,7 +503,7 @@ namespace Messages {
         private VisibilityKind text;
         public const ushort TypeId23 = 5326;
         public LnWrapper() {
-            this.text = VisibilityKind.Default;
+            this.text = VisibilityKind.Hidden;
         }
         public LnWrapper(VisibilityKind text) {
             this.text = text;
