@@ -1,0 +1,192 @@
+// The SX-Series stand-in instrument's station: the telescope's direction, a prism standing in the
+// field, the target, tilt, power, lights, camera and scan, and the station's answers.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Brimeto.Core.XnpProtocol;
+
+namespace Messages
+{
+	public sealed partial class SxInstrument
+	{
+		// Vertical limits (radians: face 1 up to, face 2 from) and accuracies (radians; metres and ppm).
+		private const double Face1VerticalMax = Math.PI, Face2VerticalMin = Math.PI, AngleAccuracy = 4.85e-6, DistanceAccuracy = 0.001, DistancePpm = 1.5, MinDistance = 1.5, MaxDistance = 2500;
+
+		// Tasks the instrument runs, as the driver asks for them: tracking (streaming the angles) and
+		// tilt streaming send their values every StreamPeriodMs to the device that started them.
+		private readonly HashSet<CommandKind> tasks = new HashSet<CommandKind>();
+
+		private const CommandKind Tracking = CommandKind.Command1, TiltStream = CommandKind.Command2, StatusStream = CommandKind.Command5;
+
+		private const int StreamPeriodMs = 100;
+
+		private readonly Timer streamer;
+
+		private readonly Dictionary<CommandKind, Tuple<Stream, uint>> streams = new Dictionary<CommandKind, Tuple<Stream, uint>>();
+
+		// The telescope's direction (radians; vertical from the zenith), a prism standing in the
+		// field; elsewhere the ground is GroundDistance away.
+		private double horizontal, vertical = Math.PI / 2;
+
+		private const double PrismHorizontal = 0.5, PrismVertical = 1.55, PrismDistance = 25.0, GroundDistance = 10.0, Aperture = 0.005;
+
+		// The instrument's tilt (radians, trunnion and sighting axes) and the compensator's range.
+		private double trunnionTilt = 0.0001, sightingTilt = -0.0002;
+
+		private const double TiltRange = 0.0005;
+
+		private uint sequence;
+
+		private double temperature = 20.0, pressure = 1013.2;
+
+		// The camera's focus motor: its steps and the distance (m) each step is sharp at.
+		private const ushort FocusSteps = 4000;
+
+		private const double FocusNear = 1.5, FocusStep = 0.05;
+
+		private ushort focusPosition = 200;
+
+		// The target measured: a prism (standard or high accuracy) or direct reflex, with or without
+		// the laser pointer.
+		private TrackKind target = TrackKind.DirectReflex;
+
+		private Header prismMode = Header.Standard;
+
+		private bool laserPointer;
+
+		// The internal battery's charge (%), feeding the instrument; no backup battery, no mains.
+		private uint battery = 80;
+
+		private ValueWrapper Station(ValueWrapper message, Client client)
+		{
+			switch (message)
+			{
+			case GetInstrumentLimitsV2Command2 _:
+				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0);
+			case GetSurveyInstrumentDataParams _:
+				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(DistanceAccuracy, DistancePpm, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(0, 0, 0, 0), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
+			case GetRunningTasksMessage _:
+				return new GetRunningTasksReply2((ItemList<TaggedPreferences>)tasks.Select(task => new TaggedPreferences(task, (ByteValue)(byte)task)).ToArray());
+			case GetScanStateRequest _:
+				return new GetScanStateResponse(LaneKind.Lane0);
+			case StartInstrumentStatusRequest _:
+				tasks.Add(StatusStream);
+				client.Raised.Add(new InstrumentStatusMessage((Int16Value)(short)Math.Round(temperature * 10), (UInt16Value)(ushort)Math.Round(pressure * 10)));
+				return new StartInstrumentStatusResponse();
+			case StopInstrumentStatusRequest _:
+				tasks.Remove(StatusStream);
+				return new StopInstrumentStatusResponse();
+			case StartTrackingCommand _:
+				Run(Tracking, client);
+				return new StartTrackingResponse();
+			case StopTrackingCommand _:
+				tasks.Remove(Tracking);
+				return new StopTrackingResponse();
+			case StartBubbleTiltMessage2 _:
+				Run(TiltStream, client);
+				return new StartBubbleTiltReply();
+			case StopBubbleTiltMessage2 _:
+				tasks.Remove(TiltStream);
+				return new StopBubbleTiltReply();
+			case TurnToCommand turn:
+				horizontal = Normalize((double)turn.Second);
+				vertical = Normalize((double)turn.Third);
+				client.Raised.Add(new TurnToCompleteMessage());
+				return new TurnToResponse();
+			case TurnToHaParams turn:
+				horizontal = Normalize((double)turn.Angle);
+				client.Raised.Add(new TurnToCompleteMessage());
+				return new TurnToHaMessage2();
+			case TurnToVaParams turn:
+				vertical = Normalize((double)turn.Angle);
+				client.Raised.Add(new TurnToCompleteMessage());
+				return new TurnToVaMessage2();
+			case StopPositioningRequest _:
+				return new StopPositioningResponse();
+			case MeasureCommand measure:
+				client.Raised.Add(new MeasureCompleteMessage(new ConfigurationBundle(SeriesKind.Measured, (UInt32Value)(++sequence), FileTime(DateTime.UtcNow), BaseRecord.Default,
+					Reading(), new SessionRecord4(ModeSwitch.On, (DoubleValue)horizontal, (DoubleValue)vertical), Tilt(), measure.Options)));
+				return new MeasureResponse();
+			case FireLastMeasurementMessage _:
+				return new FireLastMeasurementReply();
+			case GetActiveTargetParams _:
+				return new GetActiveTargetMessage(target);
+			case GetPrismTargetRequest _:
+				return new GetPrismTargetResponse(new BfWrapper(prismMode));
+			case GetDrTargetRequest _:
+				return new GetDrTargetResponse(new LnWrapper(laserPointer ? VisibilityKind.Visible : VisibilityKind.Hidden));
+			case BatteryStatusRecord _:
+				return new BatteryStatusContainer(PowerStatus());
+			case GetMotorPositionLimitsRequest _:
+				return new GetMotorPositionLimitsResponse((UInt16Value)(ushort)0, (UInt16Value)FocusSteps);
+			case GetMotorPositionRequest _:
+				return new GetMotorPositionResponse((UInt16Value)focusPosition);
+			case GetFocusDistanceMessage focus:
+				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
+			}
+			throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+		}
+
+		private void Run(CommandKind task, Client client)
+		{
+			tasks.Add(task);
+			streams[task] = Tuple.Create(client.Stream, client.Address);
+		}
+
+		private void SendStreams(object state)
+		{
+			lock (this)
+			{
+				foreach (var stream in streams.Where(s => tasks.Contains(s.Key)).ToList())
+				{
+					ValueWrapper message = stream.Key == Tracking
+						? new TrackingMessage(new SessionBundle2((UInt32Value)(++sequence), FileTime(DateTime.UtcNow), BaseRecord.Default, Reading(), new SessionRecord4(ModeSwitch.Off, (DoubleValue)horizontal, (DoubleValue)vertical), Tilt()))
+						: (ValueWrapper)new BubbleTiltUpdateMessage(Tilt());
+					try
+					{
+						Raise(stream.Value.Item1, stream.Value.Item2, (ByteValue)0, message);
+					}
+					catch (Exception)
+					{
+						// The link is gone; the task stops.
+						tasks.Remove(stream.Key);
+					}
+				}
+			}
+		}
+
+		// The face (1 with the telescope's vertical below pi) and the distance (1e-5 m) of what
+		// the telescope points at.
+		private FixRecord Reading()
+		{
+			bool atPrism = Math.Abs(horizontal - PrismHorizontal) < Aperture && Math.Abs(vertical - PrismVertical) < Aperture;
+			return new FixRecord(vertical < Math.PI ? FormatKind.Format0 : FormatKind.Format1, (UInt32Value)(uint)Math.Round((atPrism ? PrismDistance : GroundDistance) * 100000));
+		}
+
+		private ObservationRecord Tilt()
+		{
+			bool level = Math.Abs(trunnionTilt) <= TiltRange && Math.Abs(sightingTilt) <= TiltRange;
+			return new ObservationRecord(level ? RegionKind.Ok : RegionKind.OutOfRange, (DoubleValue)trunnionTilt, (DoubleValue)sightingTilt, MarkKind.Off);
+		}
+
+		private static double Normalize(double angle)
+		{
+			angle %= 2 * Math.PI;
+			return angle < 0 ? angle + 2 * Math.PI : angle;
+		}
+
+		// The battery discharging (a negative current) and the backup slot empty (code 128).
+		private DeviceStatus PowerStatus()
+		{
+			return new DeviceStatus(DeviceKind2.Value0, BatteryStateCode.Value2, (UInt32Value)battery, (UInt32Value)0, (UInt32Value)0, BatteryStateCode.Value128, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0,
+				(SingleValue)(float)temperature, (SingleValue)7.4f, (SingleValue)(-0.8f), (SingleValue)0f, (Int32Value)0, (SingleValue)0f, (SingleValue)0f, OperatingMode.Value1);
+		}
+
+		private static MeasureBundle Bundle(double primary, double secondary, double tertiary, double quaternary)
+		{
+			return new MeasureBundle((DoubleValue)primary, (DoubleValue)secondary, (DoubleValue)tertiary, (DoubleValue)quaternary);
+		}
+	}
+}
