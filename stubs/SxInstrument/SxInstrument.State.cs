@@ -28,6 +28,9 @@ namespace Messages
 
 		private bool pinUnlocked;
 
+		// PIN tries left before the instrument asks for the PUK.
+		private byte pinTries = 3;
+
 		/// <summary>
 		/// The PIN the instrument asks for; null when it has none.
 		/// </summary>
@@ -76,6 +79,7 @@ namespace Messages
 				if (clients.TryGetValue(client.Name, out unlocked))
 				{
 					info = ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4 | (unlocked ? ClientInfo.Value8 : 0);
+					Resume(client);
 				}
 				else
 				{
@@ -108,10 +112,14 @@ namespace Messages
 				return new UnlockAccessLevelReply();
 			}
 			case GetPinPukStatus _:
-				return new GetPinPukStatusDescriptor(pin != null && !pinUnlocked ? PinStatus.PinRequired : PinStatus.Unknown, (ByteValue)3);
+				return new GetPinPukStatusDescriptor(pin == null || pinUnlocked ? PinStatus.Unknown : pinTries > 0 ? PinStatus.PinRequired : PinStatus.PukRequired, (ByteValue)pinTries);
 			case TryUnlockWithPinCommand tryPin:
-				pinUnlocked |= pin != null && (string)tryPin.Pin == pin;
-				return new TryUnlockWithPinResponse((BoolValue)pinUnlocked, (ByteValue)0);
+				if (pin != null && pinTries > 0 && !pinUnlocked)
+				{
+					pinUnlocked = (string)tryPin.Pin == pin;
+					pinTries = pinUnlocked ? (byte)3 : (byte)(pinTries - 1);
+				}
+				return new TryUnlockWithPinResponse((BoolValue)pinUnlocked, (ByteValue)pinTries);
 			case PrepareMessage prepare:
 			{
 				var attached = prepare.Items.Select(device => new MetaRecord(device, (UInt32Value)(uint)Attach((byte)device.Position), (ByteValue)1));

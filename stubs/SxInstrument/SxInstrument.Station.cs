@@ -2,7 +2,6 @@
 // field, the target, tilt, power, lights, camera and scan, and the station's answers.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Brimeto.Core.XnpProtocol;
@@ -24,7 +23,7 @@ namespace Messages
 
 		private readonly Timer streamer;
 
-		private readonly Dictionary<CommandKind, Tuple<Stream, uint>> streams = new Dictionary<CommandKind, Tuple<Stream, uint>>();
+		private readonly Dictionary<CommandKind, Tuple<Client, uint>> streams = new Dictionary<CommandKind, Tuple<Client, uint>>();
 
 		// The telescope's direction (radians; vertical from the zenith), a prism standing in the
 		// field; elsewhere the ground is GroundDistance away.
@@ -38,6 +37,11 @@ namespace Messages
 		private const double TiltRange = 0.0005;
 
 		private uint sequence;
+
+		// How tracking was started: what it follows and at which level.
+		private CornerKind trackingMode;
+
+		private TierKind trackingTier;
 
 		private double temperature = 20.0, pressure = 1013.2;
 
@@ -78,12 +82,16 @@ namespace Messages
 			case StopInstrumentStatusRequest _:
 				tasks.Remove(StatusStream);
 				return new StopInstrumentStatusResponse();
-			case StartTrackingCommand _:
+			case StartTrackingCommand start:
+				trackingMode = start.Mode;
+				trackingTier = start.Options;
 				Run(Tracking, client);
 				return new StartTrackingResponse();
 			case StopTrackingCommand _:
 				tasks.Remove(Tracking);
 				return new StopTrackingResponse();
+			case GetActiveTrackingMessage _:
+				return new GetActiveTrackingReply2((BoolValue)tasks.Contains(Tracking), trackingMode, trackingTier);
 			case StartBubbleTiltMessage2 _:
 				Run(TiltStream, client);
 				return new StartBubbleTiltReply();
@@ -132,7 +140,16 @@ namespace Messages
 		private void Run(CommandKind task, Client client)
 		{
 			tasks.Add(task);
-			streams[task] = Tuple.Create(client.Stream, client.Address);
+			streams[task] = Tuple.Create(client, client.Address);
+		}
+
+		// A client registering again under its name on a new link gets its streams there.
+		private void Resume(Client client)
+		{
+			foreach (var stream in streams.Where(s => s.Value.Item1.Name == client.Name).ToList())
+			{
+				streams[stream.Key] = Tuple.Create(client, stream.Value.Item2);
+			}
 		}
 
 		private void SendStreams(object state)
@@ -146,12 +163,11 @@ namespace Messages
 						: (ValueWrapper)new BubbleTiltUpdateMessage(Tilt());
 					try
 					{
-						Raise(stream.Value.Item1, stream.Value.Item2, (ByteValue)0, message);
+						Raise(stream.Value.Item1.Stream, stream.Value.Item2, (ByteValue)0, message);
 					}
 					catch (Exception)
 					{
-						// The link is gone; the task stops.
-						tasks.Remove(stream.Key);
+						// The link is gone; the task goes on for the client coming back (Resume).
 					}
 				}
 			}

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using Messages;
 using TorvaDor;
 using TorvaDor.Connection;
@@ -80,6 +82,37 @@ namespace Tests.Drivers
 
                 var battery = Assert.IsAssignableFrom<IInternalBattery>(sensor.GetInterface<ISsiPower>().CurrentPowerSource);
                 Assert.Equal(80, battery.Level);
+                Disconnect(sensor);
+            }
+        }
+    
+        [Fact]
+        public void APinLockedInstrumentRefusesAWrongPinAndTakesItsOwn()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                instrument.Pin = "4711";
+                Assert.Throws<AuthorizationException>(() => Connect(sensor, instrument, "1234"));
+                Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
+                Connect(sensor, instrument, "4711");
+                Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
+                Disconnect(sensor);
+            }
+        }
+
+        [Fact]
+        public void ReconnectsWhenTheLinkComesBack()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                Connect(sensor, instrument);
+                instrument.DropLinks();
+                var idle = sensor.GetInterface<ISsiIdleAngles>();
+                Thread.Sleep(3000);
+                Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
+                Assert.Equal(Math.PI / 2, idle.GetIdleAngles().VerticalAngle, 12);
                 Disconnect(sensor);
             }
         }
