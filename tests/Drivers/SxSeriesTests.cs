@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using Messages;
 using TorvaDor;
@@ -115,6 +117,76 @@ namespace Tests.Drivers
                 Assert.Equal(Math.PI / 2, idle.GetIdleAngles().VerticalAngle, 12);
                 Disconnect(sensor);
             }
+        }
+    
+        [Fact]
+        public void AnApplicationTheLicenceTableDoesNotEntitleGetsOnlyTheBaseFeatures()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Host.Driver(Host.Manager(Host.GnssOnly), "BrimetoSXSeries").CreateSensor())
+            {
+                Connect(sensor, instrument);
+                Assert.Equal(6, sensor.ListSupportedInterfaceTypes().Count());
+                Assert.Null(sensor.GetInterface<ISsiMeasurement>());
+                Disconnect(sensor);
+            }
+        }
+
+        /// <summary>
+        /// Each value kind of the codec's type table reads back what it writes, under its type code;
+        /// strings and blobs carry a 4-byte length, lists a 4-byte count, varints 7 bits a byte.
+        /// </summary>
+        [Fact]
+        public void TheCodecReadsBackEachValueKindItWrites()
+        {
+            var library = typeof(SxInstrument).Assembly;
+            // Each kind's sample and its encoded length.
+            var samples = new Dictionary<string, Tuple<object, int>>
+            {
+                { "TU8", Tuple.Create<object, int>((byte)200, 1) }, { "TU16", Tuple.Create<object, int>((ushort)65000, 2) },
+                { "TU32", Tuple.Create<object, int>(4000000000u, 4) }, { "TU64", Tuple.Create<object, int>(ulong.MaxValue, 8) },
+                { "TS8", Tuple.Create<object, int>((sbyte)-100, 1) }, { "TS16", Tuple.Create<object, int>((short)-30000, 2) },
+                { "TS32", Tuple.Create<object, int>(-2000000000, 4) }, { "TS64", Tuple.Create<object, int>(long.MinValue, 8) },
+                { "TD32", Tuple.Create<object, int>(1.5f, 4) }, { "TD64", Tuple.Create<object, int>(-2.25e-7, 8) },
+                { "TBool", Tuple.Create<object, int>(true, 1) }, { "TBlob", Tuple.Create<object, int>(new byte[] { 1, 0, 255 }, 4 + 3) },
+                { "TStringA", Tuple.Create<object, int>("SX12", 4 + 4) }, { "TStringW", Tuple.Create<object, int>("\u00c4\u00b0", 4 + 4) },
+            };
+            var mappings = (Array)library.GetType("Messages.TypeCodes").GetField("Mappings").GetValue(null);
+            Assert.Equal(samples.Count, mappings.Length);
+            foreach (var mapping in mappings)
+            {
+                var name = (string)mapping.GetType().GetField("Name").GetValue(mapping);
+                var wrapper = (Type)mapping.GetType().GetField("WrapperType").GetValue(mapping);
+                var value = Activator.CreateInstance(wrapper, samples[name].Item1);
+                Assert.Equal(mapping.GetType().GetField("Code").GetValue(mapping), wrapper.GetProperty("TypeId").GetValue(value));
+                var copy = RoundTrip(value, out int length);
+                Assert.Equal(value, copy);
+                Assert.Equal(samples[name].Item2, length);
+            }
+
+            var list = Activator.CreateInstance(library.GetType("Messages.ItemList`1").MakeGenericType(library.GetType("Messages.UInt16Value")));
+            list.GetType().GetMethod("Add").Invoke(list, new[] { Activator.CreateInstance(library.GetType("Messages.UInt16Value"), (ushort)7) });
+            Assert.Equal(list, RoundTrip(list, out int listLength));
+            Assert.Equal(4 + 2, listLength);
+
+            var codes = library.GetType("Messages.TypeCodes");
+            var stream = new MemoryStream();
+            codes.GetMethod("WriteVarint").Invoke(null, new object[] { 300, new BinaryWriter(stream) });
+            Assert.Equal(new byte[] { 0xAC, 0x02 }, stream.ToArray());
+            stream.Position = 0;
+            Assert.Equal(300, codes.GetMethod("ReadVarint").Invoke(null, new object[] { new BinaryReader(stream) }));
+        }
+
+        private static object RoundTrip(object value, out int length)
+        {
+            var stream = new MemoryStream();
+            value.GetType().GetMethod("Write", new[] { typeof(BinaryWriter) }).Invoke(value, new object[] { new BinaryWriter(stream) });
+            length = (int)stream.Length;
+            stream.Position = 0;
+            var copy = Activator.CreateInstance(value.GetType());
+            value.GetType().GetMethod("Read", new[] { typeof(BinaryReader), typeof(int) }).Invoke(copy, new object[] { new BinaryReader(stream), 1 });
+            Assert.Equal(length, stream.Position);
+            return copy;
         }
     }
 }
