@@ -10,8 +10,9 @@ namespace Messages
 {
 	public sealed partial class SxInstrument
 	{
-		// Vertical limits (radians: face 1 up to, face 2 from) and accuracies (radians; metres and ppm).
-		private const double Face1VerticalMax = Math.PI, Face2VerticalMin = Math.PI, AngleAccuracy = 4.85e-6, DistanceAccuracy = 0.001, DistancePpm = 1.5, MinDistance = 1.5, MaxDistance = 2500;
+		// Vertical limits (radians: face 1 up to, face 2 from), turn speed (radians a second) and
+		// accuracies (radians; metres and ppm).
+		private const double Face1VerticalMax = Math.PI, Face2VerticalMin = Math.PI, MaxSpeed = 1.5, AngleAccuracy = 4.85e-6, DistanceAccuracy = 0.001, DistancePpm = 1.5, MinDistance = 1.5, MaxDistance = 2500;
 
 		// Tasks the instrument runs, as the driver asks for them: tracking (streaming the angles) and
 		// tilt streaming send their values every StreamPeriodMs to the device that started them.
@@ -37,6 +38,13 @@ namespace Messages
 		private const double TiltRange = 0.0005;
 
 		private uint sequence;
+
+		// The joystick's turn rates (radians a second), applied at each stream tick.
+		private double horizontalRate, verticalRate;
+
+		private readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+
+		private double lastTick;
 
 		// How tracking was started: what it follows and at which level.
 		private CornerKind trackingMode;
@@ -68,7 +76,7 @@ namespace Messages
 			switch (message)
 			{
 			case GetInstrumentLimitsV2Command2 _:
-				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0);
+				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)MaxSpeed, (DoubleValue)MaxSpeed);
 			case GetSurveyInstrumentDataParams _:
 				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(DistanceAccuracy, DistancePpm, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(0, 0, 0, 0), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
 			case GetRunningTasksMessage _:
@@ -112,7 +120,34 @@ namespace Messages
 				client.Raised.Add(new TurnToCompleteMessage());
 				return new TurnToVaMessage2();
 			case StopPositioningRequest _:
+				Move();
+				horizontalRate = verticalRate = 0;
+				client.Raised.Add(new JoystickTurnCompleteMessage());
 				return new StopPositioningResponse();
+			case JoystickTurnRadPerSecCommand2 joystick:
+				Move();
+				horizontalRate = (double)joystick.FirstTurnRate;
+				verticalRate = (double)joystick.SecondTurnRate;
+				return new JoystickTurnRadPerSecResponse();
+			case ChangeFaceRequest _:
+				horizontal = Normalize(horizontal + Math.PI);
+				vertical = Normalize(2 * Math.PI - vertical);
+				client.Raised.Add(new ChangeFaceCompleteMessage());
+				return new ChangeFaceResponse();
+			case StartSearchRelativeRequest search:
+			{
+				// Finds the prism inside the window (full widths) around the telescope's direction.
+				bool found = Math.Abs(Math.IEEERemainder(PrismHorizontal - horizontal, 2 * Math.PI)) <= (double)search.PrimaryRange / 2 && Math.Abs(PrismVertical - vertical) <= (double)search.SecondaryRange / 2;
+				if (found)
+				{
+					horizontal = PrismHorizontal;
+					vertical = PrismVertical;
+				}
+				client.Raised.Add(new SearchCompleteMessage(found ? ChannelKind2.Channel1 : ChannelKind2.NotFound));
+				return new StartSearchRelativeResponse();
+			}
+			case StopSearchRequest _:
+				return new StopSearchResponse();
 			case MeasureCommand measure:
 				client.Raised.Add(new MeasureCompleteMessage(new ConfigurationBundle(SeriesKind.Measured, (UInt32Value)(++sequence), FileTime(DateTime.UtcNow), BaseRecord.Default,
 					Reading(), new SessionRecord4(ModeSwitch.On, (DoubleValue)horizontal, (DoubleValue)vertical), Tilt(), measure.Options)));
@@ -125,6 +160,14 @@ namespace Messages
 				return new GetPrismTargetResponse(new BfWrapper(prismMode));
 			case GetDrTargetRequest _:
 				return new GetDrTargetResponse(new LnWrapper(laserPointer ? VisibilityKind.Visible : VisibilityKind.Hidden));
+			case SetActiveTargetPrismCommand prism:
+				target = TrackKind.Prism;
+				prismMode = prism.Target.Value;
+				return new SetActiveTargetPrismResponse();
+			case SetActiveTargetDrRequest reflex:
+				target = TrackKind.DirectReflex;
+				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
+				return new SetActiveTargetDrResponse();
 			case BatteryStatusRecord _:
 				return new BatteryStatusContainer(PowerStatus());
 			case GetMotorPositionLimitsRequest _:
@@ -152,10 +195,20 @@ namespace Messages
 			}
 		}
 
+		// Turns the telescope at the joystick's rates for the time since the last tick.
+		private void Move()
+		{
+			double now = clock.Elapsed.TotalSeconds;
+			horizontal = Normalize(horizontal + horizontalRate * (now - lastTick));
+			vertical = Normalize(vertical + verticalRate * (now - lastTick));
+			lastTick = now;
+		}
+
 		private void SendStreams(object state)
 		{
 			lock (this)
 			{
+				Move();
 				foreach (var stream in streams.Where(s => tasks.Contains(s.Key)).ToList())
 				{
 					ValueWrapper message = stream.Key == Tracking

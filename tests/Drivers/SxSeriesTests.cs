@@ -6,11 +6,13 @@ using System.Threading;
 using Messages;
 using TorvaDor;
 using TorvaDor.Connection;
+using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
 using TorvaDor.Interfaces.Servo;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Observations;
+using TorvaDor.Interfaces.TotalStation.Targets;
 using Xunit;
 
 namespace Tests.Drivers
@@ -61,7 +63,7 @@ namespace Tests.Drivers
         }
     
         [Fact]
-        public void TurnsReadsIdleAnglesMeasuresTiltAndPower()
+        public void TurnsReadsIdleAnglesMeasuresSetsTheTargetReadsTiltAndPower()
         {
             using (var instrument = SxInstrument.Start(0))
             using (var sensor = Create())
@@ -82,12 +84,47 @@ namespace Tests.Drivers
                 Assert.Equal(TiltState.TS_Ok, tilt.State);
                 Assert.Equal(0.0001, tilt.Trunnion, 12);
 
+                var targets = sensor.GetInterface<ISsiTargets>();
+                Assert.Equal(TargetType.DirectReflex, targets.GetTarget().TargetType);
+                var reflex = (IDirectReflexTarget)targets.CreateTarget(TargetType.DirectReflex);
+                reflex.UseLaserPointer = true;
+                targets.SetTarget(reflex);
+                Assert.True(((IDirectReflexTarget)targets.GetTarget()).UseLaserPointer);
+
                 var battery = Assert.IsAssignableFrom<IInternalBattery>(sensor.GetInterface<ISsiPower>().CurrentPowerSource);
                 Assert.Equal(80, battery.Level);
                 Disconnect(sensor);
             }
         }
     
+        [Fact]
+        public void ChangesFaceAndTurnsWithTheJoystick()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                Connect(sensor, instrument);
+                var idle = sensor.GetInterface<ISsiIdleAngles>();
+                var face = sensor.GetInterface<ISsiFace>();
+                Assert.Equal(InstrumentFace.Face1, face.GetFace());
+                face.ChangeFace();
+                Thread.Sleep(300);
+                Assert.Equal(InstrumentFace.Face2, face.GetFace());
+                Assert.Equal(Math.PI, idle.GetIdleAngles().HorizontalAngle, 9);
+                face.ChangeFace();
+
+                var joystick = sensor.GetInterface<ISsiJoystick>();
+                var turn = (IJoystickTurnVariableDirection)joystick.CreateTurn(JoystickTurnType.VariableDirection);
+                turn.HorizontalSpeed = 0.5;
+                joystick.StartJoystick(turn);
+                Thread.Sleep(400);
+                joystick.StopJoystick();
+                Assert.InRange(idle.GetIdleAngles().HorizontalAngle, 0.1, 0.4);
+
+                Disconnect(sensor);
+            }
+        }
+
         [Fact]
         public void APinLockedInstrumentRefusesAWrongPinAndTakesItsOwn()
         {
