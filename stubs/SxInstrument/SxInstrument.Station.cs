@@ -68,6 +68,9 @@ namespace Messages
 
 		private bool laserPointer;
 
+		// The target illumination light (the status light the driver offers).
+		private LinkMode illumination;
+
 		// The internal battery's charge (%), feeding the instrument; no backup battery, no mains.
 		private uint battery = 80;
 
@@ -168,6 +171,9 @@ namespace Messages
 				target = TrackKind.DirectReflex;
 				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
 				return new SetActiveTargetDrResponse();
+			case SetTargetIlluminationCommand light:
+				illumination = light.Target;
+				return new SetTargetIlluminationEmpty();
 			case BatteryStatusRecord _:
 				return new BatteryStatusContainer(PowerStatus());
 			case GetMotorPositionLimitsRequest _:

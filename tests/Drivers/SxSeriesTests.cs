@@ -8,7 +8,9 @@ using TorvaDor;
 using TorvaDor.Connection;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
+using TorvaDor.Interfaces.SensorProperties;
 using TorvaDor.Interfaces.Servo;
+using TorvaDor.Interfaces.StatusLight;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Observations;
@@ -57,6 +59,9 @@ namespace Tests.Drivers
             {
                 Connect(sensor, instrument);
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
+                var properties = sensor.GetInterface<ISsiSensorProperties>();
+                Assert.Equal("SX12", properties.GetProperty<ISensorModelProperty>().Value);
+                Assert.Equal("1234567", properties.GetProperty<ISensorSerialNumberProperty>().Value);
                 Disconnect(sensor);
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
             }
@@ -98,7 +103,7 @@ namespace Tests.Drivers
         }
     
         [Fact]
-        public void ChangesFaceAndTurnsWithTheJoystick()
+        public void ChangesFaceTurnsWithTheJoystickAndSetsTheLight()
         {
             using (var instrument = SxInstrument.Start(0))
             using (var sensor = Create())
@@ -120,6 +125,12 @@ namespace Tests.Drivers
                 Thread.Sleep(400);
                 joystick.StopJoystick();
                 Assert.InRange(idle.GetIdleAngles().HorizontalAngle, 0.1, 0.4);
+
+                var lights = sensor.GetInterface<ISsiStatusLight>();
+                var laser = lights.CreateStatusLightConfiguration(StatusLightType.Laser);
+                laser.LightState = StatusLightState.Off;
+                lights.SetStatusLightConfiguration(new[] { laser });
+                Assert.Equal(StatusLightState.Off, lights.GetStatusLightConfiguration().Single().LightState);
 
                 Disconnect(sensor);
             }
