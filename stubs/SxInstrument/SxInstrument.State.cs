@@ -28,8 +28,10 @@ namespace Messages
 
 		private bool pinUnlocked;
 
-		// PIN tries left before the instrument asks for the PUK.
+		// PIN tries left before the instrument asks for the PUK, which unlocks it.
 		private byte pinTries = 3;
+
+		private const string Puk = "73104625";
 
 		/// <summary>
 		/// The PIN the instrument asks for; null when it has none.
@@ -92,7 +94,9 @@ namespace Messages
 				return new RegisterClientToSupervisor2Response(info, new PairRecord7((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
 			}
 			case UnregisterClientRequest2 _:
+				// The PIN locks the instrument again once its client has gone.
 				clients.Remove(client.Name ?? "");
+				pinUnlocked = false;
 				return new UnregisterClientReply();
 			case GetUnlockAccessCodeRequest code:
 			{
@@ -120,6 +124,20 @@ namespace Messages
 					pinTries = pinUnlocked ? (byte)3 : (byte)(pinTries - 1);
 				}
 				return new TryUnlockWithPinResponse((BoolValue)pinUnlocked, (ByteValue)pinTries);
+			case SetPin setPin:
+				pin = (string)setPin.Pin;
+				pinUnlocked = true;
+				return new SetPinDescriptor();
+			case GetPinPuk _:
+				return new GetPinPukDescriptor((AsciiStringValue)(pin ?? ""), (AsciiStringValue)Puk);
+			case UnlockWithPukCommand unlockPuk:
+				if ((string)unlockPuk.Puk != Puk)
+				{
+					throw new Refusal(RequestStatus.Failed, 28, "PUK refused");
+				}
+				pinUnlocked = true;
+				pinTries = 3;
+				return new UnlockWithPukResponse();
 			case PrepareMessage prepare:
 			{
 				var attached = prepare.Items.Select(device => new MetaRecord(device, (UInt32Value)(uint)Attach((byte)device.Position), (ByteValue)1));

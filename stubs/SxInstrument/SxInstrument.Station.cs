@@ -68,6 +68,9 @@ namespace Messages
 
 		private bool laserPointer;
 
+		// The horizontal circle's adjustment (radians) set by the driver.
+		private double horizontalAdjustment;
+
 		// The target illumination light (the status light the driver offers).
 		private LinkMode illumination;
 
@@ -171,6 +174,11 @@ namespace Messages
 				target = TrackKind.DirectReflex;
 				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
 				return new SetActiveTargetDrResponse();
+			case GetHorizontalCircleAdjustMessage2 _:
+				return new GetHorizontalCircleAdjustReply((DoubleValue)horizontalAdjustment);
+			case SetHorizontalCircleAdjustMessage2 adjust:
+				horizontalAdjustment = (double)adjust.Adjustment;
+				return new SetHorizontalCircleAdjustReply();
 			case SetTargetIlluminationCommand light:
 				illumination = light.Target;
 				return new SetTargetIlluminationEmpty();

@@ -6,6 +6,7 @@ using System.Threading;
 using Messages;
 using TorvaDor;
 using TorvaDor.Connection;
+using TorvaDor.Interfaces.Authentication;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
 using TorvaDor.Interfaces.SensorProperties;
@@ -89,6 +90,10 @@ namespace Tests.Drivers
                 Assert.Equal(TiltState.TS_Ok, tilt.State);
                 Assert.Equal(0.0001, tilt.Trunnion, 12);
 
+                var adjustment = sensor.GetInterface<ISsiHorizontalAngleAdjustment>();
+                adjustment.SetHorizontalAngleOffset(0.25);
+                Assert.Equal(0.25, adjustment.GetHorizontalAngleOffset(), 12);
+
                 var targets = sensor.GetInterface<ISsiTargets>();
                 Assert.Equal(TargetType.DirectReflex, targets.GetTarget().TargetType);
                 var reflex = (IDirectReflexTarget)targets.CreateTarget(TargetType.DirectReflex);
@@ -147,7 +152,11 @@ namespace Tests.Drivers
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
                 Connect(sensor, instrument, "4711");
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
+                var authentication = sensor.GetInterface<ISsiAuthentication>();
+                authentication.SetAuthenticationPin("0815");
+                Assert.Equal("0815", authentication.GetAuthenticationPin());
                 Disconnect(sensor);
+                Assert.Throws<AuthorizationException>(() => Connect(sensor, instrument, "4711"));
             }
         }
 
