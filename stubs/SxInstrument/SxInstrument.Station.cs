@@ -1,5 +1,5 @@
 // The SX-Series stand-in instrument's station: the telescope's direction, a prism standing in the
-// field, the target, tilt, power, lights, camera and scan, and the station's answers.
+// field, the target, tilt, power, the light and the camera's focus motor, and the station's answers.
 using System;
 using System.Collections.Generic;
 using System.Linq;

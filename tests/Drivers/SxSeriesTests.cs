@@ -65,6 +65,7 @@ namespace Tests.Drivers
                 Assert.Equal("1234567", properties.GetProperty<ISensorSerialNumberProperty>().Value);
                 Disconnect(sensor);
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
+                Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
             }
         }
     
