@@ -127,10 +127,11 @@ namespace Tests.Drivers
                 var joystick = sensor.GetInterface<ISsiJoystick>();
                 var turn = (IJoystickTurnVariableDirection)joystick.CreateTurn(JoystickTurnType.VariableDirection);
                 turn.HorizontalSpeed = 0.5;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
                 joystick.StartJoystick(turn);
                 Thread.Sleep(400);
                 joystick.StopJoystick();
-                Assert.InRange(idle.GetIdleAngles().HorizontalAngle, 0.1, 0.4);
+                Assert.InRange(idle.GetIdleAngles().HorizontalAngle, 0.5 * 0.4, 0.5 * watch.Elapsed.TotalSeconds);
 
                 var lights = sensor.GetInterface<ISsiStatusLight>();
                 var laser = lights.CreateStatusLightConfiguration(StatusLightType.Laser);
