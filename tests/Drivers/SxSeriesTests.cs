@@ -68,7 +68,7 @@ namespace Tests.Drivers
                 Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
             }
         }
-    
+
         [Fact]
         public void TurnsReadsIdleAnglesMeasuresSetsTheTargetReadsTiltAndPower()
         {
@@ -107,7 +107,7 @@ namespace Tests.Drivers
                 Disconnect(sensor);
             }
         }
-    
+
         [Fact]
         public void ChangesFaceTurnsWithTheJoystickAndSetsTheLight()
         {
@@ -119,6 +119,7 @@ namespace Tests.Drivers
                 var face = sensor.GetInterface<ISsiFace>();
                 Assert.Equal(InstrumentFace.Face1, face.GetFace());
                 face.ChangeFace();
+                // The driver reads the face from the angles its event queue has applied.
                 Thread.Sleep(300);
                 Assert.Equal(InstrumentFace.Face2, face.GetFace());
                 Assert.Equal(Math.PI, idle.GetIdleAngles().HorizontalAngle, 9);
@@ -169,15 +170,21 @@ namespace Tests.Drivers
             using (var sensor = Create())
             {
                 Connect(sensor, instrument);
-                instrument.DropLinks();
+                var states = new System.Collections.Concurrent.ConcurrentQueue<ConnectionState>();
+                sensor.ConnectionStateChanged += (s, e) => states.Enqueue(sensor.ConnectionState);
                 var idle = sensor.GetInterface<ISsiIdleAngles>();
-                Thread.Sleep(3000);
+                instrument.DropLinks();
+                for (int i = 0; i < 100 && !(states.Contains(ConnectionState.Standby) && sensor.ConnectionState == ConnectionState.Connected); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Contains(ConnectionState.Standby, states);
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
                 Assert.Equal(Math.PI / 2, idle.GetIdleAngles().VerticalAngle, 12);
                 Disconnect(sensor);
             }
         }
-    
+
         [Fact]
         public void AnApplicationTheLicenceTableDoesNotEntitleGetsOnlyTheBaseFeatures()
         {
