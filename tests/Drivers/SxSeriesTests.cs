@@ -6,6 +6,7 @@ using System.Threading;
 using Messages;
 using TorvaDor;
 using TorvaDor.Connection;
+using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.Authentication;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
@@ -70,7 +71,7 @@ namespace Tests.Drivers
         }
 
         [Fact]
-        public void TurnsReadsIdleAnglesMeasuresSetsTheTargetReadsTiltAndPower()
+        public void TurnsReadsIdleAnglesMeasuresSetsTheTargetReadsTiltPowerAndPressure()
         {
             using (var instrument = SxInstrument.Start(0))
             using (var sensor = Create())
@@ -104,6 +105,7 @@ namespace Tests.Drivers
 
                 var battery = Assert.IsAssignableFrom<IInternalBattery>(sensor.GetInterface<ISsiPower>().CurrentPowerSource);
                 Assert.Equal(80, battery.Level);
+                Assert.Equal(1013.2, sensor.GetInterface<ISsiPressure>().GetPressure(), 9);
                 Disconnect(sensor);
             }
         }
