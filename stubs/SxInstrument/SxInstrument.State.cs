@@ -167,7 +167,7 @@ namespace Messages
 		private static readonly CameraFeature[] Features =
 		{
 			CameraFeature.TiltSensor, CameraFeature.PowerSupply, CameraFeature.LaserPointer, CameraFeature.MeasurementProgram,
-			CameraFeature.FirstUse, CameraFeature.LockedSb5, CameraFeature.AtrOccupied,
+			CameraFeature.FirstUse, CameraFeature.LockedSb5, CameraFeature.AtrOccupied, CameraFeature.HardwareFailure,
 		};
 	}
 }

@@ -74,6 +74,13 @@ namespace Messages
 		// The target illumination light (the status light the driver offers).
 		private LinkMode illumination;
 
+		// The radio: channel, network and the radio the instrument starts with.
+		private byte radioChannel = 3;
+
+		private sbyte radioNetwork = 1;
+
+		private Handle activeRadio = Handle.Primary;
+
 		// The internal battery's charge (%), feeding the instrument; no backup battery, no mains.
 		private uint battery = 80;
 
@@ -182,6 +189,19 @@ namespace Messages
 			case SetTargetIlluminationCommand light:
 				illumination = light.Target;
 				return new SetTargetIlluminationEmpty();
+			case GetCirronetNetworkConfigurationRequest _:
+				return new GetCirronetNetworkConfigurationResponse((SByteValue)radioNetwork, (ByteValue)radioChannel);
+			case SetCirronetNetworkConfigurationRequest radio:
+				radioNetwork = (sbyte)radio.NetworkConfig;
+				radioChannel = (byte)radio.RadioConfig;
+				return new SetCirronetNetworkConfigurationResponse();
+			case GetActiveRadioRequest _:
+				return new GetActiveRadioReply((ItemList<SingleValueRecord>)new[] { new SingleValueRecord(activeRadio) });
+			case SetActiveRadioRequest radios:
+				activeRadio = radios.ActiveRadios.Select(radio => radio.Mode).FirstOrDefault();
+				return new SetActiveRadioResponse();
+			case ApplyWirelessChangesRequest _:
+				return new ApplyWirelessChangesResponse();
 			case BatteryStatusRecord _:
 				return new BatteryStatusContainer(PowerStatus());
 			case GetMotorPositionLimitsRequest _:

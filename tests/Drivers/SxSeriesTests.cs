@@ -16,6 +16,7 @@ using TorvaDor.Interfaces.StatusLight;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Observations;
+using TorvaDor.Interfaces.TotalStation.RadioConfigurationTS;
 using TorvaDor.Interfaces.TotalStation.Targets;
 using Xunit;
 
@@ -71,7 +72,7 @@ namespace Tests.Drivers
         }
 
         [Fact]
-        public void TurnsReadsIdleAnglesMeasuresSetsTheTargetReadsTiltPowerAndPressure()
+        public void TurnsMeasuresAndSetsTheTargetReadsTiltPowerAndPressureSetsTheRadio()
         {
             using (var instrument = SxInstrument.Start(0))
             using (var sensor = Create())
@@ -106,6 +107,12 @@ namespace Tests.Drivers
                 var battery = Assert.IsAssignableFrom<IInternalBattery>(sensor.GetInterface<ISsiPower>().CurrentPowerSource);
                 Assert.Equal(80, battery.Level);
                 Assert.Equal(1013.2, sensor.GetInterface<ISsiPressure>().GetPressure(), 9);
+
+                var radio = sensor.GetInterface<ISsiRadioConfigurationTS>();
+                var configuration = radio.GetRadioConfiguration();
+                configuration.Channel = 7;
+                radio.SetRadioConfiguration(configuration);
+                Assert.Equal(7, radio.GetRadioConfiguration().Channel);
                 Disconnect(sensor);
             }
         }
