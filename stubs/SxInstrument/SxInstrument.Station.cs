@@ -37,6 +37,10 @@ namespace Messages
 
 		private const double TiltRange = 0.0005;
 
+		// The instrument's calibration: the tilt sensor's offset (trunnion, sighting) and the
+		// tracker's collimation error (horizontal, vertical), radians.
+		private double trunnionOffset = 0.00002, sightingOffset = -0.00001, trackerHorizontal = 0.00003, trackerVertical = -0.00002;
+
 		private uint sequence;
 
 		// The joystick's turn rates (radians a second), applied at each stream tick.
@@ -181,6 +185,10 @@ namespace Messages
 				target = TrackKind.DirectReflex;
 				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
 				return new SetActiveTargetDrResponse();
+			case GetTiltCalibrationOffsetMessage _:
+				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)sightingOffset, (DoubleValue)trunnionOffset));
+			case GetTrackerCollimationErrorCommand _:
+				return new GetTrackerCollimationErrorResponse(new SlotPair((DoubleValue)trackerHorizontal, (DoubleValue)trackerVertical));
 			case GetHorizontalCircleAdjustMessage2 _:
 				return new GetHorizontalCircleAdjustReply((DoubleValue)horizontalAdjustment);
 			case SetHorizontalCircleAdjustMessage2 adjust:

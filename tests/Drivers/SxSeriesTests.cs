@@ -8,6 +8,7 @@ using TorvaDor;
 using TorvaDor.Connection;
 using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.Authentication;
+using TorvaDor.Interfaces.Corrections;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
 using TorvaDor.Interfaces.SensorProperties;
@@ -15,6 +16,7 @@ using TorvaDor.Interfaces.Servo;
 using TorvaDor.Interfaces.StatusLight;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.TotalStation.Corrections;
 using TorvaDor.Interfaces.TotalStation.Observations;
 using TorvaDor.Interfaces.TotalStation.RadioConfigurationTS;
 using TorvaDor.Interfaces.TotalStation.Targets;
@@ -92,6 +94,10 @@ namespace Tests.Drivers
                 var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
                 Assert.Equal(TiltState.TS_Ok, tilt.State);
                 Assert.Equal(0.0001, tilt.Trunnion, 12);
+
+                var tiltOffset = sensor.GetInterface<ISsiCorrectionValues>().GetError<ITiltOffset>();
+                Assert.Equal(0.00002, tiltOffset.Trunnion, 12);
+                Assert.Equal(-0.00001, tiltOffset.Sighting, 12);
 
                 var adjustment = sensor.GetInterface<ISsiHorizontalAngleAdjustment>();
                 adjustment.SetHorizontalAngleOffset(0.25);
