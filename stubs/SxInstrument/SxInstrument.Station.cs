@@ -95,7 +95,10 @@ namespace Messages
 			case GetInstrumentLimitsV2Command2 _:
 				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)MaxSpeed, (DoubleValue)MaxSpeed);
 			case GetSurveyInstrumentDataParams _:
-				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(DistanceAccuracy, DistancePpm, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(0, 0, 0, 0), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
+				// Four accuracy tables (horizontal and vertical angle, distance constant and ppm):
+				// standard and low precision prism measurements, the coarse and the reflectorless ones.
+				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm),
+					Bundle(2 * AngleAccuracy, 2 * AngleAccuracy, 2 * DistanceAccuracy, 2 * DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 2 * DistanceAccuracy, 2 * DistancePpm), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
 			case GetRunningTasksMessage _:
 				return new GetRunningTasksReply2((ItemList<TaggedPreferences>)tasks.Select(task => new TaggedPreferences(task, (ByteValue)(byte)task)).ToArray());
 			case GetScanStateRequest _:

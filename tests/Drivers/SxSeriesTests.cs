@@ -9,6 +9,7 @@ using TorvaDor.Connection;
 using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.Authentication;
 using TorvaDor.Interfaces.Corrections;
+using TorvaDor.Interfaces.InstrumentAccuracies;
 using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
 using TorvaDor.Interfaces.SensorProperties;
@@ -67,6 +68,8 @@ namespace Tests.Drivers
                 var properties = sensor.GetInterface<ISsiSensorProperties>();
                 Assert.Equal("SX12", properties.GetProperty<ISensorModelProperty>().Value);
                 Assert.Equal("1234567", properties.GetProperty<ISensorSerialNumberProperty>().Value);
+                var accuracy = (IInstrumentAccuracyTotalStation)sensor.GetInterface<ISsiInstrumentAccuracies>().GetAccuracy();
+                Assert.Equal(0.001, accuracy.EDMAccuracyAdditionConstant, 12);
                 Disconnect(sensor);
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
                 Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
