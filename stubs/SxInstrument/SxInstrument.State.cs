@@ -33,6 +33,9 @@ namespace Messages
 
 		private const string Puk = "73104625";
 
+		// When the instrument is next due for service.
+		private readonly DateTime nextService = DateTime.UtcNow.Date.AddDays(180);
+
 		/// <summary>
 		/// The PIN the instrument asks for; null when it has none.
 		/// </summary>
@@ -151,6 +154,8 @@ namespace Messages
 				return new UnregisterClientFromDeviceResponse();
 			case GetSystemTimeRequest _:
 				return new SystemTimeSettings(FileTime(DateTime.UtcNow), (UInt32Value)0, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0);
+			case GetNextServiceDateCommand _:
+				return new GetNextServiceDateResponse(FileTime(nextService));
 			case GetInstrumentInfoRequest _:
 				return new GetInstrumentInfoResponse((AsciiStringValue)"SX12 stand-in", (UnicodeStringValue)"1.0", (UnicodeStringValue)"SX12", (UInt16Value)SerialHigh, (UInt32Value)SerialLow);
 			case GetCapabilitiesV2Request _:
@@ -168,6 +173,7 @@ namespace Messages
 		{
 			CameraFeature.TiltSensor, CameraFeature.PowerSupply, CameraFeature.LaserPointer, CameraFeature.MeasurementProgram,
 			CameraFeature.FirstUse, CameraFeature.LockedSb5, CameraFeature.AtrOccupied, CameraFeature.HardwareFailure,
+			CameraFeature.SoftDocked, CameraFeature.Locking,
 		};
 	}
 }

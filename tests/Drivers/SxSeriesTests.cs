@@ -14,6 +14,7 @@ using TorvaDor.Interfaces.Joystick;
 using TorvaDor.Interfaces.Power;
 using TorvaDor.Interfaces.SensorProperties;
 using TorvaDor.Interfaces.Servo;
+using TorvaDor.Interfaces.ServiceInfo;
 using TorvaDor.Interfaces.StatusLight;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
@@ -70,6 +71,8 @@ namespace Tests.Drivers
                 Assert.Equal("1234567", properties.GetProperty<ISensorSerialNumberProperty>().Value);
                 var accuracy = (IInstrumentAccuracyTotalStation)sensor.GetInterface<ISsiInstrumentAccuracies>().GetAccuracy();
                 Assert.Equal(0.001, accuracy.EDMAccuracyAdditionConstant, 12);
+                var service = sensor.GetInterface<ISsiServiceInfo>().GetInfo<INextServiceDateInfo>();
+                Assert.InRange(service.Value, DateTime.Now.AddDays(170), DateTime.Now.AddDays(190));
                 Disconnect(sensor);
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
                 Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
