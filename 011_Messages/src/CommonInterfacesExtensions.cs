@@ -941,11 +941,11 @@ internal enum CameraFeature : ushort
     /// Ready literal: M.
     /// </summary>
     ReadyM = 50008,
-    // The camera flags of HasCamera, in the order HasNoCameraFeatures tests the same four.
-    OverviewCamera = NoLockingResponse,
-    PrimaryCamera = PrismEdgeFoundScanning,
-    TelescopeCamera = AxisOverloaded,
-    PlummetCamera = PredictPositionAfterLock,
+    // The camera flags of IsCameraSupported (cameras 1 to 4), as SupportsCameraInfo tests them.
+    OverviewCamera = PrismEdgeFoundScanning,
+    PrimaryCamera = NoLockingResponse,
+    TelescopeCamera = PredictPositionAfterLock,
+    PlummetCamera = AxisOverloaded,
     // The code gives no ids for these: ids of the 7001-7025 block no other test uses, in BuildInterfaces order.
     TiltSensor = 7001,
     LaserPointer = 7002,

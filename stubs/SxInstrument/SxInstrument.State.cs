@@ -141,6 +141,7 @@ namespace Messages
 		private static readonly CameraFeature[] Features =
 		{
 			CameraFeature.TiltSensor, CameraFeature.PowerSupply, CameraFeature.LaserPointer, CameraFeature.MeasurementProgram,
+		CameraFeature.Connectivity, CameraFeature.OverviewCamera, CameraFeature.PrimaryCamera, CameraFeature.TelescopeCamera, CameraFeature.PlummetCamera, CameraFeature.LockedSb5,
 		};
 	}
 }
