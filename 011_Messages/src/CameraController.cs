@@ -732,11 +732,11 @@ namespace Messages
 
 		private readonly VisionDriver connection;
 
-		private readonly List<int> blockedIds;
+		private readonly List<int> blockedIds = new List<int>();
 
 		private string headerFileName;
 
-		private readonly List<int> pendingIndices;
+		private readonly List<int> pendingIndices = new List<int>();
 
 		private string currentFileName;
 

@@ -104,7 +104,7 @@ namespace Messages
                 // the same second, or twelve hours apart at the same clock time, get the same
                 // name.
                 this.scanFileName = string.Format("{0:yyyy-MM-dd_hh-mm-ss}.rwcx", DateTime.Now);
-                this.cloudWriter = new RWCXCloudWriter(this.scanFolder + "\\" + this.scanFileName);
+                this.cloudWriter = new RWCXCloudWriter(System.IO.Path.Combine(this.scanFolder, this.scanFileName));
             }
             catch (Exception)
             {

@@ -2,7 +2,10 @@
 // telescope's direction and scans of the scene (the prism, elsewhere the ground) over the frame.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
 using Brimeto.Core.FileTransfer;
 using Brimeto.Core.XnpProtocol;
 
@@ -21,6 +24,12 @@ namespace Messages
 		private const double PixelAngle = 0.001;
 
 		private readonly Dictionary<TransferMode, short> brightness = new Dictionary<TransferMode, short>();
+
+		// A scan steps ScanStep (radians) at resolution 1, half that at each next one, a row of the
+		// frame taking ScanRowMs.
+		private const double ScanStep = 0.001;
+
+		private const int ScanRowMs = 20;
 
 		// Files the instrument holds (captures, scans) by name.
 		private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
@@ -71,10 +80,59 @@ namespace Messages
 				byte[] chunk = file.Skip((int)(uint)read.Data).Take((int)(uint)read.Header).ToArray();
 				return new ReadFileRequestMessage((UInt32Value)(uint)chunk.Length, new BlobValue(chunk));
 			}
+			case StartScanRectangularFrameAngularResolutionRequest scan:
+				return new StartScanRectangularFrameAngularResolutionResponse((AsciiStringValue)Scan(client, (double)scan.Start.First, (double)scan.Start.Second, (double)scan.End.First, (double)scan.End.Second, ScanStep / (1 << ((int)scan.Frame - 1))));
 			default:
 				return null;
 			}
 			return (ValueWrapper)Activator.CreateInstance(Answers[ComboKeyMap.Combine(message.Level, message.Port)]);
+		}
+
+		/// <summary>
+		/// Scans the frame row by row: each row's points (what the telescope would measure in each
+		/// direction) go to a file the scan updates name; the scan completes once they are sent.
+		/// Returns the name of the file listing the rows.
+		/// </summary>
+		private string Scan(Client client, double h0, double v0, double h1, double v1, double step)
+		{
+			int columns = (int)Math.Round((h1 - h0) / step) + 1, rows = (int)Math.Round(Math.Abs(v1 - v0) / step) + 1;
+			string header = "scan" + (files.Count + 1);
+			var slots = new SlotState[rows];
+			for (int row = 0; row < rows; row++)
+			{
+				double v = Math.Min(v0, v1) + row * step;
+				files[header + "_" + (row + 1)] = ScanFile("Xnp_0204", writer =>
+				{
+					writer.Write(columns);
+					for (int column = 0; column < columns; column++)
+					{
+						double h = h0 + column * step;
+						double distance = AtPrism(Normalize(h), v) ? PrismDistance : GroundDistance;
+						writer.Write((float)(distance * Math.Sin(v) * Math.Sin(h)));
+						writer.Write((float)(distance * Math.Sin(v) * Math.Cos(h)));
+						writer.Write((float)(distance * Math.Cos(v)));
+						writer.Write((byte)(distance == PrismDistance ? 255 : 128));
+					}
+				});
+				slots[row] = new SlotState((UInt32Value)(uint)(row + 1), (AsciiStringValue)(header + "_" + (row + 1)));
+				client.Raised.Add(new ScanUpdateMessage(slots[row].First, new QuadRecord((UInt32Value)(uint)((row + 1) * columns), (UInt32Value)(uint)(rows * columns), (UInt32Value)(uint)((row + 1) * ScanRowMs), (UInt32Value)(uint)(rows * ScanRowMs)), slots[row].Second));
+			}
+			files[header] = ScanFile("Xnp_0205", writer => new SlotList((ItemList<SlotState>)slots).Write(writer));
+			Stream stream = client.Stream;
+			uint address = client.Address;
+			Task.Delay(rows * ScanRowMs).ContinueWith(_ => Raise(stream, address, (ByteValue)0, new ScanComplete3Message((UInt32Value)(uint)rows, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Completed)));
+			return header;
+		}
+
+		// A scan file: its 10 character kind, a word and the content.
+		private static byte[] ScanFile(string kind, Action<BinaryWriter> write)
+		{
+			var file = new MemoryStream();
+			var writer = new BinaryWriter(file);
+			writer.Write(Encoding.ASCII.GetBytes(kind.PadRight(10, '\0')));
+			writer.Write(0);
+			write(writer);
+			return file.ToArray();
 		}
 
 		private static bool AtPrism(double h, double v)

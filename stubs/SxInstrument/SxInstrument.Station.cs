@@ -64,7 +64,7 @@ namespace Messages
 			switch (message)
 			{
 			case GetInstrumentLimitsV2Command2 _:
-				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0);
+				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)Face1VerticalMax, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0);
 			case GetSurveyInstrumentDataParams _:
 				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(DistanceAccuracy, DistancePpm, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(0, 0, 0, 0), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
 			case GetRunningTasksMessage _:

@@ -1,10 +1,20 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Messages;
 using TorvaDor;
+using TorvaDor.DriverCommon.Interfaces.Scanner;
+using TorvaDor.Interfaces.Files;
+using TorvaDor.Interfaces.Scanner;
 using TorvaDor.Interfaces.Servo;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.ServoFocusAdvanced;
+using TorvaDor.Interfaces.Utilities.Frame;
+using TorvaDor.Interfaces.Utilities.Point;
+using TorvaDor.Interfaces.Utilities.Types;
+using TorvaDor.Interfaces.Utilities.Types;
 using TorvaDor.Interfaces.Vision;
 using TorvaDor.Interfaces.Vision.Camera;
 using TorvaDor.Interfaces.Vision.Image;
@@ -49,6 +59,39 @@ namespace Tests.Drivers
                 Assert.Equal(25.0, ((IServoFocusAdvancedParameterDistanceMeters)focus.GetParameter(ServoFocusParameterType.DistanceMeters)).DistanceMeters, 9);
                 SxSeriesTests.Disconnect(sensor);
             }
+        }
+
+        [Fact]
+        public void ScansTheSceneOverTheFrameIntoAFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                SxSeriesTests.Connect(sensor, instrument);
+                var scanner = sensor.GetInterface<ISsiScanner>();
+                var parameter = scanner.CreateScanParameter();
+                // Around the prism, 21 x 21 points at the default 0.001 rad.
+                var frame = (IFrameRectangular)parameter.CreateScanFrame(FrameType.Rectangular);
+                frame.SetOppositeCorners(new HaVaAngles(0.49, 1.54), new HaVaAngles(0.51, 1.56));
+                parameter.Frame = frame;
+                parameter.Manager = new ManagementExternalStorage(folder, new ScanLimit(0, 0));
+                var points = new List<ICartesian3DPoint>();
+                IFileInfo file = null;
+                scanner.ScanData += (s, e) => { lock (points) points.AddRange(e.PointSet.Cast<ICartesian3DPoint>()); };
+                scanner.ScanFile += (s, e) => file = e.ScanFileInfo;
+                scanner.StartScan(parameter);
+                Assert.True(SpinWait.SpinUntil(() => file != null, 10000));
+                Assert.Equal(ScanState.Idle, scanner.ScanningState);
+                Assert.Equal(21 * 21, points.Count);
+                var distances = points.Select(p => Math.Round(Math.Sqrt(p.X * p.X + p.Y * p.Y + p.Z * p.Z), 4)).ToList();
+                Assert.Equal(new[] { 10.0, 25.0 }, distances.Distinct().OrderBy(d => d));
+                Assert.All(points, p => Assert.InRange(Math.Atan2(p.X, p.Y), 0.49 - 1e-6, 0.51 + 1e-6));
+                Assert.Equal(21 * 21 * 16, new System.IO.FileInfo(Path.Combine(file.Path, file.Name)).Length);
+                SxSeriesTests.Disconnect(sensor);
+            }
+            Directory.Delete(folder, true);
         }
     }
 }
