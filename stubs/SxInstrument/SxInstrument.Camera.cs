@@ -31,6 +31,9 @@ namespace Messages
 
 		private const int ScanRowMs = 20;
 
+		// The scan under way (its header file), null when none; stopping it aborts it.
+		private string scanning;
+
 		// Files the instrument holds (captures, scans) by name.
 		private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
 
@@ -46,6 +49,8 @@ namespace Messages
 			case SetSpotExposureCommand _:
 			case ChangeVideoSharpnessCommand _:
 			case ChangeVideoWhiteBalanceCommand _:
+			case SetFocusModeMessage _:
+			case SetVideoDistanceModeMessage _:
 				break;
 			case CaptureImageAuto2Command capture:
 			{
@@ -82,6 +87,13 @@ namespace Messages
 			}
 			case StartScanRectangularFrameAngularResolutionRequest scan:
 				return new StartScanRectangularFrameAngularResolutionResponse((AsciiStringValue)Scan(client, (double)scan.Start.First, (double)scan.Start.Second, (double)scan.End.First, (double)scan.End.Second, ScanStep / (1 << ((int)scan.Frame - 1))));
+			case StopScanRequest _:
+				if (scanning != null)
+				{
+					scanning = null;
+					client.Raised.Add(new ScanComplete3Message((UInt32Value)0, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Aborted));
+				}
+				break;
 			default:
 				return null;
 			}
@@ -90,7 +102,8 @@ namespace Messages
 
 		/// <summary>
 		/// Scans the frame row by row: each row's points (what the telescope would measure in each
-		/// direction) go to a file the scan updates name; the scan completes once they are sent.
+		/// direction) go to a file the scan updates name; the scan completes after its rows' time
+		/// unless stopped before.
 		/// Returns the name of the file listing the rows.
 		/// </summary>
 		private string Scan(Client client, double h0, double v0, double h1, double v1, double step)
@@ -120,7 +133,18 @@ namespace Messages
 			files[header] = ScanFile("Xnp_0205", writer => new SlotList((ItemList<SlotState>)slots).Write(writer));
 			Stream stream = client.Stream;
 			uint address = client.Address;
-			Task.Delay(rows * ScanRowMs).ContinueWith(_ => Raise(stream, address, (ByteValue)0, new ScanComplete3Message((UInt32Value)(uint)rows, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Completed)));
+			scanning = header;
+			Task.Delay(rows * ScanRowMs).ContinueWith(_ =>
+			{
+				lock (this)
+				{
+					if (scanning == header)
+					{
+						scanning = null;
+						Raise(stream, address, (ByteValue)0, new ScanComplete3Message((UInt32Value)(uint)rows, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Completed));
+					}
+				}
+			});
 			return header;
 		}
 

@@ -25,7 +25,10 @@ namespace Tests.Drivers
 {
     /// <summary>
     /// The SX-Series cameras, servo focus and scanner through the host, on the stand-in instrument.
+    /// The driver's message type registry is one for the process, so SX-Series sensors connect one
+    /// at a time (one collection).
     /// </summary>
+    [Collection("SxSeries")]
     public class SxSeriesCameraTests
     {
         [Fact]
@@ -57,12 +60,14 @@ namespace Tests.Drivers
                 focus.SetParameter(distance);
                 Assert.Equal(470, ((IServoFocusAdvancedParameterPositionSteps)focus.GetParameter(ServoFocusParameterType.PositionSteps)).PositionSteps);
                 Assert.Equal(25.0, ((IServoFocusAdvancedParameterDistanceMeters)focus.GetParameter(ServoFocusParameterType.DistanceMeters)).DistanceMeters, 9);
+                focus.SetParameter(focus.CreateParameter(ServoFocusParameterType.FocusMode));
+                Assert.Equal(FocusMode.Focus, ((IServoFocusAdvancedParameterFocusMode)focus.GetParameter(ServoFocusParameterType.FocusMode)).Mode);
                 SxSeriesTests.Disconnect(sensor);
             }
         }
 
         [Fact]
-        public void ScansTheSceneOverTheFrameIntoAFile()
+        public void ScansTheSceneOverTheFrameIntoAFileWithinItsLimits()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
@@ -76,7 +81,7 @@ namespace Tests.Drivers
                 var frame = (IFrameRectangular)parameter.CreateScanFrame(FrameType.Rectangular);
                 frame.SetOppositeCorners(new HaVaAngles(0.49, 1.54), new HaVaAngles(0.51, 1.56));
                 parameter.Frame = frame;
-                parameter.Manager = new ManagementExternalStorage(folder, new ScanLimit(0, 0));
+                parameter.Manager = new ManagementExternalStorage(folder, new ScanLimit(5, 20));
                 var points = new List<ICartesian3DPoint>();
                 IFileInfo file = null;
                 scanner.ScanData += (s, e) => { lock (points) points.AddRange(e.PointSet.Cast<ICartesian3DPoint>()); };
@@ -88,7 +93,15 @@ namespace Tests.Drivers
                 var distances = points.Select(p => Math.Round(Math.Sqrt(p.X * p.X + p.Y * p.Y + p.Z * p.Z), 4)).ToList();
                 Assert.Equal(new[] { 10.0, 25.0 }, distances.Distinct().OrderBy(d => d));
                 Assert.All(points, p => Assert.InRange(Math.Atan2(p.X, p.Y), 0.49 - 1e-6, 0.51 + 1e-6));
-                Assert.Equal(21 * 21 * 16, new System.IO.FileInfo(Path.Combine(file.Path, file.Name)).Length);
+                // The file holds the points within the limits: the ground, not the prism.
+                Assert.Equal(distances.Count(d => d == 10.0) * 16, new System.IO.FileInfo(Path.Combine(file.Path, file.Name)).Length);
+
+                // Stopped before its rows' time is up, a scan is aborted.
+                bool aborted = false;
+                scanner.ScanStateChanged += (s, e) => aborted |= e.State == ScanState.Aborted;
+                scanner.StartScan(parameter);
+                scanner.StopScan();
+                Assert.True(SpinWait.SpinUntil(() => aborted, 10000));
                 SxSeriesTests.Disconnect(sensor);
             }
             Directory.Delete(folder, true);

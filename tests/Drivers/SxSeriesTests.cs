@@ -15,6 +15,7 @@ namespace Tests.Drivers
     /// The SX-Series driver through the host, on the stand-in instrument (stubs/SxInstrument) over
     /// the XnpClient stand-in.
     /// </summary>
+    [Collection("SxSeries")]
     public class SxSeriesTests
     {
         internal static ISensor Create()
