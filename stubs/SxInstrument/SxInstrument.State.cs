@@ -174,6 +174,7 @@ namespace Messages
 			CameraFeature.TiltSensor, CameraFeature.PowerSupply, CameraFeature.LaserPointer, CameraFeature.MeasurementProgram,
 			CameraFeature.FirstUse, CameraFeature.LockedSb5, CameraFeature.AtrOccupied, CameraFeature.HardwareFailure,
 			CameraFeature.SoftDocked, CameraFeature.Locking,
+			CameraFeature.Connectivity, CameraFeature.OverviewCamera, CameraFeature.PrimaryCamera, CameraFeature.TelescopeCamera, CameraFeature.PlummetCamera,
 		};
 	}
 }

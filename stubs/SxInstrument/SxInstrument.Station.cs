@@ -93,7 +93,7 @@ namespace Messages
 			switch (message)
 			{
 			case GetInstrumentLimitsV2Command2 _:
-				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)MaxSpeed, (DoubleValue)MaxSpeed);
+				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)Face1VerticalMax, (DoubleValue)0.0, (DoubleValue)MaxSpeed, (DoubleValue)MaxSpeed);
 			case GetSurveyInstrumentDataParams _:
 				// Four accuracy tables (horizontal and vertical angle, distance constant and ppm):
 				// standard and low precision prism measurements, the coarse and the reflectorless ones.
@@ -222,7 +222,7 @@ namespace Messages
 			case GetFocusDistanceMessage focus:
 				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
 			}
-			throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+			return Camera(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
 		private void Run(CommandKind task, Client client)
