@@ -101,7 +101,7 @@ namespace Messages
                 // so each call to CreateParameter queries the device.
                 double maxValue = _ssiTotalStationBase.Device.GetDefaultTolerance();
                 double minValue = _ssiTotalStationBase.Device.GetZeroOffset();
-                return new TargetAimingParameterLostTargetFollowTime(maxValue, minValue);
+                return new TargetAimingParameterLostTargetFollowTime(minValue, maxValue);
             }
             throw new ArgumentException("Unsupported parameter type. Use ListSupportedParameterTypes to see which are supported.");
         }

@@ -141,6 +141,7 @@ namespace Messages
 		private static readonly CameraFeature[] Features =
 		{
 			CameraFeature.TiltSensor, CameraFeature.PowerSupply, CameraFeature.LaserPointer, CameraFeature.MeasurementProgram,
+			CameraFeature.AtrOccupied, CameraFeature.Preparing, CameraFeature.HardwareFailure, CameraFeature.FirstUse, (CameraFeature)CapabilityFlag.WifiChannel, (CameraFeature)CapabilityFlag.EncryptionWpa2, (CameraFeature)CapabilityFlag.HaLowRadio, (CameraFeature)CapabilityFlag.HaLowEncryption,
 		};
 	}
 }

@@ -64,9 +64,9 @@ namespace Messages
 			switch (message)
 			{
 			case GetInstrumentLimitsV2Command2 _:
-				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0);
+				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)0.0, (DoubleValue)MaxTurnRate);
 			case GetSurveyInstrumentDataParams _:
-				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(DistanceAccuracy, DistancePpm, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 0, 0), Bundle(0, 0, 0, 0), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
+				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, ReflectorlessAccuracy, ReflectorlessPpm), Bundle(0, 0, DistanceAccuracy, DistancePpm), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)PpmReference);
 			case GetRunningTasksMessage _:
 				return new GetRunningTasksReply2((ItemList<TaggedPreferences>)tasks.Select(task => new TaggedPreferences(task, (ByteValue)(byte)task)).ToArray());
 			case GetScanStateRequest _:
@@ -104,6 +104,7 @@ namespace Messages
 				client.Raised.Add(new TurnToCompleteMessage());
 				return new TurnToVaMessage2();
 			case StopPositioningRequest _:
+				StopJoystick(client);
 				return new StopPositioningResponse();
 			case MeasureCommand measure:
 				client.Raised.Add(new MeasureCompleteMessage(new ConfigurationBundle(SeriesKind.Measured, (UInt32Value)(++sequence), FileTime(DateTime.UtcNow), BaseRecord.Default,
@@ -126,7 +127,7 @@ namespace Messages
 			case GetFocusDistanceMessage focus:
 				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
 			}
-			throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+			return Config(message, client) ?? Aiming(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
 		private void Run(CommandKind task, Client client)
