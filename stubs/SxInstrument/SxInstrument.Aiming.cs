@@ -1,4 +1,6 @@
-// The SX-Series stand-in instrument's aiming: face change and joystick turns move the telescope.
+// The SX-Series stand-in instrument's aiming and calibrations: face change and joystick turns move
+// the telescope; the compensator calibration takes the tilt read as its offset; the tracker's
+// collimation error is kept as last written.
 using System;
 
 namespace Messages
@@ -12,6 +14,10 @@ namespace Messages
 		private double[] joystickRates;
 
 		private DateTime joystickStart;
+
+		// The compensator's offset (radians: trunnion, sighting) and the tracker's collimation error
+		// (radians: horizontal, vertical).
+		private double[] tiltOffset = { 0, 0 }, trackerCollimation = { 0.00002, -0.00001 };
 
 		private ValueWrapper Aiming(ValueWrapper message, Client client)
 		{
@@ -27,6 +33,19 @@ namespace Messages
 				joystickRates = new[] { (double)turn.FirstTurnRate, (double)turn.SecondTurnRate };
 				joystickStart = DateTime.UtcNow;
 				return new JoystickTurnRadPerSecResponse();
+			case CalibrateTiltOffsetMessage _:
+				tiltOffset = new[] { trunnionTilt, sightingTilt };
+				client.Raised.Add(new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)tiltOffset[1], (DoubleValue)tiltOffset[0])));
+				return new CalibrateTiltOffsetReply2();
+			case StopTiltCalibrationMessage _:
+				return new StopTiltCalibrationReply2();
+			case GetTiltCalibrationOffsetMessage _:
+				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)tiltOffset[1], (DoubleValue)tiltOffset[0]));
+			case SetTrackerCollimationErrorCommand set:
+				trackerCollimation = new[] { (double)set.CollimationError.First, (double)set.CollimationError.Second };
+				return new SetTrackerCollimationErrorResponse();
+			case GetTrackerCollimationErrorCommand _:
+				return new GetTrackerCollimationErrorResponse(new SlotPair((DoubleValue)trackerCollimation[0], (DoubleValue)trackerCollimation[1]));
 			}
 			return null;
 		}

@@ -18,6 +18,7 @@ namespace Tests.Drivers
     /// The SX-Series driver's settings features through the host: each setting set is read back
     /// from the stand-in instrument.
     /// </summary>
+    [Collection("SX-Series")]
     public class SxSeriesConfigTests
     {
         [Fact]

@@ -15,6 +15,7 @@ namespace Tests.Drivers
     /// The SX-Series driver through the host, on the stand-in instrument (stubs/SxInstrument) over
     /// the XnpClient stand-in.
     /// </summary>
+    [Collection("SX-Series")] // one at a time: the driver registers its message types on its first connect, unlocked
     public class SxSeriesTests
     {
         internal static ISensor Create()

@@ -1,0 +1,95 @@
+using System;
+using System.Threading;
+using Messages;
+using TorvaDor;
+using TorvaDor.Interfaces.Calibration;
+using TorvaDor.Interfaces.Corrections;
+using TorvaDor.Interfaces.Joystick;
+using TorvaDor.Interfaces.Servo;
+using TorvaDor.Interfaces.Tilt;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.TotalStation.Calibration;
+using TorvaDor.Interfaces.TotalStation.Corrections;
+using TorvaDor.Interfaces.TotalStation.Search;
+using TorvaDor.Interfaces.TotalStation.Targets;
+using Xunit;
+
+namespace Tests.Drivers
+{
+    /// <summary>
+    /// The SX-Series driver's aiming features and calibrations through the host: the stand-in
+    /// instrument's telescope moves as commanded.
+    /// </summary>
+    [Collection("SX-Series")]
+    public class SxSeriesAimingTests
+    {
+        [Fact]
+        public void FaceChangeAndJoystickTurnTheTelescopeAndSearchRefusesDirectReflex()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                SxSeriesTests.Connect(sensor, instrument);
+                var servo = sensor.GetInterface<ISsiServo>();
+                var parameter = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                parameter.Angles = new SphericalAngles(0.5, 1.55);
+                servo.TurnTo(parameter);
+
+                var face = sensor.GetInterface<ISsiFace>();
+                face.ChangeFace();
+                Assert.Equal(InstrumentFace.Face2, face.GetFace());
+                var idle = sensor.GetInterface<ISsiIdleAngles>();
+                Assert.Equal(0.5 + Math.PI, idle.GetIdleAngles().HorizontalAngle, 9);
+                Assert.Equal(2 * Math.PI - 1.55, idle.GetIdleAngles().VerticalAngle, 9);
+
+                var joystick = sensor.GetInterface<ISsiJoystick>();
+                var turn = (IJoystickTurnVariableDirection)joystick.CreateTurn(JoystickTurnType.VariableDirection);
+                turn.HorizontalSpeed = 0.5;
+                joystick.StartJoystick(turn);
+                Thread.Sleep(200);
+                joystick.StopJoystick();
+                double turned = idle.GetIdleAngles().HorizontalAngle - (0.5 + Math.PI);
+                Assert.InRange(turned, 0.5 * 0.2, 0.5 * 1.0);
+
+                var search = sensor.GetInterface<ISsiSearch>();
+                Assert.Throws<TargetNotSupportedException>(() => search.Search(search.CreateParameter(SearchParameterType.HorizontalAngle)));
+                SxSeriesTests.Disconnect(sensor);
+            }
+        }
+
+        // Runs a calibration as a user confirming each step as it becomes ready.
+        private static void Run(CalibrationContainer calibration)
+        {
+            calibration.CalibrationStepChanged += (sender, e) =>
+            {
+                if (e.Step.State == CalibrationState.ReadyToStart)
+                {
+                    e.Step.Confirm();
+                }
+            };
+            calibration.RunCalibrationBlocking(new ICalibrationParameter[0]);
+        }
+
+        [Fact]
+        public void CompensatorCalibrationAndAutolockResetGiveTheCorrectionValues()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                SxSeriesTests.Connect(sensor, instrument);
+                var calibration = sensor.GetInterface<ISsiCalibration>();
+                var corrections = sensor.GetInterface<ISsiCorrectionValues>();
+                Assert.NotEqual(0.0, corrections.GetError<ITrackerCollimationError>().HorizontalAngle);
+                Run(calibration.GetCalibration(CalibrationTypeTotalStation.AutolockReset));
+                Assert.Equal(0.0, corrections.GetError<ITrackerCollimationError>().HorizontalAngle);
+
+                Run(calibration.GetCalibration(CalibrationTypeTotalStation.Compensator));
+                var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
+                var offset = corrections.GetError<ITiltOffset>();
+                Assert.Equal(tilt.Trunnion, offset.Trunnion, 12);
+                Assert.Equal(tilt.Sighting, offset.Sighting, 12);
+                SxSeriesTests.Disconnect(sensor);
+            }
+        }
+    }
+}
