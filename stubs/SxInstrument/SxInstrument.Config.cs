@@ -1,5 +1,6 @@
 // The SX-Series stand-in instrument's settings: PIN and PUK, horizontal circle adjustment, tilt
-// compensator, lost-target follow time, radio, startup radio, Wi-Fi and HaLow, as last set.
+// compensator, lost-target follow time, radio, startup radio, Wi-Fi, HaLow and the target
+// illumination (status light), as last set.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -24,6 +25,8 @@ namespace Messages
 		private byte radioChannel;
 
 		private Handle[] activeRadios = { Handle.Primary };
+
+		private LinkMode illumination = LinkMode.Mode2;
 
 		private ushort wifiChannel = 1;
 
@@ -89,6 +92,9 @@ namespace Messages
 			case SetHalowApTxPowerRequest set:
 				haLowTxPower = (uint)set.TxPower;
 				return new SetHalowApTxPowerReply();
+			case SetTargetIlluminationCommand set:
+				illumination = set.Target;
+				return new SetTargetIlluminationEmpty();
 			}
 			return null;
 		}

@@ -5,6 +5,7 @@ using TorvaDor.Interfaces.Authentication;
 using TorvaDor.Interfaces.HaLowConfiguration;
 using TorvaDor.Interfaces.InstrumentAccuracies;
 using TorvaDor.Interfaces.StartupConfiguration;
+using TorvaDor.Interfaces.StatusLight;
 using TorvaDor.Interfaces.Tilt;
 using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.RadioConfigurationTS;
@@ -97,6 +98,12 @@ namespace Tests.Drivers
                 var settings = haLow.GetHaLowSettings();
                 Assert.Equal(haLowChannel.Channel, settings.Parameters.OfType<IHaLowParameterChannel>().Single().Channel);
                 Assert.Equal(7u, settings.Parameters.OfType<IHaLowParameterTxPower>().Single().TxPower);
+
+                var light = sensor.GetInterface<ISsiStatusLight>();
+                var laser = light.CreateStatusLightConfiguration(StatusLightType.Laser);
+                laser.LightState = StatusLightState.Off;
+                light.SetStatusLightConfiguration(new[] { laser });
+                Assert.Equal(StatusLightState.Off, light.GetStatusLightConfiguration().Single().LightState);
                 SxSeriesTests.Disconnect(sensor);
             }
         }
