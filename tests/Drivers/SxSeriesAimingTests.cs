@@ -37,19 +37,20 @@ namespace Tests.Drivers
 
                 var face = sensor.GetInterface<ISsiFace>();
                 face.ChangeFace();
-                Assert.Equal(InstrumentFace.Face2, face.GetFace());
                 var idle = sensor.GetInterface<ISsiIdleAngles>();
                 Assert.Equal(0.5 + Math.PI, idle.GetIdleAngles().HorizontalAngle, 9);
                 Assert.Equal(2 * Math.PI - 1.55, idle.GetIdleAngles().VerticalAngle, 9);
+                Assert.Equal(InstrumentFace.Face2, face.GetFace());
 
                 var joystick = sensor.GetInterface<ISsiJoystick>();
                 var turn = (IJoystickTurnVariableDirection)joystick.CreateTurn(JoystickTurnType.VariableDirection);
                 turn.HorizontalSpeed = 0.5;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
                 joystick.StartJoystick(turn);
                 Thread.Sleep(200);
                 joystick.StopJoystick();
                 double turned = idle.GetIdleAngles().HorizontalAngle - (0.5 + Math.PI);
-                Assert.InRange(turned, 0.5 * 0.2, 0.5 * 1.0);
+                Assert.InRange(turned, 0.5 * 0.2, 0.5 * watch.Elapsed.TotalSeconds);
 
                 var search = sensor.GetInterface<ISsiSearch>();
                 Assert.Throws<TargetNotSupportedException>(() => search.Search(search.CreateParameter(SearchParameterType.HorizontalAngle)));

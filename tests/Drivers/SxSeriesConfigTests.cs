@@ -80,6 +80,8 @@ namespace Tests.Drivers
                 Assert.Equal(34, read.NetworkId);
 
                 var startup = sensor.GetInterface<ISsiStartupConfiguration>();
+                startup.SetStartupMode(StartupMode.Connect);
+                Assert.Equal(StartupMode.Connect, startup.GetStartupMode());
                 startup.SetStartupMode(StartupMode.NotSupported);
                 Assert.Equal(StartupMode.NotSupported, startup.GetStartupMode());
 
