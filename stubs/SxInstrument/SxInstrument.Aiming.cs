@@ -1,7 +1,10 @@
 // The SX-Series stand-in instrument's aiming and calibrations: face change and joystick turns move
-// the telescope; the compensator calibration takes the tilt read as its offset; the tracker's
-// collimation error is kept as last written.
+// the telescope; the compensator calibration takes the tilt read as its offset after
+// CalibrationMs unless stopped first; the tracker's collimation error is kept as last written.
 using System;
+using System.IO;
+using System.Threading;
+using Brimeto.Core.XnpProtocol;
 
 namespace Messages
 {
@@ -17,6 +20,11 @@ namespace Messages
 
 		// The compensator's offset (radians: trunnion, sighting) and the tracker's collimation error
 		// (radians: horizontal, vertical).
+		private const int CalibrationMs = 300;
+
+		// The compensator calibration running, if any.
+		private Timer calibration;
+
 		private double[] tiltOffset = { 0, 0 }, trackerCollimation = { 0.00002, -0.00001 };
 
 		private ValueWrapper Aiming(ValueWrapper message, Client client)
@@ -34,10 +42,14 @@ namespace Messages
 				joystickStart = DateTime.UtcNow;
 				return new JoystickTurnRadPerSecResponse();
 			case CalibrateTiltOffsetMessage _:
-				tiltOffset = new[] { trunnionTilt, sightingTilt };
-				client.Raised.Add(new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)tiltOffset[1], (DoubleValue)tiltOffset[0])));
+			{
+				Stream link = client.Stream;
+				uint address = client.Address;
+				calibration = new Timer(state => CompleteCalibration(link, address, RequestStatus.Ok), null, CalibrationMs, Timeout.Infinite);
 				return new CalibrateTiltOffsetReply2();
+			}
 			case StopTiltCalibrationMessage _:
+				CompleteCalibration(client.Stream, client.Address, RequestStatus.Aborted);
 				return new StopTiltCalibrationReply2();
 			case GetTiltCalibrationOffsetMessage _:
 				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)tiltOffset[1], (DoubleValue)tiltOffset[0]));
@@ -48,6 +60,34 @@ namespace Messages
 				return new GetTrackerCollimationErrorResponse(new SlotPair((DoubleValue)trackerCollimation[0], (DoubleValue)trackerCollimation[1]));
 			}
 			return null;
+		}
+
+		// Ends a running compensator calibration: done, it takes the tilt read as the offset;
+		// stopped, the completion carries the abort.
+		private void CompleteCalibration(Stream link, uint address, RequestStatus status)
+		{
+			lock (this)
+			{
+				if (calibration == null)
+				{
+					return;
+				}
+				calibration.Dispose();
+				calibration = null;
+				var complete = new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)sightingTilt, (DoubleValue)trunnionTilt));
+				if (status == RequestStatus.Ok)
+				{
+					tiltOffset = new[] { trunnionTilt, sightingTilt };
+					Raise(link, address, (ByteValue)0, complete);
+					return;
+				}
+				var header = new SessionRecord((ByteValue)complete.Level, RouteMode.Value3, (ByteValue)complete.Port, (UInt16Value)(ushort)0, (ByteValue)0, status, (ByteValue)0);
+				Send(link, FrameServerEvent, address, writer =>
+				{
+					header.Write(writer);
+					new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Calibration stopped").Write(writer);
+				});
+			}
 		}
 
 		// Stops a joystick turn: the telescope has turned at its rates since the turn began.

@@ -1,7 +1,6 @@
 // The SX-Series stand-in instrument's settings: PIN and PUK, horizontal circle adjustment, tilt
 // compensator, lost-target follow time, radio, startup radio, Wi-Fi, HaLow and the target
 // illumination (status light), as last set.
-using System.Collections.Generic;
 using System.Linq;
 
 namespace Messages

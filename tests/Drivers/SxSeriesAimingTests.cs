@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using Messages;
 using TorvaDor;
@@ -84,7 +85,18 @@ namespace Tests.Drivers
                 Run(calibration.GetCalibration(CalibrationTypeTotalStation.AutolockReset));
                 Assert.Equal(0.0, corrections.GetError<ITrackerCollimationError>().HorizontalAngle);
 
-                Run(calibration.GetCalibration(CalibrationTypeTotalStation.Compensator));
+                var compensator = calibration.GetCalibration(CalibrationTypeTotalStation.Compensator);
+                var step = compensator.Steps.Single();
+                var aborted = compensator.BeginRunCalibration(new ICalibrationParameter[0], null, null);
+                SpinWait.SpinUntil(() => step.State == CalibrationState.ReadyToStart);
+                step.Confirm();
+                SpinWait.SpinUntil(() => step.State == CalibrationState.Running);
+                Thread.Sleep(100);
+                step.Cancel();
+                Assert.Throws<TorvaDor.OperationCanceledException>(() => compensator.EndRunCalibration(aborted));
+                Assert.Equal(0.0, corrections.GetError<ITiltOffset>().Trunnion);
+
+                Run(compensator);
                 var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
                 var offset = corrections.GetError<ITiltOffset>();
                 Assert.Equal(tilt.Trunnion, offset.Trunnion, 12);
