@@ -18,13 +18,13 @@ namespace Messages
 
 		private DateTime joystickStart;
 
-		// The compensator's offset (radians: trunnion, sighting) and the tracker's collimation error
-		// (radians: horizontal, vertical).
 		private const int CalibrationMs = 300;
 
 		// The compensator calibration running, if any.
 		private Timer calibration;
 
+		// The compensator's offset (radians: trunnion, sighting) and the tracker's collimation error
+		// (radians: horizontal, vertical).
 		private double[] tiltOffset = { 0, 0 }, trackerCollimation = { 0.00002, -0.00001 };
 
 		private ValueWrapper Aiming(ValueWrapper message, Client client)

@@ -88,9 +88,9 @@ namespace Tests.Drivers
                 var compensator = calibration.GetCalibration(CalibrationTypeTotalStation.Compensator);
                 var step = compensator.Steps.Single();
                 var aborted = compensator.BeginRunCalibration(new ICalibrationParameter[0], null, null);
-                SpinWait.SpinUntil(() => step.State == CalibrationState.ReadyToStart);
+                SpinWait.SpinUntil(() => step.State == CalibrationState.ReadyToStart, 5000);
                 step.Confirm();
-                SpinWait.SpinUntil(() => step.State == CalibrationState.Running);
+                SpinWait.SpinUntil(() => step.State == CalibrationState.Running, 5000);
                 Thread.Sleep(100);
                 step.Cancel();
                 Assert.Throws<TorvaDor.OperationCanceledException>(() => compensator.EndRunCalibration(aborted));
