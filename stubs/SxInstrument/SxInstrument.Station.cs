@@ -95,10 +95,7 @@ namespace Messages
 			case GetInstrumentLimitsV2Command2 _:
 				return new GetInstrumentLimitsV2Response((DoubleValue)Face1VerticalMax, (DoubleValue)Face2VerticalMin, (DoubleValue)Face1VerticalMax, (DoubleValue)0.0, (DoubleValue)MaxSpeed, (DoubleValue)MaxSpeed);
 			case GetSurveyInstrumentDataParams _:
-				// Four accuracy tables (horizontal and vertical angle, distance constant and ppm):
-				// standard and low precision prism measurements, the coarse and the reflectorless ones.
-				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm),
-					Bundle(2 * AngleAccuracy, 2 * AngleAccuracy, 2 * DistanceAccuracy, 2 * DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, 2 * DistanceAccuracy, 2 * DistancePpm), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)0.0);
+				return new GetSurveyInstrumentDataMessage2(Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, DistanceAccuracy, DistancePpm), Bundle(AngleAccuracy, AngleAccuracy, ReflectorlessAccuracy, ReflectorlessPpm), Bundle(0, 0, DistanceAccuracy, DistancePpm), (DoubleValue)MinDistance, (DoubleValue)MaxDistance, (DoubleValue)0.0, (DoubleValue)PpmReference);
 			case GetRunningTasksMessage _:
 				return new GetRunningTasksReply2((ItemList<TaggedPreferences>)tasks.Select(task => new TaggedPreferences(task, (ByteValue)(byte)task)).ToArray());
 			case GetScanStateRequest _:
@@ -222,7 +219,7 @@ namespace Messages
 			case GetFocusDistanceMessage focus:
 				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
 			}
-			return Camera(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
 		private void Run(CommandKind task, Client client)
