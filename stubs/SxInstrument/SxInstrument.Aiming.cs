@@ -14,10 +14,6 @@ namespace Messages
 		// The compensator calibration running, if any.
 		private Timer calibration;
 
-		// The compensator's offset (radians: trunnion, sighting) and the tracker's collimation error
-		// (radians: horizontal, vertical).
-		private double[] tiltOffset = { 0, 0 }, trackerCollimation = { 0.00002, -0.00001 };
-
 		private ValueWrapper Aiming(ValueWrapper message, Client client)
 		{
 			switch (message)
@@ -32,13 +28,10 @@ namespace Messages
 			case StopTiltCalibrationMessage _:
 				CompleteCalibration(client.Stream, client.Address, RequestStatus.Aborted);
 				return new StopTiltCalibrationReply2();
-			case GetTiltCalibrationOffsetMessage _:
-				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)tiltOffset[1], (DoubleValue)tiltOffset[0]));
 			case SetTrackerCollimationErrorCommand set:
-				trackerCollimation = new[] { (double)set.CollimationError.First, (double)set.CollimationError.Second };
+				trackerHorizontal = (double)set.CollimationError.First;
+				trackerVertical = (double)set.CollimationError.Second;
 				return new SetTrackerCollimationErrorResponse();
-			case GetTrackerCollimationErrorCommand _:
-				return new GetTrackerCollimationErrorResponse(new SlotPair((DoubleValue)trackerCollimation[0], (DoubleValue)trackerCollimation[1]));
 			}
 			return null;
 		}
@@ -58,7 +51,8 @@ namespace Messages
 				var complete = new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)sightingTilt, (DoubleValue)trunnionTilt));
 				if (status == RequestStatus.Ok)
 				{
-					tiltOffset = new[] { trunnionTilt, sightingTilt };
+					trunnionOffset = trunnionTilt;
+					sightingOffset = sightingTilt;
 					Raise(link, address, (ByteValue)0, complete);
 					return;
 				}

@@ -1,6 +1,5 @@
-// The SX-Series stand-in instrument's settings: PIN and PUK, horizontal circle adjustment, tilt
-// compensator, lost-target follow time, radio, startup radio, Wi-Fi, HaLow and the target
-// illumination (status light), as last set.
+// The SX-Series stand-in instrument's settings: tilt compensator, lost-target follow time, Wi-Fi
+// and HaLow, as last set.
 using System.Linq;
 
 namespace Messages
@@ -11,21 +10,11 @@ namespace Messages
 		// carrier wavelength and refractive index.
 		private const double ReflectorlessAccuracy = 0.002, ReflectorlessPpm = 2.0, PpmReference = 2.5;
 
-		private string puk = "12345678", wifiKey = "";
-
-		private double circleAdjustment;
+		private string wifiKey = "";
 
 		private MarkKind compensator = MarkKind.On;
 
 		private uint followTimeMs = 1000, haLowChannel = 101, haLowTxPower = 20;
-
-		private sbyte radioNetwork;
-
-		private byte radioChannel;
-
-		private Handle[] activeRadios = { Handle.Primary };
-
-		private LinkMode illumination = LinkMode.Mode2;
 
 		private ushort wifiChannel = 1;
 
@@ -39,16 +28,6 @@ namespace Messages
 		{
 			switch (message)
 			{
-			case SetPin set:
-				pin = (string)set.Pin;
-				return new SetPinDescriptor();
-			case GetPinPuk _:
-				return new GetPinPukDescriptor((AsciiStringValue)(pin ?? ""), (AsciiStringValue)puk);
-			case SetHorizontalCircleAdjustMessage2 adjust:
-				circleAdjustment = (double)adjust.Adjustment;
-				return new SetHorizontalCircleAdjustReply();
-			case GetHorizontalCircleAdjustMessage2 _:
-				return new GetHorizontalCircleAdjustReply((DoubleValue)circleAdjustment);
 			case SetTiltCompensationCommand set:
 				compensator = set.Tilt;
 				return new SetTiltCompensationResponse();
@@ -59,19 +38,6 @@ namespace Messages
 				return new SetPredictiveTrackingTimeResponse();
 			case PredictiveTrackingTimeRequest _:
 				return new PredictiveTrackingTimeMessage((UInt32Value)followTimeMs);
-			case SetCirronetNetworkConfigurationRequest set:
-				radioNetwork = (sbyte)set.NetworkConfig;
-				radioChannel = (byte)set.RadioConfig;
-				return new SetCirronetNetworkConfigurationResponse();
-			case GetCirronetNetworkConfigurationRequest _:
-				return new GetCirronetNetworkConfigurationResponse((SByteValue)radioNetwork, (ByteValue)radioChannel);
-			case SetActiveRadioRequest set:
-				activeRadios = set.ActiveRadios.Select(radio => radio.Mode).ToArray();
-				return new SetActiveRadioResponse();
-			case GetActiveRadioRequest _:
-				return new GetActiveRadioReply((ItemList<SingleValueRecord>)activeRadios.Select(mode => new SingleValueRecord(mode)).ToArray());
-			case ApplyWirelessChangesRequest _:
-				return new ApplyWirelessChangesResponse();
 			case SetChannelRangeRequest set:
 				wifiChannel = (ushort)set.RangeLimit;
 				wifiConfig = set.ChannelConfig;
@@ -91,9 +57,6 @@ namespace Messages
 			case SetHalowApTxPowerRequest set:
 				haLowTxPower = (uint)set.TxPower;
 				return new SetHalowApTxPowerReply();
-			case SetTargetIlluminationCommand set:
-				illumination = set.Target;
-				return new SetTargetIlluminationEmpty();
 			}
 			return null;
 		}

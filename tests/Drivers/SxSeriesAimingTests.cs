@@ -87,6 +87,7 @@ namespace Tests.Drivers
 
                 var compensator = calibration.GetCalibration(CalibrationTypeTotalStation.Compensator);
                 var step = compensator.Steps.Single();
+                double trunnion = corrections.GetError<ITiltOffset>().Trunnion;
                 var aborted = compensator.BeginRunCalibration(new ICalibrationParameter[0], null, null);
                 SpinWait.SpinUntil(() => step.State == CalibrationState.ReadyToStart, 5000);
                 step.Confirm();
@@ -94,7 +95,7 @@ namespace Tests.Drivers
                 Thread.Sleep(100);
                 step.Cancel();
                 Assert.Throws<TorvaDor.OperationCanceledException>(() => compensator.EndRunCalibration(aborted));
-                Assert.Equal(0.0, corrections.GetError<ITiltOffset>().Trunnion);
+                Assert.Equal(trunnion, corrections.GetError<ITiltOffset>().Trunnion);
 
                 Run(compensator);
                 var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
