@@ -68,6 +68,23 @@ namespace Tests.ObdeNix
                 return line;
             }
 
+            /// <summary>Reads until a line with each prefix came, in any order.</summary>
+            public string[] AwaitAll(params string[] prefixes)
+            {
+                var lines = new string[prefixes.Length];
+                while (Array.IndexOf(lines, null) >= 0)
+                {
+                    var line = _reader.ReadLine();
+                    var i = Array.FindIndex(prefixes, line.StartsWith);
+                    if (i >= 0 && lines[i] == null)
+                    {
+                        lines[i] = line;
+                    }
+                }
+
+                return lines;
+            }
+
             public string Ask(string message, string prefix)
             {
                 Send(message);
@@ -201,9 +218,11 @@ namespace Tests.ObdeNix
                 // Tracking (the measurement mode 1) locks onto the prism in view: STS020, then its
                 // results come as events.
                 controller.Ask("@!MSR1", "@_STS010");
+                // The measurement ends after its second result (STS021); the events come in any
+                // order. Closing while a result is still due would make 021 create a unit its close
+                // waits for.
                 controller.Send("@$MSR202");
-                Assert.Equal("@_STS020", controller.Await("@_STS02"));
-                Assert.Equal("@_AVD" + PrismAngles + "0025000", controller.Await("@_AVD"));
+                Assert.Equal(new[] { "@_STS020", "@_AVD" + PrismAngles + "0025000", "@_STS021" }, controller.AwaitAll("@_STS020", "@_AVD", "@_STS021"));
                 controller.Ask("@!MSR0", "@_STS010");
             }
         }

@@ -1464,12 +1464,14 @@ namespace ObdeNix
             _turnTrigger = TurnTrigger.nonTrigger;
             try
             {
+                // Set before the face change starts: its end may be reported before FlipFace returns.
+                _turnTrigger = TurnTrigger.ReverseTrigger;
                 _servoUnitControl.FlipFace();
                 ret = true;
-                _turnTrigger = TurnTrigger.ReverseTrigger;
             }
             catch (InvalidOperationException)
             {
+                _turnTrigger = TurnTrigger.nonTrigger;
                 MainApp.SendMessage("@_NON007");
             }
             return ret;
