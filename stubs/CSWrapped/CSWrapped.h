@@ -91,6 +91,7 @@
    TurningStateProxy */
 #define TT_DIRECTREFLEX 0
 #define TT_PRISM 3
+#define TT_PRISMADVANCED 5
 #define SRS_SEARCHING 0
 #define SRS_NOTSEARCHING 1
 #define OTS_STARTING 0
@@ -170,11 +171,14 @@ typedef struct
     void **items;
 } PointerVector;
 
-/* A target (ITargetProxy): its TargetTypeProxy value and whether its laser pointer is on. */
+/* A target (ITargetProxy): its TargetTypeProxy value, whether its laser pointer is on, and an
+   advanced prism's working mode (WorkingModeProxy) and whether the instrument is locked on it. */
 typedef struct
 {
     int type;
     int laserPointerActive;
+    int workingMode;
+    int locked;
 } Target;
 
 /* The level tilt of the instrument (LevelTiltProxy): its TiltStateProxy value and the tilts in radians. */

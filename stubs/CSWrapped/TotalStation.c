@@ -4,9 +4,9 @@
  * features of the simulated S-Series sensor that the Common stand-in creates: idle angles (the
  * direction the telescope points to), measurements (an angle observation and, with distance, the
  * slope distance to what the telescope points at: the prism set up in the field, or the ground
- * around it), the servo (turning to angles sets the direction), targets (a prism or direct reflex),
- * search (a window around the telescope or a horizontal sweep; finding the prism points the
- * telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
+ * around it), the servo (turning to angles sets the direction), targets (a prism, an advanced
+ * prism whose lock modes lock onto the prism in view, or direct reflex), search (a window around
+ * the telescope or a horizontal sweep; finding the prism points the telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
  * the four status lights, the track light, the face (changing it plunges the telescope), the
  * joystick (turns the telescope at the speeds or in the direction given until stopped), target
  * aiming (the lost target follow time), the reticle, the tilt compensator and a barometer and
@@ -212,6 +212,8 @@ static int PointsAtPrism(const Sensor *sensor)
     return Absolute(sensor->direction.horizontal - sensor->prismDirection.horizontal) <= PRISM_FIELD_OF_VIEW
         && Absolute(sensor->direction.vertical - sensor->prismDirection.vertical) <= PRISM_FIELD_OF_VIEW;
 }
+
+static void UpdateLock(Sensor *sensor);
 
 /* The slope distance to what the telescope points at: the prism, or the ground around it. */
 static double SlopeDistanceInDirection(const Sensor *sensor)
@@ -782,6 +784,7 @@ void CSharp_ISsiServoProxy_turnTo__SWIG_0(SsiInterface *feature, TurnToParameter
         sensor->direction.vertical = parameter->angles.vertical;
     }
     DirectionChanged(sensor);
+    UpdateLock(sensor);
     SetTurnToState(sensor, TTS_NOTTURNING);
 }
 
@@ -897,16 +900,38 @@ static void SetTrackingState(Sensor *sensor, int state)
 
 /* ---- Targets ---- */
 
-/* The stand-in knows two target types: the prism and the direct reflex (no reflector: any surface). */
+/* The stand-in knows three target types: the prism, the advanced prism (with working modes that
+   lock onto it) and the direct reflex (no reflector: any surface). */
 static int IsTargetTypeSupported(int type)
 {
-    return type == TT_DIRECTREFLEX || type == TT_PRISM;
+    return type == TT_DIRECTREFLEX || type == TT_PRISM || type == TT_PRISMADVANCED;
 }
 
 /* Only a prism reflects the light that search and tracking look for. */
 static int IsPrismTarget(const Target *target)
 {
-    return target != NULL && target->type == TT_PRISM;
+    return target != NULL && (target->type == TT_PRISM || target->type == TT_PRISMADVANCED);
+}
+
+/* WorkingModeProxy; TargetStateProxy. */
+#define WM_MANUAL 0
+#define WM_AUTOLOCK 2
+#define TS_LOCKED 0
+#define TS_UNLOCKED 1
+
+static void TargetChanged(Sensor *sensor);
+
+/* An advanced prism in a lock mode is locked on while the telescope points at the prism; the
+   target listeners hear when that changes. */
+static void UpdateLock(Sensor *sensor)
+{
+    Target *target = &sensor->target;
+    int locked = target->type == TT_PRISMADVANCED && target->workingMode != WM_MANUAL && PointsAtPrism(sensor);
+    if (locked != target->locked)
+    {
+        target->locked = locked;
+        TargetChanged(sensor);
+    }
 }
 
 typedef struct
@@ -948,6 +973,7 @@ IntVector *CSharp_ISsiTargetsProxy_listSupportedTargetTypes(SsiInterface *featur
     IntVector *vector = IntVector_New();
     IntVector_Add(vector, TT_DIRECTREFLEX);
     IntVector_Add(vector, TT_PRISM);
+    IntVector_Add(vector, TT_PRISMADVANCED);
     return vector;
 }
 
@@ -984,7 +1010,14 @@ void CSharp_ISsiTargetsProxy_setTarget(SsiInterface *feature, Target *target)
         return;
     }
     sensor->target = *target;
+    sensor->target.locked = 0;
     SetTrackingState(sensor, OTS_NOTTRACKING);
+    TargetChanged(sensor);
+    UpdateLock(sensor);
+}
+
+static void TargetChanged(Sensor *sensor)
+{
     TargetChangedEvent event = { &sensor->target };
     Notify(&sensor->featureListeners[LISTENERS_TARGET], &event);
 }
@@ -998,6 +1031,9 @@ static Target *AsTarget(Target *target, int type)
 }
 
 Target *CSharp_getDirectReflexTarget(Target *target) { return AsTarget(target, TT_DIRECTREFLEX); }
+Target *CSharp_getPrismAdvancedTarget(Target *target) { return AsTarget(target, TT_PRISMADVANCED); }
+void *CSharp_IPrismAdvancedTargetProxy_SWIGSmartPtrUpcast(Target *target) { return target; }
+void CSharp_delete_IPrismAdvancedTargetProxy(Target *target) { }
 Target *CSharp_getPrismTarget(Target *target) { return AsTarget(target, TT_PRISM); }
 void *CSharp_IDirectReflexTargetProxy_SWIGUpcast(Target *target) { return target; }
 void *CSharp_IPrismTargetProxy_SWIGUpcast(Target *target) { return target; }
@@ -1008,6 +1044,22 @@ void CSharp_delete_IPrismTargetProxy(Target *target) { }
 unsigned int CSharp_IDirectReflexTargetProxy_getLaserPointerSupported(Target *target) { return 1; }
 unsigned int CSharp_IDirectReflexTargetProxy_getLaserPointerActive(Target *target) { return target->laserPointerActive; }
 void CSharp_IDirectReflexTargetProxy_setLaserPointerActive(Target *target, unsigned int active) { target->laserPointerActive = (active & 0xff) != 0; }
+
+/* An advanced prism is aimed at by hand (manual) or locked onto by search and turning. */
+int CSharp_IPrismAdvancedTargetProxy_getWorkingMode(Target *target) { return target->workingMode; }
+void CSharp_IPrismAdvancedTargetProxy_setWorkingMode(Target *target, int mode) { target->workingMode = mode; }
+unsigned int CSharp_IPrismAdvancedTargetProxy_isWorkingModeSupported(Target *target, int mode) { return mode >= WM_MANUAL && mode <= WM_AUTOLOCK; }
+int CSharp_IPrismAdvancedTargetProxy_getState(Target *target) { return target->locked ? TS_LOCKED : TS_UNLOCKED; }
+
+IntVector *CSharp_IPrismAdvancedTargetProxy_listSupportedWorkingModes(Target *target)
+{
+    IntVector *vector = IntVector_New();
+    for (int mode = WM_MANUAL; mode <= WM_AUTOLOCK; mode++)
+    {
+        IntVector_Add(vector, mode);
+    }
+    return vector;
+}
 
 /* ---- Search ---- */
 
@@ -1197,6 +1249,7 @@ void CSharp_ISsiSearchProxy_search(SsiInterface *feature, SearchParameter *param
     {
         sensor->direction = sensor->prismDirection;
         DirectionChanged(sensor);
+        UpdateLock(sensor);
     }
     SetSearchState(sensor, SRS_NOTSEARCHING);
     if (!found)
@@ -2047,3 +2100,4 @@ INT_VECTOR(InstrumentFaceVector, new_InstrumentFaceVector)
 INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)
 INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
 INT_VECTOR(TrackLightStateVector, new_TrackLightStateVector)
+INT_VECTOR(WorkingModeVector, new_WorkingModeVector)

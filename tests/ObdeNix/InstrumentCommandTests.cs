@@ -120,7 +120,7 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_SYS000000000000", controller.Ask("@?SYS", "@_SYS"));
                 // Maker and mode given: through the Bluetooth radio.
                 Assert.Equal("@_CON10", controller.Ask("@$CON1" + Address + "001002", "@_CON"));
-                Assert.Equal("@_SYS110000110110", controller.Ask("@?SYS", "@_SYS"));
+                Assert.Equal("@_SYS111100110110", controller.Ask("@?SYS", "@_SYS"));
                 Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
             }
         }
@@ -141,8 +141,18 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_ANG" + "0383852" + "0884830", controller.Ask("@?ANG", "@_ANG"));
                 Assert.Equal("@_AVD" + "0383852" + "0884830" + "0010000", controller.Ask("@$MSR201", "@_AVD"));
 
+                // A search over a window that misses the prism doesn't find it; one over a window
+                // that holds it turns to the prism and locks on (target lock on: STS001).
+                controller.Send("@!SCH" + "0050000" + "0050000");
+                controller.Ask("@$SCH1", "@_ERR0020");
+                Assert.Equal("@_ALC2", controller.Ask("@?ALC", "@_ALC"));
+                controller.Send("@!SCH" + "0300000" + "0300000");
+                controller.Ask("@$SCH1", "@_STS001");
+                Assert.Equal("@_ALC1", controller.Ask("@?ALC", "@_ALC"));
+                Assert.Equal("@_ANG" + PrismAngles, controller.Ask("@?ANG", "@_ANG"));
+
                 controller.Ask("@$REV", "@_STS005");
-                Assert.Equal("@_ANG" + "2183852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
+                Assert.Equal("@_ANG" + "2083852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
 
                 // The joystick turns the telescope up (on face 2 the zenith angle falls) until stopped.
                 controller.Send("@$ROT111");

@@ -1,14 +1,13 @@
 namespace TorvaDor.Interfaces.TotalStation.Targets
 {
     /// <summary>
-    /// Working modes of a prism target.
+    /// Working modes of a prism target; names that repeat another mode are set equal to it.
     /// </summary>
     public enum WorkingMode
     {
         Autolock,
         Manual,
         Searchlock,
-        Standard,
         TopEdge,
         LockMode,
         LongRange,
@@ -18,9 +17,10 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         PrecisionMode,
         ConstantOffset,
         Adr,
-        Fov,
         Prism,
-        Surveying,
-        Targetlock
+        Targetlock = Autolock,
+        Fov = Manual,
+        Standard = Manual,
+        Surveying = Manual
     }
 }
