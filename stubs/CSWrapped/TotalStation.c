@@ -5,7 +5,7 @@
  * direction the telescope points to), measurements (an angle observation and, with distance, the
  * slope distance to what the telescope points at: the prism set up in the field, or the ground
  * around it), the servo (turning to angles sets the direction), targets (a prism, an advanced
- * prism whose lock modes lock onto the prism in view, or direct reflex), search (a window around
+ * or 360° prism whose lock modes lock onto the prism in view, or direct reflex), search (a window around
  * the telescope or a horizontal sweep; finding the prism points the telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
  * the four status lights, the track light, the face (changing it plunges the telescope), the
  * joystick (turns the telescope at the speeds or in the direction given until stopped), target
@@ -900,17 +900,23 @@ static void SetTrackingState(Sensor *sensor, int state)
 
 /* ---- Targets ---- */
 
-/* The stand-in knows three target types: the prism, the advanced prism (with working modes that
-   lock onto it) and the direct reflex (no reflector: any surface). */
+/* Prisms with working modes that lock onto them: the advanced prism and the passive 360° prism. */
+static int IsAdvancedPrism(int type)
+{
+    return type == TT_PRISMADVANCED || type == TT_BRIMETO360PASSIVE;
+}
+
+/* The stand-in knows the prism, the advanced prisms and the direct reflex (no reflector: any
+   surface). */
 static int IsTargetTypeSupported(int type)
 {
-    return type == TT_DIRECTREFLEX || type == TT_PRISM || type == TT_PRISMADVANCED;
+    return type == TT_DIRECTREFLEX || type == TT_PRISM || IsAdvancedPrism(type);
 }
 
 /* Only a prism reflects the light that search and tracking look for. */
 static int IsPrismTarget(const Target *target)
 {
-    return target != NULL && (target->type == TT_PRISM || target->type == TT_PRISMADVANCED);
+    return target != NULL && (target->type == TT_PRISM || IsAdvancedPrism(target->type));
 }
 
 /* WorkingModeProxy; TargetStateProxy. */
@@ -926,7 +932,7 @@ static void TargetChanged(Sensor *sensor);
 static void UpdateLock(Sensor *sensor)
 {
     Target *target = &sensor->target;
-    int locked = target->type == TT_PRISMADVANCED && target->workingMode != WM_MANUAL && PointsAtPrism(sensor);
+    int locked = IsAdvancedPrism(target->type) && target->workingMode != WM_MANUAL && PointsAtPrism(sensor);
     if (locked != target->locked)
     {
         target->locked = locked;
@@ -974,6 +980,7 @@ IntVector *CSharp_ISsiTargetsProxy_listSupportedTargetTypes(SsiInterface *featur
     IntVector_Add(vector, TT_DIRECTREFLEX);
     IntVector_Add(vector, TT_PRISM);
     IntVector_Add(vector, TT_PRISMADVANCED);
+    IntVector_Add(vector, TT_BRIMETO360PASSIVE);
     return vector;
 }
 
@@ -1031,7 +1038,7 @@ static Target *AsTarget(Target *target, int type)
 }
 
 Target *CSharp_getDirectReflexTarget(Target *target) { return AsTarget(target, TT_DIRECTREFLEX); }
-Target *CSharp_getPrismAdvancedTarget(Target *target) { return AsTarget(target, TT_PRISMADVANCED); }
+Target *CSharp_getPrismAdvancedTarget(Target *target) { return target != NULL && IsAdvancedPrism(target->type) ? target : NULL; }
 void *CSharp_IPrismAdvancedTargetProxy_SWIGSmartPtrUpcast(Target *target) { return target; }
 void CSharp_delete_IPrismAdvancedTargetProxy(Target *target) { }
 Target *CSharp_getPrismTarget(Target *target) { return AsTarget(target, TT_PRISM); }

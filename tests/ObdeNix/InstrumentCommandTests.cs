@@ -150,9 +150,12 @@ namespace Tests.ObdeNix
                 controller.Ask("@$SCH1", "@_STS001");
                 Assert.Equal("@_ALC1", controller.Ask("@?ALC", "@_ALC"));
                 Assert.Equal("@_ANG" + PrismAngles, controller.Ask("@?ANG", "@_ANG"));
+                // Turning away loses the lock (STS002).
+                controller.Send("@$ROL10" + "0100000" + "0000000");
+                controller.AwaitAll("@_STS004", "@_STS002");
 
                 controller.Ask("@$REV", "@_STS005");
-                Assert.Equal("@_ANG" + "2083852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
+                Assert.Equal("@_ANG" + "2183852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
 
                 // The joystick turns the telescope up (on face 2 the zenith angle falls) until stopped.
                 controller.Send("@$ROT111");
@@ -193,6 +196,9 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_LPT0", controller.Ask("@?LPT", "@_LPT"));
                 controller.Ask("@!MSR1", "@_STS010");
                 Assert.Equal("@_MSR1", controller.Ask("@?MSR", "@_MSR"));
+                // A 360° prism.
+                controller.Send("@!PIF10000");
+                Assert.Equal("@_PIF10000", controller.Ask("@?PIF", "@_PIF"));
                 // ObdeNix keeps the mode for the next instrument.
                 controller.Ask("@!MSR0", "@_STS010");
             }

@@ -16,9 +16,9 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         None,
         PrecisionMode,
         ConstantOffset,
-        Adr,
-        Prism,
         Targetlock = Autolock,
+        Adr = Autolock,
+        Prism = Manual,
         Fov = Manual,
         Standard = Manual,
         Surveying = Manual
