@@ -68,6 +68,23 @@ namespace Tests.ObdeNix
                 return line;
             }
 
+            /// <summary>Reads until a line with each prefix came, in any order.</summary>
+            public string[] AwaitAll(params string[] prefixes)
+            {
+                var lines = new string[prefixes.Length];
+                while (Array.IndexOf(lines, null) >= 0)
+                {
+                    var line = _reader.ReadLine();
+                    var i = Array.FindIndex(prefixes, line.StartsWith);
+                    if (i >= 0 && lines[i] == null)
+                    {
+                        lines[i] = line;
+                    }
+                }
+
+                return lines;
+            }
+
             public string Ask(string message, string prefix)
             {
                 Send(message);
@@ -103,7 +120,7 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_SYS000000000000", controller.Ask("@?SYS", "@_SYS"));
                 // Maker and mode given: through the Bluetooth radio.
                 Assert.Equal("@_CON10", controller.Ask("@$CON1" + Address + "001002", "@_CON"));
-                Assert.Equal("@_SYS110000110110", controller.Ask("@?SYS", "@_SYS"));
+                Assert.Equal("@_SYS111100110110", controller.Ask("@?SYS", "@_SYS"));
                 Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
             }
         }
@@ -123,6 +140,19 @@ namespace Tests.ObdeNix
                 controller.Ask("@$ROL10" + "0100000" + "0000000", "@_STS004");
                 Assert.Equal("@_ANG" + "0383852" + "0884830", controller.Ask("@?ANG", "@_ANG"));
                 Assert.Equal("@_AVD" + "0383852" + "0884830" + "0010000", controller.Ask("@$MSR201", "@_AVD"));
+
+                // A search over a window that misses the prism doesn't find it; one over a window
+                // that holds it turns to the prism and locks on (target lock on: STS001).
+                controller.Send("@!SCH" + "0050000" + "0050000");
+                controller.Ask("@$SCH1", "@_ERR0020");
+                Assert.Equal("@_ALC2", controller.Ask("@?ALC", "@_ALC"));
+                controller.Send("@!SCH" + "0300000" + "0300000");
+                controller.Ask("@$SCH1", "@_STS001");
+                Assert.Equal("@_ALC1", controller.Ask("@?ALC", "@_ALC"));
+                Assert.Equal("@_ANG" + PrismAngles, controller.Ask("@?ANG", "@_ANG"));
+                // Turning away loses the lock (STS002).
+                controller.Send("@$ROL10" + "0100000" + "0000000");
+                controller.AwaitAll("@_STS004", "@_STS002");
 
                 controller.Ask("@$REV", "@_STS005");
                 Assert.Equal("@_ANG" + "2183852" + "2711130", controller.Ask("@?ANG", "@_ANG"));
@@ -166,6 +196,9 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_LPT0", controller.Ask("@?LPT", "@_LPT"));
                 controller.Ask("@!MSR1", "@_STS010");
                 Assert.Equal("@_MSR1", controller.Ask("@?MSR", "@_MSR"));
+                // A 360° prism.
+                controller.Send("@!PIF10000");
+                Assert.Equal("@_PIF10000", controller.Ask("@?PIF", "@_PIF"));
                 // ObdeNix keeps the mode for the next instrument.
                 controller.Ask("@!MSR0", "@_STS010");
             }
@@ -201,9 +234,11 @@ namespace Tests.ObdeNix
                 // Tracking (the measurement mode 1) locks onto the prism in view: STS020, then its
                 // results come as events.
                 controller.Ask("@!MSR1", "@_STS010");
+                // The measurement ends after its second result (STS021); the events come in any
+                // order. Closing while a result is still due would make 021 create a unit its close
+                // waits for.
                 controller.Send("@$MSR202");
-                Assert.Equal("@_STS020", controller.Await("@_STS02"));
-                Assert.Equal("@_AVD" + PrismAngles + "0025000", controller.Await("@_AVD"));
+                Assert.Equal(new[] { "@_STS020", "@_AVD" + PrismAngles + "0025000", "@_STS021" }, controller.AwaitAll("@_STS020", "@_AVD", "@_STS021"));
                 controller.Ask("@!MSR0", "@_STS010");
             }
         }

@@ -1,14 +1,13 @@
 namespace TorvaDor.Interfaces.TotalStation.Targets
 {
     /// <summary>
-    /// Working modes of a prism target.
+    /// Working modes of a prism target; names that repeat another mode are set equal to it.
     /// </summary>
     public enum WorkingMode
     {
         Autolock,
         Manual,
         Searchlock,
-        Standard,
         TopEdge,
         LockMode,
         LongRange,
@@ -17,10 +16,11 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         None,
         PrecisionMode,
         ConstantOffset,
-        Adr,
-        Fov,
-        Prism,
-        Surveying,
-        Targetlock
+        Targetlock = Autolock,
+        Adr = Autolock,
+        Prism = Manual,
+        Fov = Manual,
+        Standard = Manual,
+        Surveying = Manual
     }
 }
