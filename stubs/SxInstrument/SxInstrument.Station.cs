@@ -188,6 +188,10 @@ namespace Messages
 				target = TrackKind.DirectReflex;
 				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
 				return new SetActiveTargetDrResponse();
+			case SetActiveTargetDr2Message reflex:
+				target = TrackKind.DirectReflex;
+				laserPointer = reflex.Payload.Mode != ProfileKind.Off;
+				return new SetActiveTargetDr2Request();
 			case GetTiltCalibrationOffsetMessage _:
 				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)sightingOffset, (DoubleValue)trunnionOffset));
 			case GetTrackerCollimationErrorCommand _:

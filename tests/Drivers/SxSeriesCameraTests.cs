@@ -62,7 +62,7 @@ namespace Tests.Drivers
                 Assert.Equal(25.0, ((IServoFocusAdvancedParameterDistanceMeters)focus.GetParameter(ServoFocusParameterType.DistanceMeters)).DistanceMeters, 9);
                 focus.SetParameter(focus.CreateParameter(ServoFocusParameterType.FocusMode));
                 Assert.Equal(FocusMode.Focus, ((IServoFocusAdvancedParameterFocusMode)focus.GetParameter(ServoFocusParameterType.FocusMode)).Mode);
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -102,7 +102,7 @@ namespace Tests.Drivers
                 scanner.StartScan(parameter);
                 scanner.StopScan();
                 Assert.True(SpinWait.SpinUntil(() => aborted, 10000));
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
             Directory.Delete(folder, true);
         }

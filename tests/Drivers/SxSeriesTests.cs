@@ -53,12 +53,6 @@ namespace Tests.Drivers
             sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.Ethernet, parameters.ToArray()), null));
         }
 
-        // Disconnect() asks for GoToCharge, which the driver doesn't list (Stop, Shutdown, Reboot).
-        internal static void Disconnect(ISensor sensor)
-        {
-            ((TorvaDor.DriverCommon.SensorBase)sensor).Disconnect(DisconnectMode.Stop);
-        }
-
         [Fact]
         public void ConnectsToTheInstrumentAndDisconnects()
         {
@@ -74,7 +68,7 @@ namespace Tests.Drivers
                 Assert.Equal(0.001, accuracy.EDMAccuracyAdditionConstant, 12);
                 var service = sensor.GetInterface<ISsiServiceInfo>().GetInfo<INextServiceDateInfo>();
                 Assert.InRange(service.Value, DateTime.Now.AddDays(170), DateTime.Now.AddDays(190));
-                Disconnect(sensor);
+                sensor.Disconnect();
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
                 Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
             }
@@ -111,7 +105,7 @@ namespace Tests.Drivers
                 Assert.Equal(0.25, adjustment.GetHorizontalAngleOffset(), 12);
 
                 var targets = sensor.GetInterface<ISsiTargets>();
-                Assert.Equal(TargetType.DirectReflex, targets.GetTarget().TargetType);
+                Assert.Equal(LaserPointerOperationMode.None, ((ILaserPointerAdvancedTarget)targets.GetTarget()).OperationMode);
                 var reflex = (IDirectReflexTarget)targets.CreateTarget(TargetType.DirectReflex);
                 reflex.UseLaserPointer = true;
                 targets.SetTarget(reflex);
@@ -126,7 +120,7 @@ namespace Tests.Drivers
                 configuration.Channel = 7;
                 radio.SetRadioConfiguration(configuration);
                 Assert.Equal(7, radio.GetRadioConfiguration().Channel);
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -162,7 +156,7 @@ namespace Tests.Drivers
                 lights.SetStatusLightConfiguration(new[] { laser });
                 Assert.Equal(StatusLightState.Off, lights.GetStatusLightConfiguration().Single().LightState);
 
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -180,7 +174,7 @@ namespace Tests.Drivers
                 var authentication = sensor.GetInterface<ISsiAuthentication>();
                 authentication.SetAuthenticationPin("0815");
                 Assert.Equal("0815", authentication.GetAuthenticationPin());
-                Disconnect(sensor);
+                sensor.Disconnect();
                 Assert.Throws<AuthorizationException>(() => Connect(sensor, instrument, "4711"));
             }
         }
@@ -203,7 +197,7 @@ namespace Tests.Drivers
                 Assert.Contains(ConnectionState.Standby, states);
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
                 Assert.Equal(Math.PI / 2, idle.GetIdleAngles().VerticalAngle, 12);
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -216,7 +210,7 @@ namespace Tests.Drivers
                 Connect(sensor, instrument);
                 Assert.Equal(6, sensor.ListSupportedInterfaceTypes().Count());
                 Assert.Null(sensor.GetInterface<ISsiMeasurement>());
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 

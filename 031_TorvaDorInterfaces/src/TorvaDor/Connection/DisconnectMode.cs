@@ -10,14 +10,15 @@ namespace TorvaDor.Connection
         Restart = 1,
         Shutdown = 2,
         RestartCommunication = 3,
-        GoToCharge,
-        Stop,
-        Reboot,
         Standby,
-        Normal,
         Silent,
         StateUndefined,
         Warm,
-        CirronetRepairKey
+        CirronetRepairKey,
+        // Other versions' names of the same modes: the SX-Series default and list, the mocks' default.
+        GoToCharge = KeepRunning,
+        Stop = KeepRunning,
+        Normal = KeepRunning,
+        Reboot = Restart
     }
 }
