@@ -350,9 +350,9 @@ namespace Messages
 				Mode = measurementFace,
 				Options = position
 			}, 12000, out response);
-			// The right face is passed as isPrimaryFace. The reflectorless flag is read at measure
-			// time, so ConfigureTarget must run before this call.
-			IEnumerable<IObservation> source = this.BuildObservations(response.Payload, measurementFace == StateFlag.Right, this.state.IsReflectorless);
+			// The left face is the primary one, which carries the distance. The reflectorless
+			// flag is read at measure time, so ConfigureTarget must run before this call.
+			IEnumerable<IObservation> source = this.BuildObservations(response.Payload, measurementFace == StateFlag.Left, this.state.IsReflectorless);
 			// The last angles are stored only after BuildObservations succeeds. A measurement that
 			// throws leaves the previous values in place.
 			this.state.LastHorizontal = hwValue;

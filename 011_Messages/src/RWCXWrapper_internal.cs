@@ -1139,13 +1139,16 @@ namespace Messages
     internal enum Handle : byte
     {
         None = 0,
-        Primary = 1,
-        Secondary = 2,
+        Value1 = 1,
+        Value2 = 2,
         Value129 = 129,
         Value130 = 130,
         Value132 = 132,
         Value136 = 136,
         Value255 = 255,
+        // The radio the instrument starts with: the startup mode's codes.
+        Primary = Value130,
+        Secondary = Value132,
     }
 
     /// <summary>

@@ -111,7 +111,9 @@ namespace Messages
 
 		public void ReadIdentity(out string ssid, out string key)
 		{
-			this.Source.GetSessionInfo(out ssid, out key);
+			// The network info carries the SSID; no request reads the key back.
+			ssid = (string)this.Source.GetStatusInfo().Parameters;
+			key = string.Empty;
 		}
 
 		public GetHalowApChannelsReply GetConfig()

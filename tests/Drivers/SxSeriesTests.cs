@@ -21,6 +21,7 @@ using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Corrections;
 using TorvaDor.Interfaces.TotalStation.Observations;
 using TorvaDor.Interfaces.TotalStation.RadioConfigurationTS;
+using TorvaDor.Interfaces.TotalStation.Search;
 using TorvaDor.Interfaces.TotalStation.Targets;
 using Xunit;
 
@@ -91,6 +92,7 @@ namespace Tests.Drivers
 
                 var observations = sensor.GetInterface<ISsiMeasurement>().Measure(new MeasurementSettings(MeasurementType.Direct));
                 Assert.Equal(0.5, observations.GetObservation<IAngleObservation>().Angles.HorizontalAngle, 12);
+                Assert.Equal(25.0, observations.GetObservation<IDistanceObservation>().SlopeDistance, 9);
 
                 var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
                 Assert.Equal(TiltState.TS_Ok, tilt.State);
@@ -120,7 +122,52 @@ namespace Tests.Drivers
                 configuration.Channel = 7;
                 radio.SetRadioConfiguration(configuration);
                 Assert.Equal(7, radio.GetRadioConfiguration().Channel);
+                // The instrument starts with its primary radio: the startup mode Connect.
+                Assert.Equal(TorvaDor.Interfaces.StartupConfiguration.StartupMode.Connect, sensor.GetInterface<TorvaDor.Interfaces.StartupConfiguration.ISsiStartupConfiguration>().GetStartupMode());
                 sensor.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void SearchesThePrismTargetAndMeasuresThePrismAndTheGround()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                Connect(sensor, instrument);
+                var prism = (IPrismAdvancedTarget)sensor.GetInterface<ISsiTargets>().CreateTarget(TargetType.PrismAdvanced);
+                prism.WorkingMode = WorkingMode.TopEdge;
+                sensor.GetInterface<ISsiTargets>().SetTarget(prism);
+                // The driver reads the instrument's target when it connects.
+                sensor.Disconnect();
+                Connect(sensor, instrument);
+                var targets = sensor.GetInterface<ISsiTargets>();
+                Assert.Equal(WorkingMode.TopEdge, ((IPrismAdvancedTarget)targets.GetTarget()).WorkingMode);
+                var search = sensor.GetInterface<ISsiSearch>();
+                Assert.False(search.IsTargetSupported(prism));
+                prism.WorkingMode = WorkingMode.Standard;
+                targets.SetTarget(prism);
+
+                var servo = sensor.GetInterface<ISsiServo>();
+                var turn = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                turn.Angles = new SphericalAngles(0.52, 1.53);
+                servo.TurnTo(turn);
+                var window = (ISearchParameterRelativeAngles)search.CreateParameter(SearchParameterType.RelativeAngles);
+                window.HorizontalAngle = window.VerticalAngle = 0.1;
+                search.Search(window);
+                var measurement = sensor.GetInterface<ISsiMeasurement>();
+                Assert.Equal(25.0, measurement.Measure(new MeasurementSettings(MeasurementType.AnglesAndDistance)).GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                var tracking = sensor.GetInterface<ISsiTracking>();
+                var tracked = new System.Collections.Concurrent.BlockingCollection<IObservationContainer>();
+                tracking.NewTrackingObservations += (s, e) => tracked.Add(e.GetMeasurement());
+                tracking.StartTracking(TrackingMode.Distance);
+                Assert.True(tracked.TryTake(out var observed, 2000));
+                tracking.StopTracking();
+                Assert.Equal(25.0, observed.GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                turn.Angles = new SphericalAngles(1.0, 1.53);
+                servo.TurnTo(turn);
+                Assert.Equal(10.0, measurement.Measure(new MeasurementSettings(MeasurementType.AnglesAndDistance)).GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                Assert.False(measurement.Measure(new MeasurementSettings(MeasurementType.Angles)).HasObservation<IDistanceObservation>());
             }
         }
 
@@ -152,9 +199,12 @@ namespace Tests.Drivers
 
                 var lights = sensor.GetInterface<ISsiStatusLight>();
                 var laser = lights.CreateStatusLightConfiguration(StatusLightType.Laser);
-                laser.LightState = StatusLightState.Off;
-                lights.SetStatusLightConfiguration(new[] { laser });
-                Assert.Equal(StatusLightState.Off, lights.GetStatusLightConfiguration().Single().LightState);
+                foreach (var state in new[] { StatusLightState.On, StatusLightState.Blink, StatusLightState.Off })
+                {
+                    laser.LightState = state;
+                    lights.SetStatusLightConfiguration(new[] { laser });
+                    Assert.Equal(state, lights.GetStatusLightConfiguration().Single().LightState);
+                }
 
                 sensor.Disconnect();
             }

@@ -1,7 +1,8 @@
 namespace TorvaDor.Interfaces.StatusLight
 {
     /// <summary>
-    /// What a status light shows. FastFlash and SlowFlash are the older names of Fast and Slow.
+    /// What a status light shows. FastFlash and SlowFlash are the older names of Fast and Slow;
+    /// Blue and Red those of On and Blink.
     /// </summary>
     public enum StatusLightState
     {
@@ -15,12 +16,12 @@ namespace TorvaDor.Interfaces.StatusLight
         OnIfLocked,
         OnIfUnLocked,
         FastIfLocked,
-        Red,
-        Blue,
         RedFixed,
         YellowFixed,
         GreenFlashing,
         SlowFlash = Slow,
-        FastFlash = Fast
+        FastFlash = Fast,
+        Blue = On,
+        Red = Blink
     }
 }

@@ -10,10 +10,7 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         Searchlock,
         Standard,
         TopEdge,
-        LockMode,
         LongRange,
-        High,
-        Normal,
         None,
         PrecisionMode,
         ConstantOffset,
@@ -21,6 +18,10 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         Fov,
         Prism,
         Surveying,
-        Targetlock
+        Targetlock,
+        // The SX-Series prism modes under other versions' names: standard (locking) and high accuracy.
+        Normal = Standard,
+        LockMode = Standard,
+        High = TopEdge
     }
 }
