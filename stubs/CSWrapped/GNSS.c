@@ -732,8 +732,14 @@ void CSharp_SatelliteMaskProxy_addParameter(SatelliteMask *mask, MaskParameter *
     mask->items[mask->count++] = *parameter;
 }
 
-/* The mask's parameters, read through the mask itself. */
-SatelliteMask *CSharp_SatelliteMaskProxy_getParameters(SatelliteMask *mask) { return mask; }
+/* A copy of the mask's parameters: the caller doesn't own the vector, and the mask it came from
+   may be freed while the vector is read. */
+SatelliteMask *CSharp_SatelliteMaskProxy_getParameters(SatelliteMask *mask)
+{
+    SatelliteMask *copy = malloc(sizeof(SatelliteMask));
+    *copy = *mask;
+    return copy;
+}
 void CSharp_delete_ISatelliteMaskParameterVector(SatelliteMask *mask) { }
 unsigned int CSharp_ISatelliteMaskParameterVector_size(SatelliteMask *mask) { return mask->count; }
 
