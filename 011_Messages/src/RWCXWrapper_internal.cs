@@ -1146,7 +1146,7 @@ namespace Messages
         Value132 = 132,
         Value136 = 136,
         Value255 = 255,
-        // The radio the instrument starts with: the startup mode's codes.
+        // The two radios GetLinkState tells apart are the ones the startup configuration sets.
         Primary = Value130,
         Secondary = Value132,
     }
