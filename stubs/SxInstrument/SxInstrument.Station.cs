@@ -185,6 +185,10 @@ namespace Messages
 				target = TrackKind.DirectReflex;
 				laserPointer = reflex.Target.Text == VisibilityKind.Visible;
 				return new SetActiveTargetDrResponse();
+			case SetActiveTargetDr2Message reflex:
+				target = TrackKind.DirectReflex;
+				laserPointer = reflex.Payload.Mode != ProfileKind.Off;
+				return new SetActiveTargetDr2Request();
 			case GetTiltCalibrationOffsetMessage _:
 				return new GetTiltCalibrationOffsetReply(new MeasurePair((DoubleValue)sightingOffset, (DoubleValue)trunnionOffset));
 			case GetTrackerCollimationErrorCommand _:
@@ -208,6 +212,9 @@ namespace Messages
 			case SetActiveRadioRequest radios:
 				activeRadio = radios.ActiveRadios.Select(radio => radio.Mode).FirstOrDefault();
 				return new SetActiveRadioResponse();
+			case GetNetworkInfoEmpty _:
+				// The Wi-Fi access point is named after the instrument.
+				return new GetNetworkInfoRequest { Parameters = (UnicodeStringValue)("SX12-" + SerialLow) };
 			case ApplyWirelessChangesRequest _:
 				return new ApplyWirelessChangesResponse();
 			case BatteryStatusRecord _:

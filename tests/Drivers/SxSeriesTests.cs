@@ -21,6 +21,7 @@ using TorvaDor.Interfaces.TotalStation;
 using TorvaDor.Interfaces.TotalStation.Corrections;
 using TorvaDor.Interfaces.TotalStation.Observations;
 using TorvaDor.Interfaces.TotalStation.RadioConfigurationTS;
+using TorvaDor.Interfaces.TotalStation.Search;
 using TorvaDor.Interfaces.TotalStation.Targets;
 using Xunit;
 
@@ -53,12 +54,6 @@ namespace Tests.Drivers
             sensor.EndConnect(sensor.BeginConnect(new ConnectionSettings(ConnectionType.Ethernet, parameters.ToArray()), null));
         }
 
-        // Disconnect() asks for GoToCharge, which the driver doesn't list (Stop, Shutdown, Reboot).
-        internal static void Disconnect(ISensor sensor)
-        {
-            ((TorvaDor.DriverCommon.SensorBase)sensor).Disconnect(DisconnectMode.Stop);
-        }
-
         [Fact]
         public void ConnectsToTheInstrumentAndDisconnects()
         {
@@ -74,7 +69,7 @@ namespace Tests.Drivers
                 Assert.Equal(0.001, accuracy.EDMAccuracyAdditionConstant, 12);
                 var service = sensor.GetInterface<ISsiServiceInfo>().GetInfo<INextServiceDateInfo>();
                 Assert.InRange(service.Value, DateTime.Now.AddDays(170), DateTime.Now.AddDays(190));
-                Disconnect(sensor);
+                sensor.Disconnect();
                 Assert.Equal(ConnectionState.Disconnected, sensor.ConnectionState);
                 Assert.Throws<NotConnectedException>(() => sensor.GetInterface<ISsiMeasurement>());
             }
@@ -97,6 +92,7 @@ namespace Tests.Drivers
 
                 var observations = sensor.GetInterface<ISsiMeasurement>().Measure(new MeasurementSettings(MeasurementType.Direct));
                 Assert.Equal(0.5, observations.GetObservation<IAngleObservation>().Angles.HorizontalAngle, 12);
+                Assert.Equal(25.0, observations.GetObservation<IDistanceObservation>().SlopeDistance, 9);
 
                 var tilt = sensor.GetInterface<ISsiTilt>().GetTilt();
                 Assert.Equal(TiltState.TS_Ok, tilt.State);
@@ -111,7 +107,7 @@ namespace Tests.Drivers
                 Assert.Equal(0.25, adjustment.GetHorizontalAngleOffset(), 12);
 
                 var targets = sensor.GetInterface<ISsiTargets>();
-                Assert.Equal(TargetType.DirectReflex, targets.GetTarget().TargetType);
+                Assert.Equal(LaserPointerOperationMode.None, ((ILaserPointerAdvancedTarget)targets.GetTarget()).OperationMode);
                 var reflex = (IDirectReflexTarget)targets.CreateTarget(TargetType.DirectReflex);
                 reflex.UseLaserPointer = true;
                 targets.SetTarget(reflex);
@@ -126,7 +122,52 @@ namespace Tests.Drivers
                 configuration.Channel = 7;
                 radio.SetRadioConfiguration(configuration);
                 Assert.Equal(7, radio.GetRadioConfiguration().Channel);
-                Disconnect(sensor);
+                // The instrument starts with its primary radio: the startup mode Connect.
+                Assert.Equal(TorvaDor.Interfaces.StartupConfiguration.StartupMode.Connect, sensor.GetInterface<TorvaDor.Interfaces.StartupConfiguration.ISsiStartupConfiguration>().GetStartupMode());
+                sensor.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void SearchesThePrismTargetAndMeasuresThePrismAndTheGround()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                Connect(sensor, instrument);
+                var prism = (IPrismAdvancedTarget)sensor.GetInterface<ISsiTargets>().CreateTarget(TargetType.PrismAdvanced);
+                prism.WorkingMode = WorkingMode.TopEdge;
+                sensor.GetInterface<ISsiTargets>().SetTarget(prism);
+                // The driver reads the instrument's target when it connects.
+                sensor.Disconnect();
+                Connect(sensor, instrument);
+                var targets = sensor.GetInterface<ISsiTargets>();
+                Assert.Equal(WorkingMode.TopEdge, ((IPrismAdvancedTarget)targets.GetTarget()).WorkingMode);
+                var search = sensor.GetInterface<ISsiSearch>();
+                Assert.False(search.IsTargetSupported(prism));
+                prism.WorkingMode = WorkingMode.Standard;
+                targets.SetTarget(prism);
+
+                var servo = sensor.GetInterface<ISsiServo>();
+                var turn = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                turn.Angles = new SphericalAngles(0.52, 1.53);
+                servo.TurnTo(turn);
+                var window = (ISearchParameterRelativeAngles)search.CreateParameter(SearchParameterType.RelativeAngles);
+                window.HorizontalAngle = window.VerticalAngle = 0.1;
+                search.Search(window);
+                var measurement = sensor.GetInterface<ISsiMeasurement>();
+                Assert.Equal(25.0, measurement.Measure(new MeasurementSettings(MeasurementType.AnglesAndDistance)).GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                var tracking = sensor.GetInterface<ISsiTracking>();
+                var tracked = new System.Collections.Concurrent.BlockingCollection<IObservationContainer>();
+                tracking.NewTrackingObservations += (s, e) => tracked.Add(e.GetMeasurement());
+                tracking.StartTracking(TrackingMode.Distance);
+                Assert.True(tracked.TryTake(out var observed, 2000));
+                tracking.StopTracking();
+                Assert.Equal(25.0, observed.GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                turn.Angles = new SphericalAngles(1.0, 1.53);
+                servo.TurnTo(turn);
+                Assert.Equal(10.0, measurement.Measure(new MeasurementSettings(MeasurementType.AnglesAndDistance)).GetObservation<IDistanceObservation>().SlopeDistance, 9);
+                Assert.False(measurement.Measure(new MeasurementSettings(MeasurementType.Angles)).HasObservation<IDistanceObservation>());
             }
         }
 
@@ -158,11 +199,14 @@ namespace Tests.Drivers
 
                 var lights = sensor.GetInterface<ISsiStatusLight>();
                 var laser = lights.CreateStatusLightConfiguration(StatusLightType.Laser);
-                laser.LightState = StatusLightState.Off;
-                lights.SetStatusLightConfiguration(new[] { laser });
-                Assert.Equal(StatusLightState.Off, lights.GetStatusLightConfiguration().Single().LightState);
+                foreach (var state in new[] { StatusLightState.On, StatusLightState.Blink, StatusLightState.Off })
+                {
+                    laser.LightState = state;
+                    lights.SetStatusLightConfiguration(new[] { laser });
+                    Assert.Equal(state, lights.GetStatusLightConfiguration().Single().LightState);
+                }
 
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -180,7 +224,7 @@ namespace Tests.Drivers
                 var authentication = sensor.GetInterface<ISsiAuthentication>();
                 authentication.SetAuthenticationPin("0815");
                 Assert.Equal("0815", authentication.GetAuthenticationPin());
-                Disconnect(sensor);
+                sensor.Disconnect();
                 Assert.Throws<AuthorizationException>(() => Connect(sensor, instrument, "4711"));
             }
         }
@@ -203,7 +247,7 @@ namespace Tests.Drivers
                 Assert.Contains(ConnectionState.Standby, states);
                 Assert.Equal(ConnectionState.Connected, sensor.ConnectionState);
                 Assert.Equal(Math.PI / 2, idle.GetIdleAngles().VerticalAngle, 12);
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -216,7 +260,7 @@ namespace Tests.Drivers
                 Connect(sensor, instrument);
                 Assert.Equal(6, sensor.ListSupportedInterfaceTypes().Count());
                 Assert.Null(sensor.GetInterface<ISsiMeasurement>());
-                Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 

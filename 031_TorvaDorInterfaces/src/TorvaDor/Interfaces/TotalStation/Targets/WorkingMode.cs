@@ -9,10 +9,7 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         Manual,
         Searchlock,
         TopEdge,
-        LockMode,
         LongRange,
-        High,
-        Normal,
         None,
         PrecisionMode,
         ConstantOffset,
@@ -21,6 +18,10 @@ namespace TorvaDor.Interfaces.TotalStation.Targets
         Prism = Manual,
         Fov = Manual,
         Standard = Manual,
-        Surveying = Manual
+        Surveying = Manual,
+        // The SX-Series prism modes under other versions' names: standard (locking) and high accuracy.
+        Normal = Standard,
+        LockMode = Standard,
+        High = TopEdge
     }
 }
