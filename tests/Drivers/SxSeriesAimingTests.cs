@@ -55,7 +55,7 @@ namespace Tests.Drivers
 
                 var search = sensor.GetInterface<ISsiSearch>();
                 Assert.Throws<TargetNotSupportedException>(() => search.Search(search.CreateParameter(SearchParameterType.HorizontalAngle)));
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -102,7 +102,7 @@ namespace Tests.Drivers
                 var offset = corrections.GetError<ITiltOffset>();
                 Assert.Equal(tilt.Trunnion, offset.Trunnion, 12);
                 Assert.Equal(tilt.Sighting, offset.Sighting, 12);
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
     }

@@ -59,7 +59,7 @@ namespace Tests.Drivers
                 follow.LostTargetFollowTime = 2.5;
                 aiming.SetTargetAimingParameter(follow);
                 Assert.Equal(2.5, ((ITargetAimingParameterLostTargetFollowTime)aiming.GetTargetAimingParameter(TargetAimingParameterType.LostTargetFollowTime)).LostTargetFollowTime, 12);
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
 
@@ -106,7 +106,7 @@ namespace Tests.Drivers
                 laser.LightState = StatusLightState.Off;
                 light.SetStatusLightConfiguration(new[] { laser });
                 Assert.Equal(StatusLightState.Off, light.GetStatusLightConfiguration().Single().LightState);
-                SxSeriesTests.Disconnect(sensor);
+                sensor.Disconnect();
             }
         }
     }
