@@ -47,6 +47,7 @@
 #define IT_RETICLE 36
 #define IT_TARGETAIMING 37
 #define IT_VISION 40
+#define IT_DISPLAY 42
 #define IT_SCANNER 41
 #define IT_STATUSLIGHT 43
 #define IT_MEASUREMENT 49
@@ -232,6 +233,14 @@ typedef struct
     Sensor *sensor;
 } SsiInterface;
 
+/* A button listener (IButtonListenerProxy, a SWIG director): called with the ButtonTypeProxy value. */
+typedef struct
+{
+    void (*onButtonDown)(void *self, int button);
+    void (*onButtonLongPressed)(void *self, int button);
+    void (*onButtonUp)(void *self, int button);
+} ButtonListener;
+
 /* A connection state listener (IConnectionStateChangedListenerProxy, a SWIG director). */
 typedef struct
 {
@@ -298,6 +307,10 @@ struct Sensor
     int tiltStreaming;
     pthread_t streamThread;
     volatile int streamThreadStarted;
+    /* The display: whether it is lit, the listener its keys call and the instrument's own one. */
+    int displayIllumination;
+    ButtonListener *buttonListener;
+    ButtonListener defaultButtonListener;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

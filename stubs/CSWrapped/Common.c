@@ -344,6 +344,7 @@ Sensor *CSharp_IDriverProxy_createSensor(struct Driver *driver)
     sensor->reticleBrightness = RETICLE_BRIGHTNESS;
     sensor->compensatorEnabled = 1;
     sensor->trackLightState = TRACK_LIGHT_OFF;
+    sensor->displayIllumination = 1;
     sensor->turningState = TNS_NOTTURNING;
     sensor->battery = (PowerSource){ PST_INTERNALBATTERY, BATTERY_LEVEL, BS_OK, BCS_NOTCHARGING };
     for (int i = 0; i < STATUS_LIGHT_COUNT; i++)
@@ -854,7 +855,8 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
     IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER, IT_TARGETAIMING,
-    IT_SENSORPROPERTIES, IT_RETICLE, IT_TILTCOMPENSATOR, IT_PRESSURE, IT_TEMPERATURE, IT_TRACKLIGHT };
+    IT_SENSORPROPERTIES, IT_RETICLE, IT_TILTCOMPENSATOR, IT_PRESSURE, IT_TEMPERATURE, IT_TRACKLIGHT,
+    IT_DISPLAY };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
 static const int receiverInterfaces[] = { GNSS_INTERFACES };
 #define RECEIVER_INTERFACE_COUNT ((int)(sizeof(receiverInterfaces) / sizeof(receiverInterfaces[0])))

@@ -9,8 +9,8 @@
  * the telescope or a horizontal sweep; finding the prism points the telescope at it), tracking (locks onto the prism in view), tilt (a level instrument), servo focus,
  * the four status lights, the track light, the face (changing it plunges the telescope), the
  * joystick (turns the telescope at the speeds or in the direction given until stopped), target
- * aiming (the lost target follow time), the reticle, the tilt compensator and a barometer and
- * thermometer. The state lives in the sensor object; listeners are SWIG directors and are called
+ * aiming (the lost target follow time), the reticle, the tilt compensator, a barometer and
+ * thermometer, and the display (lit or not) with its five keys. The state lives in the sensor object; listeners are SWIG directors and are called
  * back on each change, and a thread streams the idle angles, tilt and tracked prism while asked.
  * Objects are opaque malloc'd structs.
  */
@@ -2076,6 +2076,144 @@ void CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_setLostTargetFollowT
     }
 }
 
+/* ---- Display and keys ---- */
+
+/* The monochrome display (a bitmap element as large as the screen) and its five keys
+   (ButtonTypeProxy 0..4: twist, up, down, enter, side). */
+#define DISPLAY_WIDTH 128
+#define DISPLAY_HEIGHT 64
+#define BUTTON_COUNT 5
+#define DET_BITMAP 1
+
+/* The listeners set on a display; a key pressed on the instrument calls them. */
+static PointerVector buttonListeners;
+static pthread_mutex_t buttonLock = PTHREAD_MUTEX_INITIALIZER;
+
+SsiInterface *CSharp_ISsiDisplayBetaProxy_getSsiDisplayBeta(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_DISPLAY); }
+void *CSharp_ISsiDisplayBetaProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+void CSharp_delete_ISsiDisplayBetaProxy(SsiInterface *feature) { }
+unsigned int CSharp_ISsiDisplayBetaProxy_getIllumination(SsiInterface *feature) { return feature->sensor->displayIllumination; }
+void CSharp_ISsiDisplayBetaProxy_setIllumination(SsiInterface *feature, unsigned int on) { feature->sensor->displayIllumination = (on & 0xff) != 0; }
+void CSharp_ISsiDisplayBetaProxy_clearDisplay(SsiInterface *feature) { }
+unsigned int CSharp_ISsiDisplayBetaProxy_isSupported__SWIG_0(SsiInterface *feature, int button) { return button >= 0 && button < BUTTON_COUNT; }
+ButtonListener *CSharp_ISsiDisplayBetaProxy_getDefaultButtonListener(SsiInterface *feature) { return &feature->sensor->defaultButtonListener; }
+
+IntVector *CSharp_ISsiDisplayBetaProxy_listSupportedButtonTypes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    for (int i = 0; i < BUTTON_COUNT; i++)
+    {
+        IntVector_Add(vector, i);
+    }
+    return vector;
+}
+
+void CSharp_ISsiDisplayBetaProxy_setButtonListener(SsiInterface *feature, ButtonListener *listener)
+{
+    Sensor *sensor = feature->sensor;
+    pthread_mutex_lock(&buttonLock);
+    PointerVector_Remove(&buttonListeners, sensor->buttonListener);
+    sensor->buttonListener = listener;
+    if (listener != &sensor->defaultButtonListener)
+    {
+        PointerVector_Add(&buttonListeners, listener);
+    }
+    pthread_mutex_unlock(&buttonLock);
+}
+
+ButtonListener *CSharp_new_IButtonListenerProxy(void) { return calloc(1, sizeof(ButtonListener)); }
+
+void CSharp_IButtonListenerProxy_director_connect(ButtonListener *listener, void *down, void *longPressed, void *up)
+{
+    listener->onButtonDown = down;
+    listener->onButtonLongPressed = longPressed;
+    listener->onButtonUp = up;
+}
+
+void CSharp_delete_IButtonListenerProxy(ButtonListener *listener)
+{
+    pthread_mutex_lock(&buttonLock);
+    PointerVector_Remove(&buttonListeners, listener);
+    pthread_mutex_unlock(&buttonLock);
+    free(listener);
+}
+
+/* The instrument's own handling of a key does nothing here. */
+void CSharp_IButtonListenerProxy_onButtonDown(ButtonListener *listener, int button) { }
+void CSharp_IButtonListenerProxy_onButtonLongPressed(ButtonListener *listener, int button) { }
+void CSharp_IButtonListenerProxy_onButtonUp(ButtonListener *listener, int button) { }
+
+/* Only bitmap elements are made; a bitmap element is as large as the screen. */
+typedef struct
+{
+    int type;
+} DisplayElement;
+
+DisplayElement *CSharp_ISsiDisplayBetaProxy_createDisplayElement(SsiInterface *feature, int type)
+{
+    if (type != DET_BITMAP)
+    {
+        return NULL;
+    }
+    DisplayElement *element = malloc(sizeof(DisplayElement));
+    element->type = type;
+    return element;
+}
+
+/* An element's bounds (RectangleProxy): the screen. */
+typedef struct
+{
+    int x, y, width, height;
+} Rectangle;
+
+Rectangle *CSharp_IDisplayElementProxy_getBounds(DisplayElement *element)
+{
+    Rectangle *bounds = malloc(sizeof(Rectangle));
+    *bounds = (Rectangle){ 0, 0, DISPLAY_WIDTH, DISPLAY_HEIGHT };
+    return bounds;
+}
+
+void CSharp_delete_RectangleProxy(Rectangle *rectangle) { free(rectangle); }
+int CSharp_RectangleProxy_X_get(Rectangle *rectangle) { return rectangle->x; }
+int CSharp_RectangleProxy_Y_get(Rectangle *rectangle) { return rectangle->y; }
+int CSharp_RectangleProxy_Width_get(Rectangle *rectangle) { return rectangle->width; }
+int CSharp_RectangleProxy_Height_get(Rectangle *rectangle) { return rectangle->height; }
+void CSharp_delete_IDisplayElementProxy(DisplayElement *element) { free(element); }
+void CSharp_delete_IDisplayElementBitmapProxy(DisplayElement *element) { }
+int CSharp_IDisplayElementProxy_getDisplayElementType(DisplayElement *element) { return element->type; }
+DisplayElement *CSharp_IDisplayElementProxy_getDisplayElementBitmap(DisplayElement *element) { return element->type == DET_BITMAP ? element : NULL; }
+void *CSharp_IDisplayElementBitmapProxy_SWIGUpcast(DisplayElement *element) { return element; }
+int CSharp_IDisplayElementBitmapProxy_getMaxBitmapWidth(DisplayElement *element) { return DISPLAY_WIDTH; }
+int CSharp_IDisplayElementBitmapProxy_getMaxBitmapHeight(DisplayElement *element) { return DISPLAY_HEIGHT; }
+
+/* A key pressed on the instrument (held long if longPress): its listeners hear it go down, the long
+   press and up. Called by whoever presses the key, as a person at the instrument would. */
+void CSWrapped_PressButton(int button, int longPress)
+{
+    if (button < 0 || button >= BUTTON_COUNT)
+    {
+        return;
+    }
+    pthread_mutex_lock(&buttonLock);
+    for (int i = 0; i < buttonListeners.count; i++)
+    {
+        ButtonListener *listener = buttonListeners.items[i];
+        if (listener->onButtonDown != NULL)
+        {
+            listener->onButtonDown(listener, button);
+        }
+        if (longPress && listener->onButtonLongPressed != NULL)
+        {
+            listener->onButtonLongPressed(listener, button);
+        }
+        if (listener->onButtonUp != NULL)
+        {
+            listener->onButtonUp(listener, button);
+        }
+    }
+    pthread_mutex_unlock(&buttonLock);
+}
+
 /* ---- Vectors of enum values ---- */
 
 #define INT_VECTOR(NAME, NEW) \
@@ -2108,3 +2246,4 @@ INT_VECTOR(JoystickTurnTypeVector, new_JoystickTurnTypeVector)
 INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
 INT_VECTOR(TrackLightStateVector, new_TrackLightStateVector)
 INT_VECTOR(WorkingModeVector, new_WorkingModeVector)
+INT_VECTOR(ButtonTypeVector, new_ButtonTypeVector)

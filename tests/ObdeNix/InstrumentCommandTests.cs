@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using GARTEBEX.InstrumentControl;
 using Tests.Drivers;
 using Xunit;
@@ -28,6 +29,10 @@ namespace Tests.ObdeNix
 
         /// <summary>The prism stands at 0.5 rad, 1.55 rad (28°38'52", 88°48'30"), 25 m away.</summary>
         private const string PrismAngles = "0283852" + "0884830";
+
+        /// <summary>Presses a key of the stand-in instrument (0 twist, 1 up, 2 down, 3 enter, 4 side).</summary>
+        [DllImport("TorvaDor.CSWrapped.TotalStation.dll")]
+        private static extern void CSWrapped_PressButton(int button, bool longPress);
 
         private sealed class Controller : IDisposable
         {
@@ -240,6 +245,34 @@ namespace Tests.ObdeNix
                 controller.Send("@$MSR202");
                 Assert.Equal(new[] { "@_STS020", "@_AVD" + PrismAngles + "0025000", "@_STS021" }, controller.AwaitAll("@_STS020", "@_AVD", "@_STS021"));
                 controller.Ask("@!MSR0", "@_STS010");
+            }
+        }
+
+        [Fact]
+        public void DisplayAndKeysSetReadBackAndReport()
+        {
+            using (var controller = new Controller())
+            {
+                controller.Connect();
+                Assert.Equal("@_BLT1", controller.Ask("@?BLT", "@_BLT"));
+                controller.Ask("@!BLT0", "@_STS025");
+                Assert.Equal("@_BLT0", controller.Ask("@?BLT", "@_BLT"));
+                // Holding ObdeNix's projection key toggles the display.
+                CSWrapped_PressButton(1, true);
+                controller.Await("@_STS025");
+                Assert.Equal("@_BLT1", controller.Ask("@?BLT", "@_BLT"));
+                CSWrapped_PressButton(3, false);
+                controller.Await("@_BTN00");
+                // The side key records unless set to focus; the measurement key records.
+                controller.Send("@!SBF1");
+                Assert.Equal("@_SBF1", controller.Ask("@?SBF", "@_SBF"));
+                controller.Send("@!SBF0");
+                Assert.Equal("@_SBF0", controller.Ask("@?SBF", "@_SBF"));
+                controller.Ask("@$MSR201", "@_AVD");
+                CSWrapped_PressButton(4, false);
+                Assert.Equal("@_REC" + "0000000" + "0900000" + "0010000", controller.Await("@_REC"));
+                CSWrapped_PressButton(2, false);
+                controller.Await("@_REC");
             }
         }
     }

@@ -10,11 +10,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
         Down,
         Enter,
         Side,
-        Clear,
-        F,
-        C,
-        NavMode,
-        Measurement,
-        Projection
+        // Other versions' names for the same keys (the contract's Clear/F/C/NavMode, ObdeNix's).
+        Clear = Up,
+        F = Down,
+        C = Twist,
+        NavMode = Side,
+        Measurement = Down,
+        Projection = Up
     }
 }
