@@ -132,7 +132,7 @@ namespace Messages
 					throw new TargetNotSupportedException("Autolock calibration is only allowed in prism Autolock mode.");
 				}
 
-				if (target.WorkingMode != WorkingMode.Autolock) {
+				if (target.WorkingMode != WorkingMode.LockMode) {
 					throw new WorkingModeException();
 				}
 

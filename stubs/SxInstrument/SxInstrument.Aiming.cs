@@ -1,6 +1,8 @@
 // The SX-Series stand-in instrument's calibrations: the compensator calibration takes the tilt read
-// as its offset after CalibrationMs unless stopped first; the tracker's collimation error is kept as last written.
+// as its offset after CalibrationMs unless stopped first; the tracker's collimation error is kept as last written,
+// its calculation reads how far the telescope points off the prism; cameras keep a collimation computed from two faces.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Brimeto.Core.XnpProtocol;
@@ -13,6 +15,11 @@ namespace Messages
 
 		// The compensator calibration running, if any.
 		private Timer calibration;
+
+		// The cameras' collimation (horizontal, vertical; radians) by camera; a camera not written keeps its factory value.
+		private readonly Dictionary<TransferMode, double[]> cameraCollimation = new Dictionary<TransferMode, double[]>();
+
+		private static readonly double[] FactoryCameraCollimation = { 0.0004, -0.0003 };
 
 		private ValueWrapper Aiming(ValueWrapper message, Client client)
 		{
@@ -32,8 +39,49 @@ namespace Messages
 				trackerHorizontal = (double)set.CollimationError.First;
 				trackerVertical = (double)set.CollimationError.Second;
 				return new SetTrackerCollimationErrorResponse();
+			case CalculateTrackerCollimationErrorCommand _:
+			{
+				bool atPrism = Math.Abs(horizontal - PrismHorizontal) < Aperture && Math.Abs(vertical - PrismVertical) < Aperture;
+				client.Raised.Add(new TrackerCollimationErrorCalcCompleteMessage(atPrism ? SeriesKind.Tracking : SeriesKind.NoTarget,
+					new SlotPair((DoubleValue)(PrismHorizontal - horizontal), (DoubleValue)(PrismVertical - vertical)),
+					(UInt32Value)(uint)Math.Round(PrismDistance * 100000), (DoubleValue)0.0, (BoolValue)true, (BoolValue)true));
+				return new CalculateTrackerCollimationErrorResponse();
+			}
+			case StopTrackerCollimationErrorCalcCommand _:
+				return new StopTrackerCollimationErrorCalcResponse();
+			case CalculateCameraCollimationCalibrationCommand calculate:
+			{
+				double[] collimation = Collimation(calculate.FirstFrame, calculate.SecondFrame);
+				return new CalculateCameraCollimationBoundsCommand((DoubleValue)collimation[0], (DoubleValue)collimation[1]);
+			}
+			case UpdateCameraCollimationCalibrationCommand update:
+				cameraCollimation[update.Calibration] = Collimation(update.FirstFrame, update.SecondFrame);
+				return new UpdateCameraCollimationCalibrationEmptyCommand();
+			case SetCameraCollimationCalibrationCommand set:
+				cameraCollimation[set.Calibration] = new[] { (double)set.LowerBound, (double)set.UpperBound };
+				return new SetCameraCollimationCalibrationEmptyCommand();
+			case GetCameraCollimationCalibrationCommand get:
+			{
+				double[] collimation;
+				if (!cameraCollimation.TryGetValue(get.Calibration, out collimation))
+				{
+					collimation = FactoryCameraCollimation;
+				}
+				return new GetCameraCollimationBoundsCommand((DoubleValue)collimation[0], (DoubleValue)collimation[1]);
+			}
 			}
 			return null;
+		}
+
+		// The collimation error from one target's angles on both faces: half the horizontal
+		// difference off pi, half the verticals' sum off 2 pi.
+		private static double[] Collimation(PairContainer first, PairContainer second)
+		{
+			return new[]
+			{
+				Math.IEEERemainder((double)second.First - (double)first.First - Math.PI, 2 * Math.PI) / 2,
+				((double)first.Second + (double)second.Second - 2 * Math.PI) / 2
+			};
 		}
 
 		// Ends a running compensator calibration: done, it takes the tilt read as the offset;

@@ -13,6 +13,10 @@ using TorvaDor.Interfaces.TotalStation.Calibration;
 using TorvaDor.Interfaces.TotalStation.Corrections;
 using TorvaDor.Interfaces.TotalStation.Search;
 using TorvaDor.Interfaces.TotalStation.Targets;
+using TorvaDor.Interfaces.Vision;
+using TorvaDor.Interfaces.Vision.Calibration;
+using TorvaDor.Interfaces.Vision.Camera;
+using TorvaDor.Interfaces.Vision.Property;
 using Xunit;
 
 namespace Tests.Drivers
@@ -60,7 +64,7 @@ namespace Tests.Drivers
         }
 
         // Runs a calibration as a user confirming each step as it becomes ready.
-        private static void Run(CalibrationContainer calibration)
+        private static void Run(CalibrationContainer calibration, params ICalibrationParameter[] parameters)
         {
             calibration.CalibrationStepChanged += (sender, e) =>
             {
@@ -69,7 +73,7 @@ namespace Tests.Drivers
                     e.Step.Confirm();
                 }
             };
-            calibration.RunCalibrationBlocking(new ICalibrationParameter[0]);
+            calibration.RunCalibrationBlocking(parameters);
         }
 
         [Fact]
@@ -102,6 +106,25 @@ namespace Tests.Drivers
                 var offset = corrections.GetError<ITiltOffset>();
                 Assert.Equal(tilt.Trunnion, offset.Trunnion, 12);
                 Assert.Equal(tilt.Sighting, offset.Sighting, 12);
+                sensor.Disconnect();
+            }
+        }
+    
+        [Fact]
+        public void CameraResetOffersTheTelescopeCameraAndClearsItsCollimation()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                SxSeriesTests.Connect(sensor, instrument);
+                var camera = sensor.GetInterface<ISsiVision>().GetCamera(CameraInformation.Tele);
+                Assert.NotEqual(0.0, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle);
+                var reset = sensor.GetInterface<ISsiCalibration>().GetCalibration(CalibrationTypeVision.CameraReset);
+                var parameter = (ICalibrationParameterCameraInformation)reset.CreateParameter(CalibrationParameterTypeVision.CameraInformation);
+                parameter.CameraInformation = CameraInformation.Left;
+                Run(reset, parameter);
+                Assert.Equal(0.0, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle);
+                Assert.Equal(0.0, camera.GetProperty(ImagingPropertyType.Calibration).VerticalAngle);
                 sensor.Disconnect();
             }
         }

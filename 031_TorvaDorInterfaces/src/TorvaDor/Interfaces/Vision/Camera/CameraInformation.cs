@@ -13,15 +13,9 @@ namespace TorvaDor.Interfaces.Vision.Camera
         Overview,
         Plummet,
         Laser,
-        CrosshairsAndPatterns,
-        CrosshairsWithAll,
-        SaltireAndPatterns,
         FiveMP,
         SixMP,
         SeventeenMP,
-        Left,
-        Right,
-        Single,
         Remote,
         NIR,
         RGB,
@@ -36,6 +30,9 @@ namespace TorvaDor.Interfaces.Vision.Camera
         FocusForDfc = Measure, MODEL_FEATURE_POINT = Measure, lrf = Measure,
         FocusForMm = Overview, TELEPHOTO = Overview, thermal = Overview,
         FocusForLm = Plummet, MODEL_FEATURE_POINT_2 = Plummet, Nadir = Plummet, embedded = Plummet,
-        FocusForIs4Rgb = Laser, MULTI_CAMERA_SELECTION = Laser, fine = Laser
+        FocusForIs4Rgb = Laser, MULTI_CAMERA_SELECTION = Laser, fine = Laser,
+        // The calibrations' names for the excentric cameras 1 to 3, in the order they list them.
+        SaltireAndPatterns = Tele, CrosshairsAndPatterns = Measure, CrosshairsWithAll = Overview,
+        Left = Tele, Right = Measure, Single = Overview
     }
 }
