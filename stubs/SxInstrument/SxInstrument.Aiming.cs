@@ -41,7 +41,7 @@ namespace Messages
 				return new SetTrackerCollimationErrorResponse();
 			case CalculateTrackerCollimationErrorCommand _:
 			{
-				bool atPrism = Math.Abs(horizontal - PrismHorizontal) < Aperture && Math.Abs(vertical - PrismVertical) < Aperture;
+				bool atPrism = AtPrism(horizontal, vertical);
 				client.Raised.Add(new TrackerCollimationErrorCalcCompleteMessage(atPrism ? SeriesKind.Tracking : SeriesKind.NoTarget,
 					new SlotPair((DoubleValue)(PrismHorizontal - horizontal), (DoubleValue)(PrismVertical - vertical)),
 					(UInt32Value)(uint)Math.Round(PrismDistance * 100000), (DoubleValue)0.0, (BoolValue)true, (BoolValue)true));

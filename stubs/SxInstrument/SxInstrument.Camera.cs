@@ -159,9 +159,15 @@ namespace Messages
 			return file.ToArray();
 		}
 
+		// On face 2 (vertical past pi) the telescope sights h - pi, 2 pi - v.
 		private static bool AtPrism(double h, double v)
 		{
-			return Math.Abs(h - PrismHorizontal) < Aperture && Math.Abs(v - PrismVertical) < Aperture;
+			if (v > Math.PI)
+			{
+				h -= Math.PI;
+				v = 2 * Math.PI - v;
+			}
+			return Math.Abs(Math.IEEERemainder(h - PrismHorizontal, 2 * Math.PI)) < Aperture && Math.Abs(v - PrismVertical) < Aperture;
 		}
 	}
 }

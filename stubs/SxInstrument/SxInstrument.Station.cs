@@ -275,12 +275,11 @@ namespace Messages
 			}
 		}
 
-		// The face (1 with the telescope's vertical below pi) and the distance (1e-5 m) of what
-		// the telescope points at.
+		// The distance (1e-5 m) of what the telescope points at, measured (status 0) on either face.
 		private FixRecord Reading()
 		{
-			bool atPrism = Math.Abs(horizontal - PrismHorizontal) < Aperture && Math.Abs(vertical - PrismVertical) < Aperture;
-			return new FixRecord(vertical < Math.PI ? FormatKind.Format0 : FormatKind.Format1, (UInt32Value)(uint)Math.Round((atPrism ? PrismDistance : GroundDistance) * 100000));
+			bool atPrism = AtPrism(horizontal, vertical);
+			return new FixRecord(FormatKind.Format0, (UInt32Value)(uint)Math.Round((atPrism ? PrismDistance : GroundDistance) * 100000));
 		}
 
 		private ObservationRecord Tilt()
