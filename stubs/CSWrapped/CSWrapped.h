@@ -383,4 +383,19 @@ static inline SphericalAngles *SphericalAngles_New(double horizontal, double ver
     return angles;
 }
 
+/* The delete, size and bounds-checked getitem entry points of a vector of enum values (IntVector)
+   named NAME; a module defines its RaiseArgumentException before using it. */
+#define INT_VECTOR_ITEMS(NAME) \
+    void CSharp_delete_##NAME(IntVector *vector) { IntVector_Delete(vector); } \
+    unsigned int CSharp_##NAME##_size(IntVector *vector) { return vector->count; } \
+    int CSharp_##NAME##_getitem(IntVector *vector, int index) \
+    { \
+        if (index < 0 || index >= vector->count) \
+        { \
+            RaiseArgumentException("The index is out of range.", "index"); \
+            return 0; \
+        } \
+        return vector->items[index]; \
+    }
+
 #endif

@@ -899,31 +899,18 @@ void CSharp_ISsiSatellitesProxy_resetSatelliteTracking(SsiInterface *feature)
 
 /* ---- Vectors of enum values ---- */
 
-#define INT_VECTOR(NAME) \
-    void CSharp_delete_##NAME(IntVector *vector) { IntVector_Delete(vector); } \
-    unsigned int CSharp_##NAME##_size(IntVector *vector) { return vector->count; } \
-    int CSharp_##NAME##_getitem(IntVector *vector, int index) \
-    { \
-        if (index < 0 || index >= vector->count) \
-        { \
-            RaiseArgumentException("The index is out of range.", "index"); \
-            return 0; \
-        } \
-        return vector->items[index]; \
-    }
-
-INT_VECTOR(SatelliteTypeVector)
-INT_VECTOR(SatelliteMaskParameterTypeVector)
-INT_VECTOR(PositioningParameterTypeVector)
-INT_VECTOR(AntennaTypeVector)
-INT_VECTOR(MeasurementMethodVector)
-INT_VECTOR(LinkParameterTypeVector)
-INT_VECTOR(CorrectionDataSourceTypeVector)
-INT_VECTOR(RTKFeatureTypeVector)
-INT_VECTOR(CorrectionDataFormatVector)
-INT_VECTOR(NmeaDevicePortVector)
-INT_VECTOR(SurveyLogSessionTypeVector)
-INT_VECTOR(LogParameterTypeVector)
+INT_VECTOR_ITEMS(SatelliteTypeVector)
+INT_VECTOR_ITEMS(SatelliteMaskParameterTypeVector)
+INT_VECTOR_ITEMS(PositioningParameterTypeVector)
+INT_VECTOR_ITEMS(AntennaTypeVector)
+INT_VECTOR_ITEMS(MeasurementMethodVector)
+INT_VECTOR_ITEMS(LinkParameterTypeVector)
+INT_VECTOR_ITEMS(CorrectionDataSourceTypeVector)
+INT_VECTOR_ITEMS(RTKFeatureTypeVector)
+INT_VECTOR_ITEMS(CorrectionDataFormatVector)
+INT_VECTOR_ITEMS(NmeaDevicePortVector)
+INT_VECTOR_ITEMS(SurveyLogSessionTypeVector)
+INT_VECTOR_ITEMS(LogParameterTypeVector)
 
 /* ---- RTK survey: links, correction data sources and the survey ---- */
 
@@ -2270,8 +2257,8 @@ static const double radioOutputPowers[] = { 0.5, 1.0, 2.0 };
 #define RADIO_OUTPUT_POWERS 3
 #define RADIO_SENSITIVITIES 3
 
-INT_VECTOR(IntVector)
-INT_VECTOR(RadioProtocolTypeVector)
+INT_VECTOR_ITEMS(IntVector)
+INT_VECTOR_ITEMS(RadioProtocolTypeVector)
 
 typedef struct
 {

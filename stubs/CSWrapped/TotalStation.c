@@ -2218,17 +2218,7 @@ void CSWrapped_PressButton(int button, int longPress)
 
 #define INT_VECTOR(NAME, NEW) \
     IntVector *CSharp_##NEW(void) { return IntVector_New(); } \
-    void CSharp_delete_##NAME(IntVector *vector) { IntVector_Delete(vector); } \
-    unsigned int CSharp_##NAME##_size(IntVector *vector) { return vector->count; } \
-    int CSharp_##NAME##_getitem(IntVector *vector, int index) \
-    { \
-        if (index < 0 || index >= vector->count) \
-        { \
-            RaiseArgumentException("The index is out of range.", "index"); \
-            return 0; \
-        } \
-        return vector->items[index]; \
-    }
+    INT_VECTOR_ITEMS(NAME)
 
 INT_VECTOR(MeasurementTypeVector, new_MeasurementTypeVector)
 INT_VECTOR(MeasurementParameterTypeVector, new_MeasurementParameterTypeVector)
