@@ -5,18 +5,12 @@ using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
 using TorvaDor.Interfaces.OptionCode;
 using Xunit;
+using static Tests.Gnss.ProxyGnssTests;
 
 namespace Tests.Drivers
 {
     public class MockGnssTests
     {
-        private static IObservation[] Next(BlockingCollection<IObservation[]> positions)
-        {
-            IObservation[] position;
-            Assert.True(positions.TryTake(out position, TimeSpan.FromSeconds(5)));
-            return position;
-        }
-
         [Fact]
         public void PositionsWithoutAFixUntilAnRtkBaseSetupThenFixed()
         {

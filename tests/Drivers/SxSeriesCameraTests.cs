@@ -14,7 +14,6 @@ using TorvaDor.Interfaces.TotalStation.ServoFocusAdvanced;
 using TorvaDor.Interfaces.Utilities.Frame;
 using TorvaDor.Interfaces.Utilities.Point;
 using TorvaDor.Interfaces.Utilities.Types;
-using TorvaDor.Interfaces.Utilities.Types;
 using TorvaDor.Interfaces.Vision;
 using TorvaDor.Interfaces.Vision.Camera;
 using TorvaDor.Interfaces.Vision.Image;
