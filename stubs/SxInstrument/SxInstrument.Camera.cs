@@ -54,18 +54,10 @@ namespace Messages
 				break;
 			case CaptureImageAuto2Command capture:
 			{
-				short level;
-				brightness.TryGetValue(capture.Calibration, out level);
-				var image = new byte[FrameWidth * FrameHeight];
-				for (int i = 0; i < image.Length; i++)
-				{
-					bool prism = AtPrism(horizontal + (i % FrameWidth - FrameWidth / 2) * PixelAngle, vertical + (i / FrameWidth - FrameHeight / 2) * PixelAngle);
-					image[i] = prism ? (byte)255 : (byte)(128 + 5 * level);
-				}
+				byte[] image = Picture(capture.Calibration, PixelAngle);
 				string name = "image" + (files.Count + 1) + ".raw";
 				files[name] = image;
-				var record = new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
-				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, record, new SessionState());
+				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, FrameRecord(), new SessionState());
 			}
 			case StepperMoveToPosMessage move:
 				focusPosition = Math.Min((ushort)move.Position, FocusSteps);
@@ -98,6 +90,26 @@ namespace Messages
 				return null;
 			}
 			return (ValueWrapper)Activator.CreateInstance(Answers[ComboKeyMap.Combine(message.Level, message.Port)]);
+		}
+
+		// A frame's size and the distance of what the telescope points at.
+		private DocumentRecord FrameRecord()
+		{
+			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
+		}
+
+		// The gray frame the camera sees around the telescope's direction, pixelAngle apart.
+		private byte[] Picture(TransferMode camera, double pixelAngle)
+		{
+			short level;
+			brightness.TryGetValue(camera, out level);
+			var image = new byte[FrameWidth * FrameHeight];
+			for (int i = 0; i < image.Length; i++)
+			{
+				bool prism = AtPrism(horizontal + (i % FrameWidth - FrameWidth / 2) * pixelAngle, vertical + (i / FrameWidth - FrameHeight / 2) * pixelAngle);
+				image[i] = prism ? (byte)255 : (byte)(128 + 5 * level);
+			}
+			return image;
 		}
 
 		/// <summary>

@@ -15,7 +15,8 @@ namespace Messages
 		private const double Face1VerticalMax = Math.PI, Face2VerticalMin = Math.PI, MaxSpeed = 1.5, AngleAccuracy = 4.85e-6, DistanceAccuracy = 0.001, DistancePpm = 1.5, MinDistance = 1.5, MaxDistance = 2500;
 
 		// Tasks the instrument runs, as the driver asks for them: tracking (streaming the angles) and
-		// tilt streaming send their values every StreamPeriodMs to the device that started them.
+		// tilt streaming send their values every StreamPeriodMs to the device that started them; video
+		// frames (SxInstrument.Video.cs) go at the same tick.
 		private readonly HashSet<CommandKind> tasks = new HashSet<CommandKind>();
 
 		private const CommandKind Tracking = CommandKind.Command1, TiltStream = CommandKind.Command2, StatusStream = CommandKind.Command5;
@@ -226,7 +227,7 @@ namespace Messages
 			case GetFocusDistanceMessage focus:
 				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
 			}
-			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? Video(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
 		private void Run(CommandKind task, Client client)
@@ -272,6 +273,7 @@ namespace Messages
 						// The link is gone; the task goes on for the client coming back (Resume).
 					}
 				}
+				SendFrames();
 			}
 		}
 
