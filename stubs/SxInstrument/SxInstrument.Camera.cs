@@ -31,8 +31,9 @@ namespace Messages
 
 		private const int ScanRowMs = 20;
 
-		// The scan under way (its header file), null when none; stopping it aborts it.
-		private string scanning;
+		// The scan under way, null when none; stopping it aborts it, suspending it holds its rows
+		// until resumed.
+		private ScanJob scanning;
 
 		// Files the instrument holds (captures, scans) by name.
 		private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
@@ -86,7 +87,33 @@ namespace Messages
 				return new ReadFileRequestMessage((UInt32Value)(uint)chunk.Length, new BlobValue(chunk));
 			}
 			case StartScanRectangularFrameAngularResolutionRequest scan:
-				return new StartScanRectangularFrameAngularResolutionResponse((AsciiStringValue)Scan(client, (double)scan.Start.First, (double)scan.Start.Second, (double)scan.End.First, (double)scan.End.Second, ScanStep / (1 << ((int)scan.Frame - 1))));
+				return new StartScanRectangularFrameAngularResolutionResponse((AsciiStringValue)Scan(client, Grid(new[] { scan.Start, scan.End }, scan.Frame, null)));
+			case StartScanPolygonalFrameAngularResolutionParams scan:
+				return new StartScanPolygonalFrameAngularResolutionMessage((AsciiStringValue)Scan(client, Grid(scan.Points, scan.Mode, scan.Points)));
+			case StartScanPlanarFrameAngularResolutionRequest scan:
+				return new StartScanPlanarFrameAngularResolutionResponse((AsciiStringValue)Scan(client, Grid(scan.Frames, scan.ResolutionUnit, scan.Frames)));
+			case EstimateScanTimeRectangularFrameAngularResolutionRequest estimate:
+				return new EstimateScanTimeRectangularFrameAngularResolutionResponse(Estimate(Grid(new[] { estimate.Start, estimate.End }, estimate.Frame, null)));
+			case EstimateScanTimePolygonalFrameAngularResolutionParams estimate:
+				return new EstimateScanTimePolygonalFrameAngularResolutionMessage(Estimate(Grid(estimate.Points, estimate.Mode, estimate.Points)));
+			case EstimateScanTimePlanarFrameAngularResolutionRequest estimate:
+				return new EstimateScanTimePlanarFrameAngularResolutionResponse(Estimate(Grid(estimate.Frames, estimate.ResolutionUnit, estimate.Frames)));
+			case SuspendScanRequest _:
+				if (scanning != null)
+				{
+					scanning.Run++;
+				}
+				break;
+			case ResumeScanV2Request _:
+				if (scanning == null)
+				{
+					throw new Refusal(RequestStatus.FunctionError, 0, "No scan to resume");
+				}
+				// The rows go on from where they stopped, listed in a new header file.
+				scanning.Header = "scan" + (files.Count + 1);
+				files[scanning.Header] = ScanFile("Xnp_0205", writer => new SlotList((ItemList<SlotState>)scanning.Slots.ToArray()).Write(writer));
+				NextRow(scanning, ++scanning.Run);
+				return new ResumeScanV2Message((AsciiStringValue)scanning.Header);
 			case StopScanRequest _:
 				if (scanning != null)
 				{
@@ -101,51 +128,112 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Scans the frame row by row: each row's points (what the telescope would measure in each
-		/// direction) go to a file the scan updates name; the scan completes after its rows' time
-		/// unless stopped before.
+		/// The directions a scan measures, row by row: a grid over the corners' box, ScanStep at
+		/// resolution 1 and half that at each next one, kept inside the polygon when one is given.
+		/// </summary>
+		private static List<(double H, double V)[]> Grid(PairContainer[] corners, EdgeKind resolution, PairContainer[] polygon)
+		{
+			double step = ScanStep / (1 << ((int)resolution - 1));
+			double h0 = corners.Min(c => (double)c.First), h1 = corners.Max(c => (double)c.First);
+			double v0 = corners.Min(c => (double)c.Second), v1 = corners.Max(c => (double)c.Second);
+			int columns = (int)Math.Round((h1 - h0) / step) + 1, rows = (int)Math.Round((v1 - v0) / step) + 1;
+			return Enumerable.Range(0, rows)
+				.Select(row => Enumerable.Range(0, columns).Select(column => (h0 + column * step, v0 + row * step)).Where(p => polygon == null || Inside(polygon, p.Item1, p.Item2)).ToArray())
+				.Where(row => row.Length > 0).ToList();
+		}
+
+		// Whether a direction is inside a polygon of (h, v) vertices (crossings of a ray along h).
+		private static bool Inside(PairContainer[] polygon, double h, double v)
+		{
+			bool inside = false;
+			for (int i = 0, j = polygon.Length - 1; i < polygon.Length; j = i++)
+			{
+				double hi = (double)polygon[i].First, vi = (double)polygon[i].Second, hj = (double)polygon[j].First, vj = (double)polygon[j].Second;
+				if ((vi > v) != (vj > v) && h < hi + (hj - hi) * (v - vi) / (vj - vi))
+				{
+					inside = !inside;
+				}
+			}
+			return inside;
+		}
+
+		// The points and time (ms) of a scan of these rows, as the scan's updates count them.
+		private static QuadRecord Estimate(List<(double H, double V)[]> rows)
+		{
+			return new QuadRecord((UInt32Value)0, (UInt32Value)(uint)rows.Sum(row => row.Length), (UInt32Value)0, (UInt32Value)(uint)(rows.Count * ScanRowMs));
+		}
+
+		/// <summary>
+		/// Starts scanning the rows, one each ScanRowMs: each row's points (what the telescope
+		/// would measure in each direction) go to a file the scan update names; the scan completes
+		/// after its last row unless stopped before.
 		/// Returns the name of the file listing the rows.
 		/// </summary>
-		private string Scan(Client client, double h0, double v0, double h1, double v1, double step)
+		private string Scan(Client client, List<(double H, double V)[]> rows)
 		{
-			int columns = (int)Math.Round((h1 - h0) / step) + 1, rows = (int)Math.Round(Math.Abs(v1 - v0) / step) + 1;
-			string header = "scan" + (files.Count + 1);
-			var slots = new SlotState[rows];
-			for (int row = 0; row < rows; row++)
-			{
-				double v = Math.Min(v0, v1) + row * step;
-				files[header + "_" + (row + 1)] = ScanFile("Xnp_0204", writer =>
-				{
-					writer.Write(columns);
-					for (int column = 0; column < columns; column++)
-					{
-						double h = h0 + column * step;
-						double distance = AtPrism(Normalize(h), v) ? PrismDistance : GroundDistance;
-						writer.Write((float)(distance * Math.Sin(v) * Math.Sin(h)));
-						writer.Write((float)(distance * Math.Sin(v) * Math.Cos(h)));
-						writer.Write((float)(distance * Math.Cos(v)));
-						writer.Write((byte)(distance == PrismDistance ? 255 : 128));
-					}
-				});
-				slots[row] = new SlotState((UInt32Value)(uint)(row + 1), (AsciiStringValue)(header + "_" + (row + 1)));
-				client.Raised.Add(new ScanUpdateMessage(slots[row].First, new QuadRecord((UInt32Value)(uint)((row + 1) * columns), (UInt32Value)(uint)(rows * columns), (UInt32Value)(uint)((row + 1) * ScanRowMs), (UInt32Value)(uint)(rows * ScanRowMs)), slots[row].Second));
-			}
-			files[header] = ScanFile("Xnp_0205", writer => new SlotList((ItemList<SlotState>)slots).Write(writer));
-			Stream stream = client.Stream;
-			uint address = client.Address;
-			scanning = header;
-			Task.Delay(rows * ScanRowMs).ContinueWith(_ =>
+			string name = "scan" + (files.Count + 1);
+			var job = new ScanJob { Name = name, Header = name, Rows = rows, Stream = client.Stream, Address = client.Address };
+			files[job.Header] = ScanFile("Xnp_0205", writer => new SlotList().Write(writer));
+			scanning = job;
+			NextRow(job, job.Run);
+			return job.Header;
+		}
+
+		// Scans the next row after ScanRowMs unless the scan was stopped, suspended or resumed since.
+		private void NextRow(ScanJob job, int run)
+		{
+			Task.Delay(ScanRowMs).ContinueWith(_ =>
 			{
 				lock (this)
 				{
-					if (scanning == header)
+					if (scanning != job || job.Run != run)
 					{
-						scanning = null;
-						Raise(stream, address, (ByteValue)0, new ScanComplete3Message((UInt32Value)(uint)rows, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Completed));
+						return;
 					}
+					var row = job.Rows[job.Slots.Count];
+					var slot = new SlotState((UInt32Value)(uint)(job.Slots.Count + 1), (AsciiStringValue)(job.Name + "_" + (job.Slots.Count + 1)));
+					files[(string)slot.Second] = ScanFile("Xnp_0204", writer =>
+					{
+						writer.Write(row.Length);
+						foreach (var (h, v) in row)
+						{
+							double distance = AtPrism(Normalize(h), v) ? PrismDistance : GroundDistance;
+							writer.Write((float)(distance * Math.Sin(v) * Math.Sin(h)));
+							writer.Write((float)(distance * Math.Sin(v) * Math.Cos(h)));
+							writer.Write((float)(distance * Math.Cos(v)));
+							writer.Write((byte)(distance == PrismDistance ? 255 : 128));
+						}
+					});
+					job.Slots.Add(slot);
+					files[job.Header] = ScanFile("Xnp_0205", writer => new SlotList((ItemList<SlotState>)job.Slots.ToArray()).Write(writer));
+					int done = job.Rows.Take(job.Slots.Count).Sum(r => r.Length), all = job.Rows.Sum(r => r.Length);
+					Raise(job.Stream, job.Address, (ByteValue)0, new ScanUpdateMessage(slot.First, new QuadRecord((UInt32Value)(uint)done, (UInt32Value)(uint)all, (UInt32Value)(uint)(job.Slots.Count * ScanRowMs), (UInt32Value)(uint)(job.Rows.Count * ScanRowMs)), slot.Second));
+					if (job.Slots.Count < job.Rows.Count)
+					{
+						NextRow(job, run);
+						return;
+					}
+					scanning = null;
+					Raise(job.Stream, job.Address, (ByteValue)0, new ScanComplete3Message((UInt32Value)(uint)job.Rows.Count, new ValuePair(), PhaseKind.CalibrationTarget, WindowKind.Completed));
 				}
 			});
-			return header;
+		}
+
+		// A scan under way: its rows, the rows done, the file listing them and where it reports.
+		private sealed class ScanJob
+		{
+			public string Name, Header;
+
+			public List<(double H, double V)[]> Rows;
+
+			public readonly List<SlotState> Slots = new List<SlotState>();
+
+			// Counts suspensions and resumptions: a row step of an earlier run stops.
+			public int Run;
+
+			public Stream Stream;
+
+			public uint Address;
 		}
 
 		// A scan file: its 10 character kind, a word and the content.
