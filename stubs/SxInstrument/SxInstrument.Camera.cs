@@ -171,6 +171,10 @@ namespace Messages
 		/// </summary>
 		private string Scan(Client client, List<(double H, double V)[]> rows)
 		{
+			if (rows.Count == 0)
+			{
+				throw new Refusal(RequestStatus.FunctionError, 0, "No point to scan in the frame");
+			}
 			string name = "scan" + (files.Count + 1);
 			var job = new ScanJob { Name = name, Header = name, Rows = rows, Stream = client.Stream, Address = client.Address };
 			files[job.Header] = ScanFile("Xnp_0205", writer => new SlotList().Write(writer));
