@@ -41,9 +41,10 @@ namespace Messages
 				return new SetTrackerCollimationErrorResponse();
 			case CalculateTrackerCollimationErrorCommand _:
 			{
-				bool atPrism = AtPrism(horizontal, vertical);
+				// On face 2 the telescope sights h - pi, 2 pi - v.
+				bool atPrism = AtPrism(horizontal, vertical), face2 = vertical > Math.PI;
 				client.Raised.Add(new TrackerCollimationErrorCalcCompleteMessage(atPrism ? SeriesKind.Tracking : SeriesKind.NoTarget,
-					new SlotPair((DoubleValue)(PrismHorizontal - horizontal), (DoubleValue)(PrismVertical - vertical)),
+					new SlotPair((DoubleValue)Math.IEEERemainder(PrismHorizontal - horizontal + (face2 ? Math.PI : 0), 2 * Math.PI), (DoubleValue)(PrismVertical - (face2 ? 2 * Math.PI - vertical : vertical))),
 					(UInt32Value)(uint)Math.Round(PrismDistance * 100000), (DoubleValue)0.0, (BoolValue)true, (BoolValue)true));
 				return new CalculateTrackerCollimationErrorResponse();
 			}

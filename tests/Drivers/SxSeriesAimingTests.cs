@@ -66,14 +66,25 @@ namespace Tests.Drivers
         // Runs a calibration as a user confirming each step as it becomes ready.
         private static void Run(CalibrationContainer calibration, params ICalibrationParameter[] parameters)
         {
+            Run(calibration, null, parameters);
+        }
+
+        // The same, the user doing what a manual step asks (manual) before confirming it; gives the result step.
+        internal static ICalibrationStepResult Run(CalibrationContainer calibration, Action<ICalibrationStep> manual, params ICalibrationParameter[] parameters)
+        {
             calibration.CalibrationStepChanged += (sender, e) =>
             {
                 if (e.Step.State == CalibrationState.ReadyToStart)
                 {
+                    if (e.Step.Type == CalibrationStepType.Manual)
+                    {
+                        manual?.Invoke(e.Step);
+                    }
                     e.Step.Confirm();
                 }
             };
             calibration.RunCalibrationBlocking(parameters);
+            return calibration.Steps.OfType<ICalibrationStepResult>().SingleOrDefault();
         }
 
         [Fact]

@@ -11,19 +11,18 @@ namespace TorvaDor.Interfaces.Calibration
         Running,
         Finished,
         Cancelled,
-        Aborted,
         Error,
         Warning,
         OK,
         Calibrated,
         Measured,
-        Stopped,
-        Overwritten,
-        NotOverwritten,
         Idle = None,
         Prepare = Scheduled,
         WaitForConfirm = ReadyToStart,
         Complete = Finished,
-        Canceled = Cancelled
+        Canceled = Cancelled,
+        // The SX-Series calibrations' names for what the runner returns: a run cancelled (Aborted,
+        // Stopped, the result declined) or finished (the result accepted).
+        Aborted = Cancelled, Stopped = Cancelled, NotOverwritten = Cancelled, Overwritten = Finished
     }
 }

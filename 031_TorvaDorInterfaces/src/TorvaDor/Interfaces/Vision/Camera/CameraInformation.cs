@@ -16,7 +16,6 @@ namespace TorvaDor.Interfaces.Vision.Camera
         FiveMP,
         SixMP,
         SeventeenMP,
-        Remote,
         NIR,
         RGB,
         RGBZoom,
@@ -33,6 +32,9 @@ namespace TorvaDor.Interfaces.Vision.Camera
         FocusForIs4Rgb = Laser, MULTI_CAMERA_SELECTION = Laser, fine = Laser,
         // The calibrations' names for the excentric cameras 1 to 3, in the order they list them.
         SaltireAndPatterns = Tele, CrosshairsAndPatterns = Measure, CrosshairsWithAll = Overview,
-        Left = Tele, Right = Measure, Single = Overview
+        Left = Tele, Right = Measure, Single = Overview,
+        // The autofocus calibration's name for the telescope camera, whose autofocus calibration
+        // it writes (and resets).
+        Remote = Tele
     }
 }

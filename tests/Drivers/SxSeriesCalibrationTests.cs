@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using Messages;
+using TorvaDor;
+using TorvaDor.Interfaces.Calibration;
+using TorvaDor.Interfaces.Corrections;
+using TorvaDor.Interfaces.Servo;
+using TorvaDor.Interfaces.TotalStation;
+using TorvaDor.Interfaces.TotalStation.Calibration;
+using TorvaDor.Interfaces.TotalStation.Corrections;
+using TorvaDor.Interfaces.TotalStation.ServoFocusAdvanced;
+using TorvaDor.Interfaces.TotalStation.Targets;
+using TorvaDor.Interfaces.Vision;
+using TorvaDor.Interfaces.Vision.Camera;
+using TorvaDor.Interfaces.Vision.Property;
+using Xunit;
+
+namespace Tests.Drivers
+{
+    /// <summary>
+    /// The SX-Series focus, laser pointer and autolock calibrations through the host, on the
+    /// stand-in instrument: the telescope sights the prism (25 m, focus sharp at step 470).
+    /// </summary>
+    [Collection("SxSeries")]
+    public class SxSeriesCalibrationTests
+    {
+        private static ISsiCalibration Sight(ISensor sensor, SxInstrument instrument, double horizontal, double vertical)
+        {
+            SxSeriesTests.Connect(sensor, instrument);
+            var servo = sensor.GetInterface<ISsiServo>();
+            var turn = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+            turn.Angles = new SphericalAngles(horizontal, vertical);
+            servo.TurnTo(turn);
+            var laser = (ILaserPointerAdvancedTarget)sensor.GetInterface<ISsiTargets>().CreateTarget(TargetType.LaserPointerAdvanced);
+            laser.OperationMode = LaserPointerOperationMode.InsertedWhiteTape;
+            sensor.GetInterface<ISsiTargets>().SetTarget(laser);
+            return sensor.GetInterface<ISsiCalibration>();
+        }
+
+        [Fact]
+        public void FocusCalibrationsTakeEachFacesFocusOffsetAndTheAutofocusOneReadsBackOnTheTelescopeCamera()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                var calibration = Sight(sensor, instrument, 0.5, 1.55);
+                var focus = sensor.GetInterface<ISsiServoFocusAdvanced>();
+                var positions = new Queue<int>(new[] { 480, 465, 470, 475 });
+                Action<ICalibrationStep> focusOnPrism = step =>
+                {
+                    var position = (IServoFocusAdvancedParameterPositionSteps)focus.CreateParameter(ServoFocusParameterType.PositionSteps);
+                    position.PositionSteps = positions.Dequeue();
+                    focus.SetParameter(position);
+                };
+                var autoFocus = SxSeriesAimingTests.Run(calibration.GetCalibration(CalibrationTypeTotalStation.AutoFocus), focusOnPrism)
+                    .GetCalibrationResult(CalibrationResultTypeTotalStation.AutoFocusOffset);
+                Assert.Equal(new[] { 10.0, -5.0 }, new[] { autoFocus.OffsetFace1, autoFocus.OffsetFace2 });
+
+                // Cancelled, the laser focus calibration throws; run, it keeps its own offsets.
+                var laserFocus = calibration.GetCalibration(CalibrationTypeTotalStation.LaserFocus);
+                EventHandler<CalibrationStepChangedEventArgs> cancel = (s, e) => { if (e.Step.State == CalibrationState.ReadyToStart) e.Step.Cancel(); };
+                laserFocus.CalibrationStepChanged += cancel;
+                Assert.Throws<TorvaDor.OperationCanceledException>(() => laserFocus.RunCalibrationBlocking(new ICalibrationParameter[0]));
+                laserFocus.CalibrationStepChanged -= cancel;
+                var laserOffset = SxSeriesAimingTests.Run(laserFocus, focusOnPrism).GetCalibrationResult(CalibrationResultTypeTotalStation.AutoFocusOffset);
+                Assert.Equal(new[] { 0.0, 5.0 }, new[] { laserOffset.OffsetFace1, laserOffset.OffsetFace2 });
+
+                var written = (ICameraImagePropertyAutoFocusCalibration)sensor.GetInterface<ISsiVision>().GetCamera(CameraInformation.Tele).GetProperty(ImagingPropertyType.AutoFocusCalibration);
+                Assert.Equal(new[] { 10.0, -5.0 }, new[] { written.OffsetFace1, written.OffsetFace2 });
+                sensor.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void LaserPointerCalibrationMeasuresBothFacesAndTheAutolockCalibrationWritesItsResult()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                // 1 mrad right of the prism and 0.5 mrad above it.
+                var calibration = Sight(sensor, instrument, 0.501, 1.5495);
+                var laser = SxSeriesAimingTests.Run(calibration.GetCalibration(CalibrationTypeTotalStation.LaserCalibration), null)
+                    .GetCalibrationResult(CalibrationResultTypeTotalStation.CollimationError);
+                Assert.Equal(0.001, laser.HorizontalAngle, 12);
+                Assert.Equal(0.0091, laser.VerticalAngle, 12);
+
+                // Now on face 2, locked onto the prism.
+                var prism = (IPrismAdvancedTarget)sensor.GetInterface<ISsiTargets>().CreateTarget(TargetType.PrismAdvanced);
+                prism.WorkingMode = WorkingMode.LockMode;
+                sensor.GetInterface<ISsiTargets>().SetTarget(prism);
+                var autolock = SxSeriesAimingTests.Run(calibration.GetCalibration(CalibrationTypeTotalStation.AutolockAutomatic), null)
+                    .GetCalibrationResult(CalibrationResultTypeTotalStation.CollimationError);
+                Assert.Equal(-0.001, autolock.HorizontalAngle, 9);
+                Assert.Equal(0.0005, autolock.VerticalAngle, 9);
+                var written = sensor.GetInterface<ISsiCorrectionValues>().GetError<ITrackerCollimationError>();
+                Assert.Equal(autolock.HorizontalAngle, written.HorizontalAngle, 12);
+                Assert.Equal(autolock.VerticalAngle, written.VerticalAngle, 12);
+                sensor.Disconnect();
+            }
+        }
+    }
+}
