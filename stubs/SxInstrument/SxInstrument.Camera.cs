@@ -56,14 +56,8 @@ namespace Messages
 			{
 				short level;
 				brightness.TryGetValue(capture.Calibration, out level);
-				var image = new byte[FrameWidth * FrameHeight];
-				for (int i = 0; i < image.Length; i++)
-				{
-					bool prism = AtPrism(horizontal + (i % FrameWidth - FrameWidth / 2) * PixelAngle, vertical + (i / FrameWidth - FrameHeight / 2) * PixelAngle);
-					image[i] = prism ? (byte)255 : (byte)(128 + 5 * level);
-				}
 				string name = "image" + (files.Count + 1) + ".raw";
-				files[name] = image;
+				files[name] = Frame(horizontal, vertical, PixelAngle, level);
 				var record = new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
 				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, record, new SessionState());
 			}
@@ -98,6 +92,18 @@ namespace Messages
 				return null;
 			}
 			return (ValueWrapper)Activator.CreateInstance(Answers[ComboKeyMap.Combine(message.Level, message.Port)]);
+		}
+
+		// A frame of the scene around a direction, pixelAngle (radians) apart.
+		private static byte[] Frame(double h, double v, double pixelAngle, short level)
+		{
+			var image = new byte[FrameWidth * FrameHeight];
+			for (int i = 0; i < image.Length; i++)
+			{
+				bool prism = AtPrism(h + (i % FrameWidth - FrameWidth / 2) * pixelAngle, v + (i / FrameWidth - FrameHeight / 2) * pixelAngle);
+				image[i] = prism ? (byte)255 : (byte)(128 + 5 * level);
+			}
+			return image;
 		}
 
 		/// <summary>

@@ -226,7 +226,7 @@ namespace Messages
 			case GetFocusDistanceMessage focus:
 				return new GetFocusDistanceDescriptor((DoubleValue)(FocusNear + (ushort)focus.Position * FocusStep));
 			}
-			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
+			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? Panorama(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
 		private void Run(CommandKind task, Client client)

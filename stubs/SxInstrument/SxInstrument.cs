@@ -213,14 +213,15 @@ namespace Messages
 			}
 		}
 
-		private static void Raise(Stream stream, uint address, ByteValue handle, ValueWrapper message)
+		// An event failed (status not Ok) carries its error instead of the message.
+		private static void Raise(Stream stream, uint address, ByteValue handle, ValueWrapper message, RequestStatus status = RequestStatus.Ok, SnapshotMessage error = null)
 		{
 			var route = message.GetType().IsDefined(typeof(ValueAttribute), false) ? RouteMode.Value4 : RouteMode.Value3;
-			var header = new SessionRecord((ByteValue)message.Level, route, (ByteValue)message.Port, (UInt16Value)(ushort)0, handle, RequestStatus.Ok, (ByteValue)0);
+			var header = new SessionRecord((ByteValue)message.Level, route, (ByteValue)message.Port, (UInt16Value)(ushort)0, handle, status, (ByteValue)0);
 			Send(stream, FrameServerEvent, address, writer =>
 			{
 				header.Write(writer);
-				message.Write(writer);
+				(error ?? (IPacket)message).Write(writer);
 			});
 		}
 

@@ -22,12 +22,14 @@ namespace TorvaDor.Interfaces.Utilities.Types
         FacingBack,
         FacingForward,
         North,
-        kFrame,
         FT_Rectangular = Rectangular,
-        kRectangle = Rectangular,
+        // The SX panorama's frame kinds: kFrame runs from the upper-left corner to the lower-right
+        // one, kRectangle the reverse way round (PanoramaCapture.GetFrameCorners).
+        kFrame = Rectangular,
         FT_RectangularHorizontalComplementary = ComplementaryRectangular,
         RectangularComplementary = ComplementaryRectangular,
         RectangularReverse = ComplementaryRectangular,
+        kRectangle = ComplementaryRectangular,
         FT_Polygonal = Polygonal,
         kPolygon = Polygonal,
         FT_Planar = Planar,
