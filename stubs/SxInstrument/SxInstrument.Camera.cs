@@ -54,12 +54,10 @@ namespace Messages
 				break;
 			case CaptureImageAuto2Command capture:
 			{
-				short level;
-				brightness.TryGetValue(capture.Calibration, out level);
+				byte[] image = Picture(capture.Calibration, PixelAngle);
 				string name = "image" + (files.Count + 1) + ".raw";
-				files[name] = Frame(horizontal, vertical, PixelAngle, level);
-				var record = new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
-				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, record, new SessionState());
+				files[name] = image;
+				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, FrameRecord(), new SessionState());
 			}
 			case StepperMoveToPosMessage move:
 				focusPosition = Math.Min((ushort)move.Position, FocusSteps);
@@ -94,13 +92,21 @@ namespace Messages
 			return (ValueWrapper)Activator.CreateInstance(Answers[ComboKeyMap.Combine(message.Level, message.Port)]);
 		}
 
-		// A frame of the scene around a direction, pixelAngle (radians) apart.
-		private static byte[] Frame(double h, double v, double pixelAngle, short level)
+		// A frame's size and the distance of what the telescope points at.
+		private DocumentRecord FrameRecord()
 		{
+			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
+		}
+
+		// The gray frame the camera sees around the telescope's direction, pixelAngle apart.
+		private byte[] Picture(TransferMode camera, double pixelAngle)
+		{
+			short level;
+			brightness.TryGetValue(camera, out level);
 			var image = new byte[FrameWidth * FrameHeight];
 			for (int i = 0; i < image.Length; i++)
 			{
-				bool prism = AtPrism(h + (i % FrameWidth - FrameWidth / 2) * pixelAngle, v + (i / FrameWidth - FrameHeight / 2) * pixelAngle);
+				bool prism = AtPrism(horizontal + (i % FrameWidth - FrameWidth / 2) * pixelAngle, vertical + (i / FrameWidth - FrameHeight / 2) * pixelAngle);
 				image[i] = prism ? (byte)255 : (byte)(128 + 5 * level);
 			}
 			return image;

@@ -1,5 +1,5 @@
 // The SX-Series stand-in instrument's panoramas, cameras' intrinsics and zoom steps: a panorama turns
-// the telescope over its frame tile by tile, each tile a capture of the scene there, into files the
+// the telescope over its frame tile by tile, each tile a capture (of the virtual camera) there, into files the
 // driver reads back.
 using System;
 using System.Collections.Generic;
@@ -18,11 +18,11 @@ namespace Messages
 		// next one (the camera zoomed in).
 		private const int TileMs = 20;
 
-		// The cameras' sensor pixel size (mm) and digital zoom steps, each halving the field of view;
-		// the plummet camera (device Abort) has none.
+		// The cameras' sensor pixel size (mm) and digital zoom steps, step n narrowing the field of
+		// view n times; the plummet camera (device Abort) has none.
 		private const double PixelSize = 0.0022;
 
-		private const int ZoomSteps = 4;
+		private const int ZoomSteps = 6;
 
 		// The panorama under way (its file list), null when none; stopping it aborts it.
 		private string panorama;
@@ -37,7 +37,7 @@ namespace Messages
 			case GetZoomPropertiesRequest zoom:
 			{
 				var steps = Enumerable.Range(0, zoom.ZoomProperties == TransferMode.Abort ? 0 : ZoomSteps).Select(step => new StreamConfig((ByteValue)(byte)(step + 1), (UInt32Value)0, (UInt32Value)0, (BoolValue)false,
-					zoom.ZoomProperties, (DoubleValue)(FrameWidth * PixelAngle / (1 << step)), (DoubleValue)(FrameHeight * PixelAngle / (1 << step)), Priority.Normal));
+					zoom.ZoomProperties, (DoubleValue)(FrameWidth * PixelAngle / (step + 1)), (DoubleValue)(FrameHeight * PixelAngle / (step + 1)), Priority.Normal));
 				return new GetZoomPropertiesResponse(new StreamGroup(zoom.ZoomProperties, (ItemList<StreamConfig>)steps.ToArray()));
 			}
 			case EstimatePanoramaRectangularFrameRequest estimate:
@@ -127,8 +127,8 @@ namespace Messages
 					horizontal = Normalize(tiles[i].Item1);
 					vertical = tiles[i].Item2;
 					string name = list + "_" + (i + 1);
-					files[name] = Frame(horizontal, vertical, pixelAngle, 0);
-					var record = new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
+					files[name] = Picture(TransferMode.Start, pixelAngle);
+					DocumentRecord record = FrameRecord();
 					taken.Add(new FileTransferRecord((AsciiStringValue)name, FileArea.Panorama, record, (UInt16Value)(ushort)(i + 1)));
 					files[list] = ScanFile("Xnp_0206", writer => new FileTransferList((ItemList<FileTransferRecord>)taken.ToArray()).Write(writer));
 					Raise(stream, address, (ByteValue)0, new PanoramaUpdateMessage((AsciiStringValue)name, FileArea.Panorama, record,

@@ -85,10 +85,10 @@ namespace Tests.Drivers
                 Assert.Equal(40, intrinsic.WidthInPixel);
                 Assert.Equal(1000, intrinsic.PrincipalDistanceInPixel, 9);
 
-                // The telescope camera's zoom steps come from the instrument (each halving the field);
+                // The telescope camera's zoom steps come from the instrument (step n magnifying n times);
                 // the plummet camera, for which it has none, gets the driver's own table.
                 var zoom = (ICaptureParameterVideoDigitalZoom)telescope.GetFeature(CameraFeatureType.Video).CreateCaptureParameter(CaptureParameterType.VideoDigitalZoom);
-                Assert.Equal(new[] { 1.0, 2.0, 4.0, 8.0 }, Enumerable.Range(1, zoom.NumberOfSteps).Select(zoom.GetMagnification));
+                Assert.Equal(new[] { 1.0, 2.0, 3.0, 4.0, 5.0, 6.0 }, Enumerable.Range(1, zoom.NumberOfSteps).Select(zoom.GetMagnification));
                 var plummet = vision.GetCamera(CameraInformation.MODEL_FEATURE_POINT_2).GetFeature(CameraFeatureType.Video);
                 Assert.Equal(8, ((ICaptureParameterVideoDigitalZoom)plummet.CreateCaptureParameter(CaptureParameterType.VideoDigitalZoom)).NumberOfSteps);
 
