@@ -29,10 +29,10 @@ namespace Messages
         /// </summary>
         public override IEnumerable<ConnectionType> GetConnectionTypes()
         {
-            yield return ConnectionType.Bluetooth;
-            yield return ConnectionType.NetSerial;
-            yield return ConnectionType.NetsatSerial;
-            yield return ConnectionType.Serial;
+            yield return ConnectionType.Ethernet;
+            yield return ConnectionType.Wifi;
+            yield return ConnectionType.HaLow;
+            yield return ConnectionType.Radio;
         }
 
 
@@ -49,9 +49,8 @@ namespace Messages
         }
 
         /// <summary>
-        /// Lists the settings a caller must supply for each connection type. Bluetooth and both
-        /// network serial types share one set that uses a Bluetooth address in place of baud rate
-        /// and parity.
+        /// Lists the settings a caller must supply for each connection type. The three IP links
+        /// share one set that uses the IP settings in place of the serial and radio settings.
         /// </summary>
         public override IEnumerable<ConnectionParameterType> GetConnectionParameterTypes(ConnectionType connectionType)
         {
@@ -59,16 +58,16 @@ namespace Messages
             // an unlisted type is raised on the first enumeration, not when the method is called.
             switch (connectionType)
             {
-                case ConnectionType.Serial:
+                case ConnectionType.Radio:
                     yield return ConnectionParameterType.Name;
                     yield return ConnectionParameterType.Port;
                     yield return ConnectionParameterType.BaudRate;
                     yield return ConnectionParameterType.Parity;
                     yield return ConnectionParameterType.Timeout;
                     break;
-                case ConnectionType.Bluetooth:
-                case ConnectionType.NetSerial: 
-                case ConnectionType.NetsatSerial:
+                case ConnectionType.Ethernet:
+                case ConnectionType.Wifi:
+                case ConnectionType.HaLow:
                     yield return ConnectionParameterType.Name;
                     yield return ConnectionParameterType.Port;
                     yield return ConnectionParameterType.BluetoothAddress;

@@ -69,6 +69,15 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void TheSxSeriesTypeGetsTheSxSeriesDriverWithItsLinks()
+        {
+            InstrumentManagement.Init(Tests.Drivers.Host.Unrestricted, string.Empty);
+            var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSXSeries);
+            Assert.Equal(new[] { ConnectionType.WiFi, ConnectionType.RadioSingle }, control.ListSupportedConnectionTypes().ToArray());
+            control.Dispose();
+        }
+
+        [Fact]
         public void AnInstrumentTypeWithoutADriverLicenceNameIsRefused()
         {
             InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
