@@ -1,6 +1,8 @@
 // The SX-Series stand-in instrument's calibrations: the compensator calibration takes the tilt read
 // as its offset after CalibrationMs unless stopped first; the tracker's collimation error is kept as last written,
-// its calculation reads how far the telescope points off the prism; cameras keep a collimation computed from two faces.
+// its calculation reads how far the telescope points off the prism; cameras keep a collimation computed from two faces,
+// and a camera's automatic measurement gives, after CalibrationMs unless stopped first, the telescope's angles at which
+// the camera sights the prism on each face (its line of sight lies off the telescope's by FactoryCameraCollimation).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,8 +15,10 @@ namespace Messages
 	{
 		private const int CalibrationMs = 300;
 
-		// The compensator calibration running, if any.
+		// The compensator calibration or camera measurement running, if any, and the event that ends it.
 		private Timer calibration;
+
+		private ValueWrapper calibrationComplete;
 
 		// The cameras' collimation (horizontal, vertical; radians) by camera; a camera not written keeps its factory value.
 		private readonly Dictionary<TransferMode, double[]> cameraCollimation = new Dictionary<TransferMode, double[]>();
@@ -26,15 +30,26 @@ namespace Messages
 			switch (message)
 			{
 			case CalibrateTiltOffsetMessage _:
-			{
-				Stream link = client.Stream;
-				uint address = client.Address;
-				calibration = new Timer(state => CompleteCalibration(link, address, RequestStatus.Ok), null, CalibrationMs, Timeout.Infinite);
+				StartCalibration(client, new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)sightingTilt, (DoubleValue)trunnionTilt)));
 				return new CalibrateTiltOffsetReply2();
-			}
 			case StopTiltCalibrationMessage _:
 				CompleteCalibration(client.Stream, client.Address, RequestStatus.Aborted);
 				return new StopTiltCalibrationReply2();
+			case GetCameraCollimationPointsV2Request _:
+			{
+				if (!AtPrism(horizontal, vertical))
+				{
+					throw new Refusal(RequestStatus.FunctionError, 0, "No target in the camera's view");
+				}
+				double[] offset = FactoryCameraCollimation;
+				StartCalibration(client, new CollimationCalibrationMeasurementComplete(
+					new PairContainer((DoubleValue)(PrismHorizontal - offset[0]), (DoubleValue)(PrismVertical + offset[1])),
+					new PairContainer((DoubleValue)(PrismHorizontal + Math.PI + offset[0]), (DoubleValue)(2 * Math.PI - PrismVertical + offset[1]))));
+				return new GetCameraCollimationPointsV2Signal();
+			}
+			case StopGetCameraCollimationPoints _:
+				CompleteCalibration(client.Stream, client.Address, RequestStatus.Aborted);
+				return new StopGetCameraCollimationPointsSignal();
 			case SetTrackerCollimationErrorCommand set:
 				trackerHorizontal = (double)set.CollimationError.First;
 				trackerVertical = (double)set.CollimationError.Second;
@@ -85,7 +100,16 @@ namespace Messages
 			};
 		}
 
-		// Ends a running compensator calibration: done, it takes the tilt read as the offset;
+		// Runs a compensator calibration or camera measurement, to end with complete after CalibrationMs.
+		private void StartCalibration(Client client, ValueWrapper complete)
+		{
+			Stream link = client.Stream;
+			uint address = client.Address;
+			calibrationComplete = complete;
+			calibration = new Timer(state => CompleteCalibration(link, address, RequestStatus.Ok), null, CalibrationMs, Timeout.Infinite);
+		}
+
+		// Ends a running calibration: done, a compensator calibration takes the tilt read as the offset;
 		// stopped, the completion carries the abort.
 		private void CompleteCalibration(Stream link, uint address, RequestStatus status)
 		{
@@ -97,11 +121,14 @@ namespace Messages
 				}
 				calibration.Dispose();
 				calibration = null;
-				var complete = new TiltCalibrationCompleteMessage(new MeasurePair((DoubleValue)sightingTilt, (DoubleValue)trunnionTilt));
+				ValueWrapper complete = calibrationComplete;
 				if (status == RequestStatus.Ok)
 				{
-					trunnionOffset = trunnionTilt;
-					sightingOffset = sightingTilt;
+					if (complete is TiltCalibrationCompleteMessage)
+					{
+						trunnionOffset = trunnionTilt;
+						sightingOffset = sightingTilt;
+					}
 					Raise(link, address, (ByteValue)0, complete);
 					return;
 				}

@@ -58,7 +58,7 @@ namespace Messages
 				byte[] image = Picture(capture.Calibration, PixelAngle);
 				string name = "image" + (files.Count + 1) + ".raw";
 				files[name] = image;
-				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, FrameRecord(), new SessionState());
+				return new CaptureImageAutoMessage((AsciiStringValue)name, FileArea.Images, FrameRecord(capture.Calibration), new SessionState());
 			}
 			case StepperMoveToPosMessage move:
 				focusPosition = Math.Min((ushort)move.Position, FocusSteps);
@@ -120,9 +120,9 @@ namespace Messages
 		}
 
 		// A frame's size and the distance of what the telescope points at.
-		private DocumentRecord FrameRecord()
+		private DocumentRecord FrameRecord(TransferMode camera)
 		{
-			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, MetaBlock = Reading() };
+			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, ListBlock = new RecordPair { First = new Profile { Kind6 = camera } }, MetaBlock = Reading() };
 		}
 
 		// The gray frame the camera sees around the telescope's direction, pixelAngle apart.

@@ -27,7 +27,7 @@ namespace Messages
 			case StartVideoMessage2 start:
 				video = new VideoStream { Client = client, Address = client.Address, Zoom = Math.Max(1, (uint)start.ShutterSettings), KeyFrame = true };
 				videos[start.Camera] = video;
-				return new StartVideoWithSettingsMessage(new BlobValue(Frame(start.Camera, video)), FrameRecord());
+				return new StartVideoWithSettingsMessage(new BlobValue(Frame(start.Camera, video)), FrameRecord(start.Camera));
 			case ZoomVideoCommand zoom:
 				if (!videos.TryGetValue(zoom.Target, out video))
 				{
@@ -59,7 +59,7 @@ namespace Messages
 			{
 				VideoStream video = camera.Value;
 				video.Asked--;
-				var frame = new VideoFrame3 { Source = camera.Key, ExtraBuffer = (UInt32Value)(++video.Sequence), ExtraParameters = (ByteValue)1, Parameters = (ByteValue)1, Overlay = FrameRecord(), Region = new BlobValue(Frame(camera.Key, video)), Quality = ViewKind.View1 };
+				var frame = new VideoFrame3 { Source = camera.Key, ExtraBuffer = (UInt32Value)(++video.Sequence), ExtraParameters = (ByteValue)1, Parameters = (ByteValue)1, Overlay = FrameRecord(camera.Key), Region = new BlobValue(Frame(camera.Key, video)), Quality = ViewKind.View1 };
 				try
 				{
 					Raise(video.Client.Stream, video.Address, (ByteValue)0, frame);

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Messages;
 using TorvaDor;
 using TorvaDor.Interfaces.Calibration;
@@ -11,14 +13,16 @@ using TorvaDor.Interfaces.TotalStation.Corrections;
 using TorvaDor.Interfaces.TotalStation.ServoFocusAdvanced;
 using TorvaDor.Interfaces.TotalStation.Targets;
 using TorvaDor.Interfaces.Vision;
+using TorvaDor.Interfaces.Vision.Calibration;
 using TorvaDor.Interfaces.Vision.Camera;
 using TorvaDor.Interfaces.Vision.Property;
+using TorvaDor.Interfaces.Vision.CaptureParameter;
 using Xunit;
 
 namespace Tests.Drivers
 {
     /// <summary>
-    /// The SX-Series focus, laser pointer and autolock calibrations through the host, on the
+    /// The SX-Series focus, laser pointer, autolock and camera calibrations through the host, on the
     /// stand-in instrument: the telescope sights the prism (25 m, focus sharp at step 470).
     /// </summary>
     [Collection("SxSeries")]
@@ -95,6 +99,57 @@ namespace Tests.Drivers
                 var written = sensor.GetInterface<ISsiCorrectionValues>().GetError<ITrackerCollimationError>();
                 Assert.Equal(autolock.HorizontalAngle, written.HorizontalAngle, 12);
                 Assert.Equal(autolock.VerticalAngle, written.VerticalAngle, 12);
+                sensor.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void CameraCalibrationsWriteTheCollimationFromBothFacesAndTheAutomaticOneNeedsVideo()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                // The user sights the prism with the telescope camera on face 1, then 1 mrad right of it and 2 mrad above it on face 2.
+                SxSeriesTests.Connect(sensor, instrument);
+                var calibration = sensor.GetInterface<ISsiCalibration>();
+                var servo = sensor.GetInterface<ISsiServo>();
+                var aims = new Queue<SphericalAngles>(new[] { new SphericalAngles(0.5, 1.55), new SphericalAngles(0.501 + Math.PI, 2 * Math.PI - 1.548) });
+                var twoFace = calibration.GetCalibration(CalibrationTypeVision.Camera);
+                // Its own choices (FiveMP, SeventeenMP, SixMP) name no camera of the driver's: the telescope camera is given.
+                var telescope = new TorvaDor.DriverCommon.Interfaces.Vision.Calibration.CalibrationParameterCameraInformation(CameraInformation.Tele, new[] { CameraInformation.Tele });
+                SxSeriesAimingTests.Run(twoFace, step =>
+                {
+                    var turn = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                    turn.Angles = aims.Dequeue();
+                    servo.TurnTo(turn);
+                }, telescope);
+                var camera = sensor.GetInterface<ISsiVision>().GetCamera(CameraInformation.Tele);
+                Assert.Equal(0.0005, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle, 9);
+                Assert.Equal(0.001, camera.GetProperty(ImagingPropertyType.Calibration).VerticalAngle, 9);
+
+                // The automatic one measures on the telescope camera's video; cancelled, it writes nothing.
+                var automatic = calibration.GetCalibration(CalibrationTypeVision.CameraAutomatic);
+                var pattern = automatic.CreateParameter(CalibrationParameterTypeVision.CameraInformation);
+                Assert.Equal("Video is not running.", Assert.Throws<CalibrationException>(() => SxSeriesAimingTests.Run(automatic, null, pattern)).Message);
+                var video = camera.GetFeature(CameraFeatureType.Video);
+                int frames = 0;
+                video.VideoUpdate += (s, e) => Interlocked.Increment(ref frames);
+                video.StartVideo(new IVideoCaptureParameter[0]);
+                Assert.True(SpinWait.SpinUntil(() => frames > 0, 5000));
+                var measure = automatic.Steps.ElementAt(1);
+                var cancelled = automatic.BeginRunCalibration(new[] { pattern }, null, null);
+                Assert.True(SpinWait.SpinUntil(() => measure.State == CalibrationState.Running, 5000));
+                Thread.Sleep(100);
+                measure.Cancel();
+                Assert.Throws<TorvaDor.OperationCanceledException>(() => automatic.EndRunCalibration(cancelled));
+                Assert.Equal(0.0005, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle, 9);
+
+                // Run, it gives the camera's own collimation (the stand-in's factory value) and writes it.
+                var result = SxSeriesAimingTests.Run(automatic, null, pattern).GetCalibrationResult(CalibrationResultTypeTotalStation.CollimationError);
+                Assert.Equal(new[] { 0.0004, -0.0003 }, new[] { Math.Round(result.HorizontalAngle, 9), Math.Round(result.VerticalAngle, 9) });
+                Assert.Equal(0.0004, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle, 9);
+                Assert.Equal(-0.0003, camera.GetProperty(ImagingPropertyType.Calibration).VerticalAngle, 9);
+                video.StopVideo();
                 sensor.Disconnect();
             }
         }
