@@ -128,7 +128,7 @@ namespace Messages
 					vertical = tiles[i].Item2;
 					string name = list + "_" + (i + 1);
 					files[name] = Picture(TransferMode.Start, pixelAngle);
-					DocumentRecord record = FrameRecord();
+					DocumentRecord record = FrameRecord(TransferMode.Start);
 					taken.Add(new FileTransferRecord((AsciiStringValue)name, FileArea.Panorama, record, (UInt16Value)(ushort)(i + 1)));
 					files[list] = ScanFile("Xnp_0206", writer => new FileTransferList((ItemList<FileTransferRecord>)taken.ToArray()).Write(writer));
 					Raise(stream, address, (ByteValue)0, new PanoramaUpdateMessage((AsciiStringValue)name, FileArea.Panorama, record,
