@@ -4,8 +4,9 @@
  * and port the caller gives, each as one frame: a 32-bit little-endian length of the rest, a kind
  * byte, the 32-bit device address, then the message. Requests wait for the instrument's answer;
  * its events and trace frames go to the callbacks. A dropped TCP link reports 0 to the link
- * callback, is tried again each second and reports 1 once back. There is no serial or radio port
- * here, so Cirronet links fail.
+ * callback, is tried again each second and reports 1 once back. There is no serial radio here: a
+ * Cirronet (radio) link goes over TCP to the radio peer that the setting XNP_RADIO_PEER names as
+ * <address>:<port> (e.g. the stand-in instrument on 127.0.0.1); without it, it fails.
  */
 #include <pthread.h>
 #include <stdint.h>
@@ -406,9 +407,23 @@ int XnpCreateLinkUdp(const char *ipAddr, const char *serviceName, DataReceivedCa
     return create_link(ipAddr, serviceName, onRecv, onErr, linkId, 1);
 }
 
+/* The radio peer's address and port from XNP_RADIO_PEER; 0 when it isn't set. */
+static int radio_peer(char *host, char *service)
+{
+    const char *peer = getenv("XNP_RADIO_PEER");
+    const char *colon = peer ? strrchr(peer, ':') : NULL;
+    if (colon == NULL || colon - peer >= 64 || strlen(colon + 1) >= 16)
+        return 0;
+    memcpy(host, peer, colon - peer);
+    host[colon - peer] = 0;
+    strcpy(service, colon + 1);
+    return 1;
+}
+
 int XnpCreateLinkCirronet(const uint16_t *portName, int8_t baudRate, uint8_t parity, DataReceivedCallback onRecv, LinkEventCallback onErr, uint32_t *linkId, uint32_t flags, int ltrSettings)
 {
-    return XNP_ERROR;
+    char host[64], service[16];
+    return radio_peer(host, service) ? create_link(host, service, onRecv, onErr, linkId, 0) : XNP_ERROR;
 }
 
 /* Opens the socket on first use, then asks the instrument for this client's address. */
@@ -611,5 +626,6 @@ int XnpConnectLink(const char *serverAddress, const char *sockName, uint32_t tim
 
 int XnpConnectLinkCirronet(const uint16_t *portName, int8_t baudRate, uint8_t parity, uint32_t timeoutMs, DataReceivedCallback onRecv, LinkEventCallback onErr, uint32_t *deviceAddress, uint32_t *revision, uint32_t flags, int ltrSettings)
 {
-    return XNP_ERROR;
+    char host[64], service[16];
+    return radio_peer(host, service) ? XnpConnectLinkEx(host, service, timeoutMs, onRecv, onErr, deviceAddress, revision, flags) : XNP_ERROR;
 }
