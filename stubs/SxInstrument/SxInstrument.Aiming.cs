@@ -2,7 +2,8 @@
 // as its offset after CalibrationMs unless stopped first; the tracker's collimation error is kept as last written,
 // its calculation reads how far the telescope points off the prism; cameras keep a collimation computed from two faces,
 // and a camera's automatic measurement gives, after CalibrationMs unless stopped first, the telescope's angles at which
-// the camera sights the prism on each face (its line of sight lies off the telescope's by FactoryCameraCollimation).
+// the camera sights the prism on each face (its line of sight lies off the telescope's by FactoryCameraCollimation);
+// the plummet camera keeps the correction of its rotation centre (pixels of its frame), as last set.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +25,9 @@ namespace Messages
 		private readonly Dictionary<TransferMode, double[]> cameraCollimation = new Dictionary<TransferMode, double[]>();
 
 		private static readonly double[] FactoryCameraCollimation = { 0.0004, -0.0003 };
+
+		// The plummet camera's rotation centre correction (x, y; pixels), the factory's until set.
+		private short[] plummetRotationCenter = { 3, -2 };
 
 		private ValueWrapper Aiming(ValueWrapper message, Client client)
 		{
@@ -76,6 +80,11 @@ namespace Messages
 			case SetCameraCollimationCalibrationCommand set:
 				cameraCollimation[set.Calibration] = new[] { (double)set.LowerBound, (double)set.UpperBound };
 				return new SetCameraCollimationCalibrationEmptyCommand();
+			case SetPlummetCorrectionRequest set:
+				plummetRotationCenter = new[] { (short)set.RotationCenter, (short)set.CorrectionOffset };
+				return new SetPlummetCorrectionResponse();
+			case GetRotationCenterCorrectionEmptyMessage _:
+				return new GetRotationCenterCorrectionMessage((Int16Value)plummetRotationCenter[0], (Int16Value)plummetRotationCenter[1]);
 			case GetCameraCollimationCalibrationCommand get:
 			{
 				double[] collimation;

@@ -153,5 +153,28 @@ namespace Tests.Drivers
                 sensor.Disconnect();
             }
         }
+
+        [Fact]
+        public void PlummetCameraReadsItsRotationCentreAndTheCameraResetClearsIt()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                // The stand-in's factory correction is 3 and -2 pixels, the principal distance 1000 pixels.
+                SxSeriesTests.Connect(sensor, instrument);
+                var camera = sensor.GetInterface<ISsiVision>().GetCamera(CameraInformation.Plummet);
+                Assert.Equal(Math.Atan(0.003), camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle, 12);
+                Assert.Equal(Math.Atan(-0.002), camera.GetProperty(ImagingPropertyType.Calibration).VerticalAngle, 12);
+
+                // The camera reset offers the plummet camera first.
+                var reset = sensor.GetInterface<ISsiCalibration>().GetCalibration(CalibrationTypeVision.CameraReset);
+                var parameter = (ICalibrationParameterCameraInformation)reset.CreateParameter(CalibrationParameterTypeVision.CameraInformation);
+                Assert.Equal(CameraInformation.Plummet, parameter.CameraInformation);
+                SxSeriesAimingTests.Run(reset, null, parameter);
+                Assert.Equal(0.0, camera.GetProperty(ImagingPropertyType.Calibration).HorizontalAngle);
+                Assert.Equal(0.0, camera.GetProperty(ImagingPropertyType.Calibration).VerticalAngle);
+                sensor.Disconnect();
+            }
+        }
     }
 }
