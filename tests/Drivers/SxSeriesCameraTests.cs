@@ -81,9 +81,8 @@ namespace Tests.Drivers
                 frame.SetOppositeCorners(new HaVaAngles(0.49, 1.54), new HaVaAngles(0.51, 1.56));
                 parameter.Frame = frame;
                 parameter.Manager = new ManagementExternalStorage(folder, new ScanLimit(5, 20));
-                var points = new List<ICartesian3DPoint>();
+                var points = SxSeriesScanTests.Collect(scanner);
                 IFileInfo file = null;
-                scanner.ScanData += (s, e) => { lock (points) points.AddRange(e.PointSet.Cast<ICartesian3DPoint>()); };
                 scanner.ScanFile += (s, e) => file = e.ScanFileInfo;
                 scanner.StartScan(parameter);
                 Assert.True(SpinWait.SpinUntil(() => file != null, 10000));

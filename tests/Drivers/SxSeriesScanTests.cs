@@ -79,7 +79,7 @@ namespace Tests.Drivers
             }
         }
 
-        private static List<ICartesian3DPoint> Collect(ISsiScanner scanner)
+        internal static List<ICartesian3DPoint> Collect(ISsiScanner scanner)
         {
             var points = new List<ICartesian3DPoint>();
             scanner.ScanData += (s, e) => { lock (points) points.AddRange(e.PointSet.Cast<ICartesian3DPoint>()); };
