@@ -141,12 +141,7 @@ namespace Messages
 					Raise(link, address, (ByteValue)0, complete);
 					return;
 				}
-				var header = new SessionRecord((ByteValue)complete.Level, RouteMode.Value3, (ByteValue)complete.Port, (UInt16Value)(ushort)0, (ByteValue)0, status, (ByteValue)0);
-				Send(link, FrameServerEvent, address, writer =>
-				{
-					header.Write(writer);
-					new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Calibration stopped").Write(writer);
-				});
+				Raise(link, address, (ByteValue)0, complete, status, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Calibration stopped"));
 			}
 		}
 	}
