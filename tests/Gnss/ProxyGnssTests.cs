@@ -163,12 +163,19 @@ namespace Tests.Gnss
                 var nmea = sensor.GetInterface<ISsiNmeaOutputBeta>();
                 var settings = nmea.CreateNmeaOutputSettings(NmeaDevicePort.Bluetooth);
                 settings.GGAOutputRate = OutputRate.OneHz;
+                settings.GLLOutputRate = OutputRate.TwoSeconds;
+                settings.GNSOutputRate = OutputRate.TenSeconds;
+                settings.GSAOutputRate = OutputRate.FiveSeconds;
                 var outputs = new BlockingCollection<NmeaOutputEventArgs>();
                 nmea.NmeaOutputEvent += (s, e) => outputs.Add(e);
                 nmea.ConfigureNmeaOutput(settings);
-                Assert.Equal(OutputRate.OneHz, nmea.CreateNmeaOutputSettings(NmeaDevicePort.Bluetooth).GGAOutputRate);
+                var readBack = nmea.CreateNmeaOutputSettings(NmeaDevicePort.Bluetooth);
+                Assert.Equal(OutputRate.OneHz, readBack.GGAOutputRate);
+                Assert.Equal(OutputRate.TwoSeconds, readBack.GLLOutputRate);
+                Assert.Equal(OutputRate.TenSeconds, readBack.GNSOutputRate);
+                Assert.Equal(OutputRate.FiveSeconds, readBack.GSAOutputRate);
                 Next(outputs);
-                settings.GGAOutputRate = OutputRate.Off;
+                settings.GGAOutputRate = settings.GLLOutputRate = settings.GNSOutputRate = settings.GSAOutputRate = OutputRate.Off;
                 nmea.ConfigureNmeaOutput(settings);
             }
         }

@@ -88,6 +88,7 @@ namespace GARTEBEX.DataStore.Entity
             {
                 doc[pair.Key] = ToBsonValue(pair.Value);
             }
+            GC.KeepAlive(collection);
 
             _document = doc;
             return doc;

@@ -205,6 +205,9 @@ namespace CorrectionSources
             base.GGKOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGGKOutputRate());
             base.VTGOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getVTGOutputRate());
             base.ZDAOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getZDAOutputRate());
+            base.GLLOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGLLOutputRate());
+            base.GNSOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGNSOutputRate());
+            base.GSAOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGSAOutputRate());
         }
 
         /// <summary>
