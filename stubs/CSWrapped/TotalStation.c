@@ -10,12 +10,13 @@
  * the four status lights, the track light, the face (changing it plunges the telescope), the
  * joystick (turns the telescope at the speeds or in the direction given until stopped), target
  * aiming (the lost target follow time), the reticle, the tilt compensator, a barometer and
- * thermometer, and the display (lit or not) with its five keys. The state lives in the sensor object; listeners are SWIG directors and are called
+ * thermometer, and the display (lit or not, showing the text and bitmap elements drawn) with its five keys. The state lives in the sensor object; listeners are SWIG directors and are called
  * back on each change, and a thread streams the idle angles, tilt and tracked prism while asked.
  * Objects are opaque malloc'd structs.
  */
 #define _GNU_SOURCE
 #include <math.h>
+#include <stdio.h>
 #include <time.h>
 #include <unistd.h>
 #include "CSWrapped.h"
@@ -2078,11 +2079,12 @@ void CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_setLostTargetFollowT
 
 /* ---- Display and keys ---- */
 
-/* The monochrome display (a bitmap element as large as the screen) and its five keys
-   (ButtonTypeProxy 0..4: twist, up, down, enter, side). */
+/* The monochrome display (text elements, and bitmap elements as large as the screen) and its five
+   keys (ButtonTypeProxy 0..4: twist, up, down, enter, side). */
 #define DISPLAY_WIDTH 128
 #define DISPLAY_HEIGHT 64
 #define BUTTON_COUNT 5
+#define DET_TEXT 0
 #define DET_BITMAP 1
 
 /* The listeners set on a display; a key pressed on the instrument calls them. */
@@ -2094,7 +2096,6 @@ void *CSharp_ISsiDisplayBetaProxy_SWIGUpcast(SsiInterface *feature) { return fea
 void CSharp_delete_ISsiDisplayBetaProxy(SsiInterface *feature) { }
 unsigned int CSharp_ISsiDisplayBetaProxy_getIllumination(SsiInterface *feature) { return feature->sensor->displayIllumination; }
 void CSharp_ISsiDisplayBetaProxy_setIllumination(SsiInterface *feature, unsigned int on) { feature->sensor->displayIllumination = (on & 0xff) != 0; }
-void CSharp_ISsiDisplayBetaProxy_clearDisplay(SsiInterface *feature) { }
 unsigned int CSharp_ISsiDisplayBetaProxy_isSupported__SWIG_0(SsiInterface *feature, int button) { return button >= 0 && button < BUTTON_COUNT; }
 ButtonListener *CSharp_ISsiDisplayBetaProxy_getDefaultButtonListener(SsiInterface *feature) { return &feature->sensor->defaultButtonListener; }
 
@@ -2143,22 +2144,109 @@ void CSharp_IButtonListenerProxy_onButtonDown(ButtonListener *listener, int butt
 void CSharp_IButtonListenerProxy_onButtonLongPressed(ButtonListener *listener, int button) { }
 void CSharp_IButtonListenerProxy_onButtonUp(ButtonListener *listener, int button) { }
 
-/* Only bitmap elements are made; a bitmap element is as large as the screen. */
+/* A text or bitmap element (DisplayElementTypeProxy): where it starts, its text or its bitmap (the
+   monochrome stream the caller converted it to). A bitmap element is as large as the screen. */
 typedef struct
 {
     int type;
+    int x, y;
+    char *text;
+    unsigned char *stream;
+    int streamLength;
 } DisplayElement;
+
+/* What the screen shows: copies of the elements last drawn. */
+static PointerVector shownElements;
+static pthread_mutex_t screenLock = PTHREAD_MUTEX_INITIALIZER;
 
 DisplayElement *CSharp_ISsiDisplayBetaProxy_createDisplayElement(SsiInterface *feature, int type)
 {
-    if (type != DET_BITMAP)
+    if (type != DET_TEXT && type != DET_BITMAP)
     {
         return NULL;
     }
-    DisplayElement *element = malloc(sizeof(DisplayElement));
+    DisplayElement *element = calloc(1, sizeof(DisplayElement));
     element->type = type;
     return element;
 }
+
+static void DisplayElement_Free(DisplayElement *element)
+{
+    free(element->text);
+    free(element->stream);
+    free(element);
+}
+
+void CSharp_IDisplayElementTextProxy_setText(DisplayElement *element, const char *text)
+{
+    free(element->text);
+    element->text = text == NULL ? NULL : strdup(text);
+}
+
+void CSharp_IDisplayElementBitmapProxy_setStream(DisplayElement *element, const unsigned char *stream, int length)
+{
+    free(element->stream);
+    element->stream = length > 0 ? memcpy(malloc(length), stream, length) : NULL;
+    element->streamLength = length > 0 ? length : 0;
+}
+
+/* Shows copies of the elements of a vector (NULL: none) in place of those shown. */
+static void Show(PointerVector *elements)
+{
+    pthread_mutex_lock(&screenLock);
+    for (int i = 0; i < shownElements.count; i++)
+    {
+        DisplayElement_Free(shownElements.items[i]);
+    }
+    shownElements.count = 0;
+    for (int i = 0; elements != NULL && i < elements->count; i++)
+    {
+        DisplayElement *element = elements->items[i], *copy = malloc(sizeof(DisplayElement));
+        *copy = (DisplayElement){ element->type, element->x, element->y };
+        CSharp_IDisplayElementTextProxy_setText(copy, element->text);
+        CSharp_IDisplayElementBitmapProxy_setStream(copy, element->stream, element->streamLength);
+        PointerVector_Add(&shownElements, copy);
+    }
+    pthread_mutex_unlock(&screenLock);
+}
+
+void CSharp_ISsiDisplayBetaProxy_clearDisplay(SsiInterface *feature) { Show(NULL); }
+void CSharp_ISsiDisplayBetaProxy_updateDisplay(SsiInterface *feature, PointerVector *elements) { Show(elements); }
+
+/* A vector of elements (DisplayElementVector) points to the caller's elements. */
+PointerVector *CSharp_new_DisplayElementVector__SWIG_0(void) { return calloc(1, sizeof(PointerVector)); }
+void CSharp_DisplayElementVector_Add(PointerVector *vector, DisplayElement *element) { PointerVector_Add(vector, element); }
+
+void CSharp_delete_DisplayElementVector(PointerVector *vector)
+{
+    free(vector->items);
+    free(vector);
+}
+
+/* A start point (PointProxy) belongs to the caller. */
+typedef struct
+{
+    int x, y;
+} DisplayPoint;
+
+static DisplayPoint *StartPoint(DisplayElement *element)
+{
+    DisplayPoint *point = malloc(sizeof(DisplayPoint));
+    *point = (DisplayPoint){ element->x, element->y };
+    return point;
+}
+
+static void SetStartPoint(DisplayElement *element, DisplayPoint *point)
+{
+    element->x = point->x;
+    element->y = point->y;
+}
+
+void CSharp_delete_PointProxy(DisplayPoint *point) { free(point); }
+int CSharp_PointProxy_X_get(DisplayPoint *point) { return point->x; }
+int CSharp_PointProxy_Y_get(DisplayPoint *point) { return point->y; }
+void CSharp_PointProxy_X_set(DisplayPoint *point, int x) { point->x = x; }
+void CSharp_PointProxy_Y_set(DisplayPoint *point, int y) { point->y = y; }
 
 /* An element's bounds (RectangleProxy): the screen. */
 typedef struct
@@ -2178,13 +2266,40 @@ int CSharp_RectangleProxy_X_get(Rectangle *rectangle) { return rectangle->x; }
 int CSharp_RectangleProxy_Y_get(Rectangle *rectangle) { return rectangle->y; }
 int CSharp_RectangleProxy_Width_get(Rectangle *rectangle) { return rectangle->width; }
 int CSharp_RectangleProxy_Height_get(Rectangle *rectangle) { return rectangle->height; }
-void CSharp_delete_IDisplayElementProxy(DisplayElement *element) { free(element); }
+void CSharp_delete_IDisplayElementProxy(DisplayElement *element) { DisplayElement_Free(element); }
 void CSharp_delete_IDisplayElementBitmapProxy(DisplayElement *element) { }
 int CSharp_IDisplayElementProxy_getDisplayElementType(DisplayElement *element) { return element->type; }
 DisplayElement *CSharp_IDisplayElementProxy_getDisplayElementBitmap(DisplayElement *element) { return element->type == DET_BITMAP ? element : NULL; }
+DisplayElement *CSharp_IDisplayElementProxy_getDisplayElementText(DisplayElement *element) { return element->type == DET_TEXT ? element : NULL; }
 void *CSharp_IDisplayElementBitmapProxy_SWIGUpcast(DisplayElement *element) { return element; }
+void *CSharp_IDisplayElementTextProxy_SWIGUpcast(DisplayElement *element) { return element; }
 int CSharp_IDisplayElementBitmapProxy_getMaxBitmapWidth(DisplayElement *element) { return DISPLAY_WIDTH; }
 int CSharp_IDisplayElementBitmapProxy_getMaxBitmapHeight(DisplayElement *element) { return DISPLAY_HEIGHT; }
+DisplayPoint *CSharp_IDisplayElementBitmapProxy_getStartPoint(DisplayElement *element) { return StartPoint(element); }
+DisplayPoint *CSharp_IDisplayElementTextProxy_getStartPoint(DisplayElement *element) { return StartPoint(element); }
+void CSharp_IDisplayElementBitmapProxy_setStartPoint(DisplayElement *element, DisplayPoint *point) { SetStartPoint(element, point); }
+void CSharp_IDisplayElementTextProxy_setStartPoint(DisplayElement *element, DisplayPoint *point) { SetStartPoint(element, point); }
+
+/* What the screen shows, as a person at the instrument would read it off: a line per element, its
+   kind and start point, then its text or its bitmap's bytes in hex. */
+void CSWrapped_ReadDisplay(char *buffer, int size)
+{
+    *buffer = '\0';
+    FILE *screen = fmemopen(buffer, size, "w");
+    pthread_mutex_lock(&screenLock);
+    for (int i = 0; i < shownElements.count; i++)
+    {
+        DisplayElement *element = shownElements.items[i];
+        fprintf(screen, "%s %d %d %s", element->type == DET_TEXT ? "text" : "bitmap", element->x, element->y, element->text == NULL ? "" : element->text);
+        for (int j = 0; j < element->streamLength; j++)
+        {
+            fprintf(screen, "%02x", element->stream[j]);
+        }
+        fputc('\n', screen);
+    }
+    pthread_mutex_unlock(&screenLock);
+    fclose(screen);
+}
 
 /* A key pressed on the instrument (held long if longPress): its listeners hear it go down, the long
    press and up. Called by whoever presses the key, as a person at the instrument would. */

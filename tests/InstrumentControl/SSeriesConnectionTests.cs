@@ -1,6 +1,16 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
+using GARTEBEX.InstrumentControl.Unit.Display;
+using GARTEBEX.InstrumentControl.Unit.Light;
+using GARTEBEX.Model.Geometry;
 using Xunit;
 
 namespace Tests.InstrumentControl
@@ -42,6 +52,81 @@ namespace Tests.InstrumentControl
             {
                 Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", null);
                 Environment.SetEnvironmentVariable("CSI_WIFI_PEER", null);
+            }
+        }
+
+        /// <summary>Reads what the stand-in's screen shows: a line per element.</summary>
+        [DllImport("TorvaDor.CSWrapped.TotalStation.dll")]
+        private static extern void CSWrapped_ReadDisplay(StringBuilder buffer, int size);
+
+        private static IInstrumentControl OpenOverWifi()
+        {
+            Environment.SetEnvironmentVariable("CSI_WIFI_PEER", "127.0.0.1");
+            try
+            {
+                InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
+                var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSSeries);
+                Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.WiFi));
+                return control;
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CSI_WIFI_PEER", null);
+            }
+        }
+
+        [Fact]
+        public void DrawsTextAndABitmapOnTheSSeriesDisplayAndClearsIt()
+        {
+            var control = OpenOverWifi();
+            try
+            {
+                Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display));
+                var bitmap = new MemoryStream();
+                using (var black = new Bitmap(8, 8))
+                {
+                    using (var graphics = Graphics.FromImage(black))
+                        graphics.Clear(Color.Black);
+                    black.Save(bitmap, ImageFormat.Bmp);
+                }
+                display.DrawDisplay(new IDisplayElement[] { new TextDisplayElement("Station 1", new Point2(2, 3)), new BitmapDisplayElement(bitmap, new Point2(10, 20)) });
+
+                // The screen shows the text and the bitmap made monochrome: eight columns of eight set pixels.
+                var screen = new StringBuilder(256);
+                bool Shows(string expected)
+                {
+                    CSWrapped_ReadDisplay(screen, screen.Capacity);
+                    return screen.ToString() == expected;
+                }
+                Assert.True(SpinWait.SpinUntil(() => Shows("text 2 3 Station 1\nbitmap 10 20 ffffffffffffffff\n"), 5000), screen.ToString());
+                // Cleared at once, while that draw may still be finishing: the clear is drawn too.
+                display.ClearDisplay();
+                Assert.True(SpinWait.SpinUntil(() => Shows(string.Empty), 5000), screen.ToString());
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SetsAndReadsBackTheSSeriesStatusLight()
+        {
+            var control = OpenOverWifi();
+            try
+            {
+                Assert.True(control.GetUnitControl(UnitType.Light, out ILightUnitControl light));
+                Assert.Equal(new[] { StatusLightType.WhiteLED }, light.ListSupportedStatusLightTypes().ToArray());
+                Assert.Equal(new[] { StatusLightState.Off, StatusLightState.On, StatusLightState.SlowFlash, StatusLightState.FastFlash },
+                    light.ListSupportedStatusLightStates(StatusLightType.WhiteLED).ToArray());
+                Assert.True(light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.SlowFlash));
+                Assert.Equal(StatusLightState.SlowFlash, light.GetStatusLightState(StatusLightType.WhiteLED));
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
             }
         }
     }

@@ -207,18 +207,18 @@ namespace GARTEBEX.InstrumentControl.Unit
         }
 
         /// <summary>
-        /// Normal is the only status light type accepted, and it maps to the SDK's PanelPrecise
+        /// WhiteLED is the only status light type accepted, and it maps to the SDK's WhiteLED
         /// light. Any other value throws.
         /// </summary>
         public static SStatusLight.StatusLightType Convert(LModel.StatusLightType statusLightType)
         {
             if (statusLightType == LModel.StatusLightType.WhiteLED)
-                return SStatusLight.StatusLightType.PanelPrecise;
+                return SStatusLight.StatusLightType.WhiteLED;
             throw new ArgumentOutOfRangeException("Invalid status light type was specified.");
         }
 
         /// <summary>
-        /// Only these four SDK states can be set from the app. Revert below accepts the same four
+        /// Only these seven SDK states can be set from the app. Revert below accepts the same seven
         /// and throws on any other state the SDK reports.
         /// </summary>
         public static SStatusLight.StatusLightState Convert(LModel.StatusLightState statusLightState)
@@ -227,6 +227,12 @@ namespace GARTEBEX.InstrumentControl.Unit
             {
                 case LModel.StatusLightState.Off:
                     return SStatusLight.StatusLightState.Off;
+                case LModel.StatusLightState.On:
+                    return SStatusLight.StatusLightState.On;
+                case LModel.StatusLightState.SlowFlash:
+                    return SStatusLight.StatusLightState.SlowFlash;
+                case LModel.StatusLightState.FastFlash:
+                    return SStatusLight.StatusLightState.FastFlash;
                 case LModel.StatusLightState.RedFixed:
                     return SStatusLight.StatusLightState.RedFixed;
                 case LModel.StatusLightState.YellowFixed:
@@ -244,6 +250,12 @@ namespace GARTEBEX.InstrumentControl.Unit
             {
                 case SStatusLight.StatusLightState.Off:
                     return LModel.StatusLightState.Off;
+                case SStatusLight.StatusLightState.On:
+                    return LModel.StatusLightState.On;
+                case SStatusLight.StatusLightState.SlowFlash:
+                    return LModel.StatusLightState.SlowFlash;
+                case SStatusLight.StatusLightState.FastFlash:
+                    return LModel.StatusLightState.FastFlash;
                 case SStatusLight.StatusLightState.RedFixed:
                     return LModel.StatusLightState.RedFixed;
                 case SStatusLight.StatusLightState.YellowFixed:

@@ -217,16 +217,17 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                     break;
                 }
 
-                // Cleared before polling, so any invalidate set while the previous draw ran is
-                // lost.
-                _invalidate = false;
-
                 while (_invalidate == false)
                 {
                     // Polls every 100 ms; this bounds the latency between DrawDisplay and the
                     // instrument update.
                     await Task.Delay(100);
                 }
+
+                // Cleared before the elements are read, so an invalidate set while this draw runs
+                // draws again.
+                _invalidate = false;
+
                 if (_isTaskStop)
                 {
                     break;
