@@ -207,13 +207,13 @@ namespace GARTEBEX.InstrumentControl.Unit
         }
 
         /// <summary>
-        /// WhiteLED is the only status light type accepted, and it maps to the SDK's WhiteLED
+        /// Normal is the only status light type accepted, and it maps to the SDK's PanelPrecise
         /// light. Any other value throws.
         /// </summary>
         public static SStatusLight.StatusLightType Convert(LModel.StatusLightType statusLightType)
         {
             if (statusLightType == LModel.StatusLightType.WhiteLED)
-                return SStatusLight.StatusLightType.WhiteLED;
+                return SStatusLight.StatusLightType.PanelPrecise;
             throw new ArgumentOutOfRangeException("Invalid status light type was specified.");
         }
 

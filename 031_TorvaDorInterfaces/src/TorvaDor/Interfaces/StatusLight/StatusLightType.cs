@@ -13,6 +13,7 @@ namespace TorvaDor.Interfaces.StatusLight
         Phone,
         Bluetooth,
         Tilt,
-        PanelPrecise
+        // 021's name for the instrument's white status light.
+        PanelPrecise = WhiteLED
     }
 }
