@@ -46,6 +46,7 @@
 #define IT_TRACKLIGHT 33
 #define IT_RETICLE 36
 #define IT_TARGETAIMING 37
+#define IT_RADIOCONFIGURATION 39
 #define IT_VISION 40
 #define IT_DISPLAY 42
 #define IT_SCANNER 41
@@ -201,6 +202,19 @@ typedef struct
 } StatusLight;
 #define STATUS_LIGHT_COUNT 4
 
+/* The radio's configuration (IRadioConfigurationTSProxy): RadioModeProxy, channel, network id; the
+   radio's channels and network ids. */
+typedef struct
+{
+    int mode;
+    int channel;
+    int networkId;
+} RadioConfigurationTS;
+#define RADIO_CHANNEL_MINIMUM 0
+#define RADIO_CHANNEL_MAXIMUM 15
+#define RADIO_NETWORK_ID_MINIMUM 0
+#define RADIO_NETWORK_ID_MAXIMUM 255
+
 /* A power source (IPowerSourceProxy, IBatteryProxy): PowerSourceTypeProxy, level in percent,
    BatteryStateProxy and BatteryChargingStateProxy. */
 typedef struct
@@ -311,6 +325,8 @@ struct Sensor
     int displayIllumination;
     ButtonListener *buttonListener;
     ButtonListener defaultButtonListener;
+    /* The radio's configuration (single mode, channel and network id 0 until set). */
+    RadioConfigurationTS radio;
 };
 
 static inline void IntVector_Add(IntVector *vector, int value)

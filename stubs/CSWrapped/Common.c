@@ -497,12 +497,6 @@ typedef struct
     int networkId;
 } ConnectionParameter;
 
-/* The radio's channels and network ids. */
-#define RADIO_CHANNEL_MINIMUM 0
-#define RADIO_CHANNEL_MAXIMUM 15
-#define RADIO_NETWORK_ID_MINIMUM 0
-#define RADIO_NETWORK_ID_MAXIMUM 255
-
 typedef struct
 {
     int connectionType;
@@ -856,7 +850,7 @@ void CSharp_ISensorProxy_disconnect__SWIG_1(Sensor *sensor, int disconnectMode)
 static const int offeredInterfaces[] = { IT_SERVO, IT_IDLEANGLES, IT_MEASUREMENT, IT_SEARCH, IT_TRACKING, IT_TARGETS,
     IT_TILT, IT_SERVOFOCUS, IT_STATUSLIGHT, IT_FACE, IT_POWER, IT_JOYSTICK, IT_VISION, IT_SCANNER, IT_TARGETAIMING,
     IT_SENSORPROPERTIES, IT_RETICLE, IT_TILTCOMPENSATOR, IT_PRESSURE, IT_TEMPERATURE, IT_TRACKLIGHT,
-    IT_DISPLAY };
+    IT_DISPLAY, IT_RADIOCONFIGURATION };
 #define OFFERED_INTERFACE_COUNT ((int)(sizeof(offeredInterfaces) / sizeof(offeredInterfaces[0])))
 static const int receiverInterfaces[] = { GNSS_INTERFACES };
 #define RECEIVER_INTERFACE_COUNT ((int)(sizeof(receiverInterfaces) / sizeof(receiverInterfaces[0])))

@@ -10,7 +10,7 @@
  * the four status lights, the track light, the face (changing it plunges the telescope), the
  * joystick (turns the telescope at the speeds or in the direction given until stopped), target
  * aiming (the lost target follow time), the reticle, the tilt compensator, a barometer and
- * thermometer, and the display (lit or not) with its five keys. The state lives in the sensor object; listeners are SWIG directors and are called
+ * thermometer, the radio's configuration, and the display (lit or not) with its five keys. The state lives in the sensor object; listeners are SWIG directors and are called
  * back on each change, and a thread streams the idle angles, tilt and tracked prism while asked.
  * Objects are opaque malloc'd structs.
  */
@@ -2076,6 +2076,75 @@ void CSharp_ITargetAimingParameterLostTargetFollowTimeProxy_setLostTargetFollowT
     }
 }
 
+/* ---- Radio configuration (the sensor's radio: its mode, channel and network id) ---- */
+
+/* RadioModeProxy: the radio links one controller, or serves as a base. */
+#define RM_SINGLE 0
+#define RM_BASE 1
+
+SsiInterface *CSharp_ISsiRadioConfigurationTSProxy_getSsiRadioConfiguration(SsiInterface *ssiInterface) { return AsFeature(ssiInterface, IT_RADIOCONFIGURATION); }
+void *CSharp_ISsiRadioConfigurationTSProxy_SWIGUpcast(SsiInterface *feature) { return feature; }
+
+IntVector *CSharp_ISsiRadioConfigurationTSProxy_listSupportedRadioModes(SsiInterface *feature)
+{
+    IntVector *vector = IntVector_New();
+    IntVector_Add(vector, RM_SINGLE);
+    IntVector_Add(vector, RM_BASE);
+    return vector;
+}
+
+/* A new configuration in the mode given starts from the radio's channel and network id; it belongs
+   to its caller. */
+RadioConfigurationTS *CSharp_ISsiRadioConfigurationTSProxy_createRadioConfiguration(SsiInterface *feature, int mode)
+{
+    if (!InRange(mode, RM_SINGLE, RM_BASE, "mode"))
+    {
+        return NULL;
+    }
+    RadioConfigurationTS *configuration = malloc(sizeof(RadioConfigurationTS));
+    *configuration = feature->sensor->radio;
+    configuration->mode = mode;
+    return configuration;
+}
+
+/* The radio's own configuration, lent to the caller; setting one copies it into the radio. */
+RadioConfigurationTS *CSharp_ISsiRadioConfigurationTSProxy_getRadioConfiguration(SsiInterface *feature) { return &feature->sensor->radio; }
+
+void CSharp_ISsiRadioConfigurationTSProxy_setRadioConfiguration(SsiInterface *feature, RadioConfigurationTS *configuration)
+{
+    if (configuration == NULL)
+    {
+        RaiseArgumentException("No radio configuration.", "radioConfiguration");
+        return;
+    }
+    feature->sensor->radio = *configuration;
+}
+
+void CSharp_delete_IRadioConfigurationTSProxy(RadioConfigurationTS *configuration) { free(configuration); }
+int CSharp_IRadioConfigurationTSProxy_GetRadioMode(RadioConfigurationTS *configuration) { return configuration->mode; }
+int CSharp_IRadioConfigurationTSProxy_GetChannel(RadioConfigurationTS *configuration) { return configuration->channel; }
+int CSharp_IRadioConfigurationTSProxy_GetChannelMin(RadioConfigurationTS *configuration) { return RADIO_CHANNEL_MINIMUM; }
+int CSharp_IRadioConfigurationTSProxy_GetChannelMax(RadioConfigurationTS *configuration) { return RADIO_CHANNEL_MAXIMUM; }
+int CSharp_IRadioConfigurationTSProxy_GetNetworkId(RadioConfigurationTS *configuration) { return configuration->networkId; }
+int CSharp_IRadioConfigurationTSProxy_GetNetworkIdMin(RadioConfigurationTS *configuration) { return RADIO_NETWORK_ID_MINIMUM; }
+int CSharp_IRadioConfigurationTSProxy_GetNetworkIdMax(RadioConfigurationTS *configuration) { return RADIO_NETWORK_ID_MAXIMUM; }
+
+void CSharp_IRadioConfigurationTSProxy_SetChannel(RadioConfigurationTS *configuration, int channel)
+{
+    if (InRange(channel, RADIO_CHANNEL_MINIMUM, RADIO_CHANNEL_MAXIMUM, "nChannel"))
+    {
+        configuration->channel = channel;
+    }
+}
+
+void CSharp_IRadioConfigurationTSProxy_SetNetworkId(RadioConfigurationTS *configuration, int networkId)
+{
+    if (InRange(networkId, RADIO_NETWORK_ID_MINIMUM, RADIO_NETWORK_ID_MAXIMUM, "nNetworkId"))
+    {
+        configuration->networkId = networkId;
+    }
+}
+
 /* ---- Display and keys ---- */
 
 /* The monochrome display (a bitmap element as large as the screen) and its five keys
@@ -2237,3 +2306,4 @@ INT_VECTOR(TargetAimingParameterTypeVector, new_TargetAimingParameterTypeVector)
 INT_VECTOR(TrackLightStateVector, new_TrackLightStateVector)
 INT_VECTOR(WorkingModeVector, new_WorkingModeVector)
 INT_VECTOR(ButtonTypeVector, new_ButtonTypeVector)
+INT_VECTOR(RadioModeVector, new_RadioModeVector)

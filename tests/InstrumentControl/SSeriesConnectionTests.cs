@@ -1,6 +1,7 @@
 using System;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
+using GARTEBEX.InstrumentControl.Unit.Configuration;
 using Xunit;
 
 namespace Tests.InstrumentControl
@@ -43,6 +44,38 @@ namespace Tests.InstrumentControl
                 Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", null);
                 Environment.SetEnvironmentVariable("CSI_WIFI_PEER", null);
             }
+        }
+
+        [Fact]
+        public void ReadsAndSetsTheSSeriesRadioConfigurationOverWifi()
+        {
+            Environment.SetEnvironmentVariable("CSI_WIFI_PEER", "127.0.0.1");
+            try
+            {
+                InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
+                var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSSeries);
+                Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.WiFi, null));
+                ReadsAndSetsTheRadioConfiguration(control);
+                Assert.True(control.CloseConnection());
+                control.Dispose();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CSI_WIFI_PEER", null);
+            }
+        }
+
+        /// <summary>
+        /// The configuration unit of an open controller reads the radio, sets it and reads it back.
+        /// </summary>
+        internal static void ReadsAndSetsTheRadioConfiguration(IInstrumentControl control)
+        {
+            Assert.True(control.IsSupported(UnitType.Configuration));
+            Assert.True(control.GetUnitControl(UnitType.Configuration, out IConfigurationUnitControl configuration));
+            Assert.NotNull(configuration.GetRadioConfiguration());
+            Assert.True(configuration.SetRadioConfiguration(new RadioConfigurration(12, 34)));
+            var read = configuration.GetRadioConfiguration();
+            Assert.Equal((12, 34), (read.Channel, read.NetworkId));
         }
     }
 }

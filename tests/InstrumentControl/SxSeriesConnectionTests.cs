@@ -24,8 +24,10 @@ namespace Tests.InstrumentControl
     [Collection("SX-Series controller")]
     public class SxSeriesConnectionTests
     {
-        [Fact]
-        public void OpensTheSxSeriesOverTheRadioTurnsToThePrismAndMeasuresIt()
+        /// <summary>
+        /// Opens a controller for the SX-Series over the radio, hands it to use, then closes it.
+        /// </summary>
+        private static void OverTheRadio(Action<IInstrumentControl> use)
         {
             using (var instrument = SxInstrument.Start(0))
             {
@@ -37,23 +39,7 @@ namespace Tests.InstrumentControl
                     var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSXSeries);
                     var radio = BluetoothConnectionParameter.CreateFromHardwareAddress("001122334455");
                     Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.RadioSingle, radio));
-
-                    // The SX-Series starts on its direct reflex (a laser pointer target, which 021
-                    // doesn't map): the prism is chosen first.
-                    Assert.True(control.GetUnitControl(UnitType.Target, out ITargetUnitControl target));
-                    Assert.True(target.SetTarget(target.CreatePrismTarget()));
-                    Assert.True(control.GetUnitControl(UnitType.Servo, out IServoUnitControl servo));
-                    Assert.True(control.GetUnitControl(UnitType.Angle, out IAngleUnitControl angle));
-                    servo.TurnToAngles((Angle)0.5, (Angle)1.55);
-                    Assert.True(SpinWait.SpinUntil(() => Math.Abs(angle.GetStableAngles().HorizontalAngle.Raw - 0.5) < 1e-4, 10000));
-
-                    Assert.True(control.GetUnitControl(UnitType.Measurement, out IMeasurementUnitControl measurement));
-                    var results = new BlockingCollection<IMeasurements>();
-                    measurement.RegisterEvent(results.Add);
-                    Assert.True(measurement.StartMeasurement(MeasurementMode.Fine, 1));
-                    Assert.True(results.TryTake(out var result, 5000));
-                    Assert.Equal(25.0, result.SlopeDistance.Raw, 2);
-                    Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
+                    use(control);
                     Assert.True(control.CloseConnection());
                     control.Dispose();
                 }
@@ -63,6 +49,36 @@ namespace Tests.InstrumentControl
                     Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", null);
                 }
             }
+        }
+
+        [Fact]
+        public void OpensTheSxSeriesOverTheRadioTurnsToThePrismAndMeasuresIt()
+        {
+            OverTheRadio(control =>
+            {
+                // The SX-Series starts on its direct reflex (a laser pointer target, which 021
+                // doesn't map): the prism is chosen first.
+                Assert.True(control.GetUnitControl(UnitType.Target, out ITargetUnitControl target));
+                Assert.True(target.SetTarget(target.CreatePrismTarget()));
+                Assert.True(control.GetUnitControl(UnitType.Servo, out IServoUnitControl servo));
+                Assert.True(control.GetUnitControl(UnitType.Angle, out IAngleUnitControl angle));
+                servo.TurnToAngles((Angle)0.5, (Angle)1.55);
+                Assert.True(SpinWait.SpinUntil(() => Math.Abs(angle.GetStableAngles().HorizontalAngle.Raw - 0.5) < 1e-4, 10000));
+
+                Assert.True(control.GetUnitControl(UnitType.Measurement, out IMeasurementUnitControl measurement));
+                var results = new BlockingCollection<IMeasurements>();
+                measurement.RegisterEvent(results.Add);
+                Assert.True(measurement.StartMeasurement(MeasurementMode.Fine, 1));
+                Assert.True(results.TryTake(out var result, 5000));
+                Assert.Equal(25.0, result.SlopeDistance.Raw, 2);
+                Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
+            });
+        }
+
+        [Fact]
+        public void ReadsAndSetsTheSxSeriesRadioConfiguration()
+        {
+            OverTheRadio(SSeriesConnectionTests.ReadsAndSetsTheRadioConfiguration);
         }
     }
 }

@@ -5,9 +5,11 @@ namespace TorvaDor.Interfaces.TotalStation.RadioConfigurationTS
     /// </summary>
     public enum RadioMode
     {
-        NoRadioMode,
         RadioModeSingle,
         RadioModeBase,
-        Custom
+        // Other versions' names of the same mode: the SX-Series' one radio mode (its link to one
+        // controller) and the mode GARTEBEX sets a channel and network id in.
+        NoRadioMode = RadioModeSingle,
+        Custom = RadioModeSingle
     }
 }
