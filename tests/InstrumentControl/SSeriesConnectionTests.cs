@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
+using GARTEBEX.InstrumentControl.Unit.Configuration;
 using GARTEBEX.InstrumentControl.Unit.Display;
 using GARTEBEX.InstrumentControl.Unit.Light;
 using GARTEBEX.Model.Geometry;
@@ -128,6 +129,34 @@ namespace Tests.InstrumentControl
                 control.CloseConnection();
                 control.Dispose();
             }
+        }
+
+        [Fact]
+        public void ReadsAndSetsTheSSeriesRadioConfigurationOverWifi()
+        {
+            var control = OpenOverWifi();
+            try
+            {
+                ReadsAndSetsTheRadioConfiguration(control);
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The configuration unit of an open controller reads the radio, sets it and reads it back.
+        /// </summary>
+        internal static void ReadsAndSetsTheRadioConfiguration(IInstrumentControl control)
+        {
+            Assert.True(control.IsSupported(UnitType.Configuration));
+            Assert.True(control.GetUnitControl(UnitType.Configuration, out IConfigurationUnitControl configuration));
+            Assert.NotNull(configuration.GetRadioConfiguration());
+            Assert.True(configuration.SetRadioConfiguration(new RadioConfigurration(12, 34)));
+            var read = configuration.GetRadioConfiguration();
+            Assert.Equal((12, 34), (read.Channel, read.NetworkId));
         }
     }
 }
