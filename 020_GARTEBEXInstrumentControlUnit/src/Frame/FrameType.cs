@@ -10,10 +10,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Frame
         Ring,
         Dome,
         Ground,
-        FacingForward,
-        FacingBack,
-        PointingForward,
-        PointingBack,
-        North
+        // Another version's names for the same shapes, in the same order (BrimetoUtility.Convert's).
+        FacingForward = Rectangular,
+        FacingBack = Polygonal,
+        PointingForward = Ring,
+        PointingBack = Dome,
+        North = Ground
     }
 }

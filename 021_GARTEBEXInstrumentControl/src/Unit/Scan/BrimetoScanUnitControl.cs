@@ -707,7 +707,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             }
             // The query is lazy. CheckSupported runs for each enum value when the caller
             // enumerates the result, not here, so a unit disposed in between can still be reached.
-            return Enum.GetValues(typeof(FrameType)).Cast<FrameType>().Where(x => CheckSupported(x));
+            return Enum.GetValues(typeof(FrameType)).Cast<FrameType>().Distinct().Where(x => CheckSupported(x));
         }
 
         /// <summary>

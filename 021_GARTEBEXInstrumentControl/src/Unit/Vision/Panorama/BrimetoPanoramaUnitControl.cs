@@ -649,7 +649,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             // This is also lazy. Frame checks run for the given camera when the result is
             // enumerated. An unsupported camera throws then, not here.
             return Enum.GetValues(typeof(FrameType)).
-                Cast<FrameType>().
+                Cast<FrameType>().Distinct().
                 Where(x => CheckSupported(cameraType, x));
         }
 

@@ -19,9 +19,6 @@ namespace TorvaDor.Interfaces.Utilities.Types
         Horizontal,
         Vertical,
         Zone,
-        FacingBack,
-        FacingForward,
-        North,
         FT_Rectangular = Rectangular,
         // The SX panorama's frame kinds: kFrame runs from the upper-left corner to the lower-right
         // one, kRectangle the reverse way round (PanoramaCapture.GetFrameCorners).
@@ -43,6 +40,10 @@ namespace TorvaDor.Interfaces.Utilities.Types
         FT_Ring = RingAroundTheVerticalAxis,
         Ring = RingAroundTheVerticalAxis,
         RingF360 = RingAroundTheVerticalAxis,
-        kRing = RingAroundTheVerticalAxis
+        kRing = RingAroundTheVerticalAxis,
+        // GARTEBEX's names: the rectangle, the polygon, and the ring that its ring and ground frames create.
+        FacingForward = Rectangular,
+        FacingBack = Polygonal,
+        North = RingAroundTheVerticalAxis
     }
 }
