@@ -10,10 +10,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
         Standard,
         Wide,
         Plummet,
-        RGB,
-        Color,
-        Overview,
-        SecondaryOverview,
-        Zoom,
+        // Another version's names for the same cameras: the default (colour) camera, the
+        // telescope's zoom, the overview (wide) camera, the second overview one and the plummet.
+        Color = Default,
+        Zoom = Tele,
+        SecondaryOverview = Standard,
+        Overview = Wide,
+        RGB = Plummet,
     }
 }

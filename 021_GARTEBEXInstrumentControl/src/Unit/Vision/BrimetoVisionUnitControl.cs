@@ -1035,7 +1035,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
             if (!DisposedCheck()) return new List<CameraType>();
             // Values are evaluated lazily when the caller enumerates them, not when this method
             // returns.
-            return Enum.GetValues(typeof(CameraType)).Cast<CameraType>().Where(x => CheckSupported(x));
+            return Enum.GetValues(typeof(CameraType)).Cast<CameraType>().Distinct().Where(x => CheckSupported(x));
         }
 
         public IEnumerable<WhiteBalanceType> ListSupportedWhiteBalanceTypes(CameraType cameraType)

@@ -634,7 +634,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             // has already passed. A Dispose in between makes enumeration throw, because the table
             // is cleared.
             return Enum.GetValues(typeof(CameraType)).
-                Cast<CameraType>().
+                Cast<CameraType>().Distinct().
                 Where(x => CheckSupported(x));
         }
 

@@ -16,12 +16,10 @@ namespace TorvaDor.Interfaces.Vision.Camera
         FiveMP,
         SixMP,
         SeventeenMP,
-        NIR,
-        RGB,
-        RGBZoom,
-        Zoom,
         Default = Unknown,
         Measurement = Measure,
+        // GARTEBEX's names (BrimetoUtility.Convert) for the cameras its CameraType names.
+        RGB = Unknown, RGBZoom = Tele, Zoom = Measure, NIR = Plummet,
         // The SX-Series driver's names for the ids its camera switches give them (0 the virtual
         // camera, 1 the telescope, 2 and 3 the excentric cameras, 4 the plummet, 5 the selector).
         Fac = Unknown, WIDE = Unknown, pano = Unknown,
