@@ -133,7 +133,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Input
             if (DisposedCheck() == false)
                 return new List<ButtonType>();
 
-            return Enum.GetValues(typeof(ButtonType)).Cast<ButtonType>().Where(x => CheckSupported(x));
+            return Enum.GetValues(typeof(ButtonType)).Cast<ButtonType>().Distinct().Where(x => CheckSupported(x));
         }
 
         #endregion IDisplayUnitControl[Members]
