@@ -381,7 +381,8 @@ namespace Messages
         }
 
         /// <summary>
-        /// White balance offers the four types the device maps; the resolution is the full one.
+        /// White balance offers the four types the device maps; the resolutions are the camera's own
+        /// (SupportedResolutions), the first the default.
         /// Exposure time and gain have no capture parameter to build.
         /// </summary>
         public override ICaptureParameter CreateCaptureParameter(CaptureParameterType type)
@@ -399,7 +400,7 @@ namespace Messages
                         CaptureDefaults.DefaultWhiteBalance);
                 case CaptureParameterType.ImageResolution:
                     return new TorvaDor.DriverCommon.Interfaces.Vision.CaptureParameterImageResolution(
-                        new[] { CaptureDefaults.HighResolution }, CaptureDefaults.HighResolution);
+                        _camera.SupportedResolutions.ToArray(), _camera.SupportedResolutions.First());
                 default:
                     throw new NotSupportedException("No capture parameter exists for " + type + ".");
             }
