@@ -24,8 +24,11 @@ namespace Tests.InstrumentControl
     [Collection("SX-Series controller")]
     public class SxSeriesConnectionTests
     {
-        [Fact]
-        public void OpensTheSxSeriesOverTheRadioTurnsToThePrismAndMeasuresIt()
+        /// <summary>
+        /// Opens a controller for the SX-Series on a stand-in instrument over the radio, runs the
+        /// job on it and closes it.
+        /// </summary>
+        internal static void WithSxSeries(Action<IInstrumentControl> job)
         {
             using (var instrument = SxInstrument.Start(0))
             {
@@ -37,23 +40,7 @@ namespace Tests.InstrumentControl
                     var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSXSeries);
                     var radio = BluetoothConnectionParameter.CreateFromHardwareAddress("001122334455");
                     Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.RadioSingle, radio));
-
-                    // The SX-Series starts on its direct reflex (a laser pointer target, which 021
-                    // doesn't map): the prism is chosen first.
-                    Assert.True(control.GetUnitControl(UnitType.Target, out ITargetUnitControl target));
-                    Assert.True(target.SetTarget(target.CreatePrismTarget()));
-                    Assert.True(control.GetUnitControl(UnitType.Servo, out IServoUnitControl servo));
-                    Assert.True(control.GetUnitControl(UnitType.Angle, out IAngleUnitControl angle));
-                    servo.TurnToAngles((Angle)0.5, (Angle)1.55);
-                    Assert.True(SpinWait.SpinUntil(() => Math.Abs(angle.GetStableAngles().HorizontalAngle.Raw - 0.5) < 1e-4, 10000));
-
-                    Assert.True(control.GetUnitControl(UnitType.Measurement, out IMeasurementUnitControl measurement));
-                    var results = new BlockingCollection<IMeasurements>();
-                    measurement.RegisterEvent(results.Add);
-                    Assert.True(measurement.StartMeasurement(MeasurementMode.Fine, 1));
-                    Assert.True(results.TryTake(out var result, 5000));
-                    Assert.Equal(25.0, result.SlopeDistance.Raw, 2);
-                    Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
+                    job(control);
                     Assert.True(control.CloseConnection());
                     control.Dispose();
                 }
@@ -63,6 +50,30 @@ namespace Tests.InstrumentControl
                     Environment.SetEnvironmentVariable("CSI_BLUETOOTH_DEVICE", null);
                 }
             }
+        }
+
+        [Fact]
+        public void OpensTheSxSeriesOverTheRadioTurnsToThePrismAndMeasuresIt()
+        {
+            WithSxSeries(control =>
+            {
+                // The SX-Series starts on its direct reflex (a laser pointer target, which 021
+                // doesn't map): the prism is chosen first.
+                Assert.True(control.GetUnitControl(UnitType.Target, out ITargetUnitControl target));
+                Assert.True(target.SetTarget(target.CreatePrismTarget()));
+                Assert.True(control.GetUnitControl(UnitType.Servo, out IServoUnitControl servo));
+                Assert.True(control.GetUnitControl(UnitType.Angle, out IAngleUnitControl angle));
+                servo.TurnToAngles((Angle)0.5, (Angle)1.55);
+                Assert.True(SpinWait.SpinUntil(() => Math.Abs(angle.GetStableAngles().HorizontalAngle.Raw - 0.5) < 1e-4, 10000));
+
+                Assert.True(control.GetUnitControl(UnitType.Measurement, out IMeasurementUnitControl measurement));
+                var results = new BlockingCollection<IMeasurements>();
+                measurement.RegisterEvent(results.Add);
+                Assert.True(measurement.StartMeasurement(MeasurementMode.Fine, 1));
+                Assert.True(results.TryTake(out var result, 5000));
+                Assert.Equal(25.0, result.SlopeDistance.Raw, 2);
+                Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
+            });
         }
     }
 }
