@@ -25,9 +25,10 @@ namespace Tests.InstrumentControl
     public class SxSeriesConnectionTests
     {
         /// <summary>
-        /// Opens a controller for the SX-Series over the radio, hands it to use, then closes it.
+        /// Opens a controller for the SX-Series on a stand-in instrument over the radio, runs the
+        /// job on it and closes it.
         /// </summary>
-        private static void OverTheRadio(Action<IInstrumentControl> use)
+        internal static void WithSxSeries(Action<IInstrumentControl> job)
         {
             using (var instrument = SxInstrument.Start(0))
             {
@@ -39,7 +40,7 @@ namespace Tests.InstrumentControl
                     var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSXSeries);
                     var radio = BluetoothConnectionParameter.CreateFromHardwareAddress("001122334455");
                     Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.RadioSingle, radio));
-                    use(control);
+                    job(control);
                     Assert.True(control.CloseConnection());
                     control.Dispose();
                 }
@@ -54,7 +55,7 @@ namespace Tests.InstrumentControl
         [Fact]
         public void OpensTheSxSeriesOverTheRadioTurnsToThePrismAndMeasuresIt()
         {
-            OverTheRadio(control =>
+            WithSxSeries(control =>
             {
                 // The SX-Series starts on its direct reflex (a laser pointer target, which 021
                 // doesn't map): the prism is chosen first.
@@ -78,7 +79,7 @@ namespace Tests.InstrumentControl
         [Fact]
         public void ReadsAndSetsTheSxSeriesRadioConfiguration()
         {
-            OverTheRadio(SSeriesConnectionTests.ReadsAndSetsTheRadioConfiguration);
+            WithSxSeries(SSeriesConnectionTests.ReadsAndSetsTheRadioConfiguration);
         }
     }
 }
