@@ -60,7 +60,7 @@ namespace Tests.InstrumentControl
         [DllImport("TorvaDor.CSWrapped.TotalStation.dll")]
         private static extern void CSWrapped_ReadDisplay(StringBuilder buffer, int size);
 
-        private static IInstrumentControl OpenOverWifi()
+        internal static IInstrumentControl OpenOverWifi()
         {
             Environment.SetEnvironmentVariable("CSI_WIFI_PEER", "127.0.0.1");
             try
