@@ -74,6 +74,8 @@
 /* StreamingStateProxy */
 #define SS_NOTSTREAMING 0
 #define SS_STREAMING 1
+#define SS_STOPPING 2
+#define SS_STARTING 3
 
 /* MeasurementTypeProxy, MeasurementParameterTypeProxy, MeasurementStateProxy */
 #define MT_ANGLES 0
@@ -240,6 +242,18 @@ typedef struct
     void (*onButtonLongPressed)(void *self, int button);
     void (*onButtonUp)(void *self, int button);
 } ButtonListener;
+
+/* A streaming state listener (IStreamingStateChangedListenerProxy, a SWIG director that the Common
+   stand-in makes): called with the event of the new StreamingStateProxy value. */
+typedef struct
+{
+    void (*onStreamingStateChanged)(void *self, void *event);
+} StreamingStateListener;
+
+typedef struct
+{
+    int state;
+} StreamingStateChangedEvent;
 
 /* A connection state listener (IConnectionStateChangedListenerProxy, a SWIG director). */
 typedef struct

@@ -786,6 +786,28 @@ void CSharp_IConnectionStateChangedListenerProxy_onConnectionStateChanged(Connec
 {
 }
 
+/* Streaming state listeners: a feature of another stand-in library (the vision one's video) keeps
+   them and calls them back. */
+StreamingStateListener *CSharp_new_IStreamingStateChangedListenerProxy(void)
+{
+    return calloc(1, sizeof(StreamingStateListener));
+}
+
+void CSharp_IStreamingStateChangedListenerProxy_director_connect(StreamingStateListener *listener, void *onStreamingStateChanged)
+{
+    listener->onStreamingStateChanged = onStreamingStateChanged;
+}
+
+void CSharp_delete_IStreamingStateChangedListenerProxy(StreamingStateListener *listener)
+{
+    free(listener);
+}
+
+int CSharp_StreamingStateChangedEventProxy_getStreamingState(StreamingStateChangedEvent *event)
+{
+    return event->state;
+}
+
 void CSharp_ISensorProxy_addConnectionStateChangedListener(Sensor *sensor, ConnectionStateListener *listener)
 {
     if (listener != NULL)
