@@ -125,7 +125,7 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_SYS000000000000", controller.Ask("@?SYS", "@_SYS"));
                 // Maker and mode given: through the Bluetooth radio.
                 Assert.Equal("@_CON10", controller.Ask("@$CON1" + Address + "001002", "@_CON"));
-                Assert.Equal("@_SYS111100110110", controller.Ask("@?SYS", "@_SYS"));
+                Assert.Equal("@_SYS111100111110", controller.Ask("@?SYS", "@_SYS"));
                 Assert.Equal("@_CON10", controller.Ask("@$CON0", "@_CON"));
             }
         }
