@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -6,12 +7,17 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Configuration;
 using GARTEBEX.InstrumentControl.Unit.Display;
+using GARTEBEX.InstrumentControl.Unit.Image;
 using GARTEBEX.InstrumentControl.Unit.Light;
+using GARTEBEX.InstrumentControl.Unit.Vision;
+using GARTEBEX.InstrumentControl.Unit.Vision.Panorama;
 using GARTEBEX.Model.Geometry;
+using GARTEBEX.Model.Raw;
 using Xunit;
 
 namespace Tests.InstrumentControl
@@ -157,6 +163,72 @@ namespace Tests.InstrumentControl
             Assert.True(configuration.SetRadioConfiguration(new RadioConfigurration(12, 34)));
             var read = configuration.GetRadioConfiguration();
             Assert.Equal((12, 34), (read.Channel, read.NetworkId));
+        }
+
+        [Fact]
+        public void StreamsAndCapturesTheSSeriesOverviewCameraOverWifi()
+        {
+            var control = OpenOverWifi();
+            try
+            {
+                Assert.True(control.GetUnitControl(UnitType.Vision, out IVisionUnitControl vision));
+                // Its one camera, the overview camera, is GARTEBEX's wide one.
+                Assert.Equal(CameraType.Wide, Assert.Single(vision.ListSupportedCameraTypes()));
+                var frames = new BlockingCollection<IBasicImageData>();
+                vision.RegisterEvent(frames.Add);
+                Assert.True(vision.StartStreaming(CameraType.Wide));
+                Assert.True(frames.TryTake(out var frame, 5000));
+                var still = vision.Capture();
+                foreach (var image in new[] { frame, still })
+                {
+                    using (var bitmap = new Bitmap(image.Image))
+                        Assert.Equal((64, 48), (bitmap.Width, bitmap.Height));
+                }
+                Assert.True(vision.StopStreaming());
+                Assert.Equal(StreamingState.NotStreaming, vision.StreamingState);
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TakesAPanoramaWithTheSSeriesOverviewCameraOverWifiAndStopsOne()
+        {
+            var control = OpenOverWifi();
+            try
+            {
+                Assert.True(control.GetUnitControl(UnitType.Panorama, out IPanoramaUnitControl panorama));
+                Assert.Equal(CameraType.Wide, Assert.Single(panorama.ListSupportedCameraTypes()));
+                // Across north, 0.1832 x 0.1 rad: 4 x 3 tiles of the camera's 0.064 x 0.048 rad field
+                // overlapping by 10 %.
+                var frame = panorama.CreateRectangularFrame();
+                frame.StartAngle = new Angles((Angle)6.2, (Angle)1.5);
+                frame.EndAngle = new Angles((Angle)0.1, (Angle)1.6);
+                Assert.Equal(12, panorama.Estimate(CameraType.Wide, frame).Count);
+                var tiles = new BlockingCollection<IBasicImageData>();
+                var states = new BlockingCollection<PanoramaState>();
+                panorama.RegisterEvent(tiles.Add);
+                panorama.RegisterEvent(states.Add, false);
+                Assert.True(panorama.StartPanorama(CameraType.Wide, frame));
+                Assert.True(SpinWait.SpinUntil(() => tiles.Count == 12 && states.Count == 2, 5000));
+
+                // A larger one (228 tiles), stopped once it runs, ends after the tile under way.
+                frame.EndAngle = new Angles((Angle)1.0, (Angle)2.0);
+                Assert.True(panorama.StartPanorama(CameraType.Wide, frame));
+                Assert.True(SpinWait.SpinUntil(() => tiles.Count > 14, 5000));
+                panorama.StopPanorama();
+                Assert.True(SpinWait.SpinUntil(() => states.Count == 4, 5000));
+                Assert.Equal(PanoramaState.NotRunning, panorama.PanoramaState);
+                Assert.InRange(tiles.Count, 15, 100);
+            }
+            finally
+            {
+                control.CloseConnection();
+                control.Dispose();
+            }
         }
     }
 }
