@@ -8,6 +8,7 @@
 #ifndef CSWRAPPED_H
 #define CSWRAPPED_H
 
+#include <math.h>
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
@@ -372,6 +373,17 @@ static inline void Sensor_StopStreams(Sensor *sensor)
         sensor->streamThreadStarted = 0;
         pthread_join(sensor->streamThread, NULL);
     }
+}
+
+/* How close (radians) a direction must lie to the prism for the instrument to see it there (the
+   spread of the EDM beam, some 4"). */
+#define PRISM_FIELD_OF_VIEW 2e-5
+
+/* Whether a direction (radians) lies on the prism that stands in the direction prism. */
+static inline int SphericalAngles_AtPrism(SphericalAngles prism, double horizontal, double vertical)
+{
+    return fabs(remainder(horizontal - prism.horizontal, 2 * M_PI)) <= PRISM_FIELD_OF_VIEW
+        && fabs(vertical - prism.vertical) <= PRISM_FIELD_OF_VIEW;
 }
 
 static inline SphericalAngles *SphericalAngles_New(double horizontal, double vertical)

@@ -2,10 +2,11 @@
  * Part of the stand-in for the maker's native TorvaDor.CSWrapped.Common.dll, built together with
  * Common.c into libTorvaDor.CSWrapped.Common.so: the common types the scanner stand-in
  * (Scanner.c) hands out, read through the Common wrappers. A rectangular scan frame with its
- * corner angles, angle pairs (HaVaAngles), time estimates and scanned points (cartesian
- * coordinates with a one byte luminance). Objects are the plain structs of Scanner.h; each view of
+ * corner angles, spans and vertical limits, angle pairs (HaVaAngles), time estimates and scanned
+ * points (cartesian coordinates with a one byte luminance). Objects are the plain structs of Scanner.h; each view of
  * an object (a point and its cartesian or luminance part) is the object itself.
  */
+#include <math.h>
 #include <stdlib.h>
 #include "Scanner.h"
 
@@ -53,6 +54,26 @@ void CSharp_IFrameRectangularProxy_setOppositeCorners(ScanFrame *frame, HaVaAngl
 {
     frame->upperLeft = *upperLeft;
     frame->lowerRight = *lowerRight;
+}
+
+/* A frame's vertical limits: from the zenith to the nadir (face one). */
+ScanFrame *CSharp_IFrameProxy_getFrameVerticalLimits(ScanFrame *frame) { return frame; }
+double CSharp_IFrameVerticalLimitsProxy_getVerticalLimitMin(ScanFrame *frame) { return 0.0; }
+double CSharp_IFrameVerticalLimitsProxy_getVerticalLimitMax(ScanFrame *frame) { return M_PI; }
+
+/* A rectangular frame's spans (its corners within one turn): from its left to its right edge
+   clockwise, from its upper to its lower edge. */
+ScanFrame *CSharp_IFrameProxy_getFrameBounds(ScanFrame *frame) { return frame; }
+
+double CSharp_IFrameBoundsProxy_getHorizontalSpan(ScanFrame *frame)
+{
+    double span = frame->lowerRight.horizontal - frame->upperLeft.horizontal;
+    return span < 0 ? span + 2 * M_PI : span;
+}
+
+double CSharp_IFrameBoundsProxy_getVerticalSpan(ScanFrame *frame)
+{
+    return frame->lowerRight.vertical - frame->upperLeft.vertical;
 }
 
 /* ---- Angle pairs ---- */

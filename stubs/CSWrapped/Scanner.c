@@ -2,9 +2,10 @@
  * Stand-in for the maker's native TorvaDor.CSWrapped.Scanner.dll (built as
  * libTorvaDor.CSWrapped.Scanner.so), which can't be had here. It serves the scanner of the
  * simulated S-Series sensor that the Common stand-in creates: scan parameters with a rectangular
- * frame and an angular resolution, and a scan that runs on its own thread over the frame the caller
- * gives, row by row. Each point lies in the direction of its frame angles at the sensor's target
- * distance (the sphere of that radius around the instrument), with a mid-gray luminance. The scan
+ * frame and an angular resolution (the only frame and resolution types they list), the estimate of a
+ * scan's points and time, and a scan that runs on its own thread over the frame the caller gives, row
+ * by row. Each point lies in the direction of its frame angles at the distance the instrument
+ * measures there (the prism's on the prism, else the ground's), with a mid-gray luminance. The scan
  * reports its state, its points and its progress to the listeners (SWIG directors) and can be
  * stopped. Frames, points and time estimates are read through the Common stand-in (ScanGeometry.c).
  */
@@ -43,6 +44,14 @@ static void RaiseInvalidOperation(const char *message)
     if (exceptionCallbacks[5] != NULL)
     {
         exceptionCallbacks[5](message);
+    }
+}
+
+static void RaiseArgumentException(const char *message, const char *paramName)
+{
+    if (argumentExceptionCallbacks[2] != NULL)
+    {
+        argumentExceptionCallbacks[2](message, paramName);
     }
 }
 
@@ -198,6 +207,36 @@ void CSharp_IScanParameterProxy_setResolution(ScanParameter *parameter, Resoluti
 
 int CSharp_IScanParameterProxy_getPointFormatType(ScanParameter *parameter) { return parameter->pointFormat; }
 
+INT_VECTOR_ITEMS(FrameTypeVectorScanner)
+INT_VECTOR_ITEMS(ResolutionTypeVector)
+
+IntVector *CSharp_IScanParameterProxy_listAllFrameTypes(ScanParameter *parameter)
+{
+    IntVector *types = IntVector_New();
+    IntVector_Add(types, FT_RECTANGULAR);
+    return types;
+}
+
+IntVector *CSharp_IScanParameterProxy_listAllScanResolutionTypes(ScanParameter *parameter)
+{
+    IntVector *types = IntVector_New();
+    IntVector_Add(types, RESOLUTION_ANGULAR);
+    return types;
+}
+
+/* A new resolution (the caller's) at the default angle steps. */
+Resolution *CSharp_IScanParameterProxy_createScanResolution(ScanParameter *parameter, int resolutionType)
+{
+    if (resolutionType != RESOLUTION_ANGULAR)
+    {
+        RaiseInvalidOperation("The scanner takes an angular resolution only.");
+        return NULL;
+    }
+    Resolution *resolution = malloc(sizeof(Resolution));
+    *resolution = parameter->defaultResolution;
+    return resolution;
+}
+
 /* ---- Updates handed to the listeners (they live for the call) ---- */
 
 typedef struct
@@ -240,6 +279,35 @@ TimeEstimate *CSharp_IScanEstimateProxy_getTimeEstimate(ScanEstimate *estimate) 
 int CSharp_IScanEstimateProxy_getPointsNumberRemaining(ScanEstimate *estimate) { return estimate->pointsRemaining; }
 int CSharp_IScanEstimateProxy_getPointsNumberScanned(ScanEstimate *estimate) { return estimate->pointsScanned; }
 int CSharp_IScanEstimateProxy_getPointsNumberPredicted(ScanEstimate *estimate) { return estimate->pointsPredicted; }
+void CSharp_delete_IScanEstimateProxy(ScanEstimate *estimate) { free(estimate); }
+
+/*
+ * The grid a scan runs over: rows from the upper to the lower edge of the frame, each row from its
+ * left to its right edge (clockwise, across north if it must), one angle step apart.
+ */
+static void Grid(const ScanFrame *frame, SphericalAngles step, int *columns, int *rows)
+{
+    double horizontalSpan = fmod(frame->lowerRight.horizontal - frame->upperLeft.horizontal, TWO_PI);
+    if (horizontalSpan < 0)
+    {
+        horizontalSpan += TWO_PI;
+    }
+    *columns = (int)floor(horizontalSpan / step.horizontal + 1e-9) + 1;
+    *rows = (int)floor((frame->lowerRight.vertical - frame->upperLeft.vertical) / step.vertical + 1e-9) + 1;
+}
+
+/* The points and the time (a row each ROW_TIME_US) a scan of the parameter's frame (or its default)
+   at its resolution takes; the estimate is the caller's. */
+ScanEstimate *CSharp_IScanParameterProxy_estimateScan(ScanParameter *parameter)
+{
+    int columns, rows;
+    Grid(parameter->frame != NULL ? parameter->frame : &parameter->defaultFrame,
+        (parameter->resolution != NULL ? parameter->resolution : &parameter->defaultResolution)->interval, &columns, &rows);
+    ScanEstimate *estimate = calloc(1, sizeof(ScanEstimate));
+    estimate->pointsPredicted = estimate->pointsRemaining = columns * rows;
+    estimate->time.predicted = estimate->time.remaining = rows * ROW_TIME_US / 1e6;
+    return estimate;
+}
 
 int CSharp_ScanDataUpdateProxy_getPointFormatType(ScanDataUpdate *update) { return update->pointFormat; }
 
@@ -267,10 +335,7 @@ ScanPoint *CSharp_I3DPointVectorSCANNER_getitem(PointSet *pointSet, int index)
 {
     if (index < 0 || index >= pointSet->count)
     {
-        if (argumentExceptionCallbacks[2] != NULL)
-        {
-            argumentExceptionCallbacks[2]("The index is out of range.", "index");
-        }
+        RaiseArgumentException("The index is out of range.", "index");
         return NULL;
     }
     return &pointSet->points[index];
@@ -298,6 +363,8 @@ typedef struct Scanner
     Resolution resolution;
     int pointFormat;
     double distance;
+    SphericalAngles prismDirection;
+    double prismDistance;
     struct Scanner *next;
 } Scanner;
 
@@ -413,23 +480,17 @@ static double Seconds(void)
 }
 
 /*
- * The scan: rows from the upper to the lower edge of the frame, each row from its left to its right
- * edge (clockwise, across north if it must), one angle step apart. A point lies in the direction of
- * its angles at the target distance (horizontal angle clockwise from the y axis, vertical angle
- * from the zenith).
+ * The scan, over the frame's grid. A point lies in the direction of its angles at the distance the
+ * instrument measures there: the prism's on the prism, else the ground's (horizontal angle clockwise
+ * from the y axis, vertical angle from the zenith).
  */
 static void *Scan(void *argument)
 {
     Scanner *scanner = argument;
     ScanFrame frame = scanner->frame;
     SphericalAngles step = scanner->resolution.interval;
-    double horizontalSpan = fmod(frame.lowerRight.horizontal - frame.upperLeft.horizontal, TWO_PI);
-    if (horizontalSpan < 0)
-    {
-        horizontalSpan += TWO_PI;
-    }
-    int columns = (int)floor(horizontalSpan / step.horizontal + 1e-9) + 1;
-    int rows = (int)floor((frame.lowerRight.vertical - frame.upperLeft.vertical) / step.vertical + 1e-9) + 1;
+    int columns, rows;
+    Grid(&frame, step, &columns, &rows);
     ScanDataUpdate data = { { columns, malloc(columns * sizeof(ScanPoint)) }, scanner->pointFormat };
     double start = Seconds();
     if (!scanner->stopRequested)
@@ -443,9 +504,10 @@ static void *Scan(void *argument)
         {
             double horizontal = frame.upperLeft.horizontal + column * step.horizontal;
             ScanPoint *point = &data.pointSet.points[column];
-            point->x = scanner->distance * sin(vertical) * sin(horizontal);
-            point->y = scanner->distance * sin(vertical) * cos(horizontal);
-            point->z = scanner->distance * cos(vertical);
+            double distance = SphericalAngles_AtPrism(scanner->prismDirection, horizontal, vertical) ? scanner->prismDistance : scanner->distance;
+            point->x = distance * sin(vertical) * sin(horizontal);
+            point->y = distance * sin(vertical) * cos(horizontal);
+            point->z = distance * cos(vertical);
             point->luminance = POINT_LUMINANCE;
         }
         usleep(ROW_TIME_US);
@@ -490,6 +552,8 @@ void CSharp_ISsiScannerProxy_startScan(Scanner *scanner, ScanParameter *paramete
     scanner->resolution = parameter->resolution != NULL ? *parameter->resolution : parameter->defaultResolution;
     scanner->pointFormat = parameter->pointFormat;
     scanner->distance = scanner->ssiInterface->sensor->slopeDistance;
+    scanner->prismDirection = scanner->ssiInterface->sensor->prismDirection;
+    scanner->prismDistance = scanner->ssiInterface->sensor->prismDistance;
     scanner->stopRequested = 0;
     SetState(scanner, SCAN_STARTING);
     scanner->threadStarted = pthread_create(&scanner->thread, NULL, Scan, scanner) == 0;

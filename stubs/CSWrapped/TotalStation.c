@@ -34,9 +34,6 @@
 #define TLS_OUTOFRANGE 1
 #define SLS_FAST 3
 
-/* How close (radians) the telescope must point to the prism to see it (the spread of the EDM beam, some 4"). */
-#define PRISM_FIELD_OF_VIEW 2e-5
-
 SWIG_CALLBACK_REGISTRATION(TorvaDorTotalStation)
 static void *invalidMeasurementCallback;
 static void *invalidTrackingObservationsCallback;
@@ -209,8 +206,7 @@ static void DirectionChanged(Sensor *sensor)
 /* Whether the telescope points at the prism. */
 static int PointsAtPrism(const Sensor *sensor)
 {
-    return Absolute(sensor->direction.horizontal - sensor->prismDirection.horizontal) <= PRISM_FIELD_OF_VIEW
-        && Absolute(sensor->direction.vertical - sensor->prismDirection.vertical) <= PRISM_FIELD_OF_VIEW;
+    return SphericalAngles_AtPrism(sensor->prismDirection, sensor->direction.horizontal, sensor->direction.vertical);
 }
 
 static void UpdateLock(Sensor *sensor);

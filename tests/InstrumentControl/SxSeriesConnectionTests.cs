@@ -7,6 +7,7 @@ using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Angle;
 using GARTEBEX.InstrumentControl.Unit.Measurement;
+using GARTEBEX.InstrumentControl.Unit.Scan;
 using GARTEBEX.InstrumentControl.Unit.Servo;
 using GARTEBEX.InstrumentControl.Unit.Target;
 using GARTEBEX.Model.Raw;
@@ -73,6 +74,16 @@ namespace Tests.InstrumentControl
                 Assert.True(results.TryTake(out var result, 5000));
                 Assert.Equal(25.0, result.SlopeDistance.Raw, 2);
                 Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
+            });
+        }
+
+        [Fact]
+        public void ScansAFrameAroundThePrismOverTheRadio()
+        {
+            WithSxSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Scan, out IScanUnitControl scan));
+                SSeriesConnectionTests.ScanAroundThePrism(scan);
             });
         }
     }

@@ -78,22 +78,12 @@ namespace Tests.InstrumentControl
         [Fact]
         public void ListsEachOfTheSSeriesButtonsOnce()
         {
-            Environment.SetEnvironmentVariable("CSI_WIFI_PEER", "127.0.0.1");
-            try
+            SSeriesConnectionTests.WithSSeries(control =>
             {
-                InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
-                var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSSeries);
-                Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.WiFi));
                 Assert.True(control.GetUnitControl(UnitType.Input, out IInputUnitControl input));
                 Assert.Equal(new[] { ButtonType.Twist, ButtonType.Up, ButtonType.Down, ButtonType.Enter, ButtonType.Side },
                     input.ListSupportedButtonTypes().ToArray());
-                Assert.True(control.CloseConnection());
-                control.Dispose();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CSI_WIFI_PEER", null);
-            }
+            });
         }
     }
 }

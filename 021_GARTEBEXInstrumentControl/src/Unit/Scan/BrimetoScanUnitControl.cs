@@ -365,8 +365,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 _isFirstDataReceived = true;
                 _ssiScanner.BeginStartScan(scanParameter, OnBeginStartScanCompleted);
                 // This second Wait blocks until OnScanData releases on the first points, or until
-                // OnBeginStartScanCompleted releases when the scan ends or fails. So a true result
-                // means points have begun to arrive or the scan has already finished.
+                // OnBeginStartScanCompleted releases when the driver's start returns (the scan
+                // runs) or fails. So a true result means the scan has started.
                 if (!SemaphoreExtensions.Wait(ControllerId, false))
                 {
                     return false;
@@ -864,7 +864,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             }
             finally
             {
-                if (isOutRelease)
+                // The drivers' start and resume return once the scan runs; it ends when the
+                // scanner reports Idle (OnScanStateChanged), unless it already has.
+                if (isOutRelease && _ssiScanner.ScanningState == TorvaDor.Interfaces.Scanner.ScanState.Idle)
                 {
                     NotifyScanState(ScanState.Idle);
                 }
@@ -916,7 +918,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             }
             finally
             {
-                if (isOutRelease)
+                // The drivers' start and resume return once the scan runs; it ends when the
+                // scanner reports Idle (OnScanStateChanged), unless it already has.
+                if (isOutRelease && _ssiScanner.ScanningState == TorvaDor.Interfaces.Scanner.ScanState.Idle)
                 {
                     NotifyScanState(ScanState.Idle);
                 }
@@ -986,9 +990,16 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
         private void OnScanStateChanged(object sender, ScanStateChangeEventArgs e)
         {
             // The scanner's Running maps to Starting. Running is announced only by OnScanData when
-            // the first points arrive. Scanner states not listed here are ignored.
+            // the first points arrive. The scanner's Idle ends the scan and frees the controller
+            // slot, which StartScan's second Wait still holds when the start's completion and the
+            // first points both came before it. Scanner states not listed here are ignored.
             switch (e.State)
             {
+                case TorvaDor.Interfaces.Scanner.ScanState.Idle:
+                    NotifyScanState(Unit.Scan.ScanState.Idle);
+                    SemaphoreExtensions.Release(ControllerId, 0);
+                    break;
+
                 case TorvaDor.Interfaces.Scanner.ScanState.Running:
                     NotifyScanState(Unit.Scan.ScanState.Starting);
                     break;

@@ -43,17 +43,10 @@ namespace TorvaDor.Interfaces.Scanner
         /// </summary>
         PresetSpeed,
 
-        /// <summary>
-        /// Normal resolution of the instrument
-        /// </summary>
-        Normal,
-
-        /// <summary>
-        /// Custom resolution
-        /// </summary>
-        Custom,
-
-        // Names of the other interface versions for the same types.
+        // Names of the other interface versions for the same types (the SX-Series' Normal is its
+        // preset angular resolution, its Custom an angular interval).
+        Normal = PresetAngles,
+        Custom = Angular,
         SphericalAngle = Angular,
         Meter = Spatial,
         PresetAngle = PresetAngles,
@@ -87,27 +80,12 @@ namespace TorvaDor.Interfaces.Scanner
         /// </summary>
         SuperFine,
 
-        /// <summary>
-        /// Resolution of 4 (1/4 of the instrument's finest)
-        /// </summary>
-        RES4,
-
-        /// <summary>
-        /// Resolution of 8
-        /// </summary>
-        RES8,
-
-        /// <summary>
-        /// Resolution of 16
-        /// </summary>
-        RES16,
-
-        /// <summary>
-        /// Resolution of 32
-        /// </summary>
-        RES32,
-
-        // Names of the other interface versions for the same presets.
+        // Names of the other interface versions for the same presets (the SX-Series' RES32 to RES4
+        // run from its coarsest angle step, 0.001 rad, to its finest, as its presets 0 to 3 do).
+        RES32 = Coarse,
+        RES16 = Standard,
+        RES8 = Fine,
+        RES4 = SuperFine,
         Low = Coarse,
         Normal = Standard,
         High = Fine,
