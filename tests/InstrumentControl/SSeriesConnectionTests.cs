@@ -12,8 +12,10 @@ using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Configuration;
 using GARTEBEX.InstrumentControl.Unit.Display;
+using GARTEBEX.InstrumentControl.Unit.Frame;
 using GARTEBEX.InstrumentControl.Unit.Image;
 using GARTEBEX.InstrumentControl.Unit.Light;
+using GARTEBEX.InstrumentControl.Unit.Scan;
 using GARTEBEX.InstrumentControl.Unit.Vision;
 using GARTEBEX.InstrumentControl.Unit.Vision.Panorama;
 using GARTEBEX.Model.Geometry;
@@ -66,7 +68,10 @@ namespace Tests.InstrumentControl
         [DllImport("TorvaDor.CSWrapped.TotalStation.dll")]
         private static extern void CSWrapped_ReadDisplay(StringBuilder buffer, int size);
 
-        internal static IInstrumentControl OpenOverWifi()
+        /// <summary>
+        /// Opens a controller for the S-Series stand-in over Wi-Fi, runs the job on it and closes it.
+        /// </summary>
+        internal static void WithSSeries(Action<IInstrumentControl> job)
         {
             Environment.SetEnvironmentVariable("CSI_WIFI_PEER", "127.0.0.1");
             try
@@ -74,7 +79,9 @@ namespace Tests.InstrumentControl
                 InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
                 var control = InstrumentManagement.CreateInstrumentControl(InstrumentType.BrimetoSSeries);
                 Assert.Equal(ConnectionResult.Success, control.OpenConnection(ConnectionType.WiFi));
-                return control;
+                job(control);
+                Assert.True(control.CloseConnection());
+                control.Dispose();
             }
             finally
             {
@@ -85,8 +92,7 @@ namespace Tests.InstrumentControl
         [Fact]
         public void DrawsTextAndABitmapOnTheSSeriesDisplayAndClearsIt()
         {
-            var control = OpenOverWifi();
-            try
+            WithSSeries(control =>
             {
                 Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display));
                 var bitmap = new MemoryStream();
@@ -109,19 +115,13 @@ namespace Tests.InstrumentControl
                 // Cleared at once, while that draw may still be finishing: the clear is drawn too.
                 display.ClearDisplay();
                 Assert.True(SpinWait.SpinUntil(() => Shows(string.Empty), 5000), screen.ToString());
-            }
-            finally
-            {
-                control.CloseConnection();
-                control.Dispose();
-            }
+            });
         }
 
         [Fact]
         public void SetsAndReadsBackTheSSeriesStatusLight()
         {
-            var control = OpenOverWifi();
-            try
+            WithSSeries(control =>
             {
                 Assert.True(control.GetUnitControl(UnitType.Light, out ILightUnitControl light));
                 Assert.Equal(new[] { StatusLightType.WhiteLED }, light.ListSupportedStatusLightTypes().ToArray());
@@ -129,27 +129,13 @@ namespace Tests.InstrumentControl
                     light.ListSupportedStatusLightStates(StatusLightType.WhiteLED).ToArray());
                 Assert.True(light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.SlowFlash));
                 Assert.Equal(StatusLightState.SlowFlash, light.GetStatusLightState(StatusLightType.WhiteLED));
-            }
-            finally
-            {
-                control.CloseConnection();
-                control.Dispose();
-            }
+            });
         }
 
         [Fact]
         public void ReadsAndSetsTheSSeriesRadioConfigurationOverWifi()
         {
-            var control = OpenOverWifi();
-            try
-            {
-                ReadsAndSetsTheRadioConfiguration(control);
-            }
-            finally
-            {
-                control.CloseConnection();
-                control.Dispose();
-            }
+            WithSSeries(ReadsAndSetsTheRadioConfiguration);
         }
 
         /// <summary>
@@ -168,8 +154,7 @@ namespace Tests.InstrumentControl
         [Fact]
         public void StreamsAndCapturesTheSSeriesOverviewCameraOverWifi()
         {
-            var control = OpenOverWifi();
-            try
+            WithSSeries(control =>
             {
                 Assert.True(control.GetUnitControl(UnitType.Vision, out IVisionUnitControl vision));
                 // Its one camera, the overview camera, is GARTEBEX's wide one.
@@ -186,19 +171,13 @@ namespace Tests.InstrumentControl
                 }
                 Assert.True(vision.StopStreaming());
                 Assert.Equal(StreamingState.NotStreaming, vision.StreamingState);
-            }
-            finally
-            {
-                control.CloseConnection();
-                control.Dispose();
-            }
+            });
         }
 
         [Fact]
         public void TakesAPanoramaWithTheSSeriesOverviewCameraOverWifiAndStopsOne()
         {
-            var control = OpenOverWifi();
-            try
+            WithSSeries(control =>
             {
                 Assert.True(control.GetUnitControl(UnitType.Panorama, out IPanoramaUnitControl panorama));
                 Assert.Equal(CameraType.Wide, Assert.Single(panorama.ListSupportedCameraTypes()));
@@ -223,12 +202,40 @@ namespace Tests.InstrumentControl
                 Assert.True(SpinWait.SpinUntil(() => states.Count == 4, 5000));
                 Assert.Equal(PanoramaState.NotRunning, panorama.PanoramaState);
                 Assert.InRange(tiles.Count, 15, 100);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void ScansAFrameAroundThePrismOverWifi()
+        {
+            WithSSeries(control =>
             {
-                control.CloseConnection();
-                control.Dispose();
-            }
+                Assert.True(control.GetUnitControl(UnitType.Scan, out IScanUnitControl scan));
+                ScanAroundThePrism(scan);
+            });
+        }
+
+        /// <summary>
+        /// Scans a rectangular frame around the prism (0.5, 1.55 rad; both stand-ins') at the coarse
+        /// density, 0.001 rad: the points estimated, the prism's at 25 m, the ground's beside it at 10 m.
+        /// </summary>
+        internal static void ScanAroundThePrism(IScanUnitControl scan)
+        {
+            Assert.Contains(FrameType.Rectangular, scan.ListSupportedFrameTypes());
+            var frame = scan.CreateRectangularFrame();
+            frame.StartAngle = new Angles((Angle)0.49, (Angle)1.54);
+            frame.EndAngle = new Angles((Angle)0.51, (Angle)1.56);
+            var estimate = scan.Estimate(frame, DensityType.Coarse);
+            Assert.Equal(21 * 21, estimate.Count);
+            Assert.True(estimate.Time > TimeSpan.Zero);
+
+            var points = new ConcurrentQueue<IScanPoint>();
+            scan.RegisterEvent((ScanData data) => { foreach (var p in data.Points) points.Enqueue(p); });
+            Assert.True(scan.StartScan(frame, DensityType.Coarse));
+            Assert.True(SpinWait.SpinUntil(() => points.Count == estimate.Count && scan.ScanState == ScanState.Idle, 10000));
+            var distances = points.Select(p => Math.Round(Math.Sqrt(p.X * p.X + p.Y * p.Y + p.Z * p.Z), 3)).ToLookup(d => d);
+            Assert.Equal(new[] { 10.0, 25.0 }, distances.Select(d => d.Key).OrderBy(d => d));
+            Assert.InRange(distances[25.0].Count(), 1, 21 * 21 / 4);
         }
     }
 }

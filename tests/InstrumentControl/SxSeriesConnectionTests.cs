@@ -7,6 +7,7 @@ using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Angle;
 using GARTEBEX.InstrumentControl.Unit.Measurement;
+using GARTEBEX.InstrumentControl.Unit.Scan;
 using GARTEBEX.InstrumentControl.Unit.Servo;
 using GARTEBEX.InstrumentControl.Unit.Target;
 using GARTEBEX.Model.Raw;
@@ -80,6 +81,16 @@ namespace Tests.InstrumentControl
         public void ReadsAndSetsTheSxSeriesRadioConfiguration()
         {
             WithSxSeries(SSeriesConnectionTests.ReadsAndSetsTheRadioConfiguration);
+        }
+
+        [Fact]
+        public void ScansAFrameAroundThePrismOverTheRadio()
+        {
+            WithSxSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Scan, out IScanUnitControl scan));
+                SSeriesConnectionTests.ScanAroundThePrism(scan);
+            });
         }
     }
 }

@@ -78,12 +78,12 @@ namespace Tests.InstrumentControl
         [Fact]
         public void ListsEachOfTheSSeriesButtonsOnce()
         {
-            var control = SSeriesConnectionTests.OpenOverWifi();
-            Assert.True(control.GetUnitControl(UnitType.Input, out IInputUnitControl input));
-            Assert.Equal(new[] { ButtonType.Twist, ButtonType.Up, ButtonType.Down, ButtonType.Enter, ButtonType.Side },
-                input.ListSupportedButtonTypes().ToArray());
-            Assert.True(control.CloseConnection());
-            control.Dispose();
+            SSeriesConnectionTests.WithSSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Input, out IInputUnitControl input));
+                Assert.Equal(new[] { ButtonType.Twist, ButtonType.Up, ButtonType.Down, ButtonType.Enter, ButtonType.Side },
+                    input.ListSupportedButtonTypes().ToArray());
+            });
         }
     }
 }
