@@ -73,9 +73,9 @@ namespace Tests.InstrumentControl
         }
 
         [Theory]
-        // A fine measurement measures the distance once; a coarse one takes it from tracking,
-        // where the mock follows a target 100 to 110 m away.
-        [InlineData(MeasurementMode.Fine, 7.5, 12.5)]
+        // A fine measurement measures the distance once (7.5 to 12.5 m, up to 0.5 mm of noise); a
+        // coarse one takes it from tracking, where the mock follows a target 100 to 110 m away.
+        [InlineData(MeasurementMode.Fine, 7.4995, 12.5005)]
         [InlineData(MeasurementMode.Coarse, 100, 110)]
         public void MeasuresTheRequestedNumberOfDistances(MeasurementMode mode, double nearest, double farthest)
         {
