@@ -65,11 +65,7 @@ double CSharp_IFrameVerticalLimitsProxy_getVerticalLimitMax(ScanFrame *frame) { 
    clockwise, from its upper to its lower edge. */
 ScanFrame *CSharp_IFrameProxy_getFrameBounds(ScanFrame *frame) { return frame; }
 
-double CSharp_IFrameBoundsProxy_getHorizontalSpan(ScanFrame *frame)
-{
-    double span = frame->lowerRight.horizontal - frame->upperLeft.horizontal;
-    return span < 0 ? span + 2 * M_PI : span;
-}
+double CSharp_IFrameBoundsProxy_getHorizontalSpan(ScanFrame *frame) { return ScanFrame_HorizontalSpan(frame); }
 
 double CSharp_IFrameBoundsProxy_getVerticalSpan(ScanFrame *frame)
 {

@@ -33,7 +33,6 @@
 #define DEFAULT_FRAME_HALF_SPAN 0.05
 #define ROW_TIME_US 2000
 #define POINT_LUMINANCE 128
-#define TWO_PI 6.283185307179586
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorScanner)
 static int moduleTypeIdentifier;
@@ -287,12 +286,7 @@ void CSharp_delete_IScanEstimateProxy(ScanEstimate *estimate) { free(estimate); 
  */
 static void Grid(const ScanFrame *frame, SphericalAngles step, int *columns, int *rows)
 {
-    double horizontalSpan = fmod(frame->lowerRight.horizontal - frame->upperLeft.horizontal, TWO_PI);
-    if (horizontalSpan < 0)
-    {
-        horizontalSpan += TWO_PI;
-    }
-    *columns = (int)floor(horizontalSpan / step.horizontal + 1e-9) + 1;
+    *columns = (int)floor(ScanFrame_HorizontalSpan(frame) / step.horizontal + 1e-9) + 1;
     *rows = (int)floor((frame->lowerRight.vertical - frame->upperLeft.vertical) / step.vertical + 1e-9) + 1;
 }
 

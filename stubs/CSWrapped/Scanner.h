@@ -7,6 +7,8 @@
 #ifndef SCANNER_H
 #define SCANNER_H
 
+#include <math.h>
+
 /* FrameTypeProxy */
 #define FT_RECTANGULAR 0
 
@@ -24,6 +26,14 @@ typedef struct
     HaVaAngles upperLeft;
     HaVaAngles lowerRight;
 } ScanFrame;
+
+/* A rectangular frame's horizontal span: from its left to its right edge clockwise (across north if
+   it must), within one turn. */
+static inline double ScanFrame_HorizontalSpan(const ScanFrame *frame)
+{
+    double span = fmod(frame->lowerRight.horizontal - frame->upperLeft.horizontal, 2 * M_PI);
+    return span < 0 ? span + 2 * M_PI : span;
+}
 
 /* A scanned point (I3DPointProxy and its Cartesian3DPoint and OneByteLuminance views). */
 typedef struct

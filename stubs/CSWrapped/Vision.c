@@ -731,15 +731,10 @@ static Tiles TilesOf(CameraFeature *feature, PointerVector *parameters)
             tiles.frame = *parameter->frame;
         }
     }
-    double horizontalSpan = fmod(tiles.frame.lowerRight.horizontal - tiles.frame.upperLeft.horizontal, TWO_PI);
-    if (horizontalSpan < 0)
-    {
-        horizontalSpan += TWO_PI;
-    }
     double verticalSpan = fabs(tiles.frame.lowerRight.vertical - tiles.frame.upperLeft.vertical);
     tiles.horizontalStep = IMAGE_WIDTH * PIXEL_ANGLE * (1 - TILE_OVERLAP);
     tiles.verticalStep = IMAGE_HEIGHT * PIXEL_ANGLE * (1 - TILE_OVERLAP);
-    tiles.columns = (int)fmax(1, ceil(horizontalSpan / tiles.horizontalStep - 1e-9));
+    tiles.columns = (int)fmax(1, ceil(ScanFrame_HorizontalSpan(&tiles.frame) / tiles.horizontalStep - 1e-9));
     tiles.rows = (int)fmax(1, ceil(verticalSpan / tiles.verticalStep - 1e-9));
     return tiles;
 }
