@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 using GARTEBEX.DataStore.Computation.Data;
-using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using GARTEBEX.InstrumentControl.Unit.Angle;
