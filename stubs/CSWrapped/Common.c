@@ -194,6 +194,9 @@ struct Driver
 
 static DriverManager *driverManagerInstance;
 
+/* Guards the managers' log file paths: the drivers of every thread set and read them. */
+static pthread_mutex_t driverLogFilePathLock = PTHREAD_MUTEX_INITIALIZER;
+
 void *CSharp_createDriverManagerInstance(void)
 {
     DriverManager *manager = calloc(1, sizeof(DriverManager));
@@ -231,13 +234,18 @@ void CSharp_delete_IDriverManagerProxy(DriverManager *manager)
 
 void CSharp_IDriverManagerProxy_setDriverLogFilePath(DriverManager *manager, const char *path)
 {
+    pthread_mutex_lock(&driverLogFilePathLock);
     free(manager->driverLogFilePath);
     manager->driverLogFilePath = CopyString(path);
+    pthread_mutex_unlock(&driverLogFilePathLock);
 }
 
 char *CSharp_IDriverManagerProxy_getDriverLogFilePath(DriverManager *manager)
 {
-    return CopyString(manager->driverLogFilePath);
+    pthread_mutex_lock(&driverLogFilePathLock);
+    char *path = CopyString(manager->driverLogFilePath);
+    pthread_mutex_unlock(&driverLogFilePathLock);
+    return path;
 }
 
 /* Loads a driver by its library name; the stand-in holds the S-Series and the mock GNSS drivers. */
@@ -252,7 +260,7 @@ struct Driver *CSharp_IDriverManagerProxy_loadDriver(DriverManager *manager, con
     struct Driver *driver = calloc(1, sizeof(struct Driver));
     driver->manager = manager;
     driver->license = license;
-    driver->logFilePath = CopyString(manager->driverLogFilePath);
+    driver->logFilePath = CSharp_IDriverManagerProxy_getDriverLogFilePath(manager);
     driver->information.uniqueId = SSERIES_UNIQUE_ID;
     driver->information.displayName = SSERIES_DISPLAY_NAME;
     driver->information.version = SSERIES_VERSION;
