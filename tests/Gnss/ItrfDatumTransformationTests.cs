@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
+using Tests.Drivers;
 using TorvaDor;
-using TorvaDor.Connection;
 using TorvaDor.DriverCommon;
-using TorvaDor.DriverCommon.Core;
 using TorvaDor.DriverCommon.Interfaces.Gnss.Positioning;
-using TorvaDor.DriverCommon.Interfaces.Gnss.Rtk;
 using TorvaDor.Interfaces.Gnss;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
@@ -15,68 +13,21 @@ using Xunit;
 namespace Tests.Gnss
 {
     /// <summary>
-    /// A receiver position goes through the datum transformation of the RTK survey, as positioning
-    /// delivers it; the expected values were worked out apart from this code (ITRF2014 plate motion
-    /// model pole of Eurasia, IERS ITRF2014 to ITRF2008 parameters, WGS84).
+    /// Receiver positions go through the datum transformation of the mock GNSS receiver's RTK survey
+    /// over the GNSS proxy, as positioning delivers them; the expected values were worked out apart
+    /// from this code (ITRF2014 plate motion model pole of Eurasia, IERS ITRF2014 to ITRF2008
+    /// parameters, WGS84).
     /// </summary>
     public class ItrfDatumTransformationTests
     {
         private const double Degree = Math.PI / 180.0;
 
-        private class Rtk : SsiRtkBase
+        // Starts a survey whose transformation takes ITRF2014 at the source epoch on the plate into
+        // the target frame and epoch.
+        private static void StartSurvey(ISensor sensor, double sourceEpoch, ReferenceFrame target, double targetEpoch, TectonicPlate plate)
         {
-            private readonly SurveySettings _settings = new SurveySettings();
-            public override SurveySettings SurveySettings => _settings;
-            public override IDatumTransformationTimeDependent CreateDatumTransformation(bool useLocalSettings) => CreateDatumTransformationInternal(useLocalSettings, new ItrfTransformationFactory());
-            public override IEnumerable<LinkParameterType> ListSupportedLinkParameterTypes() => throw new NotSupportedException();
-            public override IEnumerable<CorrectionDataSourceType> ListSupportedCorrectionDataSourceTypes(LinkParameterType type) => throw new NotSupportedException();
-            public override IEnumerable<RtkFeatureType> ListSupportedRtkFeatureTypes(CorrectionDataSourceType type) => throw new NotSupportedException();
-            public override ILinkParameter CreateLinkParameter(LinkParameterType type) => throw new NotSupportedException();
-            public override ICorrectionDataSource CreateCorrectionDataSource(CorrectionDataSourceType type) => throw new NotSupportedException();
-            public override IRtkFeature CreateRtkFeature(RtkFeatureType type) => throw new NotSupportedException();
-            public override bool IsDatumTransformationSupported() => true;
-            public override bool IsVerticalAdjustmentSupported() => false;
-            public override IVerticalAdjustment CreateVerticalAdjustment(bool useLocalSettings) => throw new NotSupportedException();
-            public override void StartSurvey(SurveySettings settings) => throw new NotSupportedException();
-            public override void CancelStartSurvey() => throw new NotSupportedException();
-            public override void EndSurvey() => throw new NotSupportedException();
-            public override void DisconnectCorrectionSource(LinkParameterType type) => throw new NotSupportedException();
-        }
-
-        private class Positioning : SsiPositioningBase
-        {
-            public Positioning(ISensor sensor) : base(sensor) { }
-            public void Deliver(IObservation[] observations) => OnNewPositioningObservations(this, new PositioningObservationEventArgs(new ObservationContainer(observations)));
-            public override IEnumerable<PositioningParameterType> ListSupportedPositioningParameterTypes() => Enumerable.Empty<PositioningParameterType>();
-            public override IPositioningParameter CreatePositioningParameter(PositioningParameterType type) => throw new NotSupportedException();
-            public override void StartPositioning(PositioningSettings settings) { }
-            public override void StopPositioning() { }
-        }
-
-        private class Sensor : SensorBase
-        {
-            public readonly Rtk Rtk = new Rtk();
-            protected override Logger Logger => null;
-            public override T GetInterface<T>() => Rtk as T;
-            public override IConnectionParameter CreateConnectionParameter(ConnectionParameterType type) => throw new NotSupportedException();
-            public override void Connect(ConnectionSettings settings) => throw new NotSupportedException();
-            public override void CancelConnect() { }
-            public override void Disconnect() { }
-            public override void Disconnect(DisconnectMode mode) { }
-            public override IEnumerable<DisconnectMode> ListSupportedDisconnectModes() => Enumerable.Empty<DisconnectMode>();
-            public override IEnumerable<ConnectionType> ListSupportedConnectionTypes() => Enumerable.Empty<ConnectionType>();
-            public override IEnumerable<ConnectionParameterType> ListSupportedConnectionParameterTypes(ConnectionType type) => Enumerable.Empty<ConnectionParameterType>();
-            public override IEnumerable<InterfaceType> ListSupportedInterfaceTypes() => Enumerable.Empty<InterfaceType>();
-            protected override void Dispose(bool disposing) { }
-        }
-
-        // A position (by default 48 N 11 E, 600 m) measured in ITRF2014 at the source epoch on the
-        // plate (by default the Eurasian one), transformed into the target frame and epoch.
-        private static IObservationContainer Transform(double sourceEpoch, ReferenceFrame target, double targetEpoch,
-            TectonicPlate plate = TectonicPlate.TPEurasia, double longitude = 11.0, double latitude = 48.0, double height = 600.0)
-        {
-            var sensor = new Sensor();
-            var transformation = sensor.Rtk.CreateDatumTransformation(false);
+            var rtk = sensor.GetInterface<ISsiRtkSurvey>();
+            var transformation = rtk.CreateDatumTransformation(false);
             transformation.SourceFrame.ReferenceFrame = ReferenceFrame.ITRF2014;
             transformation.SourceFrame.ReferenceFrameEpoch = ReferenceFrameEpoch.EpochUser;
             transformation.SourceFrame.UserEpoch = sourceEpoch;
@@ -84,37 +35,56 @@ namespace Tests.Gnss
             transformation.TargetFrame.ReferenceFrameEpoch = ReferenceFrameEpoch.EpochUser;
             transformation.TargetFrame.UserEpoch = targetEpoch;
             transformation.TectonicPlate = plate;
-            sensor.Rtk.SurveySettings.DatumTransformation = transformation;
+            rtk.StartSurvey(new SurveySettings { CorrectionDataSource = rtk.CreateCorrectionDataSource(CorrectionDataSourceType.ExternalRTK), DatumTransformation = transformation });
+        }
 
-            IObservationContainer delivered = null;
-            var positioning = new Positioning(sensor);
-            positioning.NewPositioningObservations += (s, e) => delivered = e.GetObservations();
-            positioning.Deliver(new IObservation[]
+        // A position (by default 48 N 11 E, 600 m) measured in ITRF2014 at the source epoch on the
+        // plate, transformed by the survey as the GNSS proxy transforms each delivered position.
+        private static IObservationContainer Transform(double sourceEpoch, ReferenceFrame target, double targetEpoch,
+            TectonicPlate plate = TectonicPlate.TPEurasia, double longitude = 11.0, double latitude = 48.0, double height = 600.0)
+        {
+            using (var sensor = Host.ConnectMockGnssProxy())
             {
-                new CoordinateObservation(new Coordinates(longitude * Degree, latitude * Degree, height)),
-                new ReferenceSystemObservation(ReferenceFrame.ITRF2014, plate, sourceEpoch)
-            });
-            Assert.NotNull(delivered);
-            return delivered;
+                StartSurvey(sensor, sourceEpoch, target, targetEpoch, plate);
+                var container = new ObservationContainer(new IObservation[]
+                {
+                    new CoordinateObservation(new Coordinates(longitude * Degree, latitude * Degree, height)),
+                    new ReferenceSystemObservation(ReferenceFrame.ITRF2014, plate, sourceEpoch)
+                });
+                CoordinateTransformation.TransformCoordinates((SensorBase)sensor, container);
+                return container;
+            }
         }
 
         [Fact]
-        public void PlateMotionMovesThePositionWithTheEurasianPlateOverTenYears()
+        public void PositionsOfTheMockReceiverArriveMovedWithTheEurasianPlateOverTenYears()
         {
-            var result = Transform(2010.0, ReferenceFrame.ITRF2014, 2020.0);
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                Assert.True(sensor.GetInterface<ISsiRtkSurvey>().IsDatumTransformationSupported());
+                StartSurvey(sensor, 2010.0, ReferenceFrame.ITRF2014, 2020.0, TectonicPlate.TPEurasia);
+                var positions = new BlockingCollection<IObservationContainer>();
+                var positioning = sensor.GetInterface<ISsiPositioning>();
+                positioning.NewPositioningObservations += (s, e) => positions.Add(e.GetObservations());
+                positioning.StartPositioning(new PositioningSettings());
+                var result = ProxyGnssTests.Next(positions);
+                positioning.StopPositioning();
 
-            // Eurasia moves here 20.2 mm/yr east and 15.6 mm/yr north: (-15.190, 17.614, 10.470) mm/yr in XYZ.
-            var velocity = result.GetObservation(ObservationType.RTXVelocity);
-            Assert.Equal(-0.015189979, velocity.X, 1e-8);
-            Assert.Equal(0.017613716, velocity.Y, 1e-8);
-            Assert.Equal(0.010469786, velocity.Z, 1e-8);
-            var position = result.GetObservation(ObservationType.Coordinate).Coordinates;
-            Assert.Equal(0.837758065424684, position.Latitude, 1e-12);
-            Assert.Equal(0.191986264931547, position.Longitude, 1e-12);
-            Assert.Equal(600.000521, position.Height, 1e-5);
-            var system = result.GetObservation(ObservationType.ReferenceSystem);
-            Assert.Equal(2020.0, system.Epoch);
-            Assert.Equal("1165", system.GlobalEpsgId);
+                // The receiver stands at 48 N 11 E, 520 m, where Eurasia moves 20.2 mm/yr east and
+                // 15.6 mm/yr north: (-15.190, 17.613, 10.470) mm/yr in XYZ.
+                var velocity = result.GetObservation(ObservationType.RTXVelocity);
+                Assert.Equal(-0.015189788, velocity.X, 1e-8);
+                Assert.Equal(0.017613495, velocity.Y, 1e-8);
+                Assert.Equal(0.010469655, velocity.Z, 1e-8);
+                var position = result.GetObservation(ObservationType.Coordinate).Coordinates;
+                Assert.Equal(0.837758065424683, position.Latitude, 1e-12);
+                Assert.Equal(0.191986264931546, position.Longitude, 1e-12);
+                Assert.Equal(520.000521, position.Height, 1e-5);
+                Assert.Equal(0.837758040957278, result.GetObservation(ObservationType.ReferenceSource).Coordinates.Latitude, 1e-12);
+                var system = result.GetObservation(ObservationType.ReferenceSystem);
+                Assert.Equal(2020.0, system.Epoch);
+                Assert.Equal("1165", system.GlobalEpsgId);
+            }
         }
 
         [Fact]
@@ -149,18 +119,21 @@ namespace Tests.Gnss
         [Fact]
         public void PlatesNearAPositionListTheContainingOnesFirstTheSmallerBeforeItsParent()
         {
-            var transformation = new Sensor().Rtk.CreateDatumTransformation(false);
+            using (var sensor = Host.ConnectMockGnssProxy())
+            {
+                var transformation = sensor.GetInterface<ISsiRtkSurvey>().CreateDatumTransformation(false);
 
-            // Nairobi, east of the Kenya rift, is on the Somalian plate, which belongs to Nubia.
-            var nairobi = transformation.GetTectonicPlates(new Coordinates(36.8 * Degree, -1.3 * Degree, 1700.0)).ToList();
-            Assert.Equal(new[] { TectonicPlate.TPSomalia, TectonicPlate.TPNubia }, nairobi.Take(2).Select(p => p.TectonicPlate).ToArray());
-            Assert.True(nairobi[0].Inside && nairobi[1].Inside);
-            Assert.All(nairobi.Skip(2), p => Assert.False(p.Inside));
-            Assert.True(nairobi[2].Distance > 0 && nairobi[2].Distance <= nairobi[3].Distance);
+                // Nairobi, east of the Kenya rift, is on the Somalian plate, which belongs to Nubia.
+                var nairobi = transformation.GetTectonicPlates(new Coordinates(36.8 * Degree, -1.3 * Degree, 1700.0)).ToList();
+                Assert.Equal(new[] { TectonicPlate.TPSomalia, TectonicPlate.TPNubia }, nairobi.Take(2).Select(p => p.TectonicPlate).ToArray());
+                Assert.True(nairobi[0].Inside && nairobi[1].Inside);
+                Assert.All(nairobi.Skip(2), p => Assert.False(p.Inside));
+                Assert.True(nairobi[2].Distance > 0 && nairobi[2].Distance <= nairobi[3].Distance);
 
-            // Tonga, east of the 180th meridian, and Fiji, west of it, both lie on parts of Australia.
-            Assert.Equal(TectonicPlate.TPTonga, transformation.GetTectonicPlates(new Coordinates(-175.2 * Degree, -21.1 * Degree, 0.0)).First().TectonicPlate);
-            Assert.Equal(TectonicPlate.TPAustralia, transformation.GetTectonicPlates(new Coordinates(178.4 * Degree, -18.1 * Degree, 0.0)).First().TectonicPlate);
+                // Tonga, east of the 180th meridian, and Fiji, west of it, both lie on parts of Australia.
+                Assert.Equal(TectonicPlate.TPTonga, transformation.GetTectonicPlates(new Coordinates(-175.2 * Degree, -21.1 * Degree, 0.0)).First().TectonicPlate);
+                Assert.Equal(TectonicPlate.TPAustralia, transformation.GetTectonicPlates(new Coordinates(178.4 * Degree, -18.1 * Degree, 0.0)).First().TectonicPlate);
+            }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace TorvaDor.Driver.MockGnss.Windows
     [SensorDriver(typeof(MockGnssDriverInfo.MockDriverInformation))]
     public class MockDriver : ProxyGnssDriver
     {
-        private readonly ITransformationFactory _transformationFactory;
+        private readonly ITransformationFactory _transformationFactory = new ItrfTransformationFactory();
         /// <summary>
         /// This is passed to the proxy base as the factory name and must stay stable.
         /// </summary>
