@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using GARTEBEX.Core;
 using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
@@ -130,6 +131,44 @@ namespace Tests.InstrumentControl
                 Assert.True(light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.SlowFlash));
                 Assert.Equal(StatusLightState.SlowFlash, light.GetStatusLightState(StatusLightType.WhiteLED));
             });
+        }
+
+        /// <summary>Keeps the lines the controller logs while it is registered.</summary>
+        private sealed class LogLines : ILogger
+        {
+            public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+            public bool WriteError => true;
+            public bool WriteWarning => true;
+            public bool WriteInfo => true;
+            public bool WriteDebug => true;
+            public bool WriteTrace => false;
+            public void Write(LogLevel level, string tag, string message, Exception exception = null) => Lines.Enqueue(message);
+            public void Flush() { }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void ClosingTheSSeriesSwitchesItsFlashingStatusLightOff()
+        {
+            var log = new LogLines();
+            LoggingManager.StartLogging(log);
+            try
+            {
+                WithSSeries(control =>
+                {
+                    Assert.True(control.GetUnitControl(UnitType.Light, out ILightUnitControl light));
+                    Assert.True(light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.SlowFlash));
+                });
+                // The stand-in's light goes with the closed connection: the program's log tells that
+                // the close set it Off, and that nothing was refused.
+                Assert.True(SpinWait.SpinUntil(() => log.Lines.Contains("ILightUnitControl::SetStatusLightState() type='WhiteLED', state='Off'")
+                    && log.Lines.Contains("Light's unit control disposed."), 5000));
+                Assert.DoesNotContain(log.Lines, line => line == "'Light' unit is already disposed." || line == "Failed to set status light.");
+            }
+            finally
+            {
+                LoggingManager.StopLogging(log);
+            }
         }
 
         [Fact]

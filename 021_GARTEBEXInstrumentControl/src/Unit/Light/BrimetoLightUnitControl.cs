@@ -62,16 +62,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                 if (Disposed)
                     return;
 
-                // Set before the lights are reset, so the reset calls pass disposing=true to skip
-                // DisposedCheck, which would now refuse them.
+                // Set before the lights are reset, so the reset calls and the status light read pass
+                // disposing=true to skip DisposedCheck, which would now refuse them.
                 Disposed = true;
 
-                if (TrackLightState == TrackLightState.On)
+                // The getter's first read would be refused here; SetTrackLightState reads the light
+                // itself then, and leaves a light that is off as it is.
+                if (CheckTrackLightSupported())
                     SetTrackLightState(TrackLightState.Off, true);
 
                 // Only the top status light is reset to off on close; other status lights keep
                 // their state.
-                if (GetStatusLightState(StatusLightType.WhiteLED) != StatusLightState.Off)
+                if (GetStatusLightState(StatusLightType.WhiteLED, true) != StatusLightState.Off)
                     SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.Off, true);
 
                 // Listeners are dropped after the track light is switched off, so they still hear
@@ -368,13 +370,18 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         /// </summary>
         public StatusLightState GetStatusLightState(StatusLightType statusLightType)
         {
+            return GetStatusLightState(statusLightType, false);
+        }
+
+        private StatusLightState GetStatusLightState(StatusLightType statusLightType, bool disposing)
+        {
             bool result = SemaphoreExtensions.Wait(ControllerId, false);
             if (result == false)
                 return StatusLightState.Off;
 
             try
             {
-                if (DisposedCheck())
+                if (disposing || DisposedCheck())
                 {
                     if (CheckSupported(statusLightType))
                     {
