@@ -391,6 +391,28 @@ static inline void PointerVector_Remove(PointerVector *vector, void *value)
     }
 }
 
+/* A listener (a SWIG director): the managed override, called back with an event or update object. */
+typedef struct
+{
+    void (*callback)(void *self, void *event);
+} Listener;
+
+static inline Listener *NewListener(void) { return calloc(1, sizeof(Listener)); }
+static inline void ConnectListener(Listener *listener, void *callback) { listener->callback = callback; }
+
+/* Calls the listeners back; the caller holds the lock that guards them. */
+static inline void Notify(PointerVector *listeners, void *event)
+{
+    for (int i = 0; i < listeners->count; i++)
+    {
+        Listener *listener = listeners->items[i];
+        if (listener->callback != NULL)
+        {
+            listener->callback(listener, event);
+        }
+    }
+}
+
 /* Stops streaming the idle angles and the tilt, ends tracking and waits for the streaming thread
    to end. */
 static inline void Sensor_StopStreams(Sensor *sensor)

@@ -136,12 +136,6 @@ typedef struct
     Satellite items[SYSTEM_COUNT * SATELLITES_PER_SYSTEM];
 } SatelliteList;
 
-/* A listener (SWIG director): the managed override is called back with an update object. */
-typedef struct
-{
-    void (*callback)(void *self, void *update);
-} Listener;
-
 /* An antenna (IAntennaProxy): AntennaTypeProxy, id, serial number, measured height and MeasurementMethodProxy. */
 typedef struct
 {
@@ -523,9 +517,6 @@ int CSharp_ISatellitesObservationProxy_getNumberOfSatellites(Observation *observ
 
 /* ---- Listeners and the streaming thread ---- */
 
-static Listener *NewListener(void) { return calloc(1, sizeof(Listener)); }
-static void ConnectListener(Listener *listener, void *callback) { listener->callback = callback; }
-
 Listener *CSharp_new_IPositionListenerProxy(void) { return NewListener(); }
 void CSharp_IPositionListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
 void CSharp_delete_IPositionListenerProxy(Listener *listener) { free(listener); }
@@ -553,7 +544,7 @@ static void RemoveListener(Receiver *receiver, PointerVector *listeners, Listene
 }
 
 /* Calls a copy of the listeners back outside the lock, so they may call the receiver again. Lock held. */
-static void Notify(Receiver *receiver, PointerVector *listeners, void *update)
+static void NotifyOutsideLock(Receiver *receiver, PointerVector *listeners, void *update)
 {
     int count = listeners->count;
     Listener **copy = malloc((count + 1) * sizeof(Listener *));
@@ -585,13 +576,13 @@ static void *Stream(void *data)
         {
             ObservationList update;
             Observe(receiver, &update, 0);
-            Notify(receiver, &receiver->positionListeners, &update);
+            NotifyOutsideLock(receiver, &receiver->positionListeners, &update);
         }
         if (receiver->tiltedPositioning)
         {
             ObservationList update;
             Observe(receiver, &update, 1);
-            Notify(receiver, &receiver->tiltedPositionListeners, &update);
+            NotifyOutsideLock(receiver, &receiver->tiltedPositionListeners, &update);
         }
         if (receiver->nmeaOutput)
         {
@@ -603,7 +594,7 @@ static void *Stream(void *data)
         {
             SatelliteList update;
             VisibleSatellites(receiver, &update);
-            Notify(receiver, &receiver->satelliteListeners, &update);
+            NotifyOutsideLock(receiver, &receiver->satelliteListeners, &update);
         }
         if (receiver->tiltStreaming)
         {
@@ -1091,7 +1082,7 @@ typedef struct
 static void Report(Receiver *receiver, Settings *source, int status)
 {
     pthread_mutex_lock(&receiver->lock);
-    Notify(receiver, &source->statusListeners, &status);
+    NotifyOutsideLock(receiver, &source->statusListeners, &status);
     pthread_mutex_unlock(&receiver->lock);
 }
 
@@ -1596,7 +1587,7 @@ void CSharp_ISsiElectronicBubbleProxy_setCalibrationAgeLimit(SsiInterface *featu
     int state = BubbleState(receiver);
     if (state != before)
     {
-        Notify(receiver, &receiver->bubbleStateListeners, &state);
+        NotifyOutsideLock(receiver, &receiver->bubbleStateListeners, &state);
     }
     pthread_mutex_unlock(&receiver->lock);
 }
@@ -1614,7 +1605,7 @@ void CSharp_ISsiElectronicBubbleProxy_removeElectronicBubbleStateListener(SsiInt
 static void StreamTilt(Receiver *receiver)
 {
     Pair update = { { receiver->tilt[0], receiver->tilt[1] } };
-    Notify(receiver, &receiver->tiltValuesListeners, &update);
+    NotifyOutsideLock(receiver, &receiver->tiltValuesListeners, &update);
 }
 
 Listener *CSharp_new_ITiltValuesListenerProxy(void) { return NewListener(); }
@@ -2073,7 +2064,7 @@ void CSharp_ISsiReceiverFilesProxy_importFile(SsiInterface *feature, ReceiverFil
     fclose(output);
     int progress = 100;
     pthread_mutex_lock(&receiver->lock);
-    Notify(receiver, &receiver->importListeners, &progress);
+    NotifyOutsideLock(receiver, &receiver->importListeners, &progress);
     pthread_mutex_unlock(&receiver->lock);
 }
 
@@ -2235,7 +2226,7 @@ static void OutputNmea(Receiver *receiver, const ObservationList *epoch)
                 checksum ^= (unsigned char)*c;
             }
             snprintf(text, sizeof(text), "$%s*%02X", body, checksum);
-            Notify(receiver, &receiver->nmeaListeners, text);
+            NotifyOutsideLock(receiver, &receiver->nmeaListeners, text);
         }
     }
 }

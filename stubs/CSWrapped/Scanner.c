@@ -63,14 +63,6 @@ void SetModuleTypeIdentifier_TorvaDorScanner(int identifier)
 
 /* ---- Listeners (SWIG directors: the managed override is called back with an update object) ---- */
 
-typedef struct
-{
-    void (*callback)(void *self, void *update);
-} Listener;
-
-static Listener *NewListener(void) { return calloc(1, sizeof(Listener)); }
-static void ConnectListener(Listener *listener, void *callback) { listener->callback = callback; }
-
 Listener *CSharp_new_IScanDataListenerProxy(void) { return NewListener(); }
 void CSharp_IScanDataListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
 void CSharp_delete_IScanDataListenerProxy(Listener *listener) { free(listener); }
@@ -418,19 +410,6 @@ void CSharp_ISsiScannerProxy_addScanProgressListener(Scanner *scanner, Listener 
 void CSharp_ISsiScannerProxy_removeScanProgressListener(Scanner *scanner, Listener *listener) { RemoveListener(scanner, &scanner->progressListeners, listener); }
 void CSharp_ISsiScannerProxy_addScanStateListener(Scanner *scanner, Listener *listener) { AddListener(scanner, &scanner->stateListeners, listener); }
 void CSharp_ISsiScannerProxy_removeScanStateListener(Scanner *scanner, Listener *listener) { RemoveListener(scanner, &scanner->stateListeners, listener); }
-
-/* Calls the listeners back; the caller holds the lock. */
-static void Notify(PointerVector *listeners, void *update)
-{
-    for (int i = 0; i < listeners->count; i++)
-    {
-        Listener *listener = listeners->items[i];
-        if (listener->callback != NULL)
-        {
-            listener->callback(listener, update);
-        }
-    }
-}
 
 static void SetState(Scanner *scanner, int state)
 {

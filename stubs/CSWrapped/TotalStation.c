@@ -81,33 +81,6 @@ void SetModuleTypeIdentifier_TorvaDorTotalStation(int identifier)
 
 /* ---- Listeners (SWIG directors: the managed override is called back with an event object) ---- */
 
-typedef struct
-{
-    void (*callback)(void *self, void *event);
-} Listener;
-
-static void Notify(PointerVector *listeners, void *event)
-{
-    for (int i = 0; i < listeners->count; i++)
-    {
-        Listener *listener = listeners->items[i];
-        if (listener->callback != NULL)
-        {
-            listener->callback(listener, event);
-        }
-    }
-}
-
-static Listener *NewListener(void)
-{
-    return calloc(1, sizeof(Listener));
-}
-
-static void ConnectListener(Listener *listener, void *callback)
-{
-    listener->callback = callback;
-}
-
 Listener *CSharp_new_IIdleAnglesChangedListenerProxy(void) { return NewListener(); }
 void CSharp_IIdleAnglesChangedListenerProxy_director_connect(Listener *listener, void *callback) { ConnectListener(listener, callback); }
 void CSharp_delete_IIdleAnglesChangedListenerProxy(Listener *listener) { free(listener); }

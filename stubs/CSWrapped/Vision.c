@@ -71,14 +71,6 @@ static void RaiseInvalidOperation(const char *message)
 
 /* ---- Listeners (SWIG directors: the managed override is called back with an event object) ---- */
 
-typedef struct
-{
-    void (*callback)(void *self, void *event);
-} Listener;
-
-static Listener *NewListener(void) { return calloc(1, sizeof(Listener)); }
-static void ConnectListener(Listener *listener, void *callback) { listener->callback = callback; }
-
 /* The new, director_connect and delete entry points of the listener NAME. */
 #define LISTENER_ENTRY_POINTS(NAME) \
     Listener *CSharp_new_##NAME(void) { return NewListener(); } \
@@ -89,20 +81,6 @@ LISTENER_ENTRY_POINTS(IVideoStreamingUpdateListenerProxy)
 LISTENER_ENTRY_POINTS(IPanoramaImageListenerProxy)
 LISTENER_ENTRY_POINTS(IPanoramaStateListenerProxy)
 LISTENER_ENTRY_POINTS(IPanoramaStatusListenerProxy)
-
-/* Calls the listeners back (each list's entries share the Listener layout); the caller holds the
-   camera's lock. */
-static void Notify(PointerVector *listeners, void *event)
-{
-    for (int i = 0; i < listeners->count; i++)
-    {
-        Listener *listener = listeners->items[i];
-        if (listener->callback != NULL)
-        {
-            listener->callback(listener, event);
-        }
-    }
-}
 
 /* ---- The vision system of a sensor, its camera and the camera's features ---- */
 
@@ -564,7 +542,8 @@ int CSharp_ICameraFeatureVideoProxy_getVideoStreamingState(CameraFeature *featur
     return StateOf(feature->camera, &feature->camera->videoState);
 }
 
-/* Sets the video's state and tells the listeners; the caller holds the camera's lock. */
+/* Sets the video's state and tells the listeners (a StreamingStateListener has the Listener
+   layout); the caller holds the camera's lock. */
 static void SetVideoStateLocked(Camera *camera, int state)
 {
     camera->videoState = state;
