@@ -40,7 +40,6 @@
 #define FRAME_TIME_US 100000
 #define TILE_TIME_US 20000
 #define TILE_OVERLAP 0.1
-#define TWO_PI 6.283185307179586
 
 SWIG_CALLBACK_REGISTRATION(TorvaDorVision)
 static int moduleTypeIdentifier;
@@ -762,7 +761,7 @@ void CSharp_ICameraFeaturePanoramaProxy_startPanorama(CameraFeature *feature, Po
     {
         for (int column = 0; column < tiles.columns && !camera->panoramaStopRequested; column++)
         {
-            sensor->direction.horizontal = fmod(tiles.frame.upperLeft.horizontal + (column + 0.5) * tiles.horizontalStep + TWO_PI, TWO_PI);
+            sensor->direction.horizontal = fmod(tiles.frame.upperLeft.horizontal + (column + 0.5) * tiles.horizontalStep + 2 * M_PI, 2 * M_PI);
             sensor->direction.vertical = fmin(tiles.frame.upperLeft.vertical, tiles.frame.lowerRight.vertical) + (row + 0.5) * tiles.verticalStep;
             usleep(TILE_TIME_US);
             int index = row * tiles.columns + column + 1;
