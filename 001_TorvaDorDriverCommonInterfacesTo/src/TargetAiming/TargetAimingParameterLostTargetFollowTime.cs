@@ -42,8 +42,8 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.TargetAiming
         public TargetAimingParameterLostTargetFollowTime(double lostTargetFollowTime)
         {
             // Only the value is set here; the minimum and maximum keep the default of 0.0, so the
-            // setter's checks compare against 0.
-            LostTargetFollowTime = lostTargetFollowTime;
+            // value is stored directly rather than checked against them.
+            this.lostTargetFollowTime = lostTargetFollowTime;
         }
 
         #endregion
