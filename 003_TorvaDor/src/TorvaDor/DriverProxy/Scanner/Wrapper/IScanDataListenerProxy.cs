@@ -99,9 +99,9 @@ public class IScanDataListenerProxy : IDisposable {
         Parameters = m.GetParameters(),
         Name=m.Name} ).Where(m=> m.Name == methodName && m.Parameters != null && m.Parameters.Length == methodTypes.Length && !m.Parameters.Where((t, i) => t.ParameterType != methodTypes[i]).Any()).Select(m => m.Method).FirstOrDefault();
 
-  // True only when the method found is declared on this class or a subclass; the base declaration
-  // alone also matches.
-  return methodInfo != null && typeof(IScanDataListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+  // True only when the method found is declared on a subclass; the base declaration alone does
+  // not match.
+  return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IScanDataListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(ScanDataListenerCallback))]
@@ -109,10 +109,14 @@ public class IScanDataListenerProxy : IDisposable {
     // The lock makes a callback wait while a listener is being added or removed, so the lookup
     // never sees a map in the middle of a change.
     lock(swigDelegateMap) {
-      // Throws KeyNotFoundException when the native pointer is not in the map, as happens for a
-      // listener that does not override the method.
-      GCHandle gch = swigDelegateMap[jarg1];
-      ((IScanDataListenerProxy)gch.Target).onScanDataUpdate(new ScanDataUpdateProxy(jarg2, false));
+      // A native pointer not in the map, as for a listener that does not override the method, is
+      // skipped, and so is a listener already collected.
+      GCHandle gch;
+      if (!swigDelegateMap.TryGetValue(jarg1, out gch))
+        return;
+      IScanDataListenerProxy target = (IScanDataListenerProxy)gch.Target;
+      if (target != null)
+        target.onScanDataUpdate(new ScanDataUpdateProxy(jarg2, false));
     }
   }
 
