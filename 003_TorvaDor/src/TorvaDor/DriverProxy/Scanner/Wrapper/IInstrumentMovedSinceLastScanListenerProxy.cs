@@ -101,17 +101,21 @@ public class IInstrumentMovedSinceLastScanListenerProxy : global::System.IDispos
 
     // Requires a derived declaration of the method. An inherited base method alone does not enable
     // dispatch.
-    return (methodInfo != null) && typeof(IInstrumentMovedSinceLastScanListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IInstrumentMovedSinceLastScanListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIInstrumentMovedSinceLastScanListenerProxy_0))]
 
   private static void SwigDirectoronInstrumentMovedSinceLastScan(global::System.IntPtr jarg1) {
     lock (swigMethodDictionary) {
-      // Throws KeyNotFoundException if the handle is not registered, for example after Dispose.
-      // Target can be null if the listener was collected without being disposed.
-      GCHandle gch = IInstrumentMovedSinceLastScanListenerProxy.swigMethodDictionary[jarg1];
-      ((IInstrumentMovedSinceLastScanListenerProxy)gch.Target).onInstrumentMovedSinceLastScan();
+      // A handle not registered (no override, or after Dispose) is skipped, and so is a listener
+      // collected without being disposed.
+      GCHandle gch;
+      if (!IInstrumentMovedSinceLastScanListenerProxy.swigMethodDictionary.TryGetValue(jarg1, out gch))
+        return;
+      IInstrumentMovedSinceLastScanListenerProxy target = (IInstrumentMovedSinceLastScanListenerProxy)gch.Target;
+      if (target != null)
+        target.onInstrumentMovedSinceLastScan();
     }
   }
 

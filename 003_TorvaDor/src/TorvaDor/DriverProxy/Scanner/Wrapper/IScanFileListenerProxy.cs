@@ -90,9 +90,12 @@ public class IScanFileListenerProxy : IDisposable {
   private static void SwigDirectorinScan_file(IntPtr swigCallPtr, IntPtr scanFile) {
     GCHandle gch;
     lock (listenerInstanceMap) {
-      // Throws KeyNotFoundException if the native side calls back after Dispose removed the entry.
-      gch = listenerInstanceMap[swigCallPtr];
-      ((IScanFileListenerProxy)gch.Target).onScanFileChange( new ScanFileUpdateProxy(scanFile, false) );
+      // A pointer not in the map (no override, or Dispose removed the entry) is skipped.
+      if (!listenerInstanceMap.TryGetValue(swigCallPtr, out gch))
+        return;
+      IScanFileListenerProxy target = (IScanFileListenerProxy)gch.Target;
+      if (target != null)
+        target.onScanFileChange( new ScanFileUpdateProxy(scanFile, false) );
     }
   }
   private void SwigDirectorDisconnect() {
@@ -122,9 +125,9 @@ public class IScanFileListenerProxy : IDisposable {
           }
       }
     }
-    // The match must be declared on IScanFileListenerProxy or a subclass, so that a same-named
-    // method elsewhere is not counted.
-    return methodInfo != null && (typeof(IScanFileListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+    // The match must be declared on a subclass of IScanFileListenerProxy, so that the base
+    // declaration or a same-named method elsewhere is not counted.
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IScanFileListenerProxy));
   }
 
   /// <summary>
