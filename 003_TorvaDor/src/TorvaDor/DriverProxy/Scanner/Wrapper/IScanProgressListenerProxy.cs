@@ -99,18 +99,22 @@ public class IScanProgressListenerProxy : global::System.IDisposable {
     }
 
     // Requires the matching method to be declared by a type derived from this base class. If only
-    // the base's own method matches, the director is not registered and the native default runs.
-    return (methodInfo != null) && typeof(IScanProgressListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // the base's own method matches, the director is not registered and its callbacks are skipped.
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IScanProgressListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIScanProgressListenerProxy_0))]
 
   private static void SwigDirectorscanProgress(global::System.IntPtr jarg1, global::System.IntPtr jarg2) {
     lock (swigMethodDictionary) {
-      // The indexer throws KeyNotFoundException if this handle was never registered or has already
-      // been removed by Dispose. The lock keeps Dispose from removing the entry mid-dispatch.
-      GCHandle gch = IScanProgressListenerProxy.swigMethodDictionary[jarg1];
-      ((IScanProgressListenerProxy)gch.Target).onScanProgress(new ScanProgressUpdateProxy(jarg2, false));
+      // A handle never registered or already removed by Dispose is skipped. The lock keeps Dispose
+      // from removing the entry mid-dispatch.
+      GCHandle gch;
+      if (!IScanProgressListenerProxy.swigMethodDictionary.TryGetValue(jarg1, out gch))
+        return;
+      IScanProgressListenerProxy target = gch.Target as IScanProgressListenerProxy;
+      if (target != null)
+        target.onScanProgress(new ScanProgressUpdateProxy(jarg2, false));
     }
   }
 
