@@ -101,17 +101,21 @@ public class IScanStateListenerProxy : global::System.IDisposable {
 
     // Requires a derived declaration of the method. An inherited base method alone does not enable
     // dispatch.
-    return (methodInfo != null) && typeof(IScanStateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IScanStateListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIScanStateListenerProxy_0))]
 
   private static void SwigDirectoronScanStateChange(global::System.IntPtr jarg1, global::System.IntPtr jarg2) {
     lock (swigMethodDictionary) {
-      // Throws KeyNotFoundException if the handle is not registered, for example after Dispose.
-      // Target can be null if the listener was collected without being disposed.
-      GCHandle gch = IScanStateListenerProxy.swigMethodDictionary[jarg1];
-      ((IScanStateListenerProxy)gch.Target).onScanStateChange(new ScanStateUpdateProxy(jarg2, false));
+      // A handle not registered (no override, or after Dispose) is skipped, and so is a listener
+      // collected without being disposed.
+      GCHandle gch;
+      if (!IScanStateListenerProxy.swigMethodDictionary.TryGetValue(jarg1, out gch))
+        return;
+      IScanStateListenerProxy target = (IScanStateListenerProxy)gch.Target;
+      if (target != null)
+        target.onScanStateChange(new ScanStateUpdateProxy(jarg2, false));
     }
   }
 
