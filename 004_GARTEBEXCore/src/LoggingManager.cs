@@ -71,8 +71,14 @@ namespace GARTEBEX.Core
             Task.Run(async () =>
             {
                 await Semaphore.WaitAsync();
-                ListExtensions.ForEach<ILogger>(Loggers, Invoker);
-                Semaphore.Release();
+                try
+                {
+                    ListExtensions.ForEach<ILogger>(Loggers, Invoker);
+                }
+                finally
+                {
+                    Semaphore.Release();
+                }
             });
         }
 
@@ -82,8 +88,14 @@ namespace GARTEBEX.Core
             Task.Run(async () =>
             {
                 await Semaphore.WaitAsync();
-                ListExtensions.ForEach(Loggers, x => x.Flush());
-                Semaphore.Release();
+                try
+                {
+                    ListExtensions.ForEach(Loggers, x => x.Flush());
+                }
+                finally
+                {
+                    Semaphore.Release();
+                }
             });
         }
     }
