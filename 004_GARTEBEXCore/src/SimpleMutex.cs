@@ -21,7 +21,8 @@ namespace GARTEBEX.Core
 
         public static async Task WaitAsync(string key)
         {
-            // Both dictionaries gain the key together, under the same lock.
+            // Both dictionaries gain the key together, under the same lock that counts the waiter.
+            SemaphoreSlim semaphore;
             lock (Mutexs)
             {
                 if (!Mutexs.ContainsKey(key))
@@ -29,18 +30,21 @@ namespace GARTEBEX.Core
                     Mutexs.Add(key, new SemaphoreSlim(1, 1));
                     MutexRequested.Add(key, 0);
                 }
+
+                MutexRequested[key]++;
+                semaphore = Mutexs[key];
             }
 
-            if (Mutexs.ContainsKey(key))
+            await semaphore.WaitAsync();
+            lock (Mutexs)
             {
-                MutexRequested[key]++;
-                await Mutexs[key].WaitAsync();
-                MutexRequested[key]--;
+                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
             }
         }
 
         public static async Task<bool> WaitAsync(string key, int millisecondsTimeout)
         {
+            SemaphoreSlim semaphore;
             lock (Mutexs)
             {
                 if (!Mutexs.ContainsKey(key))
@@ -48,23 +52,25 @@ namespace GARTEBEX.Core
                     Mutexs.Add(key, new SemaphoreSlim(1, 1));
                     MutexRequested.Add(key, 0);
                 }
-            }
 
-            if (Mutexs.ContainsKey(key))
-            {
                 MutexRequested[key]++;
-                // False when the timeout passes without taking the lock; the counter is
-                // decremented either way.
-                var ret = await Mutexs[key].WaitAsync(millisecondsTimeout);
-                MutexRequested[key]--;
-                return ret;
+                semaphore = Mutexs[key];
             }
 
-            return false;
+            // False when the timeout passes without taking the lock; the counter is
+            // decremented either way.
+            var ret = await semaphore.WaitAsync(millisecondsTimeout);
+            lock (Mutexs)
+            {
+                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
+            }
+
+            return ret;
         }
 
         public static void Wait(string key)
         {
+            SemaphoreSlim semaphore;
             lock (Mutexs)
             {
                 if (!Mutexs.ContainsKey(key))
@@ -72,18 +78,21 @@ namespace GARTEBEX.Core
                     Mutexs.Add(key, new SemaphoreSlim(1, 1));
                     MutexRequested.Add(key, 0);
                 }
+
+                MutexRequested[key]++;
+                semaphore = Mutexs[key];
             }
 
-            if (Mutexs.ContainsKey(key))
+            semaphore.Wait();
+            lock (Mutexs)
             {
-                MutexRequested[key]++;
-                Mutexs[key].Wait();
-                MutexRequested[key]--;
+                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
             }
         }
 
         public static bool Wait(string key, int millisecondsTimeout)
         {
+            SemaphoreSlim semaphore;
             lock (Mutexs)
             {
                 if (!Mutexs.ContainsKey(key))
@@ -91,27 +100,34 @@ namespace GARTEBEX.Core
                     Mutexs.Add(key, new SemaphoreSlim(1, 1));
                     MutexRequested.Add(key, 0);
                 }
-            }
 
-            if (Mutexs.ContainsKey(key))
-            {
                 MutexRequested[key]++;
-                var ret = Mutexs[key].Wait(millisecondsTimeout);
-                MutexRequested[key]--;
-                return ret;
+                semaphore = Mutexs[key];
             }
 
-            return false;
+            var ret = semaphore.Wait(millisecondsTimeout);
+            lock (Mutexs)
+            {
+                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
+            }
+
+            return ret;
         }
 
         public static bool Release(string key, int delay = 0)
         {
             var res = false;
+            SemaphoreSlim semaphore = null;
+            lock (Mutexs)
+            {
+                if (Mutexs.ContainsKey(key)) semaphore = Mutexs[key];
+            }
+
             try
             {
                 // The result is true only when the key exists and its lock is currently held
                 // (count 0).
-                if (Mutexs.ContainsKey(key)) res = Mutexs[key].CurrentCount < 1;
+                if (semaphore != null) res = semaphore.CurrentCount < 1;
             }
             catch
             {
@@ -120,21 +136,17 @@ namespace GARTEBEX.Core
 
             if (delay <= 0)
             {
-                if (!Mutexs.ContainsKey(key)) return res;
+                if (semaphore == null) return res;
                 try
                 {
-                    // Releasing only while held keeps the count at its maximum of 1.
-                    if (Mutexs[key].CurrentCount < 1) Mutexs[key].Release();
+                    // Releasing only while held keeps the count at its maximum of 1. The waiter
+                    // counter is left to the waiters, so Remove sees those still blocked.
+                    if (semaphore.CurrentCount < 1) semaphore.Release();
                 }
                 catch
                 {
                     /* ignored */
                 }
-
-                if (!MutexRequested.ContainsKey(key)) return res;
-                MutexRequested[key]--;
-                // The waiter counter never goes below zero.
-                if (MutexRequested[key] < 0) MutexRequested[key] = 0;
             }
             else
             {
@@ -154,12 +166,14 @@ namespace GARTEBEX.Core
 
         public static void Remove(string key)
         {
-            if (!Mutexs.ContainsKey(key)) return;
             lock (Mutexs)
             {
                 // The holder is released before the entry is dropped; a later wait on this key
-                // creates a fresh semaphore.
+                // creates a fresh semaphore. The entry is kept while callers are still waiting.
+                if (!Mutexs.ContainsKey(key)) return;
+                var waiting = MutexRequested[key] > 0;
                 Release(key);
+                if (waiting) return;
                 Mutexs.Remove(key);
                 MutexRequested.Remove(key);
             }
