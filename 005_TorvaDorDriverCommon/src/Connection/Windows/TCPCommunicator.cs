@@ -148,6 +148,7 @@ namespace TorvaDor.DriverCommon.Connection.Windows
                     _requestDisconnect = true;
                     _listenerThread = new Thread(new ThreadStart(Listener));
                     _requestDisconnect = false;
+                    ConnectionState = ConnectionState.Connected;
                     _listenerThread.Start();
                     result = true;
                 }
@@ -193,6 +194,7 @@ namespace TorvaDor.DriverCommon.Connection.Windows
                     _client.Close();
                 }
 
+                ConnectionState = ConnectionState.Disconnected;
                 result = true;
             }
             catch (Exception ex)
@@ -231,8 +233,9 @@ namespace TorvaDor.DriverCommon.Connection.Windows
                     // Writes are skipped silently when the client is missing or disconnected, and
                     // write errors are only logged, so callers never learn whether a message went
                     // out.
-                    _stream.Write(message, 0, message.Length);
-                    _stream.Flush();
+                    NetworkStream networkStream = _client.GetStream();
+                    networkStream.Write(message, 0, message.Length);
+                    networkStream.Flush();
                 }
             }
             catch (Exception ex)
