@@ -171,7 +171,7 @@ namespace TorvaDor.DriverCommon.Core.Windows
                 input,
                 bitmapCopy,
                 writeBMPFByte.Length + writeBMPBInfoByte.Length,
-                binfoH.biSizeImage);
+                Math.Min(binfoH.biSizeImage, 2000000));
 
             // The stream is read-only but its buffer is publicly visible, so consumers can call
             // GetBuffer without a copy.
