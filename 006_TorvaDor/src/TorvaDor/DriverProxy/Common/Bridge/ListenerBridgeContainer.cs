@@ -49,10 +49,10 @@ namespace TorvaDor.DriverProxy.Common.Bridge
         {
             try
             {                
-                EventArgs.Add(item);                
                 // Captured so the work item keeps draining the queue it was added to, even if
                 // DisposeListener swaps in a new queue meanwhile.
                 var queue = EventArgs;
+                queue.Add(item);
                 // One work item is queued per added item, so each item is taken exactly once by
                 // some pool thread, not necessarily the one queued for it.
                 ThreadPool.QueueUserWorkItem((a) =>

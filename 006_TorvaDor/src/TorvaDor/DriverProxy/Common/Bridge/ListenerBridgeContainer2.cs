@@ -85,10 +85,10 @@ namespace TorvaDor.DriverProxy.Common.Bridge
         {
             try
             {
-                this.Queue1.Add(item);
                 // Captured once so the work item keeps using this queue even if RemoveListener
                 // replaces the field before it runs.
                 BlockingCollection<TEventArgs1> queue = this.Queue1;
+                queue.Add(item);
                 ThreadPool.QueueUserWorkItem(delegate
                 {
                     // After CompleteAdding the queue no longer accepts items, so nothing further
@@ -154,8 +154,8 @@ namespace TorvaDor.DriverProxy.Common.Bridge
         {
             try
             {
-                this.Queue2.Add(item);
                 BlockingCollection<TEventArgs2> queue = this.Queue2;
+                queue.Add(item);
                 ThreadPool.QueueUserWorkItem(delegate
                 {
                     if (queue.IsCompleted)
