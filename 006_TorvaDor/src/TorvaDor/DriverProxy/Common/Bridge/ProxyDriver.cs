@@ -127,6 +127,14 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		/// </summary>
 		public static void UpdateNativeDriverLogFilePath()
 		{
+			lock (s_zLockObject)
+			{
+				if (s_driverManager == null)
+				{
+					s_driverManager = TorvaDorDriverManagement.createDriverManagerInstance();
+				}
+			}
+
 			if(!String.IsNullOrEmpty(DriverManagerBase.DriverLogFilePath))
 			{
 				if (s_driverManager.getDriverLogFilePath() != DriverManagerBase.DriverLogFilePath)
