@@ -115,9 +115,10 @@ namespace TorvaDor.DriverProxy.Common.Wrapper {
   /// <para>@RETURN pointer to a IFolderInfoProxy object. nullptr if the file does not exist.</para>
   /// </summary>
     public IFolderInfoProxy getFolder(string filePath) {
-      // The wrapper is always created, even when the native side finds no folder; the result then
-      // wraps a zero handle instead of being null.
-      IFolderInfoProxy ret = new IFolderInfoProxy(TorvaDorCommonPINVOKE.FileListContainerProxy_getFolder(swigCPtr, filePath), false);
+      // The wrapper is created only when the native side finds a folder; otherwise the result is
+      // null.
+      global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.FileListContainerProxy_getFolder(swigCPtr, filePath);
+      IFolderInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new IFolderInfoProxy(cPtr, false);
       if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
       return ret;
     }
