@@ -69,15 +69,15 @@ public class IActiveCalibrationChangedListenerProxy : IDisposable {
     // A weak handle lets the listener be collected; the native side must be told to stop calling
     // before that happens.
     swigHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registers only when a subclass overrides the method; otherwise a native call would hit the
-    // missing key and throw.
-    if (swigIsImplemented("activeCalibrationTypeChanged", swigMethodTypes0)) {
+    // Registers and hands native code the shared static delegate only when a subclass overrides
+    // the method; otherwise native code gets no callback.
+    bool overridden = swigIsImplemented("activeCalibrationTypeChanged", swigMethodTypes0);
+    if (overridden) {
       lock(activeSwigDirectorMethods) {
         activeSwigDirectorMethods.Add(swigCPtr.Handle, swigHandle);
       }
     }
-    // Connection happens regardless, handing native code the shared static delegate.
-    TorvaDorCommonPINVOKE.IActiveCalibrationChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IActiveCalibrationChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseReference() {
@@ -105,9 +105,9 @@ public class IActiveCalibrationChangedListenerProxy : IDisposable {
         }
       }
     }     
-    // Matches the name and exact parameter types, and requires the declaring type to derive from
-    // this class, so a method found only on the base type also passes this check.
-    return (swigMethodImplementedInChildClass != null && typeof(IActiveCalibrationChangedListenerProxy).IsAssignableFrom(swigMethodImplementedInChildClass.DeclaringType));
+    // Matches the name and exact parameter types, and requires the declaring type to be a strict
+    // subclass of this class, so a method found only on the base type fails this check.
+    return (swigMethodImplementedInChildClass != null && swigMethodImplementedInChildClass.DeclaringType.IsSubclassOf(typeof(IActiveCalibrationChangedListenerProxy)));
   }
 
   [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateIActiveCalibrationChangedListenerProxy_0))]

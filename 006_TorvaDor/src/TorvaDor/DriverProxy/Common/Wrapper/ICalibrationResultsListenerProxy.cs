@@ -117,7 +117,7 @@ public class ICalibrationResultsListenerProxy : IDisposable {
     }
 
     // A same-named method declared outside this hierarchy is not treated as an override.
-    return methodInfo != null && typeof(ICalibrationResultsListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ICalibrationResultsListenerProxy));
   }
 
 

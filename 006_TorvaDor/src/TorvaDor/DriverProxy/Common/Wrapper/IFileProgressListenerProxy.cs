@@ -107,9 +107,8 @@ public class IFileProgressListenerProxy : IDisposable {
         break;
       }
     }
-    // Base class also declares OnFileProgress, so this is true for the base itself; only the name
-    // and exact parameter types filter candidates.
-    bool hasDerivedMethod = methodInfo != null && typeof(IFileProgressListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Only an OnFileProgress declared on a subclass counts; the base class's own does not.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFileProgressListenerProxy));
     return hasDerivedMethod;
   }
 

@@ -103,8 +103,8 @@ public class IFileSystemChangedListenerProxy : IDisposable {
         break;
       }
     }
-    // True for the base class too, since it declares OnFileSystemChanged with no parameters.
-    bool hasDerivedMethod = methodInfo != null && typeof(IFileSystemChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // True only when a subclass declares OnFileSystemChanged; the base class's own does not count.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFileSystemChangedListenerProxy));
     return hasDerivedMethod;
   }
 

@@ -150,8 +150,8 @@ public partial class IRawMessageListenerProxy : IDisposable {
         }
       }
     }
-    // True only if the matching method is declared on this class or a subclass of it.
-    return (methodInfo != (MethodInfo)null) ? typeof(IRawMessageListenerProxy).IsAssignableFrom(methodInfo.DeclaringType) : false;
+    // True only if the matching method is declared on a subclass of this class.
+    return (methodInfo != (MethodInfo)null) ? methodInfo.DeclaringType.IsSubclassOf(typeof(IRawMessageListenerProxy)) : false;
   }
 
   static private Dictionary<IntPtr, GCHandle> SwigDelegateIRawMessageListenerProxyDictionary = new Dictionary<IntPtr, GCHandle>();

@@ -74,7 +74,7 @@ public class IStreamingStateChangedListenerProxy : global::System.IDisposable {
     // removes the entry.
     swigGCHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
     // The listener is registered only when the runtime type has a streamingStateChanged method
-    // with exactly the listed parameter types, declared in this class or a subclass.
+    // with exactly the listed parameter types, declared in a subclass.
     if (swigDerivedClassHasMethod("streamingStateChanged", swigMethodTypes0)) {
       lock (swigDirectorMethods) {
         swigDirectorMethods.Add(swigCPtr.Handle, swigGCHandle);
@@ -108,7 +108,7 @@ public class IStreamingStateChangedListenerProxy : global::System.IDisposable {
         methodInfo = methodInfos[i];
     }
     // A match whose declaring type is outside this hierarchy is not counted.
-    if (methodInfo != null && typeof(IStreamingStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+    if (methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IStreamingStateChangedListenerProxy)))
       return true;
 
     return false;
