@@ -117,7 +117,8 @@ public class IActiveCalibrationChangedListenerProxy : IDisposable {
       // Callback lookup is keyed by the native object pointer; the lock is held during the managed
       // call, so listeners run one at a time.
       gch = activeSwigDirectorMethods[objectRef];
-      ((IActiveCalibrationChangedListenerProxy)(gch.Target)).activeCalibrationTypeChanged(new CalibrationTypeEventProxy(calibrationTypeEvent, false));
+      IActiveCalibrationChangedListenerProxy target = (IActiveCalibrationChangedListenerProxy)(gch.Target);
+      if (target != null) target.activeCalibrationTypeChanged(new CalibrationTypeEventProxy(calibrationTypeEvent, false));
     }
   }
 

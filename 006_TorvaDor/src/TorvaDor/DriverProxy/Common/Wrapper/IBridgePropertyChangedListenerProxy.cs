@@ -79,14 +79,15 @@ public partial class IBridgePropertyChangedListenerProxy : IDisposable {
     swigWeakGCHandle = thisHandle;
     // Only listeners whose derived class overrides onBridgePropertyChanged are registered, so
     // callbacks can reach only overriding instances.
-    if (SwigDerivedClassHasMethod("onBridgePropertyChanged", SwigDelegateIBridgePropertyChangedListenerProxy_0Type)) {
+    bool overridden = SwigDerivedClassHasMethod("onBridgePropertyChanged", SwigDelegateIBridgePropertyChangedListenerProxy_0Type);
+    if (overridden) {
       lock (mapCPtrToICallback){
         mapCPtrToICallback.Add(swigCPtr.Handle, swigWeakGCHandle);
       }
     }
     // Connecting after the map entry exists means a callback arriving right away can find its
     // target.
-    TorvaDorCommonPINVOKE.IBridgePropertyChangedListenerProxy_director_connect(swigCPtr, SwigDelegateIBridgePropertyChangedListenerProxy_0Instance);
+    TorvaDorCommonPINVOKE.IBridgePropertyChangedListenerProxy_director_connect(swigCPtr, overridden ? SwigDelegateIBridgePropertyChangedListenerProxy_0Instance : null);
   }
 
   private void swigGCHandleRelease() {
@@ -101,7 +102,8 @@ public partial class IBridgePropertyChangedListenerProxy : IDisposable {
     // The native side passes its own object pointer; the lookup throws KeyNotFoundException if
     // that pointer was never registered or was already removed on disposal.
     iCallbackHandle = mapCPtrToICallback[intPtr];
-    (iCallbackHandle.Target as IBridgePropertyChangedListenerProxy).onBridgePropertyChanged(new BridgePropertyEventProxy(bridgePropertyEvent, false));
+    IBridgePropertyChangedListenerProxy target = iCallbackHandle.Target as IBridgePropertyChangedListenerProxy;
+    if (target != null) target.onBridgePropertyChanged(new BridgePropertyEventProxy(bridgePropertyEvent, false));
       }
   }
 }

@@ -155,7 +155,8 @@ public class IBridgeUpdateListenerProxy : IDisposable {
     lock (swigDelegates0) {
       // Throws KeyNotFoundException when the pointer was never registered or was disconnected.
       procdelegate = swigDelegates0[intPtr];
-      ((IBridgeUpdateListenerProxy)procdelegate.Target).onBridgeReady(ssid);
+      IBridgeUpdateListenerProxy target = (IBridgeUpdateListenerProxy)procdelegate.Target;
+      if (target != null) target.onBridgeReady(ssid);
     }
   }
 
@@ -163,7 +164,8 @@ public class IBridgeUpdateListenerProxy : IDisposable {
     GCHandle procdelegate = default(GCHandle);
     lock (swigDelegates1) {
       procdelegate = swigDelegates1[intPtr];
-      ((IBridgeUpdateListenerProxy)procdelegate.Target).onInstrumentReady(ssid);
+      IBridgeUpdateListenerProxy target = (IBridgeUpdateListenerProxy)procdelegate.Target;
+      if (target != null) target.onInstrumentReady(ssid);
     }
   }
 }

@@ -147,7 +147,8 @@ public class ICalibrationProgressListenerProxy : IDisposable {
     // instances.
     lock(swigDelegateMap) {
       GCHandle gch = swigDelegateMap[intPtr];
-      ((ICalibrationProgressListenerProxy)gch.Target).onCalibrationProgressUpdate(new CalibrationProgressProxy(calibrationProgress, false));
+      ICalibrationProgressListenerProxy target = (ICalibrationProgressListenerProxy)gch.Target;
+      if (target != null) target.onCalibrationProgressUpdate(new CalibrationProgressProxy(calibrationProgress, false));
     }
   }
 

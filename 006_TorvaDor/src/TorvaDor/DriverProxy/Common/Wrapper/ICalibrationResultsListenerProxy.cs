@@ -76,11 +76,12 @@ public class ICalibrationResultsListenerProxy : IDisposable {
     // A weak handle lets this wrapper be collected while native code still holds its pointer.
     gcHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     // Only subclasses that declare the override are registered in the map.
-    if (SwigDerivedClassHasMethod("calibrationResults", swigMethodTypes0))
+    bool overridden = SwigDerivedClassHasMethod("calibrationResults", swigMethodTypes0);
+    if (overridden)
       lock(swigDelegateMap) {
         swigDelegateMap.Add(swigCPtr.Handle, gcHandle);
       };
-    TorvaDorCommonPINVOKE.ICalibrationResultsListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.ICalibrationResultsListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -126,7 +127,8 @@ public class ICalibrationResultsListenerProxy : IDisposable {
     // The lock keeps the lookup consistent with concurrent Add and Remove calls.
     lock(swigDelegateMap) {
       GCHandle gch = swigDelegateMap[intPtr];
-      ((ICalibrationResultsListenerProxy)gch.Target).calibrationResults(new CalibrationResultsEventProxy(arg0, false));
+      ICalibrationResultsListenerProxy target = (ICalibrationResultsListenerProxy)gch.Target;
+      if (target != null) target.calibrationResults(new CalibrationResultsEventProxy(arg0, false));
     }
   }
 

@@ -122,7 +122,7 @@ public class ICalibrationStateChangedListenerProxy : global::System.IDisposable 
       gch = (global::System.Runtime.InteropServices.GCHandle)swigDelegateLookup[swigCPtr];
       ICalibrationStateChangedListenerProxy swigObj = (ICalibrationStateChangedListenerProxy)gch.Target;
       // The event wrapper borrows the native event (cMemoryOwn false) and does not free it.
-      swigObj.calibrationStateChanged(new global::TorvaDor.DriverProxy.Common.Wrapper.CalibrationStateChangedEventProxy(jarg0, false));
+      if (swigObj != null) swigObj.calibrationStateChanged(new global::TorvaDor.DriverProxy.Common.Wrapper.CalibrationStateChangedEventProxy(jarg0, false));
     }
   }
 

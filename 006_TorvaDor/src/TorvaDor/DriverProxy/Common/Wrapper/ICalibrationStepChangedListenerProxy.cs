@@ -145,10 +145,11 @@ public class ICalibrationStepChangedListenerProxy : IDisposable {
     GCHandle gch;
     lock (swigCDataToManagedReferences)
     {
-      // An unregistered address throws KeyNotFoundException, and a collected target yields null;
+      // An unregistered address throws KeyNotFoundException, and a collected target is skipped;
       // the listener call runs while the lock is held.
       gch = swigCDataToManagedReferences[arg0];
-      ((ICalibrationStepChangedListenerProxy) gch.Target).calibrationStepChanged(new CalibrationStepChangedEventProxy(arg1, false));
+      ICalibrationStepChangedListenerProxy target = (ICalibrationStepChangedListenerProxy) gch.Target;
+      if (target != null) target.calibrationStepChanged(new CalibrationStepChangedEventProxy(arg1, false));
     }
   }
 

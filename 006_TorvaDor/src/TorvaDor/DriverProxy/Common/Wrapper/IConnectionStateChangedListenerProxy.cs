@@ -137,7 +137,7 @@ public class IConnectionStateChangedListenerProxy : global::System.IDisposable {
       obj = (IConnectionStateChangedListenerProxy)gch.Target;
       // The handler runs while the shared lock is held, so a handler that constructs or disposes
       // another listener from a different thread will block until it returns.
-      obj.onConnectionStateChanged((ConnectionStateProxy)state);
+      if (obj != null) obj.onConnectionStateChanged((ConnectionStateProxy)state);
     }
   }
   public class ObjCRuntime {

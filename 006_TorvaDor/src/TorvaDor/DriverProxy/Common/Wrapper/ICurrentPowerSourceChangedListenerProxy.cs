@@ -133,7 +133,7 @@ public class ICurrentPowerSourceChangedListenerProxy : global::System.IDisposabl
       obj = (ICurrentPowerSourceChangedListenerProxy)gch.Target;
       // The event wrapper is created without ownership, so disposing it never frees the native
       // event.
-      obj.onCurrentPowerSourceChanged(new PowerSourceEventProxy(powerSourceEvent, false));
+      if (obj != null) obj.onCurrentPowerSourceChanged(new PowerSourceEventProxy(powerSourceEvent, false));
     }
   }
   public class ObjCRuntime {

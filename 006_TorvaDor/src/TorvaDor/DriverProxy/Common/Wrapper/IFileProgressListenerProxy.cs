@@ -71,15 +71,16 @@ public class IFileProgressListenerProxy : IDisposable {
     // Weak handle: the table entry does not keep this object alive, so Target can be null after
     // collection.
     gch = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registers only when a matching OnFileProgress is found; the native side is connected either
-    // way.
-    if (SwigDerivedClassHasMethod("OnFileProgress", swigMethodTypes0)) {
+    // Registers, and gives the native side the callback, only when a matching OnFileProgress is
+    // found.
+    bool overridden = SwigDerivedClassHasMethod("OnFileProgress", swigMethodTypes0);
+    if (overridden) {
       lock(swigDelegateTable) {
         swigDelegateTable.Add(swigCPtr.Handle, gch);
       }
     }
     // Connect after the table entry exists, so a callback arriving at once can find this instance.
-    TorvaDorCommonPINVOKE.IFileProgressListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IFileProgressListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
     }
 
   private void SwigExit() {
@@ -120,7 +121,8 @@ public class IFileProgressListenerProxy : IDisposable {
     lock(swigDelegateTable) {
       // Throws KeyNotFoundException if the pointer was never added or already removed by SwigExit.
       gch = swigDelegateTable[intPtr];
-      ((IFileProgressListenerProxy)gch.Target).OnFileProgress(progress, new IFileInfoProxy(fileInfo, false));
+      IFileProgressListenerProxy target = (IFileProgressListenerProxy)gch.Target;
+      if (target != null) target.OnFileProgress(progress, new IFileInfoProxy(fileInfo, false));
     }
   }
 

@@ -69,13 +69,14 @@ public class IFileSystemChangedListenerProxy : IDisposable {
   private void SwigConstructIFileSystemChangedListenerProxy() {
     // Weak handle so this registration does not prevent garbage collection.
     gch = GCHandle.Alloc(this, GCHandleType.Weak);
-    if (SwigDerivedClassHasMethod("OnFileSystemChanged", swigMethodTypes0)) {
+    bool overridden = SwigDerivedClassHasMethod("OnFileSystemChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigDelegateTable) {
         swigDelegateTable.Add(swigCPtr.Handle, gch);
       }
     }
     // Connected after registration so an immediate callback can be dispatched.
-    TorvaDorCommonPINVOKE.IFileSystemChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IFileSystemChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
     }
 
   private void SwigExit() {
@@ -116,7 +117,8 @@ public class IFileSystemChangedListenerProxy : IDisposable {
     lock(swigDelegateTable) {
       // Throws KeyNotFoundException for an unregistered or disposed pointer.
       gch = swigDelegateTable[intPtr];
-      ((IFileSystemChangedListenerProxy)gch.Target).OnFileSystemChanged();
+      IFileSystemChangedListenerProxy target = (IFileSystemChangedListenerProxy)gch.Target;
+      if (target != null) target.OnFileSystemChanged();
     }
   }
 

@@ -131,7 +131,8 @@ private System.Runtime.InteropServices.GCHandle swigDirectorReference;
       // Throws KeyNotFoundException if the pointer was never registered or has already been
       // disconnected.
       global::System.Runtime.InteropServices.GCHandle handle = swigDerivedClassHasMethodCache[jself];
-      ((IFirmwareUpdateProgressListenerProxy)handle.Target).onFirmwareUpdateProgress(progress);
+      IFirmwareUpdateProgressListenerProxy target = (IFirmwareUpdateProgressListenerProxy)handle.Target;
+      if (target != null) target.onFirmwareUpdateProgress(progress);
     }
   }
 

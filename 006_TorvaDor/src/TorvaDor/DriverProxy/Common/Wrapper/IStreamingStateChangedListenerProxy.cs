@@ -75,12 +75,13 @@ public class IStreamingStateChangedListenerProxy : global::System.IDisposable {
     swigGCHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
     // The listener is registered only when the runtime type has a streamingStateChanged method
     // with exactly the listed parameter types, declared in a subclass.
-    if (swigDerivedClassHasMethod("streamingStateChanged", swigMethodTypes0)) {
+    bool overridden = swigDerivedClassHasMethod("streamingStateChanged", swigMethodTypes0);
+    if (overridden) {
       lock (swigDirectorMethods) {
         swigDirectorMethods.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    TorvaDorCommonPINVOKE.IStreamingStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IStreamingStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigDirectorDisconnect() {
@@ -121,7 +122,8 @@ public class IStreamingStateChangedListenerProxy : global::System.IDisposable {
       // callbacks run one at a time and a concurrent Dispose waits. The event wrapper does not own
       // its native object.
       global::System.Runtime.InteropServices.GCHandle handle = swigDirectorMethods[objectHandle];
-      ((IStreamingStateChangedListenerProxy)(handle.Target)).streamingStateChanged(new StreamingStateChangedEventProxy(arg0, false));
+      IStreamingStateChangedListenerProxy target = (IStreamingStateChangedListenerProxy)(handle.Target);
+      if (target != null) target.streamingStateChanged(new StreamingStateChangedEventProxy(arg0, false));
     }
   }
 
