@@ -82,18 +82,20 @@ public class IBridgeUpdateListenerProxy : IDisposable {
     swigGCHandle = gch;
     // Only overridden methods are registered, so the native side calls back just for notices the
     // subclass handles.
-    if (SwigDerivedClassHasMethod("onBridgeReady", swigMethodTypes0)) {
+    bool overridden0 = SwigDerivedClassHasMethod("onBridgeReady", swigMethodTypes0);
+    if (overridden0) {
       lock (swigDelegates0) {
        // Add throws if the same native pointer is already registered.
        swigDelegates0.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    if (SwigDerivedClassHasMethod("onInstrumentReady", swigMethodTypes1)) {
+    bool overridden1 = SwigDerivedClassHasMethod("onInstrumentReady", swigMethodTypes1);
+    if (overridden1) {
       lock (swigDelegates1) {
        swigDelegates1.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    TorvaDorCommonPINVOKE.IBridgeUpdateListenerProxy_director_connect(swigCPtr, swigDelegate0, swigDelegate1);
+    TorvaDorCommonPINVOKE.IBridgeUpdateListenerProxy_director_connect(swigCPtr, overridden0 ? swigDelegate0 : null, overridden1 ? swigDelegate1 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -127,9 +129,9 @@ public class IBridgeUpdateListenerProxy : IDisposable {
         break;
       }
     }
-    // True only when a method of the exact name and parameter types is found on this type or its
-    // ancestors.
-    bool hasDerivedMethod = methodInfo != null && typeof(IBridgeUpdateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // True only when a method of the exact name and parameter types is declared on a class derived
+    // from IBridgeUpdateListenerProxy.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IBridgeUpdateListenerProxy));
     return hasDerivedMethod;
   }
 
