@@ -93,13 +93,12 @@ public class ICalibrationProgressListenerProxy : IDisposable {
     gcHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     // Only subclasses that declare the override are registered; the base class alone adds no map
     // entry.
-    if (SwigDerivedClassHasMethod("onCalibrationProgressUpdate", swigMethodTypes0))
+    bool overridden = SwigDerivedClassHasMethod("onCalibrationProgressUpdate", swigMethodTypes0);
+    if (overridden)
       lock(swigDelegateMap) {
         swigDelegateMap.Add(swigCPtr.Handle, gcHandle);
       };
-    // The delegate is connected even when no entry was added, so a native callback for an
-    // unregistered instance would fail the map lookup.
-    TorvaDorCommonPINVOKE.ICalibrationProgressListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.ICalibrationProgressListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -137,7 +136,7 @@ public class ICalibrationProgressListenerProxy : IDisposable {
 
     // A match declared on a type outside this hierarchy, such as an unrelated method with the same
     // name, is not counted as an override.
-    return methodInfo != null && typeof(ICalibrationProgressListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ICalibrationProgressListenerProxy));
   }
 
 
