@@ -69,13 +69,13 @@ public class ICalibrationStateChangedListenerProxy : global::System.IDisposable 
 
   private void swigDirectorConnect() {
     swigGCHandle = global::System.Runtime.InteropServices.GCHandle.Alloc(this, global::System.Runtime.InteropServices.GCHandleType.Weak);
-    // Only instances whose class overrides calibrationStateChanged are registered; others keep the
-    // native implementation and are never looked up.
-    if (SwigDerivedClassHasMethod("calibrationStateChanged", swigMethodTypes0))
+    // Only instances whose class overrides calibrationStateChanged are registered and given the
+    // shared static delegate; others keep the native implementation and are never looked up.
+    bool overridden = SwigDerivedClassHasMethod("calibrationStateChanged", swigMethodTypes0);
+    if (overridden)
       lock (swigDelegateLookup) swigDelegateLookup.Add(swigCPtr.Handle, swigGCHandle);
-    // The shared static delegate is always passed; the lookup table, not the delegate, picks the
-    // target instance.
-    TorvaDorCommonPINVOKE.ICalibrationStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    // The lookup table, not the delegate, picks the target instance.
+    TorvaDorCommonPINVOKE.ICalibrationStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseGCHandle() {
@@ -108,7 +108,7 @@ public class ICalibrationStateChangedListenerProxy : global::System.IDisposable 
     // A match declared on a type derived from this class counts as an override; a match declared
     // here, or none, returns false.
     if (methodInfo != null)
-      return typeof(ICalibrationStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(ICalibrationStateChangedListenerProxy));
     else
       return false;
   }
