@@ -79,15 +79,16 @@ public class ICalibrationStepChangedListenerProxy : IDisposable {
     // A weak handle keeps this map from holding the listener alive; the application must keep its
     // own reference for callbacks to arrive.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // The instance is registered only when calibrationStepChanged is declared by this class or a
-    // subclass, so lookups for other instances fail in the callback.
-    if (SwigDerivedClassHasMethod("calibrationStepChanged", swigMethodTypes0)) {
+    // The instance is registered and given the callback only when calibrationStepChanged is
+    // declared by a subclass, so other instances are never called back.
+    bool overridden = SwigDerivedClassHasMethod("calibrationStepChanged", swigMethodTypes0);
+    if (overridden) {
       lock (swigCDataToManagedReferences)
       {
         swigCDataToManagedReferences.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    TorvaDorCommonPINVOKE.ICalibrationStepChangedListenerProxy_director_connect(swigCPtr, swigDelegateICalibrationStepChangedListenerProxy_0);
+    TorvaDorCommonPINVOKE.ICalibrationStepChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegateICalibrationStepChangedListenerProxy_0 : null);
   }
 
   private void swigDirectorDisconnect() {
@@ -120,8 +121,8 @@ public class ICalibrationStepChangedListenerProxy : IDisposable {
         break;
       }
     }
-    // Any match declared on this class or a subclass counts.
-    bool hasDerivedMethod = methodInfo != null && typeof(ICalibrationStepChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Only a match declared on a subclass counts.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ICalibrationStepChangedListenerProxy));
     return hasDerivedMethod;
   }
 
