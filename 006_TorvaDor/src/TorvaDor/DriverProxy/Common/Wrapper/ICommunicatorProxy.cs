@@ -219,9 +219,9 @@ public partial class ICommunicatorProxy : IDisposable {
       }
     }
     // The method must exist on the runtime type with exactly these parameter types, and its
-    // declaring type must be this class or a subclass. Only then does native code route that call
+    // declaring type must be a subclass of this class. Only then does native code route that call
     // back into managed code.
-    bool hasDerivedMethod = methodInfo != null && typeof(ICommunicatorProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ICommunicatorProxy));
     return hasDerivedMethod;
   }
 
