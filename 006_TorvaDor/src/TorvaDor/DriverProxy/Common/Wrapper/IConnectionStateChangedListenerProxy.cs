@@ -76,11 +76,12 @@ public class IConnectionStateChangedListenerProxy : global::System.IDisposable {
     // A weak handle lets the wrapper be collected while the native side still holds the callback.
     swigDelegateHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     // The wrapper is registered only when a subclass overrides the handler.
-    if (SwigDerivedClassHasMethod("onConnectionStateChanged", swigMethodTypes0))
+    bool overridden = SwigDerivedClassHasMethod("onConnectionStateChanged", swigMethodTypes0);
+    if (overridden)
       lock (swigDelegateHandles) {
         swigDelegateHandles.Add(swigCPtr.Handle, swigDelegateHandle);
       }
-    TorvaDorCommonPINVOKE.IConnectionStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IConnectionStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -119,9 +120,9 @@ public class IConnectionStateChangedListenerProxy : global::System.IDisposable {
       }
 
     // Returns true only for an overload with exactly these parameter types whose declaring type is
-    // this class or a subclass.
+    // a subclass of this class.
     return (methodInfoGeneric != null) &&
-      typeof(IConnectionStateChangedListenerProxy).IsAssignableFrom(methodInfoGeneric.DeclaringType);
+      methodInfoGeneric.DeclaringType.IsSubclassOf(typeof(IConnectionStateChangedListenerProxy));
   }
 
   [ObjCRuntime.MonoNativeFunctionWrapper]
