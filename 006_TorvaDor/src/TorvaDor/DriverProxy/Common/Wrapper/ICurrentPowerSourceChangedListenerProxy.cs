@@ -73,13 +73,13 @@ public class ICurrentPowerSourceChangedListenerProxy : global::System.IDisposabl
   private void SwigDirectorConnect() {
     // Weak handle: the registry does not keep the wrapper alive.
     swigDelegateHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Without an override there is no registry entry, so a native callback for this object would
-    // find no key.
-    if (SwigDerivedClassHasMethod("onCurrentPowerSourceChanged", swigMethodTypes0))
+    // Without an override there is no registry entry and native code gets no callback.
+    bool overridden = SwigDerivedClassHasMethod("onCurrentPowerSourceChanged", swigMethodTypes0);
+    if (overridden)
       lock (swigDelegateHandles) {
         swigDelegateHandles.Add(swigCPtr.Handle, swigDelegateHandle);
       }
-    TorvaDorCommonPINVOKE.ICurrentPowerSourceChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.ICurrentPowerSourceChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -118,7 +118,7 @@ public class ICurrentPowerSourceChangedListenerProxy : global::System.IDisposabl
       }
 
     return (methodInfoGeneric != null) &&
-      typeof(ICurrentPowerSourceChangedListenerProxy).IsAssignableFrom(methodInfoGeneric.DeclaringType);
+      methodInfoGeneric.DeclaringType.IsSubclassOf(typeof(ICurrentPowerSourceChangedListenerProxy));
   }
 
   [ObjCRuntime.MonoNativeFunctionWrapper]
