@@ -81,7 +81,8 @@ private System.Runtime.InteropServices.GCHandle swigDirectorReference;
     swigDirectorReference = GCHandle.Alloc(this, GCHandleType.Weak);
     // Only a subclass that declares its own override is registered; a base instance is never
     // cached.
-    if (SwigDerivedClassHasMethod("onFirmwareUpdateProgress", swigMethodTypes0)) {
+    bool overridden = SwigDerivedClassHasMethod("onFirmwareUpdateProgress", swigMethodTypes0);
+    if (overridden) {
       lock (swigDerivedClassHasMethodCache) {
         swigDerivedClassHasMethodCache.Add(swigCPtr.Handle, swigDirectorReference);
       }
@@ -89,7 +90,7 @@ private System.Runtime.InteropServices.GCHandle swigDirectorReference;
 
     // The static delegate field keeps the callback reachable for as long as native code may call
     // it.
-    TorvaDorCommonPINVOKE.IFirmwareUpdateProgressListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IFirmwareUpdateProgressListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -120,9 +121,9 @@ private System.Runtime.InteropServices.GCHandle swigDirectorReference;
         break;
       }
     }
-    // Requires the override to come from this class or a subclass of it, not from an unrelated
-    // type.
-    return methodInfo != null && typeof(IFirmwareUpdateProgressListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Requires the override to come from a subclass of this class, not from this class itself or
+    // an unrelated type.
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFirmwareUpdateProgressListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIFirmwareUpdateProgressListenerProxy_0))]
