@@ -111,14 +111,15 @@ public partial class IRawMessageListenerProxy : IDisposable {
     swigDelegateCallbackProxy = GCHandle.Alloc(this, GCHandleType.Weak);
     // The listener is registered only when a subclass overrides onRawMessageUpdate; otherwise
     // native calls are not routed here.
-    if (SwigDerivedClassHasMethod("onRawMessageUpdate", swigMethodTypes0)) {
+    bool overridden = SwigDerivedClassHasMethod("onRawMessageUpdate", swigMethodTypes0);
+    if (overridden) {
       lock (SwigDelegateIRawMessageListenerProxyDictionary) {
         SwigDelegateIRawMessageListenerProxyDictionary.Add(swigCPtr.Handle, swigDelegateCallbackProxy);
       }
     }
     // Hands native code the static delegate held in swigDelegate0, which keeps it from being
     // collected while native code holds it.
-    TorvaDorCommonPINVOKE.IRawMessageListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    TorvaDorCommonPINVOKE.IRawMessageListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorBreak() {
@@ -162,7 +163,8 @@ public partial class IRawMessageListenerProxy : IDisposable {
     // The lock blocks removal of the entry while a callback is being delivered.
     lock (SwigDelegateIRawMessageListenerProxyDictionary) {
       { mono_data = new byte[(int)data._size]; Marshal.Copy(data._array, mono_data, 0, (int)data._size); }
-      ((IRawMessageListenerProxy)SwigDelegateIRawMessageListenerProxyDictionary[ptr].Target).onRawMessageUpdate(type, mono_data);
+      IRawMessageListenerProxy target = (IRawMessageListenerProxy)SwigDelegateIRawMessageListenerProxyDictionary[ptr].Target;
+      if (target != null) target.onRawMessageUpdate(type, mono_data);
     }
   }
 
