@@ -206,7 +206,7 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
   /// <summary>
   /// Looks up an instance method on the runtime type whose name matches and whose parameter types
   /// match methodTypes exactly, in order and count. It does not check assignability. The first
-  /// exact match wins, and it counts only if its declaring type is this class or a subclass of it.
+  /// exact match wins, and it counts only if its declaring type is a subclass of this class.
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo[] methodInfos = GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -229,9 +229,9 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
         break;
       }
     }
-    // A match declared on this class itself also passes this test, since a type is assignable from
-    // itself.
-    bool hasDerivedMethod = methodInfo != null && typeof(ISerialCommunicatorProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // A match declared on this class itself does not pass this test, since a type is not a
+    // subclass of itself.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ISerialCommunicatorProxy));
     return hasDerivedMethod;
   }
 
