@@ -332,9 +332,9 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
                     }
                 }
             }
-            // The matching method must be declared on this class or a subclass of it. A same-named
-            // method found only on a base type or unrelated type does not count as an override.
-            return (methodInfo != null) && typeof(ITCPCommunicatorProxy).IsAssignableFrom(methodInfo.DeclaringType);
+            // The matching method must be declared on a subclass of this class. A same-named method
+            // found only on this class, a base type or an unrelated type does not count as an override.
+            return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(ITCPCommunicatorProxy));
         }
 
         /// <summary>
