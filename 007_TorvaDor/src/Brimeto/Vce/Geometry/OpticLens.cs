@@ -381,8 +381,7 @@ namespace Brimeto.Vce.Geometry {
 			if (this.k.Length != comparison.k.Length)
 				return false;
 
-			// Coefficients are compared exactly, with no tolerance. The magnification is not part
-			// of this comparison.
+			// Coefficients are compared exactly, with no tolerance.
 			for (int i = 0; i < this.k.Length; i++) {
 				if (this.k[i] != comparison.LensDistortion[i])
 					return false;
@@ -390,6 +389,10 @@ namespace Brimeto.Vce.Geometry {
 
 			// type
 			if (this.type != comparison.type)
+				return false;
+
+			// angular magnification
+			if (this.angMag != comparison.angMag)
 				return false;
 
 			// fine
@@ -401,11 +404,17 @@ namespace Brimeto.Vce.Geometry {
 		/// </summary>
 		/// <returns></returns>
 		public override int GetHashCode() {
-			return base.GetHashCode() + 
-				this.angMag.GetHashCode() +
+			return this.angMag.GetHashCode() +
 				this.dangle.GetHashCode() + 
-				this.k.GetHashCode() + 
+				this.HashDistortion() + 
 				this.type.GetHashCode();
+		}
+
+		private int HashDistortion() {
+			int h = this.k.Length;
+			for (int i = 0; i < this.k.Length; i++)
+				h = unchecked(h*31 + this.k[i].GetHashCode());
+			return h;
 		}
 	}
 }
