@@ -57,9 +57,9 @@ namespace Brimeto.Vce.Geometry
 
         public override int GetHashCode()
         {
-            // base.GetHashCode is reference-based for this class, so two tolerantly equal
-            // instances normally hash differently.
-            return base.GetHashCode() + f.GetHashCode() + g.GetHashCode() + h.GetHashCode() + triVector.GetHashCode();
+            // Hashes the raw components, so instances that are equal only within tolerance
+            // may still hash differently.
+            return f.GetHashCode() + g.GetHashCode() + h.GetHashCode() + triVector.GetHashCode();
         }
      
         /// <summary>
