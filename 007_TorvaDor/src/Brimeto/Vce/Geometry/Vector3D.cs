@@ -240,10 +240,10 @@ namespace Brimeto.Vce.Geometry
             Vector3D cross = fromVecDirection ^ intoVecDirection;
 
             double s = cross.Magnitude;
-            // Treats the directions as parallel only when the cross magnitude and the distance of
-            // the cosine from 1 are both below double machine epsilon; antiparallel inputs (c near
+            // Treats the directions as parallel when the cross magnitude is below double machine
+            // epsilon and the cosine is positive; antiparallel inputs (c near
             // -1) fall through to Atan2 and give an angle of pi.
-            if (Math.Abs(s) < 2.220446049250313e-16 && Math.Abs(c - 1.0) < 2.220446049250313e-16)
+            if (Math.Abs(s) < 2.220446049250313e-16 && c > 0.0)
                 return BiVector3D.Zero;
 
             // Atan2 of sine and cosine keeps precision near 0 and pi, where Acos of the dot
