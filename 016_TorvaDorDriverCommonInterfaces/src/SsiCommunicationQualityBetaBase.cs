@@ -144,11 +144,10 @@ namespace TorvaDor.DriverCommon.Interfaces
         /// </param>
         protected void OnLinkQualityChanged(LinkQualityChangedEventArgs eventArgs)
         {
-            // The field is read twice, so a handler removed on another thread between the check
-            // and the call could leave it null at the invocation.
-            if (this.linkQualityChanged != null)
+            EventHandler<LinkQualityChangedEventArgs> handler = this.linkQualityChanged;
+            if (handler != null)
             {
-                this.linkQualityChanged(this, eventArgs);
+                handler(this, eventArgs);
             }
         }
     }

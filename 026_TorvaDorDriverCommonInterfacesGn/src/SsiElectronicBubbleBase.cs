@@ -436,11 +436,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss
         /// <param name="tiltValues">New tilt values</param>
         protected void OnTiltValuesChanged(TiltValues tiltValues)
         {
-            // The field is read twice, so a handler removed on another thread between the check
-            // and the call can make the delegate null at the call.
-            if (this.tiltValuesChanged != null)
+            EventHandler<TiltValuesChangedEventArgs> handler = this.tiltValuesChanged;
+            if (handler != null)
             {
-                this.tiltValuesChanged(this, new TiltValuesChangedEventArgs(tiltValues));
+                handler(this, new TiltValuesChangedEventArgs(tiltValues));
             }
         }
 
@@ -457,11 +456,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss
                 // The state is stored before handlers run, so handlers see the new value through
                 // ElectronicBubbleState.
                 this.ElectronicBubbleState = bubbleState;
-                if (this.electronicBubbleStateChanged != null)
+                EventHandler<ElectronicBubbleStateChangedEventArgs> handler = this.electronicBubbleStateChanged;
+                if (handler != null)
                 {
-                    // The field is read again after the null check, so a concurrent unsubscribe
-                    // between the two reads can leave a null delegate to invoke.
-                    this.electronicBubbleStateChanged(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
+                    handler(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
                 }
             }
         }

@@ -103,15 +103,14 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         }
 
         /// <summary>
-        /// The field is read twice here and is not copied to a local first. A handler removed on
-        /// another thread between the check and the call can therefore cause a
-        /// NullReferenceException. Only code in this assembly can raise the event.
+        /// Only code in this assembly can raise the event.
         /// </summary>
         internal void OnDialInStatusChanged(DialInStatusChangedEventArgs gSmDialInStatusChangedEventArgs)
         {
-            if (_dialInStatusChanged != null)
+            EventHandler<DialInStatusChangedEventArgs> dialInStatusChanged = this._dialInStatusChanged;
+            if (dialInStatusChanged != null)
             {
-                this._dialInStatusChanged(this, gSmDialInStatusChangedEventArgs);
+                dialInStatusChanged(this, gSmDialInStatusChangedEventArgs);
             }
         }
     }

@@ -1275,12 +1275,11 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Satellites
         /// </param>
         protected void OnSatellitesUpdate(ISatelliteContainer container)
         {
-            // The event is read twice here. Unlike OnStreamingStateChanged, no local copy is
-            // taken, so the null check and the call can see different values.
-            if (SatellitesUpdate != null)
+            EventHandler<SatelliteUpdateEventArgs> handler = SatellitesUpdate;
+            if (handler != null)
             {
                 // This instance is the sender, regardless of which object triggered the update.
-                SatellitesUpdate(this, new SatelliteUpdateEventArgs(container));
+                handler(this, new SatelliteUpdateEventArgs(container));
             }
         }
 

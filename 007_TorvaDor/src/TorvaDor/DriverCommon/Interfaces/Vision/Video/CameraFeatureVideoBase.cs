@@ -137,10 +137,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Vision.Video
                 // The field is assigned before raising, so handlers that read VideoStreamingState
                 // see the new value.
                 streamingState = value;
-                // The field is read twice here; if the last handler unsubscribes on another thread
-                // between the check and the call, the invoke can see null.
-                if (videoStreamingStateChanged != null)
-                { videoStreamingStateChanged(this, new StreamingStateChangedEventArgs(streamingState)); }
+                EventHandler<StreamingStateChangedEventArgs> handler = videoStreamingStateChanged;
+                if (handler != null)
+                { handler(this, new StreamingStateChangedEventArgs(streamingState)); }
             }
         }
 
@@ -406,8 +405,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Vision.Video
         {
             // Handlers run synchronously on whichever thread the subclass calls this from; an
             // exception in a handler propagates to that caller.
-            if (video != null)
-            { video(this, eventArgs); }
+            EventHandler<VideoStreamingUpdateEventArgs> handler = video;
+            if (handler != null)
+            { handler(this, eventArgs); }
         }
     }
 }
