@@ -300,7 +300,7 @@ namespace TorvaDor.Driver.MockGnss
                                 (sat.SatelliteType == SatelliteType.Gps && this.gpsTrackingEnabled) ||
                                 (sat.SatelliteType == SatelliteType.Qzss && this.qzssTrackingEnabled) ||
                                 (sat.SatelliteType == SatelliteType.Beidou && this.beidouTrackingEnabled) ||
-                                (sat.SatelliteType == SatelliteType.Gps || sat.SatelliteType == SatelliteType.Omnistar || sat.SatelliteType == SatelliteType.Sbas))
+                                (sat.SatelliteType == SatelliteType.Omnistar || sat.SatelliteType == SatelliteType.Sbas))
                             {
                                 container.Add(sat);                                    
                             }
@@ -647,11 +647,11 @@ namespace TorvaDor.Driver.MockGnss
         /// </summary>
         internal void StopBaseSetup()
         {
+            // The event is signalled before the flags are cleared, so a StartBaseSetup that is
+            // still waiting sees the cancellation.
+            MockSimulatorResetEvent.Set();
             if (this.baseSetupStarted)
             {
-                // The event is signalled before the flags are cleared, so a StartBaseSetup that is
-                // still waiting sees the cancellation.
-                MockSimulatorResetEvent.Set();
                 this.baseSetupStarted = false;
                 this.rcSetupStarted = false;
             }
