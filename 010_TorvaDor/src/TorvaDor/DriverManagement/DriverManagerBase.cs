@@ -262,7 +262,7 @@ namespace TorvaDor.DriverManagement
                 // The exchange makes a second completion throw instead of overwriting. The result
                 // is stored before the state changes so a reader that sees IsCompleted also sees
                 // the value.
-                if (Interlocked.Exchange(ref _state, StateCompletedSynchronously) != StatePending)
+                if (Interlocked.Exchange(ref _state, StateCompletedAsynchronously) != StatePending)
                 {
                     throw new InvalidOperationException("You can set a result only once");
                 }
@@ -798,8 +798,15 @@ namespace TorvaDor.DriverManagement
 
                     if (File.Exists(attr.Value))
                     {
-                        Assembly assembly = Assembly.LoadFrom(attr.Value);
-                        RegisterDriverAssembly(assembly);
+                        try
+                        {
+                            Assembly assembly = Assembly.LoadFrom(attr.Value);
+                            RegisterDriverAssembly(assembly);
+                        }
+                        catch (Exception ex)
+                        {
+                            DriverManager.LogInfo("Failed to register configured driver assembly '{0}'. Exception: {1}", attr.Value, ex);
+                        }
                     }
                 }
             }
