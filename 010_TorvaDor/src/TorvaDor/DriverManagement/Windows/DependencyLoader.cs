@@ -74,8 +74,12 @@ namespace TorvaDor.DriverManagement.Windows
             }
             else
             {
-                // The handle from LoadLibrary is returned and stored as it is, without any check.
+                // A failed load throws; otherwise the handle is returned and stored as it is.
                 nativeLibrary = LoadLibrary(path);
+                if (nativeLibrary == IntPtr.Zero)
+                {
+                    throw new Exception(string.Format("File {0} could not be loaded from {1}", fileName, LibDir));
+                }
                 // Loading the same name again replaces the stored handle, so only the latest one
                 // can be freed through UnLoadLib.
                 _libraryPointers[libName] = nativeLibrary;
