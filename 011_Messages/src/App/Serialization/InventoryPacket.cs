@@ -29,7 +29,7 @@ namespace App.Serialization
                 this.owner = value;
             }
 		}
-        public CounterValue[] Items
+        public ItemList<CounterValue> Items
 		{
 			get
 			{

@@ -22,7 +22,7 @@ namespace App.Serialization
         /// The list is handed out by reference; changes through the returned value alter this
         /// snapshot.
         /// </summary>
-        public CounterValue[] Primary
+        public ItemList<CounterValue> Primary
 		{
 			get
 			{
@@ -34,7 +34,7 @@ namespace App.Serialization
             }
 		}
 
-        public CounterValue[] Secondary
+        public ItemList<CounterValue> Secondary
 		{
 			get
 			{
