@@ -136,10 +136,10 @@ namespace Messages
 					throw new WorkingModeException();
 				}
 
-				// NotOverwritten means the user declined the result, so it is reported as a
-				// cancellation.
+				// Any result other than Overwritten, including NotOverwritten when the user declined
+				// the result, is reported as a cancellation.
 				CalibrationState result = m_runner.RunSteps(parameters.ToArray());
-				if (result == CalibrationState.NotOverwritten) {
+				if (result != CalibrationState.Overwritten) {
 					throw new OperationCanceledException("Operation has been canceled.");
 				}
 
