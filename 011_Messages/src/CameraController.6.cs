@@ -266,7 +266,7 @@ namespace Messages
             throw new SsiException("Invalid data file", 0);
           }
           binaryReader.ReadInt32();
-          record.Read(binaryReader, (int)(ms.Length - 10L));
+          record.Read(binaryReader, (int)(ms.Length - 14L));
         }
       }
     }
