@@ -466,7 +466,15 @@ namespace Messages
         internal void ResetMonitorTimer()
         {
             if (_heartbeatRunning)
-                _keepAliveTimer.Change(500, Timeout.Infinite);
+            {
+                try
+                {
+                    _keepAliveTimer.Change(500, Timeout.Infinite);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -526,7 +534,9 @@ namespace Messages
         {
             // The zoom level is recorded even if the zoom request fails, so resuming and
             // CanAdjustSettings use the requested level.
-            PauseVideo();
+            var videoPaused = IsStreaming;
+            if (videoPaused)
+                PauseVideo();
 
             var response = _bufferedTcpConn.Request<IIndexedValue>(new ZoomVideoCommand((UInt32Value)level, cameraId), out _);
             if (!response.Succeeded)
@@ -537,7 +547,8 @@ namespace Messages
             _zoomLevel = level;
 
             //Restart Video
-            ResumeVideo();
+            if (videoPaused)
+                ResumeVideo();
 
             return response;
         }
@@ -906,6 +917,7 @@ namespace Messages
                 if (fragmentIndex == fragmentCount)
                 {
                     RaiseFrameData(_log.ToArray(), cameraId, record, view, state);
+                    _log = null;
 
                     // In UDP mode the feedback doubles as the keep-alive acknowledgement, so the
                     // TCP feedback below is skipped.
