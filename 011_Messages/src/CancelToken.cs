@@ -30,12 +30,12 @@ namespace Messages
         public void Cancel()
         {
             // The flag is set before callbacks run, so a callback that checks the token sees it
-            // cancelled. Callbacks run under the lock, so one that calls Register or Unregister on
-            // this token changes the list while it is being enumerated.
+            // cancelled. Callbacks run under the lock from a copy of the list, so one that calls
+            // Register or Unregister on this token does not disturb the enumeration.
             this.IsCanceled = true;
             lock (this.syncRoot)
             {
-                foreach (System.Action action in this.callbacks)
+                foreach (System.Action action in this.callbacks.ToArray())
                     action();
             }
         }
