@@ -219,12 +219,14 @@ namespace Messages
         }
 
         /// <summary>
-        /// This walks the tree and deletes the top folder through DeleteFolderTree. It is not a
-        /// read-only existence check, and a missing path throws instead of returning false.
+        /// This sends one list request for the path and reports whether it succeeded. Nothing on
+        /// the device is changed, and a missing path returns false.
         /// </summary>
         public static bool PathExists(IDeviceChannel deviceChannel, FileArea area, string path)
         {
-            return DeleteFolderTree(deviceChannel, area, path, 0);
+            ListFoldersDescriptor descriptor;
+            IOperationResult listResult = deviceChannel.Request(deviceChannel.NextHandle(), new ListFoldersRequest(area, path), out descriptor);
+            return listResult != null && listResult.Succeeded;
         }
 
         /// <summary>
