@@ -268,13 +268,16 @@ namespace Messages
                     if (IsConnected)
                     {
                         EmptyResponse myDevice;
-                        // This locks only activeDevices, not devices, while it adds to devices.
+                        // This locks activeDevices, then devices, while it adds to devices.
                         response = Transport.RegisterClientToDevice(deviceType, (ushort)0, serialNumber, out myDevice);
                         if (response.Succeeded)
                         {
                             // If the command fails, the pair stays in activeDevices, so the next
                             // prepare still requests it.
-                            devices.Add(myDevice);
+                            lock (devices)
+                            {
+                                devices.Add(myDevice);
+                            }
 
                             device = myDevice;
                         }
