@@ -131,11 +131,16 @@ namespace Messages
             if (strArray[0].Length > 2)
             {
                 // Packed form: "0A1B" gives {0x0A, 0x1B}.
-                int length = hexstr.Length / 2;
+                string packed = string.Concat(strArray);
+                if ((packed.Length % 2) != 0)
+                {
+                    packed = "0" + packed;
+                }
+                int length = packed.Length / 2;
                 byte[] buffer2 = new byte[length];
                 for (int i = 0; i < length; i++)
                 {
-                    buffer2[i] = Convert.ToByte(hexstr.Substring(i * 2, 2), 0x10);
+                    buffer2[i] = Convert.ToByte(packed.Substring(i * 2, 2), 0x10);
                 }
                 return buffer2;
             }
