@@ -99,6 +99,12 @@ namespace Messages
         {
             try
             {
+                if (this.cloudWriter != null)
+                {
+                    ((RWCXCloudWriter)this.cloudWriter).Dispose();
+                    this.cloudWriter = null;
+                }
+
                 this.scanFolder = folder;
                 // The name has one-second resolution and a 12-hour clock. Two scans started within
                 // the same second, or twelve hours apart at the same clock time, get the same
@@ -108,6 +114,7 @@ namespace Messages
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
