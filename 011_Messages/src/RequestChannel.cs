@@ -367,6 +367,8 @@ namespace Messages
 			// either would remove the entry being counted. Only one handle can be reserved at a
 			// time, so a second concurrent wait throws here.
 			ReserveHandle(handle);
+			try
+			{
 			while (true)
 			{
 				lock (events)
@@ -418,8 +420,12 @@ namespace Messages
 				// pass.
 				eventSignal.Reset();
 			}
-			// This release is skipped if anything above throws after the reservation.
-			ReleaseHandle(handle);
+			}
+			finally
+			{
+				// The handle is released even if anything above throws after the reservation.
+				ReleaseHandle(handle);
+			}
 			return result;
 		}
 
