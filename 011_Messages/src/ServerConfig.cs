@@ -22,7 +22,7 @@ namespace Messages
         /// The decimal value and the 0xFF2D returned by WireId must stay in step; change both
         /// together.
         /// </summary>
-        public const ushort TypeCode = 65309; // 0xFF2D
+        public const ushort TypeCode = 65325; // 0xFF2D
 
         /// <summary>
         /// Constructor to create 'ServerConfig' command
