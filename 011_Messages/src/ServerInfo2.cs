@@ -22,7 +22,7 @@ namespace Messages
         /// The decimal value and the 0xFF2C returned by WireId must stay in step; change both
         /// together.
         /// </summary>
-        public const ushort TypeCode = 65308; // 0xFF2C
+        public const ushort TypeCode = 65324; // 0xFF2C
 
         /// <summary>
         /// Constructor to create 'ServerInfo2' command

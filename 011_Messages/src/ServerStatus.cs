@@ -22,7 +22,7 @@ namespace Messages
         /// The decimal value and the 0xFF2B returned by WireId must stay in step; change both
         /// together.
         /// </summary>
-        public const ushort TypeCode = 65307; // 0xFF2B
+        public const ushort TypeCode = 65323; // 0xFF2B
 
         /// <summary>
         /// Constructor to create 'ServerStatus' command
