@@ -140,9 +140,8 @@ namespace Messages
 		{
 			try
 			{
-				// This assigns RawText directly, skipping the MaxLength cut and the size
-				// recomputation that Size applies.
-				this.RawText = as_text;
+				// Assigning through Size applies the MaxLength cut and the size recomputation.
+				this.Size = as_text;
 			}
 			catch (Exception e) { throw new ArgumentException("Could not parse the input string", e); }
 		}
