@@ -92,7 +92,7 @@ namespace Messages
 
             if (this.match(destinationType))
             {
-                return this.ConvertToSpecival(destinationType, culture, value);
+                return this.ConvertToSpecival(destinationType, culture, (value == null) ? null : value.ToString());
             }
 
             return base.ConvertTo(context, culture, value, destinationType);
