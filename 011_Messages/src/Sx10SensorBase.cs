@@ -226,6 +226,11 @@ namespace Messages
       // Entering standby starts a background watchdog that later either confirms the reconnect or
       // forces a disconnect.
       var newState = CheckConnectionState();
+      // With the link down, an instrument that is still running waits in standby for it.
+      if ( newState == ConnectionState.Connected )
+      {
+        newState = ConnectionState.Standby;
+      }
       ConnectionState = newState;
       if ( newState == ConnectionState.Standby )
       {
@@ -236,7 +241,7 @@ namespace Messages
     /// <summary>
     /// Maps the power-state flags to a connection state. Precedence: no payload keeps the current
     /// state; Disconnecting stays; Standby wins; then Reboot gives Disconnected; ShutdownPending or
-    /// PowerOff give Disconnected; any other combination is treated as Standby.
+    /// PowerOff give Disconnected; any other combination is treated as Connected.
     /// </summary>
     private ConnectionState CheckConnectionState()
     {
@@ -263,7 +268,7 @@ namespace Messages
         {
           return ConnectionState.Disconnected;
         }
-        return ConnectionState.Standby;
+        return ConnectionState.Connected;
       }
       return ConnectionState.Disconnected;
     }
