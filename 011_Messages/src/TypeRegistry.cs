@@ -217,7 +217,11 @@ namespace Messages
 				return;
 			}
 			
+			LoadTypeList( assembly );
+			LoadDataTypeTypes( assembly );
 			LoadEventMessages( assembly );
+			LoadTraceChannels( assembly );
+			LoadValueTypeTypes( assembly );
 
 			LoadedAssemblies.Add( assembly );
 		}
