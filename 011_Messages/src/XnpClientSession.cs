@@ -493,7 +493,7 @@ namespace Messages
 
                     if (received > 0)
                     {
-                        using (var memoryStream2 = new MemoryStream(buffer))
+                        using (var memoryStream2 = new MemoryStream(buffer, 0, received))
                         {
                             using (var binaryReader2 = new BinaryReader(memoryStream2))
                             {
@@ -1134,11 +1134,11 @@ namespace Messages
                 throw new Exception(string.Format("XnpClientApi.XnpActivateLink call failed: {0}", XnpNativeMethods.GetResultText(code)));
             }
 
-            // The address is cleared before throwing, but the native link stays open and trace
-            // stays on, because CloseLink checks that address.
+            // The link is closed before throwing, which also turns the trace off and clears the
+            // address.
             if (clientAddress == 0)
             {
-                this.LinkAddress = 0u;
+                this.CloseLink();
                 throw new Exception(string.Format("XnpClientApi.XnpActivateLink call returned client address: {0}", clientAddress));
             }
 
