@@ -216,10 +216,10 @@ namespace Messages
         protected override IOperationResult ReconnectSession()
         {
             var result = OpenSession();
-            // A resume request is sent only when hasSession is false, and it carries whatever
+            // A resume request is sent only when hasSession is true, and it carries whatever
             // value Timeout last held. If the subscriptions fail, the result comes back without
             // any session request being made.
-            if (result.Succeeded && !hasSession)
+            if (result.Succeeded && hasSession)
             {
                 result = GetLinkInfo();
             }
