@@ -100,7 +100,7 @@ namespace Messages
 		/// One-way send: it returns no answer, only the result code.
 		/// </summary>
 		[DllImport(LibraryName, EntryPoint = "XnpSendEvent", CallingConvention = CallingConvention.Cdecl)]
-		public static extern int SendEvent(uint linkId, uint deviceAddress, int size, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] byte[] message, int flags);
+		public static extern int SendEvent(uint linkId, uint deviceAddress, int size, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] byte[] message, int flags);
 
 		/// <summary>
 		/// A zero pointer for either argument passes no callback for that direction.
