@@ -392,8 +392,8 @@ namespace Messages
 
 		/// <summary>
 		/// Compares contents byte by byte against another BlobValue, a subclass of it, or a raw
-		/// byte array; any other type falls back to reference equality. A null blob on either side
-		/// makes SequenceEqual throw.
+		/// byte array; any other type falls back to reference equality. A null blob equals only
+		/// another null blob.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -406,16 +406,29 @@ namespace Messages
 				return base.Equals(obj);
 			}
 			byte[] other = obj is byte[] ? (byte[])obj : ((BlobValue)obj).blob;
+			if (blob == null || other == null)
+			{
+				return blob == null && other == null;
+			}
 			return blob.SequenceEqual(other);
 		}
 
 		/// <summary>
-		/// Hashes the array reference rather than its contents, so two BlobValues that are Equal
-		/// can give different hash codes.
+		/// Hashes the array contents, so two BlobValues that are Equal give the same hash code. A
+		/// null blob hashes to 0.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return blob.GetHashCode();
+			if (blob == null)
+			{
+				return 0;
+			}
+			int hash = 17;
+			foreach (byte b in blob)
+			{
+				hash = unchecked(hash * 31 + b);
+			}
+			return hash;
 		}
 
 		public static bool operator ==(BlobValue left, BlobValue right)
