@@ -83,16 +83,17 @@ public class IFocusChangedListenerProxy : IDisposable {
   private void SwigDirectorConnect() {
     // A weak handle does not keep the listener alive by itself.
     gch = GCHandle.Alloc(this, GCHandleType.Weak);
-    // The registration happens only when focusChanged can be resolved on the runtime type, so
+    // The registration and the callback happen only when a subclass overrides focusChanged, so
     // native calls can find the managed object by pointer.
-    if (SwigDerivedClassHasMethod("focusChanged", swigMethodTypes0)) {
+    bool overridden = SwigDerivedClassHasMethod("focusChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigPreserveList) {
         swigPreserveList.Add(swigCPtr.Handle, gch);
       }
     }
     // The static delegate field keeps the callback delegate reachable for as long as the type is
     // loaded.
-    VisionNativeMethods.CSharp_IFocusChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    VisionNativeMethods.CSharp_IFocusChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -103,7 +104,7 @@ public class IFocusChangedListenerProxy : IDisposable {
 
   /// <summary>
   /// Searches public and non-public instance methods by name and exact parameter types, then
-  /// accepts a match declared on this class or a subclass.
+  /// accepts a match declared on a subclass.
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
@@ -126,7 +127,7 @@ public class IFocusChangedListenerProxy : IDisposable {
         break;
       }
     }
-    bool hasDerivedMethod = methodInfo != null && typeof(IFocusChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFocusChangedListenerProxy));
     return hasDerivedMethod;
   }
 
@@ -140,7 +141,9 @@ public class IFocusChangedListenerProxy : IDisposable {
       // The indexer throws KeyNotFoundException if the pointer was never registered or has been
       // removed.
       GCHandle handle = swigPreserveList[objectPtr];
-      ((IFocusChangedListenerProxy)handle.Target).focusChanged(new FocusChangedEventProxy(arg0, false));
+      IFocusChangedListenerProxy target = (IFocusChangedListenerProxy)handle.Target;
+      if (target != null)
+        target.focusChanged(new FocusChangedEventProxy(arg0, false));
     }
   }
 
