@@ -83,14 +83,15 @@ public class IFocusModeChangedListenerProxy : System.IDisposable {
     // A weak handle lets the proxy be collected while registered; the map alone does not keep it
     // alive.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only instances whose type declares a matching focusModeChanged are registered; otherwise a
-    // native callback finds no map entry.
-    if (SwigDerivedClassHasMethod("focusModeChanged", swigMethodTypes0)) {
+    // Only instances whose type overrides focusModeChanged are registered and given the callback;
+    // otherwise native code keeps its own handling.
+    bool overridden = SwigDerivedClassHasMethod("focusModeChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigDirectorCallbackMap) {
         swigDirectorCallbackMap.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    global::CaptureParameters.VisionNativeMethods.CSharp_IFocusModeChangedListenerProxy_director_connect(swigCPtr, swigDelegateIFocusModeChangedListenerProxy_0);
+    global::CaptureParameters.VisionNativeMethods.CSharp_IFocusModeChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegateIFocusModeChangedListenerProxy_0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -121,8 +122,8 @@ public class IFocusModeChangedListenerProxy : System.IDisposable {
       }
     }
     if (methodInfo != null) {
-      // The match must come from this type or a subclass for the override to count.
-      return typeof(IFocusModeChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      // The match must come from a subclass for the override to count.
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(IFocusModeChangedListenerProxy));
     } else {
       return false;
     }
@@ -147,7 +148,10 @@ public class IFocusModeChangedListenerProxy : System.IDisposable {
       // The indexer throws KeyNotFoundException if the handle was never registered or was already
       // removed by Dispose.
       GCHandle gch = swigDirectorCallbackMap[intPtr];
-      ((IFocusModeChangedListenerProxy)gch.Target).focusModeChanged(new FocusModeChangedEventProxy(arg0, false));
+      IFocusModeChangedListenerProxy target = (IFocusModeChangedListenerProxy)gch.Target;
+      if (target != null) {
+        target.focusModeChanged(new FocusModeChangedEventProxy(arg0, false));
+      }
     }
   }
 
