@@ -78,15 +78,15 @@ public class IFocusStateChangedListenerProxy : System.IDisposable {
   private void SwigDirectorConnect() {
     // Weak handle: the callback map does not extend this proxy's lifetime.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registration requires the runtime type to declare
-    // focusStateChanged(FocusStateChangedEventProxy); otherwise a native callback would find no
-    // map entry.
-    if (SwigDerivedClassHasMethod("focusStateChanged", swigMethodTypes0)) {
+    // Registration and the callback require the runtime type to override
+    // focusStateChanged(FocusStateChangedEventProxy); otherwise native code keeps its own handling.
+    bool overridden = SwigDerivedClassHasMethod("focusStateChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigDirectorCallbackMap) {
         swigDirectorCallbackMap.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    global::CaptureParameters.VisionNativeMethods.CSharp_IFocusStateChangedListenerProxy_director_connect(swigCPtr, swigDelegateIFocusStateChangedListenerProxy_0);
+    global::CaptureParameters.VisionNativeMethods.CSharp_IFocusStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegateIFocusStateChangedListenerProxy_0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -117,7 +117,7 @@ public class IFocusStateChangedListenerProxy : System.IDisposable {
       }
     }
     if (methodInfo != null) {
-      return typeof(IFocusStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(IFocusStateChangedListenerProxy));
     } else {
       return false;
     }
@@ -141,7 +141,10 @@ public class IFocusStateChangedListenerProxy : System.IDisposable {
     lock(swigDirectorCallbackMap) {
       // The lookup throws if the handle is unregistered or already disposed.
       GCHandle gch = swigDirectorCallbackMap[intPtr];
-      ((IFocusStateChangedListenerProxy)gch.Target).focusStateChanged(new FocusStateChangedEventProxy(arg0, false));
+      IFocusStateChangedListenerProxy target = (IFocusStateChangedListenerProxy)gch.Target;
+      if (target != null) {
+        target.focusStateChanged(new FocusStateChangedEventProxy(arg0, false));
+      }
     }
   }
 
