@@ -69,14 +69,15 @@ public class IPanoramaImageListenerProxy : IDisposable {
   private void SwigDirectorInit() {
     // A weak handle lets the listener be collected; the map never keeps it alive on its own.
     gch = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registration happens only when a subclass overrides the method; otherwise the callback
-    // lookup finds no entry.
-    if (SwigDerivedClassHasMethod("onPanoramaUpdate", swigMethodTypes0)) {
+    // Registration and the callback happen only when a subclass overrides the method; otherwise
+    // native code keeps its own handling.
+    bool overridden = SwigDerivedClassHasMethod("onPanoramaUpdate", swigMethodTypes0);
+    if (overridden) {
       lock(swigDerivedClassReferenceMap) {
         swigDerivedClassReferenceMap.Add(swigCPtr.Handle, gch);
       }
     }
-    VisionNativeMethods.CSharp_IPanoramaImageListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    VisionNativeMethods.CSharp_IPanoramaImageListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void UnregisterDirector() {
@@ -105,9 +106,9 @@ public class IPanoramaImageListenerProxy : IDisposable {
         break;
       }
     }
-    // True only when a type assignable to IPanoramaImageListenerProxy declares the matching
-    // method; the base class also passes this check, since it is assignable to itself.
-    bool hasDerivedMethod = methodInfo != null && typeof(IPanoramaImageListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // True only when a type derived from IPanoramaImageListenerProxy declares the matching
+    // method; the base class itself does not pass this check.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IPanoramaImageListenerProxy));
     return hasDerivedMethod;
   }
 
@@ -117,7 +118,9 @@ public class IPanoramaImageListenerProxy : IDisposable {
       // Throws KeyNotFoundException if the listener was never registered or was already
       // unregistered, and Target is null once the weak handle's object is collected.
       GCHandle gch = swigDerivedClassReferenceMap[cPtr];
-      (((IPanoramaImageListenerProxy)gch.Target)).onPanoramaUpdate(new PanoramaUpdateEventProxy(panoramaUpdate, false));
+      IPanoramaImageListenerProxy target = (IPanoramaImageListenerProxy)gch.Target;
+      if (target != null)
+        target.onPanoramaUpdate(new PanoramaUpdateEventProxy(panoramaUpdate, false));
     }
   }
   /// <summary>
