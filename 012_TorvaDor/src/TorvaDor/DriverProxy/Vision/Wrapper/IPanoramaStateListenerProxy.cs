@@ -78,14 +78,15 @@ public class IPanoramaStateListenerProxy : IDisposable {
     // A weak handle keeps the native-to-managed lookup from holding this object alive; the
     // finalizer can still run.
     swigSelfHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registered only when a subclass declares the override; the map stays empty for plain
-    // instances.
-    if (SwigDerivedClassHasMethod("onPanoramaStateChange", swigMethodTypes0)) {
+    // Registered and given the callback only when a subclass declares the override; plain
+    // instances keep the native handling.
+    bool overridden = SwigDerivedClassHasMethod("onPanoramaStateChange", swigMethodTypes0);
+    if (overridden) {
       lock(swigDelegates) {
         swigDelegates.Add(swigCPtr.Handle, swigSelfHandle);
       }
     }
-    CaptureParameters.VisionNativeMethods.CSharp_IPanoramaStateListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    CaptureParameters.VisionNativeMethods.CSharp_IPanoramaStateListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -118,8 +119,8 @@ public class IPanoramaStateListenerProxy : IDisposable {
       }
     }
 
-    // The matching method must be declared on this type or a subclass to count.
-    return (methodInfo != null) ? typeof(IPanoramaStateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType) : false;
+    // The matching method must be declared on a subclass to count.
+    return (methodInfo != null) ? methodInfo.DeclaringType.IsSubclassOf(typeof(IPanoramaStateListenerProxy)) : false;
   }
 
   [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateIPanoramaStateListenerProxy_0))]
@@ -132,7 +133,8 @@ public class IPanoramaStateListenerProxy : IDisposable {
       IPanoramaStateListenerProxy obj = (IPanoramaStateListenerProxy)gch.Target;
       // The event wrapper is created without ownership, so the native side keeps the lifetime of
       // the update object.
-      obj.onPanoramaStateChange(new PanoramaStateUpdateEventProxy(panoramaStateUpdate, false));
+      if (obj != null)
+        obj.onPanoramaStateChange(new PanoramaStateUpdateEventProxy(panoramaStateUpdate, false));
     }
   }
 
