@@ -74,14 +74,15 @@ public class IPanoramaStatusListenerProxy : IDisposable {
     // Weak handle: the static map must not keep listeners alive, and the Target can be null once
     // collected.
     swigSelfHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only subclasses that override the handler get a map entry; others still connect but have no
-    // entry to find.
-    if (SwigDerivedClassHasMethod("onPanoramaStatusChange", swigMethodTypes0)) {
+    // Only subclasses that override the handler get a map entry and the callback; others keep the
+    // native handling.
+    bool overridden = SwigDerivedClassHasMethod("onPanoramaStatusChange", swigMethodTypes0);
+    if (overridden) {
       lock(swigDelegates) {
         swigDelegates.Add(swigCPtr.Handle, swigSelfHandle);
       }
     }
-    CaptureParameters.VisionNativeMethods.CSharp_IPanoramaStatusListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    CaptureParameters.VisionNativeMethods.CSharp_IPanoramaStatusListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -114,7 +115,7 @@ public class IPanoramaStatusListenerProxy : IDisposable {
       }
     }
 
-    return (methodInfo != null) ? typeof(IPanoramaStatusListenerProxy).IsAssignableFrom(methodInfo.DeclaringType) : false;
+    return (methodInfo != null) ? methodInfo.DeclaringType.IsSubclassOf(typeof(IPanoramaStatusListenerProxy)) : false;
   }
 
   [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateIPanoramaStatusListenerProxy_0))]
@@ -125,7 +126,8 @@ public class IPanoramaStatusListenerProxy : IDisposable {
       gch = swigDelegates[jself];
       IPanoramaStatusListenerProxy obj = (IPanoramaStatusListenerProxy)gch.Target;
       // Non-owning wrapper: the native caller still owns the status update memory.
-      obj.onPanoramaStatusChange(new PanoramaStatusUpdateEventProxy(panoramaStatusUpdate, false));
+      if (obj != null)
+        obj.onPanoramaStatusChange(new PanoramaStatusUpdateEventProxy(panoramaStatusUpdate, false));
     }
   }
 
