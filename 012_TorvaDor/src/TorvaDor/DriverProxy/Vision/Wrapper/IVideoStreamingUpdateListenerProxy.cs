@@ -94,6 +94,8 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
       // The handle is weak, so Target may be null once the wrapper has been collected. Only
       // wrappers whose subclass overrides the method are in the map.
       IVideoStreamingUpdateListenerProxy obj = (IVideoStreamingUpdateListenerProxy)gch[jarg1].Target;
+      if (obj == null)
+        return;
       // The event wrapper is created with ownership false, so disposing it never frees the native
       // event.
       obj.videoStreamingUpdate(new VideoStreamingUpdateEventProxy(jarg2, false));
@@ -103,9 +105,10 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
   private void SwigDirectorInit() {
     // A weak handle lets the map find this wrapper without keeping it alive.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // The wrapper is registered only when a subclass overrides the method. Otherwise there is
-    // nothing managed to call back into.
-    if (SwigDerivedClassHasMethod("videoStreamingUpdate", swigMethodTypes0))
+    // The wrapper is registered and given the callback only when a subclass overrides the method.
+    // Otherwise there is nothing managed to call back into.
+    bool overridden = SwigDerivedClassHasMethod("videoStreamingUpdate", swigMethodTypes0);
+    if (overridden)
     {
       lock(gch)
       {
@@ -114,7 +117,7 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
     }
 
     // The delegate is a static field, so it stays alive for as long as native code may call it.
-    VisionNativeMethods.CSharp_IVideoStreamingUpdateListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    VisionNativeMethods.CSharp_IVideoStreamingUpdateListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigDirectorDisconnect() {
@@ -144,9 +147,9 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
         break;
       }
     }
-    // A match must be declared on this type or a type derived from it, so methods from unrelated
-    // base types are ignored.
-    bool hasDerivedMethod = methodInfo != null && typeof(IVideoStreamingUpdateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // A match must be declared on a type derived from this one, so the base declaration and methods
+    // from unrelated base types are ignored.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IVideoStreamingUpdateListenerProxy));
     return hasDerivedMethod;
   }
 
