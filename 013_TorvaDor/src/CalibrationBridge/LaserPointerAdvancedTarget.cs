@@ -38,7 +38,7 @@ internal class LaserPointerAdvancedTarget : TargetBase, ILaserPointerAdvancedTar
 		}
 		set
 		{
-			ITargetProxy.getLaserPointerAdvancedTarget(base.ProxyObject).getLaserPointerAdvancedOperationMode();
+			ITargetProxy.getLaserPointerAdvancedTarget(base.ProxyObject).setLaserPointerAdvancedOperationMode(MappingTable<OperationModeMap, LaserPointerOperationMode, LaserPointerOperationModeProxy>.Map.MapKeyToValue(value));
 		}
 	}
 }
