@@ -220,9 +220,12 @@ namespace CalibrationBridge
         {
             protected override void Fill()
             {
-                // PointList is the only pairing in this table. Both listing and creating
+                // Each SDK parameter type pairs with one driver type. Both listing and creating
                 // parameters convert through it.
+                base.Add(MeasurementParameterType.DistancePrecision, MeasurementParameterTypeProxy.MPT_DistancePrecision);
+                base.Add(MeasurementParameterType.Speed, MeasurementParameterTypeProxy.MPT_Mode);
                 base.Add(MeasurementParameterType.PointList, MeasurementParameterTypeProxy.MPT_PointList);
+                base.Add(MeasurementParameterType.EdmTimeout, MeasurementParameterTypeProxy.MPT_EdmTimeout);
             }
         }
     }
