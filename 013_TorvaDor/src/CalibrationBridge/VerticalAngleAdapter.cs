@@ -17,6 +17,7 @@ internal class VerticalAngleAdapter : TurnToParameterVerticalAngle, IProxyObject
         : base(0.0, Math.PI, Math.PI, Math.PI * 2.0)
     {
         ProxyObject = proxy;
+        UpdateFromProxy();
     }
 
     public override double VerticalAngle
