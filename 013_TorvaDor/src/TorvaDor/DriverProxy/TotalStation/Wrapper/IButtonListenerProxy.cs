@@ -86,22 +86,25 @@ public class IButtonListenerProxy : global::System.IDisposable {
 
   private void SwigDirectorConnect() {
     swigGCHandle = System.Runtime.InteropServices.GCHandle.Alloc(this, GCHandleType.Weak);
-    if (SwigDerivedClassHasMethod("onButtonDown", swigMethodTypes0)) {
+    bool overridden0 = SwigDerivedClassHasMethod("onButtonDown", swigMethodTypes0);
+    bool overridden1 = SwigDerivedClassHasMethod("onButtonLongPressed", swigMethodTypes1);
+    bool overridden2 = SwigDerivedClassHasMethod("onButtonUp", swigMethodTypes2);
+    if (overridden0) {
       lock (swigDirectorHandles0) {
         swigDirectorHandles0.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    if (SwigDerivedClassHasMethod("onButtonLongPressed", swigMethodTypes1)) {
+    if (overridden1) {
       lock (swigDirectorHandles1) {
         swigDirectorHandles1.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    if (SwigDerivedClassHasMethod("onButtonUp", swigMethodTypes2)) {
+    if (overridden2) {
       lock (swigDirectorHandles2) {
         swigDirectorHandles2.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    NativeBindings.IButtonListenerProxy_director_connect(swigCPtr, swigDelegate0, swigDelegate1, swigDelegate2);
+    NativeBindings.IButtonListenerProxy_director_connect(swigCPtr, overridden0 ? swigDelegate0 : null, overridden1 ? swigDelegate1 : null, overridden2 ? swigDelegate2 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -135,7 +138,7 @@ public class IButtonListenerProxy : global::System.IDisposable {
         break;
       }
     }
-    bool hasDerivedMethod = methodInfo != null && typeof(IButtonListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IButtonListenerProxy));
     return hasDerivedMethod;
   }
 
@@ -145,7 +148,7 @@ public class IButtonListenerProxy : global::System.IDisposable {
       ButtonTypeProxy cwrapType = (ButtonTypeProxy)type;
       GCHandle handle = swigDirectorHandles0[jself];
       IButtonListenerProxy obj = (IButtonListenerProxy)handle.Target;
-      obj.onButtonDown(cwrapType);
+      if (obj != null) obj.onButtonDown(cwrapType);
     }
   }
 
@@ -155,7 +158,7 @@ public class IButtonListenerProxy : global::System.IDisposable {
       ButtonTypeProxy cwrapType = (ButtonTypeProxy)type;
       GCHandle handle = swigDirectorHandles1[jself];
       IButtonListenerProxy obj = (IButtonListenerProxy)handle.Target;
-      obj.onButtonLongPressed(cwrapType);
+      if (obj != null) obj.onButtonLongPressed(cwrapType);
     }
   }
 
@@ -165,7 +168,7 @@ public class IButtonListenerProxy : global::System.IDisposable {
       ButtonTypeProxy cwrapType = (ButtonTypeProxy)type;
       GCHandle handle = swigDirectorHandles2[jself];
       IButtonListenerProxy obj = (IButtonListenerProxy)handle.Target;
-      obj.onButtonUp(cwrapType);
+      if (obj != null) obj.onButtonUp(cwrapType);
     }
   }
 
