@@ -81,14 +81,15 @@ public class IDataListenerProxy : IDisposable {
     // A weak handle lets the wrapper be collected while registered; the map alone never keeps it
     // alive.
     gcHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only overriding subclasses are registered, so a callback for an unregistered pointer throws
-    // KeyNotFoundException from the map lookup.
-    if (SwigDerivedClassHasMethod("onDataUpdate", swigMethodTypes0)){
+    // Only overriding subclasses are registered and given the callback; others keep the native
+    // handling.
+    bool overridden = SwigDerivedClassHasMethod("onDataUpdate", swigMethodTypes0);
+    if (overridden){
       lock (handleMap) {
         handleMap.Add(swigCPtr.Handle, gcHandle);
       }
     }
-    NativeBindings.CSharp_IDataListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBindings.CSharp_IDataListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void RemoveFromHandleMap() {
@@ -99,7 +100,7 @@ public class IDataListenerProxy : IDisposable {
 
   /// <summary>
   /// Picks the first method named methodName whose parameter types match exactly, then requires it
-  /// to be declared on this class or a subclass.
+  /// to be declared on a subclass.
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     MethodInfo methodInfo = null;
@@ -126,7 +127,7 @@ public class IDataListenerProxy : IDisposable {
       }
     }
     
-    return ((methodInfo != null) && typeof(IDataListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+    return ((methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IDataListenerProxy)));
   }
   
   /// <summary>
@@ -150,7 +151,9 @@ public class IDataListenerProxy : IDisposable {
     // disposing itself re-enters the same lock on this thread.
     lock (handleMap) {
       gch = handleMap[intPtr];
-      ((IDataListenerProxy)gch.Target).onDataUpdate(new DataUpdateProxy(dataUpdate, false));
+      IDataListenerProxy target = (IDataListenerProxy)gch.Target;
+      if (target != null)
+        target.onDataUpdate(new DataUpdateProxy(dataUpdate, false));
     }
   }
 
