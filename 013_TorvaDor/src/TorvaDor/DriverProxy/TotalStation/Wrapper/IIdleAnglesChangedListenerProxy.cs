@@ -75,12 +75,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
       swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
       // Only subclasses that override the handler are registered, so a plain instance gets no
       // managed callbacks from native code.
-      if (swigIsMethodOverridden("onIdleAnglesChanged", swigMethodTypes0)) {
+      bool overridden = swigIsMethodOverridden("onIdleAnglesChanged", swigMethodTypes0);
+      if (overridden) {
         lock (cPtrMap) {
           cPtrMap.Add(swigCPtr.Handle, swigGCHandle);
         }
       }
-      NativeBindings.CSharp_IIdleAnglesChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+      NativeBindings.CSharp_IIdleAnglesChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
     }
 
     private void SwigDirectorDisconnect() {
@@ -114,9 +115,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
         }
       }
 
-      // A match declared in this class itself also passes, so in practice any method with this
-      // name and parameter list counts.
-      return methodInfo != null && typeof(IIdleAnglesChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      // Only a match declared in a subclass passes; the declaration in this class itself does
+      // not count.
+      return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IIdleAnglesChangedListenerProxy));
     }
 
     /// <summary>
@@ -133,7 +134,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
       // missing from the map throws KeyNotFoundException.
       lock (cPtrMap) {
         GCHandle gch = cPtrMap[cPtr];
-        ((IIdleAnglesChangedListenerProxy)gch.Target).onIdleAnglesChanged(new IdleAnglesChangedEventProxy(idleAnglesChangedEvent, false));
+        IIdleAnglesChangedListenerProxy target = (IIdleAnglesChangedListenerProxy)gch.Target;
+        if (target != null)
+          target.onIdleAnglesChanged(new IdleAnglesChangedEventProxy(idleAnglesChangedEvent, false));
       }
     }
 

@@ -153,16 +153,17 @@ public class ISearchObservationsListenerProxy : IDisposable
 		// A weak handle lets the wrapper be collected while still registered; the callback then
 		// finds a null Target.
 		swigDelegate0 = GCHandle.Alloc(this, GCHandleType.Weak);
-		// Only instances whose type has a matching observationSearch method are registered for
-		// callbacks.
-		if (SwigDerivedClassHasMethod("observationSearch", swigMethodTypes0))
+		// Only instances whose type overrides observationSearch are registered for callbacks and
+		// given one.
+		bool overridden = SwigDerivedClassHasMethod("observationSearch", swigMethodTypes0);
+		if (overridden)
 		{
 			lock (swigMethodTypes1)
 			{
 				swigMethodTypes1.Add(cPtr.Handle, swigDelegate0);
 			}
 		}
-		NativeBindings.ISearchObservationsListenerProxy_director_connect(cPtr, swigDelegate0SwigDelegateISearchObservationsListenerProxy_);
+		NativeBindings.ISearchObservationsListenerProxy_director_connect(cPtr, overridden ? swigDelegate0SwigDelegateISearchObservationsListenerProxy_ : null);
 	}
 
 	private void Cleanup()
@@ -175,7 +176,7 @@ public class ISearchObservationsListenerProxy : IDisposable
 
 	/// <summary>
 	/// Looks for a method by name with exactly the given parameter types, including non-public
-	/// ones, and accepts it only if it is declared on this class or a subclass.
+	/// ones, and accepts it only if it is declared on a subclass.
 	/// </summary>
 	private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes)
 	{
@@ -211,7 +212,7 @@ public class ISearchObservationsListenerProxy : IDisposable
 		}
 		if (methodInfo != null)
 		{
-			return typeof(ISearchObservationsListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+			return methodInfo.DeclaringType.IsSubclassOf(typeof(ISearchObservationsListenerProxy));
 		}
 		return false;
 	}
@@ -226,7 +227,11 @@ public class ISearchObservationsListenerProxy : IDisposable
 			// was already cleaned up. The event wrapper is created without ownership, so the
 			// native event is not freed here.
 			value = swigMethodTypes1[cPtr];
-			((ISearchObservationsListenerProxy)value.Target).observationSearch(new SearchObservationsEventProxy(arg0, false));
+			ISearchObservationsListenerProxy target = (ISearchObservationsListenerProxy)value.Target;
+			if (target != null)
+			{
+				target.observationSearch(new SearchObservationsEventProxy(arg0, false));
+			}
 		}
 	}
 }

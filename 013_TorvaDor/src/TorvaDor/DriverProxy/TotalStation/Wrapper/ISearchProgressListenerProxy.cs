@@ -94,8 +94,8 @@ public class ISearchProgressListenerProxy : IDisposable {
       }
     }
     // True only if a method with this exact name and parameter types is found on the runtime type
-    // and is declared in this class or a subclass.
-    return m != null && typeof(ISearchProgressListenerProxy).IsAssignableFrom(m.DeclaringType);
+    // and is declared in a subclass.
+    return m != null && m.DeclaringType.IsSubclassOf(typeof(ISearchProgressListenerProxy));
   }
 
   private static ISearchProgressListenerProxy.ProgressChangedDelegate SwigDispatchsearchProgressChanged = new ISearchProgressListenerProxy.ProgressChangedDelegate(SwigDirectorsearchProgressChanged);
@@ -116,7 +116,9 @@ public class ISearchProgressListenerProxy : IDisposable {
       // handler runs while the lock is held, so it must not register or dispose listeners on
       // another thread waiting for this lock.
       target = swigCachedManaged[intPtr];
-      ((ISearchProgressListenerProxy)target.Target).searchProgressChanged(new SearchProgressEventProxy(arg0, false));
+      ISearchProgressListenerProxy listener = (ISearchProgressListenerProxy)target.Target;
+      if (listener != null)
+        listener.searchProgressChanged(new SearchProgressEventProxy(arg0, false));
     }
   }
 
@@ -124,14 +126,14 @@ public class ISearchProgressListenerProxy : IDisposable {
     // A weak handle lets the wrapper be collected; its finalizer then disposes and removes the
     // entry.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    if (SwigMethodExists("searchProgressChanged", swigMethodTypes0))
+    bool overridden = SwigMethodExists("searchProgressChanged", swigMethodTypes0);
+    if (overridden)
       lock(swigCachedManaged) {
         // Add throws if the same native pointer is registered twice.
         swigCachedManaged.Add(swigCPtr.Handle, swigGCHandle);
       }
-    // Called even when no entry was added; a callback for an unregistered pointer then fails in
-    // the dispatcher.
-    NativeBindings.CSharp_ISearchProgressListenerProxy_director_connect(swigCPtr, SwigDispatchsearchProgressChanged);
+    // Without an entry no callback is connected, so native code keeps its own handling.
+    NativeBindings.CSharp_ISearchProgressListenerProxy_director_connect(swigCPtr, overridden ? SwigDispatchsearchProgressChanged : null);
   }
 
   private void SwigRelease() {

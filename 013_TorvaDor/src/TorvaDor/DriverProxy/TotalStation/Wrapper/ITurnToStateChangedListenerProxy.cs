@@ -71,7 +71,9 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
     // the indexer throw KeyNotFoundException.
     lock (swigDelegateCSharp) {
       GCHandle gch = swigDelegateCSharp[swigDelegate0];
-      ((ITurnToStateChangedListenerProxy)gch.Target).turnToStateChanged(new TurnToStateChangedEventProxy(turnToStateChangedEvent, false));
+      ITurnToStateChangedListenerProxy target = (ITurnToStateChangedListenerProxy)gch.Target;
+      if (target != null)
+        target.turnToStateChanged(new TurnToStateChangedEventProxy(turnToStateChangedEvent, false));
     }
   }
 
@@ -83,12 +85,13 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
     // A weak handle lets the wrapper be collected while native code still holds the callback, so
     // Target can become null.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Registers only when a subclass declares the method; otherwise native callbacks are not
-    // routed back to managed code.
-    if (SwigDerivedClassHasMethod("turnToStateChanged", swigMethodTypesCSharp))
+    // Registers and connects the callback only when a subclass declares the method; otherwise
+    // native callbacks are not routed back to managed code.
+    bool overridden = SwigDerivedClassHasMethod("turnToStateChanged", swigMethodTypesCSharp);
+    if (overridden)
       lock (swigDelegateCSharp)
         swigDelegateCSharp.Add(swigCPtr.Handle, swigGCHandle);
-    NativeBindings.ITurnToStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBindings.ITurnToStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDierctorDisconnectCSharp() {
@@ -116,9 +119,9 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
         break;
       }
     }
-    // Requires the match to be declared on this class or a subclass, so an unrelated method with
-    // the same name and parameters does not count.
-    return methodInfo != null && typeof(ITurnToStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Requires the match to be declared on a subclass, so the base method or an unrelated method
+    // with the same name and parameters does not count.
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ITurnToStateChangedListenerProxy));
   }
 
   public class ObjCRuntime {

@@ -89,17 +89,18 @@ using CalibrationBridge;
         public delegate void SwigDelegateITurningStateChangedListenerProxy_0(IntPtr intPtr, IntPtr turningStateChangedEvent);
         
         /// <summary>
-        /// The listener is added to the map only when a subclass overrides the callback, yet the
-        /// delegate is always connected; an unregistered pointer makes the map lookup throw.
+        /// The listener is added to the map and the delegate connected only when a subclass
+        /// overrides the callback; otherwise native code keeps its own handling.
         /// </summary>
         private void SwigDirectorITurningStateChangedListenerProxy () {
             swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-            if (SwigDerivedClassHasMethod("onTurningStateChanged", swigMethodTypes0)) {
+            bool overridden = SwigDerivedClassHasMethod("onTurningStateChanged", swigMethodTypes0);
+            if (overridden) {
                 lock(swigDirectorMap) {
                     swigDirectorMap.Add(swigCPtr.Handle, swigGCHandle);
                 }
             }
-            NativeBindings.ITurningStateChangedListener_director_connect(swigCPtr, swigDelegate0);
+            NativeBindings.ITurningStateChangedListener_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
         }
         
         private void SwigDirectorDisconnect() {
@@ -110,7 +111,7 @@ using CalibrationBridge;
         
         /// <summary>
         /// Finds an instance method with the exact name and parameter types and checks that it
-        /// belongs to this class hierarchy.
+        /// is declared in a subclass.
         /// </summary>
         private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
             System.Reflection.MethodInfo[] methods = this.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
@@ -133,7 +134,7 @@ using CalibrationBridge;
                     break;
                 }
             }
-            bool hasDerived = (methodInfo != null && typeof(ITurningStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+            bool hasDerived = (methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(ITurningStateChangedListenerProxy)));
             return hasDerived;
         }
 
@@ -146,7 +147,9 @@ using CalibrationBridge;
             GCHandle gch;
             lock(swigDirectorMap) {
                 gch = swigDirectorMap[swigCPtr];
-                ((ITurningStateChangedListenerProxy)gch.Target).onTurningStateChanged(new TurningStateChangedEventProxy(turningStateChangedEvent, false));
+                ITurningStateChangedListenerProxy target = (ITurningStateChangedListenerProxy)gch.Target;
+                if (target != null)
+                    target.onTurningStateChanged(new TurningStateChangedEventProxy(turningStateChangedEvent, false));
             }
         }
 
