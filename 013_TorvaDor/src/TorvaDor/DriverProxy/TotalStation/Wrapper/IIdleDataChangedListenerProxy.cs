@@ -75,12 +75,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
       swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
       // Only subclasses that override the handler are registered, so a plain instance gets no
       // managed callbacks from native code.
-      if (swigIsMethodOverridden("onIdleDataChanged", swigMethodTypes0)) {
+      bool overridden = swigIsMethodOverridden("onIdleDataChanged", swigMethodTypes0);
+      if (overridden) {
         lock (cPtrMap) {
           cPtrMap.Add(swigCPtr.Handle, swigGCHandle);
         }
       }
-      NativeBindings.CSharp_IIdleDataChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+      NativeBindings.CSharp_IIdleDataChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
     }
 
     private void SwigDirectorDisconnect() {
@@ -114,7 +115,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
         }
       }
 
-      return methodInfo != null && typeof(IIdleDataChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IIdleDataChangedListenerProxy));
     }
 
     /// <summary>
@@ -131,7 +132,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
       // missing from the map throws KeyNotFoundException.
       lock (cPtrMap) {
         GCHandle gch = cPtrMap[cPtr];
-        ((IIdleDataChangedListenerProxy)gch.Target).onIdleDataChanged(new IdleDataChangedEventProxy(idleDataChangedEvent, false));
+        IIdleDataChangedListenerProxy listener = (IIdleDataChangedListenerProxy)gch.Target;
+        if (listener != null)
+          listener.onIdleDataChanged(new IdleDataChangedEventProxy(idleDataChangedEvent, false));
       }
     }
 
