@@ -77,7 +77,9 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
     // by Dispose.
     lock(swigDelegates) {
       GCHandle gch = swigDelegates[objectHandle];
-      ((IMeasurementStateChangedListenerProxy)gch.Target).measurementStateChanged(new MeasurementStateChangedEventProxy(arg0, false));
+      IMeasurementStateChangedListenerProxy target = (IMeasurementStateChangedListenerProxy)gch.Target;
+      if (target != null)
+        target.measurementStateChanged(new MeasurementStateChangedEventProxy(arg0, false));
     }
   }
 
@@ -86,13 +88,14 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
     // Target is null.
     swigWeakReference = GCHandle.Alloc(this, GCHandleType.Weak);
     // Only types that declare a measurementStateChanged(MeasurementStateChangedEventProxy)
-    // overload are registered for callbacks.
-    if (SwigDerivedClassHasMethod("measurementStateChanged", swigMethodTypes1)) {
+    // overload in a subclass are registered for callbacks and given one.
+    bool overridden = SwigDerivedClassHasMethod("measurementStateChanged", swigMethodTypes1);
+    if (overridden) {
       lock (swigDelegates) {
           swigDelegates.Add(swigCPtr.Handle, swigWeakReference);
       }
     }
-    NativeBindings.IMeasurementStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBindings.IMeasurementStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseWeakReferenceIMeasurementStateChangedListenerProxy() {
@@ -123,7 +126,7 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
       }
     }
     
-    return methodInfo != null && typeof(IMeasurementStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IMeasurementStateChangedListenerProxy));
   }
 
   public class ObjCRuntime
