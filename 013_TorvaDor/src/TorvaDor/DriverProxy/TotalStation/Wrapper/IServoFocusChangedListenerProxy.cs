@@ -81,14 +81,15 @@ public class IServoFocusChangedListenerProxy : IDisposable {
   private void SwigDirectorConnect() {
     // A weak handle keeps the wrapper collectable; the native side never holds it alive.
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only a subclass that overrides servoFocusChanged is registered; otherwise the dispatch table
-    // has no entry for this handle.
-    if (SwigIsOverriddenMethod("servoFocusChanged", swigMethodTypes0)) {
+    // Only a subclass that overrides servoFocusChanged is registered and given the callback;
+    // otherwise native code keeps its own handling.
+    bool overridden = SwigIsOverriddenMethod("servoFocusChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigDirectorMethods) {
         swigDirectorMethods.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
-    NativeBindings.IServoFocusChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBindings.IServoFocusChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -99,7 +100,7 @@ public class IServoFocusChangedListenerProxy : IDisposable {
 
   /// <summary>
   /// Finds the most derived servoFocusChanged with the exact parameter types and reports whether it
-  /// belongs to this type or a subclass.
+  /// belongs to a subclass of this type.
   /// </summary>
   private bool SwigIsOverriddenMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = null;
@@ -119,7 +120,7 @@ public class IServoFocusChangedListenerProxy : IDisposable {
         }
       }
     }
-    return (methodInfo != null) && (typeof(IServoFocusChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IServoFocusChangedListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIServoFocusChangedListenerProxy_0))]
@@ -128,7 +129,9 @@ public class IServoFocusChangedListenerProxy : IDisposable {
       // Throws KeyNotFoundException if native code calls back for a handle that was never
       // registered or was already removed.
       GCHandle gch = swigDirectorMethods[intPtr];
-      ((IServoFocusChangedListenerProxy)gch.Target).servoFocusChanged(new ServoFocusChangedEventProxy(arg0, false));
+      IServoFocusChangedListenerProxy target = (IServoFocusChangedListenerProxy)gch.Target;
+      if (target != null)
+        target.servoFocusChanged(new ServoFocusChangedEventProxy(arg0, false));
     }
   }
 
