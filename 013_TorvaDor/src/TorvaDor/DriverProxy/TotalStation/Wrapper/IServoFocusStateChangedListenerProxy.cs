@@ -117,7 +117,7 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
         }
       }
     }
-    return (methodInfo != null) && (typeof(IServoFocusStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IServoFocusStateChangedListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIServoFocusStateChangedListenerProxy_0))]
@@ -125,8 +125,10 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
     // The dispatch table is locked during the call, so a listener that creates or disposes another
     // listener on a different thread waits for it.
     lock (swigDirectorMethods) {
-      GCHandle gch = swigDirectorMethods[intPtr];
-      ((IServoFocusStateChangedListenerProxy)gch.Target).servoFocusStateChanged(new ServoFocusStateChangedEventProxy(arg0, false));
+      GCHandle gch;
+      IServoFocusStateChangedListenerProxy target = swigDirectorMethods.TryGetValue(intPtr, out gch) ? (IServoFocusStateChangedListenerProxy)gch.Target : null;
+      if (target != null)
+        target.servoFocusStateChanged(new ServoFocusStateChangedEventProxy(arg0, false));
     }
   }
 
