@@ -107,9 +107,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 
         public virtual IServoFocusAdvancedParameterProxy createParameter(ServoFocusParameterTypeProxy servoFocusParameterType) {
             IntPtr cPtr = NativeBindings.CSharp_ISsiServoFocusAdvancedProxy_createParameter(swigCPtr, (int)servoFocusParameterType);
-            // Unlike search createParameter, this wrapper is created borrowed (false), so
-            // disposing it never frees the native parameter.
-            IServoFocusAdvancedParameterProxy ret = (cPtr == IntPtr.Zero) ? null : new IServoFocusAdvancedParameterProxy(cPtr, false);
+            // Like search createParameter, this wrapper owns the new native parameter (true), so
+            // disposing it frees the native parameter.
+            IServoFocusAdvancedParameterProxy ret = (cPtr == IntPtr.Zero) ? null : new IServoFocusAdvancedParameterProxy(cPtr, true);
             if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
             return ret;
         }
