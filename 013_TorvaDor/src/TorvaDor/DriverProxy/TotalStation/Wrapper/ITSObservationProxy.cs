@@ -68,10 +68,10 @@ public class ITSObservationProxy : System.IDisposable {
   }
 
   /// <summary>
-  /// The clone is wrapped with ownership false, so disposing it never releases the native copy.
+  /// The clone is wrapped with ownership true, so disposing it releases the native copy.
   /// </summary>
   public virtual ITSObservationProxy clone() {
-    ITSObservationProxy ret = new ITSObservationProxy(NativeBindings.ITSObservation_clone(swigCPtr), false);
+    ITSObservationProxy ret = new ITSObservationProxy(NativeBindings.ITSObservation_clone(swigCPtr), true);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
