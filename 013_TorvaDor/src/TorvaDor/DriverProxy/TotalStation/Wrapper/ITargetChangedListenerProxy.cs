@@ -28,7 +28,7 @@ public class ITargetChangedListenerProxy : IDisposable {
       target = (ITargetChangedListenerProxy) gch.Target;
 
       // The event wrapper does not own arg0, so the native event is not freed when it is disposed.
-      target.targetChanged(new TargetChangedEventProxy(arg0, false));
+      target?.targetChanged(new TargetChangedEventProxy(arg0, false));
     }
   }
 
@@ -108,15 +108,15 @@ public class ITargetChangedListenerProxy : IDisposable {
     // static map.
     gch = GCHandle.Alloc(this, GCHandleType.Weak);
 
-    // Registration is skipped when no targetChanged(TargetChangedEventProxy) is found on the
-    // runtime type.
-    if (SwigDerivedClassHasMethod("targetChanged", targetChanged_SwigDirectorParamTypes))
+    // Registration is skipped when no subclass overrides targetChanged(TargetChangedEventProxy).
+    bool overridden = SwigDerivedClassHasMethod("targetChanged", targetChanged_SwigDirectorParamTypes);
+    if (overridden)
       lock(gcTargetDict) {
         gcTargetDict.Add(this.swigCPtr.Handle, gch);
       }
 
-    // The callback is connected even when no entry was added to gcTargetDict.
-    NativeBindings.ITargetChangedListenerProxy_director_connect(swigCPtr, targetChangedDelegate);
+    // The callback is connected only when an entry was added to gcTargetDict.
+    NativeBindings.ITargetChangedListenerProxy_director_connect(swigCPtr, overridden ? targetChangedDelegate : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -157,8 +157,8 @@ public class ITargetChangedListenerProxy : IDisposable {
       }
     }
 
-    // The found method counts only if it is declared on this class or a subclass.
-    return (methodInfo != null) && typeof(ITargetChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // The found method counts only if it is declared on a subclass.
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(ITargetChangedListenerProxy));
   }
 
   public class ObjCRuntime {
