@@ -81,14 +81,15 @@ public class ITiltChangedListenerProxy : IDisposable {
   private void BuildObject() {
     // A weak handle, so the dictionary entry does not keep this listener alive on its own.
     bfs = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only instances whose runtime type overrides tiltChanged are registered; otherwise a native
-    // callback with this pointer finds no entry and the dictionary lookup throws.
-    if (DerivedClassHasMethod("tiltChanged", SwigParamTypes_tiltChanged)) {
+    // Only instances whose runtime type overrides tiltChanged are registered and given a native
+    // callback; otherwise the native default handles tilt events.
+    bool overridesTiltChanged = DerivedClassHasMethod("tiltChanged", SwigParamTypes_tiltChanged);
+    if (overridesTiltChanged) {
     lock (globalDictionary) {
       globalDictionary.Add(bfr.Handle, bfs);
     }
     } 
-    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_director_connect(bfr, native_tiltChanged);
+    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_director_connect(bfr, overridesTiltChanged ? native_tiltChanged : null);
   }
 
   private static Type[] SwigParamTypes_tiltChanged = new Type[] {typeof(TiltChangedEventProxy)};
@@ -126,9 +127,9 @@ public class ITiltChangedListenerProxy : IDisposable {
       }
     }
 
-    // The match must be declared in this class or a subclass, so a same-named method elsewhere
+    // The match must be declared in a subclass, so the base method or a same-named method elsewhere
     // does not count.
-    return retMethod != null && typeof(ITiltChangedListenerProxy).IsAssignableFrom(retMethod.DeclaringType);
+    return retMethod != null && retMethod.DeclaringType.IsSubclassOf(typeof(ITiltChangedListenerProxy));
   }
 
   [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateITiltChangedListenerProxy_0))]
@@ -137,7 +138,9 @@ public class ITiltChangedListenerProxy : IDisposable {
   lock (globalDictionary) {
     // Throws KeyNotFoundException if the pointer was never registered or was already removed.
     gch = globalDictionary[intPtr];
-    ((ITiltChangedListenerProxy)gch.Target).tiltChanged(new TiltChangedEventProxy(tiltChangedEvent, false));
+    ITiltChangedListenerProxy target = (ITiltChangedListenerProxy)gch.Target;
+    if (target != null)
+      target.tiltChanged(new TiltChangedEventProxy(tiltChangedEvent, false));
   }
     return;
   }
