@@ -111,7 +111,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
                 // never registered or was already removed. Registration happens only when a
                 // subclass overrides tiltStateChanged.
                 GCHandle gch = swigDelegateToGCHandleMapping [objectRef];
-                ((ITiltStateChangedListenerProxy)gch.Target).tiltStateChanged(new TiltStateChangedEventProxy(jarg1, false));
+                ITiltStateChangedListenerProxy target = (ITiltStateChangedListenerProxy)gch.Target;
+                if (target != null)
+                    target.tiltStateChanged(new TiltStateChangedEventProxy(jarg1, false));
             }
         }
         
@@ -120,9 +122,10 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
             // A weak handle keeps the map from holding the wrapper alive, so the finalizer can
             // still run. Target can be null if the object has been collected.
             invokeCallbackHandle = GCHandle.Alloc (this, GCHandleType.Weak);
-            // Only subclasses that override tiltStateChanged are registered. A plain proxy
-            // forwards calls to native code and needs no route back.
-            if (MethodIsOverriden ("tiltStateChanged", delegateCtorParameters))
+            // Only subclasses that override tiltStateChanged are registered and given the
+            // callback. A plain proxy forwards calls to native code and needs no route back.
+            bool overridden = MethodIsOverriden ("tiltStateChanged", delegateCtorParameters);
+            if (overridden)
             {
                 lock (swigDelegateToGCHandleMapping)
                 {
@@ -132,7 +135,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
             }
             // The delegate is held in a static field, so the garbage collector never frees it
             // while native code holds the function pointer.
-            NativeBindings.run_SWIG_ITiltStateChangedListenerProxy_director_callback_SetOverride(this.swigCPtr, swigDelegateInvokeCallback);
+            NativeBindings.run_SWIG_ITiltStateChangedListenerProxy_director_callback_SetOverride(this.swigCPtr, overridden ? swigDelegateInvokeCallback : null);
         }
 
         private void Remove ()
@@ -181,7 +184,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
                 break;
             }
 
-            return method != null && typeof (ITiltStateChangedListenerProxy).IsAssignableFrom (method.DeclaringType);
+            return method != null && method.DeclaringType.IsSubclassOf (typeof (ITiltStateChangedListenerProxy));
         }
 
         public class ObjCRuntime
