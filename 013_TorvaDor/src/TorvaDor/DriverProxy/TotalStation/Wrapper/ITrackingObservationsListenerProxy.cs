@@ -98,16 +98,19 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
                 // Throws if the pointer is not registered. Only subclasses that override
                 // observationTracked are added.
                 GCHandle gch = swigDelegateToGCHandleMapping [objectRef];
-                ((ITrackingObservationsListenerProxy)gch.Target).observationTracked(new TrackingObservationsEventProxy(jarg1, false));
+                ITrackingObservationsListenerProxy target = (ITrackingObservationsListenerProxy)gch.Target;
+                if (target != null)
+                    target.observationTracked(new TrackingObservationsEventProxy(jarg1, false));
             }
         }
         
         private void Install ()
         {
             // A weak handle leaves the wrapper collectable. If it is already collected, Target is
-            // null and the call fails.
+            // null and the callback is skipped.
             invokeCallbackHandle = GCHandle.Alloc (this, GCHandleType.Weak);
-            if (MethodIsOverriden ("observationTracked", delegateCtorParameters))
+            bool overridden = MethodIsOverriden ("observationTracked", delegateCtorParameters);
+            if (overridden)
             {
                 lock (swigDelegateToGCHandleMapping)
                 {
@@ -116,8 +119,8 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
                 }
             }
             // The static delegate stays rooted, so the function pointer given to native code never
-            // goes stale.
-            NativeBindings.run_SWIG_ITrackingObservationsListenerProxy_director_callback_SetOverride(this.swigCPtr, swigDelegateInvokeCallback);
+            // goes stale. Without an override native code keeps its own handling.
+            NativeBindings.run_SWIG_ITrackingObservationsListenerProxy_director_callback_SetOverride(this.swigCPtr, overridden ? swigDelegateInvokeCallback : null);
         }
 
         private void Remove ()
@@ -164,7 +167,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 
             // Counts only an override declared in a subclass; a plain proxy gets no callback
             // route.
-            return method != null && typeof (ITrackingObservationsListenerProxy).IsAssignableFrom (method.DeclaringType);
+            return method != null && method.DeclaringType.IsSubclassOf (typeof (ITrackingObservationsListenerProxy));
         }
 
         public class ObjCRuntime
