@@ -82,7 +82,9 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
     // use.
     lock (swigDelegate0s) {
       handle = swigDelegate0s[objectRef];
-      (((ITrackingStateChangedListenerProxy)handle.Target)).trackingStateChanged(new TrackingStateChangedEventProxy(arg0, false));
+      ITrackingStateChangedListenerProxy target = (ITrackingStateChangedListenerProxy)handle.Target;
+      if (target != null)
+        target.trackingStateChanged(new TrackingStateChangedEventProxy(arg0, false));
     }
   }
   [ObjCRuntime.MonoNativeFunctionWrapper]
@@ -98,13 +100,14 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
   private void SwigDirectorConnect() {
     // A weak handle lets the listener be collected; the dictionary alone does not keep it alive.
     handle = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only subclasses that declare trackingStateChanged get a dictionary entry.
-    if (SwigDerivedClassHasMethod("trackingStateChanged", swigMethodTypes0)) {
+    // Only subclasses that declare trackingStateChanged get a dictionary entry and the callback.
+    bool overridden = SwigDerivedClassHasMethod("trackingStateChanged", swigMethodTypes0);
+    if (overridden) {
       lock(swigDelegate0s) {
         swigDelegate0s.Add(swigCPtr.Handle, handle);
       }
     }
-    NativeBindings.CSharp_ITrackingStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBindings.CSharp_ITrackingStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
   private void SwigDirectorDisconnect() {
     lock(swigDelegate0s) {
@@ -133,7 +136,7 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
         }
       }
     }
-    return (methodInfo != null) && typeof(ITrackingStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(ITrackingStateChangedListenerProxy));
   }
 
   /// <summary>
