@@ -304,9 +304,9 @@ public class Spherical3DPointVector : IDisposable, IEnumerable
 
   private TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy getitemcopy(int index) {
     global::System.IntPtr cPtr = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_getitemcopy(swigCPtr, index);
-    // The proxy is built with a false ownership flag, the same flag this class's constructor uses.
+    // The proxy is built with a true ownership flag, so it deletes the native copy it receives.
     // A zero pointer yields null.
-    TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy(cPtr, false);
+    TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy(cPtr, true);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
