@@ -137,7 +137,6 @@ public class IMeasurementParameterAngleProxy : IMeasurementParameterProxy {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterAngleProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -197,7 +196,6 @@ public class IMeasurementParameterDistancePrecisionProxy : IMeasurementParameter
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterDistancePrecisionProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -266,7 +264,6 @@ public class IMeasurementParameterDistanceProxy : IMeasurementParameterProxy {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterDistanceProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -333,7 +330,6 @@ public class IMeasurementParameterEdmTimeoutProxy : IMeasurementParameterProxy {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterEdmTimeoutProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -402,7 +398,6 @@ public class IMeasurementParameterModeProxy : IMeasurementParameterProxy {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterModeProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -472,7 +467,6 @@ public class IMeasurementParameterPointListProxy : IMeasurementParameterProxy {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
-          swigCMemOwn = false;
           NativeBindings.delete_IMeasurementParameterPointListProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
