@@ -481,6 +481,21 @@ namespace Brimeto.Core.WirelessNetworking
 			}
 			catch (Exception e) { throw; }
 		}
+		/// <summary>Deserialize the request data from the stream.</summary>
+		/// <param name="reader">Binary Reader.</param>
+		/// <param name="count">Bytes to read.</param>
+		public override void ParseBinaryStream(System.IO.BinaryReader reader, int count)
+		{
+			try
+			{
+				Globals.UnPack(reader, out ssid);
+				this.netType = (NetworkType)CalrivoSerializeRoot.ReadEnum<NetworkType>(reader);
+				this.encryption = (EncryptionType)CalrivoSerializeRoot.ReadEnum<EncryptionType>(reader);
+				this.authentication = (AuthenticationMode)CalrivoSerializeRoot.ReadEnum<AuthenticationMode>(reader);
+				this.Parsed = ParsedStatus.Complete;
+			}
+			catch (Exception ex) { this.Parsed = ParsedStatus.Failed; throw; }
+		}
 	}
 	#endregion // GetNetworkInfo
 	#region SetNetworkInfo
@@ -726,6 +741,18 @@ namespace Brimeto.Core.WirelessNetworking
 		#endregion // Function Info
 		#region Serialization
 		#endregion // Serialization
+		/// <summary>Serialize the request data to the stream.</summary>
+		/// <param name="writer">Stream writer.</param>
+		public override void ToBinaryStream(System.IO.BinaryWriter writer)
+		{
+			try
+			{
+				CalrivoSerializeRoot.WriteEnum<RadioFrequency>(frequency, writer);
+				channels.ToBinaryStream(writer);
+				serverChannel.ToBinaryStream(writer);
+			}
+			catch (Exception e) { throw; }
+		}
 		/// <summary>Deserialize the request data from the stream.</summary>
 		/// <param name="reader">Binary Reader.</param>
 		/// <param name="count">Bytes to read.</param>
