@@ -529,7 +529,7 @@ namespace TorvaDor.Driver.XNPCommon
           return;
         if (this.SensorError != null)
           this.SensorError(this.driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, this.RootCauses));
-        this.batteryPollingTimer.Dispose();
+        this.batteryPollingTimer?.Dispose();
       }
       else if (this.BatteryUpdated != null)
         this.BatteryUpdated((object) this, new BatteryStatusUpdateEventArgs(responseData.Status));
