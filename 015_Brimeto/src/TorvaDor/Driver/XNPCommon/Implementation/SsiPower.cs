@@ -89,12 +89,15 @@ namespace TorvaDor.Driver.XNPCommon.Implementation
             //extern power
             if (status.AcLine != Battery.Ac.Offline)
             {
-                // AcLine is not Offline here, but BackupPower still maps to NotPresent while
-                // external power is selected as the current source.
+                // AcLine is not Offline here, but BackupPower still maps to NotPresent, in which
+                // case external power is not selected as the current source.
                 _externalPower.State = GetExternalPowerState(status.AcLine);
-                // External power is checked last, so when AC is reported it always wins over
+                // External power is checked last, so when AC is online it always wins over
                 // either battery chosen above.
-                CurrentPowerSource = _externalPower;
+                if (status.AcLine == Battery.Ac.Online)
+                {
+                    CurrentPowerSource = _externalPower;
+                }
             }
 
             // Raised on every status update, even when no source or value changed; if all three
