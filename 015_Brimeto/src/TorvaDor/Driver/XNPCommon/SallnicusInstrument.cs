@@ -229,8 +229,8 @@ namespace TorvaDor.Driver.XNPCommon
         }
         protected virtual void Dispose(bool disposing)
         {
-            // Remove batteryUpdated EventHandlers
-            this.Connection.BatteryUpdated -= this.batteryUpdated;
+            // Remove the OnBatteryUpdated EventHandler from the connection
+            this.Connection.BatteryUpdated -= this.OnBatteryUpdated;
         }
 
         #endregion
