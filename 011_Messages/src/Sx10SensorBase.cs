@@ -58,13 +58,12 @@ namespace Messages
     }
 
     /// <summary>
-    /// The finalizer runs Dispose(), which reaches Dispose(bool) on this type; that override
-    /// returns at once unless disposing is true, so a finalizer pass does not touch Device or
-    /// Connection.
+    /// The finalizer runs Dispose(false); that override returns at once unless disposing is true,
+    /// so a finalizer pass does not touch Device or Connection.
     /// </summary>
     ~Sx10SensorBase()
     {
-      Dispose();
+      Dispose(false);
     }
 
     /// <summary>

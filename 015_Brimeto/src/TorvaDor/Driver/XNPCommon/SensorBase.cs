@@ -119,7 +119,7 @@ namespace TorvaDor.Driver.XNPCommon
         /// </summary>
         ~SensorBase()
         {
-            Dispose();
+            Dispose(false);
         }
 
         /// <summary>
@@ -1107,7 +1107,7 @@ namespace TorvaDor.Driver.XNPCommon
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // The finalizer reaches this with disposing true through Dispose(). Calls with false
+            // The finalizer reaches this with disposing false. Calls with false
             // release nothing.
             if (!disposing)
             {
