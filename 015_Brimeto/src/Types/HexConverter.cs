@@ -62,7 +62,7 @@ namespace Brimeto.Types
 
             // Capacity estimate: 3 bytes, prefix "0x", separator " " gives 3*4 + 1*2 = 14
             // characters.
-            StringBuilder sb = new StringBuilder(count * (2 + prefix.Length) + (separator.Length * (count - 1)));
+            StringBuilder sb = new StringBuilder(Math.Max(0, count * (2 + prefix.Length) + (separator.Length * (count - 1))));
             while (myCount < count && myIndex < bytes.Length)
             {
                 byte b = bytes[myIndex];
@@ -148,14 +148,15 @@ namespace Brimeto.Types
                     if (sa[0].Length > 2)
                     {
                         // An odd length drops the last character, since only whole pairs are read.
-                        int len = (input.Length / 2);
+                        string hex = string.Concat(sa);
+                        int len = (hex.Length / 2);
                         byte[] data = new byte[len];
                         string val;
                         for (int i = 0; i < len; i++)
                         {
                             if (i == 0)
                                 data = new byte[len];
-                            val = input.Substring(i * 2, 2);
+                            val = hex.Substring(i * 2, 2);
                             data[i] = Convert.ToByte(val, 16);
                         }
                         return data;
