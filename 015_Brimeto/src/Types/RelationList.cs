@@ -27,8 +27,10 @@ namespace Brimeto.Types
         public RelationList(ICollectableBase parent, IEnumerable<T> collection)
         {
             this.parent = parent;
-            // Items taken over by this constructor do not get their parent set.
+            // Items taken over by this constructor get their parent set like inserted items.
             theList = new List<T>(collection);
+            foreach (T t in theList)
+                SetParent(t);
         }
 
         public RelationList(ICollectableBase parent, int capacity)
