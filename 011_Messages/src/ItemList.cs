@@ -73,11 +73,11 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Writes the element count and then each element; null elements are skipped.
+		/// Writes the count of elements that are not null and then each of them; null elements are skipped.
 		/// </summary>
 		public void Write(BinaryWriter writer)
 		{
-			writer.Write((uint)Count);
+			writer.Write((uint)this.Count(e => e != null));
 			foreach (T element in this)
 			{
 				IPacket packet = element as IPacket;

@@ -202,7 +202,7 @@ namespace Brimeto.Types
         public void ToBinaryStream(BinaryWriter writer)
         {
             // Always write the obligatory Length to the stream.
-            TU32 convert = (TU32)Count;
+            TU32 convert = (TU32)this.Count(e => e != null);
             writer.Write((int)convert);
 
             // Get out if there are no elements in the array to process.
