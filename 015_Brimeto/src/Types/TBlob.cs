@@ -190,7 +190,7 @@ namespace Brimeto.Types
 
             if( obj is TBlob )
             {
-                return data.SequenceEqual( ( (TBlob)obj ).data );
+                return ( data ?? new byte[ 0 ] ).SequenceEqual( ( (TBlob)obj ).data ?? new byte[ 0 ] );
             }
 
             // Also treats a raw byte array as equal when its bytes match.
@@ -204,8 +204,16 @@ namespace Brimeto.Types
 
         public override int GetHashCode()
         {
-            // Hashes the array reference, not its contents.
-            return data.GetHashCode();
+            // Hashes the array contents; a null blob hashes the same as an empty one.
+            int hash = 17;
+            if( data != null )
+            {
+                foreach( byte b in data )
+                {
+                    hash = unchecked( hash * 31 + b );
+                }
+            }
+            return hash;
         }
 
         public static bool operator ==( TBlob a, TBlob b )
