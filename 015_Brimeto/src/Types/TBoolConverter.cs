@@ -46,8 +46,8 @@ namespace Brimeto.Types
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
 
-            // Can convert to a TBool
-            if (destinationType == typeof(TBool))
+            // Can convert to a Boolean
+            if (destinationType == typeof(bool))
             { return true; }
 
             // Can convert to a string
