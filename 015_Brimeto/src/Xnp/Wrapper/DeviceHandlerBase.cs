@@ -107,6 +107,8 @@ namespace Brimeto.Xnp.Wrapper
             // Reserving the handle makes SendRequest and SendEvent refuse it with BadRequest, so
             // no new send on this handle can clear its event counter while the wait runs.
             ReserveHandleId(handleId);
+            try
+            {
             while (true)
             {
                 lock (_eventHolders)
@@ -170,8 +172,12 @@ namespace Brimeto.Xnp.Wrapper
                     _eventReceivedEvent.Reset();
                 }
             }
-            // Skipped if ReserveHandleId threw, so an exception there leaves nothing to free.
-            FreeHandleId(handleId);
+            }
+            finally
+            {
+                // Skipped if ReserveHandleId threw, so an exception there leaves nothing to free.
+                FreeHandleId(handleId);
+            }
 
             return info;
         }
