@@ -238,7 +238,7 @@ namespace Brimeto.Xnp.Wrapper
             // supervisor still knows this client. If any one is missing on a reconnect, the
             // session was lost, so a silent re-register is refused and RunReconnect then
             // disconnects.
-            if (reqInfo.IsOk & reconnect && ((regResp.Result & typicalReconnectError) != typicalReconnectError))
+            if (reqInfo.IsOk & reconnect && regResp != null && ((regResp.Result & typicalReconnectError) != typicalReconnectError))
             {
                 return new RequestInfo(
                     RequestStatus.ProtocolError,
@@ -399,7 +399,13 @@ namespace Brimeto.Xnp.Wrapper
                     }
 
                     //free supervisor connection
-                    DeleteConnectionToDevice( SupervisorHandler.Address );
+                    try
+                    {
+                        DeleteConnectionToDevice( SupervisorHandler.Address );
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 // The flag is reset even when the link was already down, because XnpConnectEvent
                 // may not have run.
