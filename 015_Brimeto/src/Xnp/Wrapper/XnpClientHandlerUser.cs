@@ -256,9 +256,15 @@ namespace Brimeto.Xnp.Wrapper
 
                         var result = SupervisorHandler.RegisterClientToDevice(deviceType, 0, serialNumber, out newDeviceHandler);
                         deviceHandler = newDeviceHandler;
-                        // The handler is added even when registration fails, and this happens
-                        // without holding the deviceHandlers lock.
-                        deviceHandlers.Add(newDeviceHandler);
+                        // The handler is added only when registration succeeds, and this happens
+                        // while holding the deviceHandlers lock.
+                        if (result.IsOk && newDeviceHandler != null)
+                        {
+                            lock (deviceHandlers)
+                            {
+                                deviceHandlers.Add(newDeviceHandler);
+                            }
+                        }
 
                         return result;
                     }
