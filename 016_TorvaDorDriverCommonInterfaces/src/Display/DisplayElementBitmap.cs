@@ -24,7 +24,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Display
             MaxBitmapHeight = bounds.Height;
             Bounds = bounds;
             // Start is set after Bounds because its setter checks against Bounds.
-            Start = new Point(0, 0);
+            Start = new Point(bounds.X, bounds.Y);
         }
 
         #region IDisplayElement members
@@ -153,23 +153,23 @@ namespace TorvaDor.DriverCommon.Interfaces.Display
             get { return m_start; }
             set
             {
-                // The upper limits use Width and Height, not X + Width, so they hold as written
-                // only when the bounds start at 0. For example, with Width 100, X can be 0 to 99.
+                // The upper limits use X + Width and Y + Height, so they hold for bounds at any
+                // offset. For example, with X 0 and Width 100, X can be 0 to 99.
                 if (value.X < Bounds.X)
                 {
                     throw new ArgumentOutOfRangeException("Start", string.Format("X value must be greater than {0}.", Bounds.X));
                 }
-                if (value.X > Bounds.Width - 1)
+                if (value.X > Bounds.X + Bounds.Width - 1)
                 {
-                    throw new ArgumentOutOfRangeException("Start", string.Format("X value must not be greater than {0}.", Bounds.Width));
+                    throw new ArgumentOutOfRangeException("Start", string.Format("X value must not be greater than {0}.", Bounds.X + Bounds.Width));
                 }
                 if (value.Y < Bounds.Y)
                 {
                     throw new ArgumentOutOfRangeException("Start", string.Format("Y value must be greater than {0}.", Bounds.Y));
                 }
-                if (value.Y > Bounds.Height - 1)
+                if (value.Y > Bounds.Y + Bounds.Height - 1)
                 {
-                    throw new ArgumentOutOfRangeException("Start", string.Format("Y value must not be greater than {0}.", Bounds.Height));
+                    throw new ArgumentOutOfRangeException("Start", string.Format("Y value must not be greater than {0}.", Bounds.Y + Bounds.Height));
                 }             
 
                 m_start = value;
