@@ -22,7 +22,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Display
         {
             Bounds = bounds;
             // Start is set after Bounds because its setter checks against Bounds.
-            Start = new Point(0, 0);
+            Start = new Point(bounds.X, bounds.Y);
             // Starts as empty, which the Text setter itself would reject.
             m_text = string.Empty;
         }
@@ -54,19 +54,19 @@ namespace TorvaDor.DriverCommon.Interfaces.Display
                 {
                     throw new ArgumentOutOfRangeException("Start", string.Format("X value must be greater than {0}.", Bounds.X));
                 }
-                // Unlike the bitmap element, X may equal Width. For example, with Width 100, X can
-                // be 0 to 100.
-                if (value.X > Bounds.Width)
+                // Unlike the bitmap element, X may reach X + Width itself. For example, with X 10 and
+                // Width 100, X can be 10 to 110.
+                if (value.X > Bounds.X + Bounds.Width)
                 {
-                    throw new ArgumentOutOfRangeException("Start", string.Format("X value must not be greater than {0}.", Bounds.Width));
+                    throw new ArgumentOutOfRangeException("Start", string.Format("X value must not be greater than {0}.", Bounds.X + Bounds.Width));
                 }
                 if (value.Y < Bounds.Y)
                 {
                     throw new ArgumentOutOfRangeException("Start", string.Format("Y value must be greater than {0}.", Bounds.Y));
                 }
-                if (value.Y > Bounds.Height)
+                if (value.Y > Bounds.Y + Bounds.Height)
                 {
-                    throw new ArgumentOutOfRangeException("Start", string.Format("Y value must not be greater than {0}.", Bounds.Height));
+                    throw new ArgumentOutOfRangeException("Start", string.Format("Y value must not be greater than {0}.", Bounds.Y + Bounds.Height));
                 }             
 
                 m_start = value;
