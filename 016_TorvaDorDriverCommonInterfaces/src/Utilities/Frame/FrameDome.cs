@@ -26,9 +26,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Utilities.Frame
         /// <param name="verticalLimitMax">Maximum vertical angle in radian relative to Z axis.</param>
         public FrameDome(double verticalLimitMin, double verticalLimitMax) : base(verticalLimitMin, verticalLimitMax)
         {
-            // The default is half the width of the range, not its midpoint; limits 0.2 and 1.0
-            // give 0.4, not 0.6.
-            VerticalAngle = (verticalLimitMax - verticalLimitMin) / 2.0;
+            // The default is the midpoint of the range; limits 0.2 and 1.0
+            // give 0.6.
+            VerticalAngle = (verticalLimitMin + verticalLimitMax) / 2.0;
         }
 
         #endregion
