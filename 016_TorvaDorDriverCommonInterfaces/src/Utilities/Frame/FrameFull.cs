@@ -60,7 +60,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Utilities.Frame
         public double HorizontalSpan => 2 * Math.PI;
 
         /// <inheritdoc />
-        public double VerticalSpan => VerticalLimitMax;
+        public double VerticalSpan => VerticalLimitMax - VerticalLimitMin;
 
         #endregion
     }
