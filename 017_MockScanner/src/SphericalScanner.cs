@@ -133,8 +133,8 @@ namespace MockScanner
             : base(sensor)
         {
             this.sensor = sensor;
-            // The stopwatch is never reset in this class. Elapsed time accumulates across suspend,
-            // resume and later scans.
+            // The stopwatch is reset only when a new scan starts. Elapsed time accumulates across
+            // suspend and resume.
             this.scanTimer = new Stopwatch();
         }
 
@@ -534,6 +534,7 @@ namespace MockScanner
             if (newScan)
             {
                 this.scanningPointsCount = 0;
+                this.scanTimer.Reset();
                 // A new scan picks a new distance. A resumed scan keeps the old one, so its points
                 // stay on the same sphere.
                 this.RandomizeDistance();
