@@ -86,13 +86,11 @@ namespace GARTEBEX.DataStore.Computation
             #region test
             double x1 = a.X.Raw, y1 = a.Y.Raw;
             double x2 = b.X.Raw, y2 = b.Y.Raw;
-            // Atan of dy/dx gives only -90..90 degrees and is divided by dx, so a vertical segment
-            // (x2 == x1) gives a zero or NaN length below.
-            var fAlpha = Math.Atan((y2 - y1) / (x2 - x1));
+            // Atan2 gives the full direction of the segment, including vertical segments.
+            var fAlpha = Math.Atan2(y2 - y1, x2 - x1);
             double h_mm = wide.Comp;
-            // l_mm is the signed segment length: dividing dx by cos(alpha) gives negative lengths
-            // when b lies to the left of a in X.
-            double l_mm = (x2 - x1) / Math.Cos(fAlpha);
+            // l_mm is the segment length, always positive for distinct ends.
+            double l_mm = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
             // The triangle tail-head-offset point is right angled at the head, so the hypotenuse
             // is sqrt(l^2 + h^2); for example, l = 4 and h = 3 give 5.
             double eplMM = Math.Sqrt(l_mm * l_mm + h_mm * h_mm);
