@@ -137,10 +137,11 @@ namespace GARTEBEX.DataStore.Computation.Hull
                     // getCos.
                     if (node.X == edge.Node0.X && node.Y == edge.Node0.Y) continue;
                     if (node.X == edge.Node1.X && node.Y == edge.Node1.Y) continue;
-                    // Points and boundary are compared in whole grid cells. A point in any cell
-                    // covered by the edge's bounding box counts as nearby.
-                    var x = Math.Floor(node.X / scaleFactor);
-                    var y = Math.Floor(node.Y / scaleFactor);
+                    // Points and boundary are compared in whole grid cells, or in raw coordinates
+                    // when scaleFactor is zero. A point in any cell covered by the edge's bounding
+                    // box counts as nearby.
+                    var x = scaleFactor == 0 ? node.X : Math.Floor(node.X / scaleFactor);
+                    var y = scaleFactor == 0 ? node.Y : Math.Floor(node.Y / scaleFactor);
                     if (x >= boundary[0] && x <= boundary[2]
                         && y >= boundary[1] && y <= boundary[3])
                     {
@@ -160,10 +161,10 @@ namespace GARTEBEX.DataStore.Computation.Hull
         {
             var node0 = edge.Node0;
             var node1 = edge.Node1;
-            var xmin = Math.Floor(Math.Min(node0.X, node1.X) / scaleFactor);
-            var ymin = Math.Floor(Math.Min(node0.Y, node1.Y) / scaleFactor);
-            var xmax = Math.Floor(Math.Max(node0.X, node1.X) / scaleFactor);
-            var ymax = Math.Floor(Math.Max(node0.Y, node1.Y) / scaleFactor);
+            var xmin = scaleFactor == 0 ? Math.Min(node0.X, node1.X) : Math.Floor(Math.Min(node0.X, node1.X) / scaleFactor);
+            var ymin = scaleFactor == 0 ? Math.Min(node0.Y, node1.Y) : Math.Floor(Math.Min(node0.Y, node1.Y) / scaleFactor);
+            var xmax = scaleFactor == 0 ? Math.Max(node0.X, node1.X) : Math.Floor(Math.Max(node0.X, node1.X) / scaleFactor);
+            var ymax = scaleFactor == 0 ? Math.Max(node0.Y, node1.Y) : Math.Floor(Math.Max(node0.Y, node1.Y) / scaleFactor);
             return new double[] { xmin, ymin, xmax, ymax };
         }
 
