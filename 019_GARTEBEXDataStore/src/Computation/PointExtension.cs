@@ -202,9 +202,9 @@ namespace GARTEBEX.DataStore.Computation
 
             var absHorizontalDistance = horizontalDistance < 0 ? -horizontalDistance : horizontalDistance;
 
-            // A negative horizontal angle has pi added, not 2*pi, so its direction is turned by a
-            // half circle rather than being wrapped to the same bearing.
-            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + Math.PI : horizontalAngle;
+            // A negative horizontal angle has 2*pi added, so it is wrapped to the same bearing
+            // rather than having its direction changed.
+            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + (2 * Math.PI) : horizontalAngle;
             
             // The X offset uses cos and the Y offset uses sin, matching the Atan2(dy, dx) order
             // used in CalcHorizontalAngle.
@@ -229,7 +229,7 @@ namespace GARTEBEX.DataStore.Computation
 
             var absHorizontalDistance = horizontalDistance < 0 ? -horizontalDistance : horizontalDistance;
 
-            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + Math.PI : horizontalAngle;
+            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + (2 * Math.PI) : horizontalAngle;
             
             var x = pos.X.Raw + ((double)absHorizontalDistance * absoluteHAngle.Cos());
             var y = pos.Y.Raw + ((double)absHorizontalDistance * absoluteHAngle.Sin());
@@ -274,7 +274,7 @@ namespace GARTEBEX.DataStore.Computation
 
             var absHorizontalDistance = (horizontalDistance < 0 ? -horizontalDistance : horizontalDistance);
 
-            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + Math.PI : horizontalAngle;
+            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + (2 * Math.PI) : horizontalAngle;
             
             var verticalDistanceIn = verticalDistance;
             
@@ -315,7 +315,7 @@ namespace GARTEBEX.DataStore.Computation
 
             var absHorizontalDistance = (horizontalDistance < 0 ? -horizontalDistance : horizontalDistance);
 
-            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + Math.PI : horizontalAngle;
+            var absoluteHAngle = horizontalAngle < 0 ? horizontalAngle + (2 * Math.PI) : horizontalAngle;
 
             var verticalDistanceIn = verticalDistance;
             
