@@ -35,8 +35,6 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             //0度でないなら
             double p2Tangent = Math.Tan(Cogo.Deg16ToRad(Cogo.ANG_DEG090L - p2HA));//視準点に対する tangent
 
-            double p2Height = p1HD * p2Tangent - p1VD;
-
             long p3VA = (p2VA - Cogo.RadToDeg16(p1HA) + Cogo.ANG_DEG360L) % Cogo.ANG_DEG360L;//地平面通覧角(m_ha計算高速化のため)
 
             // A horizontal angle 90 degrees or more away from the first sight would need a tangent
@@ -47,6 +45,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             double p3Tangent = Math.Tan(Cogo.Deg16ToRad(p3VA));
 
             double p3DistanceX = p1HD * p3Tangent;//点作業から視準点距離
+            double p2Height = Math.Sqrt(p1HD * p1HD + p3DistanceX * p3DistanceX) * p2Tangent - p1VD;
 
             // A missing origin height counts as zero here; the second overload adds it as it is.
             if (Distance.IsNaN(originHeight))
