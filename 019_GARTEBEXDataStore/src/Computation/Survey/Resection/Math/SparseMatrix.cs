@@ -150,7 +150,10 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
 
                         fromRow = toRow;
                         // Moves the row window one row forward; pointer ija[r+1] closes row r.
-                        toRow = _ija[++ourRow + 1];
+                        if (j + 1 < blockSize)
+                        {
+                            toRow = _ija[++ourRow + 1];
+                        }
                     }
 
                     if (!fail && !sq.InversePositiveDefinite(out sqBlocks[i]))
@@ -1050,9 +1053,8 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
 
             CreateSparseArrays(dim, out List<int> ija, out List<double> sa);
 
-            // Copies a's first pointer, so the result's off-diagonal area starts where a's does;
-            // this matches dim + 2 only when dim equals a.Dimension.
-            int k = a._ija[1];
+            // The result's off-diagonal area starts right after its own separator slot, at dim + 2.
+            int k = dim + 2;
             ija[1] = k;
 
             List<int>[] tempIja = new List<int>[dim];
@@ -1147,6 +1149,12 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
             for (int i = 0; i < dim; i++)
             {
                 List<int> rowIja = tempIja[i]; List<double> rowSa = tempSa[i];
+                if (rowIja == null)
+                {
+                    sa[i + 1] = 0.0;
+                    rowIja = new List<int>();
+                    rowSa = new List<double>();
+                }
                 for (int row = 0; row < rowIja.Count; row++)
                 {
                     ija.Add(rowIja[row]);
