@@ -232,8 +232,8 @@ namespace GARTEBEX.DataStore.Computation.Survey.Stakeout
             var th = CalcHorizontalAngle(point, station);
             var tvd = CalcHorizontalDistance(point, station);
 
-            // The instrument angle is not checked for NaN here, unlike the width calculation.
-            if (Angle.IsNaN(th) || Distance.IsNaN(tvd) || Distance.IsNaN(hd)) return Direction.Unknown;
+            // The instrument angle is checked for NaN here, as in the width calculation.
+            if (Angle.IsNaN(th) || Distance.IsNaN(tvd) || Angle.IsNaN(ha) || Distance.IsNaN(hd)) return Direction.Unknown;
             var dire = Direction.Unknown;
 
             var wkRad = th - ha;
