@@ -31,16 +31,14 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
             }
         }
         /// <summary>
-        /// Same averaging as the raw value, but over the corrected distances, and the weather
-        /// correction is applied once more to the result.
+        /// Same averaging as the raw value, but over the corrected distances.
         /// </summary>
         public override Distance SlopeDistance
         {
             get
             {
                 var r = Distance.NaN;
-                // Example: corrected 100.002 and 100.004 average to 100.003 before the final
-                // correction step.
+                // Example: corrected 100.002 and 100.004 average to 100.003.
                 if (!Distance.IsNaN(this.SlopeDistance1) && !Distance.IsNaN(this.SlopeDistance2))
                 {
                     r = (this.SlopeDistance1 + this.SlopeDistance2) / 2;
@@ -49,7 +47,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
                 {
                     r = this.SlopeDistance1;
                 }
-                return Measurements.ApplyCorrectionToSlopeDistance(r, this.WeatherCorrection);
+                return r;
             }
         }
         public Distance SlopeDistance1
