@@ -80,6 +80,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Tsuikai
 
                     currentBSName = currentSPName;
                     currentSPName = isNumberMode ? $"{data.Last().Entity.No}" : data.Last().Entity.Name;
+                    if (loop) break;
                 }
                 // Stops when no setup continues the chain, so a broken chain cannot loop forever.
                 if (!moved) break;
