@@ -939,6 +939,8 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
                 Point2 startPos = points[crossEdge[0]] - points[crossEdge[1]];
                 for (int i = 0; i < vtx.Count; i++)
                 {
+                    if (vtx[i] == crossEdge[0] || vtx[i] == crossEdge[1])
+                        continue;
                     Point2 clickedPos = points[vtx[i]] - points[crossEdge[1]];
                     // The sign of the cross product relative to the constraint edge splits cavity
                     // vertices into the two sides; collinear points go to the lower list.
@@ -998,11 +1000,11 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
                 for (int j = 0; j < pointToTri[cst[i]].Count; j++)
                 {
                     headTri = pointToTri[cst[i]][j];
-                    // Only the first triangle at the constraint's start vertex is tested; when
-                    // that triangle is not the one the edge leaves through, no crossing is
-                    // reported for this edge.
+                    // Each triangle at the constraint's start vertex is tested until the one the
+                    // edge leaves through is found.
                     retFlg = isTriAndEdgeCross(pos, headTri, edgePos);
-                    break;
+                    if (retFlg >= 0)
+                        break;
                 }
                 if (retFlg < 0)
                 {
@@ -1075,7 +1077,7 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
                 return true;
             }
 
-            crossTri = null;
+            crossTri = new List<DelaunayTriangle>();
             crossEdge = null;
 
             var pointToTri = makePointToTri(points, head);
