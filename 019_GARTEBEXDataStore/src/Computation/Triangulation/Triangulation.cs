@@ -32,6 +32,7 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
             Vertices.Clear();
             VerticesBuffer.Clear();
             Triangles.Clear();
+            _prevDirection = double.NaN;
 
             // Only the computed X and Y are kept; Z is fixed at 0 so every cross product below
             // points along the Z axis.
@@ -53,7 +54,7 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
 
             var triangle = new List<Triangle2>();
             var vertexes = new List<int[]>();
-            for (var i = 0; i < Triangles.Count; i += 3)
+            for (var i = 0; i + 2 < Triangles.Count; i += 3)
             {
                 // Each triple is indices into the input list, in the order current, next,
                 // previous.
