@@ -89,7 +89,7 @@ namespace GARTEBEX.DataStore
 
 				// The return below means a successful call never reaches the rollback after the
 				// catch block.
-				if (inTrans) ProjectManager.ProjectDB.Commit();
+				if (inTrans) _database.Commit();
 
 				return true; // Success
 			}
@@ -100,7 +100,7 @@ namespace GARTEBEX.DataStore
 
 			// Reached only after an exception has been logged. The method reports failure by
 			// returning false, not by throwing.
-			if (inTrans) ProjectManager.ProjectDB.Rollback();
+			if (inTrans) _database.Rollback();
 
 			return false;
 		}
@@ -149,7 +149,7 @@ namespace GARTEBEX.DataStore
 				// Update
 				_database.Update(entities);
 
-				if (inTrans) ProjectManager.ProjectDB.Commit();
+				if (inTrans) _database.Commit();
 				return true; // Success
 			}
 			catch (Exception e)
@@ -157,7 +157,7 @@ namespace GARTEBEX.DataStore
 				Log.Write(LogLevel.Error, "Failed to update entities.", e);
 			}
 
-			if (inTrans) ProjectManager.ProjectDB.Rollback();
+			if (inTrans) _database.Rollback();
 
 			return false;
 		}
@@ -211,7 +211,7 @@ namespace GARTEBEX.DataStore
 					_database.Update(update);
 				}
 
-				if (inTrans) ProjectManager.ProjectDB.Commit();
+				if (inTrans) _database.Commit();
 
 				return true; // Success
 			}
@@ -220,7 +220,7 @@ namespace GARTEBEX.DataStore
 				Log.Write(LogLevel.Error, "Failed to insert or update entities.", e);
 			}
 
-			if (inTrans) ProjectManager.ProjectDB.Rollback();
+			if (inTrans) _database.Rollback();
 
 			return false;
 		}
@@ -261,7 +261,7 @@ namespace GARTEBEX.DataStore
 
 				_database.Delete(entities);
 
-				if (inTrans) ProjectManager.ProjectDB.Commit();
+				if (inTrans) _database.Commit();
 				return true; // Success
 			}
 			catch (Exception e)
@@ -269,7 +269,7 @@ namespace GARTEBEX.DataStore
 				Log.Write(LogLevel.Error, "Failed to delete entities.", e);
 			}
 
-			if (inTrans) ProjectManager.ProjectDB.Rollback();
+			if (inTrans) _database.Rollback();
 
 			return false;
 		}
