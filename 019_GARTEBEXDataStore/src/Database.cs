@@ -89,6 +89,7 @@ namespace GARTEBEX.DataStore
 			{
 				// Resets state so that IsInitialized is false and Initialize can be tried again.
 				RootPath = null;
+				SystemDB?.Dispose();
 				SystemDB = null;
 				Log.Write(LogLevel.Error, "Failed to initialize database.", e);
 			}
