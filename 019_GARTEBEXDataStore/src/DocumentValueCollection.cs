@@ -36,7 +36,7 @@ namespace GARTEBEX.DataStore
         {
             // Null means the key is missing or holds a non-string. A stored null string comes back
             // as empty text, because the DocumentValue constructor stores it that way.
-            return _dictionary.ContainsKey(key) && _dictionary[key].IsString ? _dictionary[key].AsString : null;
+            return _dictionary.ContainsKey(key) && _dictionary[key] != null && _dictionary[key].IsString ? _dictionary[key].AsString : null;
         }
 
         public void SetString(string key, string? value)
@@ -54,7 +54,7 @@ namespace GARTEBEX.DataStore
         {
             // A missing key or a different stored type returns 0, so a stored 0 cannot be told
             // apart from an absent one without ContainsKey.
-            return _dictionary.ContainsKey(key) && _dictionary[key].IsInt32 ? _dictionary[key].AsInt32 : default;
+            return _dictionary.ContainsKey(key) && _dictionary[key] != null && _dictionary[key].IsInt32 ? _dictionary[key].AsInt32 : default;
         }
 
         public void SetInt(string key, int value)
@@ -68,7 +68,7 @@ namespace GARTEBEX.DataStore
 
         public long GetLong(string key)
         {
-            return _dictionary.ContainsKey(key) && _dictionary[key].IsInt64 ? _dictionary[key].AsInt64 : default;
+            return _dictionary.ContainsKey(key) && _dictionary[key] != null && _dictionary[key].IsInt64 ? _dictionary[key].AsInt64 : default;
         }
 
         public void SetLong(string key, long value)
@@ -82,7 +82,7 @@ namespace GARTEBEX.DataStore
 
         public double GetDouble(string key)
         {
-            return _dictionary.ContainsKey(key) && _dictionary[key].IsDouble ? _dictionary[key].AsDouble : default;
+            return _dictionary.ContainsKey(key) && _dictionary[key] != null && _dictionary[key].IsDouble ? _dictionary[key].AsDouble : default;
         }
 
         public void SetDouble(string key, double value)
@@ -97,7 +97,7 @@ namespace GARTEBEX.DataStore
         public bool GetBoolean(string key)
         {
             // False both when the key is missing and when it holds something other than a boolean.
-            return _dictionary.ContainsKey(key) && _dictionary[key].IsBoolean && _dictionary[key].AsBoolean;
+            return _dictionary.ContainsKey(key) && _dictionary[key] != null && _dictionary[key].IsBoolean && _dictionary[key].AsBoolean;
         }
 
         public void SetBoolean(string key, bool value)
@@ -113,7 +113,7 @@ namespace GARTEBEX.DataStore
         {
             // Both integer widths are accepted, so an enum stored as Int64 still reads back. Any
             // other stored type, or no key, gives the enum's default, which is its zero value.
-            if (_dictionary.ContainsKey(key))
+            if (_dictionary.ContainsKey(key) && _dictionary[key] != null)
             {
                 if (_dictionary[key].IsInt32)
                 {
@@ -161,7 +161,7 @@ namespace GARTEBEX.DataStore
 
         public Angle GetAngle(string key)
         {
-            if (_dictionary.ContainsKey(key))
+            if (_dictionary.ContainsKey(key) && _dictionary[key] != null)
             {
                 if (_dictionary[key].IsString)
                 {
@@ -226,7 +226,7 @@ namespace GARTEBEX.DataStore
 
         public Distance GetDistance(string key)
         {
-            if (_dictionary.ContainsKey(key))
+            if (_dictionary.ContainsKey(key) && _dictionary[key] != null)
             {
                 if (_dictionary[key].IsString)
                 {
@@ -281,7 +281,7 @@ namespace GARTEBEX.DataStore
 
         public Pressure GetPressure(string key)
         {
-            if (_dictionary.ContainsKey(key))
+            if (_dictionary.ContainsKey(key) && _dictionary[key] != null)
             {
                 if (_dictionary[key].IsString)
                 {
@@ -335,7 +335,7 @@ namespace GARTEBEX.DataStore
 
         public Temperature GetTemperature(string key)
         {
-            if (_dictionary.ContainsKey(key))
+            if (_dictionary.ContainsKey(key) && _dictionary[key] != null)
             {
                 if (_dictionary[key].IsString)
                 {
