@@ -156,7 +156,7 @@ namespace GARTEBEX.DataStore.Entity.Station
             if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
-            var measurement = new ResectionMeasurementEntity(this, point, angles, null) { CorrectionId = Id };
+            var measurement = new ResectionMeasurementEntity(this, point, angles, target) { CorrectionId = Id };
             if (pos < 0 || pos >= _measurements.Count)
             {
                 _measurements.Add(measurement);
@@ -272,7 +272,7 @@ namespace GARTEBEX.DataStore.Entity.Station
             if (Measurements.Any(x => x.X == point.X && x.Y == point.Y && x.Z == point.Z)) Log.Write(LogLevel.Warning, "Resection: same co-ordinate found.", null);
 
             GenerateCorrections();
-            var measurement = new ResectionMeasurementEntity(this, point, angles, null) { CorrectionId = Id };
+            var measurement = new ResectionMeasurementEntity(this, point, angles, target) { CorrectionId = Id };
             _measurements.Add(measurement);
             if (_measurements.Count == 1) SetAsReference(measurement);
             return measurement;
