@@ -116,18 +116,19 @@ namespace GARTEBEX.DataStore.Entity.Station
 
         if(_setupInfo == null)
         {
-          // Only point and resection setups are looked up here; an angle setup, or any other type,
-          // yields null every time and leaves _setupInfo unset, so the lookup is retried on each
-          // access.
+          // Point, angle and resection setups are looked up here; any other type yields null every
+          // time and leaves _setupInfo unset, so the lookup is retried on each access.
           var document = SetupType switch {
             SetupType.Point => ProjectManager.ProjectDB.FindById<SetupByPointEntity>(SetupId),
+            SetupType.Angle => ProjectManager.ProjectDB.FindById<SetupByAngleEntity>(SetupId),
             SetupType.Resection => ProjectManager.ProjectDB.FindById<ResectionEntity>(SetupId),
             _ => null,
           };
-          // The document was found by a type-specific lookup, so any non-Point type reaching this
-          // switch can only be Resection.
+          // The document was found by a type-specific lookup, so any type other than Point or
+          // Angle reaching this switch can only be Resection.
           if(document != null) _setupInfo = SetupType switch {
             SetupType.Point => new SetupByPointEntity {Document = document},
+            SetupType.Angle => new SetupByAngleEntity {Document = document},
             _ => new ResectionEntity {Document = document},
           };
         }
