@@ -254,10 +254,10 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
             ManagedDirection = collection.GetInt("ManagedDirection");
             Deleted = collection.GetBoolean("Deleted");
 
-            // The Sequence setter calls CheckCurrentSituation and Update, so loading a document
-            // writes this point back to the database. The value read here overrides the
+            // The stored Sequence is assigned to the backing field, so loading a document does not
+            // write this point back to the database. The value read here overrides the
             // ManagedSequence read above.
-            Sequence = collection.GetInt("Sequence");
+            ManagedSequence = collection.GetInt("Sequence");
         }
 
         /// <summary>
