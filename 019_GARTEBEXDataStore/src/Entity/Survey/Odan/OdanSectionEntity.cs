@@ -870,7 +870,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
         {
             // When the caller owns no transaction, this opens and commits its own. With a caller's
             // transaction, the caller commits.
-            if (!inTransaction) { ProjectManager.ProjectDB.BeginTrans(); }
+            var ownsTransaction = !inTransaction && ProjectManager.ProjectDB.BeginTrans();
 
             var collection = ProjectManager.ProjectDB.FindById<OdanEntityCollection>(CollectionId);
 
@@ -881,7 +881,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
                 ProjectManager.ProjectDB.Update(nameof(OdanEntityCollection), collection); // immutableオブジェクトだからBsonDocumentを使う 部分更新
             }
 
-            if (!inTransaction) { ProjectManager.ProjectDB.Commit(); }
+            if (ownsTransaction) { ProjectManager.ProjectDB.Commit(); }
 
             // Clearing the cache makes the next SetupInfos read reload from the database, so it
             // picks up inserts and soft deletes made in this transaction.
