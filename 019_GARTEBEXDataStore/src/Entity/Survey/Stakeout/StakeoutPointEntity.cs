@@ -448,9 +448,9 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
                 {
                     _tmpTarget = target;
                 }
-                // A null target resets to the default, so a target remembered from Compute is not
-                // kept in that case.
-                if (target == null)
+                // With no target passed and none remembered from Compute, the default target is
+                // used.
+                if (_tmpTarget == null)
                 {
                     _tmpTarget = TargetManager.Default;
                 }
