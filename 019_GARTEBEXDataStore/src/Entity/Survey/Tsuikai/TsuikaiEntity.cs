@@ -292,7 +292,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         /// <summary>
         /// 最大帰化角誤差の観測点を取得します。
         /// </summary>
-        public TsuikaiPointEntity MaxJosuPoint => new List<TsuikaiPointEntity> { this.Backsight }.Concat(this.Observations).Where(x => !Angle.IsNaN(x.Josu)).OrderByDescending(x => x.Josu).FirstOrDefault();
+        public TsuikaiPointEntity MaxJosuPoint => new List<TsuikaiPointEntity> { this.Backsight }.Concat(this.Observations).Where(x => x != null && !Angle.IsNaN(x.Josu)).OrderByDescending(x => x.Josu).FirstOrDefault();
 
         /// <summary>
         /// 最大帰化角誤差を取得します。
@@ -310,7 +310,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         /// <summary>
         /// 最小帰化角誤差の観測点を取得します。
         /// </summary>
-        public TsuikaiPointEntity MinJosuPoint => new List<TsuikaiPointEntity> { this.Backsight }.Concat(this.Observations).Where(x => !Angle.IsNaN(x.Josu)).OrderBy(x => x.Josu).FirstOrDefault();
+        public TsuikaiPointEntity MinJosuPoint => new List<TsuikaiPointEntity> { this.Backsight }.Concat(this.Observations).Where(x => x != null && !Angle.IsNaN(x.Josu)).OrderBy(x => x.Josu).FirstOrDefault();
 
         /// <summary>
         /// 最小帰化角誤差を取得します。
@@ -438,8 +438,8 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
             this._surveyInfo = null;
 
             this._observations?.Clear();
-            this._corrections?.Clear();
-            this._conditions?.Clear();
+            this._corrections = null;
+            this._conditions = null;
         }
         #endregion
 
@@ -856,7 +856,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                 if (this._observations != null)
                 {
                     // The insert index applies to the full cached list, which includes unmeasured
-                    // points, while the renumbering below walks only the measured ones. An index
+                    // points, and the renumbering below walks the same list. An index
                     // past the list end throws ArgumentOutOfRangeException, and the catch then
                     // rolls back.
                     this._observations.Insert(insert, observation);
@@ -866,10 +866,10 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                     // Sequence is rewritten from 0 in list order so that the stored order matches
                     // the insert. For example, inserting at 1 into A(0), B(1) gives A(0), new(1),
                     // B(2).
-                    foreach (var x in this.Observations)
+                    foreach (var x in this._observations)
                         x.Sequence = i++;
 
-                    ProjectManager.ProjectDB.Update(this.Observations);
+                    ProjectManager.ProjectDB.Update(this._observations.AsEnumerable());
                 }
 
                 this.UpdateCollection(transaction);
@@ -937,10 +937,10 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                     observation.TsuikaiInfo = this;
 
                     var i = 0;
-                    foreach (var x in this.Observations)
+                    foreach (var x in this._observations)
                         x.Sequence = i++;
 
-                    ProjectManager.ProjectDB.Update(this.Observations);
+                    ProjectManager.ProjectDB.Update(this._observations.AsEnumerable());
                 }
 
                 this.UpdateCollection(transaction);
@@ -1034,9 +1034,8 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         internal void UpdateCollection(bool inTransaction)
         {
             // When the caller owns no transaction, this method opens and commits its own. Its
-            // return value is ignored, so an already open transaction is committed here.
-            if (!inTransaction)
-                ProjectManager.ProjectDB.BeginTrans();
+            // return value decides the commit, so an already open transaction is left to its owner.
+            var ownTransaction = !inTransaction && ProjectManager.ProjectDB.BeginTrans();
 
             // If no collection document exists, nothing changes; otherwise its modified time is
             // stamped in UTC ticks.
@@ -1049,7 +1048,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                 ProjectManager.ProjectDB.Update("TsuikaiEntityCollection", doc);
             }
 
-            if (!inTransaction)
+            if (ownTransaction)
                 ProjectManager.ProjectDB.Commit();
         }
         #endregion
