@@ -611,14 +611,14 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai {
             if (measurementType == TsuikaiMeasurementType.Measure_2L || measurementType == TsuikaiMeasurementType.Measure_3r) {
                 mea3L = this.TsuikaiInfo.Backsight.Measurements.LastOrDefault(x => x.MeasurementType == measurementType);
                 mea2r = this.TsuikaiInfo.Backsight.Measurements.LastOrDefault(x => x.MeasurementType == TsuikaiMeasurementType.Measure_1r);
-                if (mea3L == null) return false;
+                if (mea3L == null || mea1r == null) return false;
             }
 
             var ha = Angle.NaN;
             var va = Angle.NaN;
             switch (measurementType) {
                 case TsuikaiMeasurementType.Measure_1r:
-                    // The 1r, 1L, 2L and 3r cases read mea1r without a null check. Lines 527–528
+                    // The 1r and 1L cases read mea1r without a null check. Lines 527–528
                     // only guarantee that a 1r exists somewhere. IsMeasured1r tests for any 1r, so
                     // a point that has only a Remeasure_1r passes the check while mea1r stays
                     // null.
