@@ -103,7 +103,7 @@ namespace GARTEBEX.DataStore.IO.Point
 
         /// <summary>
         /// Points with a positive number keep it. An unnumbered name reuses the number of the first
-        /// listed point with the same name. Otherwise the name gets max number + 1, never below 1,
+        /// listed point with the same name and a positive number. Otherwise the name gets max number + 1, never below 1,
         /// and is added to the list so later repeats of that name get the same number.
         /// </summary>
         private static string AutoNumberIfInvalid(long no, string name, ref IList<PointEntity> pointList)
@@ -113,9 +113,9 @@ namespace GARTEBEX.DataStore.IO.Point
                 return string.Format("{0}", no);
             }
 
-            if (pointList.Any(x => x.Name == name))
+            if (pointList.Any(x => x.Name == name && x.No > 0))
             {
-                return string.Format("{0}", pointList.First(x => x.Name == name).No);
+                return string.Format("{0}", pointList.First(x => x.Name == name && x.No > 0).No);
             }
 
             var maxNo = Math.Max(pointList.Any() ? pointList.Max(x => x.No) + 1 : 1, 1);

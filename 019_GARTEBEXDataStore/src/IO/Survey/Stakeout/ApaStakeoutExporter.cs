@@ -518,7 +518,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
         }
 
         /// <summary>
-        /// A positive number is used as it is. Otherwise a point that already has this name lends
+        /// A positive number is used as it is. Otherwise a point that already has this name and a positive number lends
         /// its number. Failing that, a new number is taken as one more than the largest in the
         /// list, but never below 1. For example, a largest number of 41 gives 42, and an empty list
         /// gives 1. The new point is added to the list, so the same name later gets the same
@@ -531,9 +531,9 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
                 return $"{no}";
             }
 
-            if (pointList.Any(x => x.Name == name))
+            if (pointList.Any(x => x.Name == name && x.No > 0))
             {
-                return $"{pointList.First(x => x.Name == name).No}";
+                return $"{pointList.First(x => x.Name == name && x.No > 0).No}";
             }
 
             var candidate = pointList.Any() ? pointList.Max(x => x.No) + 1 : 1;
