@@ -192,7 +192,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
                                     ), ppm);
 
                                     // Code D: 観測情報 設置点情報
-                                    WriteCodeD(sw, export, measureFirst, sameMeasurePoints.Count + 1, ref pointList);
+                                    WriteCodeD(sw, export, measureFirst, sameMeasurePoints.Count(x => x.IsCompleted) + (sameMeasurePoints.Any(x => x.IsCompleted) ? 1 : 0), ref pointList);
 
                                     // Code E: 観測情報 SAI
                                     WriteCodeE(sw, false);
@@ -358,8 +358,8 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
                     break;
             }
 
-            // Only the backsight name is cleaned here. The names of observed points, chosen below,
-            // are written as they stand.
+            // The backsight name is cleaned here. The names of observed points, chosen below, are
+            // cleaned the same way.
             pointId = ReplaceInvalidChar(pointId);
             IList<string> pointIds = new List<string>();
             bool isSetupPoint = true;
@@ -431,6 +431,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
                             default:
                                 throw new InvalidOperationException();
                         }
+                        pointId = ReplaceInvalidChar(pointId);
                         if (!pointIds.Contains(pointId))
                         {
                             pointIds.Add(pointId);
