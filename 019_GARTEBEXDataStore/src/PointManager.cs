@@ -685,14 +685,14 @@ namespace GARTEBEX.DataStore {
         string yPostfix = null;
 
         // X側の文字分割を行う。
-        var m = Regex.Match(x);
+        var m = Regex.Match(x ?? string.Empty);
         if (m.Success) {
           x = m.Groups[1].Value;
           xPostfix = m.Groups[2].Value;
         }
 
         // Y側の文字分割を行う。
-        m = Regex.Match(y);
+        m = Regex.Match(y ?? string.Empty);
         if (m.Success) {
           y = m.Groups[1].Value;
           yPostfix = m.Groups[2].Value;
