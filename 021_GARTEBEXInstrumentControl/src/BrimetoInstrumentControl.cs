@@ -215,6 +215,8 @@ namespace GARTEBEX.InstrumentControl
 
             Log.Write(LogLevel.Debug, $"IInstrumentControl::OpenConnection() instrument='{InstrumentType}, connection={connectionType}");
 
+            var connectionLockTaken = false;
+
             try
             {
                 // An existing connected sensor is kept and reported as Success. Any other sensor
@@ -270,6 +272,7 @@ namespace GARTEBEX.InstrumentControl
                 while (true)
                 {
                     SimpleMutex.Wait(_connectionLock);
+                    connectionLockTaken = true;
 
                     switch (connectionType)
                     {
@@ -344,7 +347,10 @@ namespace GARTEBEX.InstrumentControl
             }
             finally
             {
-                SimpleMutex.Release(_connectionLock);
+                if (connectionLockTaken)
+                {
+                    SimpleMutex.Release(_connectionLock);
+                }
                 SemaphoreExtensions.Release(Id);
             }
 
@@ -362,7 +368,7 @@ namespace GARTEBEX.InstrumentControl
 
         public bool CloseConnection()
         {
-            return CloseConnection(false).Result;
+            return Task.Run(() => CloseConnection(false)).Result;
         }
 
         public async Task<bool> CloseConnectionAsync()
@@ -887,9 +893,6 @@ namespace GARTEBEX.InstrumentControl
                 // This releases the second Wait in the OpenConnection loop. Every BeginConnect
                 // completion must reach this line, or the loop blocks.
                 SimpleMutex.Release(_connectionLock);
-
-                if ((_retryCountLimit <= 0) || (_retryCountNow > _retryCountLimit))
-                    SemaphoreExtensions.Release(Id);
             }
         }
 
