@@ -251,10 +251,13 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                     return false;
                 }
 
-                // Written without Lockobject, unlike IsBusy and the constructor.
-                if (BusyStateMap.ContainsKey(ControllerId))
+                // Written under Lockobject, like IsBusy and the constructor.
+                lock (Lockobject)
                 {
-                    BusyStateMap[ControllerId] = true;
+                    if (BusyStateMap.ContainsKey(ControllerId))
+                    {
+                        BusyStateMap[ControllerId] = true;
+                    }
                 }
 
                 // Find returns null if the controller is not managed; the exception that follows
@@ -408,9 +411,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
                     }
                 }
 
-                if (BusyStateMap.ContainsKey(ControllerId))
+                lock (Lockobject)
                 {
-                    BusyStateMap[ControllerId] = false;
+                    if (BusyStateMap.ContainsKey(ControllerId))
+                    {
+                        BusyStateMap[ControllerId] = false;
+                    }
                 }
                 
                 // Idle is always reported, including on early returns, after Busy was reported.
