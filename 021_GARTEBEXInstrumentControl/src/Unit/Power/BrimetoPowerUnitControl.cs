@@ -138,17 +138,19 @@ namespace GARTEBEX.InstrumentControl.Unit.Power
             finally
             {
                 // After a successful start, the current source is polled every millisecond until
-                // one is available, then pushed once so subscribers get a value without waiting
-                // for a change event.
+                // one is available or streaming ends, then pushed once so subscribers get a value
+                // without waiting for a change event.
                 if (StreamingState == StreamingState.Streaming)
                 {
                     Task.Run(async () =>
                     {
-                        PowerSource powerSource;
-                        while ((powerSource = GetCurrentPowerSource()) == null)
+                        PowerSource powerSource = null;
+                        while (StreamingState == StreamingState.Streaming && !Disposed && IsActive &&
+                               (powerSource = GetCurrentPowerSource()) == null)
                             await Task.Delay(1);
                         
-                        NotifyPowerSource(powerSource);
+                        if (powerSource != null)
+                            NotifyPowerSource(powerSource);
                     });
                 }
 
