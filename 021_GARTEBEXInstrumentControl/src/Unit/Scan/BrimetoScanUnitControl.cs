@@ -341,10 +341,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             }
             try
             {
-                // There is no finally Release in this method. On this early return and on the
-                // thrown paths the slot stays taken until something else releases it.
+                // There is no finally Release in this method, because a started scan keeps the
+                // slot until its callback releases it. The early returns and the catch release it.
                 if (!DisposedCheck())
                 {
+                    SemaphoreExtensions.Release(ControllerId, 0);
                     return false;
                 }
                 Log.Write(LogLevel.Debug, string.Format("IScanUnitControl::StartScan() frame={0}, density={1}", frame.FrameType, density));
@@ -353,6 +354,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 if (ScanState == ScanState.Running)
                 {
                     Log.Write(LogLevel.Debug, "Start scan successfully. (already running.)");
+                    SemaphoreExtensions.Release(ControllerId, 0);
                     return true;
                 }
                 if (ScanState != ScanState.Idle)
@@ -377,6 +379,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             catch (Exception e)
             {
                 Log.Write(LogLevel.Error, "Failed to start scan.", e);
+                SemaphoreExtensions.Release(ControllerId, 0);
                 // Only range and state errors reach the caller. Any other failure is logged and
                 // turned into false.
                 if (e is ArgumentOutOfRangeException || e is InvalidOperationException)
@@ -565,12 +568,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             {
                 if (!DisposedCheck())
                 {
+                    SemaphoreExtensions.Release(ControllerId, 0);
                     return false;
                 }
                 Log.Write(LogLevel.Debug, "IScanUnitControl::ResumeScan()");
                 if (ScanState == ScanState.Running)
                 {
                     Log.Write(LogLevel.Debug, "Resume scan successfully. (already running.)");
+                    SemaphoreExtensions.Release(ControllerId, 0);
                     return true;
                 }
                 // Only a Suspended scan can be resumed. Unlike StartScan, the thrown
@@ -593,6 +598,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
             catch (Exception e)
             {
                 Log.Write(LogLevel.Error, "Failed to resume scan.", e);
+                SemaphoreExtensions.Release(ControllerId, 0);
             }
             return false;
         }
