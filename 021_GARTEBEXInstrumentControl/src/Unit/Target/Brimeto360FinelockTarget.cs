@@ -26,7 +26,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             UseTargetlock = true;
 
             _targetCoreFL = targetCore;
-            _targetCore = (IBrimeto360PassiveTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.PrismFinelockBackwards);
+            _targetCore = (IBrimeto360PassiveTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.Brimeto360Passive);
         }
         /// <summary>
         /// Built from a passive core, lock starts off and a finelock core is created here as the

@@ -28,7 +28,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             UseTargetlock = true;
 
             _targetCoreFL = targetCore;
-            _targetCore = (IBrimetoMultiTrackPassiveTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.BrimetoMultiTrackFinelock);
+            _targetCore = (IBrimetoMultiTrackPassiveTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.BrimetoMultiTrackPassive);
         }
         /// <summary>
         /// Built from a passive core, lock starts off and a finelock core is created here.
