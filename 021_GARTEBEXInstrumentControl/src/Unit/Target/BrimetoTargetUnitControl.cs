@@ -642,6 +642,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
                 SemaphoreExtensions.Wait(internalKey);
 
+                this._success = false;
+
                 this._ssiTargets.BeginSetTarget(this._changingTargetCore, this.OnBeginSetTargetCompleted, internalKey);
 
                 SemaphoreExtensions.Wait(internalKey, true);
@@ -927,6 +929,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
             Log.Write(LogLevel.Trace, "ITargetUnitControl::StopSearch()");
 
+            var locked = false;
+
             try
             {
                 // The SDK's own search state is checked here, not the cached property, so an
@@ -947,6 +951,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     return false;
                 }
 
+                locked = true;
+
                 // Success depends on the Notsearching event having updated SearchState by this
                 // point.
                 return this.SearchState == SearchState.NotSearching;
@@ -957,7 +963,10 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             }
             finally
             {
-                SemaphoreExtensions.Release(this.ControllerId);
+                if (locked)
+                {
+                    SemaphoreExtensions.Release(this.ControllerId);
+                }
             }
 
             return false;
@@ -1027,7 +1036,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     break;
                 case TargetType.BrimetoMultiTrackFinelock:
                     isSupported = this._ssiTargets.IsSupported(
-                        TorvaDor.Interfaces.TotalStation.Targets.TargetType.BrimetoMultiTrackActive) && this
+                        TorvaDor.Interfaces.TotalStation.Targets.TargetType.BrimetoMultiTrackPassive) && this
                         ._ssiTargets
                         .IsSupported(TorvaDor.Interfaces.TotalStation.Targets.TargetType.PrismFinelock);
                     break;
@@ -1108,6 +1117,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
         private async void OnBeginSetTargetCompleted(IAsyncResult ar)
         {
             var mutexKey = (string)ar.AsyncState;
+            var retrying = false;
 
             try
             {
@@ -1136,6 +1146,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
                     this._changingTargetCore = null;
 
                     this._ssiTargets.BeginSetTarget(targetCore, this.OnBeginSetTargetCompleted, mutexKey);
+                    retrying = true;
 
                     return;
                 }
@@ -1146,9 +1157,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             }
             finally
             {
-                // The key is released only on success. A retry leaves it held so that its own
-                // callback can release it.
-                if (this._success)
+                // The key is released unless a retry was started. A retry leaves it held so that its
+                // own callback can release it.
+                if (!retrying)
                 {
                     SemaphoreExtensions.Release(mutexKey);
                 }
@@ -1264,30 +1275,36 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
 
                 if (targetType == TargetType.Brimeto360Active)
                 {
-                    // TargetId and Mode are copied from the requested target, so _changingTarget
-                    // must be of this type whenever the type resolves to it.
-                    return new Brimeto360ActiveTarget(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets)
+                    // TargetId and Mode are copied from the requested target when it is of this
+                    // type.
+                    var activeTarget = new Brimeto360ActiveTarget(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets);
+                    if (this._changingTarget is Brimeto360ActiveTarget changingActive)
                     {
-                        TargetId = (this._changingTarget as Brimeto360ActiveTarget).TargetId,
-                        Mode = (this._changingTarget as Brimeto360ActiveTarget).Mode
-                    };
+                        activeTarget.TargetId = changingActive.TargetId;
+                        activeTarget.Mode = changingActive.Mode;
+                    }
+                    return activeTarget;
                 }
 
                 if (targetType == TargetType.BrimetoMultiTrackActive)
                 {
-                    return new BrimetoMultiTrackActiveTarget(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets)
+                    var multiTrackActive = new BrimetoMultiTrackActiveTarget(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets);
+                    if (this._changingTarget is BrimetoMultiTrackActiveTarget changingMultiTrack)
                     {
-                        TargetId = (this._changingTarget as BrimetoMultiTrackActiveTarget).TargetId,
-                        Mode = (this._changingTarget as BrimetoMultiTrackActiveTarget).Mode
-                    };
+                        multiTrackActive.TargetId = changingMultiTrack.TargetId;
+                        multiTrackActive.Mode = changingMultiTrack.Mode;
+                    }
+                    return multiTrackActive;
                 }
 
                 if (targetType == TargetType.BrimetoActiveTrack360)
                 {
-                    return new BrimetoActiveTrack360Target(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets)
+                    var activeTrack = new BrimetoActiveTrack360Target(targetCore as TorvaDor.Interfaces.TotalStation.Targets.IPrismTarget, this._ssiTargets);
+                    if (this._changingTarget is BrimetoActiveTrack360Target changingActiveTrack)
                     {
-                        TargetId = (this._changingTarget as BrimetoActiveTrack360Target).TargetId,
-                    };
+                        activeTrack.TargetId = changingActiveTrack.TargetId;
+                    }
+                    return activeTrack;
                 }
             }
             else if (targetCore.TargetType == TorvaDor.Interfaces.TotalStation.Targets.TargetType.Prism2)
