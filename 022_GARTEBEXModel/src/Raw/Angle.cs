@@ -545,7 +545,9 @@ namespace GARTEBEX.Model.Raw
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			// Only the settings that Equals matches exactly go into the hash; the value is
+			// compared with a tolerance and the offset is ignored.
+			return (((int)LocalUnitType * 397) ^ (int)LocalPrecision) * 397 ^ (int)LocalAngleRounding;
 		}
 
 		#region EqualityImplementation
@@ -634,7 +636,7 @@ namespace GARTEBEX.Model.Raw
 
 		public static bool operator <=(Angle a, Angle b)
 		{
-			return a == b || a.Comp < b.Comp;
+			return a.Comp.SafeEQ(b.Comp, AngleEpsilon) || a.Comp < b.Comp;
 		}
 
 		public static bool operator <=(Angle a, double b)
@@ -664,7 +666,7 @@ namespace GARTEBEX.Model.Raw
 
 		public static bool operator >=(Angle a, Angle b)
 		{
-			return a == b || a.Comp > b.Comp;
+			return a.Comp.SafeEQ(b.Comp, AngleEpsilon) || a.Comp > b.Comp;
 		}
 
 		public static bool operator >=(Angle a, double b)
