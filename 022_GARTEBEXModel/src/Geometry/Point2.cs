@@ -25,7 +25,7 @@ namespace GARTEBEX.Model.Geometry
 
         public Point2(double x, double y) : this((Distance)x, (Distance)y) { }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => unchecked(X.GetHashCode() * 397 ^ Y.GetHashCode());
 
         public override bool Equals(object obj) => obj is Point2 point && this == point;
 

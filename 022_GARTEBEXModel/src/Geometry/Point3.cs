@@ -38,7 +38,7 @@ namespace GARTEBEX.Model.Geometry
 
         public Point3(Point2 point, Distance z) : this(point.X, point.Y, z) { }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => unchecked((X.GetHashCode() * 397 ^ Y.GetHashCode()) * 397 ^ Z.GetHashCode());
 
         public override bool Equals(object obj) => obj is Point3 point && this == point;
 

@@ -332,7 +332,12 @@ namespace GARTEBEX.Model.Raw
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                var hash = LocalUnitType.GetHashCode();
+                hash = (hash * 397) ^ LocalPrecision.GetHashCode();
+                return (hash * 397) ^ LocalRounding.GetHashCode();
+            }
         }
 
         /// <summary>

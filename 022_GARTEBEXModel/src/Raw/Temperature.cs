@@ -152,7 +152,7 @@ namespace GARTEBEX.Model.Raw
 
         public static explicit operator Temperature(double temperature) => new Temperature(temperature);
 
-        public override int GetHashCode() => Raw.GetHashCode();
+        public override int GetHashCode() => Comp.GetHashCode();
 
         public override bool Equals(object obj) => obj is Temperature other && this == other;
 
