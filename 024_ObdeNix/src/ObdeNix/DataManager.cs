@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using ExtensionClasses;
 using GARTEBEX.Model.Raw;
 using GARTEBEX.Model.Unit;
@@ -276,7 +277,7 @@ namespace ObdeNix
         public static string MessageFormatPressure(double pressure)
         {
             // pressure=1010.00 → resStr=101000
-            string[] val = pressure.ToString("F2").Split('.');
+            string[] val = pressure.ToString("F2", CultureInfo.InvariantCulture).Split('.');
             // F2 always yields two decimals, so val[1] exists. 1013.25 becomes "1013" + "25" =
             // "101325".
             string val1 = val[0], val2 = val[1];
@@ -293,7 +294,7 @@ namespace ObdeNix
         {
             // The sign is written separately and the magnitude is formatted. -5.3 gives "-053" and
             // 20.0 gives "0200".
-            string[] val = Math.Abs(temperature).ToString("F1").Split('.');
+            string[] val = Math.Abs(temperature).ToString("F1", CultureInfo.InvariantCulture).Split('.');
             string val1 = val[0], val2 = val[1];
 
             return (temperature >= 0.0 ? "0" : "-") + val1.PadLeftByte(2, '0') + val2;
@@ -314,7 +315,7 @@ namespace ObdeNix
                 distance = 0.0;
             }
 
-            string[] val = distance.ToString("F3").Split('.');
+            string[] val = distance.ToString("F3", CultureInfo.InvariantCulture).Split('.');
             string val1 = val[0], val2 = val[1];
 
             // Four integer digits and three decimals: 12.3456 m becomes "0012346".
@@ -335,7 +336,7 @@ namespace ObdeNix
                 radAngle = 0.0;
             }
 
-            string[] val = Angle.ToDisp(AngleUnitType.Dms, radAngle, true).ToString("F4").Split('.');
+            string[] val = Angle.ToDisp(AngleUnitType.Dms, radAngle, true).ToString("F4", CultureInfo.InvariantCulture).Split('.');
             // The integer part is padded to three digits and the fractional part to four, giving a
             // seven-character field.
             return string.Format("{0:000}{1:0000}", int.Parse(val[0]), int.Parse(val[1]));

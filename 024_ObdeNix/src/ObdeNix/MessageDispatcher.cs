@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using ExtensionClasses;
 
@@ -245,7 +246,7 @@ namespace ObdeNix
 				// parameter throws out of Dispatch.
 				var dec_part = int.Parse(strParam.SubstringByte(4));
 
-				double fcs_value = double.Parse(string.Format("{0}.{1:000}", int_part, dec_part));
+				double fcs_value = double.Parse(string.Format("{0}.{1:000}", int_part, dec_part), CultureInfo.InvariantCulture);
 
 				ToolMng.SetFocus((GARTEBEX.Model.Raw.Distance)fcs_value);
 
@@ -381,8 +382,8 @@ namespace ObdeNix
             var hanStr = strParam.SubstringByte(2, 7);
             var aviStr = strParam.SubstringByte(9, 7);
 
-            double han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
-            double avi = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
+            double han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4), CultureInfo.InvariantCulture)).Raw;
+            double avi = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4), CultureInfo.InvariantCulture)).Raw;
 
             // Mode "1" means the angles are offsets from the current pointing and must be turned
             // into absolute angles. Any other mode treats them as absolute.
@@ -592,13 +593,13 @@ namespace ObdeNix
             string tempData3 = tempStr.SubstringByte(3, 1);
             // A leading "0" is dropped and the last digit becomes the tenths. For example "0215"
             // gives "21.5". Any other first character is kept in front of the digits.
-            DataManager.Temp = Convert.ToDouble((tempData1 == "0" ? "" : tempData1) + tempData2 + "." + tempData3);
+            DataManager.Temp = Convert.ToDouble((tempData1 == "0" ? "" : tempData1) + tempData2 + "." + tempData3, CultureInfo.InvariantCulture);
             //気圧
             var pressStr = strParam.SubstringByte(4, 6);
             var pressData1 = pressStr.SubstringByte(0, 4);
             var pressData2 = pressStr.SubstringByte(4, 2);
             // The six pressure digits are read as 4+2. For example "101325" gives 1013.25.
-            DataManager.Press = Convert.ToDouble(pressData1 + "." + pressData2);
+            DataManager.Press = Convert.ToDouble(pressData1 + "." + pressData2, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -835,7 +836,7 @@ namespace ObdeNix
             var hanInt1 = strParam.SubstringByte(0, 3);
             var hanInt2 = strParam.SubstringByte(3, 4);
 
-            var han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanInt1 + "." + hanInt2));
+            var han = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanInt1 + "." + hanInt2, CultureInfo.InvariantCulture));
             ToolMng.SetHorizontalAngle(han);
         }
 
@@ -940,8 +941,8 @@ namespace ObdeNix
             var hanStr = strParam.SubstringByte(0, 7);
             var aviStr = strParam.SubstringByte(7, 7);
 
-            DataManager.SearchRadAngleHoriz = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4))).Raw;
-            DataManager.SearchRadAngleVerti = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4))).Raw;
+            DataManager.SearchRadAngleHoriz = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(hanStr.SubstringByte(0, 3) + "." + hanStr.SubstringByte(3, 4), CultureInfo.InvariantCulture)).Raw;
+            DataManager.SearchRadAngleVerti = GARTEBEX.Model.Raw.Angle.Revert(GARTEBEX.Model.Unit.AngleUnitType.Dms, double.Parse(aviStr.SubstringByte(0, 3) + "." + aviStr.SubstringByte(3, 4), CultureInfo.InvariantCulture)).Raw;
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ namespace GARTEBEX.Model.Unit.Angle
     using GARTEBEX.Model.Raw;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
 
     /// <summary>
     /// (完成) 角度単位
@@ -296,7 +297,7 @@ namespace GARTEBEX.Model.Unit.Angle
             SplitDms(baseData, out deg, out min, out sec);
 
             // 度分秒結合を行います。
-            double dmsResult = double.Parse((sign ? "-" : "") + string.Format("{0}.{1:D2}{2:D2}", deg, min, sec));
+            double dmsResult = double.Parse((sign ? "-" : "") + string.Format("{0}.{1:D2}{2:D2}", deg, min, sec), CultureInfo.InvariantCulture);
 
             // Subtracting 360 only changes the whole-degree part of the packed value, so the MMSS
             // digits survive, apart from floating-point noise.
@@ -331,17 +332,17 @@ namespace GARTEBEX.Model.Unit.Angle
 
             // The input is a packed deg.MMSS value such as 12.3456. Fixed 22-digit formatting
             // makes the fraction long enough for the positional Substring calls below.
-            var w = disp.ToString("F22").Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+            var w = disp.ToString("F22", CultureInfo.InvariantCulture).Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             // The integer part holds whole degrees, and the first two fraction digits hold
             // minutes.
             var m = long.Parse(w[0]);
             var s = long.Parse(w[1].Substring(0, 2));
             // Fraction digits 3-4 are whole seconds, and the rest become decimal seconds. So
             // 12.345678 gives 56.78 seconds.
-            var ss = double.Parse(w[1].Substring(2, 2) + "." + w[1].Substring(4));
+            var ss = double.Parse(w[1].Substring(2, 2) + "." + w[1].Substring(4), CultureInfo.InvariantCulture);
             if (ss > 60)
             {
-                ss = Math.Round(double.Parse("0." + w[1].Substring(2))) * 60;
+                ss = Math.Round(double.Parse("0." + w[1].Substring(2), CultureInfo.InvariantCulture)) * 60;
             }
 
             // Worked example: 12.3456 gives 12 + 34/60 + 56/3600 = 12.58222°, which is 0.219601
@@ -387,18 +388,19 @@ namespace GARTEBEX.Model.Unit.Angle
                 ++deg;
                 min = 0;
             }
-            // An angle that rounds to 360°00'00" is shown as 0. Its 360 is restored below only
+            // Whole turns are removed from the degrees. They are restored below only
             // when normalize is false.
+            var fullDeg = deg;
             if (deg >= 360)
             {
-                deg = 0;
+                deg %= 360;
                 add360 = true;
             }
             var bufMin = string.Format("{0:D2}", min);
             var bufSec = string.Format("{0:D2}", sec);
 
-            // add360 is set only after deg was reset to 0, so this shows exactly 360, not 720.
-            if (!normalize && add360) deg += 360;
+            // This restores the degrees as they were before whole turns were removed.
+            if (!normalize && add360) deg = fullDeg;
 
             // より表示に適した、度分秒文字列を合成する。
             string result;
