@@ -63,7 +63,7 @@ namespace GARTEBEX.Model.Unit
                 }
                 else if (rounding == Rounding.Up)
                 {
-                    d = Math.Ceiling(d * Math.Pow(10, i)) / Math.Pow(10, i);
+                    d = Math.Ceiling(Math.Max(0, Math.Abs(data) - 0.0000000001) * Math.Pow(10, i)) / Math.Pow(10, i);
                 }
                 else if (rounding == Rounding.Down)
                 {
