@@ -31,12 +31,12 @@ namespace ExtensionClasses
             // Byte positions refer to the Shift-JIS encoding of text, not to its UTF-16 chars.
             byte[] barray = enc.GetBytes(text);
             string moji = String.Empty;
+            if (length == 0)
+                return moji;
 
-            // A final byte of 0x81-0x9F or 0xE0-0xFC is treated as the first half of a double-byte
-            // character. That byte is dropped and a half-width space takes its place, so the
-            // result still spans length bytes.
-            if ((barray[startIndex + length - 1] >= 0x81 && barray[startIndex + length - 1] <= 0x9f) ||
-                 (barray[startIndex + length - 1] >= 0xe0 && barray[startIndex + length - 1] <= 0xfc))
+            // A final byte that is the first half of a double-byte character is dropped and a
+            // half-width space takes its place, so the result still spans length bytes.
+            if (IsLeadByteAt(barray, startIndex + length - 1))
             {
                 // 文字の半分を取得しようとした場合は半角スペースで埋める
                 moji = enc.GetString(barray, startIndex, length - 1) + " ";
@@ -59,6 +59,18 @@ namespace ExtensionClasses
             return enc.GetByteCount(text);
         }
 
+        private static bool IsLeadByteAt(byte[] barray, int index)
+        {
+            int i = 0;
+            while (i < index)
+            {
+                byte b = barray[i];
+                i += ((b >= 0x81 && b <= 0x9f) || (b >= 0xe0 && b <= 0xfc)) ? 2 : 1;
+            }
+            byte last = barray[index];
+            return i == index && ((last >= 0x81 && last <= 0x9f) || (last >= 0xe0 && last <= 0xfc));
+        }
+
         /// <summary>
         /// 指定したバイト数に満たない場合、右側を任意の文字で埋めた文字列を返します。
         /// </summary>
@@ -74,11 +86,10 @@ namespace ExtensionClasses
             string str;
             if (barray.Length >= length)
             {
-                // If the cut would end on a byte in the double-byte first-half range, that byte is
+                // If the cut would end on the first half of a double-byte character, that byte is
                 // dropped and c is appended. The result stays at length bytes as long as c encodes
                 // to one byte.
-                if ((barray[length - 1] >= 0x81 && barray[length - 1] <= 0x9f) ||
-                    (barray[length - 1] >= 0xe0 && barray[length - 1] <= 0xfc))
+                if (IsLeadByteAt(barray, length - 1))
                 {
                     // 文字の半分を取得しようとした場合は指定文字で埋める
                     str = enc.GetString(barray, 0, length - 1) + c.ToString();
@@ -117,8 +128,7 @@ namespace ExtensionClasses
                 // Here the filler goes on the left while the text is still cut from the start. For
                 // example, a 3-byte cut ending on a first-half byte gives c plus the first 2
                 // bytes.
-                if ((barray[length - 1] >= 0x81 && barray[length - 1] <= 0x9f) ||
-                    (barray[length - 1] >= 0xe0 && barray[length - 1] <= 0xfc))
+                if (IsLeadByteAt(barray, length - 1))
                 {
                     // 文字の半分を取得しようとした場合は指定文字で埋める
                     str = c.ToString() + enc.GetString(barray, 0, length - 1);
