@@ -87,13 +87,14 @@ namespace ObdeNix
 
         public bool SendMessage(string message)
         {
+            _lockObject.Wait();
             if (_connectionHandle == IntPtr.Zero)
             {
+                _lockObject.Release();
                 App.DebugWriteLine("ERROR: SendMessage(_connectionHandle == IntPtr.Zero)");
                 return false;
             }
             // The semaphore makes sure only one send runs at a time. Receives do not take it.
-            _lockObject.Wait();
             var result = GZG3D_SendData(_connectionHandle, message, UIntPtr.Zero);
             _lockObject.Release();
             return result;
@@ -133,9 +134,11 @@ namespace ObdeNix
                 stringBuilder.Clear();
             }
 
+            _lockObject.Wait();
             GZG3D_DisConnect(_connectionHandle);
             GZG3D_DeleteInstance(_connectionHandle);
             _connectionHandle = IntPtr.Zero;
+            _lockObject.Release();
         }
     }
 }
