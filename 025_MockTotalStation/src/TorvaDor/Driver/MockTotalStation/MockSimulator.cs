@@ -196,7 +196,12 @@ namespace TorvaDor.Driver.MockTotalStation
                     if (this.cancel)
                     {
                         IsBusy = false;
-                        // This path returns without restarting tracking.
+                        // This path restarts tracking before returning.
+                        if (wasTracking)
+                        {
+                            StartTracking();
+                        }
+
                         return "Search canceled";
                     }
                 }
@@ -232,13 +237,17 @@ namespace TorvaDor.Driver.MockTotalStation
 
             for (double h = hStart; h <= hEnd; h += hDelta)
             {
-                // The horizontal search drives the vertical angle to 0 at every position instead
-                // of keeping the current vertical angle.
-                IdleAngles = new SphericalAngles(h, 0.0);
+                // The horizontal search keeps the current vertical angle at every position.
+                IdleAngles = new SphericalAngles(h, angles.VerticalAngle);
                 MockSimulatorBase.WaitTimeOut(200);
                 if (this.cancel)
                 {
                     IsBusy = false;
+                    if (wasTracking)
+                    {
+                        StartTracking();
+                    }
+
                     return "Search canceled";
                 }
             }
