@@ -85,6 +85,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.DataLog
             if (logParameterType.GetType() == TorvaDor.Interfaces.Gnss.DataLog.LogParameterType.LogInterval.GetType()) { return (TLogParameter)(ILogParameter)new LogIntervalParameter(); }
             if (logParameterType.GetType() == TorvaDor.Interfaces.Gnss.DataLog.LogParameterType.LogStartTime.GetType()) { return (TLogParameter)(ILogParameter)new LogStartTimeParameter(); }
             if (logParameterType.GetType() == TorvaDor.Interfaces.Gnss.DataLog.LogParameterType.LogFastStaticTime.GetType()) { return (TLogParameter)(ILogParameter)new LogFastStaticTimeParameter(); }
+            if (logParameterType.GetType() == TorvaDor.Interfaces.Gnss.DataLog.LogParameterType.LogPPA.GetType()) { return (TLogParameter)(ILogParameter)new LogPostProcessingAssessmentParameter(); }
             // The diagnostic parameter is the only one created with explicit constructor values;
             // the other parameters use their parameterless constructors.
             if (logParameterType.GetType() == TorvaDor.Interfaces.Gnss.DataLog.LogParameterType.LogDiagnostic.GetType()) { return (TLogParameter)(ILogParameter)new LogDiagnosticParameter(false, false, 60d); }
