@@ -554,9 +554,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 					// Error code 401 means that we have to create a new Digest authentications that contains the Nonce.
 					retVal = State.HeaderAuthentificationRequired;
 
-					// The pattern is greedy, so with more than one quoted value after nonce= on
-					// the header text, the capture runs to the last quote.
-					var nonceMatch = Regex.Match(header, @"nonce=""(?<nonce>.+)""");
+					// The capture stops at the first closing quote after nonce=, so later quoted
+					// fields on the header text are not included.
+					var nonceMatch = Regex.Match(header, @"nonce=""(?<nonce>[^""]+)""");
 
 					if (nonceMatch.Success == true)
 					{
@@ -593,10 +593,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 			// Convert Content-Length to int.
 			var contentLength = int.Parse(contentLenMatch.Groups["number"].Value);
 
-			// The body counts as complete only when bytes remain beyond header plus
-			// Content-Length; with exactly that many bytes buffered, the result is still
-			// HeaderStart and the header bytes stay in the buffer.
-			if (headerLength + contentLength >= input.Length)
+			// The body counts as complete once at least header plus Content-Length bytes are
+			// buffered; with fewer, the result is still HeaderStart and the header bytes stay
+			// in the buffer.
+			if (headerLength + contentLength > input.Length)
 			{
 				packageLength = 0;
 				return State.HeaderStart;
