@@ -25,7 +25,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
         /// </summary>
         public CoordWGS84()
         {
-            // double.MaxValue marks a coordinate that has not been set. Note that AllNull, AnyNull
+            // double.MaxValue marks a coordinate that has not been set. Note that AnyNull
             // and the horizontal and vertical checks test for zero, so they do not treat this
             // default as empty.
             this.Lat = double.MaxValue;
@@ -87,9 +87,14 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
         /// <returns>Returns true if all components are not set.</returns>
         public virtual bool AllNull()
         {
-            // Empty means every component is exactly zero. A genuine position at the origin with
-            // zero height is therefore reported as empty.
+            // Empty means every component is exactly zero, or every component still holds the unset
+            // default. A genuine position at the origin with zero height is therefore reported as empty.
             if (this.Lat == 0 && this.Long == 0 && this.Height == 0)
+            {
+                return true;
+            }
+
+            if (this.Lat == double.MaxValue && this.Long == double.MaxValue && this.Height == double.MaxValue)
             {
                 return true;
             }
