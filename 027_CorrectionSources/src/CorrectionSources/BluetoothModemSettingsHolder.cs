@@ -36,12 +36,14 @@ namespace CorrectionSources {
         }
 
         /// <summary>
-        /// Only the Bluetooth address reaches the native layer here; the PIN arguments are not
-        /// forwarded.
+        /// The Bluetooth address reaches the native layer here; the PIN arguments are applied to
+        /// both the native and managed settings.
         /// </summary>
         public void UpdateBluetoothSettings(string blueToothAddress, string bluetoothPIN, string modemPIN)
         {
             this.ModemSettings.setBluetoothAddress((blueToothAddress == null) ? string.Empty : blueToothAddress);
+            this.BluetoothPin = bluetoothPIN;
+            this.ModemPin = modemPIN;
         }
 
         public override string BluetoothAddress 
