@@ -46,8 +46,8 @@ namespace CorrectionSources
     /// </summary>
     private readonly ListenerBridgeContainer<LogInfoUpdateEventArgs, LogInfoUpdateListener> _logInfoUpdateContainer;
     /// <summary>
-    /// Serializes StartMeasurement and StoreMeasurement, so only one of them builds and sends the
-    /// shared native settings object at a time.
+    /// Serializes StartMeasurement, StoreMeasurement, CancelMeasurement and the CurrentLogSettings
+    /// getter, so only one of them sets and uses the shared native settings object at a time.
     /// </summary>
     private readonly object _measureLogSettingsLock = new object();
     private ISurveyLogSessionProxy mProxyObject;
@@ -109,15 +109,18 @@ namespace CorrectionSources
     {
       get
       {
-        // Every read queries the native session again. When the native session reports no
-        // settings, the cached managed settings are cleared and null is returned. Otherwise the
-        // last managed settings are returned unchanged, not rebuilt from the native object.
-        _proxyNativeLogSettings = ProxyObject.getCurrentLogSettings();
-        if (_proxyNativeLogSettings is null)
+        lock (_measureLogSettingsLock)
         {
-          base.CurrentLogSettings = null;
+          // Every read queries the native session again. When the native session reports no
+          // settings, the cached managed settings are cleared and null is returned. Otherwise the
+          // last managed settings are returned unchanged, not rebuilt from the native object.
+          _proxyNativeLogSettings = ProxyObject.getCurrentLogSettings();
+          if (_proxyNativeLogSettings is null)
+          {
+            base.CurrentLogSettings = null;
+          }
+          return base.CurrentLogSettings;
         }
-        return base.CurrentLogSettings;
       }
       protected set { base.CurrentLogSettings = value; }
     }
@@ -179,25 +182,28 @@ namespace CorrectionSources
     /// <seealso cref="TorvaDor.Interfaces.Gnss.DataLog.ISurveyLogSession"/>
     public override void CancelMeasurement(LogSettings measureLogSettings)
     {
-      // This uses the same conversion as StartMeasurement, but it runs outside
-      // _measureLogSettingsLock.
-      _proxyNativeLogSettings = new LogSettingsProxy(SurveyLogSessionTypeProxy.SurveyLogSessionType_FastStatic);
-      foreach (var i_logParameter in measureLogSettings.GetLogParameters())
+      lock (_measureLogSettingsLock)
       {
-        if (i_logParameter is IProxyObjectHolder<ILogParameterProxy> proxyHolder)
+        // This uses the same conversion as StartMeasurement, under the same
+        // _measureLogSettingsLock.
+        _proxyNativeLogSettings = new LogSettingsProxy(SurveyLogSessionTypeProxy.SurveyLogSessionType_FastStatic);
+        foreach (var i_logParameter in measureLogSettings.GetLogParameters())
         {
-          _proxyNativeLogSettings.add(proxyHolder.ProxyObject);
+          if (i_logParameter is IProxyObjectHolder<ILogParameterProxy> proxyHolder)
+          {
+            _proxyNativeLogSettings.add(proxyHolder.ProxyObject);
+          }
+          else
+          {
+            throw new ArgumentException("Unknown parameter subclass", nameof(measureLogSettings));
+          }
         }
-        else
-        {
-          throw new ArgumentException("Unknown parameter subclass", nameof(measureLogSettings));
-        }
+        ProxyObject_FastStaticSession.cancelMeasurement(_proxyNativeLogSettings);
+        // After cancelling, both the native and the managed settings are cleared, so
+        // CurrentLogSettings returns null until a new start.
+        _proxyNativeLogSettings = null;
+        CurrentLogSettings = null;
       }
-      ProxyObject_FastStaticSession.cancelMeasurement(_proxyNativeLogSettings);
-      // After cancelling, both the native and the managed settings are cleared, so
-      // CurrentLogSettings returns null until a new start.
-      _proxyNativeLogSettings = null;
-      CurrentLogSettings = null;
     }
 
     /// <summary>Store session measurement.</summary>
