@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
+using GARTEBEX.Core;
 using GARTEBEX.InstrumentControl;
 using GARTEBEX.InstrumentControl.Unit;
 using Xunit;
@@ -82,6 +85,60 @@ namespace Tests.InstrumentControl
         {
             InstrumentManagement.Init(MockInstrument.ApplicationId, string.Empty);
             Assert.Throws<ArgumentOutOfRangeException>(() => InstrumentManagement.CreateInstrumentControl(InstrumentType.Unknown));
+        }
+
+        /// <summary>
+        /// The controller's lock (SimpleMutex, its Id) removed while a caller still waits on it: the
+        /// lock goes to that caller, and a later caller doesn't get a second lock beside it. Twice,
+        /// the second time after the lock has been handed over once.
+        /// </summary>
+        [Fact]
+        public void RemovingALockHandsItToACallerStillWaiting()
+        {
+            var key = Guid.NewGuid().ToString();
+            SimpleMutex.Wait(key);
+            for (int i = 0; i < 2; i++)
+            {
+                var waiting = Task.Run(() => SimpleMutex.Wait(key));
+                Assert.True(SpinWait.SpinUntil(() => SimpleMutex.IsWaitAvailable(key), 5000));
+                SimpleMutex.Remove(key);
+                Assert.True(waiting.Wait(5000));
+                Assert.False(SimpleMutex.Wait(key, 100));
+            }
+
+            SimpleMutex.Remove(key);
+        }
+
+        /// <summary>A writer that fails (a full disk) on its first write.</summary>
+        private sealed class FailingOnceLog : ILogger
+        {
+            public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+            public int Writes;
+            public bool WriteError => true;
+            public bool WriteWarning => true;
+            public bool WriteInfo => true;
+            public bool WriteDebug => true;
+            public bool WriteTrace => true;
+            public void Flush() { }
+            public void Dispose() { }
+
+            public void Write(LogLevel level, string tag, string message, Exception exception = null)
+            {
+                if (Interlocked.Increment(ref Writes) == 1) throw new IOException("Disk full");
+                Lines.Enqueue(message);
+            }
+        }
+
+        [Fact]
+        public void LoggingGoesOnAfterAWriterFails()
+        {
+            var log = new FailingOnceLog();
+            LoggingManager.StartLogging(log);
+            LoggingManager.Write(LogLevel.Info, "Test", "lost");
+            Assert.True(SpinWait.SpinUntil(() => log.Writes > 0, 5000));
+            LoggingManager.Write(LogLevel.Info, "Test", "kept");
+            Assert.True(SpinWait.SpinUntil(() => log.Lines.Contains("kept"), 5000));
+            LoggingManager.StopLogging(log);
         }
     }
 }
