@@ -41,6 +41,25 @@ namespace Tests.Drivers
             }
         }
 
+        [Fact]
+        public void AConfiguredAssemblyThatFailsRegistrationLeavesTheOthersListed()
+        {
+            var folder = Path.GetDirectoryName(new Uri(typeof(DriverManager).Assembly.CodeBase).LocalPath);
+            var config = Path.Combine(folder, AppDomain.CurrentDomain.FriendlyName + ".config");
+            // xunit's assembly has another version than the host's, so its registration fails.
+            File.WriteAllText(config, "<configuration><DriverAssemblies><add value=\"" + typeof(Assert).Assembly.Location +
+                "\"/><add value=\"" + typeof(DriverManager).Assembly.Location + "\"/></DriverAssemblies></configuration>");
+            try
+            {
+                var manager = new DriverManager(new IsvDetails("Tests", Host.Unrestricted));
+                Assert.Contains("BrimetoMockGnss", manager.ListAvailableDrivers().Select(d => d.LicenseName));
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
         private static bool Allows(string applicationId, string model)
         {
             var driver = (DriverBase)Host.Driver(Host.Manager(applicationId), "BrimetoMockTS");

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
+using TorvaDor.Interfaces.Gnss.Satellites;
 using TorvaDor.Interfaces.OptionCode;
 using Xunit;
 using static Tests.Gnss.ProxyGnssTests;
@@ -39,6 +40,28 @@ namespace Tests.Drivers
                 Assert.Equal(SolutionType.RtkFixed, position.OfType<ISolutionTypeObservation>().Single().SolutionType);
                 Assert.InRange(position.OfType<IPrecisionObservation>().Single().HorizontalPrecision, 0.05, 0.1);
                 positioning.StopPositioning();
+            }
+        }
+
+        [Fact]
+        public void SatellitesOfAnUntrackedSystemAreNotStreamed()
+        {
+            using (var sensor = Host.Connect("BrimetoMockGnss"))
+            {
+                var satellites = sensor.GetInterface<ISsiSatellites>();
+                var elevation = (ISatelliteMaskParameterMinElevation)satellites.CreateSatelliteMaskParameter(SatelliteMaskParameterType.MinElevation);
+                var gps = (ISatelliteMaskParameterTrackGPS)satellites.CreateSatelliteMaskParameter(SatelliteMaskParameterType.TrackGPS);
+                elevation.MinElevation = 0;
+                gps.TrackGPS = false;
+                satellites.SetSatelliteMask(new SatelliteMask(new ISatelliteMaskParameter[] { elevation, gps }));
+
+                var updates = new BlockingCollection<ISatellite[]>();
+                satellites.SatellitesUpdate += (s, e) => updates.Add(e.SatelliteContainer.Satellites.ToArray());
+                satellites.StartSatelliteStreaming();
+                var update = Next(updates);
+                satellites.StopSatelliteStreaming();
+                Assert.NotEmpty(update);
+                Assert.DoesNotContain(update, satellite => satellite.SatelliteType == SatelliteType.Gps);
             }
         }
     }
