@@ -79,6 +79,22 @@ namespace Tests.Drivers
             }
         }
 
+        [Fact]
+        public void AScanWhoseFileCannotBeCreatedInItsFolderIsRefused()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = SxSeriesTests.Create())
+            {
+                SxSeriesTests.Connect(sensor, instrument);
+                var scanner = sensor.GetInterface<ISsiScanner>();
+                var parameter = scanner.CreateScanParameter();
+                ((IManagementExternalStorage)parameter.Manager).ScanFileFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Assert.ThrowsAny<System.IO.IOException>(() => scanner.StartScan(parameter));
+                Assert.Equal(ScanState.Idle, scanner.ScanningState);
+                sensor.Disconnect();
+            }
+        }
+
         internal static List<ICartesian3DPoint> Collect(ISsiScanner scanner)
         {
             var points = new List<ICartesian3DPoint>();
