@@ -40,6 +40,20 @@ namespace Tests.Drivers
         }
 
         [Fact]
+        public void ANewVerticalAngleParameterHoldsTheTelescopesVerticalAngle()
+        {
+            using (var sensor = Host.ConnectSSeries())
+            {
+                var servo = sensor.GetInterface<ISsiServo>();
+                var parameter = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                parameter.Angles = new SphericalAngles(1.0, 1.4);
+                servo.TurnTo(parameter);
+                var vertical = (ITurnToParameterVerticalAngle)servo.CreateTurnToParameter(TurnToParameterType.VerticalAngle);
+                Assert.Equal(1.4, vertical.VerticalAngle, 12);
+            }
+        }
+
+        [Fact]
         public void WithoutTheModelInItsLicenceTheInstrumentOffersNoFeatures()
         {
             using (var sensor = Host.ConnectSSeries(Host.GnssOnly))
