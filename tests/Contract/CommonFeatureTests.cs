@@ -53,6 +53,21 @@ namespace Tests.Contract
         }
 
         [Fact]
+        public void DisplayElementsAwayFromTheOriginStartInsideTheirBounds()
+        {
+            var bounds = new Rectangle(20, 10, 100, 50);
+            var bitmap = new DisplayElementBitmap(bounds);
+            var text = new DisplayElementText(bounds);
+            Assert.Equal(new TorvaDor.Interfaces.Display.Point(20, 10), bitmap.Start);
+            Assert.Equal(new TorvaDor.Interfaces.Display.Point(20, 10), text.Start);
+
+            // A bitmap may start on the last pixel inside the bounds, a text on their far edge.
+            bitmap.Start = new TorvaDor.Interfaces.Display.Point(119, 59);
+            text.Start = new TorvaDor.Interfaces.Display.Point(120, 60);
+            Assert.Throws<ArgumentOutOfRangeException>(() => bitmap.Start = new TorvaDor.Interfaces.Display.Point(120, 59));
+        }
+
+        [Fact]
         public void RectangularFramesMeasureTheirSpanAcrossNorth()
         {
             var inside = new FrameRectangular(0, Math.PI);
