@@ -66,9 +66,10 @@ namespace Tests.DataStore
             Assert.Equal((1d, 10d), (Math.Round(radius.Raw, 3), Math.Round(centreHd.Raw, 3)));
 
             // A point on the vertical plane through (10, 0) square to the sight, seen 0.2 to the
-            // side (tan) and 0.1 up (cot of the zenith angle): 2 m along, 1 m up.
+            // side (tan) and 0.1 up (cot of the zenith angle): 2 m along, and 0.1 of its own
+            // horizontal distance √104 up, 1.020 m.
             var onPlane = EnsokCogoCalculator.Compute(Shot(10, 0), (Distance)0d, new Angles((Angle)Math.Atan(0.2), (Angle)(Math.PI / 2 - Math.Atan(0.1))), (Distance)0d);
-            Assert.Equal((2d, 1d), (Math.Round(onPlane.X.Raw, 3), Math.Round(onPlane.Z.Raw, 3)));
+            Assert.Equal((2d, 1.02), (Math.Round(onPlane.X.Raw, 3), Math.Round(onPlane.Z.Raw, 3)));
         }
 
         [Fact]
