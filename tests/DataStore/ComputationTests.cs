@@ -6,7 +6,9 @@ using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Computation.Geo;
 using GARTEBEX.DataStore.Computation.Hull;
 using GARTEBEX.DataStore.Computation.Survey.Cogo;
+using GARTEBEX.DataStore.Computation.Survey.Tsuikai;
 using GARTEBEX.DataStore.Computation.Triangulation;
+using GARTEBEX.DataStore.Entity.Survey.Tsuikai;
 using GARTEBEX.Model.Geometry;
 using GARTEBEX.Model.Raw;
 using Xunit;
@@ -40,6 +42,9 @@ namespace Tests.DataStore
             // Rays at 45° from (0, 0) and 135° from (10, 0) meet at (5, 5).
             var q = Cogo.Intersection(P(0, 0), (Angle)(Math.PI / 4), P(10, 0), (Angle)(3 * Math.PI / 4));
             Assert.Equal((5d, 5d), (Math.Round(q.X.Raw, 9), Math.Round(q.Y.Raw, 9)));
+            // (0, 0) → (0, 10) widened 2 to its right lies at X = -2.
+            Cogo.Widening(P(0, 0), P(0, 10), (Distance)2d, true, out var sp, out var ep);
+            Assert.Equal((-2d, 0d, -2d, 10d), (Math.Round(sp.X.Raw, 9), Math.Round(sp.Y.Raw, 9), Math.Round(ep.X.Raw, 9), Math.Round(ep.Y.Raw, 9)));
         }
 
         [Fact]
@@ -48,6 +53,9 @@ namespace Tests.DataStore
             // Missing line between (10, 0) and (0, 10).
             Assert.True(TaihenCogoCalculator.Compute(Shot(10, 0), Shot(0, 10), (Distance)0d, (Distance)0d, out var sd, out var hd, out var vd));
             Assert.Equal((Math.Round(Math.Sqrt(200), 9), 0d), (Math.Round(sd.Raw, 9), Math.Round(vd.Raw, 9)));
+            // (10, -10) is sighted at the negative angle -45°: 10 m from (10, 0).
+            Assert.True(TaihenCogoCalculator.Compute(Shot(10, 0), Shot(10, -10), (Distance)0d, (Distance)0d, out sd, out _, out _));
+            Assert.Equal(10, sd.Raw, 3);
 
             // (15, 5, 2) seen from the baseline (10, 0) → (10, 10): 5 along it, 5 to its right, 2 up
             // (distances are taken to the millimetre).
@@ -124,6 +132,7 @@ namespace Tests.DataStore
             var m = new Measurements((Angle)0d, (Angle)1.5, (Distance)1000d);
             Assert.Equal(8.043486, WeatherCorrection.Ppm, 6);
             Assert.Equal(1000.008043, m.SlopeDistance.Raw, 6);
+            Assert.Equal(1000.008043, new TsuikaiMeasurements((Angle)0d, (Angle)1.5, (Distance)1000d, (Distance)1000d, TsuikaiMeasurementType.Measure_1r).SlopeDistance.Raw, 6);
             Assert.Equal(997.377246, m.HorizontalDistance.Raw, 6);
             Assert.Equal(70.805719, m.VerticalDistance.Raw, 6);
         }

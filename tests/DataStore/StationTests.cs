@@ -24,6 +24,15 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void StationSetUpByAngleIsReloadedWithItsDirection()
+        {
+            StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByAngleEntity((Angle)0.5));
+
+            ProjectManager.Open(ProjectManager.Current);
+            Assert.Equal(0.5, Assert.IsType<SetupByAngleEntity>(StationEntity.Latest.SetupInfo).Direction.Raw, 9);
+        }
+
+        [Fact]
         public void ResectionFindsTheInstrumentFromThreeKnownPoints()
         {
             // Instrument axis at (100, 200, 50), circle zero turned to azimuth 0.3; the targets
