@@ -254,6 +254,18 @@ namespace Tests.InstrumentControl
             });
         }
 
+        [Fact]
+        public void AScanRefusedForItsFrameLeavesTheControllerFree()
+        {
+            WithSSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Scan, out IScanUnitControl scan));
+                // A frame whose corners were never set is refused; the instrument can still be closed.
+                Assert.Throws<ArgumentOutOfRangeException>(() => scan.StartScan(scan.CreateRectangularFrame(), DensityType.Coarse));
+                Assert.True(control.CloseConnection());
+            });
+        }
+
         /// <summary>
         /// Scans a rectangular frame around the prism (0.5, 1.55 rad; both stand-ins') at the coarse
         /// density, 0.001 rad: the points estimated, the prism's at 25 m, the ground's beside it at 10 m.
