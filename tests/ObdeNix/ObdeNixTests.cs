@@ -24,12 +24,14 @@ namespace Tests.ObdeNix
             private readonly StreamReader _reader;
             private readonly StreamWriter _writer;
 
-            public Controller()
+            public Controller(string locale = null)
             {
                 _listener.Start();
                 var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObdeNix.exe");
                 var start = new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false };
                 start.EnvironmentVariables["GZG3D_PORT"] = ((IPEndPoint)_listener.LocalEndpoint).Port.ToString();
+                if (locale != null)
+                    start.EnvironmentVariables["LC_ALL"] = locale;
                 _obdeNix = Process.Start(start);
                 var accept = _listener.AcceptTcpClientAsync();
                 if (!accept.Wait(TimeSpan.FromSeconds(60)))
@@ -105,6 +107,19 @@ namespace Tests.ObdeNix
                 Assert.Equal("@_AMD05", controller.Ask("@?AMD"));
                 controller.Send("@!VRT0");
                 Assert.Equal("@_VRT0", controller.Ask("@?VRT"));
+            }
+        }
+
+        [Fact]
+        public void SettingsKeepTheWireFormatOnAMachineWritingADecimalComma()
+        {
+            // Under a German locale 21.5 is written 21,5; the messages still carry plain digits.
+            using (var controller = new Controller("de_DE.UTF-8"))
+            {
+                controller.Send("@!T-P0215101325");
+                Assert.Equal("@_T-P0215101325", controller.Ask("@?T-P"));
+                controller.Send("@!SCH01230000053000");
+                Assert.Equal("@_SCH01230000053000", controller.Ask("@?SCH"));
             }
         }
 
