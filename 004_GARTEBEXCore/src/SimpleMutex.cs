@@ -21,78 +21,38 @@ namespace GARTEBEX.Core
 
         public static async Task WaitAsync(string key)
         {
-            // Both dictionaries gain the key together, under the same lock that counts the waiter.
-            SemaphoreSlim semaphore;
-            lock (Mutexs)
-            {
-                if (!Mutexs.ContainsKey(key))
-                {
-                    Mutexs.Add(key, new SemaphoreSlim(1, 1));
-                    MutexRequested.Add(key, 0);
-                }
-
-                MutexRequested[key]++;
-                semaphore = Mutexs[key];
-            }
-
-            await semaphore.WaitAsync();
-            lock (Mutexs)
-            {
-                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
-            }
+            await Request(key).WaitAsync();
+            Served(key);
         }
 
         public static async Task<bool> WaitAsync(string key, int millisecondsTimeout)
         {
-            SemaphoreSlim semaphore;
-            lock (Mutexs)
-            {
-                if (!Mutexs.ContainsKey(key))
-                {
-                    Mutexs.Add(key, new SemaphoreSlim(1, 1));
-                    MutexRequested.Add(key, 0);
-                }
-
-                MutexRequested[key]++;
-                semaphore = Mutexs[key];
-            }
-
             // False when the timeout passes without taking the lock; the counter is
             // decremented either way.
-            var ret = await semaphore.WaitAsync(millisecondsTimeout);
-            lock (Mutexs)
-            {
-                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
-            }
-
+            var ret = await Request(key).WaitAsync(millisecondsTimeout);
+            Served(key);
             return ret;
         }
 
         public static void Wait(string key)
         {
-            SemaphoreSlim semaphore;
-            lock (Mutexs)
-            {
-                if (!Mutexs.ContainsKey(key))
-                {
-                    Mutexs.Add(key, new SemaphoreSlim(1, 1));
-                    MutexRequested.Add(key, 0);
-                }
-
-                MutexRequested[key]++;
-                semaphore = Mutexs[key];
-            }
-
-            semaphore.Wait();
-            lock (Mutexs)
-            {
-                if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
-            }
+            Request(key).Wait();
+            Served(key);
         }
 
         public static bool Wait(string key, int millisecondsTimeout)
         {
-            SemaphoreSlim semaphore;
+            var ret = Request(key).Wait(millisecondsTimeout);
+            Served(key);
+            return ret;
+        }
+
+        /// <summary>
+        /// Counts a waiter on the key's semaphore and returns it; both dictionaries gain the key
+        /// together, under the same lock that counts the waiter.
+        /// </summary>
+        private static SemaphoreSlim Request(string key)
+        {
             lock (Mutexs)
             {
                 if (!Mutexs.ContainsKey(key))
@@ -102,16 +62,19 @@ namespace GARTEBEX.Core
                 }
 
                 MutexRequested[key]++;
-                semaphore = Mutexs[key];
+                return Mutexs[key];
             }
+        }
 
-            var ret = semaphore.Wait(millisecondsTimeout);
+        /// <summary>
+        /// Uncounts a waiter whose wait has ended; a key removed meanwhile has no counter left.
+        /// </summary>
+        private static void Served(string key)
+        {
             lock (Mutexs)
             {
                 if (MutexRequested.ContainsKey(key)) MutexRequested[key]--;
             }
-
-            return ret;
         }
 
         public static bool Release(string key, int delay = 0)
