@@ -29,8 +29,8 @@ using TorvaDor.DriverProxy.Gnss.Wrapper;
 namespace CorrectionSources
 {
   /// <summary>
-  /// Duration log parameter backed by a native parameter proxy. The constructor does not refresh
-  /// from the proxy, so Duration holds the base default until it is set or UpdateFromProxy runs.
+  /// Duration log parameter backed by a native parameter proxy. The constructor refreshes
+  /// from the proxy, so Duration starts with the native value.
   /// </summary>
   class LogDurationParameterAdapter : LogDurationParameter, IProxyObjectHolder<ILogParameterProxy>
   {
@@ -39,8 +39,9 @@ namespace CorrectionSources
     public LogDurationParameterAdapter(ILogParameterProxy proxyObject)
       : base()
     {
-      // Only the proxy is stored here; nothing is read back from it yet.
+      // The proxy is stored and its current value is read back.
       ProxyObject = proxyObject;
+      UpdateFromProxy();
     }
 
     /// <summary>Gets or sets the <see cref="TorvaDor.Interfaces.Gnss.DataLog.LogInfo"/> duration in seconds.</summary>

@@ -17,6 +17,7 @@ namespace CorrectionSources
         public LogStartTimeAdapter(ILogParameterProxy proxyObject)
         {
             ProxyObject = proxyObject;
+            UpdateFromProxy();
         }
 
         /// <summary>
