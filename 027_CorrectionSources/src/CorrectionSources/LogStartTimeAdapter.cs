@@ -28,12 +28,17 @@ namespace CorrectionSources
             get { return base.StartTime; }
             set
             {
-                base.StartTime = value;
                 // The value is taken as seconds since the Unix epoch; for example 1970-01-02 00:00
-                // UTC gives 86400. The Kind of the value is not checked.
-                var timeSpan = value - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-                // The cast drops fractional seconds, and a time before the epoch or too far after
-                // it cannot be represented in UInt32.
+                // UTC gives 86400. A local-kind value is converted to UTC first.
+                var utcValue = value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : value;
+                var timeSpan = utcValue - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+                // The cast drops fractional seconds; a time before the epoch is rejected, and one
+                // too far after it cannot be represented in UInt32.
+                if (timeSpan < TimeSpan.Zero)
+                {
+                    throw new ArgumentOutOfRangeException("value");
+                }
+                base.StartTime = value;
                 TimeParameterProxy.setStartTime((UInt32)timeSpan.TotalSeconds);
             }
         }
