@@ -134,11 +134,10 @@ namespace CorrectionSources {
 					case SurveyLogSessionTypeProxy.SurveyLogSessionType_Check:
 						RunningSurveyLogSession = new ReadOnlySurveyLogSession( proxySensor_, this, surveyLogSessionProxy );
 						break;
-					// For Continue and any unlisted type no new wrapper is created, so
-					// RunningSurveyLogSession keeps whatever session was set before, which may be
-					// null.
+					// Continue and any unlisted type get the general session wrapper.
 					case SurveyLogSessionTypeProxy.SurveyLogSessionType_Continue:
 					default:
+						RunningSurveyLogSession = new ProxySurveyLogSession( proxySensor_, this, surveyLogSessionProxy );
 						break;
 				}
 				return RunningSurveyLogSession;
