@@ -94,14 +94,15 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
 	// A weak handle lets the garbage collector reclaim the listener. Callbacks only reach it while
 	// the dictionary entry exists.
 	swigThis = GCHandle.Alloc(obj,GCHandleType.Weak);
-    // Only a subclass that declares the override is registered. For the base class, the callback
-    // finds no entry.
-    if (swigMethodIsImplemented("onElectronicBubbleStateUpdate", swigMethodTypes0)) {
+    // Only a subclass that declares the override is registered and called back; the base class
+    // connects no callback.
+    bool overridden = swigMethodIsImplemented("onElectronicBubbleStateUpdate", swigMethodTypes0);
+    if (overridden) {
       lock (swigDelegateLock_IElectronicBubbleStateListenerProxy) {
         swigDelegateLock_IElectronicBubbleStateListenerProxy.Add(swigCPtr.Handle, swigThis);
       }
     }
-    NativeBridge.IElectronicBubbleStateListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBridge.IElectronicBubbleStateListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseGCHandle() {
@@ -130,8 +131,8 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
       methodIndex++;
     }
 
-    // The method found must be declared on this type or a subclass of it.
-    return (methodInfoFound == null || !typeof(IElectronicBubbleStateListenerProxy).IsAssignableFrom(methodInfoFound.DeclaringType)) ? false : true;
+    // The method found must be declared on a subclass of this type.
+    return (methodInfoFound == null || !methodInfoFound.DeclaringType.IsSubclassOf(typeof(IElectronicBubbleStateListenerProxy))) ? false : true;
   }
 
   private static Type[] swigMethodTypes0 = new Type[] { typeof(ElectronicBubbleStateUpdateProxy) };

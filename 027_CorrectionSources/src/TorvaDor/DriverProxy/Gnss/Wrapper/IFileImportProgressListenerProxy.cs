@@ -74,8 +74,7 @@ public class IFileImportProgressListenerProxy : IDisposable {
       // Weak handle, so the registry does not keep this object alive; the finalizer can still run
       // and unregister it.
       selfHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-      // Only overriding subclasses are registered; for the base class the callback lookup would
-      // find no entry.
+      // Only overriding subclasses are registered and called back.
       bool overridden = HasDerivedMethod("onFileImportProgressUpdate", progressUpdateMethodTypes);
       if(overridden) {
         Dictionary<IntPtr, GCHandle> handles = directorHandles;
@@ -84,9 +83,9 @@ public class IFileImportProgressListenerProxy : IDisposable {
           directorHandles.Add(swigCPtr.Handle, selfHandle);
         }
       }
+      // The delegate is passed to native code only when a subclass overrides the method.
+      NativeBridge.ze(swigCPtr, overridden ? progressUpdateDelegate : null);
     }
-    // The delegate is passed to native code whether or not a subclass overrides the method.
-    NativeBridge.ze(swigCPtr, progressUpdateDelegate);
   }
   private void DisconnectDirector() {
     {
@@ -127,9 +126,9 @@ public class IFileImportProgressListenerProxy : IDisposable {
       }
     }
     {
-      // The method found must be declared in this class or a subclass; a match elsewhere does not
-      // count.
-      return found != null && typeof(IFileImportProgressListenerProxy).IsAssignableFrom(found.DeclaringType);
+      // The method found must be declared in a subclass; the base version or a match elsewhere
+      // does not count.
+      return found != null && found.DeclaringType.IsSubclassOf(typeof(IFileImportProgressListenerProxy));
     }
   }
   private static void OnFileImportProgressUpdateCallback(IntPtr intPtr, IntPtr fileImportProgress) {

@@ -78,15 +78,16 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
   private void SwigDirectorConnect() {
     swigDelegatesIInertialNavigationImuDataListenerProxyKeeper = GCHandle.Alloc(this, GCHandleType.Weak);
      
-    // Registers only when a derived class overrides onImuDataUpdate; otherwise native calls never
-    // route here.
-    if (SwigDerivedClassHasMethod("onImuDataUpdate", swigMethodTypes0)) {
+    // Registers and connects only when a derived class overrides onImuDataUpdate; otherwise native
+    // calls never route here.
+    bool overridden = SwigDerivedClassHasMethod("onImuDataUpdate", swigMethodTypes0);
+    if (overridden) {
       lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
         SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper.Add(swigCPtr.Handle, swigDelegatesIInertialNavigationImuDataListenerProxyKeeper);
       }
     }
     // The static delegate field keeps the callback alive for as long as native code may invoke it.
-    NativeBridge.IInertialNavigationImuDataListenerProxy_director_connect(swigCPtr, swigDelegateIInertialNavigationImuDataListenerProxy_0);
+    NativeBridge.IInertialNavigationImuDataListenerProxy_director_connect(swigCPtr, overridden ? swigDelegateIInertialNavigationImuDataListenerProxy_0 : null);
   }
 
   private void SwigDirectoryDisconnect() {
@@ -134,7 +135,7 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
         }
       }
     }
-    if (methodInfo != null && typeof(IInertialNavigationImuDataListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+    if (methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IInertialNavigationImuDataListenerProxy)))
       return true;
     else
       return false;

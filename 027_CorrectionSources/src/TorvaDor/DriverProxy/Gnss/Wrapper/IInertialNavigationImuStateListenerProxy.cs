@@ -100,10 +100,10 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
             System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(this, System.Runtime.InteropServices.GCHandleType.Weak);
             self.GCHandleSub = gch;
 
-            // The handle is stored in the lookup table only when a handler is reported as
-            // registered; callbacks for a pointer missing from the table make the dictionary
-            // lookup throw.
-            if (self.IsEventHandlerImuStateUpdateRegistered("onImuStateUpdate", Types_ImuStateUpdate))
+            // The handle is stored in the lookup table, and the callback passed, only when a
+            // handler is reported as registered.
+            bool registered = self.IsEventHandlerImuStateUpdateRegistered("onImuStateUpdate", Types_ImuStateUpdate);
+            if (registered)
             {
                 lock (EventRegisteredDictionary)
                 {
@@ -112,7 +112,7 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
             }
             // The static delegate is passed instead of a new one so the marshalled function
             // pointer stays valid for the life of the process.
-            NativeBridge.CSharp_IInertialNavigationImuStateListenerProxy_RegisterImuStateUpdate(swigCPtr, SwigEventImuStateUpdate);
+            NativeBridge.CSharp_IInertialNavigationImuStateListenerProxy_RegisterImuStateUpdate(swigCPtr, registered ? SwigEventImuStateUpdate : null);
         }
 
         private void UnregisterEvents()
@@ -153,7 +153,7 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                 for (int i = 0; i < parameters.Length && parametersMatch; i++)
                     parametersMatch = parameters[i].ParameterType == methodTypes[i];
                 if (parametersMatch)
-                    return typeof(IInertialNavigationImuStateListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+                    return methodInfo.DeclaringType.IsSubclassOf(typeof(IInertialNavigationImuStateListenerProxy));
             }
             return false;
         }

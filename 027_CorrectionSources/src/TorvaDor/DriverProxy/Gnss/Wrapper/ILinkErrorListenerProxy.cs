@@ -94,9 +94,10 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
             System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(this, System.Runtime.InteropServices.GCHandleType.Weak);
             self.GCHandleSub = gch;
 
-            // Only when this returns true is the pointer entered into the table; without the
-            // entry, a native callback fails at the lookup.
-            if (self.IsEventHandlerConnectionLostRegistered("onConnectionLost", Types_ConnectionLost))
+            // Only when this returns true is the pointer entered into the table and the callback
+            // passed.
+            bool registered = self.IsEventHandlerConnectionLostRegistered("onConnectionLost", Types_ConnectionLost);
+            if (registered)
             {
                 lock (EventRegisteredDictionary)
                 {
@@ -105,7 +106,7 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
             }
             // Uses the single static delegate so the pointer handed to native code is never
             // invalidated by garbage collection.
-            NativeBridge.CSharp_ILinkErrorListenerProxy_RegisterConnectionLost(swigCPtr, SwigEventConnectionLost);
+            NativeBridge.CSharp_ILinkErrorListenerProxy_RegisterConnectionLost(swigCPtr, registered ? SwigEventConnectionLost : null);
         }
 
         private void UnregisterEvents()
@@ -143,7 +144,7 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                 for (int i = 0; i < parameters.Length && parametersMatch; i++)
                     parametersMatch = parameters[i].ParameterType == methodTypes[i];
                 if (parametersMatch)
-                    return typeof(ILinkErrorListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+                    return methodInfo.DeclaringType.IsSubclassOf(typeof(ILinkErrorListenerProxy));
             }
             return false;
         }

@@ -75,8 +75,7 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
 
 
   private void SwigDirectorConnect() {
-    // Only an override of onConnectionStateChanged is registered; without one, native callbacks
-    // have no entry to find.
+    // Only an override of onConnectionStateChanged is registered and called back.
     bool methodOverriden0 = SwigDerivedClassHasMethod("onConnectionStateChanged", swigMethodTypes0);
     // The weak handle lets the listener be collected, after which Target is null and a callback
     // would fail.
@@ -87,7 +86,7 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
       swigHandles0.Add(swigCPtr.Handle, gcHandle);
     }
     }
-    NativeBridge.IRTKConnectionStatusListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBridge.IRTKConnectionStatusListenerProxy_director_connect(swigCPtr, methodOverriden0 ? swigDelegate0 : null);
   }
 
   private void _Dispose() {
@@ -140,7 +139,7 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
         }
       }
     }
-    if (methodInfo != null && typeof(IRTKConnectionStatusListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+    if (methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IRTKConnectionStatusListenerProxy)))
       return true;
     else
       return false;
