@@ -71,7 +71,9 @@ public class IDialInStatusListenerProxy : IDisposable {
     lock (swigDirectorInstances) {
       gch = swigDirectorInstances[cPtr];
     }
-    ((IDialInStatusListenerProxy)gch.Target).onDialInStatusChanged(new DialInStatusUpdateProxy(dialInStatusUpdate, false));
+    IDialInStatusListenerProxy target = gch.Target as IDialInStatusListenerProxy;
+    if (target != null)
+      target.onDialInStatusChanged(new DialInStatusUpdateProxy(dialInStatusUpdate, false));
   }
 
 }

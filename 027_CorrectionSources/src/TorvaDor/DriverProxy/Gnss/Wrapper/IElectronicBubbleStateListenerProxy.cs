@@ -147,7 +147,9 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
       // Throws KeyNotFoundException if the native side calls back for an object that was never
       // registered or has already been disposed.
       GCHandle instance = swigDelegateLock_IElectronicBubbleStateListenerProxy[intPtr];
-      ((IElectronicBubbleStateListenerProxy)instance.Target).onElectronicBubbleStateUpdate(new ElectronicBubbleStateUpdateProxy(electronicBubbleStateUpdate, false));
+      IElectronicBubbleStateListenerProxy target = instance.Target as IElectronicBubbleStateListenerProxy;
+      if (target != null)
+        target.onElectronicBubbleStateUpdate(new ElectronicBubbleStateUpdateProxy(electronicBubbleStateUpdate, false));
     }
   }
 }

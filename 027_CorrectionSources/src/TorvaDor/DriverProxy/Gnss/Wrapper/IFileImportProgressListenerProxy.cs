@@ -137,7 +137,9 @@ public class IFileImportProgressListenerProxy : IDisposable {
       // Throws KeyNotFoundException if native code calls back for a pointer that was never
       // registered or was already removed.
       handle = directorHandles[intPtr];
-      ((IFileImportProgressListenerProxy) handle.Target).onFileImportProgressUpdate(new FileImportProgressProxy(fileImportProgress, false));
+      IFileImportProgressListenerProxy target = handle.Target as IFileImportProgressListenerProxy;
+      if (target != null)
+        target.onFileImportProgressUpdate(new FileImportProgressProxy(fileImportProgress, false));
     }
   }
 }

@@ -110,7 +110,9 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
     lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
       // Throws KeyNotFoundException if the pointer was never registered or already removed.
       gch = SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper[intPtr];
-      ((IInertialNavigationImuDataListenerProxy)gch.Target).onImuDataUpdate(new InertialNavigationImuDataUpdateProxy(imuDataUpdate, false));
+      IInertialNavigationImuDataListenerProxy target = gch.Target as IInertialNavigationImuDataListenerProxy;
+      if (target != null)
+        target.onImuDataUpdate(new InertialNavigationImuDataUpdateProxy(imuDataUpdate, false));
     }
   }
 

@@ -136,7 +136,9 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                 // The update wrapper does not own its native memory, so disposing it never frees
                 // the object the native side passed in.
                 gchandle = EventRegisteredDictionary[intPtr];
-                ((IInertialNavigationImuStateListenerProxy)gchandle.Target).onImuStateUpdate(new InertialNavigationImuStateUpdateProxy(imuStateUpdate, false));
+                IInertialNavigationImuStateListenerProxy target = gchandle.Target as IInertialNavigationImuStateListenerProxy;
+                if (target != null)
+                    target.onImuStateUpdate(new InertialNavigationImuStateUpdateProxy(imuStateUpdate, false));
             }
         }
 

@@ -127,7 +127,9 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
             lock (EventRegisteredDictionary)
             {
                 gchandle = EventRegisteredDictionary[intPtr];
-                ((ILinkErrorListenerProxy)gchandle.Target).onConnectionLost();
+                ILinkErrorListenerProxy target = gchandle.Target as ILinkErrorListenerProxy;
+                if (target != null)
+                    target.onConnectionLost();
             }
         }
 

@@ -71,7 +71,9 @@ public class ILogInfoListenerProxy : IDisposable {
     lock (swigDirectorInstances) {
       gch = swigDirectorInstances[cPtr];
     }
-    ((ILogInfoListenerProxy)gch.Target).onLogInfoUpdate(new LogInfoUpdateProxy(logInfoUpdate, false));
+    ILogInfoListenerProxy target = gch.Target as ILogInfoListenerProxy;
+    if (target != null)
+      target.onLogInfoUpdate(new LogInfoUpdateProxy(logInfoUpdate, false));
   }
 
 }

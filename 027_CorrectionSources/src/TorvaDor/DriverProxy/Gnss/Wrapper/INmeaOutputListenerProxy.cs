@@ -152,7 +152,9 @@ public class INmeaOutputListenerProxy : IDisposable {
       // The callback runs while the registry lock is held, so Dispose on another thread waits
       // until the callback returns; the proxy passed in does not own the message.
       gch = swigDirectorInstances_SSIListeners[intPtr];
-      ((INmeaOutputListenerProxy)gch.Target).onNmeaOutput(new NmeaOutputProxy(nmeaOuput, false));
+      INmeaOutputListenerProxy target = gch.Target as INmeaOutputListenerProxy;
+      if (target != null)
+        target.onNmeaOutput(new NmeaOutputProxy(nmeaOuput, false));
     }
   }
 

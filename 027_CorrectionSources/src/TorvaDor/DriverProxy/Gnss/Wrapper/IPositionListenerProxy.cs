@@ -71,7 +71,9 @@ public class IPositionListenerProxy : IDisposable {
     lock (swigDirectorInstances) {
       gch = swigDirectorInstances[cPtr];
     }
-    ((IPositionListenerProxy)gch.Target).onPositionUpdate(new PositioningObservationUpdateProxy(positioningObservationUpdate, false));
+    IPositionListenerProxy target = gch.Target as IPositionListenerProxy;
+    if (target != null)
+      target.onPositionUpdate(new PositioningObservationUpdateProxy(positioningObservationUpdate, false));
   }
 
 }

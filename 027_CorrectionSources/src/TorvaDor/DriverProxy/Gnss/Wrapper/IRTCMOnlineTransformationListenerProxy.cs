@@ -149,7 +149,9 @@ public class IRTCMOnlineTransformationListenerProxy : IDisposable {
     lock(swigHandles0) {
       // The indexer throws if the pointer was never registered or was already removed by disposal.
       gcHandle = swigHandles0[intPtr];
-      ((IRTCMOnlineTransformationListenerProxy)gcHandle.Target).onDatumRtcmParametersUpdate(new DatumRtcmParametersUpdateProxy(parameters, false));
+      IRTCMOnlineTransformationListenerProxy target = gcHandle.Target as IRTCMOnlineTransformationListenerProxy;
+      if (target != null)
+        target.onDatumRtcmParametersUpdate(new DatumRtcmParametersUpdateProxy(parameters, false));
     }
   }
 
@@ -157,7 +159,9 @@ public class IRTCMOnlineTransformationListenerProxy : IDisposable {
     GCHandle gcHandle;
     lock(swigHandles1) {
       gcHandle = swigHandles1[intPtr];
-      ((IRTCMOnlineTransformationListenerProxy)gcHandle.Target).onDatumRtcmGridResidualsUpdate(new DatumRtcmGridResidualsUpdateProxy(residuals, false));
+      IRTCMOnlineTransformationListenerProxy target = gcHandle.Target as IRTCMOnlineTransformationListenerProxy;
+      if (target != null)
+        target.onDatumRtcmGridResidualsUpdate(new DatumRtcmGridResidualsUpdateProxy(residuals, false));
     }
   }
 

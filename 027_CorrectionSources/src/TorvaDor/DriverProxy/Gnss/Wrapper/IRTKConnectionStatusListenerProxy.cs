@@ -78,7 +78,7 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
     // Only an override of onConnectionStateChanged is registered and called back.
     bool methodOverriden0 = SwigDerivedClassHasMethod("onConnectionStateChanged", swigMethodTypes0);
     // The weak handle lets the listener be collected, after which Target is null and a callback
-    // would fail.
+    // is skipped.
     gcHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     if (methodOverriden0) {
       lock(swigHandles0) {
@@ -101,7 +101,9 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
       // A missing key throws here, for example when a callback arrives after disposal removed the
       // entry.
       gcHandle = swigHandles0[intPtr];
-      ((IRTKConnectionStatusListenerProxy)gcHandle.Target).onConnectionStateChanged(new RTKConnectionStatusUpdateProxy(ntripConnectionStatusUpdate, false));
+      IRTKConnectionStatusListenerProxy target = gcHandle.Target as IRTKConnectionStatusListenerProxy;
+      if (target != null)
+        target.onConnectionStateChanged(new RTKConnectionStatusUpdateProxy(ntripConnectionStatusUpdate, false));
     }
   }
 

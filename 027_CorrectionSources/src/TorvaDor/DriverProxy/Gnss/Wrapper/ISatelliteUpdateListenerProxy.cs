@@ -71,7 +71,9 @@ public class ISatelliteUpdateListenerProxy : IDisposable {
     lock (swigDirectorInstances) {
       gch = swigDirectorInstances[cPtr];
     }
-    ((ISatelliteUpdateListenerProxy)gch.Target).onSatelliteUpdate(new SatelliteUpdateProxy(satelliteUpdate, false));
+    ISatelliteUpdateListenerProxy target = gch.Target as ISatelliteUpdateListenerProxy;
+    if (target != null)
+      target.onSatelliteUpdate(new SatelliteUpdateProxy(satelliteUpdate, false));
   }
 
 }

@@ -71,7 +71,9 @@ public class ITiltValuesListenerProxy : IDisposable {
     lock (swigDirectorInstances) {
       gch = swigDirectorInstances[cPtr];
     }
-    ((ITiltValuesListenerProxy)gch.Target).onTiltValuesUpdate(new TiltValuesUpdateProxy(tiltValueUpdate, false));
+    ITiltValuesListenerProxy target = gch.Target as ITiltValuesListenerProxy;
+    if (target != null)
+      target.onTiltValuesUpdate(new TiltValuesUpdateProxy(tiltValueUpdate, false));
   }
 
 }
