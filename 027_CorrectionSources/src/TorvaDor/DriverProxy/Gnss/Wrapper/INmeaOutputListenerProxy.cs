@@ -84,16 +84,18 @@ public class INmeaOutputListenerProxy : IDisposable {
   /// </summary>
   private void SwigDirectorConnect() {
     swigDirectorListenerHandler = GCHandle.Alloc(this, GCHandleType.Weak);
-    // Only listeners whose type has onNmeaOutput(NmeaOutputProxy) are registered; the base class
-    // itself matches as well, since its own method passes the check.
-    if (SwigDerivedClassHasMethod("onNmeaOutput", swigMethodTypes0)) {
+    // Only listeners whose type has onNmeaOutput(NmeaOutputProxy) are registered and called back;
+    // the base class itself does not match, since only a method declared on a derived class passes
+    // the check.
+    bool overridden = SwigDerivedClassHasMethod("onNmeaOutput", swigMethodTypes0);
+    if (overridden) {
       lock (swigDirectorInstances_SSIListeners) {
         swigDirectorInstances_SSIListeners.Add(swigCPtr.Handle, swigDirectorListenerHandler); 
       }
     }
     // The delegate is static, so the garbage collector never moves or frees it while native code
     // holds the function pointer.
-    NativeBridge.INmeaOutputListenerProxy_director_connect(swigCPtr, swigDelegate0);
+    NativeBridge.INmeaOutputListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
@@ -102,7 +104,7 @@ public class INmeaOutputListenerProxy : IDisposable {
 
   /// <summary>
   /// Looks for an instance method with the exact name and parameter types, then checks that it is
-  /// declared on this class or a derived one.
+  /// declared on a class derived from this one.
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -125,7 +127,7 @@ public class INmeaOutputListenerProxy : IDisposable {
         }
       }
     }
-    if (methodInfo != null && typeof(INmeaOutputListenerProxy).IsAssignableFrom(methodInfo.DeclaringType))
+    if (methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(INmeaOutputListenerProxy)))
       return true;
     else
       return false;
