@@ -102,9 +102,9 @@ public class IRTCMOnlineTransformationListenerProxy : IDisposable {
       swigHandles1.Add(swigCPtr.Handle, gcHandle);
     }
     }
-    // Both delegates are passed every time; they live in static fields so they are never collected
-    // while native code holds them.
-    NativeBridge.IRTCMOnlineTransformationListenerProxy_director_connect(swigCPtr, swigDelegate0, swigDelegate1);
+    // Only delegates for overridden handlers are passed; they live in static fields so they are
+    // never collected while native code holds them.
+    NativeBridge.IRTCMOnlineTransformationListenerProxy_director_connect(swigCPtr, methodOverriden0 ? swigDelegate0 : null, methodOverriden1 ? swigDelegate1 : null);
   }
 
   private void _Dispose() {
@@ -139,9 +139,9 @@ public class IRTCMOnlineTransformationListenerProxy : IDisposable {
         }
       }
     }
-    // The match must be declared on this class or a subclass, which excludes same-named methods
-    // elsewhere in the hierarchy.
-    return (methodInfo != null) && (typeof(IRTCMOnlineTransformationListenerProxy).IsAssignableFrom(methodInfo.DeclaringType));
+    // The match must be declared on a subclass, which excludes the base versions and same-named
+    // methods elsewhere in the hierarchy.
+    return (methodInfo != null) && methodInfo.DeclaringType.IsSubclassOf(typeof(IRTCMOnlineTransformationListenerProxy));
   }
 
   private static void SwigDirectoronDatumRtcmParametersUpdate(IntPtr intPtr, IntPtr parameters) {
