@@ -140,8 +140,8 @@ namespace GARTEBEX.DataStore.Computation.Hull
                     // Points and boundary are compared in whole grid cells, or in raw coordinates
                     // when scaleFactor is zero. A point in any cell covered by the edge's bounding
                     // box counts as nearby.
-                    var x = scaleFactor == 0 ? node.X : Math.Floor(node.X / scaleFactor);
-                    var y = scaleFactor == 0 ? node.Y : Math.Floor(node.Y / scaleFactor);
+                    var x = toCell(node.X, scaleFactor);
+                    var y = toCell(node.Y, scaleFactor);
                     if (x >= boundary[0] && x <= boundary[2]
                         && y >= boundary[1] && y <= boundary[3])
                     {
@@ -161,11 +161,17 @@ namespace GARTEBEX.DataStore.Computation.Hull
         {
             var node0 = edge.Node0;
             var node1 = edge.Node1;
-            var xmin = scaleFactor == 0 ? Math.Min(node0.X, node1.X) : Math.Floor(Math.Min(node0.X, node1.X) / scaleFactor);
-            var ymin = scaleFactor == 0 ? Math.Min(node0.Y, node1.Y) : Math.Floor(Math.Min(node0.Y, node1.Y) / scaleFactor);
-            var xmax = scaleFactor == 0 ? Math.Max(node0.X, node1.X) : Math.Floor(Math.Max(node0.X, node1.X) / scaleFactor);
-            var ymax = scaleFactor == 0 ? Math.Max(node0.Y, node1.Y) : Math.Floor(Math.Max(node0.Y, node1.Y) / scaleFactor);
+            var xmin = toCell(Math.Min(node0.X, node1.X), scaleFactor);
+            var ymin = toCell(Math.Min(node0.Y, node1.Y), scaleFactor);
+            var xmax = toCell(Math.Max(node0.X, node1.X), scaleFactor);
+            var ymax = toCell(Math.Max(node0.Y, node1.Y), scaleFactor);
             return new double[] { xmin, ymin, xmax, ymax };
+        }
+
+        // grid cell of a coordinate, or the coordinate itself when scaleFactor is zero
+        static double toCell(double coordinate, int scaleFactor)
+        {
+            return scaleFactor == 0 ? coordinate : Math.Floor(coordinate / scaleFactor);
         }
 
         // get divided line
