@@ -61,14 +61,13 @@ namespace ExtensionClasses
 
         private static bool IsLeadByteAt(byte[] barray, int index)
         {
+            bool isLead(byte b) => (b >= 0x81 && b <= 0x9f) || (b >= 0xe0 && b <= 0xfc);
             int i = 0;
             while (i < index)
             {
-                byte b = barray[i];
-                i += ((b >= 0x81 && b <= 0x9f) || (b >= 0xe0 && b <= 0xfc)) ? 2 : 1;
+                i += isLead(barray[i]) ? 2 : 1;
             }
-            byte last = barray[index];
-            return i == index && ((last >= 0x81 && last <= 0x9f) || (last >= 0xe0 && last <= 0xfc));
+            return isLead(barray[index]) && i == index;
         }
 
         /// <summary>
