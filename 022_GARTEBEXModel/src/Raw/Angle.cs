@@ -547,7 +547,7 @@ namespace GARTEBEX.Model.Raw
 		{
 			// Only the settings that Equals matches exactly go into the hash; the value is
 			// compared with a tolerance and the offset is ignored.
-			return (((int)LocalUnitType * 397) ^ (int)LocalPrecision) * 397 ^ (int)LocalAngleRounding;
+			return UnitUtility.SettingsHash((int)LocalUnitType, (int)LocalPrecision, (int)LocalAngleRounding);
 		}
 
 		#region EqualityImplementation

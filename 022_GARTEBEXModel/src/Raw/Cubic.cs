@@ -324,12 +324,7 @@ namespace GARTEBEX.Model.Raw
 
         public override int GetHashCode()
         {
-            unchecked
-            {
-                var hash = LocalUnitType.GetHashCode();
-                hash = hash * 397 ^ LocalPrecision.GetHashCode();
-                return hash * 397 ^ LocalRounding.GetHashCode();
-            }
+            return UnitUtility.SettingsHash((int)LocalUnitType, (int)LocalPrecision, (int)LocalRounding);
         }
 
         /// <summary>

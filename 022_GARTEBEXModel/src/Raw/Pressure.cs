@@ -281,7 +281,7 @@ namespace GARTEBEX.Model.Raw
         public static explicit operator double(Pressure pressure) { return pressure.Comp; }
         public static explicit operator Pressure(double pressure) { return new Pressure(pressure); }
 
-        public override int GetHashCode() => unchecked((LocalUnitType.GetHashCode() * 397 ^ LocalPrecision.GetHashCode()) * 397 ^ LocalRounding.GetHashCode());
+        public override int GetHashCode() => UnitUtility.SettingsHash((int)LocalUnitType, (int)LocalPrecision, (int)LocalRounding);
 
         /// <summary>Equalsのカスタム実装</summary>
         /// <remarks>Equalsの引数でのdisp単位差異及び他単位からの変換をある程度吸収します</remarks>

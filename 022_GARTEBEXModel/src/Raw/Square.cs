@@ -284,7 +284,7 @@ namespace GARTEBEX.Model.Raw
         public static explicit operator double(Square square) { return square.Comp; }
         public static explicit operator Square(double square) { return new Square(square); }
 
-        public override int GetHashCode() => unchecked((((int)LocalUnitType * 397) ^ (int)LocalPrecision) * 397 ^ (int)LocalRounding);
+        public override int GetHashCode() => UnitUtility.SettingsHash((int)LocalUnitType, (int)LocalPrecision, (int)LocalRounding);
 
         /// <summary>Equalsのカスタム実装</summary>
         /// <remarks>Equalsの引数でのdisp単位差異及び他単位からの変換をある程度吸収します</remarks>

@@ -9,6 +9,15 @@ namespace GARTEBEX.Model.Unit
     /// </summary>
     internal static class UnitUtility
     {
+        /// <summary>
+        /// Hash of a raw value's unit, precision and rounding, the settings that its Equals matches
+        /// exactly.
+        /// </summary>
+        public static int SettingsHash(int unitType, int precision, int rounding)
+        {
+            return unchecked((unitType * 397 ^ precision) * 397 ^ rounding);
+        }
+
         public static string ToString(double disp, Precision precision)
         {
             if (precision == Precision.None)
