@@ -8,6 +8,8 @@
  * Cirronet (radio) link goes over TCP to the radio peer that the setting XNP_RADIO_PEER names as
  * <address>:<port> (e.g. the stand-in instrument on 127.0.0.1); without it, it fails.
  */
+#include <errno.h>
+#include <poll.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -90,6 +92,37 @@ static void put32(uint8_t *p, uint32_t v)
     p[0] = v; p[1] = v >> 8; p[2] = v >> 16; p[3] = v >> 24;
 }
 
+/* With a send timeout set, a connect or send that a signal interrupts (the runtime stops threads
+ * with signals) isn't restarted: the connect goes on and is waited for, the send is repeated. */
+static int connect_socket(int fd, const struct sockaddr *address, socklen_t length, unsigned timeoutMs)
+{
+    if (connect(fd, address, length) == 0)
+        return 0;
+    if (errno != EINTR)
+        return -1;
+    struct pollfd p = { fd, POLLOUT, 0 };
+    int ready, error = 0;
+    socklen_t size = sizeof error;
+    while ((ready = poll(&p, 1, timeoutMs > 0 ? (int)timeoutMs : -1)) < 0 && errno == EINTR)
+        ;
+    return ready == 1 && getsockopt(fd, SOL_SOCKET, SO_ERROR, &error, &size) == 0 && error == 0 ? 0 : -1;
+}
+
+static int send_all(int fd, const uint8_t *p, size_t n)
+{
+    while (n > 0)
+    {
+        ssize_t r = send(fd, p, n, MSG_NOSIGNAL);
+        if (r < 0 && errno == EINTR)
+            continue;
+        if (r <= 0)
+            return -1;
+        p += r;
+        n -= r;
+    }
+    return 0;
+}
+
 static int open_socket(Link *link, unsigned timeoutMs)
 {
     struct addrinfo hints = {0}, *res, *ai;
@@ -104,7 +137,7 @@ static int open_socket(Link *link, unsigned timeoutMs)
             continue;
         struct timeval tv = { timeoutMs / 1000, timeoutMs % 1000 * 1000 };
         setsockopt(fd, SOL_SOCKET, SO_SNDTIMEO, &tv, sizeof tv);
-        if (connect(fd, ai->ai_addr, ai->ai_addrlen) != 0)
+        if (connect_socket(fd, ai->ai_addr, ai->ai_addrlen, timeoutMs) != 0)
         {
             close(fd);
             fd = -1;
@@ -172,7 +205,7 @@ static int send_frame(Link *link, int kind, uint32_t address, const uint8_t *dat
     put32(frame + 5, address);
     if (size > 0)
         memcpy(frame + 9, data, size);
-    int ok = link->fd >= 0 && send(link->fd, frame, 9 + size, MSG_NOSIGNAL) == 9 + size;
+    int ok = link->fd >= 0 && send_all(link->fd, frame, 9 + size) == 0;
     free(frame);
     if (ok && link->onSendRaw)
     {
