@@ -265,7 +265,7 @@ namespace GARTEBEX.DataStore
                         // Documents saved before a key existed get that key with a null value
                         // first, so AddValue always finds it present.
                         if (!doc.ContainsKey(key))
-                            doc.Add(key, (BsonValue)null);
+                            doc.Add(key, null);
 
                         setting.AddValue(key, doc);
                     }
@@ -350,7 +350,7 @@ namespace GARTEBEX.DataStore
                     foreach (string key in setting.Keys)
                     {
                         if (!projDoc.ContainsKey(key))
-                            projDoc.Add(key, (BsonValue)null);
+                            projDoc.Add(key, null);
 
                         setting.AddValue(key, projDoc);
                     }
@@ -394,7 +394,7 @@ namespace GARTEBEX.DataStore
                     foreach (string key in setting.Keys)
                     {
                         if (!sysDoc.ContainsKey(key))
-                            sysDoc.Add(key, (BsonValue)null);
+                            sysDoc.Add(key, null);
 
                         setting.AddValue(key, sysDoc);
                     }

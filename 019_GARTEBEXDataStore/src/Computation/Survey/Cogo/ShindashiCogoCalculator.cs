@@ -44,14 +44,14 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             var xstrDelta = new Angle(face.HorizontalAngle, AngleUnitType.Second) - new Angle(angles.HorizontalAngle, AngleUnitType.Second);
             // The horizontal difference is cut to whole seconds before it is converted to radians.
             var lngDelta = (long)xstrDelta.Disp;
-            var rad_Delta = Angle.Revert(AngleUnitType.Second, (double)lngDelta).Raw;
+            var rad_Delta = Angle.Revert(AngleUnitType.Second, lngDelta).Raw;
 
             var rad_Delta_Sin = Math.Sin(rad_Delta);
             var rad_Delta_Cos = Math.Cos(rad_Delta);
             // 324000 seconds is 90°, so this turns the zenith angle into an elevation above the
             // horizontal.
             var lngAngleTgt = 324000L - (long)new Angle(angles.VerticalAngle, AngleUnitType.Second).Disp;
-            var rad_AngleTgt = Angle.Revert(AngleUnitType.Second, (double)lngAngleTgt).Raw;
+            var rad_AngleTgt = Angle.Revert(AngleUnitType.Second, lngAngleTgt).Raw;
 
             var tgt_Sin = Math.Sin(rad_AngleTgt);
             var tgt_Cos = Math.Cos(rad_AngleTgt);

@@ -199,7 +199,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection
             {
                 // Redundancy per observation is 1 - (Qll_adjusted·P)_ii. The value is 0 for a
                 // fully controlled observation and 1 for a fully redundant one.
-                BaseMatrix r = (BaseMatrix)owc.AdjustedVarianceCovariance * (BaseMatrix)owc.Weight;
+                BaseMatrix r = owc.AdjustedVarianceCovariance * owc.Weight;
                 for (int i = 0; i < owc.Observations.Count; i++)
                 {
                     owc.Observations[i].RedundancyNumber = 1.0 - r.Get(i, i);

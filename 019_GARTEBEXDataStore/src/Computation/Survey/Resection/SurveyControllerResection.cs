@@ -237,7 +237,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection
 
                             obs.SetStartValues( this.X, this.Y, startOrientation );
 
-                            var obsForCorrelation = new List<BaseObservation> {(BaseObservation)obs};
+                            var obsForCorrelation = new List<BaseObservation> {obs};
 
                             SymmetricMatrix varcov = obs.VarCov;
                             SymmetricMatrix crossVarCov = new SymmetricMatrix( 1 );
@@ -265,7 +265,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection
                             // free scale, it starts at 1 and becomes an unknown.
                             obs.SetStartValues( this.X, this.Y, !this.FreeScale, this._scaleFactor );
 
-                            var obsForCorrelation = new List<BaseObservation> {(BaseObservation)obs};
+                            var obsForCorrelation = new List<BaseObservation> {obs};
 
                             SymmetricMatrix varcov = observation.VarCov;
                             SymmetricMatrix crossVarCov = new SymmetricMatrix( 1 );
@@ -291,7 +291,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection
                         {
                             obs.SetStartValues( this.Z );
 
-                            var obsForCorrelation = new List<BaseObservation> {(BaseObservation)obs};
+                            var obsForCorrelation = new List<BaseObservation> {obs};
 
                             // Elevation Distance-Variance
                             this._adjustment.AddCorrelatedObservations(
@@ -316,7 +316,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection
                             if (startDist <= 30.0)
                                 startDist = 30.0;
 
-                            var obsForCorrelation = new List<BaseObservation> { (BaseObservation)obs };
+                            var obsForCorrelation = new List<BaseObservation> { obs };
 
                             SymmetricMatrix varcov = observation.VarCov;
                             SymmetricMatrix crossVarCov = new SymmetricMatrix( 1 );

@@ -317,7 +317,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
             if (IsContinuas && current > 0)
                 point = StationSetup.Observations.ElementAt(current - 1).ToPoint3();
 
-            Distance distance = levelingMeasurements.HorizontalDistance * (double) (Direction == OdanPointDirection.Left ? -1 : 1);
+            Distance distance = levelingMeasurements.HorizontalDistance * (Direction == OdanPointDirection.Left ? -1 : 1);
 
             // Example: offset 2.0 to the right, vertical 0.5, pile 0.3, backsight pile 0.2 gives
             // (base.X + 2.0, 0, base.Z - 0.5 - 0.3 + 0.2) = (base.X + 2.0, 0, base.Z - 0.6). The

@@ -178,7 +178,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
                     OdanObservationType.TotalStation => new OdanPointTotalStationEntity() { Document = document },
                     OdanObservationType.Pole => new OdanPointPoleEntity() { Document = document },
                     OdanObservationType.Keyin => new OdanPointKeyinEntity() { Document = document },
-                    _ => (IOdanPointEntity)null
+                    _ => null
                 };
             }
         }

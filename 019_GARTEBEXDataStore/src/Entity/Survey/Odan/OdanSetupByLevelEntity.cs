@@ -197,7 +197,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Odan
                     OdanObservationType.Pole => new OdanPointPoleEntity() { Document = document },
                     OdanObservationType.Level => new OdanPointLevelEntity() { Document = document },
                     OdanObservationType.Keyin => new OdanPointKeyinEntity() { Document = document },
-                    _ => (IOdanPointEntity)null
+                    _ => null
                 };
             }
         }

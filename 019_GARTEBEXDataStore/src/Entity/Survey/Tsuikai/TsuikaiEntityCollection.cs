@@ -459,7 +459,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                 // The last-accessed pointer moves to the most recently created live collection, or
                 // to an empty string when none remain, so Last never returns a trashed collection.
                 var last = ProjectManager.ProjectDB.Find<TsuikaiEntityCollection>(x => !x["Deleted"].AsBoolean, Extensions.FindOrder.Created).LastOrDefault();
-                refDoc["LastTsuikaiCollection"] = last != null ? (string)last["_id"].AsString : string.Empty;
+                refDoc["LastTsuikaiCollection"] = last != null ? last["_id"].AsString : string.Empty;
                 SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, refDoc);
 
                 var t1 = (DateTime.Now - t0).TotalMilliseconds;
@@ -1066,7 +1066,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
                 // After a restore, the pointer goes to the newest live collection by creation
                 // time, which is not necessarily the one just restored.
                 var last = ProjectManager.ProjectDB.Find<TsuikaiEntityCollection>(x => !x["Deleted"].AsBoolean, Extensions.FindOrder.Created).LastOrDefault();
-                refDoc["LastTsuikaiCollection"] = last != null ? (string)last["_id"].AsString : string.Empty;
+                refDoc["LastTsuikaiCollection"] = last != null ? last["_id"].AsString : string.Empty;
                 SurveyCollectionRef.UpsertDocument(ProjectManager.ProjectDB, refDoc);
 
                 var t1 = (DateTime.Now - t0).TotalMilliseconds;

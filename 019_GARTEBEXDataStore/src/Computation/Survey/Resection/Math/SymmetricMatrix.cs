@@ -279,7 +279,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
                     work[i, j] = 0;
 
             // With A = L·Lᵀ, A⁻¹ = (L⁻¹)ᵀ·L⁻¹, which is what this product forms.
-            BaseMatrix qm = work.Transposed * (BaseMatrix)work;
+            BaseMatrix qm = work.Transposed * work;
             inverse = SymmetricMatrix.LowerTriangleToSymmetricMatrix(qm);
 
             return true;

@@ -101,7 +101,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Resection.Math
         /// </summary>
         public static BaseMatrix operator %(Vector v1, Vector v2)
         {
-            return (BaseMatrix)v1 * v2.Transposed;
+            return v1 * v2.Transposed;
         }
 
         public static Vector operator *(Vector v, double d)
