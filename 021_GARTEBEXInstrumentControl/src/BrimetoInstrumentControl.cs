@@ -1610,7 +1610,6 @@ namespace GARTEBEX.InstrumentControl
             var devices = _deviceManager.GetDeviceProvider<IWifiDevice>(LinkType.Wifi)
                 .DiscoverAsync().Result
                 .Where(x => x is IWifiDevice)
-                .Select(x => x as IWifiDevice)
                 .Where(x => x.ConnectionStatus.ConnectionState == CsiConnectionState.Connected)
                 .FirstOrDefault();
 

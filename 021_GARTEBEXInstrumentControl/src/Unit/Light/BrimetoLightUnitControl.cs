@@ -300,7 +300,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
 
                 // Checks whether  requested status-light-state already set.
                 StatusLight.IStatusLightConfiguration matchConfig = null;
-                matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType)) as StatusLight.IStatusLightConfiguration;
+                matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType));
                 // When the type has no current configuration, the state is always written.
                 if (matchConfig != null)
                 {
@@ -386,7 +386,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
                     if (CheckSupported(statusLightType))
                     {
                         IEnumerable<StatusLight.IStatusLightConfiguration> statusLightConfig = _ssiStatusLight.GetStatusLightConfiguration();
-                        StatusLight.IStatusLightConfiguration matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType)) as StatusLight.IStatusLightConfiguration;
+                        StatusLight.IStatusLightConfiguration matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType));
                         if (matchConfig != null)
                             return BrimetoUtility.Revert(matchConfig.LightState);
                     }
@@ -449,7 +449,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         private bool CheckSupported(StatusLightType statusLightType, StatusLightState statusLightState)
         {
             IEnumerable<StatusLight.IStatusLightConfiguration> statusLightConfig = _ssiStatusLight.GetStatusLightConfiguration();
-            StatusLight.IStatusLightConfiguration matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType)) as StatusLight.IStatusLightConfiguration;
+            StatusLight.IStatusLightConfiguration matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType));
             if (matchConfig == null)
                 return false;
 

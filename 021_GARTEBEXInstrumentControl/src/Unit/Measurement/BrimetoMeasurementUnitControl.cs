@@ -1286,7 +1286,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 da = DataIntercepter.Resolve(da);
                 if (da != null)
                 {
-                    Distance dist = (Distance)da.SlopeDistance;
+                    Distance dist = da.SlopeDistance;
 
                     distance = dist;
                 }

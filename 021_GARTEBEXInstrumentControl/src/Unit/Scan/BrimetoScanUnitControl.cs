@@ -1058,12 +1058,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                     flags = (ScanPointFlags.Coordinate | ScanPointFlags.Luminance);
                     // Luminance is scaled from 0–255 to 0–1. For example, 255 becomes 1.0 and 128
                     // becomes about 0.502.
-                    scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointAndLuminance) select (new ScanPointLuminance(p.X, p.Y, p.Z, (float)p.Luminance / 255f));
+                    scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointAndLuminance) select (new ScanPointLuminance(p.X, p.Y, p.Z, p.Luminance / 255f));
                     break;
 
                 case PointFormatType.Ssi3DLumRgb:
                     flags = (ScanPointFlags.Coordinate | ScanPointFlags.Luminance | ScanPointFlags.Rgb);
-                    scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointLuminanceRgb) select (new ScanPointLuminanceRgb(p.X, p.Y, p.Z, (float)p.Luminance / 255f, new byte[]
+                    scanPoints = from p in e.PointSet.Select((I3DPoint p) => p as Cartesian3DPointLuminanceRgb) select (new ScanPointLuminanceRgb(p.X, p.Y, p.Z, p.Luminance / 255f, new byte[]
                     {
                         p.Red,
                                 p.Green,
