@@ -63,8 +63,7 @@ namespace GARTEBEX.DataStore
             if (targetProject == null && (!ProjectManager.IsOpened))
                 throw new InvalidOperationException("プロジェクトが開かれていません。");
 
-            TSetting setting = GetSettingInternal<TSetting>(targetProject);
-            return setting;
+            return GetSettingInternal<TSetting>(targetProject);
         }
 
         /// <summary>プロジェクトに依存する設定を非同期で取得します。</summary>

@@ -2031,8 +2031,7 @@ namespace ObdeNix
                 {
                     wTag.UseLaser = bLaserPointer;
                     //DRは一度ターゲットを切替えないとレーザーを照射できない(設定しても、切替リプレイ時に送られてきたオフ指示で上書きされる)
-                    bool wRet = _targetUnitControl.SetTarget(wTag);
-                    return wRet;
+                    return _targetUnitControl.SetTarget(wTag);
                 }
             }
             else

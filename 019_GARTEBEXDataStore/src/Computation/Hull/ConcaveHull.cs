@@ -243,8 +243,7 @@ namespace GARTEBEX.DataStore.Computation.Hull
             var obPow2 = Math.Pow(b.X - o.X, 2) + Math.Pow(b.Y - o.Y, 2);
             var abPow2 = Math.Pow(a.X - b.X, 2) + Math.Pow(a.Y - b.Y, 2);
             // Rounded to 4 decimals before the threshold test and the sort.
-            var rtn = Math.Round((oaPow2 + obPow2 - abPow2) / (2 * Math.Sqrt(oaPow2 * obPow2)), 4);
-            return rtn;
+            return Math.Round((oaPow2 + obPow2 - abPow2) / (2 * Math.Sqrt(oaPow2 * obPow2)), 4);
         }
 
         // To judge whether the line segments intersect, see mathematical foundation of computer graphics P16

@@ -492,8 +492,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
 
             // This converts a zenith angle to the horizontal-zero form. For example, 60° gives 360
             // − 60 + 90 = 390°, and the result is not brought back into range.
-            var ret = (2 * Math.PI) - verticalAngle + Math.PI / 2;
-            return ret;
+            return (2 * Math.PI) - verticalAngle + Math.PI / 2;
         }
 
         private string GetSurveyer(SurveyInfoEntity e)
