@@ -7,8 +7,7 @@ using GARTEBEX.InstrumentControl;
 namespace ObdeNix
 {
     /// <summary>
-    /// Start class. It was a WPF Application, whose Main App.xaml generated; Mono has no WPF, so
-    /// it is a plain class with its own Main. It runs until Ctrl+C.
+    /// Start class, with its own Main. It runs until Ctrl+C.
     /// </summary>
     public class App
     {
