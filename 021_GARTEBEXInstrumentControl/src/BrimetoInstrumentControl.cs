@@ -126,7 +126,7 @@ namespace GARTEBEX.InstrumentControl
                         // This waits up to 15000 ms for a pending connect or disconnect to settle
                         // before closing.
                         await TaskExtensions.WaitInTimeout(() => _sensor.ConnectionState != SsiConnectionState.Disconnected
-                            && _sensor.ConnectionState != SsiConnectionState.Connected, 15000);
+                            && _sensor.ConnectionState != SsiConnectionState.Connected, BrimetoDriver.ConnectionChangeTimeout);
 
                         // isDispose = true skips DisposedCheck, which would throw here because
                         // Disposed is already set.
@@ -134,7 +134,7 @@ namespace GARTEBEX.InstrumentControl
                     }
 
                     await TaskExtensions.WaitInTimeout(() => _sensor != null
-                        && _sensor.ConnectionState != SsiConnectionState.Disconnected, 15000);
+                        && _sensor.ConnectionState != SsiConnectionState.Disconnected, BrimetoDriver.ConnectionChangeTimeout);
                 }
 
                 lock (_connectionStateEvents)
@@ -441,7 +441,7 @@ namespace GARTEBEX.InstrumentControl
 
                 // This waits up to 15000 ms for the published state to become Disconnected before
                 // the sensor is disposed.
-                await TaskExtensions.WaitInTimeout(() => !(ConnectionState == ConnectionState.Disconnected), 15000);
+                await TaskExtensions.WaitInTimeout(() => !(ConnectionState == ConnectionState.Disconnected), BrimetoDriver.ConnectionChangeTimeout);
 
                 if (_sensor != null)
                 {
@@ -853,7 +853,7 @@ namespace GARTEBEX.InstrumentControl
                 // This waits up to 5000 ms for ConnectionState to reach Connected. That state is
                 // set by OnConnectionStateChanged only after its setup has finished, so Success is
                 // reported after that setup.
-                await TaskExtensions.WaitInTimeout(() => ConnectionState != ConnectionState.Connected, 5000);
+                await TaskExtensions.WaitInTimeout(() => ConnectionState != ConnectionState.Connected, BrimetoDriver.StateChangeTimeout);
 
                 _conResult = ConnectionResult.Success;
 

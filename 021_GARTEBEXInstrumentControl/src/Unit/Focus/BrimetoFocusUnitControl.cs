@@ -123,7 +123,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Focus
 
                 // Waits up to 5000 ms for a running autofocus to return to Idle before the SSI
                 // interfaces are nulled under it.
-                await TaskExtensions.WaitInTimeout(() => AutofocusState != AutofocusState.NotRunning, 5000);
+                await TaskExtensions.WaitInTimeout(() => AutofocusState != AutofocusState.NotRunning, BrimetoDriver.StateChangeTimeout);
                 
                 lock (_autofocusStateEvents)
                 {

@@ -126,17 +126,17 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 // Waiting for StopTracking().
                 if (this._ssiTracking != null && this.IsActive)
                 {
-                    await TaskExtensions.WaitInTimeout(() => this._ssiTracking.TrackingState != TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Stop, 5000);
+                    await TaskExtensions.WaitInTimeout(() => this._ssiTracking.TrackingState != TorvaDor.Interfaces.TotalStation.Observations.TrackingState.Stop, BrimetoDriver.StateChangeTimeout);
                 }
 
                 if (this.MeasurementState == MeasurementState.Measuring || this.MeasurementState == MeasurementState.Starting)
                 {
                     // Waiting for Measure and StopMeasure.
-                    await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, 5000);
+                    await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, BrimetoDriver.StateChangeTimeout);
                     this.StopMeasurement(true);
                 }
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, BrimetoDriver.StateChangeTimeout);
 
                 lock (this._measurementEvents)
                 {
@@ -963,7 +963,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 this._ssiTracking.EndStartTracking(ar);
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.Measuring, BrimetoDriver.StateChangeTimeout);
 
                 Log.Write(LogLevel.Trace, "Start coarse measurement successfully.");
             }
@@ -1006,7 +1006,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             {
                 this._ssiTracking.EndStopTracking(ar);
 
-                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, 5000);
+                await TaskExtensions.WaitInTimeout(() => this.MeasurementState != MeasurementState.NotMeasuring, BrimetoDriver.StateChangeTimeout);
 
                 Log.Write(LogLevel.Trace, "Stop coarse measurement successfully.");
             }

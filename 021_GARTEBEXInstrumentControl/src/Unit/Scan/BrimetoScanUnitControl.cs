@@ -177,7 +177,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                         await TaskExtensions.WaitInTimeout(() =>
                         {
                             return !(ScanState == ScanState.Running);
-                        }, 5000);
+                        }, BrimetoDriver.StateChangeTimeout);
                         StopScan(true);
                     }
                     // This is checked after the block above, so a state reached while that block
@@ -188,7 +188,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                         await TaskExtensions.WaitInTimeout(() =>
                         {
                             return !(ScanState == ScanState.Suspended);
-                        }, 5000);
+                        }, BrimetoDriver.StateChangeTimeout);
                         StopScan(true);
                     }
                 }
@@ -201,7 +201,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 await TaskExtensions.WaitInTimeout(() =>
                 {
                     return ScanState != ScanState.Idle;
-                }, 5000);
+                }, BrimetoDriver.StateChangeTimeout);
                 // Subscribers are cleared under the same locks that OnScanData and NotifyScanState
                 // hold while they notify, so a notification already under way finishes before the
                 // list is emptied.
@@ -948,7 +948,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 await TaskExtensions.WaitInTimeout(() =>
                 {
                     return ScanState != ScanState.Idle;
-                }, 5000);
+                }, BrimetoDriver.StateChangeTimeout);
                 Log.Write(LogLevel.Debug, "Stop scan successfully.");
             }
             catch (Exception e)
@@ -975,7 +975,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Scan
                 await TaskExtensions.WaitInTimeout(() =>
                 {
                     return ScanState != ScanState.Suspended;
-                }, 5000);
+                }, BrimetoDriver.StateChangeTimeout);
                 Log.Write(LogLevel.Debug, "Suspend scan successfully.");
             }
             catch (Exception e)

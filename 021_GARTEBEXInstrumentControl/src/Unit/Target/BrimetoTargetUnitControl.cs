@@ -185,7 +185,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             // continues anyway.
             Func<bool> isSearchingCheck = () => this.SearchState != SearchState.NotSearching;
 
-            await TaskExtensions.WaitInTimeout(isSearchingCheck, 5000);
+            await TaskExtensions.WaitInTimeout(isSearchingCheck, BrimetoDriver.StateChangeTimeout);
 
             // Listeners are cleared before the laser is switched off, so the final target change
             // is not broadcast.

@@ -218,12 +218,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 // bounded at 5000 ms, so disposal continues even if the state never changes.
                 if (StreamingState == StreamingState.Streaming || StreamingState == StreamingState.Starting)
                 {
-                    await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, 5000);
+                    await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, BrimetoDriver.StateChangeTimeout);
                     // Passes disposing=true so the stop is not refused by DisposedCheck now that
                     // Disposed is already set.
                     StopStreaming(true, ControllerId);
                 }
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, BrimetoDriver.StateChangeTimeout);
 
                 lock (_imageDataEvents)
                 {
@@ -1490,7 +1490,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 videoFeature.EndStartVideo(ar);
 
                 // Waits up to 5000 ms for Ready, so StartStreaming reads a settled state.
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.Streaming; }, BrimetoDriver.StateChangeTimeout);
 
                 Log.Write(LogLevel.Trace, "Start video streaming successfully.");
             }
@@ -1532,7 +1532,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                 var videoFeature = ar.AsyncState as ICameraFeatureVideo;
                 videoFeature.EndStopVideo(ar);
 
-                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, 5000);
+                await TaskExtensions.WaitInTimeout(() => { return StreamingState != StreamingState.NotStreaming; }, BrimetoDriver.StateChangeTimeout);
 
                 Log.Write(LogLevel.Trace, "Stop video streaming successfully.");
             }
