@@ -50,7 +50,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             var rad_Delta_Cos = Math.Cos(rad_Delta);
             // 324000 seconds is 90°, so this turns the zenith angle into an elevation above the
             // horizontal.
-            var lngAngleTgt = 324000L - (long)new Angle(angles.VerticalAngle, AngleUnitType.Second).Disp;
+            var lngAngleTgt = Cogo.ANG_SEC090L - (long)new Angle(angles.VerticalAngle, AngleUnitType.Second).Disp;
             var rad_AngleTgt = Angle.Revert(AngleUnitType.Second, lngAngleTgt).Raw;
 
             var tgt_Sin = Math.Sin(rad_AngleTgt);
@@ -189,33 +189,33 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             // smaller angle between them.
             while (p1Angle < 0)
             {
-                p1Angle += 20736000L;
+                p1Angle += Cogo.ANG_DEG360L;
             }
 
-            p1Angle %= 20736000L;
+            p1Angle %= Cogo.ANG_DEG360L;
 
             while (p0Angle < 0)
             {
-                p0Angle += 20736000L;
+                p0Angle += Cogo.ANG_DEG360L;
             }
 
-            p0Angle %= 20736000L;
+            p0Angle %= Cogo.ANG_DEG360L;
 
             double angleDelta = Math.Abs(p1Angle - p0Angle);
 
-            if (angleDelta > 10368000)
+            if (angleDelta > Cogo.ANG_DEG180L)
             {
-                angleDelta = 20736000 - angleDelta;
+                angleDelta = Cogo.ANG_DEG360L - angleDelta;
             }
 
             // Angle
-            if (angleDelta % 10368000 == 0)
+            if (angleDelta % Cogo.ANG_DEG180L == 0)
             {
                 return false;
             }
 
-            var p1 = p1Angle * Math.PI / 10368000;
-            var p0 = p0Angle * Math.PI / 10368000;
+            var p1 = p1Angle * Math.PI / Cogo.ANG_DEG180L;
+            var p0 = p0Angle * Math.PI / Cogo.ANG_DEG180L;
 
             // The edges are put in order so that p0 lies counterclockwise of p1 and side3 is
             // positive. The zenith angles are swapped along with them.
@@ -229,11 +229,11 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
                 p0ZenIth = swap1;
             }
 
-            p1 = p1Angle * Math.PI / 10368000;
-            p0 = p0Angle * Math.PI / 10368000;
+            p1 = p1Angle * Math.PI / Cogo.ANG_DEG180L;
+            p0 = p0Angle * Math.PI / Cogo.ANG_DEG180L;
 
             var distP = face.HorizontalDistance.Raw;
-            var angP = p2Angle * Math.PI / 10368000;
+            var angP = p2Angle * Math.PI / Cogo.ANG_DEG180L;
 
             var side1 = Math.Sin(angP - p1);
             var side2 = Math.Sin(p0 - angP);
@@ -288,16 +288,16 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             lngHa = (long)new Angle(ha, AngleUnitType.Second).Disp * 16;
             lngVa = (long)new Angle(va, AngleUnitType.Second).Disp * 16;
 
-            lngVa = (lngVa + 20736000L) % 20736000L;
-            if (lngVa == 0 || lngVa == 10368000L)
+            lngVa = (lngVa + Cogo.ANG_DEG360L) % Cogo.ANG_DEG360L;
+            if (lngVa == 0 || lngVa == Cogo.ANG_DEG180L)
             {
                 return false;
             }
 
-            if (lngVa >= 10368000L)
+            if (lngVa >= Cogo.ANG_DEG180L)
             {
-                lngHa = (lngHa + 10368000L) % 20736000L;
-                lngVa = 20736000L - lngVa;
+                lngHa = (lngHa + Cogo.ANG_DEG180L) % Cogo.ANG_DEG360L;
+                lngVa = Cogo.ANG_DEG360L - lngVa;
             }
 
             return true;
