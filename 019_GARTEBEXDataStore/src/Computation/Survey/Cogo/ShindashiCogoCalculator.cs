@@ -178,9 +178,9 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
             rad = double.NaN;
             hd = double.NaN;
 
-            if (!rp(face.HorizontalAngle, face.VerticalAngle, out long p2Angle, out long p2ZenIth) ||
-                !rp(left.HorizontalAngle, left.VerticalAngle, out long p1Angle, out long p1ZenIth) ||
-                !rp(right.HorizontalAngle, right.VerticalAngle, out long p0Angle, out long p0ZenIth))
+            if (!TryToSixteenthSeconds(face.HorizontalAngle, face.VerticalAngle, out long p2Angle, out long p2ZenIth) ||
+                !TryToSixteenthSeconds(left.HorizontalAngle, left.VerticalAngle, out long p1Angle, out long p1ZenIth) ||
+                !TryToSixteenthSeconds(right.HorizontalAngle, right.VerticalAngle, out long p0Angle, out long p0ZenIth))
             {
                 return false;
             }
@@ -282,7 +282,7 @@ namespace GARTEBEX.DataStore.Computation.Survey.Cogo
         /// rejected. A face-right zenith over 180° is mirrored, and its horizontal angle is turned
         /// by 180°.
         /// </summary>
-        internal static bool rp(Angle ha, Angle va,
+        internal static bool TryToSixteenthSeconds(Angle ha, Angle va,
             out long lngHa, out long lngVa)
         {
             lngHa = (long)new Angle(ha, AngleUnitType.Second).Disp * 16;
