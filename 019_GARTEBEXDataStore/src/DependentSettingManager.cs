@@ -27,9 +27,7 @@ namespace GARTEBEX.DataStore
             if (!Database.IsInitialized)
                 throw new InvalidOperationException("データベースが初期化されていません。");
 
-            TSetting setting = GetSettingInternal<TSetting>();
-
-            return setting;
+            return GetSettingInternal<TSetting>();
         }
 
         /// <summary>システムに依存する設定を非同期で取得します。</summary>
