@@ -9,10 +9,10 @@ namespace GARTEBEX.DataStore.Computation.Correction
     public class WeatherCorrection : ITSCorrection
     {
         private static Model.Raw.Temperature _temperature = Model.Raw.Temperature.Revert(
-            Model.Unit.TemperatureUnitType.Celsius, 20);
+            Model.Unit.TemperatureUnitType.Celsius, DefaultTemperatureCelsius);
 
         private static Model.Raw.Pressure _pressure = Model.Raw.Pressure.Revert(
-            Model.Unit.PressureUnitType.Hectopascal, 1013.25);
+            Model.Unit.PressureUnitType.Hectopascal, DefaultPressureHectopascal);
 
         private static double _humidity = 60;
 
