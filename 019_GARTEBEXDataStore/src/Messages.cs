@@ -21,7 +21,7 @@ namespace GARTEBEX.DataStore
     }
 
     /// <summary>
-    /// User-facing message texts. The strings are kept verbatim.
+    /// User-facing message texts.
     /// </summary>
     public static class Messages
     {
