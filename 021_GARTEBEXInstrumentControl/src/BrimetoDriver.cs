@@ -276,7 +276,7 @@ namespace GARTEBEX.InstrumentControl
             , {  917 , CarrierWaveLength_S3_DR }
         };
 
-	    // TPL-1099: In some troubling situations, we need to determine the refractive index/cwl by only using the instrument type.
+	    // In some troubling situations, we need to determine the refractive index/cwl by only using the instrument type.
 	    public static readonly Dictionary<InstrumentType, double> RefractiveIndex2Tables = new Dictionary<InstrumentType, double>
 	    {
 		    { InstrumentType.S6TotalStation, RefractiveIndex_S6_DR_300 },
