@@ -214,7 +214,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
                     }
                     else if (typeof(T) == typeof(Interfaces.StartupConfiguration.ISsiStartupConfiguration))
                     {
-                        Adapters.StartupConfiguration2 startUpConfiguration = new Adapters.StartupConfiguration2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.IT_SsiStartupConfiguration));
+                        Adapters.SsiStartupConfiguration startUpConfiguration = new Adapters.SsiStartupConfiguration(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.IT_SsiStartupConfiguration));
                         _interfaceDictionary.Add(typeof(Interfaces.StartupConfiguration.ISsiStartupConfiguration), startUpConfiguration);
                         return (T)(object)startUpConfiguration;
                     }

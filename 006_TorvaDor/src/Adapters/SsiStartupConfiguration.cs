@@ -18,7 +18,7 @@ namespace Adapters
     /// Every member requires the instrument to be connected. Only getting and setting the startup
     /// mode are serialized against each other.
     /// </summary>
-    internal class StartupConfiguration2 : SsiStartupConfigurationBase
+    internal class SsiStartupConfiguration : SsiStartupConfigurationBase
     {
         /// <summary>
         /// Map of all driver startup modes
@@ -49,7 +49,7 @@ namespace Adapters
         /// </summary>
         private object _interfaceMutex = new object();
 
-        public StartupConfiguration2(ProxySensor proxySensor, ISsiInterfaceProxy ssiInterfaceProxy)
+        public SsiStartupConfiguration(ProxySensor proxySensor, ISsiInterfaceProxy ssiInterfaceProxy)
         {
             _proxySensor = proxySensor;
             if (_proxySensor.ConnectionState != ConnectionState.Connected)
