@@ -5,7 +5,7 @@ using TorvaDor.Interfaces.ObservationSettings;
 using TorvaDor.DriverProxy.Common.Wrapper;
 namespace Adapters
 {
-	internal class ObservationSettings2 : ObservationWarningLevel, IObservationSettings, IProxyObjectHolder<IObservationParameterProxy>
+	internal class ProxyObservationWarningLevel : ObservationWarningLevel, IObservationSettings, IProxyObjectHolder<IObservationParameterProxy>
 	{
 		private readonly IObservationParameterProxy proxy;
 
@@ -34,7 +34,7 @@ namespace Adapters
 			}
 		}
 
-		public ObservationSettings2(IObservationParameterProxy proxy)
+		public ProxyObservationWarningLevel(IObservationParameterProxy proxy)
 		{
 			this.proxy = proxy;
 		}

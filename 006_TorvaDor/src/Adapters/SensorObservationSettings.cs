@@ -68,7 +68,7 @@ namespace Adapters
             // Only warning-level parameters get a wrapper; any other type yields null, as does a
             // null proxy.
             if (proxy.getParameterType() == ObservationParameterTypeProxy.Observation_WarningLevel)
-                return new ObservationSettings2(proxy);
+                return new ProxyObservationWarningLevel(proxy);
 
             return null;
         }
