@@ -25,7 +25,7 @@ namespace CaptureParameters
         /// Two-way map between managed and native focus modes; each value must appear once so both
         /// directions resolve.
         /// </summary>
-        public class FocusModeMap2 : MappingTable<FocusModeMap2, FocusMode, FocusModeProxy>
+        public class FocusModeMap : MappingTable<FocusModeMap, FocusMode, FocusModeProxy>
         {
             protected override void Fill()
             {
@@ -125,7 +125,7 @@ namespace CaptureParameters
                 {
                     throw new NotConnectedException();
                 }
-                return FocusModeMap2.Map.MapValueToKey(m_ProxyObject.getFocusMode());
+                return FocusModeMap.Map.MapValueToKey(m_ProxyObject.getFocusMode());
             }
             set
             {
@@ -133,7 +133,7 @@ namespace CaptureParameters
                 {
                     throw new NotConnectedException();
                 }
-                m_ProxyObject.setFocusMode(FocusModeMap2.Map.MapKeyToValue(value));
+                m_ProxyObject.setFocusMode(FocusModeMap.Map.MapKeyToValue(value));
             }
         }
 
@@ -143,7 +143,7 @@ namespace CaptureParameters
 
             // Deferred Select: the native list is read now, but each mode is mapped only when the
             // result is enumerated, so a native mode without a managed entry surfaces there.
-            return proxyReturnValue.Select(e => FocusModeMap2.Map.MapValueToKey(e));
+            return proxyReturnValue.Select(e => FocusModeMap.Map.MapValueToKey(e));
         }
 
         public bool IsSupported(FocusMode focusMode)
