@@ -98,7 +98,7 @@ namespace CaptureParameters
             if (imagingPropertyType == ImagingPropertyType.IntrinsicImage)
                 return new IntrinsicImageProperty(IImagingPropertyProxy.getImagePropertyIntrinsicImage(imagingProperty));
             if (imagingPropertyType == ImagingPropertyType.Distortion)
-                return new IntrinsicDistortionProperty2(IImagingPropertyProxy.getImagePropertyIntrinsicDistortion(imagingProperty));
+                return new DistortionProperty(IImagingPropertyProxy.getImagePropertyIntrinsicDistortion(imagingProperty));
             if (imagingPropertyType == ImagingPropertyType.CameraRelativeToTelescope)
                 return new
                     CameraRelativeToTelescopeProperty(IImagingPropertyProxy

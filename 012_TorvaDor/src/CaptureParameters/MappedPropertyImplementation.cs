@@ -261,10 +261,10 @@ namespace CaptureParameters
     /// Exposes lens type and distortion coefficients, delegated to the nested distortion contract
     /// property.
     /// </summary>
-    internal class IntrinsicDistortionProperty2 : ImagingPropertyBase, IImagePropertyIntrinsicDistortion
+    internal class DistortionProperty : ImagingPropertyBase, IImagePropertyIntrinsicDistortion
     {
         private readonly IntrinsicDistortionProperty _path;
-        public IntrinsicDistortionProperty2( IImagePropertyIntrinsicDistortionProxy proxy )
+        public DistortionProperty( IImagePropertyIntrinsicDistortionProxy proxy )
             :base( proxy)
         {
             _path = new IntrinsicDistortionProperty( IImagePropertyIntrinsicDistortionProxy.getContractProperty( proxy ) );
