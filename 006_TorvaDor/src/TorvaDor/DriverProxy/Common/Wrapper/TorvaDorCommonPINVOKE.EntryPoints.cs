@@ -66,37 +66,37 @@ public partial class TorvaDorCommonPINVOKE {
   }
 
   public partial class SsiExceptionHelper {
-    static SsiExceptionDelegate ia;
+    static SsiExceptionDelegate exceptionCallback;
     /// <summary>
     /// The exception setter of each module, keyed by the identifier the module registered natively.
     /// </summary>
-    static Dictionary<int, SsiExceptionSetDelegate> ib;
-    static SsiGSMModemExceptionDelegate ic;
-    static SsiInternetNotConnectedExceptionDelegate ie;
-    static SsiGnssQualityRequirementForCalibrationExceptionDelegate ig;
-    static SsiTiltCompensatorCalibrationExceptionDelegate ih;
-    static SsiInvalidCalibrationPositionExceptionDelegate ii;
-    static SsiCalibrationResultExceptionDelegate ij;
-    static SsiInternalStorageExceptionDelegate ik;
-    static SsiScanErrorExceptionDelegate il;
-    static object k;
+    static Dictionary<int, SsiExceptionSetDelegate> exceptionSetters;
+    static SsiGSMModemExceptionDelegate gsmModemExceptionCallback;
+    static SsiInternetNotConnectedExceptionDelegate internetNotConnectedExceptionCallback;
+    static SsiGnssQualityRequirementForCalibrationExceptionDelegate gnssQualityRequirementForCalibrationExceptionCallback;
+    static SsiTiltCompensatorCalibrationExceptionDelegate tiltCompensatorCalibrationExceptionCallback;
+    static SsiInvalidCalibrationPositionExceptionDelegate invalidCalibrationPositionExceptionCallback;
+    static SsiCalibrationResultExceptionDelegate calibrationResultExceptionCallback;
+    static SsiInternalStorageExceptionDelegate internalStorageExceptionCallback;
+    static SsiScanErrorExceptionDelegate scanErrorExceptionCallback;
+    static object moduleIdentity;
 
     /// <summary>
     /// Lets a module receive the exceptions native code raises for it.
     /// </summary>
     public static void AddExceptionSetter(int sourceModuleIdentifier, SsiExceptionSetDelegate setter) {
-      lock (ib) {
-        ib[sourceModuleIdentifier] = setter;
+      lock (exceptionSetters) {
+        exceptionSetters[sourceModuleIdentifier] = setter;
       }
     }
 
     /// <summary>
     /// Hands the exception to the module whose call raised it.
     /// </summary>
-    static void b(int sourceModuleIdentifier, Exception exception) {
+    static void SetExceptionOfModule(int sourceModuleIdentifier, Exception exception) {
       SsiExceptionSetDelegate setter;
-      lock (ib) {
-        setter = ib[sourceModuleIdentifier];
+      lock (exceptionSetters) {
+        setter = exceptionSetters[sourceModuleIdentifier];
       }
       setter(exception);
     }
@@ -106,7 +106,7 @@ public partial class TorvaDorCommonPINVOKE {
     /// be built from a message, gives an SsiException.
     /// </summary>
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiExceptionDelegate))]
-    static void a(int sourceModuleIdentifier, string exceptionClass, string message, int errorCode) {
+    static void OnSsiException(int sourceModuleIdentifier, string exceptionClass, string message, int errorCode) {
       Exception exception = null;
       Type type = null;
       foreach (Type candidate in typeof(global::TorvaDor.SsiException).Assembly.GetTypes()) {
@@ -121,24 +121,24 @@ public partial class TorvaDorCommonPINVOKE {
         else if (type.GetConstructor(new Type[] { typeof(string) }) != null)
           exception = (Exception)Activator.CreateInstance(type, message);
       }
-      b(sourceModuleIdentifier, exception ?? new global::TorvaDor.SsiException(message, errorCode));
+      SetExceptionOfModule(sourceModuleIdentifier, exception ?? new global::TorvaDor.SsiException(message, errorCode));
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiGSMModemExceptionDelegate))]
-    static void c(int sourceModuleIdentifier, int isLinkDown, int isSimCardNotDetected, int isSimCardPinWrong, int isSimCardLocked) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Connection.ConnectionException(
+    static void OnGSMModemException(int sourceModuleIdentifier, int isLinkDown, int isSimCardNotDetected, int isSimCardPinWrong, int isSimCardLocked) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Connection.ConnectionException(
         "GSM modem: link down " + (isLinkDown != 0) + ", SIM card not detected " + (isSimCardNotDetected != 0) +
         ", SIM card PIN wrong " + (isSimCardPinWrong != 0) + ", SIM card locked " + (isSimCardLocked != 0), 0));
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiInternetNotConnectedExceptionDelegate))]
-    static void d(int sourceModuleIdentifier) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Connection.ConnectionException("Internet not connected", 0));
+    static void OnInternetNotConnectedException(int sourceModuleIdentifier) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Connection.ConnectionException("Internet not connected", 0));
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiGnssQualityRequirementForCalibrationExceptionDelegate))]
-    static void e(int sourceModuleIdentifier, int isInertialNavigationSystemDisabled, int isAntennaHeightInvalid, int isNumberOfSatellitesTooLow, int isSatelliteGeometryPoor, int isRTKNotIntialized, int isImuNotAligned, int isPrecisionPoor, int isTiltOutOfRange, int isSensorRotationIncomplete, int isPositionInstable, int errorCode) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
+    static void OnGnssQualityRequirementForCalibrationException(int sourceModuleIdentifier, int isInertialNavigationSystemDisabled, int isAntennaHeightInvalid, int isNumberOfSatellitesTooLow, int isSatelliteGeometryPoor, int isRTKNotIntialized, int isImuNotAligned, int isPrecisionPoor, int isTiltOutOfRange, int isSensorRotationIncomplete, int isPositionInstable, int errorCode) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
         "GNSS quality requirement for calibration: inertial navigation disabled " + (isInertialNavigationSystemDisabled != 0) +
         ", antenna height invalid " + (isAntennaHeightInvalid != 0) + ", too few satellites " + (isNumberOfSatellitesTooLow != 0) +
         ", poor satellite geometry " + (isSatelliteGeometryPoor != 0) + ", RTK not initialized " + (isRTKNotIntialized != 0) +
@@ -148,15 +148,15 @@ public partial class TorvaDorCommonPINVOKE {
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiTiltCompensatorCalibrationExceptionDelegate))]
-    static void f(int sourceModuleIdentifier, int servoTurnFailed, int isTiltOutOfRange, int isTiltNotStable, int errorCode) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
+    static void OnTiltCompensatorCalibrationException(int sourceModuleIdentifier, int servoTurnFailed, int isTiltOutOfRange, int isTiltNotStable, int errorCode) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
         "Tilt compensator calibration: servo turn failed " + (servoTurnFailed != 0) + ", tilt out of range " + (isTiltOutOfRange != 0) +
         ", tilt not stable " + (isTiltNotStable != 0), errorCode));
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiInvalidCalibrationPositionExceptionDelegate))]
-    static void g(int sourceModuleIdentifier, double verticalAngle, double distance, int isVerticalAngleOutOfRange, int isDistanceOutOfRange, int isTargetTooSmall, int isTargetEnvironmentDisturbed, int isInternalAccuracyOutOfRange, int isInstrumentUnstable, int isInstrumentTooMuchTilted, int isLaserSignalTooWeak, int isStrongAmbientLightDetected, int errorCode) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
+    static void OnInvalidCalibrationPositionException(int sourceModuleIdentifier, double verticalAngle, double distance, int isVerticalAngleOutOfRange, int isDistanceOutOfRange, int isTargetTooSmall, int isTargetEnvironmentDisturbed, int isInternalAccuracyOutOfRange, int isInstrumentUnstable, int isInstrumentTooMuchTilted, int isLaserSignalTooWeak, int isStrongAmbientLightDetected, int errorCode) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
         "Invalid calibration position: vertical angle " + verticalAngle + ", distance " + distance +
         ", vertical angle out of range " + (isVerticalAngleOutOfRange != 0) + ", distance out of range " + (isDistanceOutOfRange != 0) +
         ", target too small " + (isTargetTooSmall != 0) + ", target environment disturbed " + (isTargetEnvironmentDisturbed != 0) +
@@ -166,8 +166,8 @@ public partial class TorvaDorCommonPINVOKE {
     }
 
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiCalibrationResultExceptionDelegate))]
-    static void h(int sourceModuleIdentifier, int isNewCollimationErrorAboveLimit, int isNewTrunnionAxisErrorAboveLimit, int isNewCrossHairOffsetAboveLimit, int errorCode) {
-      b(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
+    static void OnCalibrationResultException(int sourceModuleIdentifier, int isNewCollimationErrorAboveLimit, int isNewTrunnionAxisErrorAboveLimit, int isNewCrossHairOffsetAboveLimit, int errorCode) {
+      SetExceptionOfModule(sourceModuleIdentifier, new global::TorvaDor.Interfaces.Calibration.CalibrationException(
         "Calibration result: collimation error above limit " + (isNewCollimationErrorAboveLimit != 0) +
         ", trunnion axis error above limit " + (isNewTrunnionAxisErrorAboveLimit != 0) +
         ", cross hair offset above limit " + (isNewCrossHairOffsetAboveLimit != 0), errorCode));

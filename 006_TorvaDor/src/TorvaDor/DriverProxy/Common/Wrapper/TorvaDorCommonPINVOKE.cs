@@ -23,7 +23,7 @@ public partial class TorvaDorCommonPINVOKE {
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiInternalStorageExceptionDelegate))]
     static void OnInternalStorageException(int sourceModuleIdentifier, int cardMissing, int cardReadonly, int fileSystemError, int cardFull) {
       // Native code passes each condition as an int; any nonzero value means true.
-      b(sourceModuleIdentifier,
+      SetExceptionOfModule(sourceModuleIdentifier,
         new global::TorvaDor.Interfaces.InternalStorageException(cardMissing != 0, cardReadonly != 0, fileSystemError != 0, cardFull != 0));
     }
     public delegate void SsiInternalStorageExceptionDelegate(int sourceModuleIdentifier, int cardMissing, int cardReadonly, int fileSystemError, int cardFull);
@@ -33,39 +33,39 @@ public partial class TorvaDorCommonPINVOKE {
     /// </summary>
     [ObjCRuntime.MonoPInvokeCallback(typeof(SsiScanErrorExceptionDelegate))]
     static void OnScanErrorException(int sourceModuleIdentifier, string message, int instrumentMoved) {
-      b(sourceModuleIdentifier,
+      SetExceptionOfModule(sourceModuleIdentifier,
         new global::TorvaDor.Interfaces.ScanErrorException(message, instrumentMoved != 0));
     }
     public delegate void SsiScanErrorExceptionDelegate(int sourceModuleIdentifier, string message, int instrumentMoved);
 
     // Constructor registering exception callbacks
     static SsiExceptionHelper() {
-      ia = new SsiExceptionDelegate(a);
-      ib = new System.Collections.Generic.Dictionary<int, SsiExceptionSetDelegate>();
-      ic = new SsiGSMModemExceptionDelegate(c);
-      ie = new SsiInternetNotConnectedExceptionDelegate(d);
-      ig = new SsiGnssQualityRequirementForCalibrationExceptionDelegate(e);
-      ih = new SsiTiltCompensatorCalibrationExceptionDelegate(f);
-      ii = new SsiInvalidCalibrationPositionExceptionDelegate(g);
-      ij = new SsiCalibrationResultExceptionDelegate(h);
-      ik = new SsiInternalStorageExceptionDelegate(OnInternalStorageException);
-      il = new SsiScanErrorExceptionDelegate(OnScanErrorException);
-      k = new object();
+      exceptionCallback = new SsiExceptionDelegate(OnSsiException);
+      exceptionSetters = new System.Collections.Generic.Dictionary<int, SsiExceptionSetDelegate>();
+      gsmModemExceptionCallback = new SsiGSMModemExceptionDelegate(OnGSMModemException);
+      internetNotConnectedExceptionCallback = new SsiInternetNotConnectedExceptionDelegate(OnInternetNotConnectedException);
+      gnssQualityRequirementForCalibrationExceptionCallback = new SsiGnssQualityRequirementForCalibrationExceptionDelegate(OnGnssQualityRequirementForCalibrationException);
+      tiltCompensatorCalibrationExceptionCallback = new SsiTiltCompensatorCalibrationExceptionDelegate(OnTiltCompensatorCalibrationException);
+      invalidCalibrationPositionExceptionCallback = new SsiInvalidCalibrationPositionExceptionDelegate(OnInvalidCalibrationPositionException);
+      calibrationResultExceptionCallback = new SsiCalibrationResultExceptionDelegate(OnCalibrationResultException);
+      internalStorageExceptionCallback = new SsiInternalStorageExceptionDelegate(OnInternalStorageException);
+      scanErrorExceptionCallback = new SsiScanErrorExceptionDelegate(OnScanErrorException);
+      moduleIdentity = new object();
       // A fresh object's hash code serves as this module's identifier. The same value is passed to
       // both calls, so the identifier and its setter always match.
-      SetModuleTypeIdentifier(k.GetHashCode());
-      AddExceptionSetter(k.GetHashCode(), new SsiExceptionSetDelegate(TorvaDorCommonPINVOKE.SWIGPendingException.Set));
+      SetModuleTypeIdentifier(moduleIdentity.GetHashCode());
+      AddExceptionSetter(moduleIdentity.GetHashCode(), new SsiExceptionSetDelegate(TorvaDorCommonPINVOKE.SWIGPendingException.Set));
       // A delegate handed to native code must stay reachable for as long as native code may call
       // it. One held only in a local could be collected, and a later callback would then fail.
-      SsiExceptionRegisterCallback(ia);
-      SsiGSMModemExceptionRegisterCallback(ic);
-      SsiGnssQualityRequirementForCalibrationExceptionRegisterCallback(ig);
-      SsiInternetNotConnectedExceptionRegisterCallback(ie);
-      SsiTiltCompensatorCalibrationExceptionRegisterCallback(ih);
-      SsiInvalidCalibrationPositionExceptionRegisterCallback(ii);
-      SsiCalibrationResultExceptionRegisterCallback(ij);
-      SsiInternalStorageExceptionRegisterCallback(ik);
-      SsiScanErrorExceptionRegisterCallback(il);
+      SsiExceptionRegisterCallback(exceptionCallback);
+      SsiGSMModemExceptionRegisterCallback(gsmModemExceptionCallback);
+      SsiGnssQualityRequirementForCalibrationExceptionRegisterCallback(gnssQualityRequirementForCalibrationExceptionCallback);
+      SsiInternetNotConnectedExceptionRegisterCallback(internetNotConnectedExceptionCallback);
+      SsiTiltCompensatorCalibrationExceptionRegisterCallback(tiltCompensatorCalibrationExceptionCallback);
+      SsiInvalidCalibrationPositionExceptionRegisterCallback(invalidCalibrationPositionExceptionCallback);
+      SsiCalibrationResultExceptionRegisterCallback(calibrationResultExceptionCallback);
+      SsiInternalStorageExceptionRegisterCallback(internalStorageExceptionCallback);
+      SsiScanErrorExceptionRegisterCallback(scanErrorExceptionCallback);
     }
 
     public SsiExceptionHelper() {
