@@ -53,8 +53,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		            blockingCollection = this.queue1 = new BlockingCollection<TEventArgs1>(new ConcurrentQueue<TEventArgs1>());
 	            }
 
-	            BlockingCollection<TEventArgs1> blockingCollection2 = blockingCollection;
-	            return blockingCollection2;
+	            return blockingCollection;
             }
             set
             {
@@ -72,8 +71,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		            blockingCollection = this.queue2 = new BlockingCollection<TEventArgs2>(new ConcurrentQueue<TEventArgs2>());
 	            }
 
-	            BlockingCollection<TEventArgs2> blockingCollection2 = blockingCollection;
-	            return blockingCollection2;
+	            return blockingCollection;
             }
             set
             {
@@ -112,7 +110,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
                         // and are not logged.
                         if (!queue.IsCompleted)
                         {
-                            this.sensor.ErrorLog("ListenerBridgeContainer<" + typeof(TEventArgs1).FullName + ", " + typeof(TListener).FullName + ">", (Exception) e, "Error Accessing EventArgs Queue");
+                            this.sensor.ErrorLog("ListenerBridgeContainer<" + typeof(TEventArgs1).FullName + ", " + typeof(TListener).FullName + ">", e, "Error Accessing EventArgs Queue");
                         } 
                     }  
                 });
@@ -132,7 +130,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
                 // GetListener throws when no listener exists; the catch below logs that as an
                 // error instead of silently returning.
                 TListener listener = this.GetListener();
-                if ((object)listener == null)
+                if (listener == null)
                 {
                     return;
                 }
@@ -174,7 +172,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
                     {
                         if (!queue.IsCompleted)
                         {
-                            this.sensor.ErrorLog("ListenerBridgeContainer<" + typeof(TEventArgs2).FullName + ", " + typeof(TListener).FullName + ">", (Exception)e, "Error Accessing EventArgs Queue");
+                            this.sensor.ErrorLog("ListenerBridgeContainer<" + typeof(TEventArgs2).FullName + ", " + typeof(TListener).FullName + ">", e, "Error Accessing EventArgs Queue");
                         }
                     }
                 });
@@ -190,7 +188,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
             try
             {
                 TListener listener = this.GetListener();
-                if ((object)listener == null)
+                if (listener == null)
                 {
                     return;
                 }
@@ -273,8 +271,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
             // Clears both handlers before removeAction for each listener; the queues are left as
             // they are.
             if(!disposed) {
-                List<TListener> listenerList = listeners;
-                foreach(TListener Listener in listenerList) {
+                foreach(TListener Listener in listeners) {
                     Listener.EventHandler1 = null;
                     Listener.EventHandler2 = null;
                     removeAction(Listener);
