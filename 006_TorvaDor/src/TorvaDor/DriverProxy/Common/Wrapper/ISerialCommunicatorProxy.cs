@@ -302,7 +302,7 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
       // may keep the bytes after the callback returns. A size of 0 yields an empty array, not
       // null. The size is cast to int, so a size above int.MaxValue does not fit.
       byte[] messageCopy = new byte[(int)jmessage._size];
-      System.Runtime.InteropServices.Marshal.Copy(jmessage._array, (byte[])messageCopy, 0, (int)jmessage._size);
+      System.Runtime.InteropServices.Marshal.Copy(jmessage._array, messageCopy, 0, (int)jmessage._size);
       ISerialCommunicatorProxy obj = (ISerialCommunicatorProxy)swigMethodsPushMessage[jarg1].Target;
       obj.pushMessage(messageCopy);
     }
@@ -321,7 +321,7 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
     lock (swigMethodsOnNewMessageReceived) {
       // Same copy rule as pushMessage: the receiver gets its own array, sized from _size.
       byte[] receivedMessageCopy = new byte[(int)jreceivedMessage._size];
-      System.Runtime.InteropServices.Marshal.Copy(jreceivedMessage._array, (byte[])receivedMessageCopy, 0, (int)jreceivedMessage._size);
+      System.Runtime.InteropServices.Marshal.Copy(jreceivedMessage._array, receivedMessageCopy, 0, (int)jreceivedMessage._size);
       ISerialCommunicatorProxy obj = (ISerialCommunicatorProxy)swigMethodsOnNewMessageReceived[jarg1].Target;
       obj.onNewMessageReceived(receivedMessageCopy);
     }

@@ -438,7 +438,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
                 messageOut = new byte[(int)message._size];
                 // _array must point to at least _size readable bytes when this callback runs,
                 // because Marshal.Copy reads them directly.
-                System.Runtime.InteropServices.Marshal.Copy(message._array, (byte[])messageOut, 0, (int)message._size);
+                System.Runtime.InteropServices.Marshal.Copy(message._array, messageOut, 0, (int)message._size);
                 GCHandle handle = default(GCHandle);
                 handle = ITCPCommunicatorProxy.SwigDelegateITCPCommunicatorProxy_6_director_connections[intPtr];
                 ((ITCPCommunicatorProxy)handle.Target).pushMessage(messageOut);
@@ -463,7 +463,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
             {
                 byte[] receivedMessageOut;
                 receivedMessageOut = new byte[(int)receivedMessage._size];
-                System.Runtime.InteropServices.Marshal.Copy(receivedMessage._array, (byte[])receivedMessageOut, 0, (int)receivedMessage._size);
+                System.Runtime.InteropServices.Marshal.Copy(receivedMessage._array, receivedMessageOut, 0, (int)receivedMessage._size);
                 GCHandle handle = default(GCHandle);
                 handle = ITCPCommunicatorProxy.SwigDelegateITCPCommunicatorProxy_8_director_connections[intPtr];
                 ((ITCPCommunicatorProxy)handle.Target).onNewMessageReceived(receivedMessageOut);

@@ -43,7 +43,7 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper
       bool lockTaken = false;
       try
       {
-        System.Threading.Monitor.Enter((object) videoStreamingUpdateEventProxy, ref lockTaken);
+        System.Threading.Monitor.Enter(videoStreamingUpdateEventProxy, ref lockTaken);
         if (this.swigCPtr.Handle != IntPtr.Zero)
         {
           if (this.swigCMemOwn)
@@ -52,14 +52,14 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper
             VisionNativeMethods.CSharp_delete_VideoStreamingUpdateEventProxy(this.swigCPtr);
           }
           // The handle is zeroed even when not owned, so later calls see a disposed object.
-          this.swigCPtr = new System.Runtime.InteropServices.HandleRef((object) null, IntPtr.Zero);
+          this.swigCPtr = new System.Runtime.InteropServices.HandleRef(null, IntPtr.Zero);
         }
-        GC.SuppressFinalize((object) this);
+        GC.SuppressFinalize(this);
       }
       finally
       {
         if (lockTaken)
-          System.Threading.Monitor.Exit((object) videoStreamingUpdateEventProxy);
+          System.Threading.Monitor.Exit(videoStreamingUpdateEventProxy);
       }
     }
 

@@ -158,7 +158,7 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper
       {
         get
         {
-          return (object) this.Current;
+          return this.Current;
         }
       }
 
