@@ -103,8 +103,7 @@ namespace CaptureParameters
             {
                 CalibrationParameterTypeProxy calibrationParameterProxy =
                     CalibrationParameterMap.Map.MapKeyToValue(parameterType);
-                var param = new CalibrationParameterIgnoreWarning(proxy.createParameter(calibrationParameterProxy));
-                return param;
+                return new CalibrationParameterIgnoreWarning(proxy.createParameter(calibrationParameterProxy));
             }
             else
             {

@@ -46,8 +46,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Connection
                                     // The hex channel is shifted by one: "0A" gives 11, so address
                                     // 001122334455 yields "001122334455.11".
                                     int chanNo = int.Parse(chanHex, NumberStyles.HexNumber) + 1;
-                                    string address = $"{addrHex}.{chanNo.ToString()}";
-                                    return address;
+                                    return $"{addrHex}.{chanNo.ToString()}";
                                 }
                             }
                         }
