@@ -8,7 +8,7 @@ using TorvaDor.Interfaces.Scanner;
 
 namespace ProductInfo
 {
-	internal class PresetResolution : ResolutionSpeedBridge, IResolutionPreset, IScanResolution, IEquatable<IScanResolution>
+	internal class PresetSpeedResolution : ResolutionSpeedBridge, IResolutionPreset, IScanResolution, IEquatable<IScanResolution>
 	{
 		/// <summary>
 		/// Two-way map between managed and native presets; a native value missing from this table
@@ -91,7 +91,7 @@ namespace ProductInfo
 		/// Sub-levels are tracked only here, never sent to the native side; the supported list is a
 		/// single entry, 0, so SubLevel starts at that one value.
 		/// </summary>
-		public PresetResolution(IScanResolutionProxy iScanResolurionProxy)
+		public PresetSpeedResolution(IScanResolutionProxy iScanResolurionProxy)
 			: base(iScanResolurionProxy)
 		{
 			ResolutionSublevel = new int[1];
@@ -118,12 +118,12 @@ namespace ProductInfo
 	}
 
 	/// <summary>
-	/// Same preset mapping as PresetResolution, but it reports ResolutionType.Preset and builds on
+	/// Same preset mapping as PresetSpeedResolution, but it reports ResolutionType.Preset and builds on
 	/// the angular base, so the two never compare equal.
 	/// </summary>
-	internal class PresetResolutionAlternate : AngularResolutionAdapter, IResolutionPreset, IScanResolution, IEquatable<IScanResolution>
+	internal class PresetAnglesResolution : AngularResolutionAdapter, IResolutionPreset, IScanResolution, IEquatable<IScanResolution>
 	{
-		private class PresetTypeMapAlternate : MappingTable<PresetTypeMapAlternate, PresetType, PresetTypeProxy>
+		private class PresetTypeMap : MappingTable<PresetTypeMap, PresetType, PresetTypeProxy>
 		{
 			protected override void Fill()
 			{
@@ -155,7 +155,7 @@ namespace ProductInfo
 				PresetTypeVector presetTypeVector = ResolutionPreset.listSupportedPresetTypes();
 				foreach (PresetTypeProxy item in presetTypeVector)
 				{
-					yield return PresetTypeMapAlternate.Map.MapValueToKey(item);
+					yield return PresetTypeMap.Map.MapValueToKey(item);
 				}
 			}
 		}
@@ -184,15 +184,15 @@ namespace ProductInfo
 		{
 			get
 			{
-				return PresetTypeMapAlternate.Map.MapValueToKey(ResolutionPreset.getPresetType());
+				return PresetTypeMap.Map.MapValueToKey(ResolutionPreset.getPresetType());
 			}
 			set
 			{
-				ResolutionPreset.setPresetType(PresetTypeMapAlternate.Map.MapKeyToValue(value));
+				ResolutionPreset.setPresetType(PresetTypeMap.Map.MapKeyToValue(value));
 			}
 		}
 
-		public PresetResolutionAlternate(IScanResolutionProxy iScanResolurionProxy)
+		public PresetAnglesResolution(IScanResolutionProxy iScanResolurionProxy)
 			: base(iScanResolurionProxy)
 		{
 			ResolutionSublevel = new int[1];

@@ -216,11 +216,11 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
             case ResolutionTypeProxy.ResolutionType_Spatial:
                 return new SpatialResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetAngles:
-                return new PresetResolutionAlternate(proxy);
+                return new PresetAnglesResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_Speed:
                 return new ResolutionSpeedBridge(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetSpeed:
-                return new PresetResolution(proxy);
+                return new PresetSpeedResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_TimeBased:
                 return new ResolutionTimeBasedBridge(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetSpatials:
