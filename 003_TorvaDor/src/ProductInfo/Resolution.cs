@@ -91,8 +91,8 @@ namespace ProductInfo
 		/// Sub-levels are tracked only here, never sent to the native side; the supported list is a
 		/// single entry, 0, so SubLevel starts at that one value.
 		/// </summary>
-		public PresetSpeedResolution(IScanResolutionProxy iScanResolurionProxy)
-			: base(iScanResolurionProxy)
+		public PresetSpeedResolution(IScanResolutionProxy iScanResolutionProxy)
+			: base(iScanResolutionProxy)
 		{
 			ResolutionSublevel = new int[1];
 			_mSubLevel = 0;
@@ -192,8 +192,8 @@ namespace ProductInfo
 			}
 		}
 
-		public PresetAnglesResolution(IScanResolutionProxy iScanResolurionProxy)
-			: base(iScanResolurionProxy)
+		public PresetAnglesResolution(IScanResolutionProxy iScanResolutionProxy)
+			: base(iScanResolutionProxy)
 		{
 			ResolutionSublevel = new int[1];
 			_mSubLevel = 0;
@@ -215,7 +215,7 @@ namespace ProductInfo
 
 	internal class SpatialResolution : TorvaDor.DriverCommon.Interfaces.Scanner.ResolutionSpatial, IProxyObjectHolder<IScanResolutionProxy>
 	{
-		private readonly IScanResolutionProxy iScanResolurionProxy;
+		private readonly IScanResolutionProxy iScanResolutionProxy;
 
 		public override double IntervalInMeter
 		{
@@ -257,7 +257,7 @@ namespace ProductInfo
 		{
 			get
 			{
-				return iScanResolurionProxy;
+				return iScanResolutionProxy;
 			}
 		}
 
@@ -269,9 +269,9 @@ namespace ProductInfo
 			}
 		}
 
-		protected internal SpatialResolution(IScanResolutionProxy iScanResolurionProxy)
+		protected internal SpatialResolution(IScanResolutionProxy iScanResolutionProxy)
 		{
-			this.iScanResolurionProxy = iScanResolurionProxy;
+			this.iScanResolutionProxy = iScanResolutionProxy;
 			UpdateFromProxy();
 		}
 
