@@ -161,15 +161,14 @@ namespace ProductInfo
             {
                 // The enumerator is disposed when the caller stops iterating early, as the using
                 // block ends then too.
-                using (PresetTypeVector.PresetTypeVectorEnumerator enumerator = auxProxy.listSupportedPresetTypes().GetEnumerator())
+                using (PresetTypeVector.PresetTypeVectorEnumerator enumerator = presetProxy.listSupportedPresetTypes().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         PresetTypeProxy type = enumerator.Current;
                         // A driver preset missing from PresetTypeMap fails at this point, only
                         // once the enumeration reaches it.
-                        PresetType helper = PresetTypeMap.Map.MapValueToKey(type);
-                        yield return helper;
+                        yield return PresetTypeMap.Map.MapValueToKey(type);
                     }
                 }
             }
@@ -183,7 +182,7 @@ namespace ProductInfo
             get
             {
                 // Passed straight through from the driver with no copy or check.
-                return auxProxy.listSupportedSubLevel();
+                return presetProxy.listSupportedSubLevel();
             }
         }
 
@@ -194,13 +193,13 @@ namespace ProductInfo
         {
             get
             {
-                return auxProxy.getSubLevel();
+                return presetProxy.getSubLevel();
             }
             set
             { 
                // Sent without checking it against ListSupportedSubLevel; the driver decides what
                // is accepted.
-               auxProxy.setSubLevel(value); 
+               presetProxy.setSubLevel(value); 
             }
         } 
 
@@ -210,17 +209,17 @@ namespace ProductInfo
         /// Looked up on each access, like angularProxy, so it follows the driver's current preset
         /// object.
         /// </summary>
-        private IResolutionPresetProxy auxProxy => IScanResolutionProxy.getResolutionPreset(ProxyObject);
+        private IResolutionPresetProxy presetProxy => IScanResolutionProxy.getResolutionPreset(ProxyObject);
 
         public PresetType PresetType
         { 
             get
             {
-                return PresetTypeMap.Map.MapValueToKey(auxProxy.getPresetType());
+                return PresetTypeMap.Map.MapValueToKey(presetProxy.getPresetType());
             }
             set
             {
-                auxProxy.setPresetType(PresetTypeMap.Map.MapKeyToValue(value));
+                presetProxy.setPresetType(PresetTypeMap.Map.MapKeyToValue(value));
             }
         }
 
