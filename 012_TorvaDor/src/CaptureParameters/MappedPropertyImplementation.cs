@@ -12,20 +12,20 @@ namespace CaptureParameters
     /// </summary>
     internal class CameraSpecsProperty : ImagingPropertyBase, IImagePropertyCameraSpecs
     {
-        private readonly CameraProperty _path;
+        private readonly CameraProperty _contractProperty;
         public CameraSpecsProperty( IImagePropertyCameraSpecsProxy proxy )
             :base(proxy)
         {
             // The nested contract property is fixed for the life of this wrapper, so a proxy whose
             // contract object changes later is not followed.
-            _path = new CameraProperty(  IImagePropertyCameraSpecsProxy.getContractProperty( proxy ) );
+            _contractProperty = new CameraProperty(  IImagePropertyCameraSpecsProxy.getContractProperty( proxy ) );
         }
 
         public double PixelSize
         {
             get
             {
-                return _path.PixelSize;
+                return _contractProperty.PixelSize;
             }
         }
 
@@ -36,7 +36,7 @@ namespace CaptureParameters
         public override void UpdateFromProxy()
         {
             base.UpdateFromProxy();
-            _path.UpdateFromProxy();
+            _contractProperty.UpdateFromProxy();
         }
     }
 
@@ -46,20 +46,20 @@ namespace CaptureParameters
     /// </summary>
     internal class CameraRelativeToTelescopeProperty : ImagingPropertyBase, IImagePropertyExtrinsicCameraRelativeToTelescope
     {
-        private readonly ExtrinsicCameraRelativeToTelescopeProperty _path;
+        private readonly ExtrinsicCameraRelativeToTelescopeProperty _contractProperty;
         public CameraRelativeToTelescopeProperty( IImagePropertyExtrinsicCameraRelativeToTelescopeProxy proxy )
             :base( proxy)
         {
             // Unlike the other nested wrappers this class does not override UpdateFromProxy, so
             // the nested property is never refreshed through it.
-            _path = new ExtrinsicCameraRelativeToTelescopeProperty( IImagePropertyExtrinsicCameraRelativeToTelescopeProxy.getContractProperty( proxy ) );
+            _contractProperty = new ExtrinsicCameraRelativeToTelescopeProperty( IImagePropertyExtrinsicCameraRelativeToTelescopeProxy.getContractProperty( proxy ) );
         }
 
         public double CameraPositionX
         {
             get
             {
-                 return _path.CameraPositionX; 
+                 return _contractProperty.CameraPositionX; 
             }
         }
 
@@ -67,7 +67,7 @@ namespace CaptureParameters
         {
             get
             {
-                 return _path.CameraPositionY; 
+                 return _contractProperty.CameraPositionY; 
             }
         }
 
@@ -75,7 +75,7 @@ namespace CaptureParameters
         {
             get
             {
-                 return _path.CameraPositionZ; 
+                 return _contractProperty.CameraPositionZ; 
             }
         }
 
@@ -83,7 +83,7 @@ namespace CaptureParameters
         {
             get
             {
-                 return _path.CameraRotationX; 
+                 return _contractProperty.CameraRotationX; 
             }
         }
 
@@ -91,7 +91,7 @@ namespace CaptureParameters
         {
             get
             {
-                 return _path.CameraRotationY; 
+                 return _contractProperty.CameraRotationY; 
             }
         }
 
@@ -99,7 +99,7 @@ namespace CaptureParameters
         {
             get
             {
-                 return _path.CameraRotationZ; 
+                 return _contractProperty.CameraRotationZ; 
             }
         }
         /// <summary>
@@ -109,7 +109,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.HorizontalTrackerOffset;
+                return _contractProperty.HorizontalTrackerOffset;
             }
         }
 
@@ -117,7 +117,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.VerticalTrackerOffset;
+                return _contractProperty.VerticalTrackerOffset;
             }
         }
     }
@@ -128,21 +128,21 @@ namespace CaptureParameters
     /// </summary>
     internal class TelescopeRelativeToInstrumentProperty : ImagingPropertyBase, IImagePropertyExtrinsicTelescopeRelativeToInstrument
     {
-        private readonly ExtrinsicTelescopeRelativeToInstrumentProperty _path;
+        private readonly ExtrinsicTelescopeRelativeToInstrumentProperty _contractProperty;
         public TelescopeRelativeToInstrumentProperty(
             IImagePropertyExtrinsicTelescopeRelativeToInstrumentProxy proxy )
             :base(proxy)
         {
             // As with the camera pose wrapper, no UpdateFromProxy override forwards a refresh to
             // this nested property.
-            _path = new ExtrinsicTelescopeRelativeToInstrumentProperty( IImagePropertyExtrinsicTelescopeRelativeToInstrumentProxy.getContractProperty( proxy ) );
+            _contractProperty = new ExtrinsicTelescopeRelativeToInstrumentProperty( IImagePropertyExtrinsicTelescopeRelativeToInstrumentProxy.getContractProperty( proxy ) );
         }
 
         public double PositionX
         {
             get
             {
-                return _path.PositionX;
+                return _contractProperty.PositionX;
             }
         }
 
@@ -150,7 +150,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.PositionY;
+                return _contractProperty.PositionY;
             }
         }
 
@@ -158,7 +158,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.PositionZ;
+                return _contractProperty.PositionZ;
             }
         }
 
@@ -166,7 +166,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.RotationX;
+                return _contractProperty.RotationX;
             }
         }
 
@@ -174,7 +174,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.RotationY;
+                return _contractProperty.RotationY;
             }
         }
 
@@ -182,14 +182,14 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.RotationZ;
+                return _contractProperty.RotationZ;
             }
         }
         public double Trunnion
         {
             get
             {
-                return _path.Trunnion;
+                return _contractProperty.Trunnion;
             }
         }
     }
@@ -200,25 +200,25 @@ namespace CaptureParameters
     /// </summary>
     internal class IntrinsicCameraProperty : ImagingPropertyBase, IImagePropertyIntrinsic
     {
-        private readonly IntrinsicProperty _path;
+        private readonly IntrinsicProperty _contractProperty;
         public IntrinsicCameraProperty( IImagePropertyIntrinsicProxy proxy )
             :base( proxy)
         {
-            _path = new IntrinsicProperty( IImagePropertyIntrinsicProxy.getContractProperty( proxy ) );
+            _contractProperty = new IntrinsicProperty( IImagePropertyIntrinsicProxy.getContractProperty( proxy ) );
         }
 
         public int WidthInPixel
         {
             get
             {
-                return _path.WidthInPixel;
+                return _contractProperty.WidthInPixel;
             }
         }
 
         public int HeightInPixel
         { get
             {
-                return _path.HeightInPixel;
+                return _contractProperty.HeightInPixel;
             }
         }
 
@@ -226,7 +226,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.PrincipalDistanceInPixel;
+                return _contractProperty.PrincipalDistanceInPixel;
             }
         }
 
@@ -234,7 +234,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.PrincipalPointColumnInPixel;
+                return _contractProperty.PrincipalPointColumnInPixel;
             }
         }
 
@@ -242,7 +242,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.PrincipalPointRowInPixel;
+                return _contractProperty.PrincipalPointRowInPixel;
             }
         }
 
@@ -253,7 +253,7 @@ namespace CaptureParameters
         public override void UpdateFromProxy()
         {
             base.UpdateFromProxy();
-            _path.UpdateFromProxy();
+            _contractProperty.UpdateFromProxy();
         }
     }
 
@@ -263,18 +263,18 @@ namespace CaptureParameters
     /// </summary>
     internal class DistortionProperty : ImagingPropertyBase, IImagePropertyIntrinsicDistortion
     {
-        private readonly IntrinsicDistortionProperty _path;
+        private readonly IntrinsicDistortionProperty _contractProperty;
         public DistortionProperty( IImagePropertyIntrinsicDistortionProxy proxy )
             :base( proxy)
         {
-            _path = new IntrinsicDistortionProperty( IImagePropertyIntrinsicDistortionProxy.getContractProperty( proxy ) );
+            _contractProperty = new IntrinsicDistortionProperty( IImagePropertyIntrinsicDistortionProxy.getContractProperty( proxy ) );
         }
 
         public Brimeto.Contracts.SpatialImaging.LensType Lens
         {
             get
             {
-                return _path.Lens;
+                return _contractProperty.Lens;
             }
         }
 
@@ -282,7 +282,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.AngularMagnification;
+                return _contractProperty.AngularMagnification;
             }
         }
 
@@ -290,7 +290,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.Symmetric2;
+                return _contractProperty.Symmetric2;
             }
         }
 
@@ -298,7 +298,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.Symmetric4;
+                return _contractProperty.Symmetric4;
             }
         }
 
@@ -306,7 +306,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.Symmetric6;
+                return _contractProperty.Symmetric6;
             }
         }
 
@@ -314,7 +314,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.Symmetric8;
+                return _contractProperty.Symmetric8;
             }
         }
 
@@ -322,7 +322,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.AsymmetricRow;
+                return _contractProperty.AsymmetricRow;
             }
         }
 
@@ -330,7 +330,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.AsymmetricCol;
+                return _contractProperty.AsymmetricCol;
             }
         }
 
@@ -341,7 +341,7 @@ namespace CaptureParameters
         public override void UpdateFromProxy()
         {
             base.UpdateFromProxy();
-            _path.UpdateFromProxy();
+            _contractProperty.UpdateFromProxy();
         }
     }
 
@@ -350,18 +350,18 @@ namespace CaptureParameters
     /// </summary>
     internal class IntrinsicImageProperty: ImagingPropertyBase, IImagePropertyIntrinsicImage
     {
-        private readonly ImageProperty _path;
+        private readonly ImageProperty _contractProperty;
         public IntrinsicImageProperty( IImagePropertyIntrinsicImageProxy proxy )
             :base( proxy)
         {
-            _path = new ImageProperty( IImagePropertyIntrinsicImageProxy.getContractProperty( proxy ) );
+            _contractProperty = new ImageProperty( IImagePropertyIntrinsicImageProxy.getContractProperty( proxy ) );
         }
 
         public int ImageWidth
         {
             get
             {
-                return _path.ImageWidth;
+                return _contractProperty.ImageWidth;
             }
         }
 
@@ -369,7 +369,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.ImageHeight;
+                return _contractProperty.ImageHeight;
             }
         }
 
@@ -380,7 +380,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.SourceColumnInPixel;
+                return _contractProperty.SourceColumnInPixel;
             }
         }
 
@@ -388,7 +388,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.SourceRowInPixel;
+                return _contractProperty.SourceRowInPixel;
             }
         }
 
@@ -396,7 +396,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.SourceWidthInPixel;
+                return _contractProperty.SourceWidthInPixel;
             }
         }
 
@@ -404,7 +404,7 @@ namespace CaptureParameters
         {
             get
             {
-                return _path.SourceHeightInPixel;
+                return _contractProperty.SourceHeightInPixel;
             }
         }
 
@@ -415,7 +415,7 @@ namespace CaptureParameters
         public override void UpdateFromProxy()
         {
             base.UpdateFromProxy();
-            _path.UpdateFromProxy();
+            _contractProperty.UpdateFromProxy();
         }
     }
 }
