@@ -18,8 +18,8 @@ namespace CaptureParameters
         private readonly ICameraCalibrationResetProxy proxy;
         private readonly StepMapper stepMapper;
         private List<ICalibrationStep> steps;
-        private ICalibrationStepVector wsteps;
-        private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> evstepChanged;
+        private ICalibrationStepVector stepVector;
+        private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
         /// <summary>
         ///     Gets the steps of the camera calibration reset.
@@ -36,10 +36,10 @@ namespace CaptureParameters
                     this.steps = new List<ICalibrationStep>();
                     // The native step vector is kept in a field so it stays referenced for as long
                     // as the mapped steps built from its elements exist.
-                    this.wsteps = proxy.getSteps();
-                    foreach (ICalibrationStepProxy wstep in wsteps)
+                    this.stepVector = proxy.getSteps();
+                    foreach (ICalibrationStepProxy stepProxy in stepVector)
                     {
-                        this.steps.Add(stepMapper.MapStep(wstep));
+                        this.steps.Add(stepMapper.MapStep(stepProxy));
                     }
                 }
                 return this.steps;
@@ -54,13 +54,13 @@ namespace CaptureParameters
         {
             add
             {
-                evstepChanged.Add(value);
+                stepChangedListeners.Add(value);
                 // Every subscription sets the step mapper again on the shared listener, so step
                 // change events carry mapped steps.
-                evstepChanged.GetListener().SetStepMapper(stepMapper);
+                stepChangedListeners.GetListener().SetStepMapper(stepMapper);
             }
 
-            remove { evstepChanged.Remove(value); }
+            remove { stepChangedListeners.Remove(value); }
         }
 
 
