@@ -107,7 +107,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		{
 			get
 			{
-				lock (s_zLockObject)
+				lock (s_driverManagerLock)
 				{
 					if (s_driverManager == null)
 					{
@@ -127,7 +127,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 		/// </summary>
 		public static void UpdateNativeDriverLogFilePath()
 		{
-			lock (s_zLockObject)
+			lock (s_driverManagerLock)
 			{
 				if (s_driverManager == null)
 				{
@@ -149,7 +149,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 			
 		}
 		
-		private static object s_zLockObject = new object();
+		private static object s_driverManagerLock = new object();
 		private static IDriverManagerProxy s_driverManager;
 
 		protected override IDriverInformation CreateDriverInformation()
