@@ -16,7 +16,7 @@ namespace Adapters
 		private ICommunicator _communicator;
 		private ICommunicatorProxy _connectionProxy;
 		private IBluetoothParameter _bluetoothParameter;
-		private IConnectionParameterProxy ProxyObjectHolderinstance;
+		private IConnectionParameterProxy _proxyObject;
 
 		public BluetoothConnectionParameter( IConnectionParameterProxy connectionProxy ) {
 			ProxyObject = connectionProxy;
@@ -28,10 +28,10 @@ namespace Adapters
 		/// </summary>
 		public IConnectionParameterProxy ProxyObject {
 			get {
-				return ProxyObjectHolderinstance;
+				return _proxyObject;
 			}
 			private set {
-				ProxyObjectHolderinstance = value;
+				_proxyObject = value;
 			}
 		}
 
