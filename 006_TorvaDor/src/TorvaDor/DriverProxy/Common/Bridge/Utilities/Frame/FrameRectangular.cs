@@ -53,7 +53,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     {
       // Each call returns a fresh HaVaAngles copied from the driver, so changing it does not move
       // the corner.
-      get { HaVaAnglesProxy HavaVarAnglesProxy = proxy_obj_derived_type.getUpperLeftCorner(); return new HaVaAngles(HavaVarAnglesProxy.getHorizontalAngle(), HavaVarAnglesProxy.getVerticalAngle()); }
+      get { HaVaAnglesProxy cornerProxy = proxy_obj_derived_type.getUpperLeftCorner(); return new HaVaAngles(cornerProxy.getHorizontalAngle(), cornerProxy.getVerticalAngle()); }
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
     /// </summary>
     public HaVaAngles LowerRightCorner
     {
-      get { HaVaAnglesProxy HavaVarAnglesProxy = proxy_obj_derived_type.getLowerRightCorner(); return new HaVaAngles(HavaVarAnglesProxy.getHorizontalAngle(), HavaVarAnglesProxy.getVerticalAngle()); }
+      get { HaVaAnglesProxy cornerProxy = proxy_obj_derived_type.getLowerRightCorner(); return new HaVaAngles(cornerProxy.getHorizontalAngle(), cornerProxy.getVerticalAngle()); }
     }
 
     /// <summary>
