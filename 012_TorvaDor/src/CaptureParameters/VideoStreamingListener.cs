@@ -20,13 +20,13 @@ namespace CaptureParameters
         public VideoStreamingListener()
         {
             m_eventQueue = new ProcessingQueue<ImageCapture>();
-            Vision_ProcessingQueueInit();
+            InitProcessingQueue();
         }
 
         /// <summary>
         /// Initialize event queue data
         /// </summary>
-        private void Vision_ProcessingQueueInit()
+        private void InitProcessingQueue()
         {
             // At most two frames wait at a time, so a slow subscriber does not make frames pile up
             // without limit.
@@ -44,12 +44,12 @@ namespace CaptureParameters
             {
                 // Reads the handler once, so a reassignment during the call cannot cause a null
                 // call between the check and the invoke.
-                var queue = m_VideoStreamingUpdateEventHandler;
-                if (queue == null)
+                var handler = m_VideoStreamingUpdateEventHandler;
+                if (handler == null)
                 {
                     return;
                 }
-                queue(this,
+                handler(this,
                     new VideoStreamingUpdateEventArgs((TorvaDor.Interfaces.Vision.Image.IImagePropertyCapture)e.Work));
             }
             catch (Exception ex)
