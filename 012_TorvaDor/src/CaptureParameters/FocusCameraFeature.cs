@@ -121,7 +121,7 @@ namespace CaptureParameters
                 // Fails with NotConnectedException before touching the native driver when the
                 // sensor is not connected; SetFocus, GetFocus and the distance calls use the same
                 // guard.
-                if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+                if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
                 {
                     throw new NotConnectedException();
                 }
@@ -129,7 +129,7 @@ namespace CaptureParameters
             }
             set
             {
-                if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+                if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
                 {
                     throw new NotConnectedException();
                 }
@@ -173,7 +173,7 @@ namespace CaptureParameters
 
         public void SetFocus(int focus)
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -204,7 +204,7 @@ namespace CaptureParameters
 
         public int GetFocus()
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -234,7 +234,7 @@ namespace CaptureParameters
 
         public double GetCurrentFocusDistance()
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -262,7 +262,7 @@ namespace CaptureParameters
 
         public void FocusToDistance(double distance)
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
