@@ -50,7 +50,7 @@ namespace CaptureParameters
                     return;
                 }
                 handler(this,
-                    new VideoStreamingUpdateEventArgs((TorvaDor.Interfaces.Vision.Image.IImagePropertyCapture)e.Work));
+                    new VideoStreamingUpdateEventArgs(e.Work));
             }
             catch (Exception ex)
             {
