@@ -46,7 +46,7 @@ namespace Adapters
 			// change made on the native side shows up here.
 			get {
 				if ( _bluetoothParameter != null && _bluetoothParameter.Type == BluetoothParameterType.kAddress ) {
-					( (IBluetoothParameterAddress)(object)_bluetoothParameter ).Address = BluetoothProxy.getAddress();
+					( (IBluetoothParameterAddress)_bluetoothParameter ).Address = BluetoothProxy.getAddress();
 				}
 
 				return _bluetoothParameter;
@@ -59,10 +59,10 @@ namespace Adapters
 				if ( _bluetoothParameter != null && _bluetoothParameter.Type == BluetoothParameterType.kAddress ) {
 					// The proxy receives an empty string rather than null when the address is
 					// unset.
-					BluetoothProxy.setAddress( ( (IBluetoothParameterAddress)(object)_bluetoothParameter ).Address ?? string.Empty );
+					BluetoothProxy.setAddress( ( (IBluetoothParameterAddress)_bluetoothParameter ).Address ?? string.Empty );
 				}
 				else if ( _bluetoothParameter != null && _bluetoothParameter.Type == BluetoothParameterType.kComPort ) {
-					string address = BluetoothSerialPort.PortToAddress( ( (IBluetoothParameterComPort)(object)_bluetoothParameter ).Port );
+					string address = BluetoothSerialPort.PortToAddress( ( (IBluetoothParameterComPort)_bluetoothParameter ).Port );
 					// If the port cannot be mapped to an address, the proxy keeps its previous
 					// address.
 					if ( !string.IsNullOrEmpty( address ) ) {
