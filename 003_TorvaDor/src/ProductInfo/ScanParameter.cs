@@ -163,10 +163,9 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
             // Same rule as Frame: an empty resolution is replaced by a clone of the default and
             // stored back, so repeated reads agree.
             var resolutionProxy = ProxyObject.getResolution() ?? ProxyObject.getDefaultResolution().clone();
-            IScanResolutionProxy m = resolutionProxy;
-            IScanResolution output = this.MapResolution(m);
+            IScanResolution output = this.MapResolution(resolutionProxy);
             _resolution = output;
-            ProxyObject.setResolution(m);
+            ProxyObject.setResolution(resolutionProxy);
             return output;
         }
 
