@@ -204,7 +204,7 @@ public partial class TorvaDorCommonPINVOKE {
     public static extern void SsiScanErrorExceptionRegisterCallback(SsiScanErrorExceptionDelegate callback);
   }
 
-  // Native entry points (generated from the call sites)
+  // Native entry points
   [DllImport(DllName, EntryPoint = "CSharp_CalibrationContainerVector_getitem")]
   public static extern IntPtr CalibrationContainerVector_getitem(HandleRef jarg1, int jarg2);
 
