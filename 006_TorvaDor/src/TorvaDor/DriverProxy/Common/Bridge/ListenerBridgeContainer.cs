@@ -22,13 +22,13 @@ namespace TorvaDor.DriverProxy.Common.Bridge
         public SensorBase Sensor { get { return sensor; } }
         private readonly Action<TListener> nativeAddAction;
         private readonly Action<TListener> nativeRemoveAction;
-        private BlockingCollection<TEventArgs> eventArgs;
-        private BlockingCollection<TEventArgs> EventArgs
+        private BlockingCollection<TEventArgs> eventArgsQueue;
+        private BlockingCollection<TEventArgs> EventArgsQueue
         {
             // Created lazily because DisposeListener sets the field to null after completing it,
             // so the next use gets a fresh, open queue.
-            get { return eventArgs ?? (eventArgs = new BlockingCollection<TEventArgs>(new ConcurrentQueue<TEventArgs>())); }
-            set { eventArgs = value; }
+            get { return eventArgsQueue ?? (eventArgsQueue = new BlockingCollection<TEventArgs>(new ConcurrentQueue<TEventArgs>())); }
+            set { eventArgsQueue = value; }
         }
         private readonly List<TListener> listeners = new List<TListener>();
         private object EventQueueLock = new object();
@@ -51,7 +51,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge
             {                
                 // Captured so the work item keeps draining the queue it was added to, even if
                 // DisposeListener swaps in a new queue meanwhile.
-                var queue = EventArgs;
+                var queue = EventArgsQueue;
                 queue.Add(item);
                 // One work item is queued per added item, so each item is taken exactly once by
                 // some pool thread, not necessarily the one queued for it.
@@ -189,8 +189,8 @@ namespace TorvaDor.DriverProxy.Common.Bridge
 
                     // Completing the queue wakes and stops pending work items; null makes the next
                     // Enqueue create a new queue.
-                    EventArgs.CompleteAdding();
-                    EventArgs = null;
+                    EventArgsQueue.CompleteAdding();
+                    EventArgsQueue = null;
                 }
 
             }
