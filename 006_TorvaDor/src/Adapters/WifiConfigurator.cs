@@ -424,7 +424,7 @@ namespace Adapters
         /// value together with the lists of supported values. An unknown native type fails the
         /// assert in debug builds and always throws ArgumentOutOfRangeException.
         /// </summary>
-        private static IWifiParameter s_CreateWifiParameter( IWifiParameterProxy proxy)
+        private static IWifiParameter CreateWifiParameterFromProxy( IWifiParameterProxy proxy)
         {
             switch (proxy.getParameterType()) {
                 default:
@@ -487,35 +487,35 @@ namespace Adapters
         /// encryption type with its key. Supported-value lists, channel restrictions and the
         /// factory-key flag are never sent.
         /// </summary>
-        private IWifiParameterProxy m_CreateWifiParameter( IWifiParameter param)
+        private IWifiParameterProxy CreateWifiParameterProxy( IWifiParameter param)
         {
             // param.Type selects the case below. The object must also implement the interface for
             // that type. If it does not, the "as" cast yields null and the setter call throws
             // NullReferenceException.
             var paramTypeProxy = ParameterTypeMap.Map.MapKeyToValue(param.Type);
             // The native object is created before the switch, so each case only fills in values.
-            IWifiParameterProxy proxyType = m_proxy.createWifiParameter(paramTypeProxy);
+            IWifiParameterProxy parameterProxy = m_proxy.createWifiParameter(paramTypeProxy);
             switch (paramTypeProxy) {
                 default:
                     System.Diagnostics.Debug.Assert(false);
                     throw new ArgumentOutOfRangeException();
 
                 case WifiParameterTypeProxy.WPT_SSID: {
-                    var wifiParam = IWifiParameterProxy.getWifiParameterSSID(proxyType);
+                    var wifiParam = IWifiParameterProxy.getWifiParameterSSID(parameterProxy);
                     var guiParam = param as IWifiParameterSSID;
 
                     wifiParam.setSSID(guiParam.SSID);
                     break;
                 }
                 case WifiParameterTypeProxy.WPT_Channel: {
-                    var wifiParam = IWifiParameterProxy.getWifiParameterChannel(proxyType);
+                    var wifiParam = IWifiParameterProxy.getWifiParameterChannel(parameterProxy);
                     var guiParam = param as IWifiParameterChannel;
 
                     wifiParam.setChannel(ChannelMap.Map.MapKeyToValue(guiParam.Channel));
                     break;
                 }
                 case WifiParameterTypeProxy.WPT_Restrictions: {
-                    var wifiParam = IWifiParameterProxy.getWifiParameterRestrictions(proxyType);
+                    var wifiParam = IWifiParameterProxy.getWifiParameterRestrictions(parameterProxy);
                     var guiParam = param as IWifiParameterRestrictions;
 
                     wifiParam.setCountryCode(CountryCodeMap.Map.MapKeyToValue(guiParam.CountryCode));
@@ -525,7 +525,7 @@ namespace Adapters
                     break;
                 }
                 case WifiParameterTypeProxy.WPT_Encryption: {
-                    var wifiParam = IWifiParameterProxy.getWifiParameterEncryption(proxyType);
+                    var wifiParam = IWifiParameterProxy.getWifiParameterEncryption(parameterProxy);
                     var guiParam = param as IWifiParameterEncryption;
 
                     wifiParam.setEncryptionType(EncryptionTypeMap.Map.MapKeyToValue(guiParam.Encryption));
@@ -533,7 +533,7 @@ namespace Adapters
                     break;
                 }
             }
-            return proxyType;
+            return parameterProxy;
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Adapters
 
                 // The native parameter is converted right away, so the caller receives application
                 // types and supported-value lists.
-                return s_CreateWifiParameter(m_proxy.createWifiParameter(ParameterTypeMap.Map.MapKeyToValue(wifiParameter)));
+                return CreateWifiParameterFromProxy(m_proxy.createWifiParameter(ParameterTypeMap.Map.MapKeyToValue(wifiParameter)));
             }
         }
 #endregion
@@ -588,7 +588,7 @@ namespace Adapters
                     
                     // Conversion can throw for a parameter whose object does not match its Type.
                     // Any parameters already added at that point are not sent.
-                    var wifiParam = m_CreateWifiParameter (parameter);
+                    var wifiParam = CreateWifiParameterProxy (parameter);
                     m_parameters.Add (wifiParam);
                     vector.Add (wifiParam);
                 }
@@ -608,7 +608,7 @@ namespace Adapters
 
         /// <summary>
         /// Reads the device's current settings and converts each native parameter through
-        /// s_CreateWifiParameter.
+        /// CreateWifiParameterFromProxy.
         /// </summary>
         public override WifiSettings GetWifiSettings()
         {
@@ -620,7 +620,7 @@ namespace Adapters
                 // The Select is deferred, so each parameter is converted when the returned
                 // collection is enumerated. An unknown native type throws at that moment, not
                 // here.
-                return new WifiSettings(proxyParameters.Select(paramProxy => s_CreateWifiParameter(paramProxy)));
+                return new WifiSettings(proxyParameters.Select(paramProxy => CreateWifiParameterFromProxy(paramProxy)));
             }
         }
 #endregion
