@@ -114,26 +114,26 @@ namespace Adapters
       }
       set
       {
-        HaVaAnglesProxy vertextListProxyItem;
-        List<HaVaAnglesProxy> vertextListProxy = new List<HaVaAnglesProxy>();
+        HaVaAnglesProxy vertexListProxyItem;
+        List<HaVaAnglesProxy> vertexListProxy = new List<HaVaAnglesProxy>();
         // Unlike FramePlanar, a null value passes a null vector to the driver rather than an empty
         // one.
-        HaVaAnglesVector vertextListProxyVector = null;
+        HaVaAnglesVector vertexListProxyVector = null;
         if (value != null)
         {
-          vertextListProxyVector = new HaVaAnglesVector();
+          vertexListProxyVector = new HaVaAnglesVector();
           foreach (HaVaAngles item in value)
           {
-            vertextListProxyItem = new HaVaAnglesProxy(item.HorizontalAngle, item.VerticalAngle);
-            vertextListProxy.Add(vertextListProxyItem);
-            vertextListProxyVector.Add(vertextListProxyItem);
+            vertexListProxyItem = new HaVaAnglesProxy(item.HorizontalAngle, item.VerticalAngle);
+            vertexListProxy.Add(vertexListProxyItem);
+            vertexListProxyVector.Add(vertexListProxyItem);
 
           }
         }
         // The driver's vertex list is replaced wholesale; an empty input clears it.
-        proxy_obj_polygonal_type.setVertexList(vertextListProxyVector);
+        proxy_obj_polygonal_type.setVertexList(vertexListProxyVector);
         // The local list only mirrors the vector and is emptied after the driver call.
-        vertextListProxy.Clear();
+        vertexListProxy.Clear();
       }
     }
   }

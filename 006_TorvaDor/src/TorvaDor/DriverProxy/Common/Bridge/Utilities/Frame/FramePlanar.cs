@@ -72,25 +72,25 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame
       }
       set
       {
-        HaVaAnglesProxy vertextListProxyItem;
-        List<HaVaAnglesProxy> vertextListProxy = new List<HaVaAnglesProxy>();
-        HaVaAnglesVector vertextListProxyVector = new HaVaAnglesVector();
+        HaVaAnglesProxy vertexListProxyItem;
+        List<HaVaAnglesProxy> vertexListProxy = new List<HaVaAnglesProxy>();
+        HaVaAnglesVector vertexListProxyVector = new HaVaAnglesVector();
         // A null value sends an empty vector, so the driver receives zero vertices rather than
         // null.
         if (value != null)
         {
           foreach (HaVaAngles item in value)
           {
-            vertextListProxyItem = new HaVaAnglesProxy(item.HorizontalAngle, item.VerticalAngle);
-            vertextListProxy.Add(vertextListProxyItem);
+            vertexListProxyItem = new HaVaAnglesProxy(item.HorizontalAngle, item.VerticalAngle);
+            vertexListProxy.Add(vertexListProxyItem);
             // Vertices keep their input order, and duplicates are passed through unchanged.
-            vertextListProxyVector.Add(vertextListProxyItem);
+            vertexListProxyVector.Add(vertexListProxyItem);
 
           }
         }
         // The whole vertex list is replaced in one call; there is no way to add a single vertex.
-        proxy_obj_parent_type.setVertexList(vertextListProxyVector);
-        vertextListProxy.Clear();
+        proxy_obj_parent_type.setVertexList(vertexListProxyVector);
+        vertexListProxy.Clear();
       }
     }
 
