@@ -7,27 +7,27 @@ namespace Adapters
     /// Shares one subscription to an event source among any number of callers per key; the source
     /// handler is added on the first Subscribe and removed when the count drops to zero.
     /// </summary>
-    internal class KeyedEventRelay<T0, T1>
-        where T1 : EventArgs
+    internal class KeyedEventRelay<TKey, TEventArgs>
+        where TEventArgs : EventArgs
     {
-        private readonly Action<EventHandler<T1>> addHandler;
-        private readonly Action<EventHandler<T1>> removeHandler;
+        private readonly Action<EventHandler<TEventArgs>> addHandler;
+        private readonly Action<EventHandler<TEventArgs>> removeHandler;
         /// <summary>
         /// One Subscription per key, each holding its own handler delegate and a reference count.
         /// </summary>
-        private readonly Dictionary<T0, KeyedEventRelay<T0, T1>.Subscription> subscriptions = new Dictionary<T0, KeyedEventRelay<T0, T1>.Subscription>();
-        private readonly Action<T0, T1> callback;
+        private readonly Dictionary<TKey, KeyedEventRelay<TKey, TEventArgs>.Subscription> subscriptions = new Dictionary<TKey, KeyedEventRelay<TKey, TEventArgs>.Subscription>();
+        private readonly Action<TKey, TEventArgs> callback;
 
-        public KeyedEventRelay(Action<EventHandler<T1>> addHandler, Action<EventHandler<T1>> removeHandler, Action<T0, T1> callback)
+        public KeyedEventRelay(Action<EventHandler<TEventArgs>> addHandler, Action<EventHandler<TEventArgs>> removeHandler, Action<TKey, TEventArgs> callback)
         {
             this.addHandler = addHandler;
             this.removeHandler = removeHandler;
             this.callback = callback;
         }
 
-        public void Subscribe(T0 key)
+        public void Subscribe(TKey key)
         {
-            Dictionary<T0, KeyedEventRelay<T0, T1>.Subscription> dictionary = subscriptions;
+            Dictionary<TKey, KeyedEventRelay<TKey, TEventArgs>.Subscription> dictionary = subscriptions;
             bool lockTaken = false;
             try
             {
@@ -56,14 +56,14 @@ namespace Adapters
             }
         }
 
-        private void Dispatch(KeyedEventRelay<T0, T1>.Subscription subscription, T1 args)
+        private void Dispatch(KeyedEventRelay<TKey, TEventArgs>.Subscription subscription, TEventArgs args)
         {
             this.callback(subscription.Key, args);
         }
 
-        public void Unsubscribe(T0 key)
+        public void Unsubscribe(TKey key)
         {
-            Dictionary<T0, KeyedEventRelay<T0, T1>.Subscription> dictionary = subscriptions;
+            Dictionary<TKey, KeyedEventRelay<TKey, TEventArgs>.Subscription> dictionary = subscriptions;
             bool lockTaken = false;
             try
             {
@@ -95,24 +95,24 @@ namespace Adapters
         /// </summary>
         private class Subscription
         {
-            private readonly T0 key;
-            private readonly Action<KeyedEventRelay<T0, T1>.Subscription, T1> callback;
+            private readonly TKey key;
+            private readonly Action<KeyedEventRelay<TKey, TEventArgs>.Subscription, TEventArgs> callback;
             private int count;
 
-            public Subscription(T0 key, Action<KeyedEventRelay<T0, T1>.Subscription, T1> callback)
+            public Subscription(TKey key, Action<KeyedEventRelay<TKey, TEventArgs>.Subscription, TEventArgs> callback)
             {
                 this.key = key;
                 this.callback = callback;
             }
 
-            public T0 Key
+            public TKey Key
             {
                 get
                 {
                     return key;
                 }
             }
-            public void OnEvent(object sender, T1 args)
+            public void OnEvent(object sender, TEventArgs args)
             {
                 this.callback(this, args);
             }
