@@ -63,7 +63,7 @@ namespace TorvaDor.DriverProxy.Scanner.Bridge.Features.Scan
         public bool InstrumentLeveled { get { return ScanFileInfoProxy.GetInstrumentLeveled(); } }
 
         public int NumberOfPoints { get { return ScanFileInfoProxy.GetNumberOfPoints(); } }
-        public double AtmosphereCorrectionInPPM { get { return ScanFileInfoProxy.GetAtmosphereCorrectionInPPM(); ; } }
+        public double AtmosphereCorrectionInPPM { get { return ScanFileInfoProxy.GetAtmosphereCorrectionInPPM(); } }
 
         #endregion
     }
