@@ -17,7 +17,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// Native pointer to the vector. HandleRef keeps this wrapper reachable for the length of each
   /// P/Invoke call that receives it.
   /// </summary>
-  private global::System.Runtime.InteropServices.HandleRef ds;
+  private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   /// <summary>
   /// True only when this wrapper must delete the native vector on Dispose. Views created with false
   /// leave it alone.
@@ -30,7 +30,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   public ICalibrationParameterVector(global::System.IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    ds = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
     
   }
 
@@ -40,7 +40,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   public static global::System.Runtime.InteropServices.HandleRef getCPtr(ICalibrationParameterVector obj) {
     // A null wrapper maps to a zero pointer, which is what the native side receives for null
     // arguments.
-    return (obj == null) ? new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero) : obj.ds;
+    return (obj == null) ? new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   
@@ -60,16 +60,16 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
     // The lock, the zero-handle test and clearing swigCMemOwn before the delete together make sure
     // the native vector is deleted at most once, even if both Dispose and the finalizer run.
     lock(this) {
-      if (ds.Handle != global::System.IntPtr.Zero) {
+      if (swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           // Cleared before the native delete, so a repeated call cannot reach the delete a second
           // time.
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICalibrationParameterVector(ds);
+          TorvaDorCommonPINVOKE.delete_ICalibrationParameterVector(swigCPtr);
         }
         // Resetting to a zero handle means later calls pass a zero pointer instead of the released
         // one.
-        ds = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }
       // After an explicit Dispose the finalizer has nothing left to do.
       global::System.GC.SuppressFinalize(this);
@@ -259,7 +259,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// Clears the collection.
   /// </summary>
   public void Clear() {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Clear(ds);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Clear(swigCPtr);
     // The native side records an exception instead of throwing across the boundary. This check
     // must follow every native call, or the error is lost or surfaces on a later call.
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
@@ -271,24 +271,24 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="x">The value.</param>
   /// <exception cref="System.ArgumentOutOfRangeException"></exception>
   public void Add(ICalibrationParameterProxy x) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Add(ds, ICalibrationParameterProxy.getCPtr(x));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Add(swigCPtr, ICalibrationParameterProxy.getCPtr(x));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
   private uint size() {
-    uint ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_size(ds);
+    uint ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_size(swigCPtr);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private uint capacity() {
-    uint ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_capacity(ds);
+    uint ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_capacity(swigCPtr);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private void reserve(uint n) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_reserve(ds, n);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_reserve(swigCPtr, n);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -318,7 +318,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   }
 
   private ICalibrationParameterProxy getitemcopy(int index) {
-    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_getitemcopy(ds, index);
+    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_getitemcopy(swigCPtr, index);
     // The returned proxy is built with cMemoryOwn false, so disposing it never frees the element.
     // A zero pointer becomes null.
     ICalibrationParameterProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new ICalibrationParameterProxy(cPtr, false);
@@ -327,7 +327,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   }
 
   private ICalibrationParameterProxy getitem(int index) {
-    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_getitem(ds, index);
+    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_getitem(swigCPtr, index);
     // Same rule as getitemcopy: the proxy does not own the native element.
     ICalibrationParameterProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new ICalibrationParameterProxy(cPtr, false);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
@@ -335,7 +335,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   }
 
   private void setitem(int index, ICalibrationParameterProxy val) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_setitem(ds, index, ICalibrationParameterProxy.getCPtr(val));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_setitem(swigCPtr, index, ICalibrationParameterProxy.getCPtr(val));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -344,7 +344,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   /// <param name="values">The values.</param>
   public void AddRange(ICalibrationParameterVector values) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_AddRange(ds, ICalibrationParameterVector.getCPtr(values));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_AddRange(swigCPtr, ICalibrationParameterVector.getCPtr(values));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -354,7 +354,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="count">The count.</param>
   public ICalibrationParameterVector GetRange(int index, int count) {
-    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_GetRange(ds, index, count);
+    global::System.IntPtr cPtr = TorvaDorCommonPINVOKE.ICalibrationParameterVector_GetRange(swigCPtr, index, count);
     // The new vector owns its native memory (cMemoryOwn true), so the caller is responsible for
     // disposing it.
     ICalibrationParameterVector ret = (cPtr == global::System.IntPtr.Zero) ? null : new ICalibrationParameterVector(cPtr, true);
@@ -368,7 +368,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="x">The value.</param>
   public void Insert(int index, ICalibrationParameterProxy x) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Insert(ds, index, ICalibrationParameterProxy.getCPtr(x));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Insert(swigCPtr, index, ICalibrationParameterProxy.getCPtr(x));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -378,7 +378,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="values">The values.</param>
   public void InsertRange(int index, ICalibrationParameterVector values) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_InsertRange(ds, index, ICalibrationParameterVector.getCPtr(values));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_InsertRange(swigCPtr, index, ICalibrationParameterVector.getCPtr(values));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -387,7 +387,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   /// <param name="index">The index.</param>
   public void RemoveAt(int index) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_RemoveAt(ds, index);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_RemoveAt(swigCPtr, index);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -397,7 +397,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="count">The count.</param>
   public void RemoveRange(int index, int count) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_RemoveRange(ds, index, count);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_RemoveRange(swigCPtr, index, count);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -418,7 +418,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// Reverses this instance.
   /// </summary>
   public void Reverse() {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Reverse__SWIG_0(ds);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Reverse__SWIG_0(swigCPtr);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -428,7 +428,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="count">The count.</param>
   public void Reverse(int index, int count) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Reverse__SWIG_1(ds, index, count);
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_Reverse__SWIG_1(swigCPtr, index, count);
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -438,7 +438,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// <param name="index">The index.</param>
   /// <param name="values">The values.</param>
   public void SetRange(int index, ICalibrationParameterVector values) {
-    TorvaDorCommonPINVOKE.ICalibrationParameterVector_SetRange(ds, index, ICalibrationParameterVector.getCPtr(values));
+    TorvaDorCommonPINVOKE.ICalibrationParameterVector_SetRange(swigCPtr, index, ICalibrationParameterVector.getCPtr(values));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
   }
 
@@ -450,7 +450,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// 	<c>true</c> if the specified value contains value; otherwise, <c>false</c>.
   /// </returns>
   public bool Contains(ICalibrationParameterProxy value) {
-    bool ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_Contains(ds, ICalibrationParameterProxy.getCPtr(value));
+    bool ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_Contains(swigCPtr, ICalibrationParameterProxy.getCPtr(value));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
@@ -460,7 +460,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   /// <param name="value">The value.</param>
   public int IndexOf(ICalibrationParameterProxy value) {
-    int ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_IndexOf(ds, ICalibrationParameterProxy.getCPtr(value));
+    int ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_IndexOf(swigCPtr, ICalibrationParameterProxy.getCPtr(value));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
@@ -470,7 +470,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   /// <param name="value">The value.</param>
   public int LastIndexOf(ICalibrationParameterProxy value) {
-    int ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_LastIndexOf(ds, ICalibrationParameterProxy.getCPtr(value));
+    int ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_LastIndexOf(swigCPtr, ICalibrationParameterProxy.getCPtr(value));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
@@ -480,7 +480,7 @@ public class ICalibrationParameterVector : global::System.IDisposable, global::S
   /// </summary>
   /// <param name="value">The value.</param>
   public bool Remove(ICalibrationParameterProxy value) {
-    bool ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_Remove(ds, ICalibrationParameterProxy.getCPtr(value));
+    bool ret = TorvaDorCommonPINVOKE.ICalibrationParameterVector_Remove(swigCPtr, ICalibrationParameterProxy.getCPtr(value));
     if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending) throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
