@@ -10,8 +10,8 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
     /// </summary>
     public class ITCPCommunicatorProxy : ICommunicatorProxy
     {
-        private HandleRef gw;
-        private GCHandle gx;
+        private HandleRef swigCPtr;
+        private GCHandle swigWeakGCHandle;
 
         /// <summary>
         /// cPtr is the native object's address as this derived type. The base class receives it
@@ -23,7 +23,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         {
             // This keeps the derived-type pointer separately from the base class's pointer. All
             // calls in this class and the director dictionary keys use this one.
-            this.gw = new HandleRef(this, cPtr);
+            this.swigCPtr = new HandleRef(this, cPtr);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         {
             if (obj != null)
             {
-                return obj.gw;
+                return obj.swigCPtr;
             }
             return new HandleRef(null, IntPtr.Zero);
         }
@@ -54,7 +54,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
             {
                 // A zero handle means the object was already disposed or never wrapped a native
                 // object, so a repeated Dispose skips the native delete.
-                if (this.gw.Handle != IntPtr.Zero)
+                if (this.swigCPtr.Handle != IntPtr.Zero)
                 {
                     // Wrappers made with cMemoryOwn false, such as listeners passed in from native
                     // code, never delete the native object.
@@ -64,16 +64,16 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
                         // the finalizer cannot delete the same native object twice.
                         this.swigCMemOwn = false;
                         // The native object is deleted first and the director entries are removed
-                        // after, while gw still holds the old pointer. The removal is keyed by
-                        // that pointer, so gw must not be zeroed before this.
-                        TorvaDorCommonPINVOKE.delete_ITCPCommunicatorProxy(this.gw);
+                        // after, while swigCPtr still holds the old pointer. The removal is keyed by
+                        // that pointer, so swigCPtr must not be zeroed before this.
+                        TorvaDorCommonPINVOKE.delete_ITCPCommunicatorProxy(this.swigCPtr);
                         // Only owned objects were registered through SwigDirectorConnect, so only
                         // they are unregistered here.
                         this.SwigDirectorDisconnect();
                     }
-                    // Zeroing the handle makes later calls through gw pass a null native pointer
+                    // Zeroing the handle makes later calls through swigCPtr pass a null native pointer
                     // instead of a freed one.
-                    this.gw = new HandleRef(null, IntPtr.Zero);
+                    this.swigCPtr = new HandleRef(null, IntPtr.Zero);
                 }
                 // Once native memory is released, the finalizer has nothing left to do.
                 // Suppressing it also stops it from running after an explicit Dispose.
@@ -91,7 +91,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
             {
                 // Two wrappers are equal when they wrap the same native address, even if they are
                 // different managed objects. After Dispose both compare by a zero handle.
-                flag = ((ITCPCommunicatorProxy)obj).gw.Handle.ToInt64() == this.gw.Handle.ToInt64();
+                flag = ((ITCPCommunicatorProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
             }
             return flag;
         }
@@ -100,7 +100,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         {
             // The 64-bit address is truncated to 32 bits. Equal wrappers share the same address
             // and therefore the same hash.
-            return (int)gw.Handle.ToInt64();
+            return (int)swigCPtr.Handle.ToInt64();
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         /// </summary>
         public virtual bool setTarget(string ipAddress, int port)
         {
-            bool flag = TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_setTarget(this.gw, ipAddress, port);
+            bool flag = TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_setTarget(this.swigCPtr, ipAddress, port);
             // Native code records C++ exceptions as pending instead of unwinding through managed
             // frames. Checking right after the call turns them into managed exceptions before the
             // result is used.
@@ -126,7 +126,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         /// </summary>
         public virtual bool setUseSSL(bool on)
         {
-            bool flag = TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_setUseSSL(this.gw, on);
+            bool flag = TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_setUseSSL(this.swigCPtr, on);
             if (TorvaDorCommonPINVOKE.SWIGPendingException.Pending)
             {
                 throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
@@ -145,7 +145,7 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
             {
                 throw TorvaDorCommonPINVOKE.SWIGPendingException.Retrieve();
             }
-            // Registration happens after the native object exists, because gw.Handle is the key
+            // Registration happens after the native object exists, because swigCPtr.Handle is the key
             // every callback is looked up by.
             this.SwigDirectorConnect();
         }
@@ -154,90 +154,90 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         {
             // The handle is weak, so the native side holding this object's address does not keep
             // the managed object alive. Callbacks reach it only through handle.Target.
-            this.gx = GCHandle.Alloc(this, GCHandleType.Weak);
+            this.swigWeakGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
             // Each method gets its own dictionary entry only when a subclass overrides it, so
             // native calls to methods left alone stay on the native implementation.
             if (SwigDerivedClassHasMethod("connect", swigMethodTypes0))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_0_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_0_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_0_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("cancelConnect", swigMethodTypes1))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_1_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_1_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_1_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("disconnect", swigMethodTypes2))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_2_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_2_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_2_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("addConnectionStateChangedListener", swigMethodTypes3))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_3_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_3_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_3_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("removeConnectionStateChangedListener", swigMethodTypes4))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_4_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_4_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_4_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("getConnectionState", swigMethodTypes5))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_5_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_5_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_5_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("pushMessage", swigMethodTypes6))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_6_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_6_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_6_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("setMessageReceivedListener", swigMethodTypes7))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_7_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_7_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_7_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("onNewMessageReceived", swigMethodTypes8))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_8_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_8_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_8_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("setTarget", swigMethodTypes9))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_9_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_9_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_9_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             if (SwigDerivedClassHasMethod("setUseSSL", swigMethodTypes10))
             {
                 lock (SwigDelegateITCPCommunicatorProxy_10_director_connections)
                 {
-                    SwigDelegateITCPCommunicatorProxy_10_director_connections.Add(this.gw.Handle, this.gx);
+                    SwigDelegateITCPCommunicatorProxy_10_director_connections.Add(this.swigCPtr.Handle, this.swigWeakGCHandle);
                 }
             }
             // All eleven delegates are passed even when a method is not overridden. Routing then
             // depends on the per-method dictionaries: a callback for a method that was not
             // registered finds no key for its pointer.
-            TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_director_connect(this.gw, swigDelegate0, swigDelegate1, swigDelegate2, swigDelegate3, swigDelegate4, swigDelegate5, swigDelegate6, swigDelegate7, swigDelegate8, swigDelegate9, swigDelegate10);
+            TorvaDorCommonPINVOKE.ITCPCommunicatorProxy_director_connect(this.swigCPtr, swigDelegate0, swigDelegate1, swigDelegate2, swigDelegate3, swigDelegate4, swigDelegate5, swigDelegate6, swigDelegate7, swigDelegate8, swigDelegate9, swigDelegate10);
         }
 
         /// <summary>
@@ -248,47 +248,47 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
         {
             lock (SwigDelegateITCPCommunicatorProxy_0_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_0_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_0_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_1_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_1_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_1_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_2_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_2_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_2_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_3_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_3_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_3_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_4_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_4_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_4_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_5_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_5_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_5_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_6_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_6_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_6_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_7_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_7_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_7_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_8_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_8_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_8_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_9_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_9_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_9_director_connections.Remove(this.swigCPtr.Handle);
             }
             lock (SwigDelegateITCPCommunicatorProxy_10_director_connections)
             {
-                SwigDelegateITCPCommunicatorProxy_10_director_connections.Remove(this.gw.Handle);
+                SwigDelegateITCPCommunicatorProxy_10_director_connections.Remove(this.swigCPtr.Handle);
             }
         }
 
