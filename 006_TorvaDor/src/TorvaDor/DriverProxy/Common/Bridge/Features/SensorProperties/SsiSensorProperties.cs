@@ -19,7 +19,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties
 
         private readonly ISensorFirmwareProperty firmAbstProp;
         private readonly ISensorNameProperty nameAbstProp;
-        private readonly ISensorModelProperty modeAbstProp;
+        private readonly ISensorModelProperty modelAbstProp;
         private readonly ISensorSerialNumberProperty serialNumberAbstProp;
         private readonly ISensorInstalledMemoryProperty installedMemoryAbstProp;
         private readonly ISensorFirmwareWarrantyDateProperty firmwareWarrantyDateAbstProp;
@@ -77,7 +77,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties
             if (thisProp != null)
             {
                 string value = ISensorPropertyProxy.getSensorModelProperty(thisProp).getValue();
-                modeAbstProp = new SensorModelProperty() { Value = value };
+                modelAbstProp = new SensorModelProperty() { Value = value };
             }
 
             thisProp = Interface.getProperty(SensorPropertyTypeProxy.SPT_SerialNumber);
@@ -132,8 +132,8 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties
                 // may be empty but never holds null.
                 if (nameAbstProp != null)
                     yield return nameAbstProp;
-                if (modeAbstProp != null)
-                    yield return modeAbstProp;
+                if (modelAbstProp != null)
+                    yield return modelAbstProp;
                 if (serialNumberAbstProp != null)
                     yield return serialNumberAbstProp;
                 if (firmAbstProp != null)
