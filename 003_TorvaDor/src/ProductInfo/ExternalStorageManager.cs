@@ -69,9 +69,9 @@ namespace ProductInfo
             {
                 // A new ScanLimit is built on each read, so changing its fields does not reach the
                 // driver; assign the whole property instead.
-                ScanLimitProxy helper = proxy.getScanLimit();
-                return new ScanLimit(helper.getMinimumDistance(),
-                                        helper.getMaximumDistance());
+                ScanLimitProxy limitProxy = proxy.getScanLimit();
+                return new ScanLimit(limitProxy.getMinimumDistance(),
+                                        limitProxy.getMaximumDistance());
             }
             set
             {
