@@ -129,10 +129,10 @@ namespace CaptureParameters
 
         public override ICalibrationRequirement GetCalibrationRequirement(CalibrationRequirementType type)
         {
-            CalibrationRequirementTypeProxy wproxytype = CalibrationRequirementMap.Map.MapKeyToValue(type);
-            ICalibrationRequirementProxy wrequirement = proxy.getCalibrationRequirement(wproxytype);
+            CalibrationRequirementTypeProxy requirementTypeProxy = CalibrationRequirementMap.Map.MapKeyToValue(type);
+            ICalibrationRequirementProxy requirementProxy = proxy.getCalibrationRequirement(requirementTypeProxy);
 
-            return CalibrationRequirementMap.Map.CreateRequirement(wrequirement);
+            return CalibrationRequirementMap.Map.CreateRequirement(requirementProxy);
         }
 
 
