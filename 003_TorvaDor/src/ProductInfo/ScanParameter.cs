@@ -163,10 +163,9 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
             // Same rule as Frame: an empty resolution is replaced by a clone of the default and
             // stored back, so repeated reads agree.
             var resolutionProxy = ProxyObject.getResolution() ?? ProxyObject.getDefaultResolution().clone();
-            IScanResolutionProxy m = resolutionProxy;
-            IScanResolution output = this.MapResolution(m);
+            IScanResolution output = this.MapResolution(resolutionProxy);
             _resolution = output;
-            ProxyObject.setResolution(m);
+            ProxyObject.setResolution(resolutionProxy);
             return output;
         }
 
@@ -216,11 +215,11 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
             case ResolutionTypeProxy.ResolutionType_Spatial:
                 return new SpatialResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetAngles:
-                return new PresetResolutionAlternate(proxy);
+                return new PresetAnglesResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_Speed:
                 return new ResolutionSpeedBridge(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetSpeed:
-                return new PresetResolution(proxy);
+                return new PresetSpeedResolution(proxy);
             case ResolutionTypeProxy.ResolutionType_TimeBased:
                 return new ResolutionTimeBasedBridge(proxy);
             case ResolutionTypeProxy.ResolutionType_PresetSpatials:

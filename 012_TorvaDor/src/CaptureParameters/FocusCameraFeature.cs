@@ -25,7 +25,7 @@ namespace CaptureParameters
         /// Two-way map between managed and native focus modes; each value must appear once so both
         /// directions resolve.
         /// </summary>
-        public class FocusModeMap2 : MappingTable<FocusModeMap2, FocusMode, FocusModeProxy>
+        public class FocusModeMap : MappingTable<FocusModeMap, FocusMode, FocusModeProxy>
         {
             protected override void Fill()
             {
@@ -121,19 +121,19 @@ namespace CaptureParameters
                 // Fails with NotConnectedException before touching the native driver when the
                 // sensor is not connected; SetFocus, GetFocus and the distance calls use the same
                 // guard.
-                if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+                if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
                 {
                     throw new NotConnectedException();
                 }
-                return FocusModeMap2.Map.MapValueToKey(m_ProxyObject.getFocusMode());
+                return FocusModeMap.Map.MapValueToKey(m_ProxyObject.getFocusMode());
             }
             set
             {
-                if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+                if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
                 {
                     throw new NotConnectedException();
                 }
-                m_ProxyObject.setFocusMode(FocusModeMap2.Map.MapKeyToValue(value));
+                m_ProxyObject.setFocusMode(FocusModeMap.Map.MapKeyToValue(value));
             }
         }
 
@@ -143,7 +143,7 @@ namespace CaptureParameters
 
             // Deferred Select: the native list is read now, but each mode is mapped only when the
             // result is enumerated, so a native mode without a managed entry surfaces there.
-            return proxyReturnValue.Select(e => FocusModeMap2.Map.MapValueToKey(e));
+            return proxyReturnValue.Select(e => FocusModeMap.Map.MapValueToKey(e));
         }
 
         public bool IsSupported(FocusMode focusMode)
@@ -173,7 +173,7 @@ namespace CaptureParameters
 
         public void SetFocus(int focus)
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -204,7 +204,7 @@ namespace CaptureParameters
 
         public int GetFocus()
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -234,7 +234,7 @@ namespace CaptureParameters
 
         public double GetCurrentFocusDistance()
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
@@ -262,7 +262,7 @@ namespace CaptureParameters
 
         public void FocusToDistance(double distance)
         {
-            if (((SensorBase)this.m_Sensor).ConnectionState != ConnectionState.Connected)
+            if (this.m_Sensor.ConnectionState != ConnectionState.Connected)
             {
                 throw new NotConnectedException();
             }
