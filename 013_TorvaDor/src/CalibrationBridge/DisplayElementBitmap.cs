@@ -155,7 +155,7 @@ namespace CalibrationBridge
                 }
                 stream.Position = 0;
                 int pixelLength = (int)stream.Length - offset;
-                cn reader = new cn(stream, offset, pixelLength);
+                BitmapPixelReader reader = new BitmapPixelReader(stream, offset, pixelLength);
                 byte[] pixel = new byte[pixelLength];
 
                 // 如果图片不是倒置的，则调转图片循序

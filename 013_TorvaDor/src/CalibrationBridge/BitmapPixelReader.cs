@@ -7,13 +7,13 @@ namespace CalibrationBridge
     /// Reads the pixel part of a bitmap stream: the bytes from an offset on, at most a given length,
     /// in order.
     /// </summary>
-    internal class cn
+    internal class BitmapPixelReader
     {
         private readonly Stream stream;
         private long position;
         private readonly long end;
 
-        public cn(Stream stream, int offset, int length)
+        public BitmapPixelReader(Stream stream, int offset, int length)
         {
             this.stream = stream;
             position = offset;
