@@ -29,7 +29,7 @@ namespace CalibrationBridge
 			switch (calibrationContainerProxy.getType())
 			{
 			case CalibrationTypeProxy.AUTOLOCK_AUTOMATIC:
-				return new AutolockCalibration2(this.proxySensor, IAutolockAutomaticCalibrationProxy.getAutolockAutomaticCalibration(calibrationContainerProxy));
+				return new AutolockCalibrationAutomaticBridge(this.proxySensor, IAutolockAutomaticCalibrationProxy.getAutolockAutomaticCalibration(calibrationContainerProxy));
 			case CalibrationTypeProxy.AUTOLOCK:
 				return new AutolockCalibrator(this.proxySensor, IAutolockCalibrationProxy.getAutolockCalibration(calibrationContainerProxy));
 			case CalibrationTypeProxy.AUTOLOCK_CALIBRATION_RESET:
@@ -59,7 +59,7 @@ namespace CalibrationBridge
 			case CalibrationTypeProxy.FIELD_CALIBRATION_AUTOMATIC:
 				return new FieldCalibrationBridge(this.proxySensor, IFieldCalibrationAutomaticProxy.getFieldCalibrationAutomatic(calibrationContainerProxy));
 			case CalibrationTypeProxy.SYSTEM_DIAGNOSTIC_REPORT:
-				return new CalibrationReportBridge2(this.proxySensor, ISystemDiagnosticReportProxy.getSystemDiagnosticReport(calibrationContainerProxy));
+				return new SystemDiagnosticReportBridge(this.proxySensor, ISystemDiagnosticReportProxy.getSystemDiagnosticReport(calibrationContainerProxy));
 			case CalibrationTypeProxy.CALIBRATION_REPORT:
 				return new CalibrationReportBridge(this.proxySensor, ICalibrationReportProxy.getCalibrationReport(calibrationContainerProxy));
 			// Types not listed here, such as generic ones shared with other sensors, are left to

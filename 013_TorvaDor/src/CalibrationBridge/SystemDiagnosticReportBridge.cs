@@ -10,7 +10,7 @@ using TorvaDor.Interfaces.TotalStation.Calibration;
 
 namespace CalibrationBridge
 {
-    internal class CalibrationReportBridge2 : SystemDiagnosticReport
+    internal class SystemDiagnosticReportBridge : SystemDiagnosticReport
     {
         private readonly ISystemDiagnosticReportProxy reportProxy;
 
@@ -22,7 +22,7 @@ namespace CalibrationBridge
 
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
-        public CalibrationReportBridge2(ProxySensor proxySensor, ISystemDiagnosticReportProxy proxy)
+        public SystemDiagnosticReportBridge(ProxySensor proxySensor, ISystemDiagnosticReportProxy proxy)
         {
             this.reportProxy = proxy;
             this.stepMapper = new CalibrationStepMapper(proxySensor);

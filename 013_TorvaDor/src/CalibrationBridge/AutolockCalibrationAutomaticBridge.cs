@@ -14,7 +14,7 @@ namespace CalibrationBridge
     /// Wraps an automatic target-lock calibration proxy and turns proxy steps, types and
     /// requirements into interface types through the step mapper and the shared maps.
     /// </summary>
-    internal class AutolockCalibration2 : AutolockCalibrationAutomatic
+    internal class AutolockCalibrationAutomaticBridge : AutolockCalibrationAutomatic
     {
         private readonly IAutolockAutomaticCalibrationProxy proxy;
         private readonly CalibrationStepMapper stepMapper;
@@ -23,7 +23,7 @@ namespace CalibrationBridge
         private ICalibrationStepVector stepVector;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
-        public AutolockCalibration2(ProxySensor proxySensor, IAutolockAutomaticCalibrationProxy proxy)
+        public AutolockCalibrationAutomaticBridge(ProxySensor proxySensor, IAutolockAutomaticCalibrationProxy proxy)
         {
             this.proxy = proxy;
             this.stepMapper = new CalibrationStepMapper(proxySensor);
