@@ -15,12 +15,12 @@ namespace CalibrationBridge
     using TorvaDor.Interfaces.TotalStation.Observations;
     using TorvaDor.Interfaces.TotalStation.Targets;
 
-    internal class TrackLight2 : TorvaDor.DriverCommon.Interfaces.TotalStation.SsiTrackLightBase
+    internal class TrackLightAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.SsiTrackLightBase
     {
         private readonly InterfaceCachingSensor ssiTargetBase;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackLightProxy mSsiTrackLightProxy;
 
-        public TrackLight2(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackLightAdapter(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
             this.ssiTargetBase = ssiTargetBase;
 
@@ -96,7 +96,7 @@ namespace CalibrationBridge
         }
     }
 
-    internal class Tracking2 : TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.SsiTrackingBase
+    internal class TrackingAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.SsiTrackingBase
     {
         private readonly InterfaceCachingSensor ssiTargetBase;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackingProxy mSsiTrackingProxy;
@@ -104,7 +104,7 @@ namespace CalibrationBridge
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingStateChangedEventArgs, TrackingStateChangedListener> trackingStateChangedContainer;
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs, TrackingObservationsListener> trackingObservationsContainer;
 
-        public Tracking2(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackingAdapter(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
             this.ssiTargetBase = ssiTargetBase;
 

@@ -114,7 +114,7 @@ namespace CalibrationBridge
                 }
                 if (typeof(TInterface) == typeof(ISsiMeasurePoints))
                 {
-                    MeasurePoints2 measurePoints = new MeasurePoints2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MeasurePoints));
+                    MeasurePointsAdapter measurePoints = new MeasurePointsAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MeasurePoints));
                     _interfaceDictionary.Add(typeof(ISsiMeasurePoints), measurePoints);
                     value = (TInterface)(object)measurePoints;
                     return value;
@@ -137,7 +137,7 @@ namespace CalibrationBridge
                 }
                 if (typeof(TInterface) == typeof(ISsiMultiTargetSearch))
                 {
-                    MultiTargetSearch2 multiTargetSearch = new MultiTargetSearch2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MultiTargetSearch));
+                    MultiTargetSearchAdapter multiTargetSearch = new MultiTargetSearchAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MultiTargetSearch));
                     _interfaceDictionary.Add(typeof(ISsiMultiTargetSearch), multiTargetSearch);
                     value = (TInterface)(object)multiTargetSearch;
                     return value;
@@ -167,14 +167,14 @@ namespace CalibrationBridge
                 }
                 if (typeof(TInterface) == typeof(ISsiTracking))
                 {
-                    Tracking2 tracking = new Tracking2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Tracking));
+                    TrackingAdapter tracking = new TrackingAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Tracking));
                     _interfaceDictionary.Add(typeof(ISsiTracking), tracking);
                     value = (TInterface)(object)tracking;
                     return value;
                 }
                 if (typeof(TInterface) == typeof(ISsiTrackLight))
                 {
-                    TrackLight2 trackLight = new TrackLight2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TrackLight));
+                    TrackLightAdapter trackLight = new TrackLightAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TrackLight));
                     _interfaceDictionary.Add(typeof(ISsiTrackLight), trackLight);
                     value = (TInterface)(object)trackLight;
                     return value;
@@ -229,7 +229,7 @@ namespace CalibrationBridge
                 }
                 if (typeof(TInterface) == typeof(ISsiTargetAimingBeta))
                 {
-                    TargetAiming2 targetAiming = new TargetAiming2(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TargetAiming));
+                    TargetAimingAdapter targetAiming = new TargetAimingAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TargetAiming));
                     _interfaceDictionary.Add(typeof(ISsiTargetAimingBeta), targetAiming);
                     value = (TInterface)(object)targetAiming;
                     return value;

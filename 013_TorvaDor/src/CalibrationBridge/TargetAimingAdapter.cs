@@ -12,7 +12,7 @@ namespace CalibrationBridge
     /// Get and set share one lock so that each fetch-modify-store on the instrument's parameter
     /// object runs without another call in between.
     /// </summary>
-    internal class TargetAiming2 : SsiTargetAimingBase
+    internal class TargetAimingAdapter : SsiTargetAimingBase
     {
         private readonly InterfaceCachingSensor _sensor;
         private readonly ISsiTargetAimingProxy _targetAimingProxy;
@@ -22,7 +22,7 @@ namespace CalibrationBridge
         /// Unlike TargetIdScanner, construction needs a live connection, so this object cannot be
         /// built while disconnected.
         /// </summary>
-        public TargetAiming2(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiInterfaceProxy)
+        public TargetAimingAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiInterfaceProxy)
         {
             _sensor = sensor;
             if (_sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

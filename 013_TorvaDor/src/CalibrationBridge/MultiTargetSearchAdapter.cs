@@ -17,7 +17,7 @@ namespace CalibrationBridge
     /// Adapts the native multi-target search to the managed base class and refuses actions while
     /// the instrument is disconnected.
     /// </summary>
-    internal class MultiTargetSearch2 : SsiMultiTargetSearchBase
+    internal class MultiTargetSearchAdapter : SsiMultiTargetSearchBase
     {
         private readonly InterfaceCachingSensor driver;
         private readonly ISsiMultiTargetSearchProxy multiTargetSearch;
@@ -26,7 +26,7 @@ namespace CalibrationBridge
         private readonly ListenerBridgeContainer<SearchObservationsEventArgs, SearchObservationsListener> searchObservationsListeners;
         private readonly ListenerBridgeContainer<SearchProgressEventArgs, SearchProgressListener> searchProgressListeners;
 
-        public MultiTargetSearch2(InterfaceCachingSensor driver, ISsiInterfaceProxy proxy)
+        public MultiTargetSearchAdapter(InterfaceCachingSensor driver, ISsiInterfaceProxy proxy)
         {
             this.driver = driver;
             this.multiTargetSearch = ISsiMultiTargetSearchProxy.getSsiMultiTargetSearch(proxy);

@@ -12,12 +12,12 @@ namespace CalibrationBridge
     using System.Collections.Generic;
     using System.Linq;
 
-    internal class MeasurePoints2 : SsiMeasurePointsBase
+    internal class MeasurePointsAdapter : SsiMeasurePointsBase
     {
         private readonly InterfaceCachingSensor sensor;
         private readonly ISsiMeasurePointsProxy measurePointsProxy;
-        private readonly ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurePoints2.MeasurementStateListener> stateChangedListeners;
-        private readonly ListenerBridgeContainer<MeasureDataEventArgs, MeasurePoints2.MeasureDataListener> dataListeners;
+        private readonly ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurePointsAdapter.MeasurementStateListener> stateChangedListeners;
+        private readonly ListenerBridgeContainer<MeasureDataEventArgs, MeasurePointsAdapter.MeasureDataListener> dataListeners;
 
         /// <summary>
         /// Subscriptions go through the bridge container rather than a plain delegate field, so the
@@ -47,7 +47,7 @@ namespace CalibrationBridge
             }
         }
 
-        public MeasurePoints2(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+        public MeasurePointsAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
         {
             this.sensor = sensor;
             // The connection is checked before the driver proxy is obtained, so a disconnected
@@ -59,11 +59,11 @@ namespace CalibrationBridge
             this.measurePointsProxy = ISsiMeasurePointsProxy.getSsiMeasurePoints(interfaceProxy);
             // The container receives the sensor plus the driver add and remove methods, so
             // registering a .NET handler through it drives the native listener registration.
-            this.stateChangedListeners = new ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurePoints2.MeasurementStateListener>(
+            this.stateChangedListeners = new ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurePointsAdapter.MeasurementStateListener>(
                 sensor,
                 this.measurePointsProxy.addMeasurementStateChangedListener,
                 this.measurePointsProxy.removeMeasurementStateChangedListener);
-            this.dataListeners = new ListenerBridgeContainer<MeasureDataEventArgs, MeasurePoints2.MeasureDataListener>(
+            this.dataListeners = new ListenerBridgeContainer<MeasureDataEventArgs, MeasurePointsAdapter.MeasureDataListener>(
                 sensor,
                 this.measurePointsProxy.addDataListener,
                 this.measurePointsProxy.removeDataListener);
@@ -83,7 +83,7 @@ namespace CalibrationBridge
             // passed.
             return @object.Select(
                 (MeasurementParameterTypeProxy element) =>
-                    MeasurePoints2.ParameterTypeMap.Map.MapValueToKey(element));
+                    MeasurePointsAdapter.ParameterTypeMap.Map.MapValueToKey(element));
         }
 
         public override IMeasurementParameter CreateMeasurementParameter(MeasurementParameterType sdkMeasurementParameterType)
@@ -94,7 +94,7 @@ namespace CalibrationBridge
             }
             // The SDK type is mapped to the driver type and the driver parameter is created before
             // the switch runs. The switch only chooses which adapter wraps that object.
-            IMeasurementParameterProxy @object = this.measurePointsProxy.createMeasurementParameter(MeasurePoints2.ParameterTypeMap.Map.MapKeyToValue(sdkMeasurementParameterType));
+            IMeasurementParameterProxy @object = this.measurePointsProxy.createMeasurementParameter(MeasurePointsAdapter.ParameterTypeMap.Map.MapKeyToValue(sdkMeasurementParameterType));
             switch (sdkMeasurementParameterType)
             {
                 case MeasurementParameterType.DistancePrecision:
@@ -171,7 +171,7 @@ namespace CalibrationBridge
                 {
                     return;
                 }
-                eventInvokeQueue.Enqueue(new MeasurementStateChangedEventArgs(MeasurePoints2.MeasurementStateMap.Map.MapValueToKey(stateChangedEvent.getMeasurementState())));
+                eventInvokeQueue.Enqueue(new MeasurementStateChangedEventArgs(MeasurePointsAdapter.MeasurementStateMap.Map.MapValueToKey(stateChangedEvent.getMeasurementState())));
             }
         }
 
@@ -204,7 +204,7 @@ namespace CalibrationBridge
             }
         }
 
-        private class MeasurementStateMap : MappingTable<MeasurePoints2.MeasurementStateMap, MeasurementState, MeasurementStateProxy>
+        private class MeasurementStateMap : MappingTable<MeasurePointsAdapter.MeasurementStateMap, MeasurementState, MeasurementStateProxy>
         {
             protected override void Fill()
             {
@@ -216,7 +216,7 @@ namespace CalibrationBridge
             }
         }
 
-        private class ParameterTypeMap : MappingTable<MeasurePoints2.ParameterTypeMap, MeasurementParameterType, MeasurementParameterTypeProxy>
+        private class ParameterTypeMap : MappingTable<MeasurePointsAdapter.ParameterTypeMap, MeasurementParameterType, MeasurementParameterTypeProxy>
         {
             protected override void Fill()
             {
