@@ -2936,97 +2936,97 @@ namespace CalibrationBridge {
     public static extern int TurningStateChangedEventProxy_getTurningState(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_afx")]
-    public static extern uint afx(HandleRef jarg1);
+    public static extern uint GreenHighPowerLaserStateVector_size(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_afy")]
-    public static extern int afy(HandleRef jarg1, int jarg2);
+    public static extern int GreenHighPowerLaserStateVector_getitem(HandleRef jarg1, int jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_afz")]
-    public static extern IntPtr afz();
+    public static extern IntPtr new_GreenHighPowerLaserStateVector();
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aga")]
-    public static extern void aga(HandleRef jarg1);
+    public static extern void delete_GreenHighPowerLaserStateVector(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apl")]
-    public static extern void apl(HandleRef jarg1);
+    public static extern void I3DPointVectorTS_Clear(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apm")]
-    public static extern void apm(HandleRef jarg1, HandleRef jarg2);
+    public static extern void I3DPointVectorTS_Add(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apn")]
-    public static extern uint apn(HandleRef jarg1);
+    public static extern uint I3DPointVectorTS_size(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apo")]
-    public static extern uint apo(HandleRef jarg1);
+    public static extern uint I3DPointVectorTS_capacity(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_app")]
-    public static extern void app(HandleRef jarg1, uint jarg2);
+    public static extern void I3DPointVectorTS_reserve(HandleRef jarg1, uint jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apq")]
-    public static extern IntPtr apq();
+    public static extern IntPtr new_I3DPointVectorTS__SWIG_0();
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apr")]
-    public static extern IntPtr apr(HandleRef jarg1);
+    public static extern IntPtr new_I3DPointVectorTS__SWIG_1(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aps")]
-    public static extern IntPtr aps(int jarg1);
+    public static extern IntPtr new_I3DPointVectorTS__SWIG_2(int jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apt")]
-    public static extern IntPtr apt(HandleRef jarg1, int jarg2);
+    public static extern IntPtr I3DPointVectorTS_getitemcopy(HandleRef jarg1, int jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apu")]
-    public static extern IntPtr apu(HandleRef jarg1, int jarg2);
+    public static extern IntPtr I3DPointVectorTS_getitem(HandleRef jarg1, int jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apv")]
-    public static extern void apv(HandleRef jarg1, int jarg2, HandleRef jarg3);
+    public static extern void I3DPointVectorTS_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apw")]
-    public static extern void apw(HandleRef jarg1, HandleRef jarg2);
+    public static extern void I3DPointVectorTS_AddRange(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apx")]
-    public static extern IntPtr apx(HandleRef jarg1, int jarg2, int jarg3);
+    public static extern IntPtr I3DPointVectorTS_GetRange(HandleRef jarg1, int jarg2, int jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apy")]
-    public static extern void apy(HandleRef jarg1, int jarg2, HandleRef jarg3);
+    public static extern void I3DPointVectorTS_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_apz")]
-    public static extern void apz(HandleRef jarg1, int jarg2, HandleRef jarg3);
+    public static extern void I3DPointVectorTS_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqa")]
-    public static extern void aqa(HandleRef jarg1, int jarg2);
+    public static extern void I3DPointVectorTS_RemoveAt(HandleRef jarg1, int jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqb")]
-    public static extern void aqb(HandleRef jarg1, int jarg2, int jarg3);
+    public static extern void I3DPointVectorTS_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqc")]
-    public static extern IntPtr aqc(HandleRef jarg1, int jarg2);
+    public static extern IntPtr I3DPointVectorTS_Repeat(HandleRef jarg1, int jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqd")]
-    public static extern void aqd(HandleRef jarg1);
+    public static extern void I3DPointVectorTS_Reverse__SWIG_0(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqe")]
-    public static extern void aqe(HandleRef jarg1, int jarg2, int jarg3);
+    public static extern void I3DPointVectorTS_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqf")]
-    public static extern void aqf(HandleRef jarg1, int jarg2, HandleRef jarg3);
+    public static extern void I3DPointVectorTS_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqg")]
-    public static extern bool aqg(HandleRef jarg1, HandleRef jarg2);
+    public static extern bool I3DPointVectorTS_Contains(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqh")]
-    public static extern int aqh(HandleRef jarg1, HandleRef jarg2);
+    public static extern int I3DPointVectorTS_IndexOf(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqi")]
-    public static extern int aqi(HandleRef jarg1, HandleRef jarg2);
+    public static extern int I3DPointVectorTS_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqj")]
-    public static extern bool aqj(HandleRef jarg1, HandleRef jarg2);
+    public static extern bool I3DPointVectorTS_Remove(HandleRef jarg1, HandleRef jarg2);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_aqk")]
-    public static extern void aqk(HandleRef jarg1);
+    public static extern void delete_I3DPointVectorTS(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_atc")]
-    public static extern IntPtr atc(IntPtr jarg1);
+    public static extern IntPtr IAngleAccuracyObservationProxy_SWIGUpcast(IntPtr jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_delete_Brimeto360CheckIdModeVector")]
     public static extern void delete_Brimeto360CheckIdModeVector(HandleRef jarg1);
@@ -3539,13 +3539,13 @@ namespace CalibrationBridge {
     public static extern IntPtr getTargetAimingParameterLostTargetFollowTime(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_hp")]
-    public static extern void hp(HandleRef jarg1);
+    public static extern void delete_IAngleAccuracyObservationProxy(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_hq")]
-    public static extern double hq(HandleRef jarg1);
+    public static extern double IAngleAccuracyObservationProxy_getHorizontalAngleAccuracy(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_hr")]
-    public static extern double hr(HandleRef jarg1);
+    public static extern double IAngleAccuracyObservationProxy_getVerticalAngleAccuracy(HandleRef jarg1);
 
     [DllImport("TorvaDor.CSWrapped.TotalStation.dll", EntryPoint = "CSharp_new_Brimeto360CheckIdModeVector")]
     public static extern IntPtr new_Brimeto360CheckIdModeVector();

@@ -41,7 +41,7 @@ public class GreenHighPowerLaserStateVector : global::System.Collections.IEnumer
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.aga(swigCPtr);
+          global::CalibrationBridge.NativeBindings.delete_GreenHighPowerLaserStateVector(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }
@@ -74,7 +74,7 @@ public class GreenHighPowerLaserStateVector : global::System.Collections.IEnumer
   }
 
   public uint Size() {
-    uint ret = global::CalibrationBridge.NativeBindings.afx(swigCPtr);
+    uint ret = global::CalibrationBridge.NativeBindings.GreenHighPowerLaserStateVector_size(swigCPtr);
     // Native errors are parked in PendingExceptionState rather than thrown across the P/Invoke
     // boundary, so each call must check and rethrow right after returning.
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -82,14 +82,14 @@ public class GreenHighPowerLaserStateVector : global::System.Collections.IEnumer
   }
 
   public GreenHighPowerLaserStateProxy getitem(int index) {
-    int ret = global::CalibrationBridge.NativeBindings.afy(swigCPtr, index);
+    int ret = global::CalibrationBridge.NativeBindings.GreenHighPowerLaserStateVector_getitem(swigCPtr, index);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The native side returns the element as a plain int, which is cast straight to the enum
     // without checking it is a defined value.
     return (GreenHighPowerLaserStateProxy)ret;
   }
 
-  public GreenHighPowerLaserStateVector() : this(global::CalibrationBridge.NativeBindings.afz(), true) {
+  public GreenHighPowerLaserStateVector() : this(global::CalibrationBridge.NativeBindings.new_GreenHighPowerLaserStateVector(), true) {
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 

@@ -30,7 +30,7 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.aqk(swigCPtr);
+          global::CalibrationBridge.NativeBindings.delete_I3DPointVectorTS(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }
@@ -217,7 +217,7 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
     }
   }
 
-  public I3DPointVectorTS() : this(global::CalibrationBridge.NativeBindings.apq(), true) {
+  public I3DPointVectorTS() : this(global::CalibrationBridge.NativeBindings.new_I3DPointVectorTS__SWIG_0(), true) {
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
@@ -225,43 +225,43 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
   /// A null other becomes a zero handle through GetCPtr, and the native copy decides what that
   /// means.
   /// </summary>
-  public I3DPointVectorTS(I3DPointVectorTS other) : this(global::CalibrationBridge.NativeBindings.apr(I3DPointVectorTS.GetCPtr(other)), true) {
+  public I3DPointVectorTS(I3DPointVectorTS other) : this(global::CalibrationBridge.NativeBindings.new_I3DPointVectorTS__SWIG_1(I3DPointVectorTS.GetCPtr(other)), true) {
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
-  public I3DPointVectorTS(int capacity) : this(global::CalibrationBridge.NativeBindings.aps(capacity), true) {
+  public I3DPointVectorTS(int capacity) : this(global::CalibrationBridge.NativeBindings.new_I3DPointVectorTS__SWIG_2(capacity), true) {
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Clear() {
-    global::CalibrationBridge.NativeBindings.apl(swigCPtr);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Clear(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Add(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy x) {
-    global::CalibrationBridge.NativeBindings.apm(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(x));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Add(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(x));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   private uint size() {
-    uint ret = global::CalibrationBridge.NativeBindings.apn(swigCPtr);
+    uint ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_size(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private uint capacity() {
-    uint ret = global::CalibrationBridge.NativeBindings.apo(swigCPtr);
+    uint ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_capacity(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private void reserve(uint n) {
-    global::CalibrationBridge.NativeBindings.app(swigCPtr, n);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_reserve(swigCPtr, n);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   private TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy getitemcopy(int index) {
-    global::System.IntPtr intPtr = global::CalibrationBridge.NativeBindings.apt(swigCPtr, index);
+    global::System.IntPtr intPtr = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_getitemcopy(swigCPtr, index);
     // Element wrappers are created with ownership false, so disposing them never frees memory that
     // still belongs to the vector; they are only valid while the vector and that slot exist.
     TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy ret = (intPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy(intPtr, false);
@@ -270,24 +270,24 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
   }
 
   private TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy getitem(int index) {
-    global::System.IntPtr intPtr = global::CalibrationBridge.NativeBindings.apu(swigCPtr, index);
+    global::System.IntPtr intPtr = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_getitem(swigCPtr, index);
     TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy ret = (intPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy(intPtr, false);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private void setitem(int index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy val) {
-    global::CalibrationBridge.NativeBindings.apv(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(val));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_setitem(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(val));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void AddRange(I3DPointVectorTS values) {
-    global::CalibrationBridge.NativeBindings.apw(swigCPtr, I3DPointVectorTS.GetCPtr(values));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_AddRange(swigCPtr, I3DPointVectorTS.GetCPtr(values));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public I3DPointVectorTS GetRange(int index, int count) {
-    global::System.IntPtr cPtr = global::CalibrationBridge.NativeBindings.apx(swigCPtr, index, count);
+    global::System.IntPtr cPtr = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_GetRange(swigCPtr, index, count);
     // The returned range is a new native vector owned by the result and freed when it is disposed.
     I3DPointVectorTS ret = (cPtr == global::System.IntPtr.Zero) ? null : new I3DPointVectorTS(cPtr, true);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -295,27 +295,27 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
   }
 
   public void Insert(int index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy x) {
-    global::CalibrationBridge.NativeBindings.apy(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(x));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Insert(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(x));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void InsertRange(int index, I3DPointVectorTS values) {
-    global::CalibrationBridge.NativeBindings.apz(swigCPtr, index, I3DPointVectorTS.GetCPtr(values));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_InsertRange(swigCPtr, index, I3DPointVectorTS.GetCPtr(values));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveAt(int index) {
-    global::CalibrationBridge.NativeBindings.aqa(swigCPtr, index);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_RemoveAt(swigCPtr, index);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveRange(int index, int count) {
-    global::CalibrationBridge.NativeBindings.aqb(swigCPtr, index, count);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_RemoveRange(swigCPtr, index, count);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public static I3DPointVectorTS Repeat(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy value, int count) {
-    global::System.IntPtr cPtr = global::CalibrationBridge.NativeBindings.aqc(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value), count);
+    global::System.IntPtr cPtr = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Repeat(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value), count);
     // A zero pointer from native code yields null rather than an empty vector.
     I3DPointVectorTS ret = (cPtr == global::System.IntPtr.Zero) ? null : new I3DPointVectorTS(cPtr, true);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -323,22 +323,22 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
   }
 
   public void Reverse() {
-    global::CalibrationBridge.NativeBindings.aqd(swigCPtr);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Reverse__SWIG_0(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Reverse(int index, int count) {
-    global::CalibrationBridge.NativeBindings.aqe(swigCPtr, index, count);
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Reverse__SWIG_1(swigCPtr, index, count);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void SetRange(int index, I3DPointVectorTS values) {
-    global::CalibrationBridge.NativeBindings.aqf(swigCPtr, index, I3DPointVectorTS.GetCPtr(values));
+    global::CalibrationBridge.NativeBindings.I3DPointVectorTS_SetRange(swigCPtr, index, I3DPointVectorTS.GetCPtr(values));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public bool Contains(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy value) {
-    bool ret = global::CalibrationBridge.NativeBindings.aqg(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
+    bool ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Contains(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -346,19 +346,19 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
   public int IndexOf(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy value) {
     // The result comes straight from native code, so any "not found" value is whatever that code
     // returns.
-    int ret = global::CalibrationBridge.NativeBindings.aqh(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
+    int ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_IndexOf(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public int LastIndexOf(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy value) {
-    int ret = global::CalibrationBridge.NativeBindings.aqi(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
+    int ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_LastIndexOf(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public bool Remove(TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy value) {
-    bool ret = global::CalibrationBridge.NativeBindings.aqj(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
+    bool ret = global::CalibrationBridge.NativeBindings.I3DPointVectorTS_Remove(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.I3DPointProxy.getCPtr(value));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

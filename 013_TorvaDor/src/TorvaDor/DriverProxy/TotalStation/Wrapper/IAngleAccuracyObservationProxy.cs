@@ -10,10 +10,10 @@ public class IAngleAccuracyObservationProxy : ITSObservationProxy {
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
 
   /// <summary>
-  /// atc converts the derived pointer to the pointer the base class expects before the base
+  /// The upcast converts the derived pointer to the pointer the base class expects before the base
   /// constructor stores it.
   /// </summary>
-  internal IAngleAccuracyObservationProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.atc(cPtr), cMemoryOwn) {
+  internal IAngleAccuracyObservationProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.IAngleAccuracyObservationProxy_SWIGUpcast(cPtr), cMemoryOwn) {
     swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
   }
 
@@ -32,7 +32,7 @@ public class IAngleAccuracyObservationProxy : ITSObservationProxy {
           swigCMemOwn = false;
           // The base class's swigCMemOwn flag also decides ownership here; it is cleared first so
           // base.Dispose below does not free the same object again.
-          global::CalibrationBridge.NativeBindings.hp(swigCPtr);
+          global::CalibrationBridge.NativeBindings.delete_IAngleAccuracyObservationProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }
@@ -57,13 +57,13 @@ public class IAngleAccuracyObservationProxy : ITSObservationProxy {
   }
 
   virtual public double getHorizontalAngleAccuracy() {
-    double ret = global::CalibrationBridge.NativeBindings.hq(swigCPtr);
+    double ret = global::CalibrationBridge.NativeBindings.IAngleAccuracyObservationProxy_getHorizontalAngleAccuracy(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   virtual public double getVerticalAngleAccuracy() {
-    double ret = global::CalibrationBridge.NativeBindings.hr(swigCPtr);
+    double ret = global::CalibrationBridge.NativeBindings.IAngleAccuracyObservationProxy_getVerticalAngleAccuracy(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
