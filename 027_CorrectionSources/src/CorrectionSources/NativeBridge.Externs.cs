@@ -2092,7 +2092,7 @@ namespace CorrectionSources
 		public static extern int XFillStateUpdateProxy_getState(HandleRef arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_axm")]
-		public static extern IntPtr axm(IntPtr arg0);
+		public static extern IntPtr IGeoidUndulationObservationProxy_SWIGUpcast(IntPtr arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_delete_AdvancedBaseDataProxy")]
 		public static extern void delete_AdvancedBaseDataProxy(HandleRef arg0);
@@ -2653,10 +2653,10 @@ namespace CorrectionSources
 		public static extern void delete_XFillStateUpdateProxy(HandleRef arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_gc")]
-		public static extern void gc(HandleRef arg0);
+		public static extern void delete_IGeoidUndulationObservationProxy(HandleRef arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_gd")]
-		public static extern double gd(HandleRef arg0);
+		public static extern double IGeoidUndulationObservationProxy_getDeviation(HandleRef arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_new_AdvancedBaseDataProxy__SWIG_0")]
 		public static extern IntPtr new_AdvancedBaseDataProxy__SWIG_0(string arg0, int arg1);
@@ -2716,15 +2716,15 @@ namespace CorrectionSources
 		public static extern IntPtr new_XFillStateUpdateProxy__SWIG_1(int arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_zb")]
-		public static extern void zb(HandleRef arg0);
+		public static extern void delete_IFileImportProgressListenerProxy(HandleRef arg0);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_zc")]
-		public static extern void zc(HandleRef arg0, HandleRef arg1);
+		public static extern void IFileImportProgressListenerProxy_onFileImportProgressUpdate(HandleRef arg0, HandleRef arg1);
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_zd")]
-		public static extern IntPtr zd();
+		public static extern IntPtr new_IFileImportProgressListenerProxy();
 
 		[DllImport("TorvaDor.CSWrapped.GNSS.dll", EntryPoint = "CSharp_ze")]
-		public static extern void ze(HandleRef arg0, IFileImportProgressListenerProxy.SwigDelegateIFileImportProgressListenerProxy_0 arg1);
+		public static extern void IFileImportProgressListenerProxy_director_connect(HandleRef arg0, IFileImportProgressListenerProxy.SwigDelegateIFileImportProgressListenerProxy_0 arg1);
 	}
 }

@@ -41,7 +41,7 @@ public class IFileImportProgressListenerProxy : IDisposable {
           swigCMemOwn = false;
           // The native object is released before the registry entry is removed, all under the
           // instance lock.
-          NativeBridge.zb(swigCPtr);
+          NativeBridge.delete_IFileImportProgressListenerProxy(swigCPtr);
           DisconnectDirector();
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -58,12 +58,12 @@ public class IFileImportProgressListenerProxy : IDisposable {
     return (int) swigCPtr.Handle.ToInt64();
   }
   public virtual void onFileImportProgressUpdate(FileImportProgressProxy fileImportProgress) {
-    NativeBridge.zc(swigCPtr, FileImportProgressProxy.a(fileImportProgress));
+    NativeBridge.IFileImportProgressListenerProxy_onFileImportProgressUpdate(swigCPtr, FileImportProgressProxy.a(fileImportProgress));
     if (NativeBridge.PendingException.HasPendingException) {
       throw NativeBridge.PendingException.TakePendingException();
     }
   }
-  public IFileImportProgressListenerProxy() : this(NativeBridge.zd(), true) {
+  public IFileImportProgressListenerProxy() : this(NativeBridge.new_IFileImportProgressListenerProxy(), true) {
     if (NativeBridge.PendingException.HasPendingException) {
       throw NativeBridge.PendingException.TakePendingException();
     }
@@ -84,7 +84,7 @@ public class IFileImportProgressListenerProxy : IDisposable {
         }
       }
       // The delegate is passed to native code only when a subclass overrides the method.
-      NativeBridge.ze(swigCPtr, overridden ? progressUpdateDelegate : null);
+      NativeBridge.IFileImportProgressListenerProxy_director_connect(swigCPtr, overridden ? progressUpdateDelegate : null);
     }
   }
   private void DisconnectDirector() {

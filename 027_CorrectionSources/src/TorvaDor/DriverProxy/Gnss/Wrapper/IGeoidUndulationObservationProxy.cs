@@ -10,7 +10,7 @@ public class IGeoidUndulationObservationProxy : IGNSSObservationProxy {
   /// The base class gets the pointer converted by axm, while this class keeps the original pointer
   /// for its own calls.
   /// </summary>
-  internal IGeoidUndulationObservationProxy(IntPtr cPtr, bool cMemoryOwn) : base(NativeBridge.axm(cPtr), cMemoryOwn) {
+  internal IGeoidUndulationObservationProxy(IntPtr cPtr, bool cMemoryOwn) : base(NativeBridge.IGeoidUndulationObservationProxy_SWIGUpcast(cPtr), cMemoryOwn) {
     swigCPtr = new HandleRef(this, cPtr);
   }
   internal static HandleRef GetCPtr(IGeoidUndulationObservationProxy obj) {
@@ -32,7 +32,7 @@ public class IGeoidUndulationObservationProxy : IGNSSObservationProxy {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.gc(swigCPtr);
+          NativeBridge.delete_IGeoidUndulationObservationProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -49,7 +49,7 @@ public class IGeoidUndulationObservationProxy : IGNSSObservationProxy {
     return (int) swigCPtr.Handle.ToInt64();
   }
   public virtual double getDeviation() {
-    double ret = NativeBridge.gd(swigCPtr);
+    double ret = NativeBridge.IGeoidUndulationObservationProxy_getDeviation(swigCPtr);
     // A native error surfaces as an exception only after the call returns; ret is discarded then.
     if (NativeBridge.PendingException.HasPendingException) {
       throw NativeBridge.PendingException.TakePendingException();
