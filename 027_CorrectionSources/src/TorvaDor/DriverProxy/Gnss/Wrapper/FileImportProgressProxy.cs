@@ -14,7 +14,7 @@ public class FileImportProgressProxy : IDisposable {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
-  internal static HandleRef a(FileImportProgressProxy obj) {
+  internal static HandleRef getCPtr(FileImportProgressProxy obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 

@@ -58,7 +58,7 @@ public class IFileImportProgressListenerProxy : IDisposable {
     return (int) swigCPtr.Handle.ToInt64();
   }
   public virtual void onFileImportProgressUpdate(FileImportProgressProxy fileImportProgress) {
-    NativeBridge.IFileImportProgressListenerProxy_onFileImportProgressUpdate(swigCPtr, FileImportProgressProxy.a(fileImportProgress));
+    NativeBridge.IFileImportProgressListenerProxy_onFileImportProgressUpdate(swigCPtr, FileImportProgressProxy.getCPtr(fileImportProgress));
     if (NativeBridge.PendingException.HasPendingException) {
       throw NativeBridge.PendingException.TakePendingException();
     }
