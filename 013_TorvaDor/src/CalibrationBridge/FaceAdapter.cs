@@ -36,8 +36,7 @@ namespace CalibrationBridge
 		public FaceAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -48,8 +47,7 @@ namespace CalibrationBridge
 		{
 			// Because this is an iterator, the connection check runs on first enumeration, not
 			// when the method is called.
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -69,8 +67,7 @@ namespace CalibrationBridge
 				// Face reads are serialized by this lock; ChangeFace does not take it, so a read
 				// may run during a face change.
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -78,8 +75,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
@@ -89,8 +85,7 @@ namespace CalibrationBridge
 
 		public override void ChangeFace()
 		{
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}

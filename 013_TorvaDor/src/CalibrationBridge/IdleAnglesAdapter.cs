@@ -56,8 +56,7 @@ namespace CalibrationBridge
 				SphericalAnglesProxy angles = eventProxy.getAngles();
 				IEventInvokeQueue<IdleAnglesEventArgs> eventInvokeQueue = this.EventInvokeQueue;
 				// A listener without a queue drops the event silently.
-				bool flag = eventInvokeQueue == null;
-				if (!flag)
+				if (eventInvokeQueue != null)
 				{
 					// Angles are copied into a managed value so the event does not hold the driver
 					// proxy.
@@ -89,8 +88,7 @@ namespace CalibrationBridge
 		public IdleAnglesAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -104,8 +102,7 @@ namespace CalibrationBridge
 		/// </summary>
 		public override SphericalAngles GetIdleAngles()
 		{
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -122,8 +119,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -142,8 +138,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
@@ -157,8 +152,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -178,8 +172,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}

@@ -55,8 +55,7 @@ namespace CalibrationBridge
 				IEventInvokeQueue<IdleDataChangedEventArgs> eventInvokeQueue = this.EventInvokeQueue;
 				// A listener without a queue drops the event; the observation is still converted
 				// first.
-				bool flag = eventInvokeQueue == null;
-				if (!flag)
+				if (eventInvokeQueue != null)
 				{
 					eventInvokeQueue.Enqueue(new IdleDataChangedEventArgs(observationContainer));
 				}
@@ -88,8 +87,7 @@ namespace CalibrationBridge
 		public IdleDataAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -107,8 +105,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -129,8 +126,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
@@ -144,8 +140,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -164,8 +159,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}

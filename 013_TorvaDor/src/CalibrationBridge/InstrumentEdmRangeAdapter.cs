@@ -13,8 +13,7 @@ namespace CalibrationBridge
 		public InstrumentEdmRangeAdapter(TorvaDor.DriverProxy.Common.Bridge.ProxySensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -30,15 +29,13 @@ namespace CalibrationBridge
 			double edmRangeMinimum = double.NaN;
 			double edmRangeMaximum = double.NaN;
 			global::TorvaDor.DriverProxy.Common.Wrapper.IInstrumentEdmRangeProxy instrumentEdmRange = this.edmRangeProxy.getInstrumentEdmRange();
-			bool flag = instrumentEdmRange == null;
-			if (flag)
+			if (instrumentEdmRange == null)
 			{
 				// Null only when the driver reports no range at all.
 				return null;
 			}
 			global::TorvaDor.DriverProxy.TotalStation.Wrapper.IInstrumentEdmRangeTotalStationProxy instrumentEdmRangeTotalStation = TorvaDor.DriverProxy.TotalStation.Wrapper.IInstrumentEdmRangeTotalStationProxy.getInstrumentEdmRangeTotalStation(instrumentEdmRange);
-			bool flag2 = instrumentEdmRangeTotalStation == null;
-			if (!flag2)
+			if (instrumentEdmRangeTotalStation != null)
 			{
 				edmRangeMinimum = instrumentEdmRangeTotalStation.getEdmRangeMinimum();
 				edmRangeMaximum = instrumentEdmRangeTotalStation.getEdmRangeMaximum();
