@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Brimeto360CheckIdModeVector : System.Collections.Generic.IEnumerable<Brimeto360CheckIdModeProxy>, System.Collections.IEnumerable
  {
-  private HandleRef bjg;
+  private HandleRef swigCPtr;
   /// <summary>
   /// True when this wrapper created the native vector and must delete it on dispose.
   /// </summary>
@@ -17,14 +17,14 @@ public class Brimeto360CheckIdModeVector : System.Collections.Generic.IEnumerabl
 
   internal Brimeto360CheckIdModeVector(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bjg = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   /// <summary>
   /// A null wrapper gives a zero handle, passed to native code as a null pointer.
   /// </summary>
   internal static HandleRef GetCPtr(Brimeto360CheckIdModeVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bjg;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~Brimeto360CheckIdModeVector() {
@@ -117,24 +117,24 @@ public class Brimeto360CheckIdModeVector : System.Collections.Generic.IEnumerabl
     lock(this) {
       // Ownership is released before the native delete so Dispose can run twice without a double
       // free.
-      if (bjg.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_Brimeto360CheckIdModeVector(bjg);
+        CalibrationBridge.NativeBindings.delete_Brimeto360CheckIdModeVector(swigCPtr);
       }
       // The handle is zeroed in every case so later calls pass a null pointer, not a freed one.
-      bjg = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
 
   public uint size() {
-    uint ret = CalibrationBridge.NativeBindings.Brimeto360CheckIdModeVector_size(bjg);
+    uint ret = CalibrationBridge.NativeBindings.Brimeto360CheckIdModeVector_size(swigCPtr);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public Brimeto360CheckIdModeProxy getitem(int index) {
-    int ret = CalibrationBridge.NativeBindings.Brimeto360CheckIdModeVector_getitem(bjg, index);
+    int ret = CalibrationBridge.NativeBindings.Brimeto360CheckIdModeVector_getitem(swigCPtr, index);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return (Brimeto360CheckIdModeProxy)ret;
   }

@@ -9,17 +9,17 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// derived pointer for its own calls.
 /// </summary>
 public class IInstrumentEdmRangeTotalStationProxy : TorvaDor.DriverProxy.Common.Wrapper.IInstrumentEdmRangeProxy {
-  private HandleRef bay;
+  private HandleRef swigCPtr;
   /// <summary>
   /// The base receives the pointer converted to the base type, which need not be the same address
   /// as cPtr.
   /// </summary>
   internal IInstrumentEdmRangeTotalStationProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.IInstrumentEdmRangeTotalStation_SWIGUpcast(cPtr), cMemoryOwn) {
-    bay = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(IInstrumentEdmRangeTotalStationProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bay;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IInstrumentEdmRangeTotalStationProxy() {
@@ -32,12 +32,12 @@ public class IInstrumentEdmRangeTotalStationProxy : TorvaDor.DriverProxy.Common.
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bay.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IInstrumentEdmRangeTotalStation(bay);
+          NativeBindings.delete_IInstrumentEdmRangeTotalStation(swigCPtr);
         }
-        bay = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -47,17 +47,17 @@ public class IInstrumentEdmRangeTotalStationProxy : TorvaDor.DriverProxy.Common.
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is IInstrumentEdmRangeTotalStationProxy) {
-      equal = (((IInstrumentEdmRangeTotalStationProxy)obj).bay.Handle == this.bay.Handle);
+      equal = (((IInstrumentEdmRangeTotalStationProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bay.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual double getEdmRangeMinimum() {
-    double ret = NativeBindings.IInstrumentEdmRangeTotalStation_getEdmRangeMinimum(bay);
+    double ret = NativeBindings.IInstrumentEdmRangeTotalStation_getEdmRangeMinimum(swigCPtr);
     // Native errors are stored rather than thrown across the boundary, so every call must check
     // afterwards or the error surfaces on a later call.
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
@@ -65,7 +65,7 @@ public class IInstrumentEdmRangeTotalStationProxy : TorvaDor.DriverProxy.Common.
   }
 
   public virtual double getEdmRangeMaximum() {
-    double ret = NativeBindings.IInstrumentEdmRangeTotalStation_getEdmRangeMaximum(bay);
+    double ret = NativeBindings.IInstrumentEdmRangeTotalStation_getEdmRangeMaximum(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

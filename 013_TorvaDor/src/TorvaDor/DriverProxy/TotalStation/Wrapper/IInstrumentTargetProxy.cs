@@ -9,13 +9,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// base class.
 /// </summary>
 public class IInstrumentTargetProxy : IPrismAdvancedTargetProxy {
-  private HandleRef baz;
+  private HandleRef swigCPtr;
   internal IInstrumentTargetProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.IInstrumentTarget_SWIGUpcast(cPtr), cMemoryOwn) {
-    baz = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(IInstrumentTargetProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.baz;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IInstrumentTargetProxy() {
@@ -27,12 +27,12 @@ public class IInstrumentTargetProxy : IPrismAdvancedTargetProxy {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(baz.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IInstrumentTarget(baz);
+          NativeBindings.delete_IInstrumentTarget(swigCPtr);
         }
-        baz = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -45,13 +45,13 @@ public class IInstrumentTargetProxy : IPrismAdvancedTargetProxy {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is IInstrumentTargetProxy) {
-      equal = (((IInstrumentTargetProxy)obj).baz.Handle == this.baz.Handle);
+      equal = (((IInstrumentTargetProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.baz.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 }
 

@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Joystick turn with a fixed direction chosen from a preset list and a single speed.
 /// </summary>
 public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
-  private HandleRef bba;
+  private HandleRef swigCPtr;
   internal IJoystickTurnPresetDirectionProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.IJoystickTurnPresetDirection_SWIGUpcast(cPtr), cMemoryOwn) {
-    bba = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(IJoystickTurnPresetDirectionProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bba;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IJoystickTurnPresetDirectionProxy() {
@@ -27,12 +27,12 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bba.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IJoystickTurnPresetDirection(bba);
+          NativeBindings.delete_IJoystickTurnPresetDirection(swigCPtr);
         }
-        bba = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -42,7 +42,7 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is IJoystickTurnPresetDirectionProxy) {
-      equal = (((IJoystickTurnPresetDirectionProxy)obj).bba.Handle == this.bba.Handle);
+      equal = (((IJoystickTurnPresetDirectionProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
@@ -52,13 +52,13 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
   /// always give equal hashes.
   /// </summary>
   public override int GetHashCode() {
-    return (int)this.bba.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual DirectionPresetProxy getDirectionPreset() {
     // The native integer is cast straight to the enum, so an unlisted value passes through
     // unchecked.
-    DirectionPresetProxy ret = (DirectionPresetProxy)NativeBindings.IJoystickTurnPresetDirection_getDirectionPreset(bba);
+    DirectionPresetProxy ret = (DirectionPresetProxy)NativeBindings.IJoystickTurnPresetDirection_getDirectionPreset(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -67,12 +67,12 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
   /// The enum is passed as its integer value; the native side decides whether it is valid.
   /// </summary>
   public virtual void setDirectionPreset(DirectionPresetProxy directionPreset) {
-    NativeBindings.IJoystickTurnPresetDirection_setDirectionPreset(bba, (int)directionPreset);
+    NativeBindings.IJoystickTurnPresetDirection_setDirectionPreset(swigCPtr, (int)directionPreset);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public virtual double getSpeed() {
-    double ret = NativeBindings.IJoystickTurnPresetDirection_getSpeed(bba);
+    double ret = NativeBindings.IJoystickTurnPresetDirection_getSpeed(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -82,12 +82,12 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
   /// rethrown native error.
   /// </summary>
   public virtual void setSpeed(double speed) {
-    NativeBindings.IJoystickTurnPresetDirection_setSpeed(bba, speed);
+    NativeBindings.IJoystickTurnPresetDirection_setSpeed(swigCPtr, speed);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public virtual double getMaximumSpeed() {
-    double ret = NativeBindings.IJoystickTurnPresetDirection_getMaximumSpeed(bba);
+    double ret = NativeBindings.IJoystickTurnPresetDirection_getMaximumSpeed(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

@@ -9,16 +9,16 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// clear.
 /// </summary>
 public class IJoystickTurnProxy : global::System.IDisposable {
-  private HandleRef bbb;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
   internal IJoystickTurnProxy(global::System.IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bbb = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(IJoystickTurnProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbb;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   /// <summary>
@@ -33,12 +33,12 @@ public class IJoystickTurnProxy : global::System.IDisposable {
   /// </summary>
   public virtual void Dispose() {
     lock(this) {
-      if(bbb.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IJoystickTurnProxy(bbb);
+          NativeBindings.delete_IJoystickTurnProxy(swigCPtr);
         }
-        bbb = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
     }
@@ -47,17 +47,17 @@ public class IJoystickTurnProxy : global::System.IDisposable {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is IJoystickTurnProxy) {
-      equal = (((IJoystickTurnProxy)obj).bbb.Handle == this.bbb.Handle);
+      equal = (((IJoystickTurnProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbb.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual JoystickTurnTypeProxy getJoystickTurnType() {
-    JoystickTurnTypeProxy ret = (JoystickTurnTypeProxy)NativeBindings.IJoystickTurnProxy_getJoystickTurnType(bbb);
+    JoystickTurnTypeProxy ret = (JoystickTurnTypeProxy)NativeBindings.IJoystickTurnProxy_getJoystickTurnType(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

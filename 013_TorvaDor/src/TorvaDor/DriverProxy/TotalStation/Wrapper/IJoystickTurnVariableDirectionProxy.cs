@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Joystick turn with separate horizontal and vertical speeds.
 /// </summary>
 public class IJoystickTurnVariableDirectionProxy : IJoystickTurnProxy {
-  private HandleRef bbc;
+  private HandleRef swigCPtr;
   internal IJoystickTurnVariableDirectionProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.IJoystickTurnVariableDirection_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbc = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(IJoystickTurnVariableDirectionProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbc;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IJoystickTurnVariableDirectionProxy() {
@@ -26,12 +26,12 @@ public class IJoystickTurnVariableDirectionProxy : IJoystickTurnProxy {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbc.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IJoystickTurnVariableDirection(bbc);
+          NativeBindings.delete_IJoystickTurnVariableDirection(swigCPtr);
         }
-        bbc = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -41,17 +41,17 @@ public class IJoystickTurnVariableDirectionProxy : IJoystickTurnProxy {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is IJoystickTurnVariableDirectionProxy) {
-      equal = (((IJoystickTurnVariableDirectionProxy)obj).bbc.Handle == this.bbc.Handle);
+      equal = (((IJoystickTurnVariableDirectionProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbc.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual double getHorizontalSpeed() {
-    double ret = NativeBindings.IJoystickTurnVariableDirection_getHorizontalSpeed(bbc);
+    double ret = NativeBindings.IJoystickTurnVariableDirection_getHorizontalSpeed(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -60,12 +60,12 @@ public class IJoystickTurnVariableDirectionProxy : IJoystickTurnProxy {
   /// Not clamped here; getMaximumSpeed gives the limit and native rejection is rethrown.
   /// </summary>
   public virtual void setHorizontalSpeed(double speed) {
-    NativeBindings.IJoystickTurnVariableDirection_setHorizontalSpeed(bbc, speed);
+    NativeBindings.IJoystickTurnVariableDirection_setHorizontalSpeed(swigCPtr, speed);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public virtual double getVerticalSpeed() {
-    double ret = NativeBindings.IJoystickTurnVariableDirection_getVerticalSpeed(bbc);
+    double ret = NativeBindings.IJoystickTurnVariableDirection_getVerticalSpeed(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -74,12 +74,12 @@ public class IJoystickTurnVariableDirectionProxy : IJoystickTurnProxy {
   /// Same rules as the horizontal speed.
   /// </summary>
   public virtual void setVerticalSpeed(double speed) {
-    NativeBindings.IJoystickTurnVariableDirection_setVerticalSpeed(bbc, speed);
+    NativeBindings.IJoystickTurnVariableDirection_setVerticalSpeed(swigCPtr, speed);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public virtual double getMaximumSpeed() {
-    double ret = NativeBindings.IJoystickTurnVariableDirection_getMaximumSpeed(bbc);
+    double ret = NativeBindings.IJoystickTurnVariableDirection_getMaximumSpeed(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Laser calibration view of a general calibration container.
 /// </summary>
 public class ILaserCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.ICalibrationContainerProxy {
-  private HandleRef bbd;
+  private HandleRef swigCPtr;
   internal ILaserCalibrationProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserCalibration_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbd = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserCalibrationProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbd;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserCalibrationProxy() {
@@ -26,12 +26,12 @@ public class ILaserCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.ICalib
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbd.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserCalibration(bbd);
+          NativeBindings.delete_ILaserCalibration(swigCPtr);
         }
-        bbd = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -41,13 +41,13 @@ public class ILaserCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.ICalib
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserCalibrationProxy) {
-      equal = (((ILaserCalibrationProxy)obj).bbd.Handle == this.bbd.Handle);
+      equal = (((ILaserCalibrationProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbd.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
   /// <summary>
   /// Returns null when the container does not hold laser calibration data. The wrapper does not own

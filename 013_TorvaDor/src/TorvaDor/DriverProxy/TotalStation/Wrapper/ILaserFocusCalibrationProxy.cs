@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Laser focus calibration view of a general calibration container.
 /// </summary>
 public class ILaserFocusCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.ICalibrationContainerProxy {
-  private HandleRef bbe;
+  private HandleRef swigCPtr;
   internal ILaserFocusCalibrationProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserFocusCalibration_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbe = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserFocusCalibrationProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbe;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserFocusCalibrationProxy() {
@@ -26,12 +26,12 @@ public class ILaserFocusCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.I
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbe.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserFocusCalibration(bbe);
+          NativeBindings.delete_ILaserFocusCalibration(swigCPtr);
         }
-        bbe = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -41,13 +41,13 @@ public class ILaserFocusCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.I
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserFocusCalibrationProxy) {
-      equal = (((ILaserFocusCalibrationProxy)obj).bbe.Handle == this.bbe.Handle);
+      equal = (((ILaserFocusCalibrationProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbe.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
   /// <summary>
   /// Returns null when the container is not a focus calibration. The result never deletes native

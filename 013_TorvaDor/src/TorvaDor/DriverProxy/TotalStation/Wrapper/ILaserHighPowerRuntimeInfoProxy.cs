@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// High power laser runtime counter; the value itself is read through the long service info base.
 /// </summary>
 public class ILaserHighPowerRuntimeInfoProxy : ILongServiceInfo {
-  private HandleRef bbf;
+  private HandleRef swigCPtr;
   internal ILaserHighPowerRuntimeInfoProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserHighPowerRuntimeInfo_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbf = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserHighPowerRuntimeInfoProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbf;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserHighPowerRuntimeInfoProxy() {
@@ -26,12 +26,12 @@ public class ILaserHighPowerRuntimeInfoProxy : ILongServiceInfo {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbf.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserHighPowerRuntimeInfo(bbf);
+          NativeBindings.delete_ILaserHighPowerRuntimeInfo(swigCPtr);
         }
-        bbf = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -41,7 +41,7 @@ public class ILaserHighPowerRuntimeInfoProxy : ILongServiceInfo {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserHighPowerRuntimeInfoProxy) {
-      equal = (((ILaserHighPowerRuntimeInfoProxy)obj).bbf.Handle == this.bbf.Handle);
+      equal = (((ILaserHighPowerRuntimeInfoProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
@@ -50,7 +50,7 @@ public class ILaserHighPowerRuntimeInfoProxy : ILongServiceInfo {
   /// Derived from the native address, like Equals, so it stays consistent with handle equality.
   /// </summary>
   public override int GetHashCode() {
-    return (int)this.bbf.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 }
 

@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Low power laser runtime counter; the value itself is read through the long service info base.
 /// </summary>
 public class ILaserLowPowerRuntimeInfoProxy : ILongServiceInfo {
-  private HandleRef bbg;
+  private HandleRef swigCPtr;
   internal ILaserLowPowerRuntimeInfoProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserLowPowerRuntimeInfo_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbg = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserLowPowerRuntimeInfoProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbg;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserLowPowerRuntimeInfoProxy() {
@@ -26,12 +26,12 @@ public class ILaserLowPowerRuntimeInfoProxy : ILongServiceInfo {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbg.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserLowPowerRuntimeInfo(bbg);
+          NativeBindings.delete_ILaserLowPowerRuntimeInfo(swigCPtr);
         }
-        bbg = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -44,13 +44,13 @@ public class ILaserLowPowerRuntimeInfoProxy : ILongServiceInfo {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserLowPowerRuntimeInfoProxy) {
-      equal = (((ILaserLowPowerRuntimeInfoProxy)obj).bbg.Handle == this.bbg.Handle);
+      equal = (((ILaserLowPowerRuntimeInfoProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbg.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 }
 

@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Service needed flag for the laser, read through the bool service info base.
 /// </summary>
 public class ILaserNeedsServiceInfoProxy : IBoolServiceInfo {
-  private HandleRef bbh;
+  private HandleRef swigCPtr;
   internal ILaserNeedsServiceInfoProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserNeedsServiceInfo_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbh = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserNeedsServiceInfoProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbh;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserNeedsServiceInfoProxy() {
@@ -26,12 +26,12 @@ public class ILaserNeedsServiceInfoProxy : IBoolServiceInfo {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbh.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserNeedsServiceInfo(bbh);
+          NativeBindings.delete_ILaserNeedsServiceInfo(swigCPtr);
         }
-        bbh = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -44,13 +44,13 @@ public class ILaserNeedsServiceInfoProxy : IBoolServiceInfo {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserNeedsServiceInfoProxy) {
-      equal = (((ILaserNeedsServiceInfoProxy)obj).bbh.Handle == this.bbh.Handle);
+      equal = (((ILaserNeedsServiceInfoProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbh.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 }
 

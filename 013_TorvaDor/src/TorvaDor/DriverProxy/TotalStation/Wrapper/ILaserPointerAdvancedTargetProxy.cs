@@ -8,13 +8,13 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 /// Laser pointer target that carries an operation mode.
 /// </summary>
 public class ILaserPointerAdvancedTargetProxy : ITargetProxy {
-  private HandleRef bbi;
+  private HandleRef swigCPtr;
   internal ILaserPointerAdvancedTargetProxy(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.ILaserPointerAdvancedTarget_SWIGUpcast(cPtr), cMemoryOwn) {
-    bbi = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandleRef(ILaserPointerAdvancedTargetProxy obj) {
-    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.bbi;
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ILaserPointerAdvancedTargetProxy() {
@@ -26,12 +26,12 @@ public class ILaserPointerAdvancedTargetProxy : ITargetProxy {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bbi.Handle != global::System.IntPtr.Zero) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_ILaserPointerAdvancedTarget(bbi);
+          NativeBindings.delete_ILaserPointerAdvancedTarget(swigCPtr);
         }
-        bbi = new HandleRef(null, global::System.IntPtr.Zero);
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }
       global::System.GC.SuppressFinalize(this);
       base.Dispose();
@@ -41,20 +41,20 @@ public class ILaserPointerAdvancedTargetProxy : ITargetProxy {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ILaserPointerAdvancedTargetProxy) {
-      equal = (((ILaserPointerAdvancedTargetProxy)obj).bbi.Handle == this.bbi.Handle);
+      equal = (((ILaserPointerAdvancedTargetProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     }
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bbi.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
   /// The native integer is cast to the enum without validation.
   /// </summary>
   public virtual LaserPointerOperationModeProxy getLaserPointerAdvancedOperationMode() {
-    LaserPointerOperationModeProxy ret = (LaserPointerOperationModeProxy)NativeBindings.ILaserPointerAdvancedTarget_getLaserPointerAdvancedOperationMode(bbi);
+    LaserPointerOperationModeProxy ret = (LaserPointerOperationModeProxy)NativeBindings.ILaserPointerAdvancedTarget_getLaserPointerAdvancedOperationMode(swigCPtr);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -63,7 +63,7 @@ public class ILaserPointerAdvancedTargetProxy : ITargetProxy {
   /// Passed as an integer; a mode the device rejects surfaces as the rethrown native error.
   /// </summary>
   public virtual void setLaserPointerAdvancedOperationMode(LaserPointerOperationModeProxy mode) {
-    NativeBindings.ILaserPointerAdvancedTarget_setLaserPointerAdvancedOperationMode(bbi, (int)mode);
+    NativeBindings.ILaserPointerAdvancedTarget_setLaserPointerAdvancedOperationMode(swigCPtr, (int)mode);
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
   }
 

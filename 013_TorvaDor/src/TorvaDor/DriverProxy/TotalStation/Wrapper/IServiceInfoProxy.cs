@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 /// alive while native code uses it.
 /// </summary>
 public class IServiceInfoProxy : System.IDisposable {
-  private HandleRef bdn;
+  private HandleRef swigCPtr;
   /// <summary>
   /// True only when this wrapper created the native object and must delete it. Wrappers returned by
   /// the static getters get false.
@@ -19,13 +19,13 @@ public class IServiceInfoProxy : System.IDisposable {
     swigCMemOwn = cMemoryOwn;
     // HandleRef keeps this wrapper reachable until the native call returns, so the finalizer
     // cannot run during a call.
-    bdn = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(IServiceInfoProxy obj) {
     // A null wrapper becomes a zero handle, so the native side receives a null pointer instead of
     // the wrapper throwing.
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bdn;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IServiceInfoProxy() {
@@ -36,14 +36,14 @@ public class IServiceInfoProxy : System.IDisposable {
     // The lock covers an explicit Dispose racing the finalizer. The ownership flag is cleared
     // before the delete call so the object is never deleted twice.
     lock(this) {
-      if(bdn.Handle != IntPtr.Zero) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IServiceInfoProxy(bdn);
+          global::CalibrationBridge.NativeBindings.delete_IServiceInfoProxy(swigCPtr);
         }
         // The handle is zeroed even when the object is not owned. Later calls then pass a null
         // pointer to native code.
-        bdn = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
     }
@@ -54,7 +54,7 @@ public class IServiceInfoProxy : System.IDisposable {
     if (obj is IServiceInfoProxy) {
        // Equality is identity of the native pointer. Two wrappers over one native object are equal
        // even if they differ in ownership.
-       b = (((IServiceInfoProxy)obj).bdn.Handle.ToInt64()==this.bdn.Handle.ToInt64());
+       b = (((IServiceInfoProxy)obj).swigCPtr.Handle.ToInt64()==this.swigCPtr.Handle.ToInt64());
     }
     return b;
   }
@@ -62,7 +62,7 @@ public class IServiceInfoProxy : System.IDisposable {
   public override int GetHashCode() {
     // On 64-bit the pointer is truncated to 32 bits. Unequal handles may share a hash, but equal
     // handles always do.
-    return (int)this.bdn.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public static INextServiceDateInfoProxy getNextServiceDateInfo(IServiceInfoProxy iObj) {

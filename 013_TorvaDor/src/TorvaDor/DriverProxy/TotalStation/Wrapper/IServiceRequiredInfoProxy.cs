@@ -8,18 +8,18 @@ using System.Runtime.InteropServices;
 /// object.
 /// </summary>
 public class IServiceRequiredInfoProxy : IBoolServiceInfo {
-  private HandleRef bdo;
+  private HandleRef swigCPtr;
 
   /// <summary>
   /// The upcast pointer may differ from cPtr under multiple inheritance, so each level keeps its
   /// own handle.
   /// </summary>
   internal IServiceRequiredInfoProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.IServiceRequiredInfoProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bdo = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(IServiceRequiredInfoProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bdo;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IServiceRequiredInfoProxy() {
@@ -32,12 +32,12 @@ public class IServiceRequiredInfoProxy : IBoolServiceInfo {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bdo.Handle != IntPtr.Zero) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IServiceRequiredInfoProxy(bdo);
+          global::CalibrationBridge.NativeBindings.delete_IServiceRequiredInfoProxy(swigCPtr);
         }
-        bdo = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -47,13 +47,13 @@ public class IServiceRequiredInfoProxy : IBoolServiceInfo {
   public override bool Equals(object obj) {
     bool b= false;
     if (obj is IServiceRequiredInfoProxy) {
-       b = (((IServiceRequiredInfoProxy)obj).bdo.Handle.ToInt64()==this.bdo.Handle.ToInt64());
+       b = (((IServiceRequiredInfoProxy)obj).swigCPtr.Handle.ToInt64()==this.swigCPtr.Handle.ToInt64());
     }
     return b;
   }
   
   public override int GetHashCode() {
-    return (int)this.bdo.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
 }

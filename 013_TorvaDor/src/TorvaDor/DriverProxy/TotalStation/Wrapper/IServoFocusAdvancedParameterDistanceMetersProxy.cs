@@ -8,18 +8,18 @@ using System.Runtime.InteropServices;
 /// range checks.
 /// </summary>
 public class IServoFocusAdvancedParameterDistanceMetersProxy : IServoFocusAdvancedParameterProxy {
-  private HandleRef bdp;
+  private HandleRef swigCPtr;
 
   /// <summary>
   /// The base receives the upcast pointer, and this class keeps the derived one. Both refer to one
   /// native object.
   /// </summary>
   internal IServoFocusAdvancedParameterDistanceMetersProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterDistanceMetersProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bdp = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(IServoFocusAdvancedParameterDistanceMetersProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bdp;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IServoFocusAdvancedParameterDistanceMetersProxy() {
@@ -32,12 +32,12 @@ public class IServoFocusAdvancedParameterDistanceMetersProxy : IServoFocusAdvanc
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if(bdp.Handle != IntPtr.Zero) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterDistanceMetersProxy(bdp);
+          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterDistanceMetersProxy(swigCPtr);
         }
-        bdp = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -47,17 +47,17 @@ public class IServoFocusAdvancedParameterDistanceMetersProxy : IServoFocusAdvanc
   public override bool Equals(object obj) {
     bool b= false;
     if (obj is IServoFocusAdvancedParameterDistanceMetersProxy) {
-       b = (((IServoFocusAdvancedParameterDistanceMetersProxy)obj).bdp.Handle.ToInt64()==this.bdp.Handle.ToInt64());
+       b = (((IServoFocusAdvancedParameterDistanceMetersProxy)obj).swigCPtr.Handle.ToInt64()==this.swigCPtr.Handle.ToInt64());
     }
     return b;
   }
   
   public override int GetHashCode() {
-    return (int)this.bdp.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual double getDistanceMeters() {
-    double ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterDistanceMetersProxy_getDistanceMeters(bdp);
+    double ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterDistanceMetersProxy_getDistanceMeters(swigCPtr);
     // The value is returned only after no native error is pending. A failed read never yields a
     // stale number.
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -69,7 +69,7 @@ public class IServoFocusAdvancedParameterDistanceMetersProxy : IServoFocusAdvanc
   /// known to have changed.
   /// </summary>
   public virtual void setDistanceMeters(double distanceMeters) {
-    global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterDistanceMetersProxy_setDistanceMeters(bdp, distanceMeters);
+    global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterDistanceMetersProxy_setDistanceMeters(swigCPtr, distanceMeters);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 

@@ -7,14 +7,14 @@ using System.Runtime.InteropServices;
 /// Position-step parameter with a minimum and maximum reported by the driver.
 /// </summary>
 public class IServoFocusAdvancedParameterPositionStepProxy : IServoFocusAdvancedParameterProxy {
-  private HandleRef bdr;
+  private HandleRef swigCPtr;
 
   internal IServoFocusAdvancedParameterPositionStepProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bdr = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(IServoFocusAdvancedParameterPositionStepProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bdr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IServoFocusAdvancedParameterPositionStepProxy() {
@@ -23,12 +23,12 @@ public class IServoFocusAdvancedParameterPositionStepProxy : IServoFocusAdvanced
 
   public override void Dispose() {
     lock(this) {
-      if(bdr.Handle != IntPtr.Zero) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterPositionStepProxy(bdr);
+          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterPositionStepProxy(swigCPtr);
         }
-        bdr = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -38,13 +38,13 @@ public class IServoFocusAdvancedParameterPositionStepProxy : IServoFocusAdvanced
   public override bool Equals(object obj) {
     bool b= false;
     if (obj is IServoFocusAdvancedParameterPositionStepProxy) {
-       b = (((IServoFocusAdvancedParameterPositionStepProxy)obj).bdr.Handle.ToInt64()==this.bdr.Handle.ToInt64());
+       b = (((IServoFocusAdvancedParameterPositionStepProxy)obj).swigCPtr.Handle.ToInt64()==this.swigCPtr.Handle.ToInt64());
     }
     return b;
   }
   
   public override int GetHashCode() {
-    return (int)this.bdr.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
@@ -52,13 +52,13 @@ public class IServoFocusAdvancedParameterPositionStepProxy : IServoFocusAdvanced
   /// validating a step.
   /// </summary>
   public virtual int getMinimumPositionStep() {
-    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getMinimumPositionStep(bdr);
+    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getMinimumPositionStep(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public virtual int getMaximumPositionStep() {
-    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getMaximumPositionStep(bdr);
+    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getMaximumPositionStep(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -68,12 +68,12 @@ public class IServoFocusAdvancedParameterPositionStepProxy : IServoFocusAdvanced
   /// by the native side, which may report an error.
   /// </summary>
   public virtual void setPositionStep(int positionStep) {
-    global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_setPositionStep(bdr, positionStep);
+    global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_setPositionStep(swigCPtr, positionStep);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public virtual int getPositionStep() {
-    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getPositionStep(bdr);
+    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterPositionStepProxy_getPositionStep(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }

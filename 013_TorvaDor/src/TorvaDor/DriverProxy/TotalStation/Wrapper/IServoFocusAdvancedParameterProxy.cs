@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 /// getter returns a non-null specialised view.
 /// </summary>
 public class IServoFocusAdvancedParameterProxy : System.IDisposable {
-  private HandleRef bds;
+  private HandleRef swigCPtr;
   /// <summary>
   /// Shared by derived wrappers. The first Dispose in the chain to clear it is the only one that
   /// deletes.
@@ -17,11 +17,11 @@ public class IServoFocusAdvancedParameterProxy : System.IDisposable {
 
   internal IServoFocusAdvancedParameterProxy(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bds = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(IServoFocusAdvancedParameterProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bds;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IServoFocusAdvancedParameterProxy() {
@@ -31,12 +31,12 @@ public class IServoFocusAdvancedParameterProxy : System.IDisposable {
   public virtual void Dispose() {
     lock(this) {
       // A zero handle means the wrapper is already disposed, so repeated Dispose calls do nothing.
-      if(bds.Handle != IntPtr.Zero) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterProxy(bds);
+          global::CalibrationBridge.NativeBindings.delete_IServoFocusAdvancedParameterProxy(swigCPtr);
         }
-        bds = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       // Suppressing finalization here is safe to repeat because derived Dispose methods also call
       // it.
@@ -47,17 +47,17 @@ public class IServoFocusAdvancedParameterProxy : System.IDisposable {
   public override bool Equals(object obj) {
     bool b= false;
     if (obj is IServoFocusAdvancedParameterProxy) {
-       b = (((IServoFocusAdvancedParameterProxy)obj).bds.Handle.ToInt64()==this.bds.Handle.ToInt64());
+       b = (((IServoFocusAdvancedParameterProxy)obj).swigCPtr.Handle.ToInt64()==this.swigCPtr.Handle.ToInt64());
     }
     return b;
   }
   
   public override int GetHashCode() {
-    return (int)this.bds.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual ServoFocusParameterTypeProxy getServoFocusParameterType() {
-    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterProxy_getServoFocusParameterType(bds);
+    int ret = global::CalibrationBridge.NativeBindings.IServoFocusAdvancedParameterProxy_getServoFocusParameterType(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The int from the driver is cast without a range check.
     return (ServoFocusParameterTypeProxy)ret;

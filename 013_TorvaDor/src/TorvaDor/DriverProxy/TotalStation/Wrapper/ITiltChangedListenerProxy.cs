@@ -10,17 +10,17 @@ using System.Runtime.InteropServices;
 /// callbacks from the native driver.
 /// </summary>
 public class ITiltChangedListenerProxy : IDisposable {
-  private HandleRef bfr;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
-  private GCHandle bfs;
+  private GCHandle swigGCHandle;
 
   internal ITiltChangedListenerProxy(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bfr = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(ITiltChangedListenerProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bfr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ITiltChangedListenerProxy() {
@@ -33,17 +33,17 @@ public class ITiltChangedListenerProxy : IDisposable {
   /// </summary>
   public virtual void Dispose() {
   lock(this) {
-    if (bfr.Handle != IntPtr.Zero) {
+    if (swigCPtr.Handle != IntPtr.Zero) {
       if (swigCMemOwn) {
 				// Cleared before the native delete so a re-entrant Dispose cannot free the same
 				// object twice.
 				swigCMemOwn = false;
-        global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltChangedListenerProxy(bfr);
+        global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltChangedListenerProxy(swigCPtr);
         // Unregisters the handle so native callbacks can no longer find this instance once its
         // native object is gone.
         DestroyObject();
       }
-      bfr = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
     }
     GC.SuppressFinalize(this);
     }
@@ -52,18 +52,18 @@ public class ITiltChangedListenerProxy : IDisposable {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ITiltChangedListenerProxy)
-      equal = (((ITiltChangedListenerProxy)obj).bfr.Handle == this.bfr.Handle);
+      equal = (((ITiltChangedListenerProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     return equal;
   }
 
   public override int GetHashCode() {
     // Truncates a 64-bit pointer to 32 bits; distinct handles can share a hash, which is fine
     // because Equals compares full handles.
-    return (int)this.bfr.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   public virtual void tiltChanged(TiltChangedEventProxy tiltChangedEvent) {
-    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_tiltChanged(bfr, TiltChangedEventProxy.getCPtr(tiltChangedEvent));
+    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_tiltChanged(swigCPtr, TiltChangedEventProxy.getCPtr(tiltChangedEvent));
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}
@@ -80,16 +80,16 @@ public class ITiltChangedListenerProxy : IDisposable {
 
   private void BuildObject() {
     // A weak handle, so the dictionary entry does not keep this listener alive on its own.
-    bfs = GCHandle.Alloc(this, GCHandleType.Weak);
+    swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     // Only instances whose runtime type overrides tiltChanged are registered and given a native
     // callback; otherwise the native default handles tilt events.
     bool overridesTiltChanged = DerivedClassHasMethod("tiltChanged", SwigParamTypes_tiltChanged);
     if (overridesTiltChanged) {
     lock (globalDictionary) {
-      globalDictionary.Add(bfr.Handle, bfs);
+      globalDictionary.Add(swigCPtr.Handle, swigGCHandle);
     }
     } 
-    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_director_connect(bfr, overridesTiltChanged ? native_tiltChanged : null);
+    global::CalibrationBridge.NativeBindings.CSharp_ITiltChangedListenerProxy_director_connect(swigCPtr, overridesTiltChanged ? native_tiltChanged : null);
   }
 
   private static Type[] SwigParamTypes_tiltChanged = new Type[] {typeof(TiltChangedEventProxy)};
@@ -100,7 +100,7 @@ public class ITiltChangedListenerProxy : IDisposable {
   private static SwigDelegateITiltChangedListenerProxy_0 native_tiltChanged = new SwigDelegateITiltChangedListenerProxy_0(Native_tiltChanged_Callback);
   private void DestroyObject() {
     lock (globalDictionary) {
-      globalDictionary.Remove(bfr.Handle);
+      globalDictionary.Remove(swigCPtr.Handle);
     }
   }
 
@@ -149,8 +149,8 @@ public class ITiltChangedListenerProxy : IDisposable {
     }
 
     public class MonoPInvokeCallbackAttribute : System.Attribute {
-      private Type bfw;
-      public MonoPInvokeCallbackAttribute (Type t) { bfw = t; }
+      private Type type;
+      public MonoPInvokeCallbackAttribute (Type t) { type = t; }
     }
     public class MonoNativeFunctionWrapperAttribute : System.Attribute {
     }

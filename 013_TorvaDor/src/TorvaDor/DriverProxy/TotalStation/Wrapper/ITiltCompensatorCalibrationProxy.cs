@@ -8,18 +8,18 @@ using System.Runtime.InteropServices;
 /// the upcast base pointer.
 /// </summary>
 public class ITiltCompensatorCalibrationProxy : TorvaDor.DriverProxy.Common.Wrapper.ICalibrationContainerProxy {
-  private HandleRef bfx;
+  private HandleRef swigCPtr;
 
   /// <summary>
   /// The base class receives the pointer converted to the base type, which may differ from cPtr, so
   /// both are kept.
   /// </summary>
   internal ITiltCompensatorCalibrationProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.CSharp_ITiltCompensatorCalibrationProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bfx = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(ITiltCompensatorCalibrationProxy obj) {
-    return (obj == null)?new HandleRef(null,IntPtr.Zero):obj.bfx;
+    return (obj == null)?new HandleRef(null,IntPtr.Zero):obj.swigCPtr;
   }
 
   ~ITiltCompensatorCalibrationProxy() {
@@ -31,12 +31,12 @@ public class ITiltCompensatorCalibrationProxy : TorvaDor.DriverProxy.Common.Wrap
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if (bfx.Handle != IntPtr.Zero) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
 					swigCMemOwn = false;
-					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltCompensatorCalibrationProxy(bfx);
+					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltCompensatorCalibrationProxy(swigCPtr);
 				}
-        bfx = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -46,12 +46,12 @@ public class ITiltCompensatorCalibrationProxy : TorvaDor.DriverProxy.Common.Wrap
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ITiltCompensatorCalibrationProxy)
-      equal = (((ITiltCompensatorCalibrationProxy)obj).bfx.Handle == this.bfx.Handle);
+      equal = (((ITiltCompensatorCalibrationProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bfx.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>

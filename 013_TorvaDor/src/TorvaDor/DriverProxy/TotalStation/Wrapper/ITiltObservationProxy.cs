@@ -7,17 +7,17 @@ using System.Runtime.InteropServices;
 /// Tilt sensor reading with trunnion and sighting axis values and a sensor state.
 /// </summary>
 public class ITiltObservationProxy : ITSObservationProxy {
-  private HandleRef bfy;
+  private HandleRef swigCPtr;
 
   /// <summary>
   /// The base gets the upcast pointer; this class keeps the original for its own calls.
   /// </summary>
   internal ITiltObservationProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bfy = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(ITiltObservationProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bfy;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ITiltObservationProxy() {
@@ -29,12 +29,12 @@ public class ITiltObservationProxy : ITSObservationProxy {
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if (bfy.Handle != IntPtr.Zero) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
 					swigCMemOwn = false;
-					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltObservationProxy(bfy);
+					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltObservationProxy(swigCPtr);
 				}
-        bfy = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -44,12 +44,12 @@ public class ITiltObservationProxy : ITSObservationProxy {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ITiltObservationProxy)
-      equal = (((ITiltObservationProxy)obj).bfy.Handle == this.bfy.Handle);
+      equal = (((ITiltObservationProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bfy.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
@@ -57,7 +57,7 @@ public class ITiltObservationProxy : ITSObservationProxy {
   /// returning.
   /// </summary>
   public virtual Double getTrunnion() {
-    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getTrunnion(bfy);
+    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getTrunnion(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}
@@ -65,7 +65,7 @@ public class ITiltObservationProxy : ITSObservationProxy {
   }
 
   public virtual Double getSighting() {
-    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getSighting(bfy);
+    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getSighting(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}
@@ -77,7 +77,7 @@ public class ITiltObservationProxy : ITSObservationProxy {
   /// yields an enum value.
   /// </summary>
   public virtual TiltStateProxy getState() {
-    int ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getState(bfy);
+    int ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltObservationProxy_getState(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}

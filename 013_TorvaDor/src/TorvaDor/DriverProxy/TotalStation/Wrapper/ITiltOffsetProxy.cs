@@ -7,17 +7,17 @@ using System.Runtime.InteropServices;
 /// Tilt offset exposed as an instrument error, with trunnion and sighting axis components.
 /// </summary>
 public class ITiltOffsetProxy : TorvaDor.DriverProxy.Common.Wrapper.IInstrumentErrorProxy {
-  private HandleRef bfz;
+  private HandleRef swigCPtr;
 
   /// <summary>
-  /// Base receives the upcast pointer; bfz keeps the derived pointer used for tilt calls.
+  /// Base receives the upcast pointer; swigCPtr keeps the derived pointer used for tilt calls.
   /// </summary>
   internal ITiltOffsetProxy(IntPtr cPtr, bool cMemoryOwn) : base(global::CalibrationBridge.NativeBindings.CSharp_ITiltOffsetProxy_SWIGUpcast(cPtr), cMemoryOwn) {
-    bfz = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef getCPtr(ITiltOffsetProxy obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bfz;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~ITiltOffsetProxy() {
@@ -25,16 +25,16 @@ public class ITiltOffsetProxy : TorvaDor.DriverProxy.Common.Wrapper.IInstrumentE
   }
 
   /// <summary>
-  /// Idempotent: bfz is zeroed after the first call, and native memory is deleted only when owned.
+  /// Idempotent: swigCPtr is zeroed after the first call, and native memory is deleted only when owned.
   /// </summary>
   public override void Dispose() {
     lock(this) {
-      if (bfz.Handle != IntPtr.Zero) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
 					swigCMemOwn = false;
-					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltOffsetProxy(bfz);
+					global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltOffsetProxy(swigCPtr);
 				}
-        bfz = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
       base.Dispose();
@@ -44,19 +44,19 @@ public class ITiltOffsetProxy : TorvaDor.DriverProxy.Common.Wrapper.IInstrumentE
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is ITiltOffsetProxy)
-      equal = (((ITiltOffsetProxy)obj).bfz.Handle == this.bfz.Handle);
+      equal = (((ITiltOffsetProxy)obj).swigCPtr.Handle == this.swigCPtr.Handle);
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int)this.bfz.Handle.ToInt64();
+    return (int)this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
   /// A pending native exception replaces the returned value, which may be meaningless in that case.
   /// </summary>
   public virtual Double getTrunnion() {
-    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltOffsetProxy_getTrunnion(bfz);
+    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltOffsetProxy_getTrunnion(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}
@@ -64,7 +64,7 @@ public class ITiltOffsetProxy : TorvaDor.DriverProxy.Common.Wrapper.IInstrumentE
   }
 
   public virtual Double getSighting() {
-    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltOffsetProxy_getSighting(bfz);
+    double ret = global::CalibrationBridge.NativeBindings.CSharp_ITiltOffsetProxy_getSighting(swigCPtr);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) {
 		throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 	}

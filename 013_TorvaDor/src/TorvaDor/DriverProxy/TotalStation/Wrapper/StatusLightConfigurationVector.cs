@@ -15,7 +15,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		/// Holds this wrapper alongside the native pointer so the wrapper stays reachable while a
 		/// native call using the handle is running.
 		/// </summary>
-		private HandleRef bis;
+		private HandleRef swigCPtr;
 		/// <summary>
 		/// True only when this wrapper must delete the native vector; wrappers built with false
 		/// leave deletion to whoever owns the memory.
@@ -24,11 +24,11 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		
 		internal StatusLightConfigurationVector(IntPtr cPtr, bool cMemoryOwn) {
 			swigCMemOwn = cMemoryOwn;
-			bis = new HandleRef(this, cPtr);
+			swigCPtr = new HandleRef(this, cPtr);
 		}
 		
 		internal static HandleRef GetHandle(StatusLightConfigurationVector obj) {
-			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bis;
+			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
 		}
 		
 		/// <summary>
@@ -46,16 +46,16 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 			// The lock keeps a finalizer and an explicit Dispose from both passing the zero check
 			// and deleting the native vector twice.
 			lock(this) {
-				if(bis.Handle != IntPtr.Zero) {
+				if(swigCPtr.Handle != IntPtr.Zero) {
 					if (swigCMemOwn) {
 						// Cleared before the delete call, so a second Dispose cannot delete again
 						// even if the handle has not yet been zeroed.
 						swigCMemOwn = false;
-						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightConfigurationVector(bis);
+						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightConfigurationVector(swigCPtr);
 					}
 					// The handle is zeroed whether or not this wrapper owned the memory, so the
 					// wrapper never touches the native vector after Dispose.
-					bis = new HandleRef(null, IntPtr.Zero);
+					swigCPtr = new HandleRef(null, IntPtr.Zero);
 				}
 				// Called on every path, so after an explicit Dispose the finalizer never runs.
 				GC.SuppressFinalize(this);
@@ -288,7 +288,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		///  Clears the collection.
 		/// </summary>
 		public void Clear() {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Clear(bis);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Clear(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
@@ -297,7 +297,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		///  Adds an element to the end of the collection.
 		/// </summary>
 		public void Add(IStatusLightConfigurationProxy x) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Add(bis, IStatusLightConfigurationProxy.GetHandle(x));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Add(swigCPtr, IStatusLightConfigurationProxy.GetHandle(x));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
@@ -306,21 +306,21 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		///  Returns the number of elements in the collection.
 		/// </summary>
 		private uint size() {
-			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_size(bis);
+			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_size(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		private uint capacity() {
-			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_capacity(bis);
+			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_capacity(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		private void reserve(uint n) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_reserve(bis, n);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_reserve(swigCPtr, n);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
@@ -341,7 +341,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		private IStatusLightConfigurationProxy getitemcopy(int index) {
-			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_getitemcopy(bis, index);
+			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_getitemcopy(swigCPtr, index);
 			// The returned element wrapper does not own its native memory, so disposing it leaves
 			// the vector's storage untouched.
 			IStatusLightConfigurationProxy ret = (cPtr == IntPtr.Zero) ? null : new IStatusLightConfigurationProxy(cPtr, false);
@@ -351,7 +351,7 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		private IStatusLightConfigurationProxy getitem(int index) {
-			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_getitem(bis, index);
+			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_getitem(swigCPtr, index);
 			// Returns a non-owning wrapper around the stored element. Its lifetime is tied to this
 			// vector, and it must not outlive the vector or a removal of that element.
 			IStatusLightConfigurationProxy ret = (cPtr == IntPtr.Zero) ? null : new IStatusLightConfigurationProxy(cPtr, false);
@@ -361,19 +361,19 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		private void setitem(int index, IStatusLightConfigurationProxy val) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_setitem(bis, index, IStatusLightConfigurationProxy.GetHandle(val));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_setitem(swigCPtr, index, IStatusLightConfigurationProxy.GetHandle(val));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void AddRange(StatusLightConfigurationVector values) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_AddRange(bis, StatusLightConfigurationVector.GetHandle(values));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_AddRange(swigCPtr, StatusLightConfigurationVector.GetHandle(values));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public StatusLightConfigurationVector GetRange(int index, int count) {
-			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_GetRange(bis, index, count);
+			IntPtr cPtr = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_GetRange(swigCPtr, index, count);
 			// The range is a new native vector owned by the returned wrapper, which deletes it on
 			// Dispose.
 			StatusLightConfigurationVector ret = (cPtr == IntPtr.Zero) ? null : new StatusLightConfigurationVector(cPtr, true);
@@ -383,25 +383,25 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		public void Insert(int index, IStatusLightConfigurationProxy x) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Insert(bis, index, IStatusLightConfigurationProxy.GetHandle(x));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Insert(swigCPtr, index, IStatusLightConfigurationProxy.GetHandle(x));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void InsertRange(int index, StatusLightConfigurationVector values) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_InsertRange(bis, index, StatusLightConfigurationVector.GetHandle(values));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_InsertRange(swigCPtr, index, StatusLightConfigurationVector.GetHandle(values));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void RemoveAt(int index) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_RemoveAt(bis, index);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_RemoveAt(swigCPtr, index);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void RemoveRange(int index, int count) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_RemoveRange(bis, index, count);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_RemoveRange(swigCPtr, index, count);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
@@ -417,46 +417,46 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		public void Reverse() {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Reverse__SWIG_0(bis);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Reverse__SWIG_0(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void Reverse(int index, int count) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Reverse__SWIG_1(bis, index, count);
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Reverse__SWIG_1(swigCPtr, index, count);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public void SetRange(int index, StatusLightConfigurationVector values) {
-			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_SetRange(bis, index, StatusLightConfigurationVector.GetHandle(values));
+			global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_SetRange(swigCPtr, index, StatusLightConfigurationVector.GetHandle(values));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 		}
 		
 		public bool Contains(IStatusLightConfigurationProxy value) {
-			bool ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Contains(bis, IStatusLightConfigurationProxy.GetHandle(value));
+			bool ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Contains(swigCPtr, IStatusLightConfigurationProxy.GetHandle(value));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		public int IndexOf(IStatusLightConfigurationProxy value) {
-			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_IndexOf(bis, IStatusLightConfigurationProxy.GetHandle(value));
+			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_IndexOf(swigCPtr, IStatusLightConfigurationProxy.GetHandle(value));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		public int LastIndexOf(IStatusLightConfigurationProxy value) {
-			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_LastIndexOf(bis, IStatusLightConfigurationProxy.GetHandle(value));
+			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_LastIndexOf(swigCPtr, IStatusLightConfigurationProxy.GetHandle(value));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		public bool Remove(IStatusLightConfigurationProxy value) {
-			bool ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Remove(bis, IStatusLightConfigurationProxy.GetHandle(value));
+			bool ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightConfigurationVector_Remove(swigCPtr, IStatusLightConfigurationProxy.GetHandle(value));
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;

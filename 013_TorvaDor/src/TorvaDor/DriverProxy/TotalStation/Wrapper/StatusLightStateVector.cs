@@ -13,16 +13,16 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		/// <summary>
 		/// Non-zero until Dispose. Only wrappers created with ownership delete the native vector.
 		/// </summary>
-		private HandleRef bit;
+		private HandleRef swigCPtr;
 		protected bool swigCMemOwn;
 		
 		internal StatusLightStateVector(IntPtr cPtr, bool cMemoryOwn) {
 			swigCMemOwn = cMemoryOwn;
-			bit = new HandleRef(this, cPtr);
+			swigCPtr = new HandleRef(this, cPtr);
 		}
 		
 		internal static HandleRef GetHandle(StatusLightStateVector obj) {
-			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.bit;
+			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
 		}
 		
 		~StatusLightStateVector() {
@@ -33,12 +33,12 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 			// The lock keeps the finalizer and an explicit Dispose from deleting the native vector
 			// twice.
 			lock(this) {
-				if(bit.Handle != IntPtr.Zero) {
+				if(swigCPtr.Handle != IntPtr.Zero) {
 					if (swigCMemOwn) {
 						swigCMemOwn = false;
-						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightStateVector(bit);
+						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightStateVector(swigCPtr);
 					}
-					bit = new HandleRef(null, IntPtr.Zero);
+					swigCPtr = new HandleRef(null, IntPtr.Zero);
 				}
 				GC.SuppressFinalize(this);
 			}
@@ -148,14 +148,14 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		public uint size() {
-			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightStateVector_size(bit);
+			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightStateVector_size(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		public StatusLightStateProxy getitem(int index) {
-			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightStateVector_getitem(bit, index);
+			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightStateVector_getitem(swigCPtr, index);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			// The int is cast without a range check, so a native value with no matching member

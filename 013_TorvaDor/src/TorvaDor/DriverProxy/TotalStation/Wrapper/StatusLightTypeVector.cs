@@ -13,16 +13,16 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		/// <summary>
 		/// Non-zero until Dispose. Only wrappers created with ownership delete the native vector.
 		/// </summary>
-		private HandleRef biu;
+		private HandleRef swigCPtr;
 		protected bool swigCMemOwn;
 		
 		internal StatusLightTypeVector(IntPtr cPtr, bool cMemoryOwn) {
 			swigCMemOwn = cMemoryOwn;
-			biu = new HandleRef(this, cPtr);
+			swigCPtr = new HandleRef(this, cPtr);
 		}
 		
 		internal static HandleRef GetHandle(StatusLightTypeVector obj) {
-			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.biu;
+			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
 		}
 		
 		~StatusLightTypeVector() {
@@ -33,12 +33,12 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 			// The lock keeps the finalizer and an explicit Dispose from deleting the native vector
 			// twice.
 			lock(this) {
-				if(biu.Handle != IntPtr.Zero) {
+				if(swigCPtr.Handle != IntPtr.Zero) {
 					if (swigCMemOwn) {
 						swigCMemOwn = false;
-						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightTypeVector(biu);
+						global::CalibrationBridge.NativeBindings.CSharp_delete_StatusLightTypeVector(swigCPtr);
 					}
-					biu = new HandleRef(null, IntPtr.Zero);
+					swigCPtr = new HandleRef(null, IntPtr.Zero);
 				}
 				GC.SuppressFinalize(this);
 			}
@@ -145,14 +145,14 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 		}
 		
 		public uint size() {
-			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightTypeVector_size(biu);
+			uint ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightTypeVector_size(swigCPtr);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			return ret;
 		}
 		
 		public StatusLightTypeProxy getitem(int index) {
-			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightTypeVector_getitem(biu, index);
+			int ret = global::CalibrationBridge.NativeBindings.CSharp_StatusLightTypeVector_getitem(swigCPtr, index);
 			if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
 				throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
 			// The int is cast without a range check, so a native value with no matching member

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 /// </summary>
 public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateProxy>, System.Collections.IEnumerable
  {
-  private HandleRef bjb;
+  private HandleRef swigCPtr;
   /// <summary>
   /// When true this wrapper deletes the native vector on dispose; false means another owner frees
   /// it.
@@ -20,7 +20,7 @@ public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateP
 
   internal TiltStateVector(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bjb = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   /// <summary>
@@ -28,7 +28,7 @@ public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateP
   /// throwing here.
   /// </summary>
   internal static HandleRef GetCPtr(TiltStateVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bjb;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TiltStateVector() {
@@ -120,19 +120,19 @@ public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateP
     lock(this) {
       // Clearing the ownership flag before the delete call keeps a second Dispose, or the
       // finalizer, from freeing the same vector twice.
-      if (bjb.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_TiltStateVector(bjb);
+        CalibrationBridge.NativeBindings.delete_TiltStateVector(swigCPtr);
       }
       // The handle is zeroed even when not owned, so later native calls get a null pointer rather
       // than a stale one.
-      bjb = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
 
   public uint size() {
-    uint ret = CalibrationBridge.NativeBindings.TiltStateVector_size(bjb);
+    uint ret = CalibrationBridge.NativeBindings.TiltStateVector_size(swigCPtr);
     // Native errors are parked in a pending slot; it must be checked right after each call or the
     // error surfaces on an unrelated later call.
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -140,7 +140,7 @@ public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateP
   }
 
   public TiltStateProxy getitem(int index) {
-    int ret = CalibrationBridge.NativeBindings.TiltStateVector_getitem(bjb, index);
+    int ret = CalibrationBridge.NativeBindings.TiltStateVector_getitem(swigCPtr, index);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return (TiltStateProxy)ret;
   }

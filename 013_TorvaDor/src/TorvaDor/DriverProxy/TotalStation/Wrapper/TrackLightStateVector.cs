@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// </summary>
 public class TrackLightStateVector : System.Collections.Generic.IEnumerable<TrackLightStateProxy>, System.Collections.IEnumerable
  {
-  private HandleRef bjf;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
   /// <summary>
@@ -18,11 +18,11 @@ public class TrackLightStateVector : System.Collections.Generic.IEnumerable<Trac
   /// </summary>
   internal TrackLightStateVector(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bjf = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetCPtr(TrackLightStateVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bjf;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   /// <summary>
@@ -119,17 +119,17 @@ public class TrackLightStateVector : System.Collections.Generic.IEnumerable<Trac
     lock(this) {
       // The flag is cleared before delete so a later call from the finalizer finds nothing left to
       // free.
-      if (bjf.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_TrackLightStateVector(bjf);
+        CalibrationBridge.NativeBindings.delete_TrackLightStateVector(swigCPtr);
       }
-      bjf = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
 
   public uint size() {
-    uint ret = CalibrationBridge.NativeBindings.TrackLightStateVector_size(bjf);
+    uint ret = CalibrationBridge.NativeBindings.TrackLightStateVector_size(swigCPtr);
     // Every native call is followed by this check so a native error is thrown here, next to its
     // cause.
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
@@ -137,7 +137,7 @@ public class TrackLightStateVector : System.Collections.Generic.IEnumerable<Trac
   }
 
   public TrackLightStateProxy getitem(int index) {
-    int ret = CalibrationBridge.NativeBindings.TrackLightStateVector_getitem(bjf, index);
+    int ret = CalibrationBridge.NativeBindings.TrackLightStateVector_getitem(swigCPtr, index);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The int from native code is cast to the enum with no range check.
     return (TrackLightStateProxy)ret;

@@ -9,19 +9,19 @@ using System.Collections.Generic;
 /// </summary>
 public class TrackingModeVector : System.Collections.Generic.IEnumerable<TrackingModeProxy>, System.Collections.IEnumerable
  {
-  private HandleRef bjc;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
   internal TrackingModeVector(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bjc = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   /// <summary>
   /// A null wrapper yields a zero handle, which native code receives as a null pointer.
   /// </summary>
   internal static HandleRef GetCPtr(TrackingModeVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bjc;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingModeVector() {
@@ -114,18 +114,18 @@ public class TrackingModeVector : System.Collections.Generic.IEnumerable<Trackin
     lock(this) {
       // Ownership is dropped before delete so a repeat Dispose from the finalizer skips the native
       // free.
-      if (bjc.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_TrackingModeVector(bjc);
+        CalibrationBridge.NativeBindings.delete_TrackingModeVector(swigCPtr);
       }
       // Resetting to a zero handle runs whether or not this wrapper owned the vector.
-      bjc = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
 
   public uint size() {
-    uint ret = CalibrationBridge.NativeBindings.TrackingModeVector_size(bjc);
+    uint ret = CalibrationBridge.NativeBindings.TrackingModeVector_size(swigCPtr);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -133,7 +133,7 @@ public class TrackingModeVector : System.Collections.Generic.IEnumerable<Trackin
   public TrackingModeProxy getitem(int index) {
     // The native call returns a plain int, cast to the enum without a range check; unknown values
     // pass through unchanged.
-    int ret = CalibrationBridge.NativeBindings.TrackingModeVector_getitem(bjc, index);
+    int ret = CalibrationBridge.NativeBindings.TrackingModeVector_getitem(swigCPtr, index);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return (TrackingModeProxy)ret;
   }

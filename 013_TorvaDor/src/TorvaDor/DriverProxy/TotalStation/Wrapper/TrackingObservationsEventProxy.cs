@@ -8,16 +8,16 @@ using System.Runtime.InteropServices;
 /// optionally, an error describing invalid observations.
 /// </summary>
 public class TrackingObservationsEventProxy : IDisposable {
-  private HandleRef bjd;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
   internal TrackingObservationsEventProxy(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bjd = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetCPtr(TrackingObservationsEventProxy obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bjd;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingObservationsEventProxy() {
@@ -26,11 +26,11 @@ public class TrackingObservationsEventProxy : IDisposable {
 
   public virtual void Dispose() {
     lock(this) {
-      if (bjd.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_TrackingObservationsEventProxy(bjd);
+        CalibrationBridge.NativeBindings.delete_TrackingObservationsEventProxy(swigCPtr);
       }
-      bjd = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
@@ -42,14 +42,14 @@ public class TrackingObservationsEventProxy : IDisposable {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is TrackingObservationsEventProxy)
-      equal = ((TrackingObservationsEventProxy)obj).bjd.Handle.ToInt64() == this.bjd.Handle.ToInt64();
+      equal = ((TrackingObservationsEventProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
     return equal;
   }
 
   public override int GetHashCode() {
     // On 64-bit the address is truncated to its low 32 bits; equal objects still hash equal, which
     // is all the hash needs.
-    return (int) this.bjd.Handle.ToInt64();
+    return (int) this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
@@ -67,14 +67,14 @@ public class TrackingObservationsEventProxy : IDisposable {
   public TSObservationContainerProxy getObservationContainer() {
     // The returned container is marked not owned, so it must not be used after this event is
     // disposed.
-    TSObservationContainerProxy ret = new TSObservationContainerProxy(CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getObservationContainer(bjd), false);
+    TSObservationContainerProxy ret = new TSObservationContainerProxy(CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getObservationContainer(swigCPtr), false);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public TSObservationContainerProxy getObservationContainerNoThrow() {
     // Also a non-owning view; the pending-exception check still runs after the call.
-    TSObservationContainerProxy ret = new TSObservationContainerProxy(CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getObservationContainerNoThrow(bjd), false);
+    TSObservationContainerProxy ret = new TSObservationContainerProxy(CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getObservationContainerNoThrow(swigCPtr), false);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
@@ -82,7 +82,7 @@ public class TrackingObservationsEventProxy : IDisposable {
   public InvalidTrackingObservationsExceptionProxy getException() {
     // A zero pointer means the event carries no error, and null is returned instead of an empty
     // wrapper.
-    IntPtr cPtr = CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getException(bjd);
+    IntPtr cPtr = CalibrationBridge.NativeBindings.TrackingObservationsEventProxy_getException(swigCPtr);
     // The wrapper does not own the exception object; its lifetime follows this event.
     InvalidTrackingObservationsExceptionProxy ret = (cPtr == IntPtr.Zero) ? null : new InvalidTrackingObservationsExceptionProxy(cPtr, false);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();

@@ -7,16 +7,16 @@ using System.Runtime.InteropServices;
 /// Wraps a native event that reports a new tracking state, passed across as its int value.
 /// </summary>
 public class TrackingStateChangedEventProxy : IDisposable {
-  private HandleRef bje;
+  private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
   internal TrackingStateChangedEventProxy(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
-    bje = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetCPtr(TrackingStateChangedEventProxy obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.bje;
+    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingStateChangedEventProxy() {
@@ -25,11 +25,11 @@ public class TrackingStateChangedEventProxy : IDisposable {
 
   public virtual void Dispose() {
     lock(this) {
-      if (bje.Handle != IntPtr.Zero && swigCMemOwn) {
+      if (swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
         swigCMemOwn = false;
-        CalibrationBridge.NativeBindings.delete_TrackingStateChangedEventProxy(bje);
+        CalibrationBridge.NativeBindings.delete_TrackingStateChangedEventProxy(swigCPtr);
       }
-      bje = new HandleRef(null, IntPtr.Zero);
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
       GC.SuppressFinalize(this);
     }
   }
@@ -40,12 +40,12 @@ public class TrackingStateChangedEventProxy : IDisposable {
   public override bool Equals(object obj) {
     bool equal = false;
     if (obj is TrackingStateChangedEventProxy)
-      equal = ((TrackingStateChangedEventProxy)obj).bje.Handle.ToInt64() == this.bje.Handle.ToInt64();
+      equal = ((TrackingStateChangedEventProxy)obj).swigCPtr.Handle.ToInt64() == this.swigCPtr.Handle.ToInt64();
     return equal;
   }
 
   public override int GetHashCode() {
-    return (int) this.bje.Handle.ToInt64();
+    return (int) this.swigCPtr.Handle.ToInt64();
   }
 
   /// <summary>
@@ -56,7 +56,7 @@ public class TrackingStateChangedEventProxy : IDisposable {
   }
 
   public TrackingStateProxy getTrackingState() {
-    int ret = CalibrationBridge.NativeBindings.TrackingStateChangedEventProxy_getTrackingState(bje);
+    int ret = CalibrationBridge.NativeBindings.TrackingStateChangedEventProxy_getTrackingState(swigCPtr);
     if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The int is cast back without range checking, so values unknown to the enum are returned
     // as-is.
