@@ -93,7 +93,7 @@ namespace CalibrationBridge
                 while (enumerator.MoveNext())
                 {
                     CalibrationParameterTypeProxy current = enumerator.Current;
-                    yield return ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapValueToKey(current);
+                    yield return MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapValueToKey(current);
                 }
             }
             finally
@@ -114,16 +114,16 @@ namespace CalibrationBridge
             // ListSupportedParameterTypes reports may still hit the NotSupportedException below.
             if (parameterType == CalibrationParameterType.IgnoreWarning)
             {
-                CalibrationParameterTypeProxy value = ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapKeyToValue(parameterType);
+                CalibrationParameterTypeProxy value = MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType);
                 ICalibrationParameterProxy proxy = reportProxy.createParameter(value);
                 return new CalibrationParameterIgnoreWarning(proxy);
             }
 
             if (parameterType == CalibrationParameterType.ReportFilePath)
             {
-                CalibrationParameterTypeProxy value2 = ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapKeyToValue(parameterType);
-                ICalibrationParameterProxy proxy2 = reportProxy.createParameter(value2);
-                return new CalibrationParameterReportFilePath(proxy2);
+                CalibrationParameterTypeProxy value = MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType);
+                ICalibrationParameterProxy proxy = reportProxy.createParameter(value);
+                return new CalibrationParameterReportFilePath(proxy);
             }
 
             throw new System.NotSupportedException("Calibration parameter type is not supported");
