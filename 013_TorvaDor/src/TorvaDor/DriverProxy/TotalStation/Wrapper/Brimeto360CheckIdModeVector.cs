@@ -24,7 +24,7 @@ public class Brimeto360CheckIdModeVector : System.Collections.Generic.IEnumerabl
   /// A null wrapper gives a zero handle, passed to native code as a null pointer.
   /// </summary>
   internal static HandleRef GetCPtr(Brimeto360CheckIdModeVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~Brimeto360CheckIdModeVector() {

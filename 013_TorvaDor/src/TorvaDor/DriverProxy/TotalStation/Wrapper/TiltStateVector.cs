@@ -28,7 +28,7 @@ public class TiltStateVector : System.Collections.Generic.IEnumerable<TiltStateP
   /// throwing here.
   /// </summary>
   internal static HandleRef GetCPtr(TiltStateVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TiltStateVector() {

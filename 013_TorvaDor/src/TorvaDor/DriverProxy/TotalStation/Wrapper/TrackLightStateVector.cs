@@ -22,7 +22,7 @@ public class TrackLightStateVector : System.Collections.Generic.IEnumerable<Trac
   }
 
   internal static HandleRef GetCPtr(TrackLightStateVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   /// <summary>

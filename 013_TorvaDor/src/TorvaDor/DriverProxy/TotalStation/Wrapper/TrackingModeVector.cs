@@ -21,7 +21,7 @@ public class TrackingModeVector : System.Collections.Generic.IEnumerable<Trackin
   /// A null wrapper yields a zero handle, which native code receives as a null pointer.
   /// </summary>
   internal static HandleRef GetCPtr(TrackingModeVector obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingModeVector() {

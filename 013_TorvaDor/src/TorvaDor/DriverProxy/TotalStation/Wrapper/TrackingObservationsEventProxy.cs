@@ -17,7 +17,7 @@ public class TrackingObservationsEventProxy : IDisposable {
   }
 
   internal static HandleRef GetCPtr(TrackingObservationsEventProxy obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingObservationsEventProxy() {

@@ -16,7 +16,7 @@ public class TrackingStateChangedEventProxy : IDisposable {
   }
 
   internal static HandleRef GetCPtr(TrackingStateChangedEventProxy obj) {
-    return (obj == null) ? new HandleRef((object)null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~TrackingStateChangedEventProxy() {
