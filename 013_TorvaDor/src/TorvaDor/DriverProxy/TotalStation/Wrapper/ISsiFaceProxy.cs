@@ -58,24 +58,24 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 
 		public virtual TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceVector listSupportedInstrumentFaces() {
 			// The returned vector owns its native copy and frees it when disposed.
-			TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceVector tmpRet8 = new TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceVector(CalibrationBridge.NativeBindings.ISsiFace_listSupportedInstrumentFaces(swigCPtr), true);
+			TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceVector ret = new TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceVector(CalibrationBridge.NativeBindings.ISsiFace_listSupportedInstrumentFaces(swigCPtr), true);
 			// Native errors are recorded rather than thrown across the boundary. Every call must
 			// check and rethrow right after returning, before any other native call can overwrite
 			// the state.
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet8;
+			return ret;
 		}
 
 		public virtual bool isInstrumentFaceSupported(TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceProxy instrumentFace) {
-			bool tmpRet4 = CalibrationBridge.NativeBindings.ISsiFace_isInstrumentFaceSupported(swigCPtr, (int)instrumentFace);
+			bool ret = CalibrationBridge.NativeBindings.ISsiFace_isInstrumentFaceSupported(swigCPtr, (int)instrumentFace);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet4;
+			return ret;
 		}
 
 		public virtual TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceProxy getFace() {
-			int tmpRet5 = CalibrationBridge.NativeBindings.ISsiFace_getFace(swigCPtr);
+			int ret = CalibrationBridge.NativeBindings.ISsiFace_getFace(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return (TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceProxy)tmpRet5;
+			return (TorvaDor.DriverProxy.TotalStation.Wrapper.InstrumentFaceProxy)ret;
 		}
 
 		public virtual void changeFace() {

@@ -63,9 +63,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 		}
 
 		public virtual double getHorizontalAngleOffset() {
-			double tmpRet0 = CalibrationBridge.NativeBindings.ISsiHorizontalAngleAdjustment_getHorizontalAngleOffset(swigCPtr);
+			double ret = CalibrationBridge.NativeBindings.ISsiHorizontalAngleAdjustment_getHorizontalAngleOffset(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet0;
+			return ret;
 		}
 
 		/// <summary>

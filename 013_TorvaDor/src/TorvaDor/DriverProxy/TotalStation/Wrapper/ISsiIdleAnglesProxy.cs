@@ -81,17 +81,17 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 		}
 
 		public virtual TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy getStreamingState() {
-			int tmpRet2 = CalibrationBridge.NativeBindings.ISsiIdleAngles_getStreamingState(swigCPtr);
+			int ret = CalibrationBridge.NativeBindings.ISsiIdleAngles_getStreamingState(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return (TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy)tmpRet2;
+			return (TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy)ret;
 		}
 
 		public virtual TorvaDor.DriverProxy.Common.Wrapper.SphericalAnglesProxy getIdleAngles() {
 			// A new owning wrapper is created on every call. Callers should dispose each returned
 			// value, or each copy is freed only at finalization.
-			TorvaDor.DriverProxy.Common.Wrapper.SphericalAnglesProxy tmpRet2 = new TorvaDor.DriverProxy.Common.Wrapper.SphericalAnglesProxy(CalibrationBridge.NativeBindings.ISsiIdleAngles_getIdleAngles(swigCPtr), true);
+			TorvaDor.DriverProxy.Common.Wrapper.SphericalAnglesProxy ret = new TorvaDor.DriverProxy.Common.Wrapper.SphericalAnglesProxy(CalibrationBridge.NativeBindings.ISsiIdleAngles_getIdleAngles(swigCPtr), true);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet2;
+			return ret;
 		}
 
 		/// <summary>

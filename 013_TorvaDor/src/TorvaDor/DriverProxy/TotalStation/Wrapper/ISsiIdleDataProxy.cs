@@ -79,9 +79,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 		public virtual TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy getStreamingState() {
 			// The integer from the driver is cast straight to the enum. A value outside its
 			// members passes through unchecked.
-			int tmpRet13 = CalibrationBridge.NativeBindings.ISsiIdleData_getStreamingState(swigCPtr);
+			int ret = CalibrationBridge.NativeBindings.ISsiIdleData_getStreamingState(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return (TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy)tmpRet13;
+			return (TorvaDor.DriverProxy.Common.Wrapper.StreamingStateProxy)ret;
 		}
 
 		public virtual void startStreamingIdleData() {

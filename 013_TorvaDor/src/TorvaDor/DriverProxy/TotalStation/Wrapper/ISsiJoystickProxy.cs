@@ -66,22 +66,22 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 		public virtual TorvaDor.DriverProxy.TotalStation.Wrapper.TurningStateProxy getTurningState() {
 			// The driver's integer is cast unchecked to the enum, so unknown states pass through
 			// as raw values.
-			int tmpRet20 = CalibrationBridge.NativeBindings.ISsiJoystick_getTurningState(swigCPtr);
+			int ret = CalibrationBridge.NativeBindings.ISsiJoystick_getTurningState(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return (TorvaDor.DriverProxy.TotalStation.Wrapper.TurningStateProxy)tmpRet20;
+			return (TorvaDor.DriverProxy.TotalStation.Wrapper.TurningStateProxy)ret;
 		}
 
 		public virtual TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeVector listSupportedTurnTypes() {
 			// The returned vector owns its native memory and should be disposed by the caller.
-			TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeVector tmpRet20 = new TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeVector(CalibrationBridge.NativeBindings.ISsiJoystick_listSupportedTurnTypes(swigCPtr), true);
+			TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeVector ret = new TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeVector(CalibrationBridge.NativeBindings.ISsiJoystick_listSupportedTurnTypes(swigCPtr), true);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet20;
+			return ret;
 		}
 
 		public virtual bool isTurnTypeSupported(TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeProxy joystickTurnType) {
-			bool tmpRet20 = CalibrationBridge.NativeBindings.ISsiJoystick_isTurnTypeSupported(swigCPtr, (int)joystickTurnType);
+			bool ret = CalibrationBridge.NativeBindings.ISsiJoystick_isTurnTypeSupported(swigCPtr, (int)joystickTurnType);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet20;
+			return ret;
 		}
 
 		public virtual TorvaDor.DriverProxy.TotalStation.Wrapper.IJoystickTurnProxy createTurn(TorvaDor.DriverProxy.TotalStation.Wrapper.JoystickTurnTypeProxy turnType) {

@@ -51,9 +51,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
 		}
 
 		public virtual int getBrightness() {
-			int tmpRet5 = CalibrationBridge.NativeBindings.ISsiLaserPlummet_getBrightness(swigCPtr);
+			int ret = CalibrationBridge.NativeBindings.ISsiLaserPlummet_getBrightness(swigCPtr);
 			if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
-			return tmpRet5;
+			return ret;
 		}
 
 		/// <summary>
