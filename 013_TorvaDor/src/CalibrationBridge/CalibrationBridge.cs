@@ -17,17 +17,17 @@ namespace CalibrationBridge
 
     internal class TrackLightAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.SsiTrackLightBase
     {
-        private readonly InterfaceCachingSensor ssiTargetBase;
+        private readonly InterfaceCachingSensor sensor;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackLightProxy mSsiTrackLightProxy;
 
-        public TrackLightAdapter(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackLightAdapter(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
-            this.ssiTargetBase = ssiTargetBase;
+            this.sensor = sensor;
 
             // The connection is checked before the driver proxy is fetched, so an offline sensor
             // never yields a half-built wrapper. The sensor reference is stored first because
             // every later call re-checks it.
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -40,7 +40,7 @@ namespace CalibrationBridge
 
         public override System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.TotalStation.TrackLightState> ListSupportedTrackLightStates()
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -53,7 +53,7 @@ namespace CalibrationBridge
 
         public override TorvaDor.Interfaces.TotalStation.TrackLightState GetTrackLightState()
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -63,7 +63,7 @@ namespace CalibrationBridge
 
         public override void SetTrackLightState(TorvaDor.Interfaces.TotalStation.TrackLightState state)
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -98,17 +98,17 @@ namespace CalibrationBridge
 
     internal class TrackingAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.SsiTrackingBase
     {
-        private readonly InterfaceCachingSensor ssiTargetBase;
+        private readonly InterfaceCachingSensor sensor;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackingProxy mSsiTrackingProxy;
 
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingStateChangedEventArgs, TrackingStateChangedListener> trackingStateChangedContainer;
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs, TrackingObservationsListener> trackingObservationsContainer;
 
-        public TrackingAdapter(InterfaceCachingSensor ssiTargetBase, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackingAdapter(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
-            this.ssiTargetBase = ssiTargetBase;
+            this.sensor = sensor;
 
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -119,12 +119,12 @@ namespace CalibrationBridge
             // driver proxy. The containers take the sensor, and the event accessors below only
             // forward to them, so driver registration is left to the container.
             this.trackingObservationsContainer = new TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs, TrackingObservationsListener>(
-                ssiTargetBase,
+                sensor,
                 listener => this.mSsiTrackingProxy.addTrackingObservationsListener(listener),
                 listener => this.mSsiTrackingProxy.removeTrackingObservationsListener(listener));
 
             this.trackingStateChangedContainer = new TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingStateChangedEventArgs, TrackingStateChangedListener>(
-                ssiTargetBase,
+                sensor,
                 listener => this.mSsiTrackingProxy.addTrackingStateChangedListener(listener),
                 listener => this.mSsiTrackingProxy.removeTrackingStateChangedListener(listener));
         }
@@ -159,7 +159,7 @@ namespace CalibrationBridge
 
         public override IEnumerable<TrackingMode> ListSupportedTrackingModes()
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -173,7 +173,7 @@ namespace CalibrationBridge
 
         public override bool IsTargetSupported(ITarget target)
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -200,7 +200,7 @@ namespace CalibrationBridge
 
         public override bool IsTargetSupported(ITarget target, TrackingMode mode)
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -219,7 +219,7 @@ namespace CalibrationBridge
 
         public override void StartTracking()
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -229,7 +229,7 @@ namespace CalibrationBridge
 
         public override void StartTracking(TrackingMode mode)
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
@@ -241,7 +241,7 @@ namespace CalibrationBridge
 
         public override void StopTracking()
         {
-            if (ssiTargetBase.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
+            if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Online)
             {
                 throw new TorvaDor.NotConnectedException();
             }
