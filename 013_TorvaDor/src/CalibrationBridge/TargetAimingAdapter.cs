@@ -55,8 +55,7 @@ namespace CalibrationBridge
         /// </summary>
         public override void SetTargetAimingParameter(ITargetAimingParameter parameter)
         {
-            object targetAimingMutex = _targetAimingMutex;
-            lock (targetAimingMutex)
+            lock (_targetAimingMutex)
             {
                 if (_sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
                 {
@@ -68,11 +67,11 @@ namespace CalibrationBridge
                 }
                 // Lost-target follow time is tested first. Any parameter that is neither of the
                 // two supported kinds raises ArgumentException.
-                ITargetAimingParameterLostTargetFollowTime parameter2 = parameter as ITargetAimingParameterLostTargetFollowTime;
-                if (parameter2 != null)
+                ITargetAimingParameterLostTargetFollowTime followTime = parameter as ITargetAimingParameterLostTargetFollowTime;
+                if (followTime != null)
                 {
                     ITargetAimingParameterLostTargetFollowTimeProxy targetAimingParameterLostTargetFollowTime = ITargetAimingParameterProxy.getTargetAimingParameterLostTargetFollowTime(_targetAimingProxy.getTargetAimingParameter(TargetAimingParameterTypeProxy.TAPT_LostTargetFollowTime));
-                    targetAimingParameterLostTargetFollowTime.setLostTargetFollowTime(parameter2.LostTargetFollowTime);
+                    targetAimingParameterLostTargetFollowTime.setLostTargetFollowTime(followTime.LostTargetFollowTime);
                     _targetAimingProxy.setTargetAimingParameter(targetAimingParameterLostTargetFollowTime);
                 }
                 else
@@ -95,8 +94,7 @@ namespace CalibrationBridge
         /// </summary>
         public override ITargetAimingParameter GetTargetAimingParameter(TargetAimingParameterType type)
         {
-            object targetAimingMutex = _targetAimingMutex;
-            lock (targetAimingMutex)
+            lock (_targetAimingMutex)
             {
                 if (_sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
                 {
