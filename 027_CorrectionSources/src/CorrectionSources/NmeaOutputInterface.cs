@@ -42,7 +42,7 @@ namespace CorrectionSources
             var ports = new List<NmeaDevicePort>();
             foreach (NmeaDevicePortProxy current in this.nmeaOutputProxy.listSupportedNmeaDevicePorts())
             {
-                ports.Add(DevicePortKey.Map.MapValueToKey(current));
+                ports.Add(DevicePortMap.Map.MapValueToKey(current));
             }
             return ports;
         }
@@ -62,7 +62,7 @@ namespace CorrectionSources
         public override INmeaOutputSettings CreateNmeaOutputSettings(NmeaDevicePort nmeaDevicePort)
         {
             this.CheckConnected();
-            INmeaOutputSettingsProxy settingsProxy = this.nmeaOutputProxy.createNmeaOutputSettings(DevicePortKey.Map.MapKeyToValue(nmeaDevicePort));
+            INmeaOutputSettingsProxy settingsProxy = this.nmeaOutputProxy.createNmeaOutputSettings(DevicePortMap.Map.MapKeyToValue(nmeaDevicePort));
             if (nmeaDevicePort == NmeaDevicePort.Serial)
             {
                 return new SerialNmeaOutputSettings(settingsProxy);
@@ -81,7 +81,7 @@ namespace CorrectionSources
         /// <summary>
         /// Pairs each public NMEA device port with the driver's port value, in both directions.
         /// </summary>
-        internal class DevicePortKey : MappingTable<DevicePortKey, NmeaDevicePort, NmeaDevicePortProxy>
+        internal class DevicePortMap : MappingTable<DevicePortMap, NmeaDevicePort, NmeaDevicePortProxy>
         {
             protected override void Fill()
             {

@@ -16,7 +16,7 @@ namespace CorrectionSources
         /// read straight from the argument and mapped to its public value.
         /// </summary>
         public ProxyNmeaOutputSettings(INmeaOutputSettingsProxy proxyObject)
-            : base(MappingTable<NmeaOutputInterface.DevicePortKey, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapValueToKey(proxyObject.getDevicePort()))
+            : base(MappingTable<NmeaOutputInterface.DevicePortMap, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapValueToKey(proxyObject.getDevicePort()))
         {
             // ProxyObject must be set before UpdateFromProxy, which reads every value through it.
             ProxyObject = proxyObject;
@@ -38,7 +38,7 @@ namespace CorrectionSources
                 base.DevicePort = value;
                 // The device port table translates in both directions: MapKeyToValue on write
                 // here, MapValueToKey on read in UpdateFromProxy and the constructor.
-                ProxyObject.setDevicePort(MappingTable<NmeaOutputInterface.DevicePortKey, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapKeyToValue(value));
+                ProxyObject.setDevicePort(MappingTable<NmeaOutputInterface.DevicePortMap, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapKeyToValue(value));
             }
         }
 
@@ -197,7 +197,7 @@ namespace CorrectionSources
         /// </summary>
         public virtual void UpdateFromProxy()
         {
-            base.DevicePort = MappingTable<NmeaOutputInterface.DevicePortKey, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapValueToKey(ProxyObject.getDevicePort());
+            base.DevicePort = MappingTable<NmeaOutputInterface.DevicePortMap, TorvaDor.Interfaces.Gnss.NMEAOutput.NmeaDevicePort, NmeaDevicePortProxy>.Map.MapValueToKey(ProxyObject.getDevicePort());
             base.GGAOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGGAOutputRate());
             base.GSTOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGSTOutputRate());
             base.GSVOutputRate = OutputRateMap.Map.MapValueToKey(ProxyObject.getGSVOutputRate());
