@@ -13,11 +13,11 @@ namespace CalibrationBridge
 	/// </summary>
 	internal class SsiPpmCorrectionAdapter : SsiPpmCorrectionParameterBase
 	{
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly ISsiPpmCorrectionParameterProxy correctionProxy;
 
-		public SsiPpmCorrectionAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public SsiPpmCorrectionAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			// Construction fails with NotConnectedException rather than fetching a correction

@@ -12,11 +12,11 @@ namespace CalibrationBridge
 	/// </summary>
 	internal class SsiPressureAdapter : SsiPressureBase
 	{
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly ISsiPressureProxy pressureProxy;
 
-		public SsiPressureAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public SsiPressureAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			// The proxy is only fetched while connected, so an adapter never exists for a

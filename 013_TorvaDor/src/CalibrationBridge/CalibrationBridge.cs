@@ -17,10 +17,10 @@ namespace CalibrationBridge
 
     internal class TrackLightAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.SsiTrackLightBase
     {
-        private readonly InterfaceCachingSensor sensor;
+        private readonly ProxyTotalStation sensor;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackLightProxy mSsiTrackLightProxy;
 
-        public TrackLightAdapter(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackLightAdapter(ProxyTotalStation sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
             this.sensor = sensor;
 
@@ -98,13 +98,13 @@ namespace CalibrationBridge
 
     internal class TrackingAdapter : TorvaDor.DriverCommon.Interfaces.TotalStation.Observations.SsiTrackingBase
     {
-        private readonly InterfaceCachingSensor sensor;
+        private readonly ProxyTotalStation sensor;
         private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiTrackingProxy mSsiTrackingProxy;
 
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingStateChangedEventArgs, TrackingStateChangedListener> trackingStateChangedContainer;
         private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs, TrackingObservationsListener> trackingObservationsContainer;
 
-        public TrackingAdapter(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+        public TrackingAdapter(ProxyTotalStation sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
         {
             this.sensor = sensor;
 

@@ -27,13 +27,13 @@ namespace CalibrationBridge
 			}
 		}
 
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly ISsiFaceProxy faceProxy;
 
 		private readonly object syncRoot = new object();
 
-		public FaceAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public FaceAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

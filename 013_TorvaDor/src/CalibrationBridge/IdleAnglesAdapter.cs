@@ -65,7 +65,7 @@ namespace CalibrationBridge
 			}
 		}
 
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly object syncRoot = new object();
 
@@ -85,7 +85,7 @@ namespace CalibrationBridge
 			}
 		}
 
-		public IdleAnglesAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public IdleAnglesAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

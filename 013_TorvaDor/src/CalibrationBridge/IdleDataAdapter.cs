@@ -62,7 +62,7 @@ namespace CalibrationBridge
 			}
 		}
 
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly object syncRoot = new object();
 
@@ -84,7 +84,7 @@ namespace CalibrationBridge
 			}
 		}
 
-		public IdleDataAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public IdleDataAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

@@ -18,13 +18,13 @@ namespace CalibrationBridge
     /// </summary>
     internal class JoystickSensor : SsiJoystickBase
     {
-        private readonly InterfaceCachingSensor _sensor;
+        private readonly ProxyTotalStation _sensor;
         private readonly ISsiJoystickProxy _itf;
 
         private readonly ListenerBridgeContainer<TurningStateChangedEventArgs, TurningStateChangedListener> _turningStateChangedListeners;
         private IJoystickTurnProxy _proxyObject;
 
-        public JoystickSensor(InterfaceCachingSensor sensor, ISsiInterfaceProxy itf)
+        public JoystickSensor(ProxyTotalStation sensor, ISsiInterfaceProxy itf)
         {
             _sensor = sensor;
             // Unlike the laser plummet, construction itself fails when the sensor is not

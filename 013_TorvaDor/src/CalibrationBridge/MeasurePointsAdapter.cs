@@ -14,7 +14,7 @@ namespace CalibrationBridge
 
     internal class MeasurePointsAdapter : SsiMeasurePointsBase
     {
-        private readonly InterfaceCachingSensor sensor;
+        private readonly ProxyTotalStation sensor;
         private readonly ISsiMeasurePointsProxy measurePointsProxy;
         private readonly ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurePointsAdapter.MeasurementStateListener> stateChangedListeners;
         private readonly ListenerBridgeContainer<MeasureDataEventArgs, MeasurePointsAdapter.MeasureDataListener> dataListeners;
@@ -47,7 +47,7 @@ namespace CalibrationBridge
             }
         }
 
-        public MeasurePointsAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+        public MeasurePointsAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
         {
             this.sensor = sensor;
             // The connection is checked before the driver proxy is obtained, so a disconnected

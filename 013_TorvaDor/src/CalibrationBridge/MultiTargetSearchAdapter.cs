@@ -19,14 +19,14 @@ namespace CalibrationBridge
     /// </summary>
     internal class MultiTargetSearchAdapter : SsiMultiTargetSearchBase
     {
-        private readonly InterfaceCachingSensor driver;
+        private readonly ProxyTotalStation driver;
         private readonly ISsiMultiTargetSearchProxy multiTargetSearch;
         private List<SearchParameterType> supportedTypes;
         private readonly ListenerBridgeContainer<SearchStateChangedEventArgs, SearchStateChangedListener> searchStateChangedListeners;
         private readonly ListenerBridgeContainer<SearchObservationsEventArgs, SearchObservationsListener> searchObservationsListeners;
         private readonly ListenerBridgeContainer<SearchProgressEventArgs, SearchProgressListener> searchProgressListeners;
 
-        public MultiTargetSearchAdapter(InterfaceCachingSensor driver, ISsiInterfaceProxy proxy)
+        public MultiTargetSearchAdapter(ProxyTotalStation driver, ISsiInterfaceProxy proxy)
         {
             this.driver = driver;
             this.multiTargetSearch = ISsiMultiTargetSearchProxy.getSsiMultiTargetSearch(proxy);

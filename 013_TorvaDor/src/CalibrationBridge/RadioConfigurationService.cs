@@ -79,7 +79,7 @@ namespace CalibrationBridge
 			this.radioConfigurationProxy.setRadioConfiguration(configurationHolder.ProxyObject);
 		}
 		
-		public RadioConfigurationService(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+		public RadioConfigurationService(ProxyTotalStation sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			if (this.sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
@@ -89,7 +89,7 @@ namespace CalibrationBridge
 		}
 
 		private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiRadioConfigurationTSProxy radioConfigurationProxy;
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 		private TorvaDor.Interfaces.TotalStation.RadioConfigurationTS.IRadioConfigurationTS currentRadioConfiguration;
 	}
 }

@@ -63,7 +63,7 @@ namespace CalibrationBridge
 		/// Throws when the sensor is not connected, so an instance always starts with a connected
 		/// sensor and a proxy.
 		/// </summary>
-		public ReticleAdapter(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+		public ReticleAdapter(ProxyTotalStation sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			if (this.sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
@@ -74,7 +74,7 @@ namespace CalibrationBridge
 		}
 
 		private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiReticleProxy reticleProxy;
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 		private readonly object syncRoot = new object();
 	}
 }

@@ -16,7 +16,7 @@ namespace CalibrationBridge
 	/// </summary>
 	internal class SearchAndMeasureInterface : TotalStationMeasurements, ISsiSearchAndMeasure
     {
-        public SearchAndMeasureInterface(InterfaceCachingSensor sensor, ISsiInterfaceProxy itf)
+        public SearchAndMeasureInterface(ProxyTotalStation sensor, ISsiInterfaceProxy itf)
 			: base(sensor, itf)
 		{
 		}

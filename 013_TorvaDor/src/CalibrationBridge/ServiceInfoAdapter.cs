@@ -16,10 +16,10 @@ namespace CalibrationBridge
     /// </summary>
     class ServiceInfoAdapter : SsiServiceInfoBase
     {
-        private readonly InterfaceCachingSensor _sensor;
+        private readonly ProxyTotalStation _sensor;
         private readonly ISsiServiceInfoProxy _driverServiceInfo;
 
-        public ServiceInfoAdapter(InterfaceCachingSensor totalStation, ISsiInterfaceProxy sensorProxy)
+        public ServiceInfoAdapter(ProxyTotalStation totalStation, ISsiInterfaceProxy sensorProxy)
         {
             _sensor = totalStation;
 

@@ -12,11 +12,11 @@ namespace CalibrationBridge;
 /// </summary>
 internal class ServoFocusAdapter : SsiServoFocusBase
 {
-    private readonly InterfaceCachingSensor sensor;
+    private readonly ProxyTotalStation sensor;
 
     private readonly ISsiServoFocusProxy servoFocus;
 
-    public ServoFocusAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+    public ServoFocusAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
     {
         this.sensor = sensor;
         // Connection is checked before the driver interface is fetched, so an adapter is never

@@ -79,7 +79,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
         }
     }
 
-    private readonly InterfaceCachingSensor sensor;
+    private readonly ProxyTotalStation sensor;
 
     private readonly ISsiServoFocusAdvancedProxy servoFocusAdvanced;
 
@@ -97,7 +97,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
         }
     }
 
-    public ServoFocusAdvancedAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+    public ServoFocusAdvancedAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
     {
         // State starts IDLE before the connection check, so it is set even if construction then
         // throws.

@@ -16,7 +16,7 @@ namespace CalibrationBridge
     private readonly ProxySensor m_Sensor;
     private readonly ISsiStatusLightProxy m_ProxySsiStatusLight;
 
-    public StatusLightController(InterfaceCachingSensor sensor, ISsiInterfaceProxy proxyInterface)
+    public StatusLightController(ProxyTotalStation sensor, ISsiInterfaceProxy proxyInterface)
     {
       m_Sensor = sensor;
 

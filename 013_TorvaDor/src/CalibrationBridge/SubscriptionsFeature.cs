@@ -8,13 +8,13 @@ namespace CalibrationBridge
 
     internal class SubscriptionsFeature : SsiSubscriptions
     {
-        private readonly InterfaceCachingSensor _sensor;
+        private readonly ProxyTotalStation _sensor;
 
         /// <summary>
         /// The base constructor runs with the sensor before the connection check, so a disconnected
         /// sensor still reaches the base before the exception.
         /// </summary>
-        public SubscriptionsFeature(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiSubscriptions) : base(sensor, ssiSubscriptions, SubscriptionTypeMap2.Instance)
+        public SubscriptionsFeature(ProxyTotalStation sensor, ISsiInterfaceProxy ssiSubscriptions) : base(sensor, ssiSubscriptions, SubscriptionTypeMap2.Instance)
         {
             _sensor = sensor;
             if (_sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

@@ -14,7 +14,7 @@ namespace CalibrationBridge
     /// </summary>
     internal class TargetAimingAdapter : SsiTargetAimingBase
     {
-        private readonly InterfaceCachingSensor _sensor;
+        private readonly ProxyTotalStation _sensor;
         private readonly ISsiTargetAimingProxy _targetAimingProxy;
         private readonly object _targetAimingMutex = new object();
 
@@ -22,7 +22,7 @@ namespace CalibrationBridge
         /// Unlike TargetIdScanner, construction needs a live connection, so this object cannot be
         /// built while disconnected.
         /// </summary>
-        public TargetAimingAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiInterfaceProxy)
+        public TargetAimingAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy ssiInterfaceProxy)
         {
             _sensor = sensor;
             if (_sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)

@@ -134,7 +134,7 @@ namespace CalibrationBridge
         /// Throws NotConnectedException if the sensor is not connected, so a disconnected instance
         /// is never created.
         /// </summary>
-        public TotalStationTargets(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiInterface)
+        public TotalStationTargets(ProxyTotalStation sensor, ISsiInterfaceProxy ssiInterface)
         {
             mSensor = sensor;
 
@@ -285,7 +285,7 @@ namespace CalibrationBridge
 
         #region Member Variables
 
-        private readonly InterfaceCachingSensor mSensor;
+        private readonly ProxyTotalStation mSensor;
         private readonly ISsiTargetsProxy mSsiTargets;
         private readonly ListenerBridgeContainer<TargetChangedEventArgs, TargetChangedListener> mTargetChangedProxyContainer;
 

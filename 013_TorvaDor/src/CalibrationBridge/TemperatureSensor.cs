@@ -13,10 +13,10 @@ namespace CalibrationBridge
     /// </summary>
     internal class TemperatureSensor : SsiTemperatureBase
     {
-        private readonly InterfaceCachingSensor mOwnerTotalStation;
+        private readonly ProxyTotalStation mOwnerTotalStation;
         private readonly ISsiTemperatureProxy mTemperatureProxy;
 
-        public TemperatureSensor(InterfaceCachingSensor owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
+        public TemperatureSensor(ProxyTotalStation owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
         {
             mOwnerTotalStation = owner;
             if (mOwnerTotalStation.ConnectionState != ConnectionState.Connected)

@@ -12,7 +12,7 @@ namespace CalibrationBridge
     /// </summary>
     internal class TiltCompensator : SsiTiltCompensatorBase
     {
-        private readonly InterfaceCachingSensor mOwnerTotalStation;
+        private readonly ProxyTotalStation mOwnerTotalStation;
         private readonly ISsiTiltCompensatorProxy mTiltCompProxy;
         /// <summary>
         /// Serialises enable and disable so two callers cannot interleave the connection check and
@@ -20,7 +20,7 @@ namespace CalibrationBridge
         /// </summary>
         private readonly object mSwitchingTiltCompLocker = new object();
 
-        public TiltCompensator(InterfaceCachingSensor owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
+        public TiltCompensator(ProxyTotalStation owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
         {
             mOwnerTotalStation = owner;
             if (mOwnerTotalStation.ConnectionState != ConnectionState.Connected)

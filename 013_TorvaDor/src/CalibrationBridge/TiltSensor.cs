@@ -19,7 +19,7 @@ namespace CalibrationBridge
     /// </summary>
     internal class TiltSensor : SsiTiltBase
     {
-        private readonly InterfaceCachingSensor mOwnerTotalStation;
+        private readonly ProxyTotalStation mOwnerTotalStation;
         private readonly ISsiTiltProxy mTiltProxy;
         private readonly ListenerBridgeContainer<TiltChangedEventArgs, TiltChangedListener> mTiltChanged;
         private readonly ListenerBridgeContainer<TiltStateChangedEventArgs, TiltStateChangedListener> mTiltStateChanged;
@@ -28,7 +28,7 @@ namespace CalibrationBridge
         /// Throws NotConnectedException before touching the driver, so a sensor is only ever built
         /// against a live connection.
         /// </summary>
-        public TiltSensor(InterfaceCachingSensor owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
+        public TiltSensor(ProxyTotalStation owner, ISsiInterfaceProxy iSynworksInterfaceProxy)
         {
             mOwnerTotalStation = owner;
             if (mOwnerTotalStation.ConnectionState != ConnectionState.Connected)

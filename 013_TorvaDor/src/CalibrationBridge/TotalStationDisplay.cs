@@ -54,7 +54,7 @@ namespace CalibrationBridge
 		/// <summary>
 		/// Total Station.
 		/// </summary>
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		/// <summary>
 		/// Proxy properties class object.
@@ -68,7 +68,7 @@ namespace CalibrationBridge
 		/// </summary>
 		/// <param name="sensor">Total Station sensor.</param>
 		/// <param name="ssiInterface">Provides access to the application interfaces.</param>
-		public TotalStationDisplay(InterfaceCachingSensor sensor, ISsiInterfaceProxy ssiInterface)
+		public TotalStationDisplay(ProxyTotalStation sensor, ISsiInterfaceProxy ssiInterface)
 			: base(new ButtonListenerAdapter(ISsiDisplayBetaProxy.getSsiDisplayBeta(ssiInterface).getDefaultButtonListener()))
 		{
 			// The sensor is stored before the connection check, but the check still throws before

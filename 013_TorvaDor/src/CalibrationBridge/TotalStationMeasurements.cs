@@ -122,12 +122,12 @@ namespace CalibrationBridge
             }
         }
 
-        private readonly InterfaceCachingSensor m_device;
+        private readonly ProxyTotalStation m_device;
         private readonly ISsiMeasurementProxy m_measurement;
         private MeasurementSettingsProxy m_MeasurementSettings;
         private readonly ListenerBridgeContainer<MeasurementStateChangedEventArgs, MeasurementStateChangedListener> m_measurementStateChangedListenerContainer;
 
-        public TotalStationMeasurements(InterfaceCachingSensor device, ISsiInterfaceProxy ssiModule)
+        public TotalStationMeasurements(ProxyTotalStation device, ISsiInterfaceProxy ssiModule)
         {
             m_device = device;
 

@@ -40,7 +40,7 @@ namespace CalibrationBridge
 		/// Requires a connected sensor; the proxy is obtained only after the check, so a
 		/// disconnected sensor never reaches the driver.
 		/// </summary>
-		public TotalStationSearch(InterfaceCachingSensor sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
+		public TotalStationSearch(ProxyTotalStation sensor, TorvaDor.DriverProxy.Common.Wrapper.ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
 			
@@ -243,7 +243,7 @@ namespace CalibrationBridge
 		}
 
 		private readonly TorvaDor.DriverProxy.TotalStation.Wrapper.ISsiSearchProxy searchProxy;
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 		private readonly TorvaDor.DriverProxy.Common.Bridge.ListenerBridgeContainer<TorvaDor.Interfaces.TotalStation.Search.SearchStateChangedEventArgs, TotalStationSearch.SearchStateChangedListener> stateChangedListeners;
 		private TorvaDor.DriverProxy.Common.Bridge.IProxyObjectHolder<TorvaDor.DriverProxy.TotalStation.Wrapper.ISearchParameterProxy> activeParameter;
 	}

@@ -22,7 +22,7 @@ namespace CalibrationBridge
     /// </summary>
     internal class TurnToServo : SsiServoBase
     {
-        private readonly InterfaceCachingSensor sensor;
+        private readonly ProxyTotalStation sensor;
 
         private readonly ISsiServoProxy servoProxy;
 
@@ -32,7 +32,7 @@ namespace CalibrationBridge
 
         private ITurnToParameterProxy turnToParameterProxy;
 
-        public TurnToServo(InterfaceCachingSensor sensor, ISsiInterfaceProxy proxy)
+        public TurnToServo(ProxyTotalStation sensor, ISsiInterfaceProxy proxy)
         {
             this.sensor = sensor;
             // The connection is checked before the servo proxy is fetched, so no proxy or listener

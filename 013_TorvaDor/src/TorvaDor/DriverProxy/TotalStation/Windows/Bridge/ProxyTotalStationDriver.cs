@@ -2,7 +2,7 @@ using TorvaDor.DriverProxy.Common.Bridge;
 using TorvaDor.Interfaces;
 using TorvaDor.Interfaces.TotalStation;
 using System;
-using ProxyTotalStation = CalibrationBridge.InterfaceCachingSensor;
+using CalibrationBridge;
 
 namespace TorvaDor.DriverProxy.TotalStation.Windows.Bridge
 {

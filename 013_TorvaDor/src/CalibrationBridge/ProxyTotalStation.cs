@@ -32,13 +32,13 @@ namespace CalibrationBridge
     /// afterwards. Every adapter receives this sensor together with the matching interface from the
     /// driver proxy.
     /// </summary>
-    internal class InterfaceCachingSensor : ProxySensor
+    internal class ProxyTotalStation : ProxySensor
     {
         /// <summary>
         /// The total-station type map goes to the base class, which uses it in IsSupported to
         /// decide which interface types this sensor offers.
         /// </summary>
-        protected internal InterfaceCachingSensor(IDriverProxy sensorProxy) : base(sensorProxy, TotalStationInterfaceTypeMap.Instance)
+        protected internal ProxyTotalStation(IDriverProxy sensorProxy) : base(sensorProxy, TotalStationInterfaceTypeMap.Instance)
         {
         }
 
