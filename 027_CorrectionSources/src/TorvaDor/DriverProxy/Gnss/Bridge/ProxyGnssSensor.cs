@@ -196,12 +196,10 @@ namespace TorvaDor.DriverProxy.Gnss.Bridge
             }
             else if (typeof(T) == typeof(Interfaces.Gnss.RadioConfigurationGnss.ISsiRadioConfigurationGnss))
             {
-                // The variable name is reused from the session-info branch, but this branch builds
-                // and caches the radio configuration wrapper.
-                var ssiSessionInfo = new SsiRadioConfigurationGnss(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SsiRadioConfigurationGnss));
-                _interfaceDictionary.Add(typeof(Interfaces.Gnss.RadioConfigurationGnss.ISsiRadioConfigurationGnss), ssiSessionInfo);
+                var radioConfiguration = new SsiRadioConfigurationGnss(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SsiRadioConfigurationGnss));
+                _interfaceDictionary.Add(typeof(Interfaces.Gnss.RadioConfigurationGnss.ISsiRadioConfigurationGnss), radioConfiguration);
 
-                return (T)(object)ssiSessionInfo;
+                return (T)(object)radioConfiguration;
             }
             else if (typeof(T) == typeof(Interfaces.Gnss.InertialNavigation.ISsiInertialNavigation))
             {
