@@ -6,23 +6,22 @@ using CalibrationBridge;
 namespace TorvaDor.DriverProxy.TotalStation.Wrapper;
 
 /// <summary>
-/// Wraps native remaining-runtime information; the field is named cPtr here but plays the same role
-/// as swigCPtr elsewhere.
+/// Wraps native remaining-runtime information.
 /// </summary>
 public class IRuntimeLeftInfoProxy : ILongServiceInfo
 {
-	private HandleRef cPtr;
+	private HandleRef swigCPtr;
 
 	internal IRuntimeLeftInfoProxy(IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.IRuntimeLeftInfoProxy_SWIGUpcast(cPtr), cMemoryOwn)
 	{
-		this.cPtr = new HandleRef(this, cPtr);
+		swigCPtr = new HandleRef(this, cPtr);
 	}
 
 	internal static HandleRef GetCPtr(IRuntimeLeftInfoProxy obj)
 	{
 		if (obj != null)
 		{
-			return obj.cPtr;
+			return obj.swigCPtr;
 		}
 		return new HandleRef(null, IntPtr.Zero);
 	}
@@ -43,14 +42,14 @@ public class IRuntimeLeftInfoProxy : ILongServiceInfo
 		try
 		{
 			Monitor.Enter(obj, ref lockTaken);
-			if (cPtr.Handle != IntPtr.Zero)
+			if (swigCPtr.Handle != IntPtr.Zero)
 			{
 				if (swigCMemOwn)
 				{
 					swigCMemOwn = false;
-					NativeBindings.delete_IRuntimeLeftInfoProxy(cPtr);
+					NativeBindings.delete_IRuntimeLeftInfoProxy(swigCPtr);
 				}
-				cPtr = new HandleRef(null, IntPtr.Zero);
+				swigCPtr = new HandleRef(null, IntPtr.Zero);
 			}
 			GC.SuppressFinalize(this);
 			base.Dispose();
@@ -69,13 +68,13 @@ public class IRuntimeLeftInfoProxy : ILongServiceInfo
 		bool result = false;
 		if (obj is IRuntimeLeftInfoProxy)
 		{
-			result = ((IRuntimeLeftInfoProxy)obj).cPtr.Handle.ToInt64() == cPtr.Handle.ToInt64();
+			result = ((IRuntimeLeftInfoProxy)obj).swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
 		}
 		return result;
 	}
 
 	public override int GetHashCode()
 	{
-		return (int)cPtr.Handle.ToInt64();
+		return (int)swigCPtr.Handle.ToInt64();
 	}
 }

@@ -40,7 +40,7 @@ public class ISearchObservationsListenerProxy : IDisposable
 	[ObjCRuntime.MonoNativeFunctionWrapper]
 	public delegate void SwigDelegateISearchObservationsListenerProxy_0(IntPtr intPtr, IntPtr arg0);
 
-	private HandleRef cPtr;
+	private HandleRef swigCPtr;
 
 	protected bool swigCMemOwn;
 
@@ -63,14 +63,14 @@ public class ISearchObservationsListenerProxy : IDisposable
 	internal ISearchObservationsListenerProxy(IntPtr cPtr, bool cMemoryOwn)
 	{
 		swigCMemOwn = cMemoryOwn;
-		this.cPtr = new HandleRef(this, cPtr);
+		swigCPtr = new HandleRef(this, cPtr);
 	}
 
 	internal static HandleRef GetCPtr(ISearchObservationsListenerProxy obj)
 	{
 		if (obj != null)
 		{
-			return obj.cPtr;
+			return obj.swigCPtr;
 		}
 		return new HandleRef(null, IntPtr.Zero);
 	}
@@ -87,17 +87,17 @@ public class ISearchObservationsListenerProxy : IDisposable
 		try
 		{
 			Monitor.Enter(obj, ref lockTaken);
-			if (cPtr.Handle != IntPtr.Zero)
+			if (swigCPtr.Handle != IntPtr.Zero)
 			{
 				if (swigCMemOwn)
 				{
 					swigCMemOwn = false;
-					NativeBindings.delete_ISearchObservationsListenerProxy(cPtr);
+					NativeBindings.delete_ISearchObservationsListenerProxy(swigCPtr);
 					// Removes this listener from the callback map after the native object is
 					// deleted.
 					Cleanup();
 				}
-				cPtr = new HandleRef(null, IntPtr.Zero);
+				swigCPtr = new HandleRef(null, IntPtr.Zero);
 			}
 			GC.SuppressFinalize(this);
 		}
@@ -115,19 +115,19 @@ public class ISearchObservationsListenerProxy : IDisposable
 		bool result = false;
 		if (obj is ISearchObservationsListenerProxy)
 		{
-			result = ((ISearchObservationsListenerProxy)obj).cPtr.Handle.ToInt64() == cPtr.Handle.ToInt64();
+			result = ((ISearchObservationsListenerProxy)obj).swigCPtr.Handle.ToInt64() == swigCPtr.Handle.ToInt64();
 		}
 		return result;
 	}
 
 	public override int GetHashCode()
 	{
-		return (int)cPtr.Handle.ToInt64();
+		return (int)swigCPtr.Handle.ToInt64();
 	}
 
 	public virtual void observationSearch(SearchObservationsEventProxy arg0)
 	{
-		NativeBindings.ISearchObservationsListenerProxy_observationSearch(cPtr, SearchObservationsEventProxy.GetCPtr(arg0));
+		NativeBindings.ISearchObservationsListenerProxy_observationSearch(swigCPtr, SearchObservationsEventProxy.GetCPtr(arg0));
 		if (NativeBindings.PendingExceptionState.HasPendingException)
 		{
 			throw NativeBindings.PendingExceptionState.TakePendingException();
@@ -160,17 +160,17 @@ public class ISearchObservationsListenerProxy : IDisposable
 		{
 			lock (swigMethodTypes1)
 			{
-				swigMethodTypes1.Add(cPtr.Handle, swigDelegate0);
+				swigMethodTypes1.Add(swigCPtr.Handle, swigDelegate0);
 			}
 		}
-		NativeBindings.ISearchObservationsListenerProxy_director_connect(cPtr, overridden ? swigDelegate0SwigDelegateISearchObservationsListenerProxy_ : null);
+		NativeBindings.ISearchObservationsListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0SwigDelegateISearchObservationsListenerProxy_ : null);
 	}
 
 	private void Cleanup()
 	{
 		lock (swigMethodTypes1)
 		{
-			swigMethodTypes1.Remove(cPtr.Handle);
+			swigMethodTypes1.Remove(swigCPtr.Handle);
 		}
 	}
 
