@@ -44,13 +44,13 @@ public class ISearchObservationsListenerProxy : IDisposable
 
 	protected bool swigCMemOwn;
 
-	private GCHandle swigDelegate0;
+	private GCHandle swigGCHandle;
 
 	/// <summary>
 	/// Kept in a static field so the delegate handed to native code is never collected while native
 	/// code may call it.
 	/// </summary>
-	private static SwigDelegateISearchObservationsListenerProxy_0 swigDelegate0SwigDelegateISearchObservationsListenerProxy_ = new SwigDelegateISearchObservationsListenerProxy_0(SwigDirectorobservationSearch);
+	private static SwigDelegateISearchObservationsListenerProxy_0 SwigDispatchobservationSearch = new SwigDelegateISearchObservationsListenerProxy_0(SwigDirectorobservationSearch);
 
 	private static Type[] swigMethodTypes0 = new Type[1] { typeof(SearchObservationsEventProxy) };
 
@@ -58,7 +58,7 @@ public class ISearchObservationsListenerProxy : IDisposable
 	/// Maps each native listener pointer to a weak handle of its managed wrapper, used to route
 	/// native callbacks; shared across instances, so guarded by a lock.
 	/// </summary>
-	private static Dictionary<IntPtr, GCHandle> swigMethodTypes1 = new Dictionary<IntPtr, GCHandle>();
+	private static Dictionary<IntPtr, GCHandle> swigCachedManaged = new Dictionary<IntPtr, GCHandle>();
 
 	internal ISearchObservationsListenerProxy(IntPtr cPtr, bool cMemoryOwn)
 	{
@@ -152,25 +152,25 @@ public class ISearchObservationsListenerProxy : IDisposable
 	{
 		// A weak handle lets the wrapper be collected while still registered; the callback then
 		// finds a null Target.
-		swigDelegate0 = GCHandle.Alloc(this, GCHandleType.Weak);
+		swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
 		// Only instances whose type overrides observationSearch are registered for callbacks and
 		// given one.
 		bool overridden = SwigDerivedClassHasMethod("observationSearch", swigMethodTypes0);
 		if (overridden)
 		{
-			lock (swigMethodTypes1)
+			lock (swigCachedManaged)
 			{
-				swigMethodTypes1.Add(swigCPtr.Handle, swigDelegate0);
+				swigCachedManaged.Add(swigCPtr.Handle, swigGCHandle);
 			}
 		}
-		NativeBindings.ISearchObservationsListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0SwigDelegateISearchObservationsListenerProxy_ : null);
+		NativeBindings.ISearchObservationsListenerProxy_director_connect(swigCPtr, overridden ? SwigDispatchobservationSearch : null);
 	}
 
 	private void Cleanup()
 	{
-		lock (swigMethodTypes1)
+		lock (swigCachedManaged)
 		{
-			swigMethodTypes1.Remove(swigCPtr.Handle);
+			swigCachedManaged.Remove(swigCPtr.Handle);
 		}
 	}
 
@@ -221,12 +221,12 @@ public class ISearchObservationsListenerProxy : IDisposable
 	private static void SwigDirectorobservationSearch(IntPtr cPtr, IntPtr arg0)
 	{
 		GCHandle value;
-		lock (swigMethodTypes1)
+		lock (swigCachedManaged)
 		{
 			// The indexer throws KeyNotFoundException for a pointer that was never registered or
 			// was already cleaned up. The event wrapper is created without ownership, so the
 			// native event is not freed here.
-			value = swigMethodTypes1[cPtr];
+			value = swigCachedManaged[cPtr];
 			ISearchObservationsListenerProxy target = (ISearchObservationsListenerProxy)value.Target;
 			if (target != null)
 			{
