@@ -75,8 +75,8 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
   private static void SwigDirectorMeasurementStateChanged(global::System.IntPtr objectHandle, global::System.IntPtr arg0) {
     // Throws KeyNotFoundException if the handle was never registered or has already been removed
     // by Dispose.
-    lock(swigDelegates) {
-      GCHandle gch = swigDelegates[objectHandle];
+    lock(swigDirectorInstances) {
+      GCHandle gch = swigDirectorInstances[objectHandle];
       IMeasurementStateChangedListenerProxy target = (IMeasurementStateChangedListenerProxy)gch.Target;
       if (target != null)
         target.measurementStateChanged(new MeasurementStateChangedEventProxy(arg0, false));
@@ -91,16 +91,16 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
     // overload in a subclass are registered for callbacks and given one.
     bool overridden = SwigDerivedClassHasMethod("measurementStateChanged", swigMethodTypes1);
     if (overridden) {
-      lock (swigDelegates) {
-          swigDelegates.Add(swigCPtr.Handle, swigWeakReference);
+      lock (swigDirectorInstances) {
+          swigDirectorInstances.Add(swigCPtr.Handle, swigWeakReference);
       }
     }
     NativeBindings.IMeasurementStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseWeakReferenceIMeasurementStateChangedListenerProxy() {
-    lock (swigDelegates) {
-      swigDelegates.Remove(swigCPtr.Handle);
+    lock (swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -159,7 +159,7 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
   /// <summary>
   /// Maps native handles to proxies; shared by all instances, so every access locks it.
   /// </summary>
-  private static global::System.Collections.Generic.Dictionary<global::System.IntPtr, GCHandle> swigDelegates = new global::System.Collections.Generic.Dictionary<global::System.IntPtr, GCHandle>();
+  private static global::System.Collections.Generic.Dictionary<global::System.IntPtr, GCHandle> swigDirectorInstances = new global::System.Collections.Generic.Dictionary<global::System.IntPtr, GCHandle>();
 
 
 }

@@ -71,7 +71,7 @@ public class IServoFocusChangedListenerProxy : IDisposable {
   /// </summary>
   private static SwigDelegateIServoFocusChangedListenerProxy_0 swigDelegate0 = new SwigDelegateIServoFocusChangedListenerProxy_0(SwigDirectorservoFocusChanged);
   private static Type[] swigMethodTypes0 = new Type[] { typeof(ServoFocusChangedEventProxy) };
-  private static Dictionary<IntPtr, GCHandle> swigDirectorMethods = new Dictionary<IntPtr, GCHandle>();
+  private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
 
   public IServoFocusChangedListenerProxy() : this(NativeBindings.new_IServoFocusChangedListenerProxy(), true) {
     if (NativeBindings.PendingExceptionState.HasPendingException) throw NativeBindings.PendingExceptionState.TakePendingException();
@@ -85,16 +85,16 @@ public class IServoFocusChangedListenerProxy : IDisposable {
     // otherwise native code keeps its own handling.
     bool overridden = SwigIsOverriddenMethod("servoFocusChanged", swigMethodTypes0);
     if (overridden) {
-      lock(swigDirectorMethods) {
-        swigDirectorMethods.Add(swigCPtr.Handle, swigGCHandle);
+      lock(swigDirectorInstances) {
+        swigDirectorInstances.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
     NativeBindings.IServoFocusChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDirectorDisconnect() {
-    lock(swigDirectorMethods) {
-      swigDirectorMethods.Remove(swigCPtr.Handle);
+    lock(swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -125,10 +125,10 @@ public class IServoFocusChangedListenerProxy : IDisposable {
 
   [ObjCRuntime.MonoPInvokeCallbackAttribute(typeof(SwigDelegateIServoFocusChangedListenerProxy_0))]
   private static void SwigDirectorservoFocusChanged(IntPtr intPtr, IntPtr arg0) {
-    lock (swigDirectorMethods) {
+    lock (swigDirectorInstances) {
       // Throws KeyNotFoundException if native code calls back for a handle that was never
       // registered or was already removed.
-      GCHandle gch = swigDirectorMethods[intPtr];
+      GCHandle gch = swigDirectorInstances[intPtr];
       IServoFocusChangedListenerProxy target = (IServoFocusChangedListenerProxy)gch.Target;
       if (target != null)
         target.servoFocusChanged(new ServoFocusChangedEventProxy(arg0, false));

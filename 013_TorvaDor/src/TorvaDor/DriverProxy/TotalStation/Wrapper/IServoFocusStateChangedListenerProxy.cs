@@ -70,7 +70,7 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
   /// </summary>
   private static SwigDelegateIServoFocusStateChangedListenerProxy_0 swigDelegate0 = new SwigDelegateIServoFocusStateChangedListenerProxy_0(SwigDirectorservoFocusStateChanged);
   private static Type[] swigMethodTypes0 = new Type[] { typeof(ServoFocusStateChangedEventProxy) };
-  private static Dictionary<IntPtr, GCHandle> swigDirectorMethods = new Dictionary<IntPtr, GCHandle>();
+  private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
 
   /// <summary>
   /// Ownership is true, so this wrapper deletes the native listener it creates; a pending native
@@ -86,16 +86,16 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
     swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
     // Registering only overriding subclasses means a plain instance receives no managed callback.
     if (SwigIsOverriddenMethod("servoFocusStateChanged", swigMethodTypes0)) {
-      lock(swigDirectorMethods) {
-        swigDirectorMethods.Add(swigCPtr.Handle, swigGCHandle);
+      lock(swigDirectorInstances) {
+        swigDirectorInstances.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
     NativeBindings.IServoFocusStateChangedListenerProxy_director_connect(swigCPtr, swigDelegate0);
   }
 
   private void SwigDirectorDisconnect() {
-    lock(swigDirectorMethods) {
-      swigDirectorMethods.Remove(swigCPtr.Handle);
+    lock(swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -124,9 +124,9 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
   private static void SwigDirectorservoFocusStateChanged(IntPtr intPtr, IntPtr arg0) {
     // The dispatch table is locked during the call, so a listener that creates or disposes another
     // listener on a different thread waits for it.
-    lock (swigDirectorMethods) {
+    lock (swigDirectorInstances) {
       GCHandle gch;
-      IServoFocusStateChangedListenerProxy target = swigDirectorMethods.TryGetValue(intPtr, out gch) ? (IServoFocusStateChangedListenerProxy)gch.Target : null;
+      IServoFocusStateChangedListenerProxy target = swigDirectorInstances.TryGetValue(intPtr, out gch) ? (IServoFocusStateChangedListenerProxy)gch.Target : null;
       if (target != null)
         target.servoFocusStateChanged(new ServoFocusStateChangedEventProxy(arg0, false));
     }

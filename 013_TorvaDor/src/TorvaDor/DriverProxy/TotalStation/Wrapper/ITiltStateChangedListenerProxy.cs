@@ -105,12 +105,12 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
         [ObjCRuntime.MonoPInvokeCallback (typeof (SwigDelegateITiltStateChangedListenerProxy_0))]
         private static void SwigDirectorITiltStateChangedListenerProxy_tiltStateChanged(IntPtr objectRef, IntPtr jarg1)
         {
-            lock (swigDelegateToGCHandleMapping)
+            lock (swigDirectorInstances)
             {
                 // Throws KeyNotFoundException if native code calls back for a pointer that was
                 // never registered or was already removed. Registration happens only when a
                 // subclass overrides tiltStateChanged.
-                GCHandle gch = swigDelegateToGCHandleMapping [objectRef];
+                GCHandle gch = swigDirectorInstances [objectRef];
                 ITiltStateChangedListenerProxy target = (ITiltStateChangedListenerProxy)gch.Target;
                 if (target != null)
                     target.tiltStateChanged(new TiltStateChangedEventProxy(jarg1, false));
@@ -127,10 +127,10 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
             bool overridden = MethodIsOverriden ("tiltStateChanged", delegateCtorParameters);
             if (overridden)
             {
-                lock (swigDelegateToGCHandleMapping)
+                lock (swigDirectorInstances)
                 {
                     // Add throws if the same native pointer is registered twice.
-                    swigDelegateToGCHandleMapping.Add (swigCPtr.Handle, invokeCallbackHandle);
+                    swigDirectorInstances.Add (swigCPtr.Handle, invokeCallbackHandle);
                 }
             }
             // The delegate is held in a static field, so the garbage collector never frees it
@@ -140,9 +140,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 
         private void Remove ()
         {
-            lock (swigDelegateToGCHandleMapping)
+            lock (swigDirectorInstances)
             {
-                swigDelegateToGCHandleMapping.Remove (swigCPtr.Handle);
+                swigDirectorInstances.Remove (swigCPtr.Handle);
             }
         }
 
@@ -216,6 +216,6 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
         /// Keyed by native pointer; every access is under a lock on this dictionary because
         /// callbacks may arrive on native threads.
         /// </summary>
-        private static Dictionary<IntPtr, GCHandle> swigDelegateToGCHandleMapping = new Dictionary<IntPtr, GCHandle>();
+        private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
 }
 }

@@ -93,11 +93,11 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
         [ObjCRuntime.MonoPInvokeCallback (typeof (SwigDelegateITrackingObservationsListenerProxy_0))]
         private static void SwigDirectorITrackingObservationsListenerProxy_observationTracked(IntPtr objectRef, IntPtr jarg1)
         {
-            lock (swigDelegateToGCHandleMapping)
+            lock (swigDirectorInstances)
             {
                 // Throws if the pointer is not registered. Only subclasses that override
                 // observationTracked are added.
-                GCHandle gch = swigDelegateToGCHandleMapping [objectRef];
+                GCHandle gch = swigDirectorInstances [objectRef];
                 ITrackingObservationsListenerProxy target = (ITrackingObservationsListenerProxy)gch.Target;
                 if (target != null)
                     target.observationTracked(new TrackingObservationsEventProxy(jarg1, false));
@@ -112,10 +112,10 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
             bool overridden = MethodIsOverriden ("observationTracked", delegateCtorParameters);
             if (overridden)
             {
-                lock (swigDelegateToGCHandleMapping)
+                lock (swigDirectorInstances)
                 {
                     // Add throws on a duplicate native pointer.
-                    swigDelegateToGCHandleMapping.Add (swigCPtr.Handle, invokeCallbackHandle);
+                    swigDirectorInstances.Add (swigCPtr.Handle, invokeCallbackHandle);
                 }
             }
             // The static delegate stays rooted, so the function pointer given to native code never
@@ -125,9 +125,9 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 
         private void Remove ()
         {
-            lock (swigDelegateToGCHandleMapping)
+            lock (swigDirectorInstances)
             {
-                swigDelegateToGCHandleMapping.Remove (swigCPtr.Handle);
+                swigDirectorInstances.Remove (swigCPtr.Handle);
             }
         }
 
@@ -195,6 +195,6 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
         /// All access to the map is under its own lock, since native callbacks may come from other
         /// threads.
         /// </summary>
-        private static Dictionary<IntPtr, GCHandle> swigDelegateToGCHandleMapping = new Dictionary<IntPtr, GCHandle>();
+        private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
 }
 }

@@ -80,8 +80,8 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
     global::System.Runtime.InteropServices.GCHandle handle;
     // The lock holds through the callback so Disconnect cannot remove the entry while it is in
     // use.
-    lock (swigDelegate0s) {
-      handle = swigDelegate0s[objectRef];
+    lock (swigDirectorInstances) {
+      handle = swigDirectorInstances[objectRef];
       ITrackingStateChangedListenerProxy target = (ITrackingStateChangedListenerProxy)handle.Target;
       if (target != null)
         target.trackingStateChanged(new TrackingStateChangedEventProxy(arg0, false));
@@ -103,15 +103,15 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
     // Only subclasses that declare trackingStateChanged get a dictionary entry and the callback.
     bool overridden = SwigDerivedClassHasMethod("trackingStateChanged", swigMethodTypes0);
     if (overridden) {
-      lock(swigDelegate0s) {
-        swigDelegate0s.Add(swigCPtr.Handle, handle);
+      lock(swigDirectorInstances) {
+        swigDirectorInstances.Add(swigCPtr.Handle, handle);
       }
     }
     NativeBindings.CSharp_ITrackingStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
   private void SwigDirectorDisconnect() {
-    lock(swigDelegate0s) {
-      swigDelegate0s.Remove(swigCPtr.Handle);
+    lock(swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -144,7 +144,7 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
   /// </summary>
   private static SwigDelegateITrackingStateChangedListenerProxy_0 swigDelegate0 = new SwigDelegateITrackingStateChangedListenerProxy_0(SwigDirectorTrackingStateChanged);
   private static Type[] swigMethodTypes0 = new Type[] { typeof(TrackingStateChangedEventProxy) };
-  private static global::System.Collections.Generic.Dictionary<global::System.IntPtr, global::System.Runtime.InteropServices.GCHandle> swigDelegate0s = new global::System.Collections.Generic.Dictionary<global::System.IntPtr, global::System.Runtime.InteropServices.GCHandle>();
+  private static global::System.Collections.Generic.Dictionary<global::System.IntPtr, global::System.Runtime.InteropServices.GCHandle> swigDirectorInstances = new global::System.Collections.Generic.Dictionary<global::System.IntPtr, global::System.Runtime.InteropServices.GCHandle>();
   /// <summary>
   /// These attributes only mark the callback and delegate and carry no behaviour here.
   /// </summary>

@@ -66,11 +66,11 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
   }
 
   [ObjCRuntime.MonoPInvokeCallback(typeof(SwigDelegateITurnToStateChangedListenerProxy_0))]
-  private static void SwigDirectorturnToStateChanged(IntPtr swigDelegate0, IntPtr turnToStateChangedEvent) {
+  private static void SwigDirectorturnToStateChanged(IntPtr intPtr, IntPtr turnToStateChangedEvent) {
     // Looks up the managed target by the native pointer; a pointer with no registered handle makes
     // the indexer throw KeyNotFoundException.
-    lock (swigDelegateCSharp) {
-      GCHandle gch = swigDelegateCSharp[swigDelegate0];
+    lock (swigDirectorInstances) {
+      GCHandle gch = swigDirectorInstances[intPtr];
       ITurnToStateChangedListenerProxy target = (ITurnToStateChangedListenerProxy)gch.Target;
       if (target != null)
         target.turnToStateChanged(new TurnToStateChangedEventProxy(turnToStateChangedEvent, false));
@@ -79,7 +79,7 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
 
   private static SwigDelegateITurnToStateChangedListenerProxy_0 swigDelegate0 = new SwigDelegateITurnToStateChangedListenerProxy_0(SwigDirectorturnToStateChanged);
   private static Type[] swigMethodTypesCSharp = new Type[] { typeof(TurnToStateChangedEventProxy) };
-  private static Dictionary<IntPtr, GCHandle> swigDelegateCSharp = new Dictionary<IntPtr, GCHandle>();
+  private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
 
   private void SwigDierctorInitializeCSharp() {
     // A weak handle lets the wrapper be collected while native code still holds the callback, so
@@ -89,14 +89,14 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
     // native callbacks are not routed back to managed code.
     bool overridden = SwigDerivedClassHasMethod("turnToStateChanged", swigMethodTypesCSharp);
     if (overridden)
-      lock (swigDelegateCSharp)
-        swigDelegateCSharp.Add(swigCPtr.Handle, swigGCHandle);
+      lock (swigDirectorInstances)
+        swigDirectorInstances.Add(swigCPtr.Handle, swigGCHandle);
     NativeBindings.ITurnToStateChangedListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void SwigDierctorDisconnectCSharp() {
-    lock (swigDelegateCSharp) {
-      swigDelegateCSharp.Remove(swigCPtr.Handle);
+    lock (swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 

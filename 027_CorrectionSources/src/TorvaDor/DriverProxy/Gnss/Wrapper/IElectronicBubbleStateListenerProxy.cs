@@ -98,16 +98,16 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
     // connects no callback.
     bool overridden = swigMethodIsImplemented("onElectronicBubbleStateUpdate", swigMethodTypes0);
     if (overridden) {
-      lock (swigDelegateLock_IElectronicBubbleStateListenerProxy) {
-        swigDelegateLock_IElectronicBubbleStateListenerProxy.Add(swigCPtr.Handle, swigThis);
+      lock (swigDirectorInstances) {
+        swigDirectorInstances.Add(swigCPtr.Handle, swigThis);
       }
     }
     NativeBridge.IElectronicBubbleStateListenerProxy_director_connect(swigCPtr, overridden ? swigDelegate0 : null);
   }
 
   private void swigReleaseGCHandle() {
-    lock (swigDelegateLock_IElectronicBubbleStateListenerProxy) {
-      swigDelegateLock_IElectronicBubbleStateListenerProxy.Remove(swigCPtr.Handle);
+    lock (swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -140,13 +140,13 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
   /// Maps native object addresses to listener instances. It is also the lock object guarding every
   /// read and write.
   /// </summary>
-  private static Dictionary<IntPtr, GCHandle> swigDelegateLock_IElectronicBubbleStateListenerProxy = new Dictionary<IntPtr, GCHandle>();
+  private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
   private GCHandle swigThis;
   private static void SwigDirectoronElectronicBubbleStateUpdate(IntPtr intPtr, IntPtr electronicBubbleStateUpdate) {
-    lock (swigDelegateLock_IElectronicBubbleStateListenerProxy) {
+    lock (swigDirectorInstances) {
       // Throws KeyNotFoundException if the native side calls back for an object that was never
       // registered or has already been disposed.
-      GCHandle instance = swigDelegateLock_IElectronicBubbleStateListenerProxy[intPtr];
+      GCHandle instance = swigDirectorInstances[intPtr];
       IElectronicBubbleStateListenerProxy target = instance.Target as IElectronicBubbleStateListenerProxy;
       if (target != null)
         target.onElectronicBubbleStateUpdate(new ElectronicBubbleStateUpdateProxy(electronicBubbleStateUpdate, false));

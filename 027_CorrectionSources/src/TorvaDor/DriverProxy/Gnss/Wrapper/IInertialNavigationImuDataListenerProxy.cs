@@ -15,7 +15,7 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
   /// <summary>
   /// Weak handle, so registration in the static map does not keep the listener alive.
   /// </summary>
-  private GCHandle swigDelegatesIInertialNavigationImuDataListenerProxyKeeper;
+  private GCHandle swigGCHandle;
 
   internal IInertialNavigationImuDataListenerProxy(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
@@ -76,14 +76,14 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
     SwigDirectorConnect();
   }
   private void SwigDirectorConnect() {
-    swigDelegatesIInertialNavigationImuDataListenerProxyKeeper = GCHandle.Alloc(this, GCHandleType.Weak);
+    swigGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
      
     // Registers and connects only when a derived class overrides onImuDataUpdate; otherwise native
     // calls never route here.
     bool overridden = SwigDerivedClassHasMethod("onImuDataUpdate", swigMethodTypes0);
     if (overridden) {
-      lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
-        SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper.Add(swigCPtr.Handle, swigDelegatesIInertialNavigationImuDataListenerProxyKeeper);
+      lock(swigDirectorInstances) {
+        swigDirectorInstances.Add(swigCPtr.Handle, swigGCHandle);
       }
     }
     // The static delegate field keeps the callback alive for as long as native code may invoke it.
@@ -91,8 +91,8 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
   }
 
   private void SwigDirectoryDisconnect() {
-    lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
-      SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper.Remove(swigCPtr.Handle);
+    lock(swigDirectorInstances) {
+      swigDirectorInstances.Remove(swigCPtr.Handle);
     }
   }
 
@@ -104,12 +104,12 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
   /// <summary>
   /// Maps each native pointer to its managed listener; guarded by locking on the dictionary itself.
   /// </summary>
-  private static Dictionary<IntPtr, GCHandle> SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper = new Dictionary<IntPtr, GCHandle>();
+  private static Dictionary<IntPtr, GCHandle> swigDirectorInstances = new Dictionary<IntPtr, GCHandle>();
   private static void SwigDirectorIInertialNavigationImuDataListenerProxy_onImuDataUpdate(IntPtr intPtr, IntPtr imuDataUpdate) {
     GCHandle gch;
-    lock(SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper) {
+    lock(swigDirectorInstances) {
       // Throws KeyNotFoundException if the pointer was never registered or already removed.
-      gch = SwigDerivedClassIInertialNavigationImuDataListenerProxyKeeper[intPtr];
+      gch = swigDirectorInstances[intPtr];
       IInertialNavigationImuDataListenerProxy target = gch.Target as IInertialNavigationImuDataListenerProxy;
       if (target != null)
         target.onImuDataUpdate(new InertialNavigationImuDataUpdateProxy(imuDataUpdate, false));
