@@ -41,7 +41,7 @@ namespace CalibrationBridge
         {
           // The native vector is kept in a field alongside the mapped list, tying its lifetime to
           // this bridge rather than to this getter.
-          this.stepVector = ((ICalibrationContainerProxy) this.proxy).getSteps();
+          this.stepVector = this.proxy.getSteps();
           this.steps = new List<ICalibrationStep>();
           using (ICalibrationStepVector.ICalibrationStepVectorEnumerator enumerator = this.stepVector.GetEnumerator())
           {
@@ -71,7 +71,7 @@ namespace CalibrationBridge
     public override IEnumerable<CalibrationParameterType> ListSupportedParameterTypes()
     {
       // The enumerator is disposed when iteration finishes or the caller stops early.
-      using (CalibrationParameterTypeVector.CalibrationParameterTypeVectorEnumerator enumerator = ((ICalibrationContainerProxy) this.proxy).listSupportedCalibrationParameterTypes().GetEnumerator())
+      using (CalibrationParameterTypeVector.CalibrationParameterTypeVectorEnumerator enumerator = this.proxy.listSupportedCalibrationParameterTypes().GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -89,14 +89,14 @@ namespace CalibrationBridge
     {
       // Only IgnoreWarning can be created here; every other type throws NotSupportedException even
       // if ListSupportedParameterTypes reports it.
-      if ((object) parameterType == (object) CalibrationParameterType.IgnoreWarning)
-        return (ICalibrationParameter) new CalibrationParameterIgnoreWarning(((ICalibrationContainerProxy) this.proxy).createParameter(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType)));
+      if (parameterType == CalibrationParameterType.IgnoreWarning)
+        return new CalibrationParameterIgnoreWarning(this.proxy.createParameter(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType)));
       throw new NotSupportedException("Calibration parameter type is not supported");
     }
 
     public override IEnumerable<CalibrationRequirementType> ListSupportedCalibrationRequirementTypes()
     {
-      using (CalibrationRequirementTypeVector.CalibrationRequirementTypeVectorEnumerator enumerator = ((ICalibrationContainerProxy) this.proxy).listSupportedCalibrationRequirementTypes().GetEnumerator())
+      using (CalibrationRequirementTypeVector.CalibrationRequirementTypeVectorEnumerator enumerator = this.proxy.listSupportedCalibrationRequirementTypes().GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -109,7 +109,7 @@ namespace CalibrationBridge
     public override ICalibrationRequirement GetCalibrationRequirement(
       CalibrationRequirementType requirementType)
     {
-      return (ICalibrationRequirement) MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.CreateRequirement(((ICalibrationContainerProxy) this.proxy).getCalibrationRequirement(MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.MapKeyToValue(requirementType)));
+      return MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.CreateRequirement(this.proxy.getCalibrationRequirement(MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.MapKeyToValue(requirementType)));
     }
 
     public override ICalibrationRequirement GetCalibrationRequirement(
@@ -124,7 +124,7 @@ namespace CalibrationBridge
     /// <summary>
     /// Blocks the calling thread until the driver finishes the calibration.
     /// </summary>
-    public override void RunCalibrationBlocking(IEnumerable<ICalibrationParameter> parameters) => ((ICalibrationContainerProxy) this.proxy).runCalibrationBlocking(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapCalibrationParameters(parameters));
+    public override void RunCalibrationBlocking(IEnumerable<ICalibrationParameter> parameters) => this.proxy.runCalibrationBlocking(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapCalibrationParameters(parameters));
 
     public override void EndRunCalibration(IAsyncResult asynchronousResult) => AsyncHelper.EndMethod(asynchronousResult);
   }

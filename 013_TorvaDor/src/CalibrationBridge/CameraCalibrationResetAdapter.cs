@@ -28,7 +28,7 @@ namespace CalibrationBridge
                     this.steps = new List<ICalibrationStep>();
                     // The native step vector is kept in a field, presumably so the proxied steps
                     // stay valid while the mapped steps are in use.
-                    this.stepVector = ((ICalibrationContainerProxy)this.proxy).getSteps();
+                    this.stepVector = this.proxy.getSteps();
                     foreach (ICalibrationStepProxy calibrationStepProxy in this.stepVector)
                     {
                         this.steps.Add(this.stepMapper.MapStep(calibrationStepProxy));
@@ -57,7 +57,7 @@ namespace CalibrationBridge
         {
             // This is an iterator, so the driver is queried only when the result is enumerated,
             // and again on each enumeration.
-            foreach (CalibrationParameterTypeProxy vp in ((ICalibrationContainerProxy)this.proxy).listSupportedCalibrationParameterTypes())
+            foreach (CalibrationParameterTypeProxy vp in this.proxy.listSupportedCalibrationParameterTypes())
             {
                 yield return MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapValueToKey(vp);
             }
@@ -70,14 +70,14 @@ namespace CalibrationBridge
             // throws NotSupportedException, even if the driver lists it as supported.
             if (t == CalibrationParameterType.IgnoreWarning)
             {
-                return new CalibrationParameterIgnoreWarning(((ICalibrationContainerProxy)this.proxy).createParameter(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(t)));
+                return new CalibrationParameterIgnoreWarning(this.proxy.createParameter(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(t)));
             }
             throw new NotSupportedException("Calibration parameter type is not supported");
         }
 
         public override IEnumerable<CalibrationRequirementType> ListSupportedCalibrationRequirementTypes()
         {
-            foreach (CalibrationRequirementTypeProxy cr in ((ICalibrationContainerProxy)this.proxy).listSupportedCalibrationRequirementTypes())
+            foreach (CalibrationRequirementTypeProxy cr in this.proxy.listSupportedCalibrationRequirementTypes())
             {
                 yield return MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.MapValueToKey(cr);
             }
@@ -88,7 +88,7 @@ namespace CalibrationBridge
         {
             // The requirement type is mapped to the driver value, the driver requirement is read,
             // and the result is wrapped in the managed requirement object.
-            return MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.CreateRequirement(((ICalibrationContainerProxy)this.proxy).getCalibrationRequirement(MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.MapKeyToValue(type)));
+            return MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.CreateRequirement(this.proxy.getCalibrationRequirement(MappingTable<RequirementTypeMap, CalibrationRequirementType, CalibrationRequirementTypeProxy>.Map.MapKeyToValue(type)));
         }
 
         public override ICalibrationRequirement GetCalibrationRequirement(CalibrationRequirementType type, IEnumerable<ICalibrationParameter> p)
@@ -100,7 +100,7 @@ namespace CalibrationBridge
 
         public override void RunCalibrationBlocking(IEnumerable<ICalibrationParameter> p)
         {
-            ((ICalibrationContainerProxy)this.proxy).runCalibrationBlocking(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapCalibrationParameters(p));
+            this.proxy.runCalibrationBlocking(MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapCalibrationParameters(p));
         }
 
         public override void EndRunCalibration(IAsyncResult result)
