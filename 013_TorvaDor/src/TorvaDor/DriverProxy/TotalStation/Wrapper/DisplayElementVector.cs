@@ -28,7 +28,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
   /// code dereferencing a missing object.
   /// </summary>
   internal static HandleRef GetHandle(DisplayElementVector obj) {
-    return (obj == (DisplayElementVector) null ? new HandleRef((object) null, IntPtr.Zero) : obj.swigCPtr);
+    return (obj == null ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr);
   }
 
   /// <summary>
@@ -48,8 +48,8 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
         this.swigCMemOwn = false;
         global::CalibrationBridge.NativeBindings.delete_DisplayElementVector(this.swigCPtr);
       }
-      this.swigCPtr = new HandleRef((object) null, IntPtr.Zero);
-      GC.SuppressFinalize((object) this);
+      this.swigCPtr = new HandleRef(null, IntPtr.Zero);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -78,7 +78,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     set {
       // Both sides are widened to long, so a negative value always throws instead of wrapping to a
       // huge uint. Example: value -1 gives -1 < 0 even on an empty list.
-      if ((long) value < (long) (uint) this.size())
+      if (value < this.size())
         throw new ArgumentOutOfRangeException("Capacity");
       this.reserve((uint) value);
     }
@@ -118,15 +118,15 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     if (index + count > this.Count || arrayIndex + count > array.Length)
       throw new ArgumentException("Number of elements to copy is too large.");
     for (int index1 = 0; index1 < count; ++index1)
-      array.SetValue((object) this.getitemcopy(index + index1), arrayIndex + index1);
+      array.SetValue(this.getitemcopy(index + index1), arrayIndex + index1);
   }
 
   IEnumerator<IDisplayElementProxy> IEnumerable<IDisplayElementProxy>.GetEnumerator() {
-    return (IEnumerator<IDisplayElementProxy>) new DisplayElementVector.DisplayElementVectorEnumerator(this);
+    return new DisplayElementVector.DisplayElementVectorEnumerator(this);
   }
 
   IEnumerator IEnumerable.GetEnumerator() {
-    return (IEnumerator) new DisplayElementVector.DisplayElementVectorEnumerator(this);
+    return new DisplayElementVector.DisplayElementVectorEnumerator(this);
   }
 
   public DisplayElementVector.DisplayElementVectorEnumerator GetEnumerator() {
@@ -189,7 +189,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     IntPtr cPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_getitemcopy(this.swigCPtr, index);
     // The element wrapper does not own its native object, so disposing it never frees memory the
     // list still holds. It is built before the error check and discarded if that check throws.
-    IDisplayElementProxy element = cPtr == IntPtr.Zero ? (IDisplayElementProxy) null : new IDisplayElementProxy(cPtr, false);
+    IDisplayElementProxy element = cPtr == IntPtr.Zero ? null : new IDisplayElementProxy(cPtr, false);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return element;
@@ -198,7 +198,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
   private IDisplayElementProxy getitem(int index) {
     IntPtr cPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_getitem(this.swigCPtr, index);
     // Same rule as getitemcopy: a non-owning wrapper, or null for a zero pointer.
-    IDisplayElementProxy element = cPtr == IntPtr.Zero ? (IDisplayElementProxy) null : new IDisplayElementProxy(cPtr, false);
+    IDisplayElementProxy element = cPtr == IntPtr.Zero ? null : new IDisplayElementProxy(cPtr, false);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return element;
@@ -220,7 +220,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     IntPtr rangeCmPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_GetRange(this.swigCPtr, index, count);
     // The returned list owns its native memory. Unless the caller disposes it, only the finalizer
     // frees it. A zero pointer gives null.
-    DisplayElementVector range = rangeCmPtr == IntPtr.Zero ? (DisplayElementVector) null : new DisplayElementVector(rangeCmPtr, true);
+    DisplayElementVector range = rangeCmPtr == IntPtr.Zero ? null : new DisplayElementVector(rangeCmPtr, true);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return range;
@@ -253,7 +253,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
   public static DisplayElementVector Repeat(IDisplayElementProxy value, int count) {
     IntPtr dataCmPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_Repeat(IDisplayElementProxy.GetHandle(value), count);
     // Same ownership as GetRange: the caller holds a list that owns its native memory.
-    DisplayElementVector repeated = dataCmPtr == IntPtr.Zero ? (DisplayElementVector) null : new DisplayElementVector(dataCmPtr, true);
+    DisplayElementVector repeated = dataCmPtr == IntPtr.Zero ? null : new DisplayElementVector(dataCmPtr, true);
     if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return repeated;
@@ -318,7 +318,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     public DisplayElementVectorEnumerator(DisplayElementVector collection) {
       this.collectionRef = collection;
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
       this.currentSize = this.collectionRef.Count;
     }
 
@@ -336,7 +336,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
       }
     }
 
-    object IEnumerator.Current => (object) this.Current;
+    object IEnumerator.Current => this.Current;
 
     public bool MoveNext() {
       int count = this.collectionRef.Count;
@@ -345,16 +345,16 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
       int num = this.currentIndex + 1 < count && count == this.currentSize ? 1 : 0;
       if (num != 0) {
         ++this.currentIndex;
-        this.currentObject = (object) this.collectionRef[this.currentIndex];
+        this.currentObject = this.collectionRef[this.currentIndex];
       }
       else
-        this.currentObject = (object) null;
+        this.currentObject = null;
       return num != 0;
     }
 
     public void Reset() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
       // State is reset before the size check, so even when this throws the enumerator is back at
       // its start.
       if (this.collectionRef.Count != this.currentSize)
@@ -366,7 +366,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     /// </summary>
     public void Dispose() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
   }
 }

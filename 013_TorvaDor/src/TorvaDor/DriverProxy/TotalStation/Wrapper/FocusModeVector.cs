@@ -22,7 +22,7 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
   /// A null wrapper maps to a zero handle.
   /// </summary>
   internal static HandleRef GetHandle(FocusModeVector obj) {
-    return (obj == (FocusModeVector) null ? new HandleRef((object) null, IntPtr.Zero) : obj.swigCPtr);
+    return (obj == null ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr);
   }
 
   ~FocusModeVector() {
@@ -39,8 +39,8 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
         this.swigCMemOwn = false;
         global::CalibrationBridge.NativeBindings.delete_FocusModeVector(this.swigCPtr);
       }
-      this.swigCPtr = new HandleRef((object) null, IntPtr.Zero);
-      GC.SuppressFinalize((object) this);
+      this.swigCPtr = new HandleRef(null, IntPtr.Zero);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -49,11 +49,11 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
   public int Count => (int) this.size();
 
   IEnumerator<TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy> IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy>.GetEnumerator() {
-    return (IEnumerator<TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy>) new FocusModeVector.FocusModeVectorEnumerator(this);
+    return new FocusModeVector.FocusModeVectorEnumerator(this);
   }
 
   IEnumerator IEnumerable.GetEnumerator() {
-    return (IEnumerator) new FocusModeVector.FocusModeVectorEnumerator(this);
+    return new FocusModeVector.FocusModeVectorEnumerator(this);
   }
 
   public FocusModeVector.FocusModeVectorEnumerator GetEnumerator() {
@@ -92,7 +92,7 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
     public FocusModeVectorEnumerator(FocusModeVector collection) {
       this.collectionRef = collection;
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy Current {
@@ -108,26 +108,26 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
       }
     }
 
-    object IEnumerator.Current => (object) this.Current;
+    object IEnumerator.Current => this.Current;
 
     public bool MoveNext() {
       int count = this.collectionRef.Count;
       int num = this.currentIndex + 1 < count ? 1 : 0;
       if (num != 0) {
         ++this.currentIndex;
-        this.currentObject = (object) this.collectionRef[this.currentIndex];
+        this.currentObject = this.collectionRef[this.currentIndex];
       }
       return num != 0;
     }
 
     public void Reset() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public void Dispose() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
   }
 }

@@ -22,7 +22,7 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
   /// A null wrapper maps to a zero handle.
   /// </summary>
   internal static HandleRef GetHandle(GreenHighPowerLaserModeVector obj) {
-    return (obj == (GreenHighPowerLaserModeVector) null ? new HandleRef((object) null, IntPtr.Zero) : obj.swigCPtr);
+    return (obj == null ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr);
   }
 
   ~GreenHighPowerLaserModeVector() {
@@ -39,8 +39,8 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
         this.swigCMemOwn = false;
         global::CalibrationBridge.NativeBindings.delete_GreenHighPowerLaserModeVector(this.swigCPtr);
       }
-      this.swigCPtr = new HandleRef((object) null, IntPtr.Zero);
-      GC.SuppressFinalize((object) this);
+      this.swigCPtr = new HandleRef(null, IntPtr.Zero);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -49,11 +49,11 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
   public int Count => (int) this.size();
 
   System.Collections.Generic.IEnumerator<GreenHighPowerLaserModeProxy> IEnumerable<GreenHighPowerLaserModeProxy>.GetEnumerator() {
-    return (IEnumerator<GreenHighPowerLaserModeProxy>) new GreenHighPowerLaserModeVector.GreenHighPowerLaserModeVectorEnumerator(this);
+    return new GreenHighPowerLaserModeVector.GreenHighPowerLaserModeVectorEnumerator(this);
   }
 
   IEnumerator IEnumerable.GetEnumerator() {
-    return (IEnumerator) new GreenHighPowerLaserModeVector.GreenHighPowerLaserModeVectorEnumerator(this);
+    return new GreenHighPowerLaserModeVector.GreenHighPowerLaserModeVectorEnumerator(this);
   }
 
   public GreenHighPowerLaserModeVector.GreenHighPowerLaserModeVectorEnumerator GetEnumerator() {
@@ -92,7 +92,7 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
     public GreenHighPowerLaserModeVectorEnumerator(GreenHighPowerLaserModeVector collection) {
       this.collectionRef = collection;
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public GreenHighPowerLaserModeProxy Current {
@@ -107,26 +107,26 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
       }
     }
 
-    object IEnumerator.Current => (object) this.Current;
+    object IEnumerator.Current => this.Current;
 
     public bool MoveNext() {
       int count = this.collectionRef.Count;
       int num = this.currentIndex + 1 < count ? 1 : 0;
       if (num != 0) {
         ++this.currentIndex;
-        this.currentObject = (object) this.collectionRef[this.currentIndex];
+        this.currentObject = this.collectionRef[this.currentIndex];
       }
       return num != 0;
     }
 
     public void Reset() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public void Dispose() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
   }
 }

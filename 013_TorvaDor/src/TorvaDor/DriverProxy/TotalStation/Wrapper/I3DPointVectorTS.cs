@@ -80,7 +80,7 @@ public class I3DPointVectorTS : global::System.IDisposable, global::System.Colle
     set {
       // Compared as long so that a size above int.MaxValue is still handled; a capacity below the
       // current size is refused rather than passed to reserve.
-      if (value < (long)size())
+      if (value < size())
         throw new global::System.ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

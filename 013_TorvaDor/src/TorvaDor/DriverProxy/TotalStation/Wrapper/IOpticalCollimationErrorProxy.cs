@@ -21,7 +21,7 @@ public class IOpticalCollimationErrorProxy : ICollimationErrorProxy {
   internal static HandleRef GetCPtr(IOpticalCollimationErrorProxy obj) {
     // Casting to object forces a reference null test, so an overloaded == operator cannot be
     // invoked here.
-    return ((object)obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   ~IOpticalCollimationErrorProxy() {

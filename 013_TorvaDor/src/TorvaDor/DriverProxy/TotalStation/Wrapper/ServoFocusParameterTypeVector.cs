@@ -13,7 +13,7 @@ public class ServoFocusParameterTypeVector : IEnumerable<ServoFocusParameterType
     this.swigCPtr = new HandleRef(this, cPtr);
   }
   internal static HandleRef GetHandle(ServoFocusParameterTypeVector obj) {
-    return (obj == (ServoFocusParameterTypeVector) null ? new HandleRef((object) null, IntPtr.Zero) : obj.swigCPtr);
+    return (obj == null ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr);
   }
 
   ~ServoFocusParameterTypeVector() {
@@ -25,8 +25,8 @@ public class ServoFocusParameterTypeVector : IEnumerable<ServoFocusParameterType
         this.swigCMemOwn = false;
         global::CalibrationBridge.NativeBindings.delete_ServoFocusParameterTypeVector(this.swigCPtr);
       }
-      this.swigCPtr = new HandleRef((object) null, IntPtr.Zero);
-      GC.SuppressFinalize((object) this);
+      this.swigCPtr = new HandleRef(null, IntPtr.Zero);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -35,11 +35,11 @@ public class ServoFocusParameterTypeVector : IEnumerable<ServoFocusParameterType
   public int Count => (int) this.size();
 
   System.Collections.Generic.IEnumerator<ServoFocusParameterTypeProxy> IEnumerable<ServoFocusParameterTypeProxy>.GetEnumerator() {
-    return (IEnumerator<ServoFocusParameterTypeProxy>) new ServoFocusParameterTypeVector.ServoFocusParameterTypeVectorEnumerator(this);
+    return new ServoFocusParameterTypeVector.ServoFocusParameterTypeVectorEnumerator(this);
   }
 
   IEnumerator IEnumerable.GetEnumerator() {
-    return (IEnumerator) new ServoFocusParameterTypeVector.ServoFocusParameterTypeVectorEnumerator(this);
+    return new ServoFocusParameterTypeVector.ServoFocusParameterTypeVectorEnumerator(this);
   }
 
   public ServoFocusParameterTypeVector.ServoFocusParameterTypeVectorEnumerator GetEnumerator() {
@@ -73,7 +73,7 @@ public class ServoFocusParameterTypeVector : IEnumerable<ServoFocusParameterType
     public ServoFocusParameterTypeVectorEnumerator(ServoFocusParameterTypeVector collection) {
       this.collectionRef = collection;
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public ServoFocusParameterTypeProxy Current {
@@ -88,26 +88,26 @@ public class ServoFocusParameterTypeVector : IEnumerable<ServoFocusParameterType
       }
     }
 
-    object IEnumerator.Current => (object) this.Current;
+    object IEnumerator.Current => this.Current;
 
     public bool MoveNext() {
       int count = this.collectionRef.Count;
       int num = this.currentIndex + 1 < count ? 1 : 0;
       if (num != 0) {
         ++this.currentIndex;
-        this.currentObject = (object) this.collectionRef[this.currentIndex];
+        this.currentObject = this.collectionRef[this.currentIndex];
       }
       return num != 0;
     }
 
     public void Reset() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
 
     public void Dispose() {
       this.currentIndex = -1;
-      this.currentObject = (object) null;
+      this.currentObject = null;
     }
   }
 }
