@@ -29,7 +29,7 @@ namespace CalibrationBridge
             this.stepMapper = new CalibrationStepMapper(proxySensor);
             this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
             List<ICalibrationStep> calibrationSteps = Steps.ToList();
-            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStep;
+            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0);
             Step2AutolockCalibration = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
             Step3Results = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepResult;
         }

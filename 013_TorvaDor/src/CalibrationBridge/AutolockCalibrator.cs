@@ -27,10 +27,10 @@ namespace CalibrationBridge
             this._stepMapper = new CalibrationStepMapper(proxySensor);
             this._changedEventListener = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
             List<ICalibrationStep> calibrationSteps = Steps.ToList();
-            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStep;
+            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0);
             Step2MeasureOnFace1 = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
             Step3ChangeFace = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepAutomatic;
-            Step4AimToTarget = calibrationSteps.ElementAtOrDefault(3) as ICalibrationStep;
+            Step4AimToTarget = calibrationSteps.ElementAtOrDefault(3);
             Step5MeasureOnFace2 = calibrationSteps.ElementAtOrDefault(4) as ICalibrationStepAutomatic;
             Step6Results = calibrationSteps.ElementAtOrDefault(5) as ICalibrationStepResult;
         }

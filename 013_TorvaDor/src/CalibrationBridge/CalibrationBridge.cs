@@ -333,7 +333,7 @@ namespace CalibrationBridge
                     // On a valid measurement the exception argument is an explicit null. The cast
                     // picks the constructor overload, so subscribers can treat a null exception as
                     // "valid".
-                    queue.Enqueue(new TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs(container, (TorvaDor.Interfaces.TotalStation.Observations.InvalidTrackingObservationsException)null));
+                    queue.Enqueue(new TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs(container, null));
                 }
                 else
                 {

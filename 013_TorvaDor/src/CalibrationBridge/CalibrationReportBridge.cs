@@ -62,7 +62,7 @@ namespace CalibrationBridge
 				stepChangedListeners.Add(value);
 				// The shared listener gets the step mapper on every subscription, so step-changed
 				// events carry mapped steps instead of proxies.
-				stepChangedListeners.GetListener().SetStepMapper((StepMapper)stepMapper);
+				stepChangedListeners.GetListener().SetStepMapper(stepMapper);
 			}
 			remove
 			{

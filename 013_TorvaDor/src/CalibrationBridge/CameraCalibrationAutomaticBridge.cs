@@ -52,7 +52,7 @@ namespace CalibrationBridge
             }
           }
         }
-        return (IEnumerable<ICalibrationStep>) this.steps;
+        return this.steps;
       }
     }
 
@@ -63,7 +63,7 @@ namespace CalibrationBridge
         this.stepChangedListeners.Add(value);
         // The step mapper is set on the shared listener after every add, so notifications can map
         // native steps to the same step objects that Steps returns.
-        this.stepChangedListeners.GetListener().SetStepMapper((StepMapper) this.stepMapper);
+        this.stepChangedListeners.GetListener().SetStepMapper(this.stepMapper);
       }
       remove => this.stepChangedListeners.Remove(value);
     }
@@ -118,7 +118,7 @@ namespace CalibrationBridge
     {
       // The passed parameters are never forwarded; the result is the same as the overload without
       // parameters.
-      return ((CalibrationContainer) this).GetCalibrationRequirement(requirementType);
+      return this.GetCalibrationRequirement(requirementType);
     }
 
     /// <summary>

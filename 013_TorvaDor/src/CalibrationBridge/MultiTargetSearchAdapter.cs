@@ -250,7 +250,7 @@ namespace CalibrationBridge
                     return;
                 }
                 // The native progress value is cast to int, which drops any fractional part.
-                eventInvokeQueue.Enqueue(new SearchProgressEventArgs((int)e.getSearchProgress()));
+                eventInvokeQueue.Enqueue(new SearchProgressEventArgs(e.getSearchProgress()));
             }
         }
     }

@@ -399,14 +399,14 @@ namespace CalibrationBridge {
     {
         // The four native int flags become booleans: zero is false, any other value is true. No
         // container is known at this point, so null is passed.
-        PendingExceptionState.SetPendingException(new TorvaDor.Interfaces.TotalStation.Observations.InvalidMeasurementException((TorvaDor.Interfaces.TotalStation.Observations.IObservationContainer)null, firstFlag != 0, secondFlag != 0, thirdFlag != 0, fourthFlag != 0));
+        PendingExceptionState.SetPendingException(new TorvaDor.Interfaces.TotalStation.Observations.InvalidMeasurementException(null, firstFlag != 0, secondFlag != 0, thirdFlag != 0, fourthFlag != 0));
     }
 
 
     [CallbackAttributes.CallbackTarget(typeof(InvalidTrackingCallback))]
     private static void SetInvalidTrackingObservationsException(int firstFlag, int secondFlag, int thirdFlag, int fourthFlag)
     {
-        PendingExceptionState.SetPendingException(new TorvaDor.Interfaces.TotalStation.Observations.InvalidTrackingObservationsException((TorvaDor.Interfaces.TotalStation.Observations.IObservationContainer)null, firstFlag != 0, secondFlag != 0, thirdFlag != 0, fourthFlag != 0));
+        PendingExceptionState.SetPendingException(new TorvaDor.Interfaces.TotalStation.Observations.InvalidTrackingObservationsException(null, firstFlag != 0, secondFlag != 0, thirdFlag != 0, fourthFlag != 0));
     }
 
 

@@ -21,7 +21,7 @@ internal class ServoFocusAdapter : SsiServoFocusBase
         this.sensor = sensor;
         // Connection is checked before the driver interface is fetched, so an adapter is never
         // built on a disconnected sensor.
-        if (((SensorBase)this.sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (this.sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
@@ -30,7 +30,7 @@ internal class ServoFocusAdapter : SsiServoFocusBase
 
     public override void SetFocusDistance(double slopeDistance)
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }

@@ -103,14 +103,14 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
         // throws.
         base._servoFocusState = ServoFocusState.IDLE;
         this.sensor = sensor;
-        if (((SensorBase)this.sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (this.sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
         servoFocusAdvanced = ISsiServoFocusAdvancedProxy.getSsiServoFocusAdvanced(interfaceProxy);
         // The container is handed the sensor plus add and remove callbacks, so registration with
         // the driver goes through it rather than directly.
-        this.listeners = new ListenerBridgeContainer<ServoFocusChangedEventArgs, ServoFocusChangedListener>((SensorBase)this.sensor, delegate(ServoFocusChangedListener listener)
+        this.listeners = new ListenerBridgeContainer<ServoFocusChangedEventArgs, ServoFocusChangedListener>(this.sensor, delegate(ServoFocusChangedListener listener)
         {
             servoFocusAdvanced.addServoFocusChangedListener(listener);
         }, delegate(ServoFocusChangedListener listener)
@@ -121,7 +121,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
 
     public override IEnumerable<ServoFocusParameterType> ListSupportedParameterTypes()
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
@@ -133,7 +133,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
 
     public override IServoFocusAdvancedParameter CreateParameter(ServoFocusParameterType servoFocusParameterType)
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
@@ -155,7 +155,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
 
     public override void SetParameter(IServoFocusAdvancedParameter parameter)
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
@@ -181,7 +181,7 @@ internal class ServoFocusAdvancedAdapter : SsiServoFocusAdvancedBase
 
     public override IServoFocusAdvancedParameter GetParameter(ServoFocusParameterType servoFocusParameterType)
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }

@@ -41,7 +41,7 @@ namespace CalibrationBridge
                 base.Fill();
                 // The cast is needed because SubscriptionTypeTs values are passed in as
                 // SubscriptionType keys.
-                this.Add((SubscriptionType)SubscriptionTypeTs.Instrument, SubscriptionTypeProxy.ST_INSTRUMENT);
+                this.Add(SubscriptionTypeTs.Instrument, SubscriptionTypeProxy.ST_INSTRUMENT);
             }
         }
     }

@@ -103,7 +103,7 @@ namespace CalibrationBridge
                 // enumerator open.
                 if (enumerator != null)
                 {
-                    ((IDisposable)enumerator).Dispose();
+                    enumerator.Dispose();
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace CalibrationBridge
             {
                 if (enumerator != null)
                 {
-                    ((IDisposable)enumerator).Dispose();
+                    enumerator.Dispose();
                 }
             }
         }
