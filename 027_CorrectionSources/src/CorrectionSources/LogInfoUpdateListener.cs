@@ -60,7 +60,7 @@ namespace CorrectionSources
                   case LoggingInfoTypeProxy.LogInfo_AvailableMemory:
                       // The native byte count is cast to ulong; a negative value would wrap to a
                       // very large number rather than fail.
-                      logInfo = new AvailableMemory((ulong)logInfoProxy.getAvailableMemory().getBytes());
+                      logInfo = new AvailableMemory(logInfoProxy.getAvailableMemory().getBytes());
                       break;
 
                   case LoggingInfoTypeProxy.LogInfo_LogFileInfo:

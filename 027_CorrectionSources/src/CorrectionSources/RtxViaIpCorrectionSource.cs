@@ -58,7 +58,7 @@ namespace CorrectionSources
                     // iterator, so the driver enumerator is always released.
                     if (enumerator != null)
                     {
-                        ((IDisposable)enumerator).Dispose();
+                        enumerator.Dispose();
                     }
 
                 }
