@@ -14,7 +14,7 @@ namespace CalibrationBridge
         private ITurnToParameterProxy proxyObject;
 
         public AngleParameter(ITurnToParameterProxy proxy)
-            : base(0.0, 3.141592653589793, 3.141592653589793, 6.283185307179586)
+            : base(0.0, System.Math.PI, System.Math.PI, System.Math.PI * 2.0)
         {
             // Nothing is loaded from the driver here, so Angles holds the base default until it is
             // set or UpdateFromProxy is called.
