@@ -49,14 +49,12 @@ namespace CalibrationBridge
         /// </summary>
         public override TInterface GetInterface<TInterface>()
         {
-            TInterface value;
             // This check runs before the lock, so unsupported types never wait on it. For an
             // interface type, default(TInterface) is null, so callers must handle a null result
             // rather than an exception.
             if (!IsSupported<TInterface>())
             {
-                value = default(TInterface);
-                return value;
+                return default(TInterface);
             }
             // The lock covers both the lookup and the Add below. Without it, two threads asking
             // for the same feature at once could both miss the cache and both call Add, and
@@ -68,8 +66,7 @@ namespace CalibrationBridge
                 // built here as well.
                 if (_interfaceDictionary.ContainsKey(typeof(TInterface)))
                 {
-                    value = base.GetInterface<TInterface>();
-                    return value;
+                    return base.GetInterface<TInterface>();
                 }
                 // Each branch below follows the same rule: the key passed to Add must be exactly
                 // typeof(TInterface) for that branch. With any other key, the next request would
@@ -85,22 +82,19 @@ namespace CalibrationBridge
                     // The cast goes through object because C# will not convert a concrete class
                     // straight to an open generic parameter. The cast is checked at run time, so
                     // the adapter must really implement the interface tested in the if above.
-                    value = (TInterface)(object)idleAnglesAdapter;
-                    return value;
+                    return (TInterface)(object)idleAnglesAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiFace))
                 {
                     FaceAdapter faceAdapter = new FaceAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Face));
                     _interfaceDictionary.Add(typeof(ISsiFace), faceAdapter);
-                    value = (TInterface)(object)faceAdapter;
-                    return value;
+                    return (TInterface)(object)faceAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiJoystick))
                 {
                     JoystickSensor joystickSensor = new JoystickSensor(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Joystick));
                     _interfaceDictionary.Add(typeof(ISsiJoystick), joystickSensor);
-                    value = (TInterface)(object)joystickSensor;
-                    return value;
+                    return (TInterface)(object)joystickSensor;
                 }
                 if (typeof(TInterface) == typeof(ISsiMeasurement))
                 {
@@ -109,22 +103,19 @@ namespace CalibrationBridge
                     // channel every measurement call uses.
                     TotalStationMeasurements totalStationMeasurements = new TotalStationMeasurements(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.PostponedMeasurements));
                     _interfaceDictionary.Add(typeof(ISsiMeasurement), totalStationMeasurements);
-                    value = (TInterface)(object)totalStationMeasurements;
-                    return value;
+                    return (TInterface)(object)totalStationMeasurements;
                 }
                 if (typeof(TInterface) == typeof(ISsiMeasurePoints))
                 {
                     MeasurePointsAdapter measurePoints = new MeasurePointsAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MeasurePoints));
                     _interfaceDictionary.Add(typeof(ISsiMeasurePoints), measurePoints);
-                    value = (TInterface)(object)measurePoints;
-                    return value;
+                    return (TInterface)(object)measurePoints;
                 }
                 if (typeof(TInterface) == typeof(ISsiSearchAndMeasure))
                 {
                     SearchAndMeasureInterface searchAndMeasure = new SearchAndMeasureInterface(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SearchAndMeasure));
                     _interfaceDictionary.Add(typeof(ISsiSearchAndMeasure), searchAndMeasure);
-                    value = (TInterface)(object)searchAndMeasure;
-                    return value;
+                    return (TInterface)(object)searchAndMeasure;
                 }
                 if (typeof(TInterface) == typeof(ISsiSearch))
                 {
@@ -132,22 +123,19 @@ namespace CalibrationBridge
                     // separate driver interfaces with their own adapters and cache entries.
                     TotalStationSearch totalStationSearch = new TotalStationSearch(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.SpiralSearch));
                     _interfaceDictionary.Add(typeof(ISsiSearch), totalStationSearch);
-                    value = (TInterface)(object)totalStationSearch;
-                    return value;
+                    return (TInterface)(object)totalStationSearch;
                 }
                 if (typeof(TInterface) == typeof(ISsiMultiTargetSearch))
                 {
                     MultiTargetSearchAdapter multiTargetSearch = new MultiTargetSearchAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.MultiTargetSearch));
                     _interfaceDictionary.Add(typeof(ISsiMultiTargetSearch), multiTargetSearch);
-                    value = (TInterface)(object)multiTargetSearch;
-                    return value;
+                    return (TInterface)(object)multiTargetSearch;
                 }
                 if (typeof(TInterface) == typeof(ISsiServo))
                 {
                     TurnToServo turnToServo = new TurnToServo(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Servo));
                     _interfaceDictionary.Add(typeof(ISsiServo), turnToServo);
-                    value = (TInterface)(object)turnToServo;
-                    return value;
+                    return (TInterface)(object)turnToServo;
                 }
                 // ServoFocus and ServoFocusAdvanced are separate features with separate adapters
                 // and cache entries. Holding one does not give the other.
@@ -155,29 +143,25 @@ namespace CalibrationBridge
                 {
                     ServoFocusAdapter servoFocusAdapter = new ServoFocusAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.ServoFocus));
                     _interfaceDictionary.Add(typeof(ISsiServoFocus), servoFocusAdapter);
-                    value = (TInterface)(object)servoFocusAdapter;
-                    return value;
+                    return (TInterface)(object)servoFocusAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiTargets))
                 {
                     TotalStationTargets totalStationTargets = new TotalStationTargets(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Targets));
                     _interfaceDictionary.Add(typeof(ISsiTargets), totalStationTargets);
-                    value = (TInterface)(object)totalStationTargets;
-                    return value;
+                    return (TInterface)(object)totalStationTargets;
                 }
                 if (typeof(TInterface) == typeof(ISsiTracking))
                 {
                     TrackingAdapter tracking = new TrackingAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Tracking));
                     _interfaceDictionary.Add(typeof(ISsiTracking), tracking);
-                    value = (TInterface)(object)tracking;
-                    return value;
+                    return (TInterface)(object)tracking;
                 }
                 if (typeof(TInterface) == typeof(ISsiTrackLight))
                 {
                     TrackLightAdapter trackLight = new TrackLightAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TrackLight));
                     _interfaceDictionary.Add(typeof(ISsiTrackLight), trackLight);
-                    value = (TInterface)(object)trackLight;
-                    return value;
+                    return (TInterface)(object)trackLight;
                 }
                 // ISsiTilt and ISsiTiltCompensator are cached separately, each over its own driver
                 // interface.
@@ -185,8 +169,7 @@ namespace CalibrationBridge
                 {
                     TiltSensor tiltSensor = new TiltSensor(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Tilt));
                     _interfaceDictionary.Add(typeof(ISsiTilt), tiltSensor);
-                    value = (TInterface)(object)tiltSensor;
-                    return value;
+                    return (TInterface)(object)tiltSensor;
                 }
                 if (typeof(TInterface) == typeof(ISsiServiceInfo))
                 {
@@ -194,8 +177,7 @@ namespace CalibrationBridge
                     // do not line up, so keep this pairing when editing.
                     ServiceInfoAdapter serviceInfoAdapter = new ServiceInfoAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.AxisDeviation));
                     _interfaceDictionary.Add(typeof(ISsiServiceInfo), serviceInfoAdapter);
-                    value = (TInterface)(object)serviceInfoAdapter;
-                    return value;
+                    return (TInterface)(object)serviceInfoAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiPpmCorrectionParameter))
                 {
@@ -203,78 +185,67 @@ namespace CalibrationBridge
                     // interface.
                     SsiPpmCorrectionAdapter ssiPpmCorrectionAdapter = new SsiPpmCorrectionAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.CalculatePPM));
                     _interfaceDictionary.Add(typeof(ISsiPpmCorrectionParameter), ssiPpmCorrectionAdapter);
-                    value = (TInterface)(object)ssiPpmCorrectionAdapter;
-                    return value;
+                    return (TInterface)(object)ssiPpmCorrectionAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiPressure))
                 {
                     SsiPressureAdapter ssiPressureAdapter = new SsiPressureAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Pressure));
                     _interfaceDictionary.Add(typeof(ISsiPressure), ssiPressureAdapter);
-                    value = (TInterface)(object)ssiPressureAdapter;
-                    return value;
+                    return (TInterface)(object)ssiPressureAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiTiltCompensator))
                 {
                     TiltCompensator tiltCompensator = new TiltCompensator(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TiltCompensator));
                     _interfaceDictionary.Add(typeof(ISsiTiltCompensator), tiltCompensator);
-                    value = (TInterface)(object)tiltCompensator;
-                    return value;
+                    return (TInterface)(object)tiltCompensator;
                 }
                 if (typeof(TInterface) == typeof(ISsiReticle))
                 {
                     ReticleAdapter reticleAdapter = new ReticleAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Reticle));
                     _interfaceDictionary.Add(typeof(ISsiReticle), reticleAdapter);
-                    value = (TInterface)(object)reticleAdapter;
-                    return value;
+                    return (TInterface)(object)reticleAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiTargetAimingBeta))
                 {
                     TargetAimingAdapter targetAiming = new TargetAimingAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TargetAiming));
                     _interfaceDictionary.Add(typeof(ISsiTargetAimingBeta), targetAiming);
-                    value = (TInterface)(object)targetAiming;
-                    return value;
+                    return (TInterface)(object)targetAiming;
                 }
                 if (typeof(TInterface) == typeof(ISsiTargetIdScanning))
                 {
                     TargetIdScanner targetIdScanner = new TargetIdScanner(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.TargetIdScanning));
                     _interfaceDictionary.Add(typeof(ISsiTargetIdScanning), targetIdScanner);
-                    value = (TInterface)(object)targetIdScanner;
-                    return value;
+                    return (TInterface)(object)targetIdScanner;
                 }
                 if (typeof(TInterface) == typeof(ISsiCalibration))
                 {
                     TotalStationCalibrationMapper calibrationMapper = new TotalStationCalibrationMapper(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Calibration));
                     _interfaceDictionary.Add(typeof(ISsiCalibration), calibrationMapper);
-                    value = (TInterface)(object)calibrationMapper;
-                    return value;
+                    return (TInterface)(object)calibrationMapper;
                 }
                 if (typeof(TInterface) == typeof(ISsiCorrectionValues))
                 {
                     SsiCorrectionValuesAdapter ssiCorrectionValuesAdapter = new SsiCorrectionValuesAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.CorrectionValues));
                     _interfaceDictionary.Add(typeof(ISsiCorrectionValues), ssiCorrectionValuesAdapter);
-                    value = (TInterface)(object)ssiCorrectionValuesAdapter;
-                    return value;
+                    return (TInterface)(object)ssiCorrectionValuesAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiRadioConfigurationTS))
                 {
                     RadioConfigurationService radioConfigurationService = new RadioConfigurationService(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.RadioConfiguration));
                     _interfaceDictionary.Add(typeof(ISsiRadioConfigurationTS), radioConfigurationService);
-                    value = (TInterface)(object)radioConfigurationService;
-                    return value;
+                    return (TInterface)(object)radioConfigurationService;
                 }
                 if (typeof(TInterface) == typeof(ISsiVision))
                 {
                     SsiVision ssiVision = new SsiVision(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Vision));
                     _interfaceDictionary.Add(typeof(ISsiVision), ssiVision);
-                    value = (TInterface)(object)ssiVision;
-                    return value;
+                    return (TInterface)(object)ssiVision;
                 }
                 if (typeof(TInterface) == typeof(ISsiScanner))
                 {
                     SsiScanner ssiScanner = new SsiScanner(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Scanner));
                     _interfaceDictionary.Add(typeof(ISsiScanner), ssiScanner);
-                    value = (TInterface)(object)ssiScanner;
-                    return value;
+                    return (TInterface)(object)ssiScanner;
                 }
                 // The cache key is ISsiDisplayBeta. A request for any other display interface type
                 // will not reach this branch and falls through to the base class.
@@ -282,85 +253,73 @@ namespace CalibrationBridge
                 {
                     TotalStationDisplay totalStationDisplay = new TotalStationDisplay(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Display));
                     _interfaceDictionary.Add(typeof(ISsiDisplayBeta), totalStationDisplay);
-                    value = (TInterface)(object)totalStationDisplay;
-                    return value;
+                    return (TInterface)(object)totalStationDisplay;
                 }
                 if (typeof(TInterface) == typeof(ISsiStatusLight))
                 {
                     StatusLightController statusLightController = new StatusLightController(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.StatusLight));
                     _interfaceDictionary.Add(typeof(ISsiStatusLight), statusLightController);
-                    value = (TInterface)(object)statusLightController;
-                    return value;
+                    return (TInterface)(object)statusLightController;
                 }
                 if (typeof(TInterface) == typeof(ISsiLaserPlummet))
                 {
                     LaserPlummetSensor laserPlummetSensor = new LaserPlummetSensor(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.LaserPlummet));
                     _interfaceDictionary.Add(typeof(ISsiLaserPlummet), laserPlummetSensor);
-                    value = (TInterface)(object)laserPlummetSensor;
-                    return value;
+                    return (TInterface)(object)laserPlummetSensor;
                 }
                 if (typeof(TInterface) == typeof(ISsiHorizontalAngleAdjustment))
                 {
                     HorizontalAngleAdjustmentAdapter horizontalAngleAdjustmentAdapter = new HorizontalAngleAdjustmentAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.HorizontalAngleAdjustment));
                     _interfaceDictionary.Add(typeof(ISsiHorizontalAngleAdjustment), horizontalAngleAdjustmentAdapter);
-                    value = (TInterface)(object)horizontalAngleAdjustmentAdapter;
-                    return value;
+                    return (TInterface)(object)horizontalAngleAdjustmentAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiServoFocusAdvanced))
                 {
                     ServoFocusAdvancedAdapter servoFocusAdvancedAdapter = new ServoFocusAdvancedAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.ServoFocusAdvanced));
                     _interfaceDictionary.Add(typeof(ISsiServoFocusAdvanced), servoFocusAdvancedAdapter);
-                    value = (TInterface)(object)servoFocusAdvancedAdapter;
-                    return value;
+                    return (TInterface)(object)servoFocusAdvancedAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiInstrumentEdmRange))
                 {
                     InstrumentEdmRangeAdapter instrumentEdmRangeAdapter = new InstrumentEdmRangeAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.InstrumentEdmRange));
                     _interfaceDictionary.Add(typeof(ISsiInstrumentEdmRange), instrumentEdmRangeAdapter);
-                    value = (TInterface)(object)instrumentEdmRangeAdapter;
-                    return value;
+                    return (TInterface)(object)instrumentEdmRangeAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiIdleData))
                 {
                     IdleDataAdapter idleDataAdapter = new IdleDataAdapter(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.IdleData));
                     _interfaceDictionary.Add(typeof(ISsiIdleData), idleDataAdapter);
-                    value = (TInterface)(object)idleDataAdapter;
-                    return value;
+                    return (TInterface)(object)idleDataAdapter;
                 }
                 if (typeof(TInterface) == typeof(ISsiOptionCode))
                 {
                     SsiOptionCode ssiOptionCode = new SsiOptionCode(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.OptionCode));
                     _interfaceDictionary.Add(typeof(ISsiOptionCode), ssiOptionCode);
-                    value = (TInterface)(object)ssiOptionCode;
-                    return value;
+                    return (TInterface)(object)ssiOptionCode;
                 }
                 if (typeof(TInterface) == typeof(ISsiSubscriptions))
                 {
                     SubscriptionsFeature subscriptionsFeature = new SubscriptionsFeature(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Subscriptions));
                     _interfaceDictionary.Add(typeof(ISsiSubscriptions), subscriptionsFeature);
-                    value = (TInterface)(object)subscriptionsFeature;
-                    return value;
+                    return (TInterface)(object)subscriptionsFeature;
                 }
                 if (typeof(TInterface) == typeof(ISsiTemperature))
                 {
                     TemperatureSensor temperatureSensor = new TemperatureSensor(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.Temperature));
                     _interfaceDictionary.Add(typeof(ISsiTemperature), temperatureSensor);
-                    value = (TInterface)(object)temperatureSensor;
-                    return value;
+                    return (TInterface)(object)temperatureSensor;
                 }
                 if (typeof(TInterface) == typeof(ISsiInstrumentFiles))
                 {
                     InstrumentFileService instrumentFileService = new InstrumentFileService(this, _sensorProxy.getInterface(SsiInterfaceTypeProxy.InstrumentFiles));
                     _interfaceDictionary.Add(typeof(ISsiInstrumentFiles), instrumentFileService);
-                    value = (TInterface)(object)instrumentFileService;
-                    return value;
+                    return (TInterface)(object)instrumentFileService;
                 }
                 // Any type not matched above, even one that passed IsSupported, is left to the
                 // base class. This call is still inside the lock, so base-class creation is
                 // serialized with the adapters built here.
-                value = base.GetInterface<TInterface>();
+                return base.GetInterface<TInterface>();
             }
-            return value;
         }
     }
 }
