@@ -258,7 +258,6 @@ namespace CalibrationBridge {
         return result;
       }
     }
-    public static bool HasError { get { return HasPendingException; } }
     public static void SetPendingException(System.Exception exception)
     {
         // A second exception while one is still pending means a check after a native call was

@@ -135,33 +135,33 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
 
   public void Clear() {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_Clear(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Add(IDisplayElementProxy x) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_Add(this.swigCPtr, IDisplayElementProxy.GetHandle(x));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   private uint size() {
     uint num = global::CalibrationBridge.NativeBindings.DisplayElementVector_size(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   private uint capacity() {
     uint num = global::CalibrationBridge.NativeBindings.DisplayElementVector_capacity(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   private void reserve(uint n) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_reserve(this.swigCPtr, n);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
@@ -171,17 +171,17 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
   /// non-zero.
   /// </summary>
   public DisplayElementVector() : this(global::CalibrationBridge.NativeBindings.new_DisplayElementVector__SWIG_0(), true) {
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public DisplayElementVector(DisplayElementVector other) : this(global::CalibrationBridge.NativeBindings.new_DisplayElementVector__SWIG_1(DisplayElementVector.GetHandle(other)), true) {
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public DisplayElementVector(int capacity) : this(global::CalibrationBridge.NativeBindings.new_DisplayElementVector__SWIG_2(capacity), true) {
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
@@ -190,7 +190,7 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     // The element wrapper does not own its native object, so disposing it never frees memory the
     // list still holds. It is built before the error check and discarded if that check throws.
     IDisplayElementProxy element = cPtr == IntPtr.Zero ? null : new IDisplayElementProxy(cPtr, false);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return element;
   }
@@ -199,20 +199,20 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     IntPtr cPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_getitem(this.swigCPtr, index);
     // Same rule as getitemcopy: a non-owning wrapper, or null for a zero pointer.
     IDisplayElementProxy element = cPtr == IntPtr.Zero ? null : new IDisplayElementProxy(cPtr, false);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return element;
   }
 
   private void setitem(int index, IDisplayElementProxy val) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_setitem(this.swigCPtr, index, IDisplayElementProxy.GetHandle(val));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void AddRange(DisplayElementVector values) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_AddRange(this.swigCPtr, DisplayElementVector.GetHandle(values));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
@@ -221,32 +221,32 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     // The returned list owns its native memory. Unless the caller disposes it, only the finalizer
     // frees it. A zero pointer gives null.
     DisplayElementVector range = rangeCmPtr == IntPtr.Zero ? null : new DisplayElementVector(rangeCmPtr, true);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return range;
   }
 
   public void Insert(int index, IDisplayElementProxy x) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_Insert(this.swigCPtr, index, IDisplayElementProxy.GetHandle(x));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void InsertRange(int index, DisplayElementVector values) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_InsertRange(this.swigCPtr, index, DisplayElementVector.GetHandle(values));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveAt(int index) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_RemoveAt(this.swigCPtr, index);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveRange(int index, int count) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_RemoveRange(this.swigCPtr, index, count);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
@@ -254,53 +254,53 @@ public class DisplayElementVector : IDisposable, IEnumerable, IList<IDisplayElem
     IntPtr dataCmPtr = global::CalibrationBridge.NativeBindings.DisplayElementVector_Repeat(IDisplayElementProxy.GetHandle(value), count);
     // Same ownership as GetRange: the caller holds a list that owns its native memory.
     DisplayElementVector repeated = dataCmPtr == IntPtr.Zero ? null : new DisplayElementVector(dataCmPtr, true);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return repeated;
   }
 
   public void Reverse() {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_Reverse__SWIG_0(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Reverse(int index, int count) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_Reverse__SWIG_1(this.swigCPtr, index, count);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void SetRange(int index, DisplayElementVector values) {
     global::CalibrationBridge.NativeBindings.DisplayElementVector_SetRange(this.swigCPtr, index, DisplayElementVector.GetHandle(values));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public bool Contains(IDisplayElementProxy value) {
     bool flag = global::CalibrationBridge.NativeBindings.DisplayElementVector_Contains(this.swigCPtr, IDisplayElementProxy.GetHandle(value));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return flag;
   }
 
   public int IndexOf(IDisplayElementProxy value) {
     int num = global::CalibrationBridge.NativeBindings.DisplayElementVector_IndexOf(this.swigCPtr, IDisplayElementProxy.GetHandle(value));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   public int LastIndexOf(IDisplayElementProxy value) {
     int num = global::CalibrationBridge.NativeBindings.DisplayElementVector_LastIndexOf(this.swigCPtr, IDisplayElementProxy.GetHandle(value));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   public bool Remove(IDisplayElementProxy value) {
     bool flag = global::CalibrationBridge.NativeBindings.DisplayElementVector_Remove(this.swigCPtr, IDisplayElementProxy.GetHandle(value));
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return flag;
   }

@@ -62,21 +62,21 @@ public class FocusModeVector : IEnumerable<TorvaDor.DriverProxy.Common.Wrapper.F
 
   public uint size() {
     uint num = global::CalibrationBridge.NativeBindings.FocusModeVector_size(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   public TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy getitem(int index) {
     int num = global::CalibrationBridge.NativeBindings.FocusModeVector_getitem(this.swigCPtr, index);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The native side returns a plain int, and the cast converts it with no range check.
     return (TorvaDor.DriverProxy.Common.Wrapper.FocusModeProxy) num;
   }
 
   public FocusModeVector() : this(global::CalibrationBridge.NativeBindings.new_FocusModeVector(), true) {
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 

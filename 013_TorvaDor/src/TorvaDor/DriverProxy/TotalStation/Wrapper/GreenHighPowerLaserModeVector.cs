@@ -62,21 +62,21 @@ public class GreenHighPowerLaserModeVector : IEnumerable<GreenHighPowerLaserMode
 
   public uint size() {
     uint num = global::CalibrationBridge.NativeBindings.GreenHighPowerLaserModeVector_size(this.swigCPtr);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return num;
   }
 
   public GreenHighPowerLaserModeProxy getitem(int index) {
     int num = global::CalibrationBridge.NativeBindings.GreenHighPowerLaserModeVector_getitem(this.swigCPtr, index);
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     // The native call yields a plain int, which the cast converts without checking its range.
     return (GreenHighPowerLaserModeProxy) num;
   }
 
   public GreenHighPowerLaserModeVector() : this(global::CalibrationBridge.NativeBindings.new_GreenHighPowerLaserModeVector(), true) {
-    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasError)
+    if (global::CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException)
       throw global::CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 

@@ -255,43 +255,43 @@ public class Spherical3DPointVector : IDisposable, IEnumerable
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Clear(swigCPtr);
     // Native errors are not raised across the boundary. Each call checks the pending state
     // afterwards and rethrows the stored exception on the managed side.
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Add(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy x) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Add(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(x));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   private uint size() {
     uint ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_size(swigCPtr);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private uint capacity() {
     uint ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_capacity(swigCPtr);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private void reserve(uint n) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_reserve(swigCPtr, n);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// The wrapper owns the new native vector.
   /// </summary>
   public Spherical3DPointVector() : this(CalibrationBridge.NativeBindings.CSharp_new_Spherical3DPointVector__SWIG_0(), true) {
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// A null source passes a zero handle to the native copy constructor.
   /// </summary>
   public Spherical3DPointVector(Spherical3DPointVector other) : this(CalibrationBridge.NativeBindings.CSharp_new_Spherical3DPointVector__SWIG_1(Spherical3DPointVector.GetHandle(other)), true) {
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -299,7 +299,7 @@ public class Spherical3DPointVector : IDisposable, IEnumerable
   /// exception.
   /// </summary>
   public Spherical3DPointVector(int capacity) : this(CalibrationBridge.NativeBindings.CSharp_new_Spherical3DPointVector__SWIG_2(capacity), true) {
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   private TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy getitemcopy(int index) {
@@ -307,25 +307,25 @@ public class Spherical3DPointVector : IDisposable, IEnumerable
     // The proxy is built with a true ownership flag, so it deletes the native copy it receives.
     // A zero pointer yields null.
     TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy(cPtr, true);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy getitem(int index) {
     global::System.IntPtr cPtr = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_getitem(swigCPtr, index);
     TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy(cPtr, false);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   private void setitem(int index, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy val) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_setitem(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(val));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void AddRange(Spherical3DPointVector values) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_AddRange(swigCPtr, Spherical3DPointVector.GetHandle(values));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public Spherical3DPointVector GetRange(int index, int count) {
@@ -333,74 +333,74 @@ public class Spherical3DPointVector : IDisposable, IEnumerable
     // The new native vector is wrapped with ownership, so this wrapper's Dispose or finalizer
     // deletes it.
     Spherical3DPointVector ret = (cPtr == global::System.IntPtr.Zero) ? null : new Spherical3DPointVector(cPtr, true);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public void Insert(int index, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy x) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Insert(swigCPtr, index, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(x));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void InsertRange(int index, Spherical3DPointVector values) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_InsertRange(swigCPtr, index, Spherical3DPointVector.GetHandle(values));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveAt(int index) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_RemoveAt(swigCPtr, index);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void RemoveRange(int index, int count) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_RemoveRange(swigCPtr, index, count);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public static Spherical3DPointVector Repeat(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy value, int count) {
     global::System.IntPtr cPtr = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Repeat(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(value), count);
     // As in GetRange, the returned wrapper owns the native vector that Repeat creates.
     Spherical3DPointVector ret = (cPtr == global::System.IntPtr.Zero) ? null : new Spherical3DPointVector(cPtr, true);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public void Reverse() {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Reverse__SWIG_0(swigCPtr);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void Reverse(int index, int count) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Reverse__SWIG_1(swigCPtr, index, count);
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public void SetRange(int index, Spherical3DPointVector values) {
     CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_SetRange(swigCPtr, index, Spherical3DPointVector.GetHandle(values));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
   }
 
   public bool Contains(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy value) {
     bool ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Contains(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(value));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public int IndexOf(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy value) {
     int ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_IndexOf(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(value));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public int LastIndexOf(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy value) {
     int ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_LastIndexOf(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(value));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
   public bool Remove(TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy value) {
     bool ret = CalibrationBridge.NativeBindings.CSharp_Spherical3DPointVector_Remove(swigCPtr, TorvaDor.DriverProxy.Common.Wrapper.Spherical3DPointProxy.getCPtr(value));
-    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasError) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
+    if (CalibrationBridge.NativeBindings.PendingExceptionState.HasPendingException) throw CalibrationBridge.NativeBindings.PendingExceptionState.TakePendingException();
     return ret;
   }
 
