@@ -330,9 +330,8 @@ namespace CalibrationBridge
                         return;
                     }
 
-                    // On a valid measurement the exception argument is an explicit null. The cast
-                    // picks the constructor overload, so subscribers can treat a null exception as
-                    // "valid".
+                    // On a valid measurement the exception argument is null, so subscribers can
+                    // treat a null exception as "valid".
                     queue.Enqueue(new TorvaDor.Interfaces.TotalStation.Observations.TrackingObservationsEventArgs(container, null));
                 }
                 else

@@ -249,7 +249,6 @@ namespace CalibrationBridge
                 {
                     return;
                 }
-                // The native progress value is cast to int, which drops any fractional part.
                 eventInvokeQueue.Enqueue(new SearchProgressEventArgs(e.getSearchProgress()));
             }
         }

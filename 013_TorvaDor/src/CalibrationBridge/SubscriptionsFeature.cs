@@ -39,8 +39,7 @@ namespace CalibrationBridge
             {
                 // Keeps the common entries, since the override would otherwise replace them.
                 base.Fill();
-                // The cast is needed because SubscriptionTypeTs values are passed in as
-                // SubscriptionType keys.
+                // SubscriptionTypeTs values are passed in as SubscriptionType keys.
                 this.Add(SubscriptionTypeTs.Instrument, SubscriptionTypeProxy.ST_INSTRUMENT);
             }
         }

@@ -13,8 +13,7 @@ namespace CalibrationBridge {
     protected override void Fill( ) {
       base.Fill();
 
-      // Each kind is cast to the shared InterfaceType so that kinds from separate enums share one
-      // key space.
+      // Each kind is an InterfaceType, so kinds from separate families share one key space.
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.Target, SsiInterfaceTypeProxy.TargetProxy );
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.IdleData, SsiInterfaceTypeProxy.IdleDataProxy );
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.SearchAndMeasure, SsiInterfaceTypeProxy.SearchAndMeasureProxy );
@@ -39,8 +38,8 @@ namespace CalibrationBridge {
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.ServoFocus, SsiInterfaceTypeProxy.ServoFocusProxy );
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.ServoFocusAdvanced, SsiInterfaceTypeProxy.ServoFocusAdvancedProxy );
       Add( TorvaDor.Interfaces.TotalStation.InterfaceTypeTotalStation.Face, SsiInterfaceTypeProxy.FaceProxy );
-      // Vision and scanner kinds come from their own enums, so their values must not collide with
-      // the total station ones once they are cast.
+      // Vision and scanner kinds come from their own families, so their values must not collide
+      // with the total station ones.
       Add( TorvaDor.Interfaces.Vision.InterfaceTypeVision.Vision, SsiInterfaceTypeProxy.VisionProxy );
       Add( TorvaDor.Interfaces.Scanner.InterfaceTypeScanner.Scanner, SsiInterfaceTypeProxy.ScannerProxy );
     }

@@ -58,8 +58,6 @@ namespace CorrectionSources
               switch (logInfoProxy.getLoggingInfoType())
               {
                   case LoggingInfoTypeProxy.LogInfo_AvailableMemory:
-                      // The native byte count is cast to ulong; a negative value would wrap to a
-                      // very large number rather than fail.
                       logInfo = new AvailableMemory(logInfoProxy.getAvailableMemory().getBytes());
                       break;
 

@@ -19,8 +19,6 @@ public class IOpticalCollimationErrorProxy : ICollimationErrorProxy {
   }
 
   internal static HandleRef GetCPtr(IOpticalCollimationErrorProxy obj) {
-    // Casting to object forces a reference null test, so an overloaded == operator cannot be
-    // invoked here.
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 

@@ -18,8 +18,8 @@ namespace TorvaDor.DriverProxy.Gnss.Bridge
 		{ 
 			base.Fill();
 
-			// The GNSS enum values are cast to the common InterfaceType so they share one key
-			// space with the base entries. Each one is paired with the native proxy identifier of
+			// The GNSS interface types are InterfaceTypes, so they share one key space with the
+			// base entries. Each one is paired with the native proxy identifier of
 			// the same name.
 			base.Add(TorvaDor.Interfaces.Gnss.InterfaceTypeGnss.Antenna, TorvaDor.DriverProxy.Common.Wrapper.SsiInterfaceTypeProxy.Antenna);
 			base.Add(TorvaDor.Interfaces.Gnss.InterfaceTypeGnss.Positioning, TorvaDor.DriverProxy.Common.Wrapper.SsiInterfaceTypeProxy.Positioning);
