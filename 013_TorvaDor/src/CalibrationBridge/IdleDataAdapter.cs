@@ -55,15 +55,14 @@ namespace CalibrationBridge
 				IEventInvokeQueue<IdleDataChangedEventArgs> eventInvokeQueue = this.EventInvokeQueue;
 				// A listener without a queue drops the event; the observation is still converted
 				// first.
-				bool flag = eventInvokeQueue == null;
-				if (!flag)
+				if (eventInvokeQueue != null)
 				{
 					eventInvokeQueue.Enqueue(new IdleDataChangedEventArgs(observationContainer));
 				}
 			}
 		}
 
-		private readonly InterfaceCachingSensor sensor;
+		private readonly ProxyTotalStation sensor;
 
 		private readonly object syncRoot = new object();
 
@@ -85,11 +84,10 @@ namespace CalibrationBridge
 			}
 		}
 
-		public IdleDataAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+		public IdleDataAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
 		{
 			this.sensor = sensor;
-			bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-			if (!flag)
+			if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 			{
 				throw new global::TorvaDor.NotConnectedException();
 			}
@@ -107,8 +105,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -129,8 +126,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
@@ -144,8 +140,7 @@ namespace CalibrationBridge
 			try
 			{
 				Monitor.Enter(obj, ref lockTaken);
-				bool flag = this.sensor.ConnectionState == global::TorvaDor.Connection.ConnectionState.Connected;
-				if (!flag)
+				if (this.sensor.ConnectionState != global::TorvaDor.Connection.ConnectionState.Connected)
 				{
 					throw new global::TorvaDor.NotConnectedException();
 				}
@@ -164,8 +159,7 @@ namespace CalibrationBridge
 			}
 			finally
 			{
-				bool flag2 = lockTaken;
-				if (flag2)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}

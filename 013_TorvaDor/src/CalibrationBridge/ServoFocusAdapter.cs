@@ -12,16 +12,16 @@ namespace CalibrationBridge;
 /// </summary>
 internal class ServoFocusAdapter : SsiServoFocusBase
 {
-    private readonly InterfaceCachingSensor sensor;
+    private readonly ProxyTotalStation sensor;
 
     private readonly ISsiServoFocusProxy servoFocus;
 
-    public ServoFocusAdapter(InterfaceCachingSensor sensor, ISsiInterfaceProxy interfaceProxy)
+    public ServoFocusAdapter(ProxyTotalStation sensor, ISsiInterfaceProxy interfaceProxy)
     {
         this.sensor = sensor;
         // Connection is checked before the driver interface is fetched, so an adapter is never
         // built on a disconnected sensor.
-        if (((SensorBase)this.sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (this.sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }
@@ -30,7 +30,7 @@ internal class ServoFocusAdapter : SsiServoFocusBase
 
     public override void SetFocusDistance(double slopeDistance)
     {
-        if (((SensorBase)sensor).ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
+        if (sensor.ConnectionState != TorvaDor.Connection.ConnectionState.Connected)
         {
             throw new NotConnectedException();
         }

@@ -10,7 +10,7 @@ using TorvaDor.Interfaces.TotalStation.Calibration;
 
 namespace CalibrationBridge
 {
-    internal class CalibrationReportBridge2 : SystemDiagnosticReport
+    internal class SystemDiagnosticReportBridge : SystemDiagnosticReport
     {
         private readonly ISystemDiagnosticReportProxy reportProxy;
 
@@ -22,7 +22,7 @@ namespace CalibrationBridge
 
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
-        public CalibrationReportBridge2(ProxySensor proxySensor, ISystemDiagnosticReportProxy proxy)
+        public SystemDiagnosticReportBridge(ProxySensor proxySensor, ISystemDiagnosticReportProxy proxy)
         {
             this.reportProxy = proxy;
             this.stepMapper = new CalibrationStepMapper(proxySensor);
@@ -93,7 +93,7 @@ namespace CalibrationBridge
                 while (enumerator.MoveNext())
                 {
                     CalibrationParameterTypeProxy current = enumerator.Current;
-                    yield return ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapValueToKey(current);
+                    yield return MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapValueToKey(current);
                 }
             }
             finally
@@ -103,7 +103,7 @@ namespace CalibrationBridge
                 // enumerator open.
                 if (enumerator != null)
                 {
-                    ((IDisposable)enumerator).Dispose();
+                    enumerator.Dispose();
                 }
             }
         }
@@ -114,16 +114,16 @@ namespace CalibrationBridge
             // ListSupportedParameterTypes reports may still hit the NotSupportedException below.
             if (parameterType == CalibrationParameterType.IgnoreWarning)
             {
-                CalibrationParameterTypeProxy value = ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapKeyToValue(parameterType);
+                CalibrationParameterTypeProxy value = MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType);
                 ICalibrationParameterProxy proxy = reportProxy.createParameter(value);
                 return new CalibrationParameterIgnoreWarning(proxy);
             }
 
             if (parameterType == CalibrationParameterType.ReportFilePath)
             {
-                CalibrationParameterTypeProxy value2 = ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map).MapKeyToValue(parameterType);
-                ICalibrationParameterProxy proxy2 = reportProxy.createParameter(value2);
-                return new CalibrationParameterReportFilePath(proxy2);
+                CalibrationParameterTypeProxy value = MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map.MapKeyToValue(parameterType);
+                ICalibrationParameterProxy proxy = reportProxy.createParameter(value);
+                return new CalibrationParameterReportFilePath(proxy);
             }
 
             throw new System.NotSupportedException("Calibration parameter type is not supported");
@@ -149,7 +149,7 @@ namespace CalibrationBridge
             {
                 if (enumerator != null)
                 {
-                    ((IDisposable)enumerator).Dispose();
+                    enumerator.Dispose();
                 }
             }
         }

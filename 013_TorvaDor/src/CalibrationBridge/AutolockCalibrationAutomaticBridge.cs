@@ -14,7 +14,7 @@ namespace CalibrationBridge
     /// Wraps an automatic target-lock calibration proxy and turns proxy steps, types and
     /// requirements into interface types through the step mapper and the shared maps.
     /// </summary>
-    internal class AutolockCalibration2 : AutolockCalibrationAutomatic
+    internal class AutolockCalibrationAutomaticBridge : AutolockCalibrationAutomatic
     {
         private readonly IAutolockAutomaticCalibrationProxy proxy;
         private readonly CalibrationStepMapper stepMapper;
@@ -23,13 +23,13 @@ namespace CalibrationBridge
         private ICalibrationStepVector stepVector;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> stepChangedListeners;
 
-        public AutolockCalibration2(ProxySensor proxySensor, IAutolockAutomaticCalibrationProxy proxy)
+        public AutolockCalibrationAutomaticBridge(ProxySensor proxySensor, IAutolockAutomaticCalibrationProxy proxy)
         {
             this.proxy = proxy;
             this.stepMapper = new CalibrationStepMapper(proxySensor);
             this.stepChangedListeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(proxySensor, proxy.addCalibrationStepChangedListener, proxy.removeCalibrationStepChangedListener);
             List<ICalibrationStep> calibrationSteps = Steps.ToList();
-            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0) as ICalibrationStep;
+            Step1AimToTarget = calibrationSteps.ElementAtOrDefault(0);
             Step2AutolockCalibration = calibrationSteps.ElementAtOrDefault(1) as ICalibrationStepAutomatic;
             Step3Results = calibrationSteps.ElementAtOrDefault(2) as ICalibrationStepResult;
         }

@@ -17,16 +17,16 @@ namespace CalibrationBridge
     /// Adapts the native multi-target search to the managed base class and refuses actions while
     /// the instrument is disconnected.
     /// </summary>
-    internal class MultiTargetSearch2 : SsiMultiTargetSearchBase
+    internal class MultiTargetSearchAdapter : SsiMultiTargetSearchBase
     {
-        private readonly InterfaceCachingSensor driver;
+        private readonly ProxyTotalStation driver;
         private readonly ISsiMultiTargetSearchProxy multiTargetSearch;
         private List<SearchParameterType> supportedTypes;
         private readonly ListenerBridgeContainer<SearchStateChangedEventArgs, SearchStateChangedListener> searchStateChangedListeners;
         private readonly ListenerBridgeContainer<SearchObservationsEventArgs, SearchObservationsListener> searchObservationsListeners;
         private readonly ListenerBridgeContainer<SearchProgressEventArgs, SearchProgressListener> searchProgressListeners;
 
-        public MultiTargetSearch2(InterfaceCachingSensor driver, ISsiInterfaceProxy proxy)
+        public MultiTargetSearchAdapter(ProxyTotalStation driver, ISsiInterfaceProxy proxy)
         {
             this.driver = driver;
             this.multiTargetSearch = ISsiMultiTargetSearchProxy.getSsiMultiTargetSearch(proxy);
@@ -249,8 +249,7 @@ namespace CalibrationBridge
                 {
                     return;
                 }
-                // The native progress value is cast to int, which drops any fractional part.
-                eventInvokeQueue.Enqueue(new SearchProgressEventArgs((int)e.getSearchProgress()));
+                eventInvokeQueue.Enqueue(new SearchProgressEventArgs(e.getSearchProgress()));
             }
         }
     }
