@@ -106,19 +106,19 @@ namespace TorvaDor.Driver.MockGnss
 				//attach the ssi feature of the device voltage
 				yield return new SsiMockVoltage(this);
 
-				yield return new ScenarioTest1(this);
+				yield return new SsiPositioning(this);
 
-				yield return new ScenarioTest2(this);
+				yield return new SsiRtk(this);
 
-				yield return new ScenarioTest3(this);
+				yield return new SsiSatellites(this);
 
-				yield return new ScenarioTest4(this);
+				yield return new SsiElectronicBubble(this);
 
-				yield return new ScenarioTest5(this);
+				yield return new SsiAntenna(this);
 
-				yield return new ScenarioTest6(this);
+				yield return new SsiOptionCode(this);
 
-				yield return new ScenarioTest7(this);
+				yield return new SsiCalibration(this);
 
 				// Subscriptions are the only feature here built without a reference to the sensor.
 				yield return new SsiSubscriptions();

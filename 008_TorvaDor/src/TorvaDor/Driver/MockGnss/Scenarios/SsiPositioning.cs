@@ -9,13 +9,13 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
 
     /// <summary>
     /// Positioning: the simulator sends a position on each tick, without a fix until an RTK base
-    /// setup (ScenarioTest2) has run, RTK fixed after it.
+    /// setup (SsiRtk) has run, RTK fixed after it.
     /// </summary>
-    public class ScenarioTest1 : SsiPositioningBase
+    public class SsiPositioning : SsiPositioningBase
     {
         private readonly MockSensor sensor;
 
-        public ScenarioTest1(MockSensor sensor)
+        public SsiPositioning(MockSensor sensor)
             : base(sensor)
         {
             this.sensor = sensor;

@@ -10,13 +10,13 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
     /// RTK survey: a rover over the internal radio. Starting the survey runs the base setup of the
     /// simulator, after which the positions are RTK fixed and the reference station is reported.
     /// </summary>
-    public class ScenarioTest2 : SsiRtkBase
+    public class SsiRtk : SsiRtkBase
     {
         private readonly MockSensor sensor;
 
         private SurveySettings surveySettings;
 
-        public ScenarioTest2(MockSensor sensor)
+        public SsiRtk(MockSensor sensor)
         {
             this.sensor = sensor;
             this.sensor.Simulator.NewReferenceStationUpdate += this.OnReferenceStationUpdate;

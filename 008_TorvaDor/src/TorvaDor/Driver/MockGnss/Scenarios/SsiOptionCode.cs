@@ -5,11 +5,11 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
     /// <summary>
     /// Option codes: the code "initpos:latitude,longitude,height;" places the simulated receiver.
     /// </summary>
-    public class ScenarioTest6 : SsiOptionCodeBase
+    public class SsiOptionCode : SsiOptionCodeBase
     {
         private readonly MockSensor sensor;
 
-        public ScenarioTest6(MockSensor sensor)
+        public SsiOptionCode(MockSensor sensor)
         {
             this.sensor = sensor;
         }

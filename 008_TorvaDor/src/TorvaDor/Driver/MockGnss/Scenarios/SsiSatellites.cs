@@ -11,13 +11,13 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
     /// Satellites: the simulated constellation, streamed every fifth tick, with an elevation mask,
     /// the systems to track and single satellites switched off.
     /// </summary>
-    public class ScenarioTest3 : SsiSatellitesBase
+    public class SsiSatellites : SsiSatellitesBase
     {
         private readonly MockSensor sensor;
 
         private SatelliteMask satelliteMask = DefaultMask();
 
-        public ScenarioTest3(MockSensor sensor)
+        public SsiSatellites(MockSensor sensor)
         {
             this.sensor = sensor;
             this.sensor.Simulator.NewSatelliteValues += (sender, e) => this.OnSatellitesUpdate(e.SatelliteContainer);

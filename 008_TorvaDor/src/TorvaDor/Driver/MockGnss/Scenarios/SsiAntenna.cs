@@ -9,13 +9,13 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
     /// Antenna: the internal antenna of the simulated receiver and the external antenna last set,
     /// each with its height.
     /// </summary>
-    public class ScenarioTest5 : SsiAntennaBase
+    public class SsiAntenna : SsiAntennaBase
     {
         private static readonly MeasurementMethod[] MeasurementMethods = { MeasurementMethod.Vertical };
 
         private readonly MockSensor sensor;
 
-        public ScenarioTest5(MockSensor sensor)
+        public SsiAntenna(MockSensor sensor)
         {
             this.sensor = sensor;
         }

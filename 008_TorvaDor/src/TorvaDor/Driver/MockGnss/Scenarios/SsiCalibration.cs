@@ -10,11 +10,11 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
     /// <summary>
     /// Calibration of the tilt sensor (electronic bubble) of the simulated receiver.
     /// </summary>
-    public class ScenarioTest7 : SsiCalibrationBase
+    public class SsiCalibration : SsiCalibrationBase
     {
         private readonly CalibrationContainer[] calibrations;
 
-        public ScenarioTest7(MockSensor sensor)
+        public SsiCalibration(MockSensor sensor)
         {
             this.calibrations = new CalibrationContainer[] { new TiltCalibration(this, sensor) };
         }

@@ -8,15 +8,15 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
 
     /// <summary>
     /// Electronic bubble: the tilt of the simulated receiver, read or streamed on each tick, and
-    /// the age of its last tilt calibration (ScenarioTest7).
+    /// the age of its last tilt calibration (SsiCalibration).
     /// </summary>
-    public class ScenarioTest4 : SsiElectronicBubbleBase
+    public class SsiElectronicBubble : SsiElectronicBubbleBase
     {
         private readonly MockSensor sensor;
 
         private DateTime lastCalibration;
 
-        public ScenarioTest4(MockSensor sensor)
+        public SsiElectronicBubble(MockSensor sensor)
             : base(MotionSensorState.MSS_NeedsCalibration)
         {
             this.sensor = sensor;
