@@ -13,20 +13,20 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
     /// </summary>
     internal static class TectonicsBoundaries
     {
-        internal static readonly g.CoordinateList Amur = Of(
+        internal static readonly PlateBoundaries.CoordinateList Amur = Of(
             104, 51.5, 108, 53.5, 111, 55.7, 116, 56.3, 121, 56, 127, 55.5, 133, 55.7, 138, 57, 144.5, 57.3,
             142.6, 53, 142, 48, 140.7, 45, 139.2, 41, 138.5, 38, 138.2, 35.2, 138.2, 34.9, 136.5, 33.9,
             134.5, 33.3, 132.2, 32.3, 131.4, 33.3, 129.5, 33.7, 126.5, 33.8, 124, 35, 120, 36, 117, 35.5,
             113, 34.6, 109, 34.2, 106, 35, 106, 36, 105, 40, 103, 43, 100, 47, 102, 50);
 
-        internal static readonly g.CoordinateList Sandwich = Of(
+        internal static readonly PlateBoundaries.CoordinateList Sandwich = Of(
             -30, -54.5, -27.5, -55.2, -25.5, -55.5, -24, -56, -25, -58, -25.5, -60, -27, -60.8, -29.5, -60.5,
             -30.5, -59, -30.5, -56);
 
-        internal static readonly g.CoordinateList Shetland = Of(
+        internal static readonly PlateBoundaries.CoordinateList Shetland = Of(
             -62.5, -61.3, -58, -61.2, -54.5, -61.6, -57, -63, -61, -63.2);
 
-        internal static readonly g.CoordinateList Antarctica = Of(
+        internal static readonly PlateBoundaries.CoordinateList Antarctica = Of(
             -180, -63.5, -180, -90, 180, -90, 180, -63.5, 170, -63.2, 161, -61.5, 155, -59.5, 150, -57.5,
             145, -55.5, 140, -53, 135, -51.5, 128, -50, 120, -50, 110, -49.5, 100, -47.5, 95, -45, 88, -41,
             82, -37, 78, -33, 75, -30, 70, -25.5, 63, -28.5, 57, -33.5, 50, -38, 42, -42, 35, -44.5, 30, -46,
@@ -37,35 +37,35 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             -111, -36.5, -112, -42, -113, -48, -117, -53, -125, -55.5, -140, -57, -150, -59, -160, -62.5,
             -170, -64);
 
-        internal static readonly g.CoordinateList Arabia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Arabia = Of(
             36.2, 36.3, 36, 34.5, 35.6, 33, 35.5, 31.5, 35, 29.5, 34.6, 27.8, 35.8, 25, 37.3, 22, 38.5, 19.5,
             39.8, 17, 41.2, 14.8, 41.8, 12.2, 43.5, 12.3, 45, 11.9, 47, 12.3, 51, 13.6, 55, 14.5, 57.8, 14.2,
             59, 16, 60, 19, 62, 21.5, 64.5, 23.8, 66, 24.8, 64, 24.5, 61, 24.7, 58, 25.3, 56.5, 26.5,
             54.5, 27.5, 52, 29, 50, 31, 48, 33, 46, 35, 45, 37, 43, 38, 41, 39.3, 38.5, 38.2, 36.8, 37.3);
 
-        internal static readonly g.CoordinateList Woodlark = Of(
+        internal static readonly PlateBoundaries.CoordinateList Woodlark = Of(
             147.6, -7.3, 150, -8.1, 153, -8.5, 155.5, -8.6, 157, -9.4, 158, -10.5, 155, -11.5, 151, -11.2,
             148, -10.5, 146.7, -9);
 
-        internal static readonly g.CoordinateList Tonga = Of(
+        internal static readonly PlateBoundaries.CoordinateList Tonga = Of(
             -174.3, -16.8, -173, -16.8, -173.8, -20, -175.7, -24, -176.3, -24.5, -176.3, -21, -175.6, -17.5);
 
-        internal static readonly g.CoordinateList Niuafoou = Of(
+        internal static readonly PlateBoundaries.CoordinateList Niuafoou = Of(
             -176, -15, -174.5, -15.3, -174.8, -16.5, -176.2, -16.3);
 
-        internal static readonly g.CoordinateList Maoke = Of(
+        internal static readonly PlateBoundaries.CoordinateList Maoke = Of(
             134, -4.4, 135, -3.7, 137, -1.8, 139, -1.6, 141, -2.1, 141, -5.5, 138, -5.3, 135.5, -5);
 
-        internal static readonly g.CoordinateList Kermadec1 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Kermadec1 = Of(
             178.8, -26.5, 180, -25.5, 180, -37.5, 178.7, -36);
 
-        internal static readonly g.CoordinateList Kermadec2 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Kermadec2 = Of(
             -180, -25.5, -176.5, -25.2, -177, -28.5, -178, -33, -180, -37.5);
 
-        internal static readonly g.CoordinateList Futuna = Of(
+        internal static readonly PlateBoundaries.CoordinateList Futuna = Of(
             -178.4, -14.4, -176.8, -14.4, -177, -15.2, -178.8, -15.3);
 
-        internal static readonly g.CoordinateList Australia1 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Australia1 = Of(
             180, -16, 180, -37.5, 178.5, -40, 176.5, -42, 173.5, -42, 171, -43.2, 168, -44.8, 166.5, -46.5,
             165, -48.7, 162, -51.5, 159, -54.5, 158.5, -57, 160, -59.5, 161, -61.5, 155, -59.5, 150, -57.5,
             145, -55.5, 140, -53, 135, -51.5, 128, -50, 120, -50, 110, -49.5, 100, -47.5, 95, -45, 88, -41,
@@ -76,60 +76,60 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             147.5, -7, 150, -7.9, 153, -8.3, 155.5, -8.4, 157, -9.2, 160, -10.5, 162, -11.3, 165.8, -12,
             166.3, -15, 167.5, -18, 169, -21, 171.5, -22.8, 174.5, -23, 176, -21, 177, -18.5, 177.3, -16.3);
 
-        internal static readonly g.CoordinateList Australia2 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Australia2 = Of(
             -180, -16, -179.2, -15.6, -178.5, -14.2, -176.5, -14.2, -173.5, -15.3, -172.5, -16.5, -173.5, -20,
             -175.5, -24, -176.5, -28, -177.5, -33, -180, -37.5);
 
-        internal static readonly g.CoordinateList Panama = Of(
+        internal static readonly PlateBoundaries.CoordinateList Panama = Of(
             -85.5, 9.5, -83.5, 10.5, -81, 10.5, -79, 9.8, -77, 9.5, -77.5, 7.5, -78.5, 6.6, -80.5, 6.8,
             -82.7, 7, -83, 7.5, -84, 8.5);
 
-        internal static readonly g.CoordinateList Caribbean = Of(
+        internal static readonly PlateBoundaries.CoordinateList Caribbean = Of(
             -92.5, 14.3, -91.5, 15.2, -89, 15.3, -87, 16.2, -84, 17.3, -80, 18.8, -76, 19.7, -73, 20.1,
             -70, 19.9, -67, 19.7, -64, 19.2, -62, 18.2, -60.5, 16.5, -59.3, 15, -59.2, 12.5, -60.5, 11,
             -63, 10.7, -66, 10.8, -69, 11.8, -72, 12.3, -75, 11.5, -77, 9.5, -77.5, 7.5, -78.5, 6.6,
             -80.5, 6.8, -82.7, 7, -83, 7.5, -84, 8.5, -85.5, 9.5, -86.5, 11, -88, 12.5, -90, 13.2);
 
-        internal static readonly g.CoordinateList Cocos = Of(
+        internal static readonly PlateBoundaries.CoordinateList Cocos = Of(
             -107.7, 21, -106, 20.5, -105.4, 19.4, -104, 18.2, -102, 17.4, -100, 16.5, -98, 15.7, -96, 15.2,
             -94, 14.8, -92.5, 14.3, -90, 13.2, -88, 12.5, -86.5, 11, -85.5, 9.5, -84, 8.5, -83, 7.5, -82.7, 7,
             -83, 4, -85, 2, -90, 1.8, -95, 2, -100.8, 2.3, -102.3, 2.4, -103.3, 5, -104, 9, -104.5, 13,
             -106.5, 16.5, -108.5, 18.5, -108.5, 20);
 
-        internal static readonly g.CoordinateList Timor = Of(
+        internal static readonly PlateBoundaries.CoordinateList Timor = Of(
             122.5, -10.6, 125, -10.6, 127.3, -10, 127.5, -8.3, 125, -8, 122.5, -8.5);
 
-        internal static readonly g.CoordinateList Sunda = Of(
+        internal static readonly PlateBoundaries.CoordinateList Sunda = Of(
             97.5, 8, 96.5, 12, 96, 16, 96.5, 20, 98.5, 23.5, 101, 23, 104, 22.3, 106.5, 21.3, 108, 20, 110, 19,
             114, 20, 118, 21.5, 120.5, 22, 121.5, 21, 122, 18.5, 122.7, 16.5, 123.7, 14.8, 124.7, 12.8,
             125.9, 10.5, 126.4, 8.5, 126.8, 6, 125.5, 5, 124.5, 2.5, 124, 0, 123.5, -1, 121.5, -3.5, 121, -6,
             120, -8.5, 118.5, -10.8, 115, -10.6, 110, -10.1, 106, -9.1, 103, -7.1, 100.5, -4.6, 98, -2.1,
             96.9, 0, 96, 2, 96.3, 4.5, 97.5, 5.5);
 
-        internal static readonly g.CoordinateList Okinawa = Of(
+        internal static readonly PlateBoundaries.CoordinateList Okinawa = Of(
             121.6, 24.6, 123.5, 24.1, 126, 24.7, 128, 25.9, 129.8, 27.9, 131.2, 29.9, 131.9, 31.6, 130.8, 32.5,
             129.5, 31.2, 127.5, 29.5, 125, 27.5, 122.5, 25.3);
 
-        internal static readonly g.CoordinateList MoluccaSea = Of(
+        internal static readonly PlateBoundaries.CoordinateList MoluccaSea = Of(
             124.8, -0.5, 127.2, -0.5, 128.3, 1.5, 127.8, 4, 126.5, 4.5, 125, 3);
 
-        internal static readonly g.CoordinateList Burma = Of(
+        internal static readonly PlateBoundaries.CoordinateList Burma = Of(
             96.5, 27, 95, 24.5, 93.8, 22, 93, 19, 93.2, 15.5, 92.5, 12, 92.7, 9, 93.5, 6.5, 94.5, 4, 95.8, 4.8,
             97.2, 6, 97.2, 8, 96.2, 12, 95.7, 16, 96.2, 20, 96.8, 24);
 
-        internal static readonly g.CoordinateList BandaSea = Of(
+        internal static readonly PlateBoundaries.CoordinateList BandaSea = Of(
             121.5, -4, 126, -3.5, 129, -3.5, 130, -4.2, 131.5, -5, 132.5, -6.3, 131, -7.8, 128.5, -7.8,
             125.5, -7.5, 122, -7);
 
-        internal static readonly g.CoordinateList Anatolia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Anatolia = Of(
             28.2, 40.5, 30, 41, 33, 41.3, 36, 41, 39, 40.2, 41, 39.4, 38.5, 38.5, 36.9, 37.6, 36.3, 36.6,
             35.3, 35.8, 34, 34.8, 32, 34.5, 30, 35.3, 28.7, 35.8, 28.8, 36.8, 28.3, 38.5);
 
-        internal static readonly g.CoordinateList AegeanSea = Of(
+        internal static readonly PlateBoundaries.CoordinateList AegeanSea = Of(
             19.8, 40.5, 22, 41, 26, 41, 28, 40.3, 28, 38.5, 28.5, 36.8, 28.2, 35.7, 27, 34.8, 25, 34.6,
             23, 35.3, 21.8, 36.1, 20.8, 37.6, 20, 39);
 
-        internal static readonly g.CoordinateList Eurasia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Eurasia = Of(
             -29.5, 39, -28.5, 42, -28, 45, -29, 50, -32, 52.5, -35, 54.5, -33, 57, -29, 60, -23, 63,
             -17.5, 64.5, -17, 66.5, -18.5, 67.5, -15, 70, -8, 71, 0, 72.5, 6, 74, 8, 77, 3, 79.5, -2, 81.5,
             -3, 83, 10, 84.5, 40, 86.3, 70, 86.3, 100, 84, 115, 81, 125, 78, 130, 73, 137, 68, 143, 65,
@@ -146,17 +146,17 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             32, 34.2, 30, 35, 28.5, 35.5, 27, 34.5, 25, 34.3, 23, 35, 21.5, 36, 20.5, 37.5, 17.5, 37.8, 15, 37,
             12, 37.3, 9.5, 37.3, 6, 36.9, 2, 36.3, -2, 35.3, -6, 35.9, -10, 36, -15, 36.5, -20, 37, -25, 37.5);
 
-        internal static readonly g.CoordinateList India = Of(
+        internal static readonly PlateBoundaries.CoordinateList India = Of(
             57.8, 14.2, 59, 16, 60, 19, 62, 21.5, 64.5, 23.8, 66, 24.8, 66.5, 27, 67, 30, 69, 33, 71, 35,
             73.5, 35.8, 75, 34, 77, 32.5, 79, 30.5, 81, 29.3, 84, 27.8, 87, 27.3, 90, 27, 92.5, 27.2, 95, 28,
             96.5, 27, 95, 24.5, 93.8, 22, 93, 19, 93.2, 15.5, 92.5, 12, 92.7, 9, 93.5, 6.5, 94.5, 4, 95.5, 2,
             96.7, -0.5, 90, -2, 82, -4, 75, -6, 67.8, -8, 67.5, -5, 66, -1, 63, 3, 61, 6.5, 59, 10.5);
 
-        internal static readonly g.CoordinateList JuanDeFuca = Of(
+        internal static readonly PlateBoundaries.CoordinateList JuanDeFuca = Of(
             -130.7, 51.5, -128, 49.2, -125.8, 46, -125.2, 43, -124.8, 40.3, -126.8, 40.4, -127, 41.5,
             -127.5, 43, -129, 45, -129.5, 47.5, -130.3, 49.5);
 
-        internal static readonly g.CoordinateList Nazca = Of(
+        internal static readonly PlateBoundaries.CoordinateList Nazca = Of(
             -78.5, 6.6, -79.5, 4, -80.5, 1, -81.2, -2, -81.5, -5, -80.5, -8, -79, -10.5, -77, -12.5,
             -75, -15.5, -72, -17.5, -71.2, -20, -71.5, -25, -72, -30, -73.5, -35, -74.5, -40, -75.5, -45,
             -75.8, -46.5, -80, -45, -85, -43.5, -90, -41, -95, -39, -100, -37.5, -105, -36, -109.5, -35.2,
@@ -164,7 +164,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             -110.5, -10, -106.5, -5, -104, -1, -102, 0.8, -100.8, 1, -100.8, 2.3, -95, 2, -90, 1.8, -85, 2,
             -83, 4, -82.7, 7, -80.5, 6.8);
 
-        internal static readonly g.CoordinateList NorthAmerica = Of(
+        internal static readonly PlateBoundaries.CoordinateList NorthAmerica = Of(
             -180, 90, -180, 50.5, -175, 50.6, -170, 51.3, -165, 52.5, -160, 53.7, -155, 55.5, -150, 57.2,
             -147, 59.3, -142, 59.7, -138, 58.5, -135, 56, -132.5, 53, -130.7, 51.5, -128, 49.2, -125.8, 46,
             -125.2, 43, -124.8, 40.3, -123.7, 39, -122.5, 37.7, -121, 36.3, -119.5, 35, -117.5, 34.3,
@@ -180,7 +180,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             144.3, 38.5, 144.5, 40.5, 146, 41.8, 148.5, 43.2, 151.5, 45.2, 154.5, 47.3, 157.5, 49.8,
             160.2, 52.2, 162.5, 54.5, 164, 56, 167, 55, 170, 53.5, 175, 51.5, 180, 50.5, 180, 90);
 
-        internal static readonly g.CoordinateList Nubia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Nubia = Of(
             -29.5, 39, -25, 37.5, -20, 37, -15, 36.5, -10, 36, -6, 35.9, -2, 35.3, 2, 36.3, 6, 36.9, 9.5, 37.3,
             12, 37.3, 15, 37, 17.5, 37.8, 20.5, 37.5, 21.5, 36, 23, 35, 25, 34.3, 27, 34.5, 28.5, 35.5, 30, 35,
             32, 34.2, 34, 34.5, 35.5, 35.5, 36.2, 36.3, 36, 34.5, 35.6, 33, 35.5, 31.5, 35, 29.5, 34.6, 27.8,
@@ -191,51 +191,51 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             -12, -20, -13.5, -14, -12.5, -8, -13, -3, -18, -0.5, -25, 0.5, -30, 2, -35, 6, -40, 9, -44, 12,
             -46, 15, -45, 20, -45.5, 24, -44, 28, -42, 31.5, -37, 34.5, -33.5, 37.5);
 
-        internal static readonly g.CoordinateList Okhotsk = Of(
+        internal static readonly PlateBoundaries.CoordinateList Okhotsk = Of(
             151, 60, 145, 57.5, 143, 53, 142.3, 48, 141, 45, 139.5, 41, 138.8, 38, 138.5, 35.2, 139.5, 34.8,
             141, 34.3, 142, 34, 143.5, 36.5, 144.3, 38.5, 144.5, 40.5, 146, 41.8, 148.5, 43.2, 151.5, 45.2,
             154.5, 47.3, 157.5, 49.8, 160.2, 52.2, 162.5, 54.5, 164, 56, 163.5, 59, 160, 61, 155, 61.5);
 
-        internal static readonly g.CoordinateList SolomonSea = Of(
+        internal static readonly PlateBoundaries.CoordinateList SolomonSea = Of(
             147.7, -7, 150, -6.6, 152.5, -6.6, 154.5, -6.8, 155.5, -8.2, 153, -8.1, 150, -7.7);
 
-        internal static readonly g.CoordinateList NewHebrides = Of(
+        internal static readonly PlateBoundaries.CoordinateList NewHebrides = Of(
             166.2, -12, 166.6, -15, 167.7, -18, 169.2, -20.8, 171.5, -22.5, 172, -21, 171, -18, 170, -15,
             169, -12, 167.5, -11);
 
-        internal static readonly g.CoordinateList NorthBismarck = Of(
+        internal static readonly PlateBoundaries.CoordinateList NorthBismarck = Of(
             142.5, -1.8, 146, -1.2, 150, -1.2, 153.5, -2.8, 151, -2.7, 148.5, -2.5, 145, -3.3, 143, -3.4);
 
-        internal static readonly g.CoordinateList Manus = Of(
+        internal static readonly PlateBoundaries.CoordinateList Manus = Of(
             148.5, -2.6, 151, -2.8, 151, -3.6, 148.5, -3.6);
 
-        internal static readonly g.CoordinateList JuanFernandez = Of(
+        internal static readonly PlateBoundaries.CoordinateList JuanFernandez = Of(
             -113, -32, -110.8, -31.2, -109.3, -32.6, -108.8, -34, -109.7, -35, -112, -35);
 
-        internal static readonly g.CoordinateList Galapagos = Of(
+        internal static readonly PlateBoundaries.CoordinateList Galapagos = Of(
             -102.3, 2.3, -100.9, 2.2, -100.9, 1.1, -102, 0.9);
 
-        internal static readonly g.CoordinateList Easter = Of(
+        internal static readonly PlateBoundaries.CoordinateList Easter = Of(
             -114.5, -23.5, -111.2, -23, -110.8, -25, -111.3, -28.5, -114, -28);
 
-        internal static readonly g.CoordinateList ConwayReef = Of(
+        internal static readonly PlateBoundaries.CoordinateList ConwayReef = Of(
             172.5, -20, 175.5, -20, 176, -21, 174.5, -22.7, 172.2, -22.4);
 
-        internal static readonly g.CoordinateList Caroline = Of(
+        internal static readonly PlateBoundaries.CoordinateList Caroline = Of(
             135, 5, 138, 8, 141, 9, 145, 8, 149, 4, 149.5, 0.5, 146, -0.8, 142, -1.1, 138, -0.8, 136, 0,
             134.5, 1.5);
 
-        internal static readonly g.CoordinateList BalmoralReef1 = Of(
+        internal static readonly PlateBoundaries.CoordinateList BalmoralReef1 = Of(
             177.3, -14.6, 180, -14.6, 180, -16, 177.6, -16.2);
 
-        internal static readonly g.CoordinateList BalmoralReef2 = Of(
+        internal static readonly PlateBoundaries.CoordinateList BalmoralReef2 = Of(
             -180, -14.6, -179.5, -14.8, -179.2, -15.6, -180, -16);
 
-        internal static readonly g.CoordinateList BirdsHead = Of(
+        internal static readonly PlateBoundaries.CoordinateList BirdsHead = Of(
             130.5, -0.8, 132, 0.3, 134.5, 0, 135.5, -1.5, 135, -3.5, 134, -4.2, 132.3, -4.7, 131, -3.8,
             130.5, -2.5);
 
-        internal static readonly g.CoordinateList Pacific1 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Pacific1 = Of(
             -180, 50.5, -175, 50.6, -170, 51.3, -165, 52.5, -160, 53.7, -155, 55.5, -150, 57.2, -147, 59.3,
             -142, 59.7, -138, 58.5, -135, 56, -132.5, 53, -130.7, 51.5, -130.3, 49.5, -129.5, 47.5, -129, 45,
             -127.5, 43, -127, 41.5, -126.8, 40.4, -124.8, 40.3, -123.7, 39, -122.5, 37.7, -121, 36.3,
@@ -247,7 +247,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             -160, -62.5, -170, -64, -180, -63.5, -180, -37.5, -177.5, -33, -176.5, -28, -175.5, -24,
             -173.5, -20, -172.5, -16.5, -173.5, -15.3, -176.5, -14.2, -178.5, -14.2, -179.2, -15.6, -180, -16);
 
-        internal static readonly g.CoordinateList Pacific2 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Pacific2 = Of(
             180, 50.5, 180, -16, 177.3, -16.3, 177, -18.5, 176, -21, 174.5, -23, 171.5, -22.8, 169, -21,
             167.5, -18, 166.3, -15, 165.8, -12, 162, -11.3, 160, -10.5, 157, -9.2, 155.5, -8.4, 153, -8.3,
             150, -7.9, 147.5, -7, 146.5, -6.2, 145, -4.5, 143, -3.2, 141, -1.9, 139, -1.4, 137, -1.6,
@@ -257,44 +257,44 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             144.5, 40.5, 146, 41.8, 148.5, 43.2, 151.5, 45.2, 154.5, 47.3, 157.5, 49.8, 160.2, 52.2,
             162.5, 54.5, 164, 56, 167, 55, 170, 53.5, 175, 51.5);
 
-        internal static readonly g.CoordinateList Pacific3 = Of(
+        internal static readonly PlateBoundaries.CoordinateList Pacific3 = Of(
             180, -37.5, 178.5, -40, 176.5, -42, 173.5, -42, 171, -43.2, 168, -44.8, 166.5, -46.5, 165, -48.7,
             162, -51.5, 159, -54.5, 158.5, -57, 160, -59.5, 161, -61.5, 170, -63.2, 180, -63.5);
 
-        internal static readonly g.CoordinateList Mariana = Of(
+        internal static readonly PlateBoundaries.CoordinateList Mariana = Of(
             143.5, 25, 145, 23.5, 147, 20.5, 147.7, 17, 147, 14.2, 145, 12.2, 142.5, 11.2, 142.5, 13, 144, 15,
             144.5, 18, 143.5, 21, 142, 24);
 
-        internal static readonly g.CoordinateList PhilippineSea = Of(
+        internal static readonly PlateBoundaries.CoordinateList PhilippineSea = Of(
             130.3, 1, 129, 2.5, 127.5, 5.5, 126.8, 8.5, 126.2, 10.5, 125, 12.8, 124, 14.8, 123, 16.5,
             122.3, 18.5, 121.8, 21, 121.5, 23.5, 123.5, 23.8, 126, 24.4, 128, 25.6, 130, 27.6, 131.5, 29.8,
             132.4, 31.5, 134.5, 33, 136.5, 33.6, 138.5, 34.8, 138.5, 35.2, 139.5, 34.8, 141, 34.3, 142, 34,
             142.3, 31.5, 142.7, 29, 143, 27, 143.5, 25, 145, 23.5, 147, 20.5, 147.7, 17, 147, 14.2, 145, 12.2,
             142.5, 11.2, 140, 10.8, 138.5, 9.5, 138, 8, 135, 7, 134.5, 5, 134, 3, 133, 1.5);
 
-        internal static readonly g.CoordinateList Rivera = Of(
+        internal static readonly PlateBoundaries.CoordinateList Rivera = Of(
             -107.7, 21, -106, 20.5, -105.4, 19.4, -104, 18.2, -106.5, 17.5, -108.5, 18.5, -108.5, 20);
 
-        internal static readonly g.CoordinateList Scotia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Scotia = Of(
             -68, -56, -65, -55, -60, -54.5, -55, -53.5, -48, -53.5, -40, -53.5, -35, -54, -30, -54.5,
             -30.5, -56, -30.5, -59, -29.5, -60.5, -35, -60.5, -40, -60.5, -45, -60.7, -50, -61, -55, -61,
             -58, -60.8, -62, -59.5, -65, -57.5);
 
-        internal static readonly g.CoordinateList Somalia = Of(
+        internal static readonly PlateBoundaries.CoordinateList Somalia = Of(
             41.8, 12.2, 43.5, 12.3, 45, 11.9, 47, 12.3, 51, 13.6, 55, 14.5, 57.8, 14.2, 59, 10.5, 61, 6.5,
             63, 3, 66, -1, 67.5, -5, 67.8, -8, 68, -10, 66.5, -15, 67, -20, 70, -25.5, 63, -28.5, 57, -33.5,
             50, -38, 47.3, -32, 44.3, -25.8, 41, -18, 40.5, -11, 38, -9, 35, -10, 34.5, -6, 35, -3, 36, 1,
             37, 4, 38, 7, 40, 9.5);
 
-        internal static readonly g.CoordinateList NorthAndes = Of(
+        internal static readonly PlateBoundaries.CoordinateList NorthAndes = Of(
             -77, 9.5, -75, 11.5, -72, 12.3, -69, 11.8, -68, 10.5, -71, 8, -73, 5, -75, 2, -77, -1, -79.5, -3,
             -81.2, -2, -80.5, 1, -79.5, 4, -78.5, 6.6, -77.5, 7.5);
 
-        internal static readonly g.CoordinateList Altiplano = Of(
+        internal static readonly PlateBoundaries.CoordinateList Altiplano = Of(
             -77, -12.5, -75, -10, -71, -12.5, -66, -16, -64, -21, -65, -26, -68, -28, -71.5, -25, -71.2, -20,
             -72, -17.5, -75, -15.5);
 
-        internal static readonly g.CoordinateList SouthAmerica = Of(
+        internal static readonly PlateBoundaries.CoordinateList SouthAmerica = Of(
             -46, 15, -50, 15.7, -55, 15.5, -59.3, 15, -59.2, 12.5, -60.5, 11, -63, 10.7, -66, 10.8, -69, 11.8,
             -72, 12.3, -75, 11.5, -77, 9.5, -77.5, 7.5, -78.5, 6.6, -79.5, 4, -80.5, 1, -81.2, -2, -81.5, -5,
             -80.5, -8, -79, -10.5, -77, -12.5, -75, -15.5, -72, -17.5, -71.2, -20, -71.5, -25, -72, -30,
@@ -304,34 +304,34 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
             -15.5, -35, -13.5, -30, -13, -25, -12, -20, -13.5, -14, -12.5, -8, -13, -3, -18, -0.5, -25, 0.5,
             -30, 2, -35, 6, -40, 9, -44, 12);
 
-        internal static readonly g.CoordinateList SouthBismarck = Of(
+        internal static readonly PlateBoundaries.CoordinateList SouthBismarck = Of(
             143.3, -3.6, 145, -3.4, 148.5, -3.7, 151, -3.7, 153.5, -3.6, 155, -5.5, 152, -6.3, 150, -6.3,
             148, -6, 146.5, -6, 145.2, -4.7);
 
-        internal static readonly g.CoordinateList Yangtze = Of(
+        internal static readonly PlateBoundaries.CoordinateList Yangtze = Of(
             101, 23.6, 104, 22.8, 106.5, 21.8, 108.3, 21.3, 111, 21.5, 114, 22.3, 117, 23.5, 120, 25,
             121.2, 25.2, 123, 26.3, 125.5, 28.5, 127.5, 30.5, 129, 32, 126, 33, 124, 34.5, 120, 35.5, 117, 35,
             113, 34, 109, 33.5, 105, 32.5, 103, 30.5, 101.5, 27, 100.5, 24.5);
 
-        internal static readonly g.CoordinateList Capricorn = Of(
+        internal static readonly PlateBoundaries.CoordinateList Capricorn = Of(
             67.8, -8, 75, -6.2, 80, -5, 82, -10, 80, -20, 76, -28, 70, -25.5, 67, -20, 66.5, -15, 68, -10);
 
-        internal static readonly g.CoordinateList Lwandle = Of(
+        internal static readonly PlateBoundaries.CoordinateList Lwandle = Of(
             32, -45.3, 35, -44.4, 42, -41.9, 46.5, -39.6, 47, -32, 44, -26, 40, -24, 35.5, -26, 33, -32, 31, -38);
 
-        internal static readonly g.CoordinateList Macquarie = Of(
+        internal static readonly PlateBoundaries.CoordinateList Macquarie = Of(
             150, -57.5, 155, -59.5, 161, -61.5, 160, -59.5, 158.5, -57, 159, -54.5, 155, -53.5, 150, -55);
 
-        internal static readonly g.CoordinateList Sur = Of(
+        internal static readonly PlateBoundaries.CoordinateList Sur = Of(
             -40, -53.5, -35, -54, -30, -54.5, -27.5, -55.2, -25.5, -55.5, -24, -56, -20, -56, -15, -57,
             -8, -55.5, -1, -54.5, -8, -50, -25, -47, -40, -48);
 
         /// <summary>
         /// Builds a boundary from longitude/latitude pairs.
         /// </summary>
-        private static g.CoordinateList Of(params double[] longitudeLatitude)
+        private static PlateBoundaries.CoordinateList Of(params double[] longitudeLatitude)
         {
-            g.CoordinateList list = new g.CoordinateList();
+            PlateBoundaries.CoordinateList list = new PlateBoundaries.CoordinateList();
             for (int index = 0; index + 1 < longitudeLatitude.Length; index += 2)
             {
                 list.AddCoordinate(longitudeLatitude[index], longitudeLatitude[index + 1]);

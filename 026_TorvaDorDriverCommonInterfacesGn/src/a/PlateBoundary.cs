@@ -9,12 +9,12 @@ namespace a
         private TectonicPlate parent;
         private TectonicPlate plateId;
         private byte rank;
-        private List<e> location;
+        private List<BoundaryPoint> location;
         private double minLatitude;
         private double maxLatitude;
         private double minLongitude;
         private double maxLongitude;
-        public PlateBoundary(TectonicPlate rxPlateId, byte rank, TectonicPlate parent, List<e> location)
+        public PlateBoundary(TectonicPlate rxPlateId, byte rank, TectonicPlate parent, List<BoundaryPoint> location)
         {
             this.PlateId = rxPlateId;
             this.Parent = parent;
@@ -58,7 +58,7 @@ namespace a
                 rank = value;
             }
         }
-        public List<global::a.e> Location
+        public List<global::a.BoundaryPoint> Location
         {
             get
             {
@@ -75,9 +75,9 @@ namespace a
             {
                 throw new ArgumentOutOfRangeException("pointIndex");
             }
-            // Stored values are scaled by d.g. Callers of the distance and containment methods
+            // Stored values are scaled by RadiansPerDegree. Callers of the distance and containment methods
             // pass radians, as shown by the trigonometry in AngularDistance.
-            return Location[pointIndex].b * global::a.d.g;
+            return Location[pointIndex].Latitude * global::a.BoundaryGeometry.RadiansPerDegree;
         }
         public double GetLongitude(int pointIndex)
         {
@@ -85,7 +85,7 @@ namespace a
             {
                 throw new ArgumentOutOfRangeException("pointIndex");
             }
-            return Location[pointIndex].a * global::a.d.g;
+            return Location[pointIndex].Longitude * global::a.BoundaryGeometry.RadiansPerDegree;
         }
         public bool IsInBoundingBox(double latitude, double longitude)
         {
@@ -162,8 +162,8 @@ namespace a
         /// </summary>
         public double AngularDistance(double lat1, double long1, double lat2, double long2)
         {
-            double colatitude1 = global::a.d.h - lat1;
-            double colatitude2 = global::a.d.h - lat2;
+            double colatitude1 = global::a.BoundaryGeometry.QuarterTurn - lat1;
+            double colatitude2 = global::a.BoundaryGeometry.QuarterTurn - lat2;
             double longitudeDelta = long2 - long1;
             return Math.Acos(Math.Cos(colatitude1) * Math.Cos(colatitude2) + Math.Sin(colatitude1) * Math.Sin(colatitude2) * Math.Cos(longitudeDelta));
         }
@@ -252,20 +252,20 @@ namespace a
                     return 0.0;
                 }
             }
-            // The nearest point is a box corner, so the great-circle angle is scaled by d.bv.
+            // The nearest point is a box corner, so the great-circle angle is scaled by EarthRadius.
             if (!onEdge)
             {
-                return AngularDistance(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long) * global::a.d.bv;
+                return AngularDistance(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long) * global::a.BoundaryGeometry.EarthRadius;
             }
-            // The point lies in the box's latitude band, beyond its west or east side, so ch is
-            // given that side from (minLatitude, lon) to (maxLatitude, lon).
+            // The point lies in the box's latitude band, beyond its west or east side, so DistanceToEdge
+            // is given that side from (minLatitude, lon) to (maxLatitude, lon).
             if (withinLatitudes)
             {
-                return ch(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long, edgeEnd.Lat, edgeEnd.Long);
+                return DistanceToEdge(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long, edgeEnd.Lat, edgeEnd.Long);
             }
             // The point lies north or south of the box, between its longitudes, so only the
             // latitude gap along a meridian counts.
-            return Math.Abs(whereFor.Lat - nearest.Lat) * global::a.d.bv;
+            return Math.Abs(whereFor.Lat - nearest.Lat) * global::a.BoundaryGeometry.EarthRadius;
         }
         public double DistanceToBoundary(CoordWGS84 whereFor)
         {
@@ -276,7 +276,7 @@ namespace a
             for (int index = 0; index < Location.Count; index++)
             {
                 int next = (index + 1) % Location.Count;
-                result = ch(whereFor.Lat, whereFor.Long, GetLatitude(index), GetLongitude(index), GetLatitude(next), GetLongitude(next));
+                result = DistanceToEdge(whereFor.Lat, whereFor.Long, GetLatitude(index), GetLongitude(index), GetLatitude(next), GetLongitude(next));
                 if (result < minimum)
                 {
                     minimum = result;
@@ -285,10 +285,10 @@ namespace a
             return minimum;
         }
         /// <summary>
-        /// Great-circle distance, scaled by d.bv, from a point to the edge between two points; all
+        /// Great-circle distance, scaled by EarthRadius, from a point to the edge between two points; all
         /// angles in radians. Beyond either end of the edge it is the distance to that end.
         /// </summary>
-        private double ch(double latitude, double longitude, double lat1, double long1, double lat2, double long2)
+        private double DistanceToEdge(double latitude, double longitude, double lat1, double long1, double lat2, double long2)
         {
             double toPoint = Math.Acos(Math.Min(1.0, Math.Sin(lat1) * Math.Sin(latitude) + Math.Cos(lat1) * Math.Cos(latitude) * Math.Cos(longitude - long1)));
             double edgeLength = Math.Acos(Math.Min(1.0, Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(long2 - long1)));
@@ -296,15 +296,15 @@ namespace a
             double bearingOfEdge = Math.Atan2(Math.Sin(long2 - long1) * Math.Cos(lat2), Math.Cos(lat1) * Math.Sin(lat2) - Math.Sin(lat1) * Math.Cos(lat2) * Math.Cos(long2 - long1));
             if (Math.Cos(bearingToPoint - bearingOfEdge) < 0.0)
             {
-                return toPoint * global::a.d.bv;
+                return toPoint * global::a.BoundaryGeometry.EarthRadius;
             }
             double crossTrack = Math.Asin(Math.Sin(toPoint) * Math.Sin(bearingToPoint - bearingOfEdge));
             double alongTrack = Math.Acos(Math.Min(1.0, Math.Cos(toPoint) / Math.Cos(crossTrack)));
             if (alongTrack > edgeLength)
             {
-                return Math.Acos(Math.Min(1.0, Math.Sin(lat2) * Math.Sin(latitude) + Math.Cos(lat2) * Math.Cos(latitude) * Math.Cos(longitude - long2))) * global::a.d.bv;
+                return Math.Acos(Math.Min(1.0, Math.Sin(lat2) * Math.Sin(latitude) + Math.Cos(lat2) * Math.Cos(latitude) * Math.Cos(longitude - long2))) * global::a.BoundaryGeometry.EarthRadius;
             }
-            return Math.Abs(crossTrack) * global::a.d.bv;
+            return Math.Abs(crossTrack) * global::a.BoundaryGeometry.EarthRadius;
         }
 
         private void ComputeBoundingBox()
