@@ -2,7 +2,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
     using System.Collections.Generic;
     using TorvaDor.Interfaces.Gnss.Rtk;
-    using TectonicsPlate = a.PlateBoundary;
+    using TectonicsPlate = PlateBoundary;
 
     /// <summary>
     /// Used to pick tectonic plate coordinates are in.

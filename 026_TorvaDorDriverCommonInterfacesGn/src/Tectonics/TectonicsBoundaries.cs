@@ -1,7 +1,5 @@
 namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
-    using a;
-
     /// <summary>
     /// Boundary polygons of the plates in Tectonics.Plates, as longitude/latitude points in degrees.
     /// These are coarse outlines drawn along the main ridges, trenches and faults, good to a degree or

@@ -1,4 +1,4 @@
-namespace a
+namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
     /// <summary>
     /// Constants of the plate boundary geometry.

@@ -1,4 +1,4 @@
-namespace a
+namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
     /// <summary>
     /// A boundary point of a plate: its longitude and latitude, in degrees.

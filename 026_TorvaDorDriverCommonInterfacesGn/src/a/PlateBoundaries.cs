@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace a {
+namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics {
     internal static partial class PlateBoundaries {
         public class CoordinateList : List<BoundaryPoint> {
             /// <summary>

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TorvaDor.Interfaces.Gnss.Rtk;
-using TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics;
-namespace a
+namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
 {
     internal partial class PlateBoundary
     {
@@ -58,7 +57,7 @@ namespace a
                 rank = value;
             }
         }
-        public List<global::a.BoundaryPoint> Location
+        public List<BoundaryPoint> Location
         {
             get
             {
@@ -77,7 +76,7 @@ namespace a
             }
             // Stored values are scaled by RadiansPerDegree. Callers of the distance and containment methods
             // pass radians, as shown by the trigonometry in AngularDistance.
-            return Location[pointIndex].Latitude * global::a.BoundaryGeometry.RadiansPerDegree;
+            return Location[pointIndex].Latitude * BoundaryGeometry.RadiansPerDegree;
         }
         public double GetLongitude(int pointIndex)
         {
@@ -85,7 +84,7 @@ namespace a
             {
                 throw new ArgumentOutOfRangeException("pointIndex");
             }
-            return Location[pointIndex].Longitude * global::a.BoundaryGeometry.RadiansPerDegree;
+            return Location[pointIndex].Longitude * BoundaryGeometry.RadiansPerDegree;
         }
         public bool IsInBoundingBox(double latitude, double longitude)
         {
@@ -162,8 +161,8 @@ namespace a
         /// </summary>
         public double AngularDistance(double lat1, double long1, double lat2, double long2)
         {
-            double colatitude1 = global::a.BoundaryGeometry.QuarterTurn - lat1;
-            double colatitude2 = global::a.BoundaryGeometry.QuarterTurn - lat2;
+            double colatitude1 = BoundaryGeometry.QuarterTurn - lat1;
+            double colatitude2 = BoundaryGeometry.QuarterTurn - lat2;
             double longitudeDelta = long2 - long1;
             return Math.Acos(Math.Cos(colatitude1) * Math.Cos(colatitude2) + Math.Sin(colatitude1) * Math.Sin(colatitude2) * Math.Cos(longitudeDelta));
         }
@@ -255,7 +254,7 @@ namespace a
             // The nearest point is a box corner, so the great-circle angle is scaled by EarthRadius.
             if (!onEdge)
             {
-                return AngularDistance(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long) * global::a.BoundaryGeometry.EarthRadius;
+                return AngularDistance(whereFor.Lat, whereFor.Long, nearest.Lat, nearest.Long) * BoundaryGeometry.EarthRadius;
             }
             // The point lies in the box's latitude band, beyond its west or east side, so DistanceToEdge
             // is given that side from (minLatitude, lon) to (maxLatitude, lon).
@@ -265,7 +264,7 @@ namespace a
             }
             // The point lies north or south of the box, between its longitudes, so only the
             // latitude gap along a meridian counts.
-            return Math.Abs(whereFor.Lat - nearest.Lat) * global::a.BoundaryGeometry.EarthRadius;
+            return Math.Abs(whereFor.Lat - nearest.Lat) * BoundaryGeometry.EarthRadius;
         }
         public double DistanceToBoundary(CoordWGS84 whereFor)
         {
@@ -296,15 +295,15 @@ namespace a
             double bearingOfEdge = Math.Atan2(Math.Sin(long2 - long1) * Math.Cos(lat2), Math.Cos(lat1) * Math.Sin(lat2) - Math.Sin(lat1) * Math.Cos(lat2) * Math.Cos(long2 - long1));
             if (Math.Cos(bearingToPoint - bearingOfEdge) < 0.0)
             {
-                return toPoint * global::a.BoundaryGeometry.EarthRadius;
+                return toPoint * BoundaryGeometry.EarthRadius;
             }
             double crossTrack = Math.Asin(Math.Sin(toPoint) * Math.Sin(bearingToPoint - bearingOfEdge));
             double alongTrack = Math.Acos(Math.Min(1.0, Math.Cos(toPoint) / Math.Cos(crossTrack)));
             if (alongTrack > edgeLength)
             {
-                return Math.Acos(Math.Min(1.0, Math.Sin(lat2) * Math.Sin(latitude) + Math.Cos(lat2) * Math.Cos(latitude) * Math.Cos(longitude - long2))) * global::a.BoundaryGeometry.EarthRadius;
+                return Math.Acos(Math.Min(1.0, Math.Sin(lat2) * Math.Sin(latitude) + Math.Cos(lat2) * Math.Cos(latitude) * Math.Cos(longitude - long2))) * BoundaryGeometry.EarthRadius;
             }
-            return Math.Abs(crossTrack) * global::a.BoundaryGeometry.EarthRadius;
+            return Math.Abs(crossTrack) * BoundaryGeometry.EarthRadius;
         }
 
         private void ComputeBoundingBox()
