@@ -3,8 +3,7 @@ namespace DoubleExtension
     internal static class DoubleExtension
     {
         /// <summary>
-        /// Degrees per radian (180/π); Degrees divides by the same literal, so change both
-        /// together.
+        /// Degrees per radian (180/π).
         /// </summary>
         private const double BaseUnitConversion = 57.29577951308232d;
 
@@ -13,9 +12,9 @@ namespace DoubleExtension
             double dms = BaseUnitConversion * radian;
             // Truncation toward zero: 1 rad gives 57.2958°, so degrees part 5700 plus 17.7747
             // minutes is 5717.7747.
-            int num2 = ((int) dms) * 100;
-            double num3 = (dms - ((int) dms)) * 60.0;
-            return num2 + num3;
+            int degreesPart = ((int) dms) * 100;
+            double minutes = (dms - ((int) dms)) * 60.0;
+            return degreesPart + minutes;
         }
 
         public static double Degrees(this double degreeMinuteSecond)
@@ -23,7 +22,7 @@ namespace DoubleExtension
             // Degrees are the hundreds of the ddmm.mmmm value; the remainder is minutes.
             int degrees = ((int) degreeMinuteSecond) / 100;
             double minutes = degreeMinuteSecond - (degrees * 100);
-            return ((degrees + (minutes / 60.0)) / 57.29577951308232d);
+            return ((degrees + (minutes / 60.0)) / BaseUnitConversion);
         }
     }
 }
