@@ -7,7 +7,7 @@ namespace DoubleExtension
         /// </summary>
         private const double BaseUnitConversion = 57.29577951308232d;
 
-        public static double Radians(this double radian)
+        public static double RadiansToDegreesMinutes(this double radian)
         {
             double dms = BaseUnitConversion * radian;
             // Truncation toward zero: 1 rad gives 57.2958°, so degrees part 5700 plus 17.7747
@@ -17,7 +17,7 @@ namespace DoubleExtension
             return degreesPart + minutes;
         }
 
-        public static double Degrees(this double degreeMinuteSecond)
+        public static double DegreesMinutesToRadians(this double degreeMinuteSecond)
         {
             // Degrees are the hundreds of the ddmm.mmmm value; the remainder is minutes.
             int degrees = ((int) degreeMinuteSecond) / 100;

@@ -341,8 +341,8 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 			
 			var sb = new StringBuilder();
 
-			var latitude = Latitude.Radians();
-			var longitude = Longitude.Radians();
+			var latitude = Latitude.RadiansToDegreesMinutes();
+			var longitude = Longitude.RadiansToDegreesMinutes();
 
 			sb.AppendFormat(
 				CultureInfo.InvariantCulture,
