@@ -12,39 +12,39 @@ namespace Brimeto.Vce.Geometry
         /// <summary>
         /// x-term of the bivector
         /// </summary>
-        public double f;
+        public double x;
 
         /// <summary>
         /// y-term of the bivector
         /// </summary>
-        public double g;
+        public double y;
 
         /// <summary>
         /// z-term of the bivector
         /// </summary>
-        public double h;
+        public double z;
 
         /// <summary>
         /// Initializes a new instance of the BiVector3D class.
         /// </summary>
         /// <param name="vector">Value to copy into new bivector.</param>
-        public BiVector3D(BiVector3D vector) : this(vector.f, vector.g, vector.h) 
+        public BiVector3D(BiVector3D vector) : this(vector.x, vector.y, vector.z) 
         {
         }
 
         /// <summary>
         /// Initializes a new instance of the BiVector3D class.
         /// </summary>
-        /// <param name="f">x-value to set in bivector</param>
-        /// <param name="g">y-value to set in bivector</param>
-        /// <param name="h">z-value to set in bivector</param>
-        public BiVector3D(double f, double g, double h)
+        /// <param name="x">x-value to set in bivector</param>
+        /// <param name="y">y-value to set in bivector</param>
+        /// <param name="z">z-value to set in bivector</param>
+        public BiVector3D(double x, double y, double z)
         {
             // Fields are public and mutable; this is a struct, so assigning it copies all three
             // values.
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public BiVector3D Clone()
         {
-            return new BiVector3D(this.f, this.g, this.h);
+            return new BiVector3D(this.x, this.y, this.z);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace Brimeto.Vce.Geometry
             get
             {
                 // Validity and the magnitude below are left to Vector3D helpers, through the
-                // shared IVector3D view of f, g and h.
+                // shared IVector3D view of x, y and z.
                 return Vector3D.Valid(this);
             }
         }
@@ -110,7 +110,7 @@ namespace Brimeto.Vce.Geometry
             {
                 // The dual is the plain negation, for example (1, 2, 3) gives the vector (-1, -2,
                 // -3).
-                return new Vector3D(-this.f, -this.g, -this.h);
+                return new Vector3D(-this.x, -this.y, -this.z);
             }
         }
 
@@ -173,7 +173,7 @@ namespace Brimeto.Vce.Geometry
         {
             // The hash adds the hash of the struct's own value to each component's hash, so
             // bivectors that compare equal under a tolerance can still hash differently.
-            return base.GetHashCode() + this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode();
+            return base.GetHashCode() + this.x.GetHashCode() + this.y.GetHashCode() + this.z.GetHashCode();
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public static BiVector3D operator *(double lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs * rhs.f, lhs * rhs.g, lhs * rhs.h);
+            return new BiVector3D(lhs * rhs.x, lhs * rhs.y, lhs * rhs.z);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public static BiVector3D operator *(BiVector3D lhs, double rhs)
         {
-            return new BiVector3D(rhs * lhs.f, rhs * lhs.g, rhs * lhs.h);
+            return new BiVector3D(rhs * lhs.x, rhs * lhs.y, rhs * lhs.z);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace Brimeto.Vce.Geometry
             // The code takes one reciprocal and does three multiplies. Dividing by zero gives
             // infinities or NaN, not an exception.
             double num = 1.0 / scalar;
-            return new BiVector3D(vector.f * num, vector.g * num, vector.h * num);
+            return new BiVector3D(vector.x * num, vector.y * num, vector.z * num);
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Brimeto.Vce.Geometry
             double[] equals = Vector3D.OuterProduct(lhs, rhs);
             // The bivector part scales lhs by the spinor's scalar and adds the outer product of
             // lhs with the spinor's bivector part.
-            return new Spinor3D(-Vector3D.InnerProduct(lhs, rhs), (lhs.f * rhs.Scalar) + equals[0], (lhs.g * rhs.Scalar) + equals[1], (lhs.h * rhs.Scalar) + equals[2]);
+            return new Spinor3D(-Vector3D.InnerProduct(lhs, rhs), (lhs.x * rhs.Scalar) + equals[0], (lhs.y * rhs.Scalar) + equals[1], (lhs.z * rhs.Scalar) + equals[2]);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public static BiVector3D operator +(BiVector3D lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs.f + rhs.f, lhs.g + rhs.g, lhs.h + rhs.h);
+            return new BiVector3D(lhs.x + rhs.x, lhs.y + rhs.y, lhs.z + rhs.z);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public static BiVector3D operator -(BiVector3D lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs.f - rhs.f, lhs.g - rhs.g, lhs.h - rhs.h); 
+            return new BiVector3D(lhs.x - rhs.x, lhs.y - rhs.y, lhs.z - rhs.z); 
         }
 
         /// <summary>
@@ -307,7 +307,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>BiVector3D</returns>
         public static BiVector3D operator -(BiVector3D rhs)
         {
-            return new BiVector3D(-rhs.f, -rhs.g, -rhs.h);
+            return new BiVector3D(-rhs.x, -rhs.y, -rhs.z);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>string</returns>
         public override string ToString()
         {
-            return string.Format("BiVector:{0}, {1}, {2}", this.f, this.g, this.h);
+            return string.Format("BiVector:{0}, {1}, {2}", this.x, this.y, this.z);
         }
 
         /// <inheritdoc />
@@ -324,7 +324,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.f;
+                return this.x;
             }
         }
 
@@ -333,7 +333,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.g;
+                return this.y;
             }
         }
 
@@ -342,7 +342,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.h;
+                return this.z;
             }
         }
     }

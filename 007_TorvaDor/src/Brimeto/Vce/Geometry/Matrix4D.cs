@@ -281,9 +281,9 @@ namespace Brimeto.Vce.Geometry
             // The vector is treated as a point with w = 1: translation is always added, and the
             // bottom row is ignored.
             return new Vector3D(
-                 vector.f * this.m00 + vector.g * this.m01 + vector.h * this.m02 + this.m03,
-                 vector.f * this.m10 + vector.g * this.m11 + vector.h * this.m12 + this.m13,
-                 vector.f * this.m20 + vector.g * this.m21 + vector.h * this.m22 + this.m23);
+                 vector.x * this.m00 + vector.y * this.m01 + vector.z * this.m02 + this.m03,
+                 vector.x * this.m10 + vector.y * this.m11 + vector.z * this.m12 + this.m13,
+                 vector.x * this.m20 + vector.y * this.m21 + vector.z * this.m22 + this.m23);
         }
 
         /// <summary>

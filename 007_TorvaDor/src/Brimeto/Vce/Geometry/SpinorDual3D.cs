@@ -6,15 +6,15 @@ namespace Brimeto.Vce.Geometry
 {
     public class SpinorDual3D : IVector3D
     {
-        public double f;
-        public double g;
-        public double h;
+        public double x;
+        public double y;
+        public double z;
         public double triVector;
-        public SpinorDual3D(double f, double g, double h, double triVector)
+        public SpinorDual3D(double x, double y, double z, double triVector)
         {
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
             this.triVector = triVector;
         }
 
@@ -37,7 +37,7 @@ namespace Brimeto.Vce.Geometry
 
         public Vector3D Vector
         {
-            get { return new Vector3D(this.f, this.g, this.h); }
+            get { return new Vector3D(this.x, this.y, this.z); }
         }
 
         // Component-wise equality
@@ -59,7 +59,7 @@ namespace Brimeto.Vce.Geometry
         {
             // Hashes the raw components, so instances that are equal only within tolerance
             // may still hash differently.
-            return f.GetHashCode() + g.GetHashCode() + h.GetHashCode() + triVector.GetHashCode();
+            return x.GetHashCode() + y.GetHashCode() + z.GetHashCode() + triVector.GetHashCode();
         }
      
         /// <summary>
@@ -76,9 +76,9 @@ namespace Brimeto.Vce.Geometry
             // The trivector multiplied by the spinor's vector part is subtracted from each vector
             // component, and the inner product with that vector part is added to the trivector.
             return new SpinorDual3D(
-                lhs.f * rhs.Scalar - lhs.TriVector * rhs.x + outer[0],
-                lhs.g * rhs.Scalar - lhs.TriVector * rhs.y + outer[1],
-                lhs.h * rhs.Scalar - lhs.TriVector * rhs.z + outer[2],
+                lhs.x * rhs.Scalar - lhs.TriVector * rhs.x + outer[0],
+                lhs.y * rhs.Scalar - lhs.TriVector * rhs.y + outer[1],
+                lhs.z * rhs.Scalar - lhs.TriVector * rhs.z + outer[2],
                 lhs.TriVector * rhs.Scalar + Vector3D.InnerProduct(lhs, rhs));
         }
 
@@ -92,15 +92,15 @@ namespace Brimeto.Vce.Geometry
 
         public double X
         {
-            get { return this.f; }
+            get { return this.x; }
         }
         public double Y
         {
-            get { return this.g; }
+            get { return this.y; }
         }
         public double Z
         {
-            get { return this.h; }
+            get { return this.z; }
         }
     }
 }

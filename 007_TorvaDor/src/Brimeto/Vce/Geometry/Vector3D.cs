@@ -16,23 +16,23 @@ namespace Brimeto.Vce.Geometry
     /// </summary>
     public struct Vector3D : IVector3D
     {
-        public double f;
-        public double g;
-        public double h;
+        public double x;
+        public double y;
+        public double z;
 
         public static Vector3D CrossProduct(ref Vector3D vector1, ref Vector3D vector2)
         {
             return new Vector3D(
-                    vector1.g * vector2.h - vector1.h * vector2.g,
-                    vector1.h * vector2.f - vector1.f * vector2.h,
-                    vector1.f * vector2.g - vector1.g * vector2.f);
+                    vector1.y * vector2.z - vector1.z * vector2.y,
+                    vector1.z * vector2.x - vector1.x * vector2.z,
+                    vector1.x * vector2.y - vector1.y * vector2.x);
         }
 
         public static double DotProduct(ref Vector3D vector1, ref Vector3D vector2)
         {
-            return vector1.f * vector2.f +
-                   vector1.g * vector2.g +
-                   vector1.h * vector2.h;
+            return vector1.x * vector2.x +
+                   vector1.y * vector2.y +
+                   vector1.z * vector2.z;
         }
 
         public bool Is3D
@@ -40,7 +40,7 @@ namespace Brimeto.Vce.Geometry
             get
             {
                 // True when no component is NaN; infinities still count as 3D.
-                return !(Double.IsNaN(f) || Double.IsNaN(g) || Double.IsNaN(h));
+                return !(Double.IsNaN(x) || Double.IsNaN(y) || Double.IsNaN(z));
             }
         }
 
@@ -49,7 +49,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public Vector Vector
         {
-            get { return new Vector(new[] { this.f, this.g, this.h }); }
+            get { return new Vector(new[] { this.x, this.y, this.z }); }
         }
 
         #region Overloaded Operators
@@ -60,24 +60,24 @@ namespace Brimeto.Vce.Geometry
         /// <returns>new Vector3D obeject</returns>
         public static Vector3D operator -(Vector3D vector)
         {
-            return new Vector3D(-vector.f, -vector.g, -vector.h);
+            return new Vector3D(-vector.x, -vector.y, -vector.z);
         }
 
         public static Vector3D operator -(Vector3D lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs.f - rhs.f, lhs.g - rhs.g, lhs.h - rhs.h);
+            return new Vector3D(lhs.x - rhs.x, lhs.y - rhs.y, lhs.z - rhs.z);
         }
 
         public static Vector3D operator +(Vector3D lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs.f + rhs.f, lhs.g + rhs.g, lhs.h + rhs.h);
+            return new Vector3D(lhs.x + rhs.x, lhs.y + rhs.y, lhs.z + rhs.z);
         }
 
         public static double operator *(Vector3D lhs, Vector3D rhs)
         {
             // Falls back to a 2D dot product of X and Y when either operand has a NaN component,
             // so a vector with Z = NaN still yields a finite planar product.
-            return (lhs.Is3D && rhs.Is3D) ? DotProduct(ref lhs, ref rhs) : lhs.f * rhs.f + lhs.g * rhs.g;
+            return (lhs.Is3D && rhs.Is3D) ? DotProduct(ref lhs, ref rhs) : lhs.x * rhs.x + lhs.y * rhs.y;
         }
 
         public static Vector3D operator ^(Vector3D lhs, Vector3D rhs)
@@ -101,12 +101,12 @@ namespace Brimeto.Vce.Geometry
 		/// <returns> new Vector3D object</returns>
         public static Vector3D operator *(double lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs * rhs.f, lhs * rhs.g, lhs * rhs.h);
+            return new Vector3D(lhs * rhs.x, lhs * rhs.y, lhs * rhs.z);
         }
 
         public static Vector3D operator *(Vector3D lhs, double rhs)
         {
-            return new Vector3D(lhs.f * rhs, lhs.g * rhs, lhs.h * rhs);
+            return new Vector3D(lhs.x * rhs, lhs.y * rhs, lhs.z * rhs);
 
         }
 
@@ -115,7 +115,7 @@ namespace Brimeto.Vce.Geometry
             // Multiplies by one reciprocal instead of dividing three times; a zero scalar gives
             // infinities, or NaN for zero components.
             double inverseScale = 1.0 / scalar;
-            return new Vector3D(vector.f * inverseScale, vector.g * inverseScale, vector.h * inverseScale);
+            return new Vector3D(vector.x * inverseScale, vector.y * inverseScale, vector.z * inverseScale);
         }
 
         /// <summary>
@@ -140,19 +140,19 @@ namespace Brimeto.Vce.Geometry
         {
             double[] outer = OuterProduct(lhs, rhs);
             return new SpinorDual3D(
-                lhs.f * rhs.scalar + outer[0],
-                lhs.g * rhs.scalar + outer[1],
-                lhs.h * rhs.scalar + outer[2],
+                lhs.x * rhs.scalar + outer[0],
+                lhs.y * rhs.scalar + outer[1],
+                lhs.z * rhs.scalar + outer[2],
                 InnerProduct(lhs, rhs)
                 );
         }
         #endregion
 
-        public Vector3D(double f, double g, double h)
+        public Vector3D(double x, double y, double z)
         {
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
 
         public Vector3D(double[] values)
@@ -162,15 +162,15 @@ namespace Brimeto.Vce.Geometry
 
         public double X
         {
-            get { return this.f; }
+            get { return this.x; }
         }
         public double Y
         {
-            get { return this.g; }
+            get { return this.y; }
         }
         public double Z
         {
-            get { return this.h; }
+            get { return this.z; }
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public BiVector3D Dual
         {
-            get { return new BiVector3D(this.f, this.g, this.h); }
+            get { return new BiVector3D(this.x, this.y, this.z); }
         }
 
 
@@ -222,7 +222,7 @@ namespace Brimeto.Vce.Geometry
         {
             // base.GetHashCode of the struct already hashes its fields, and adding the component
             // hashes keeps the result order-sensitive only through that base term.
-            return base.GetHashCode() + f.GetHashCode() + g.GetHashCode() + h.GetHashCode();
+            return base.GetHashCode() + x.GetHashCode() + y.GetHashCode() + z.GetHashCode();
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public override string ToString()
         {
-            string result = string.Format("Vector:{0}, {1}, {2}", this.f, this.g, this.h);
+            string result = string.Format("Vector:{0}, {1}, {2}", this.x, this.y, this.z);
             return result;
         }
 
