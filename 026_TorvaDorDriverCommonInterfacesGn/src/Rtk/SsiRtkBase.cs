@@ -68,12 +68,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             {
                 // The event is raised only when the value actually changes, so setting the same
                 // state twice notifies subscribers once.
-                bool flag = this.xFillState == value;
-                if (!flag)
+                if (this.xFillState != value)
                 {
                     this.xFillState = value;
-                    bool flag2 = this.XFillStateChanged != null;
-                    if (flag2)
+                    if (this.XFillStateChanged != null)
                     {
                         this.XFillStateChanged(this, new XFillStateChangedEventArgs(value));
                     }
@@ -92,12 +90,10 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             {
                 // Same rule as XFillState: equal values are ignored and no XFillRTXStateChanged
                 // event is raised.
-                bool flag = this.xFillRtxState == value;
-                if (!flag)
+                if (this.xFillRtxState != value)
                 {
                     this.xFillRtxState = value;
-                    bool flag2 = this.XFillRTXStateChanged != null;
-                    if (flag2)
+                    if (this.XFillRTXStateChanged != null)
                     {
                         this.XFillRTXStateChanged(this, new XFillRTXStateChangedEventArgs(value));
                     }
