@@ -158,9 +158,8 @@ namespace TorvaDor.DriverManagement
         internal static string GetConfigFilePath()
         {
             var targetfileName = AppDomain.CurrentDomain.FriendlyName;
-            string fileName = Path.Combine(Path.GetDirectoryName(
+            return Path.Combine(Path.GetDirectoryName(
                 new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), targetfileName + ".config");
-            return fileName;
         }
 
         internal IApplicationLicense CreateLicense(IIsvDetails isvDetailsToUse)

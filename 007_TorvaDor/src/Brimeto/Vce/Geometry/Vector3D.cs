@@ -262,8 +262,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public override string ToString()
         {
-            string result = string.Format("Vector:{0}, {1}, {2}", this.x, this.y, this.z);
-            return result;
+            return string.Format("Vector:{0}, {1}, {2}", this.x, this.y, this.z);
         }
 
         public static bool Valid(IVector3D vector)
