@@ -418,7 +418,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             // Fractional year from day-of-year over days in the year. For example, day 73 of 2021
             // gives 2021 + 73/365 ≈ 2021.2. The last day of a year is day 365 or 366, so the
             // fraction reaches exactly 1.0 on 31 December.
-            return epochDateTime.Year + (double)epochDateTime.DayOfYear / (double)lastDayOfYear.DayOfYear;
+            return epochDateTime.Year + (double)epochDateTime.DayOfYear / lastDayOfYear.DayOfYear;
         }
 #region ITRF Related
         /// <summary>

@@ -41,7 +41,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             return AsyncHelper.BeginMethod<BluetoothDeviceListContainer>(new Func<BluetoothDeviceListContainer>(LoadBluetoothDevices), callback, state);
         }
 
-        public virtual IAsyncResult BeginLoadBluetoothDevices(AsyncCallback callback) => BeginLoadBluetoothDevices(callback, (object)null);
+        public virtual IAsyncResult BeginLoadBluetoothDevices(AsyncCallback callback) => BeginLoadBluetoothDevices(callback, null);
 
         public virtual BluetoothDeviceListContainer EndLoadBluetoothDevices(
           IAsyncResult asyncResult)

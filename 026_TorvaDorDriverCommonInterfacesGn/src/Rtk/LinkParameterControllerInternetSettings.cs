@@ -43,7 +43,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         /// <summary>
         /// Copies nothing and raises on the calling thread; with no subscribers it does nothing.
         /// </summary>
-        public virtual void OnConnectionLost() => ConnectionLost?.Invoke((object)this, EventArgs.Empty);
+        public virtual void OnConnectionLost() => ConnectionLost?.Invoke(this, EventArgs.Empty);
 
         public virtual void ReconnectLink()
         {
@@ -67,7 +67,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 
         public IAsyncResult BeginReconnectLink(AsyncCallback asyncCallback)
         {
-            return AsyncHelper.BeginMethod(new Action(ReconnectLink), asyncCallback, (object)null);
+            return AsyncHelper.BeginMethod(new Action(ReconnectLink), asyncCallback, null);
         }
 
         public void EndReconnectLink(IAsyncResult asyncResult) => AsyncHelper.EndMethod(asyncResult);

@@ -25,7 +25,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             set => this._channelId = value;
         }
 
-        public IAsyncResult BeginScanForChannels(AsyncCallback asyncCallback) => BeginScanForChannels(asyncCallback, (object)null);
+        public IAsyncResult BeginScanForChannels(AsyncCallback asyncCallback) => BeginScanForChannels(asyncCallback, null);
 
         /// <summary>
         /// Wraps the overridden ScanForChannels, so subclasses get the asynchronous form without

@@ -28,6 +28,6 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         /// Example output for id 3 and frequency 450.5 is "No. 3 / 450.5 Mhz"; the number is
         /// formatted with the current culture.
         /// </summary>
-        public override string ToString() => string.Format("No. {0} / {1} Mhz", (object)this.Id, (object)this.Frequency);
+        public override string ToString() => string.Format("No. {0} / {1} Mhz", this.Id, this.Frequency);
     }
 }
