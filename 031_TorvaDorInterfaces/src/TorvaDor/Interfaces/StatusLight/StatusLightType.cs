@@ -13,7 +13,7 @@ namespace TorvaDor.Interfaces.StatusLight
         Phone,
         Bluetooth,
         Tilt,
-        // 021's name for the instrument's white status light.
+        // GARTEBEX's name (BrimetoUtility.Convert) for the instrument's white status light.
         PanelPrecise = WhiteLED
     }
 }
