@@ -141,7 +141,7 @@ namespace TorvaDor.Driver.MockGnss
         /// <summary>
         /// List of satellites disabled on the mock.
         /// </summary>
-        private readonly List<ISatellite> visibleStarellites;
+        private readonly List<ISatellite> disabledSatellites;
 
         private const int TimerTickReadObsInMS = 10;
 
@@ -210,7 +210,7 @@ namespace TorvaDor.Driver.MockGnss
             this.beidouTrackingEnabled = true;
             this.CreateSatellites();
 
-            this.visibleStarellites = new List<ISatellite>();
+            this.disabledSatellites = new List<ISatellite>();
         }
         #endregion constructor
 
@@ -322,7 +322,7 @@ namespace TorvaDor.Driver.MockGnss
 
                         // A satellite is enabled only if no entry with the same number and type is
                         // in the disabled list that RegisterSatellite maintains.
-                        if (this.visibleStarellites.Count(s => (s.Number == toCheckSatellite.s.Number) && s.SatelliteType == toCheckSatellite.s.SatelliteType) == 0)
+                        if (this.disabledSatellites.Count(s => (s.Number == toCheckSatellite.s.Number) && s.SatelliteType == toCheckSatellite.s.SatelliteType) == 0)
                         {
                             toCheckSatellite.s.Enabled = true;
                         }
@@ -759,13 +759,13 @@ namespace TorvaDor.Driver.MockGnss
             {
                 // Disabling the same satellite again adds a duplicate entry; the RemoveAll used on
                 // enable clears every duplicate at once.
-                this.visibleStarellites.Add(toCheckSatellite.s);
+                this.disabledSatellites.Add(toCheckSatellite.s);
             }
             else
             {
                 // Entries are matched by type and number, not by reference, so any instance
                 // describing the same satellite re-enables it.
-                this.visibleStarellites.RemoveAll(s => ((s.SatelliteType == toCheckSatellite.s.SatelliteType) && (s.Number == toCheckSatellite.s.Number)));
+                this.disabledSatellites.RemoveAll(s => ((s.SatelliteType == toCheckSatellite.s.SatelliteType) && (s.Number == toCheckSatellite.s.Number)));
             }
         }
 
