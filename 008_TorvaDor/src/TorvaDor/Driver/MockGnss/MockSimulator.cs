@@ -318,17 +318,15 @@ namespace TorvaDor.Driver.MockGnss
 
                     foreach (var sat in this.satellites)
                     {
-                        var toCheckSatellite = new { s = sat };
-
                         // A satellite is enabled only if no entry with the same number and type is
                         // in the disabled list that RegisterSatellite maintains.
-                        if (this.disabledSatellites.Count(s => (s.Number == toCheckSatellite.s.Number) && s.SatelliteType == toCheckSatellite.s.SatelliteType) == 0)
+                        if (this.disabledSatellites.Count(s => (s.Number == sat.Number) && s.SatelliteType == sat.SatelliteType) == 0)
                         {
-                            toCheckSatellite.s.Enabled = true;
+                            sat.Enabled = true;
                         }
                         else
                         {
-                            toCheckSatellite.s.Enabled = false;
+                            sat.Enabled = false;
                         }
 
                         // Azimuth drifts by less than 0.01 rad per twenty ticks.
@@ -753,19 +751,17 @@ namespace TorvaDor.Driver.MockGnss
 
         internal void RegisterSatellite(ISatellite satellite, bool enabled)
         {
-            var toCheckSatellite = new { s = satellite };
-
             if (!enabled)
             {
                 // Disabling the same satellite again adds a duplicate entry; the RemoveAll used on
                 // enable clears every duplicate at once.
-                this.disabledSatellites.Add(toCheckSatellite.s);
+                this.disabledSatellites.Add(satellite);
             }
             else
             {
                 // Entries are matched by type and number, not by reference, so any instance
                 // describing the same satellite re-enables it.
-                this.disabledSatellites.RemoveAll(s => ((s.SatelliteType == toCheckSatellite.s.SatelliteType) && (s.Number == toCheckSatellite.s.Number)));
+                this.disabledSatellites.RemoveAll(s => ((s.SatelliteType == satellite.SatelliteType) && (s.Number == satellite.Number)));
             }
         }
 
