@@ -77,7 +77,7 @@ namespace MockScanner
         /// <summary>
         /// Interval height in radian.
         /// </summary>
-        private double intervaleHInRadian;
+        private double intervalHeightInRadian;
 
         /// <summary>
         /// Estimated duration of scanning task.
@@ -98,7 +98,7 @@ namespace MockScanner
         /// <summary>
         /// Elapsed time of the scanning task.
         /// </summary>
-        private TimeSpan scanMTimeEstimate = TimeSpan.Zero;
+        private TimeSpan scanElapsedTime = TimeSpan.Zero;
 
         /// <summary>
         /// Total number of points which will be scanned.
@@ -410,7 +410,7 @@ namespace MockScanner
             this.frameVtEndInRadian = 0.0;
             this.currentFrameType = FrameType.Rectangle;
             this.intervalWidthInRadian = 0.0;
-            this.intervaleHInRadian = 0.0;
+            this.intervalHeightInRadian = 0.0;
             this.totalScanPoints = 0;
             this.scanTimeEstimate = TimeSpan.Zero;
             this.currentPointFormatType = PointFormatType.NONE;
@@ -469,19 +469,19 @@ namespace MockScanner
                 }
 
                 this.intervalWidthInRadian = 0.0;
-                this.intervaleHInRadian = 0.0;
+                this.intervalHeightInRadian = 0.0;
 
                 if (scanParameter.Resolution is ResolutionAngular)
                 {
                     this.intervalWidthInRadian = (scanParameter.Resolution as ResolutionAngular).IntervalInRadian.HorizontalAngle;
-                    this.intervaleHInRadian = (scanParameter.Resolution as ResolutionAngular).IntervalInRadian.VerticalAngle;
+                    this.intervalHeightInRadian = (scanParameter.Resolution as ResolutionAngular).IntervalInRadian.VerticalAngle;
                 }
                 else if (scanParameter.Resolution is ResolutionSpatial)
                 {
                     // The spatial interval becomes an angle as arc length over the model distance.
                     // For example, 0.15 m / 150 m = 0.001 rad.
                     this.intervalWidthInRadian = (scanParameter.Resolution as ResolutionSpatial).IntervalInMeter / this.distrangeInMeter;
-                    this.intervaleHInRadian = (scanParameter.Resolution as ResolutionSpatial).IntervalInMeter / this.distrangeInMeter;
+                    this.intervalHeightInRadian = (scanParameter.Resolution as ResolutionSpatial).IntervalInMeter / this.distrangeInMeter;
                 }
                 else if (scanParameter.Resolution is ResolutionTimeBased)
                 {
@@ -495,7 +495,7 @@ namespace MockScanner
                     // Square cells are chosen so that frame area divided by cell area gives the
                     // target count. For example, 10 s gives 400000 points; with a 2 × 1 rad frame,
                     // sqrt(2 / 400000) ≈ 0.002236 rad.
-                    this.intervalWidthInRadian = this.intervaleHInRadian = Math.Sqrt(
+                    this.intervalWidthInRadian = this.intervalHeightInRadian = Math.Sqrt(
                         (frame.HorizontalSpan * frame.VerticalSpan) / pointsToScan);
                 }
                 else
@@ -505,7 +505,7 @@ namespace MockScanner
 
                 // A zero interval would make the point count divide by zero and the scan loops
                 // never advance.
-                if (Math.Abs(this.intervalWidthInRadian - 0.0) < 0.000001 || Math.Abs(intervaleHInRadian - 0.0) < 0.000001)
+                if (Math.Abs(this.intervalWidthInRadian - 0.0) < 0.000001 || Math.Abs(intervalHeightInRadian - 0.0) < 0.000001)
                 {
                     throw new ArgumentOutOfRangeException("scanParameter", "Invalid resolution.");
                 }
@@ -515,7 +515,7 @@ namespace MockScanner
                 // 0.01 = 100 and 0.5 rad / 0.01 = 50, giving 5000 points and 5000 / 40000 = 0.125
                 // s.
                 this.totalScanPoints = (int)((this.frameHzEndInRadian - this.frameHzStartInRadian) / this.intervalWidthInRadian) *
-                                       (int)((this.frameVtEndInRadian - this.frameVtStartInRadian) / this.intervaleHInRadian);
+                                       (int)((this.frameVtEndInRadian - this.frameVtStartInRadian) / this.intervalHeightInRadian);
                 this.scanTimeEstimate = TimeSpan.FromSeconds(this.totalScanPoints / ScannerSpeed);
             }
         }
@@ -559,7 +559,7 @@ namespace MockScanner
             // interrupted column is therefore scanned again on resume.
             for (var hzAngle = this.frameHzStartInRadian; hzAngle <= this.frameHzEndInRadian - this.intervalWidthInRadian; hzAngle += this.intervalWidthInRadian)
             {
-                for (var vtAngle = this.frameVtStartInRadian; vtAngle <= this.frameVtEndInRadian - this.intervaleHInRadian; vtAngle += this.intervaleHInRadian)
+                for (var vtAngle = this.frameVtStartInRadian; vtAngle <= this.frameVtEndInRadian - this.intervalHeightInRadian; vtAngle += this.intervalHeightInRadian)
                 {
                     // The luminance is derived from the angles only. The modulo keeps it below 255
                     // for non-negative products.
@@ -589,7 +589,7 @@ namespace MockScanner
                     // Points collected so far are delivered before the loop returns.
                     if (count == PointsArraySize || stopRequested || suspendRequested)
                     {
-                        this.scanMTimeEstimate = this.scanTimer.Elapsed;
+                        this.scanElapsedTime = this.scanTimer.Elapsed;
                         if (count < PointsArraySize)
                         {
                             // The array is trimmed so event consumers see only filled entries,
@@ -659,7 +659,7 @@ namespace MockScanner
             }
 
             this.scanTimer.Stop();
-            this.scanMTimeEstimate = this.scanTimer.Elapsed;
+            this.scanElapsedTime = this.scanTimer.Elapsed;
             // The final partial batch is trimmed and sent. An empty batch is skipped.
             if (count > 0 && count < PointsArraySize)
             {
@@ -691,7 +691,7 @@ namespace MockScanner
             // The remaining time and remaining points go negative when the scan exceeds its
             // estimate.
             var scanEstimate = new ScanEstimate(new TorvaDor.Interfaces.Utilities.Time.TimeEstimate(
-              this.scanMTimeEstimate, this.scanTimeEstimate.Subtract(this.scanMTimeEstimate), this.scanTimeEstimate),
+              this.scanElapsedTime, this.scanTimeEstimate.Subtract(this.scanElapsedTime), this.scanTimeEstimate),
               this.scanningPointsCount, this.totalScanPoints - this.scanningPointsCount, this.totalScanPoints);
             // An array is passed on as is, with no copy.
             var pointsArrayClone = (pointsArray is I3DPoint[]) ? pointsArray as I3DPoint[] : pointsArray.ToArray();
