@@ -32,81 +32,81 @@ namespace TorvaDor.DriverCommon
         {
             add
             {
-                EventHandler<ConnectionStateChangedEventArgs> eventHandler;
-                EventHandler<ConnectionStateChangedEventArgs> eventHandler2 = _connectionStateChanged;
+                EventHandler<ConnectionStateChangedEventArgs> snapshot;
+                EventHandler<ConnectionStateChangedEventArgs> current = _connectionStateChanged;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<ConnectionStateChangedEventArgs> value2 = (EventHandler<ConnectionStateChangedEventArgs>)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref _connectionStateChanged, value2, eventHandler);
+                    snapshot = current;
+                    EventHandler<ConnectionStateChangedEventArgs> updated = (EventHandler<ConnectionStateChangedEventArgs>)Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange(ref _connectionStateChanged, updated, snapshot);
                 }
-                while ((object)eventHandler2 != eventHandler);
+                while ((object)current != snapshot);
             }
             remove
             {
-                EventHandler<ConnectionStateChangedEventArgs> eventHandler;
-                EventHandler<ConnectionStateChangedEventArgs> eventHandler2 = _connectionStateChanged;
+                EventHandler<ConnectionStateChangedEventArgs> snapshot;
+                EventHandler<ConnectionStateChangedEventArgs> current = _connectionStateChanged;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler<ConnectionStateChangedEventArgs> value2 = (EventHandler<ConnectionStateChangedEventArgs>)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref _connectionStateChanged, value2, eventHandler);
+                    snapshot = current;
+                    EventHandler<ConnectionStateChangedEventArgs> updated = (EventHandler<ConnectionStateChangedEventArgs>)Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange(ref _connectionStateChanged, updated, snapshot);
                 }
-                while ((object)eventHandler2 != eventHandler);
+                while ((object)current != snapshot);
             }
         }
         public event EventHandler DisconnectRequested
         {
             add
             {
-                EventHandler eventHandler;
-                EventHandler eventHandler2 = _disconnectRequested;
+                EventHandler snapshot;
+                EventHandler current = _disconnectRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref _disconnectRequested, value2, eventHandler);
+                    snapshot = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange(ref _disconnectRequested, updated, snapshot);
                 }
-                while ((object)eventHandler2 != eventHandler);
+                while ((object)current != snapshot);
             }
             remove
             {
-                EventHandler eventHandler;
-                EventHandler eventHandler2 = _disconnectRequested;
+                EventHandler snapshot;
+                EventHandler current = _disconnectRequested;
                 do
                 {
-                    eventHandler = eventHandler2;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler, value);
-                    eventHandler2 = Interlocked.CompareExchange(ref _disconnectRequested, value2, eventHandler);
+                    snapshot = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange(ref _disconnectRequested, updated, snapshot);
                 }
-                while ((object)eventHandler2 != eventHandler);
+                while ((object)current != snapshot);
             }
 		}
 		public virtual event EventHandler<SensorErrorEventArgs> ErrorOccurred
 		{
 			add
 			{
-				EventHandler<SensorErrorEventArgs> eventHandler;
-				EventHandler<SensorErrorEventArgs> eventHandler2 = _errorOccurred;
+				EventHandler<SensorErrorEventArgs> snapshot;
+				EventHandler<SensorErrorEventArgs> current = _errorOccurred;
 				do
 				{
-					eventHandler = eventHandler2;
-					EventHandler<SensorErrorEventArgs> value2 = (EventHandler<SensorErrorEventArgs>)Delegate.Combine(eventHandler, value);
-					eventHandler2 = Interlocked.CompareExchange(ref _errorOccurred, value2, eventHandler);
+					snapshot = current;
+					EventHandler<SensorErrorEventArgs> updated = (EventHandler<SensorErrorEventArgs>)Delegate.Combine(snapshot, value);
+					current = Interlocked.CompareExchange(ref _errorOccurred, updated, snapshot);
 				}
-				while ((object)eventHandler2 != eventHandler);
+				while ((object)current != snapshot);
 			}
 			remove
 			{
-				EventHandler<SensorErrorEventArgs> eventHandler;
-				EventHandler<SensorErrorEventArgs> eventHandler2 = _errorOccurred;
+				EventHandler<SensorErrorEventArgs> snapshot;
+				EventHandler<SensorErrorEventArgs> current = _errorOccurred;
 				do
 				{
-					eventHandler = eventHandler2;
-					EventHandler<SensorErrorEventArgs> value2 = (EventHandler<SensorErrorEventArgs>)Delegate.Remove(eventHandler, value);
-					eventHandler2 = Interlocked.CompareExchange(ref _errorOccurred, value2, eventHandler);
+					snapshot = current;
+					EventHandler<SensorErrorEventArgs> updated = (EventHandler<SensorErrorEventArgs>)Delegate.Remove(snapshot, value);
+					current = Interlocked.CompareExchange(ref _errorOccurred, updated, snapshot);
 				}
-				while ((object)eventHandler2 != eventHandler);
+				while ((object)current != snapshot);
 			}
 		}
         public ConnectionSettings ConnectionSettings

@@ -58,31 +58,31 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 			// another thread stored. This keeps concurrent adds from losing one another.
 			add
 			{
-				EventHandler<MeasurementStateChangedEventArgs> obj;
-				var eventHandler = _measurementStateChanged;
+				EventHandler<MeasurementStateChangedEventArgs> snapshot;
+				var current = _measurementStateChanged;
 				do
 				{
-					obj = eventHandler;
+					snapshot = current;
 					// Delegate.Combine returns a new delegate and leaves the snapshot untouched,
 					// so a failed exchange loses nothing and the loop can retry.
-					var value2 = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Combine((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _measurementStateChanged, value2, obj);
+					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _measurementStateChanged, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 			// Same compare-and-swap retry as add. Removing a handler that was never added leaves
 			// the list unchanged, and removing the last one sets the field to null.
 			remove
 			{
-				EventHandler<MeasurementStateChangedEventArgs> obj;
-				var eventHandler = _measurementStateChanged;
+				EventHandler<MeasurementStateChangedEventArgs> snapshot;
+				var current = _measurementStateChanged;
 				do
 				{
-					obj = eventHandler;
-					var value2 = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Remove((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _measurementStateChanged, value2, obj);
+					snapshot = current;
+					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _measurementStateChanged, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 		}
 

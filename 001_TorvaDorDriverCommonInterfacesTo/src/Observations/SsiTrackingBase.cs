@@ -84,29 +84,29 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 			// has replaced the delegate since the snapshot, so concurrent adds are never lost.
 			add
 			{
-				EventHandler<TrackingStateChangedEventArgs> obj;
-				var eventHandler = _trackingStateChanged;
+				EventHandler<TrackingStateChangedEventArgs> snapshot;
+				var current = _trackingStateChanged;
 				do
 				{
-					obj = eventHandler;
-					var value2 = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Combine((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _trackingStateChanged, value2, obj);
+					snapshot = current;
+					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _trackingStateChanged, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 			// Same retry loop as add. Removing an unknown handler is a no-op, and removing the
 			// last one leaves the field null.
 			remove
 			{
-				EventHandler<TrackingStateChangedEventArgs> obj;
-				var eventHandler = _trackingStateChanged;
+				EventHandler<TrackingStateChangedEventArgs> snapshot;
+				var current = _trackingStateChanged;
 				do
 				{
-					obj = eventHandler;
-					var value2 = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Remove((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _trackingStateChanged, value2, obj);
+					snapshot = current;
+					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _trackingStateChanged, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 		}
 
@@ -138,27 +138,27 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 			// the drivers' raise calls is never dropped.
 			add
 			{
-				EventHandler<TrackingObservationsEventArgs> obj;
-				var eventHandler = _newTrackingObservations;
+				EventHandler<TrackingObservationsEventArgs> snapshot;
+				var current = _newTrackingObservations;
 				do
 				{
-					obj = eventHandler;
-					var value2 = (EventHandler<TrackingObservationsEventArgs>)Delegate.Combine((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _newTrackingObservations, value2, obj);
+					snapshot = current;
+					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _newTrackingObservations, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 			remove
 			{
-				EventHandler<TrackingObservationsEventArgs> obj;
-				var eventHandler = _newTrackingObservations;
+				EventHandler<TrackingObservationsEventArgs> snapshot;
+				var current = _newTrackingObservations;
 				do
 				{
-					obj = eventHandler;
-					var value2 = (EventHandler<TrackingObservationsEventArgs>)Delegate.Remove((Delegate)obj, (Delegate)value);
-					eventHandler = Interlocked.CompareExchange(ref _newTrackingObservations, value2, obj);
+					snapshot = current;
+					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					current = Interlocked.CompareExchange(ref _newTrackingObservations, updated, snapshot);
 				}
-				while (eventHandler != obj);
+				while (current != snapshot);
 			}
 		}
 

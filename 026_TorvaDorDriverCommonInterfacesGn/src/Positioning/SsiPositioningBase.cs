@@ -43,30 +43,30 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
         {
             add
             {
-                System.EventHandler<StreamingStateChangedEventArgs> handler2;
+                System.EventHandler<StreamingStateChangedEventArgs> updated;
                 System.EventHandler<StreamingStateChangedEventArgs> streamingstatechanged = this._StreamingStateChanged;
                 // Lock-free subscribe: builds a new combined delegate and publishes it only if no
                 // other thread replaced the field meanwhile; otherwise it retries with the newer
                 // value.
                 do
                 {
-                    handler2 = streamingstatechanged;
-                    handler2 = (System.EventHandler<StreamingStateChangedEventArgs>)System.Delegate.Combine(handler2, value);
-                    streamingstatechanged = System.Threading.Interlocked.CompareExchange<System.EventHandler<StreamingStateChangedEventArgs>>(ref _StreamingStateChanged, handler2, streamingstatechanged);
-                } while (streamingstatechanged != handler2);
+                    updated = streamingstatechanged;
+                    updated = (System.EventHandler<StreamingStateChangedEventArgs>)System.Delegate.Combine(updated, value);
+                    streamingstatechanged = System.Threading.Interlocked.CompareExchange<System.EventHandler<StreamingStateChangedEventArgs>>(ref _StreamingStateChanged, updated, streamingstatechanged);
+                } while (streamingstatechanged != updated);
             }
             remove
             {
-                System.EventHandler<StreamingStateChangedEventArgs> handler2;
+                System.EventHandler<StreamingStateChangedEventArgs> updated;
                 System.EventHandler<StreamingStateChangedEventArgs> streamingstatechanged = this._StreamingStateChanged;
                 // Lock-free unsubscribe on the same retry pattern as add; removing a handler that
                 // was never added leaves the list unchanged.
                 do
                 {
-                    handler2 = streamingstatechanged;
-                    handler2 = (System.EventHandler<StreamingStateChangedEventArgs>)System.Delegate.Remove(handler2, value);
-                    streamingstatechanged = System.Threading.Interlocked.CompareExchange<System.EventHandler<StreamingStateChangedEventArgs>>(ref _StreamingStateChanged, handler2, streamingstatechanged);
-                } while (streamingstatechanged != handler2);
+                    updated = streamingstatechanged;
+                    updated = (System.EventHandler<StreamingStateChangedEventArgs>)System.Delegate.Remove(updated, value);
+                    streamingstatechanged = System.Threading.Interlocked.CompareExchange<System.EventHandler<StreamingStateChangedEventArgs>>(ref _StreamingStateChanged, updated, streamingstatechanged);
+                } while (streamingstatechanged != updated);
             }
         }
 
@@ -148,29 +148,29 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
         {
             add
             {
-                System.EventHandler<PositioningObservationEventArgs> handler2;
+                System.EventHandler<PositioningObservationEventArgs> updated;
                 System.EventHandler<PositioningObservationEventArgs> newpositioningobservations = this._NewPositioningObservations;
                 do
                 {
-                    handler2 = newpositioningobservations;
-                    handler2 = (System.EventHandler<PositioningObservationEventArgs>)System.Delegate.Combine(handler2, value);
+                    updated = newpositioningobservations;
+                    updated = (System.EventHandler<PositioningObservationEventArgs>)System.Delegate.Combine(updated, value);
                     // Same retry loop as the StreamingStateChanged add: the combined delegate is
                     // published only if the field still holds the snapshot.
-                    newpositioningobservations = System.Threading.Interlocked.CompareExchange<System.EventHandler<PositioningObservationEventArgs>>(ref _NewPositioningObservations, handler2, newpositioningobservations);
-                } while (newpositioningobservations != handler2);
+                    newpositioningobservations = System.Threading.Interlocked.CompareExchange<System.EventHandler<PositioningObservationEventArgs>>(ref _NewPositioningObservations, updated, newpositioningobservations);
+                } while (newpositioningobservations != updated);
             }
             remove
             {
-                System.EventHandler<PositioningObservationEventArgs> handler2;
+                System.EventHandler<PositioningObservationEventArgs> updated;
                 System.EventHandler<PositioningObservationEventArgs> newpositioningobservations = this._NewPositioningObservations;
                 do
                 {
-                    handler2 = newpositioningobservations;
-                    handler2 = (System.EventHandler<PositioningObservationEventArgs>)System.Delegate.Remove(handler2, value);
+                    updated = newpositioningobservations;
+                    updated = (System.EventHandler<PositioningObservationEventArgs>)System.Delegate.Remove(updated, value);
                     // Retries the removal until no concurrent add or remove has changed the field
                     // since the snapshot was taken.
-                    newpositioningobservations = System.Threading.Interlocked.CompareExchange<System.EventHandler<PositioningObservationEventArgs>>(ref _NewPositioningObservations, handler2, newpositioningobservations);
-                } while (newpositioningobservations != handler2);
+                    newpositioningobservations = System.Threading.Interlocked.CompareExchange<System.EventHandler<PositioningObservationEventArgs>>(ref _NewPositioningObservations, updated, newpositioningobservations);
+                } while (newpositioningobservations != updated);
             }
         }
         #endregion

@@ -44,36 +44,36 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         {
             add
             {
-                EventHandler<NtripConnectionStatusChangedEventArgs> handler2;
+                EventHandler<NtripConnectionStatusChangedEventArgs> snapshot;
                 EventHandler<NtripConnectionStatusChangedEventArgs> connectionStatusChanged = this._connectionStatusChanged;
 
                 do
                 {
-                    handler2 = connectionStatusChanged;
+                    snapshot = connectionStatusChanged;
 
                     // This swap only happens if the field still holds the snapshot. If another
                     // thread changed it first, the loop retries with the newer list.
                     connectionStatusChanged =
-                        System.Threading.Interlocked.CompareExchange(ref this._connectionStatusChanged, (EventHandler<NtripConnectionStatusChangedEventArgs>)System.Delegate.Combine(handler2, value), handler2);
+                        System.Threading.Interlocked.CompareExchange(ref this._connectionStatusChanged, (EventHandler<NtripConnectionStatusChangedEventArgs>)System.Delegate.Combine(snapshot, value), snapshot);
                 }
-                while (connectionStatusChanged != handler2);
+                while (connectionStatusChanged != snapshot);
             }
 
             remove
             {
-                EventHandler<NtripConnectionStatusChangedEventArgs> handler2;
+                EventHandler<NtripConnectionStatusChangedEventArgs> snapshot;
                 EventHandler<NtripConnectionStatusChangedEventArgs> connectionStatusChanged = this._connectionStatusChanged;
 
                 do
                 {
-                    handler2 = connectionStatusChanged;
+                    snapshot = connectionStatusChanged;
 
                     // Removing a handler that was never added leaves the list unchanged. The swap
                     // still succeeds and the loop exits.
                     connectionStatusChanged =
-                        System.Threading.Interlocked.CompareExchange(ref this._connectionStatusChanged, (EventHandler<NtripConnectionStatusChangedEventArgs>)System.Delegate.Remove(handler2, value), handler2);
+                        System.Threading.Interlocked.CompareExchange(ref this._connectionStatusChanged, (EventHandler<NtripConnectionStatusChangedEventArgs>)System.Delegate.Remove(snapshot, value), snapshot);
                 }
-                while (connectionStatusChanged != handler2);
+                while (connectionStatusChanged != snapshot);
             }
         }
 

@@ -28,35 +28,35 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         {
             add
             {
-                EventHandler<DialInStatusChangedEventArgs> handler2;
+                EventHandler<DialInStatusChangedEventArgs> snapshot;
                 EventHandler<DialInStatusChangedEventArgs> dialInStatusChanged = this._dialInStatusChanged;
 
                 do
                 {
-                    handler2 = dialInStatusChanged;
+                    snapshot = dialInStatusChanged;
 
-                    // Combine returns a new delegate and leaves handler2 unchanged. If the field
+                    // Combine returns a new delegate and leaves the snapshot unchanged. If the field
                     // moved on since the snapshot, the exchange fails and the loop tries again
                     // against the new value.
                     dialInStatusChanged =
-                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Combine(handler2, value), handler2);
+                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Combine(snapshot, value), snapshot);
                 }
-                while (dialInStatusChanged != handler2);
+                while (dialInStatusChanged != snapshot);
             }
 
             remove
             {
-                EventHandler<DialInStatusChangedEventArgs> handler2;
+                EventHandler<DialInStatusChangedEventArgs> snapshot;
                 EventHandler<DialInStatusChangedEventArgs> dialInStatusChanged = this._dialInStatusChanged;
 
                 do
                 {
-                    handler2 = dialInStatusChanged;
+                    snapshot = dialInStatusChanged;
 
                     dialInStatusChanged =
-                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Remove(handler2, value), handler2);
+                        System.Threading.Interlocked.CompareExchange(ref this._dialInStatusChanged, (EventHandler<DialInStatusChangedEventArgs>)System.Delegate.Remove(snapshot, value), snapshot);
                 }
-                while (dialInStatusChanged != handler2);
+                while (dialInStatusChanged != snapshot);
             }
         }
 
