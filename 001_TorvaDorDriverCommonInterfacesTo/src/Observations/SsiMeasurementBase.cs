@@ -65,7 +65,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 					snapshot = current;
 					// Delegate.Combine returns a new delegate and leaves the snapshot untouched,
 					// so a failed exchange loses nothing and the loop can retry.
-					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Combine(snapshot, value);
 					current = Interlocked.CompareExchange(ref _measurementStateChanged, updated, snapshot);
 				}
 				while (current != snapshot);
@@ -79,7 +79,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 				do
 				{
 					snapshot = current;
-					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<MeasurementStateChangedEventArgs>)Delegate.Remove(snapshot, value);
 					current = Interlocked.CompareExchange(ref _measurementStateChanged, updated, snapshot);
 				}
 				while (current != snapshot);

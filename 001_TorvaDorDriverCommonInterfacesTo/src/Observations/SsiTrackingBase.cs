@@ -89,7 +89,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 				do
 				{
 					snapshot = current;
-					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Combine(snapshot, value);
 					current = Interlocked.CompareExchange(ref _trackingStateChanged, updated, snapshot);
 				}
 				while (current != snapshot);
@@ -103,7 +103,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 				do
 				{
 					snapshot = current;
-					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<TrackingStateChangedEventArgs>)Delegate.Remove(snapshot, value);
 					current = Interlocked.CompareExchange(ref _trackingStateChanged, updated, snapshot);
 				}
 				while (current != snapshot);
@@ -143,7 +143,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 				do
 				{
 					snapshot = current;
-					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Combine((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Combine(snapshot, value);
 					current = Interlocked.CompareExchange(ref _newTrackingObservations, updated, snapshot);
 				}
 				while (current != snapshot);
@@ -155,7 +155,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Observations
 				do
 				{
 					snapshot = current;
-					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Remove((Delegate)snapshot, (Delegate)value);
+					var updated = (EventHandler<TrackingObservationsEventArgs>)Delegate.Remove(snapshot, value);
 					current = Interlocked.CompareExchange(ref _newTrackingObservations, updated, snapshot);
 				}
 				while (current != snapshot);
