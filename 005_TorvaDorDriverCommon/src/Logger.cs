@@ -52,14 +52,14 @@ namespace TorvaDor.DriverCommon
 
         private void Log(Stage level, string tag, string message)
         {
-            string empty;
+            string header;
             if (!string.IsNullOrEmpty(prefix))
             {
-                empty = prefix;
+                header = prefix;
                 // The prefix is cleared before the recursive call, so the nested Log skips this
                 // branch and the header is written only once, ahead of the first message.
                 prefix = string.Empty;
-                Log(Stage.Delta, "Log", empty);
+                Log(Stage.Delta, "Log", header);
             }
             if (_items != null && !_items.IsAddingCompleted)
             {
@@ -183,14 +183,14 @@ namespace TorvaDor.DriverCommon
             {
                 try
                 {
-                    string empty = items.Take();
+                    string entry = items.Take();
                     try
                     {
                         // The file is reopened for each entry, so every line is flushed before the
                         // next Take.
                         using (StreamWriter streamWriter = File.AppendText(_mLogFile))
                         {
-                            streamWriter.Write(empty);
+                            streamWriter.Write(entry);
                         }
                     }
                     catch (Exception ex)
@@ -202,16 +202,16 @@ namespace TorvaDor.DriverCommon
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     // Take throws once adding is complete and the queue is empty. That is the
                     // normal shutdown path, so it is not reported.
                     if (!items.IsCompleted)
                     {
-                        string message2 = "Exception:Accessing Log Queue" + Environment.NewLine + ex2.Message + Environment.NewLine + ex2.StackTrace;
+                        string message = "Exception:Accessing Log Queue" + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace;
                         if (NetworkLogger != null)
                         {
-                            NetworkLogger.WriteError("Log", message2);
+                            NetworkLogger.WriteError("Log", message);
                         }
                     }
                 }
