@@ -30,13 +30,13 @@ namespace TorvaDor.DriverCommon
         /// </summary>
         public Logger(string sensorName)
         {
-            string text = "";
+            string logFolder = "";
             if (!string.IsNullOrEmpty(DriverManagerBase.DriverLogFilePath))
             {
-                text = DriverManagerBase.DriverLogFilePath;
+                logFolder = DriverManagerBase.DriverLogFilePath;
             }
             _items = null;
-            if (Directory.Exists(text))
+            if (Directory.Exists(logFolder))
             {
                 _items = new BlockingCollection<string>(new ConcurrentQueue<string>());
                 new Thread(Worker)
@@ -45,7 +45,7 @@ namespace TorvaDor.DriverCommon
                 }.Start();
                 // The name includes the sensor and a timestamp to the second, so two loggers for
                 // the same sensor created within one second append to the same file.
-                _mLogFile = Path.Combine(text, $"BRASATEC-{sensorName}-{DateTime.Now:yyyy-MM-dd-HH.mm.ss}.log");
+                _mLogFile = Path.Combine(logFolder, $"BRASATEC-{sensorName}-{DateTime.Now:yyyy-MM-dd-HH.mm.ss}.log");
                 prefix = "TPSDK Version " + DriverVersion.SdkVersion + " : Log file created for " + sensorName;
             }
         }
