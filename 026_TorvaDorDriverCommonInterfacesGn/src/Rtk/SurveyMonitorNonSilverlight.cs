@@ -288,11 +288,6 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 		}
 
 		/// <summary>
-		/// Calculates the checksum of a NMEA sentence.
-		/// </summary>
-		/// <param name="sentence"> [in] Sentence starting with '$' </param>
-		/// <returns></returns>
-		/// <summary>
 		/// Forgets what an earlier check received, so each check starts from an empty buffer.
 		/// </summary>
 		private void ResetState()
@@ -303,6 +298,11 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 			_responseReceived.Reset();
 		}
 
+		/// <summary>
+		/// Calculates the checksum of a NMEA sentence.
+		/// </summary>
+		/// <param name="sentence"> [in] Sentence starting with '$' </param>
+		/// <returns></returns>
 		private static string NmeaChecksum(string sentence)
 		{
 			// The XOR covers everything after the first '$'; the caller appends '*' only after
