@@ -489,7 +489,7 @@ namespace TorvaDor.Driver.MockGnss
 
         internal void CancelPerformTiltCalibration()
         {            
-            this.CreateElectronicBubbleToken();
+            this.CancelElectronicBubbleCalibration();
         }
 
         internal void SetHelperServiceCancelCalibrationTimeout(int hours)
@@ -512,7 +512,7 @@ namespace TorvaDor.Driver.MockGnss
         /// <summary>
         /// For MockSimulator.
         /// </summary>
-        private void CreateElectronicBubbleToken()
+        private void CancelElectronicBubbleCalibration()
         {
             this.electronicBubbleCalibrationCanceled = true;
         }
@@ -531,10 +531,10 @@ namespace TorvaDor.Driver.MockGnss
         }
 
         /// <summary>
-        /// To set TiltValues.
+        /// Reads TiltValues.
         /// </summary>        
         /// <returns>Current TiltValues</returns>
-        internal TiltValues SetTiltValues()
+        internal TiltValues ReadTiltValues()
         {
             return new TiltValues()
             {

@@ -27,7 +27,7 @@ namespace TorvaDor.Driver.MockGnss.Scenarios
         public override TiltValues GetTiltValues()
         {
             this.sensor.ThrowSensorErrors(true);
-            return this.sensor.Simulator.SetTiltValues();
+            return this.sensor.Simulator.ReadTiltValues();
         }
 
         public override void StartStreamingTiltValues()
