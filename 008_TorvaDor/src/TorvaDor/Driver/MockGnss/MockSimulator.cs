@@ -789,11 +789,11 @@ namespace TorvaDor.Driver.MockGnss
 
         private void CreateSatellitesEx()
         {
-            double elevation = this.Rnd.NextDouble();
+            double draw = this.Rnd.NextDouble();
 
             // A single draw decides both changes: below 0.2 a satellite is added and above 0.8 one
             // is removed, so each has a 20% chance and they never happen together.
-            if (elevation < 0.2)
+            if (draw < 0.2)
             {
                 SatelliteType type = (SatelliteType)Rnd.Next(0, 4);
                 char val = this.GetSatelliteTypeChar(type);
@@ -811,7 +811,7 @@ namespace TorvaDor.Driver.MockGnss
 
             // The removal always takes the element at index 1, so the first satellite is never
             // removed and at least one satellite is always left.
-            if (elevation > 0.8 && this.satellites.Count > 1)
+            if (draw > 0.8 && this.satellites.Count > 1)
             {
                 this.satellites.RemoveRange(1, 1);
             }
