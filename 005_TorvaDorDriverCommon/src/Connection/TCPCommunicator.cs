@@ -200,7 +200,7 @@ namespace TorvaDor.DriverCommon.Connection
 
           // Set before the thread starts so the loop condition holds on its first check.
           _TcpListenerIsActive = true;
-          _TcpListenerThread = new Thread((ThreadStart)TcpListenerThread);
+          _TcpListenerThread = new Thread(TcpListenerThread);
           _TcpListenerThread.Start();
           return true;
         }

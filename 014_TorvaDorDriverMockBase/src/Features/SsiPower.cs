@@ -49,15 +49,15 @@ namespace TorvaDor.Driver.MockBase.Features
             ExternalPower ePower = CurrentPowerSource as ExternalPower;
             if(ePower != null)
             {
-                ((BatteryPowerSource) _batteryA).Level++;
-                ((BatteryPowerSource) _batteryB).Level++;
+                _batteryA.Level++;
+                _batteryB.Level++;
 
                 // Only battery A is checked because both batteries charge in step from the same
                 // level.
-                if(((BatteryPowerSource) _batteryA).Level == 100)
+                if(_batteryA.Level == 100)
                 {
-                    ((BatteryPowerSource) _batteryA).ChargingState = BatteryChargingState.Discharging;
-                    ((BatteryPowerSource) _batteryB).ChargingState = BatteryChargingState.Discharging;
+                    _batteryA.ChargingState = BatteryChargingState.Discharging;
+                    _batteryB.ChargingState = BatteryChargingState.Discharging;
 
                     CurrentPowerSource = _batteryA;
                     _chargingEnabled = false;
@@ -74,9 +74,9 @@ namespace TorvaDor.Driver.MockBase.Features
             {
                 // The active battery loses one level per tick. A starts full, so it runs 100 ticks
                 // before B takes over.
-                if(((BatteryPowerSource) iBattery).Level != 0)
+                if(iBattery.Level != 0)
                 {
-                    ((BatteryPowerSource) iBattery).Level--;
+                    iBattery.Level--;
                 }
                 else
                 {
@@ -91,8 +91,8 @@ namespace TorvaDor.Driver.MockBase.Features
                     // Reached only when battery B is empty, because A always switches to B first.
                     CurrentPowerSource = _externalPower; // Battery empty, go to external power.
 
-                    ((BatteryPowerSource) _batteryA).ChargingState = BatteryChargingState.Charging;
-                    ((BatteryPowerSource) _batteryB).ChargingState = BatteryChargingState.Charging;
+                    _batteryA.ChargingState = BatteryChargingState.Charging;
+                    _batteryB.ChargingState = BatteryChargingState.Charging;
                     _chargingEnabled = true;
                 }
 

@@ -157,7 +157,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             // the main position.
             if (observationContainer.HasObservation<IGroundCoordinateObservation>(ObservationType.GroundCoordinate))
             {
-                Coordinates groundCoordinate = ((ICoordinateObservation)observationContainer.GetObservation<IGroundCoordinateObservation>(ObservationType.GroundCoordinate)).Coordinates;
+                Coordinates groundCoordinate = observationContainer.GetObservation<IGroundCoordinateObservation>(ObservationType.GroundCoordinate).Coordinates;
                 latitude = groundCoordinate.Latitude;
                 longitude = groundCoordinate.Longitude;
                 height = groundCoordinate.Height;

@@ -37,7 +37,7 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
         protected LinkParameterControllerInternetSettings(bool isReconnectSupported)
         {
             IsReconnectSupported = isReconnectSupported;
-            this._reconnectMethod = (Action)null;
+            this._reconnectMethod = null;
         }
 
         /// <summary>
