@@ -54,24 +54,24 @@ public abstract class SsiIdleDataBase : ISsiIdleData
     {
         add
         {
-            EventHandler<StreamingStateChangedEventArgs>? temp;
+            EventHandler<StreamingStateChangedEventArgs>? snapshot;
             do
             {
                 // Snapshot the current invocation list; if another thread swaps the field before
                 // CompareExchange, the comparison fails and the loop retries with the fresh list,
                 // so no concurrent subscription is lost.
-                temp = _StreamingStateChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _StreamingStateChangedEvent, (EventHandler<StreamingStateChangedEventArgs>?)Delegate.Combine(temp, value), temp) != temp);
+                snapshot = _StreamingStateChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _StreamingStateChangedEvent, (EventHandler<StreamingStateChangedEventArgs>?)Delegate.Combine(snapshot, value), snapshot) != snapshot);
         }
         remove
         {
-            EventHandler<StreamingStateChangedEventArgs>? temp;
+            EventHandler<StreamingStateChangedEventArgs>? snapshot;
             do
             {
                 // Same retry loop as add. Delegate.Remove returns null when the last handler goes,
                 // leaving the field null so firing skips it.
-                temp = _StreamingStateChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _StreamingStateChangedEvent, (EventHandler<StreamingStateChangedEventArgs>?)Delegate.Remove(temp, value), temp) != temp);
+                snapshot = _StreamingStateChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _StreamingStateChangedEvent, (EventHandler<StreamingStateChangedEventArgs>?)Delegate.Remove(snapshot, value), snapshot) != snapshot);
         }
     }
 
@@ -82,21 +82,21 @@ public abstract class SsiIdleDataBase : ISsiIdleData
     {
         add
         {
-            EventHandler<IdleDataChangedEventArgs>? temp;
+            EventHandler<IdleDataChangedEventArgs>? snapshot;
             do
             {
                 // Same compare-and-swap retry as the streaming-state add, applied to the idle-data
                 // handler list.
-                temp = _IdleDataChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _IdleDataChangedEvent, (EventHandler<IdleDataChangedEventArgs>?)Delegate.Combine(temp, value), temp) != temp);
+                snapshot = _IdleDataChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _IdleDataChangedEvent, (EventHandler<IdleDataChangedEventArgs>?)Delegate.Combine(snapshot, value), snapshot) != snapshot);
         }
         remove
         {
-            EventHandler<IdleDataChangedEventArgs>? temp;
+            EventHandler<IdleDataChangedEventArgs>? snapshot;
             do
             {
-                temp = _IdleDataChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _IdleDataChangedEvent, (EventHandler<IdleDataChangedEventArgs>?)Delegate.Remove(temp, value), temp) != temp);
+                snapshot = _IdleDataChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _IdleDataChangedEvent, (EventHandler<IdleDataChangedEventArgs>?)Delegate.Remove(snapshot, value), snapshot) != snapshot);
         }
     }
 

@@ -50,21 +50,21 @@ public abstract class SsiMeasurePointsBase : ISsiMeasurePoints
     {
         add
         {
-            EventHandler<MeasureDataEventArgs>? temp;
+            EventHandler<MeasureDataEventArgs>? snapshot;
             do
             {
                 // Compare-and-swap loop; a concurrent change makes CompareExchange return a
                 // different list and the combine is retried.
-                temp = _dataEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _dataEvent, (EventHandler<MeasureDataEventArgs>?)Delegate.Combine(temp, value), temp) != temp);
+                snapshot = _dataEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _dataEvent, (EventHandler<MeasureDataEventArgs>?)Delegate.Combine(snapshot, value), snapshot) != snapshot);
         }
         remove
         {
-            EventHandler<MeasureDataEventArgs>? temp;
+            EventHandler<MeasureDataEventArgs>? snapshot;
             do
             {
-                temp = _dataEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _dataEvent, (EventHandler<MeasureDataEventArgs>?)Delegate.Remove(temp, value), temp) != temp);
+                snapshot = _dataEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _dataEvent, (EventHandler<MeasureDataEventArgs>?)Delegate.Remove(snapshot, value), snapshot) != snapshot);
         }
     }
 
@@ -75,19 +75,19 @@ public abstract class SsiMeasurePointsBase : ISsiMeasurePoints
     {
         add
         {
-            EventHandler<MeasurementStateChangedEventArgs>? temp;
+            EventHandler<MeasurementStateChangedEventArgs>? snapshot;
             do
             {
-                temp = _stateChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _stateChangedEvent, (EventHandler<MeasurementStateChangedEventArgs>?)Delegate.Combine(temp, value), temp) != temp);
+                snapshot = _stateChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _stateChangedEvent, (EventHandler<MeasurementStateChangedEventArgs>?)Delegate.Combine(snapshot, value), snapshot) != snapshot);
         }
         remove
         {
-            EventHandler<MeasurementStateChangedEventArgs>? temp;
+            EventHandler<MeasurementStateChangedEventArgs>? snapshot;
             do
             {
-                temp = _stateChangedEvent;
-            } while (System.Threading.Interlocked.CompareExchange(ref _stateChangedEvent, (EventHandler<MeasurementStateChangedEventArgs>?)Delegate.Remove(temp, value), temp) != temp);
+                snapshot = _stateChangedEvent;
+            } while (System.Threading.Interlocked.CompareExchange(ref _stateChangedEvent, (EventHandler<MeasurementStateChangedEventArgs>?)Delegate.Remove(snapshot, value), snapshot) != snapshot);
         }
     }
 

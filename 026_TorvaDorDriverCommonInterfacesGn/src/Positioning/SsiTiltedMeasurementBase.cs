@@ -108,8 +108,8 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Positioning
         {
             // Copying to a local first keeps a concurrent unsubscribe from nulling the field
             // between the check and the call.
-            var temp = _streamingStateChanged;
-            temp?.Invoke(sender, e);
+            var handler = _streamingStateChanged;
+            handler?.Invoke(sender, e);
         }
 
         #region NewTiltedMeasurements event

@@ -67,11 +67,11 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
             var eventArgs = default(MountPointRequestedEventArgs);
             // Copying the delegate first means a handler unsubscribing on another thread cannot
             // turn it null between the check and the call.
-            var temporaryVariable = MountPointRequested;
-            if (temporaryVariable != null)
+            var handler = MountPointRequested;
+            if (handler != null)
             {
                 eventArgs = new MountPointRequestedEventArgs(loadSourceTableDelegate);
-                temporaryVariable(this, eventArgs);
+                handler(this, eventArgs);
             }
 
             // eventArgs stays null when nobody subscribed, so no handler means an empty result.

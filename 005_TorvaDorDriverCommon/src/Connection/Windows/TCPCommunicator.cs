@@ -81,12 +81,12 @@ namespace TorvaDor.DriverCommon.Connection.Windows
                 _connectionState = value;
                 // Copying the delegate to a local first means a handler unsubscribing on another
                 // thread between the null check and the call cannot cause a null reference.
-                var temp = ConnectionStateChanged;
-                if (temp != null)
+                var handler = ConnectionStateChanged;
+                if (handler != null)
                 {
                     // The listener thread also sets this state, so subscribers may be called off
                     // the thread that called Connect.
-                    temp(this, new ConnectionStateChangedEventArgs(null, value));
+                    handler(this, new ConnectionStateChangedEventArgs(null, value));
                 }
             }
         }
