@@ -140,13 +140,13 @@ namespace TorvaDor.DriverCommon.Connection
         private void ParseAndSet<T>(T target, string propertyPath, object propertyValue)
         {
             // index of the first dot in the path (a dot means one more level < the actual property > ...)
-            var numberOfDots = propertyPath.IndexOf('.');
+            var dotIndex = propertyPath.IndexOf('.');
 
             // A dot means the first segment names a nested object: for "Radio.Channel" the
             // property "Radio" is resolved and "Channel" is set on it recursively.
-            if (numberOfDots != -1)
+            if (dotIndex != -1)
             {
-                var propertyName = propertyPath.Substring(0, numberOfDots);
+                var propertyName = propertyPath.Substring(0, dotIndex);
 
                 // An unknown property name gives null here, and the NullReferenceException on the
                 // next line is caught by GetClass, which skips the setting.
@@ -189,7 +189,7 @@ namespace TorvaDor.DriverCommon.Connection
                     new[]
                     {
                         property.GetValue(target),
-                        propertyPath.Substring(numberOfDots + 1), propertyValue
+                        propertyPath.Substring(dotIndex + 1), propertyValue
                     });
             }
             else
