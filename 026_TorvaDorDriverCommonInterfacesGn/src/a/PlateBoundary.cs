@@ -13,9 +13,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Tectonics
         private double maxLatitude;
         private double minLongitude;
         private double maxLongitude;
-        public PlateBoundary(TectonicPlate rxPlateId, byte rank, TectonicPlate parent, List<BoundaryPoint> location)
+        public PlateBoundary(TectonicPlate plateId, byte rank, TectonicPlate parent, List<BoundaryPoint> location)
         {
-            this.PlateId = rxPlateId;
+            this.PlateId = plateId;
             this.Parent = parent;
             this.Rank = rank;
             Location = location;
