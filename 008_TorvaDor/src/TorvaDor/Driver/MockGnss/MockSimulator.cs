@@ -273,7 +273,7 @@ namespace TorvaDor.Driver.MockGnss
                 this.NewTiltValues(this, new TiltValuesChangedEventArgs(this.GetTiltValues()));
             }
 
-            //Creating a set of visible starellites
+            //Creating a set of visible satellites
             if (!electronicBubbleCalibrationStarted)
             {                
                 // A satellite list goes out on every fifth tick; tick 0 counts, so the first
