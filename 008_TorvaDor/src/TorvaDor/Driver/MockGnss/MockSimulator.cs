@@ -314,7 +314,7 @@ namespace TorvaDor.Driver.MockGnss
                 // five-tick schedule.
                 if (readingEventNumber % 20 == 0)
                 {
-                    this.CreateSatellitesEx();
+                    this.AddOrRemoveSatellite();
 
                     foreach (var sat in this.satellites)
                     {
@@ -787,7 +787,7 @@ namespace TorvaDor.Driver.MockGnss
             }
         }
 
-        private void CreateSatellitesEx()
+        private void AddOrRemoveSatellite()
         {
             double draw = this.Rnd.NextDouble();
 
