@@ -141,7 +141,7 @@ namespace TorvaDor.Driver.MockGnss
         /// <summary>
         /// List of satellites disabled on the mock.
         /// </summary>
-        private readonly List<ISatellite> visibleStarellites;
+        private readonly List<ISatellite> disabledSatellites;
 
         private const int TimerTickReadObsInMS = 10;
 
@@ -210,7 +210,7 @@ namespace TorvaDor.Driver.MockGnss
             this.beidouTrackingEnabled = true;
             this.CreateSatellites();
 
-            this.visibleStarellites = new List<ISatellite>();
+            this.disabledSatellites = new List<ISatellite>();
         }
         #endregion constructor
 
@@ -273,7 +273,7 @@ namespace TorvaDor.Driver.MockGnss
                 this.NewTiltValues(this, new TiltValuesChangedEventArgs(this.GetTiltValues()));
             }
 
-            //Creating a set of visible starellites
+            //Creating a set of visible satellites
             if (!electronicBubbleCalibrationStarted)
             {                
                 // A satellite list goes out on every fifth tick; tick 0 counts, so the first
@@ -314,21 +314,19 @@ namespace TorvaDor.Driver.MockGnss
                 // five-tick schedule.
                 if (readingEventNumber % 20 == 0)
                 {
-                    this.CreateSatellitesEx();
+                    this.AddOrRemoveSatellite();
 
                     foreach (var sat in this.satellites)
                     {
-                        var toCheckSatellite = new { s = sat };
-
                         // A satellite is enabled only if no entry with the same number and type is
                         // in the disabled list that RegisterSatellite maintains.
-                        if (this.visibleStarellites.Count(s => (s.Number == toCheckSatellite.s.Number) && s.SatelliteType == toCheckSatellite.s.SatelliteType) == 0)
+                        if (this.disabledSatellites.Count(s => (s.Number == sat.Number) && s.SatelliteType == sat.SatelliteType) == 0)
                         {
-                            toCheckSatellite.s.Enabled = true;
+                            sat.Enabled = true;
                         }
                         else
                         {
-                            toCheckSatellite.s.Enabled = false;
+                            sat.Enabled = false;
                         }
 
                         // Azimuth drifts by less than 0.01 rad per twenty ticks.
@@ -491,7 +489,7 @@ namespace TorvaDor.Driver.MockGnss
 
         internal void CancelPerformTiltCalibration()
         {            
-            this.CreateElectronicBubbleToken();
+            this.CancelElectronicBubbleCalibration();
         }
 
         internal void SetHelperServiceCancelCalibrationTimeout(int hours)
@@ -514,7 +512,7 @@ namespace TorvaDor.Driver.MockGnss
         /// <summary>
         /// For MockSimulator.
         /// </summary>
-        private void CreateElectronicBubbleToken()
+        private void CancelElectronicBubbleCalibration()
         {
             this.electronicBubbleCalibrationCanceled = true;
         }
@@ -533,10 +531,10 @@ namespace TorvaDor.Driver.MockGnss
         }
 
         /// <summary>
-        /// To set TiltValues.
+        /// Reads TiltValues.
         /// </summary>        
         /// <returns>Current TiltValues</returns>
-        internal TiltValues SetTiltValues()
+        internal TiltValues ReadTiltValues()
         {
             return new TiltValues()
             {
@@ -753,19 +751,17 @@ namespace TorvaDor.Driver.MockGnss
 
         internal void RegisterSatellite(ISatellite satellite, bool enabled)
         {
-            var toCheckSatellite = new { s = satellite };
-
             if (!enabled)
             {
                 // Disabling the same satellite again adds a duplicate entry; the RemoveAll used on
                 // enable clears every duplicate at once.
-                this.visibleStarellites.Add(toCheckSatellite.s);
+                this.disabledSatellites.Add(satellite);
             }
             else
             {
                 // Entries are matched by type and number, not by reference, so any instance
                 // describing the same satellite re-enables it.
-                this.visibleStarellites.RemoveAll(s => ((s.SatelliteType == toCheckSatellite.s.SatelliteType) && (s.Number == toCheckSatellite.s.Number)));
+                this.disabledSatellites.RemoveAll(s => ((s.SatelliteType == satellite.SatelliteType) && (s.Number == satellite.Number)));
             }
         }
 
@@ -791,13 +787,13 @@ namespace TorvaDor.Driver.MockGnss
             }
         }
 
-        private void CreateSatellitesEx()
+        private void AddOrRemoveSatellite()
         {
-            double elevation = this.Rnd.NextDouble();
+            double draw = this.Rnd.NextDouble();
 
             // A single draw decides both changes: below 0.2 a satellite is added and above 0.8 one
             // is removed, so each has a 20% chance and they never happen together.
-            if (elevation < 0.2)
+            if (draw < 0.2)
             {
                 SatelliteType type = (SatelliteType)Rnd.Next(0, 4);
                 char val = this.GetSatelliteTypeChar(type);
@@ -815,7 +811,7 @@ namespace TorvaDor.Driver.MockGnss
 
             // The removal always takes the element at index 1, so the first satellite is never
             // removed and at least one satellite is always left.
-            if (elevation > 0.8 && this.satellites.Count > 1)
+            if (draw > 0.8 && this.satellites.Count > 1)
             {
                 this.satellites.RemoveRange(1, 1);
             }
