@@ -26,7 +26,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.TargetAiming
         /// <param name="lostTargetFollowTimeMaximum">Lost target follow time maximum value.</param>
         public TargetAimingParameterLostTargetFollowTime(double lostTargetFollowTimeMinimum, double lostTargetFollowTimeMaximum)
         {
-            // Minimum and maximum must be set before line 649, because the LostTargetFollowTime
+            // Minimum and maximum must be set first, because the LostTargetFollowTime
             // setter compares the value against them.
             LostTargetFollowTimeMinimum = lostTargetFollowTimeMinimum;
             LostTargetFollowTimeMaximum = lostTargetFollowTimeMaximum;

@@ -37,7 +37,7 @@ namespace TorvaDor.DriverCommon.Interfaces.TotalStation.Targets
             // what the setter accepts.
             this.supportedCheckIdModes = supportedCheckIdModes;
             // Goes through the property setter, so the initial mode must be in
-            // supportedCheckIdModes or the constructor throws; it must run after line 92, because
+            // supportedCheckIdModes or the constructor throws; it must run after that list is kept, because
             // the setter reads that list.
             CheckIdMode = initialCheckIdMode;
         }

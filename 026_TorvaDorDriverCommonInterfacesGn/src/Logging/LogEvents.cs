@@ -45,8 +45,8 @@ namespace Logging
         public static LogEvent CollectingPatchCache;
         public static LogEvent CollectingReceiverFileSystem;
         /// <summary>
-        /// BaseType and RoverType are separate from their InLocalCache counterparts on lines 44 and
-        /// 45. Each of the four can be set or reassigned on its own.
+        /// BaseType and RoverType are separate from their InLocalCache counterparts
+        /// below. Each of the four can be set or reassigned on its own.
         /// </summary>
         public static LogEvent BaseType;
         public static LogEvent RoverType;

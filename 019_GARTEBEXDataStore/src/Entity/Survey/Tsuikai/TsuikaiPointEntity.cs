@@ -606,7 +606,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai {
             TsuikaiMeasurementEntity mea2r = null, mea3L = null;
             // Only 2L and 3r consult the backsight. When the backsight has no reading of that
             // type, there is nothing to shift by, so no estimate is given. mea2r is not checked
-            // for null here. If the backsight has a 2L reading but no 1r reading, line 556 fails
+            // for null here. If the backsight has a 2L reading but no 1r reading, the back shift below fails
             // on a null.
             if (measurementType == TsuikaiMeasurementType.Measure_2L || measurementType == TsuikaiMeasurementType.Measure_3r) {
                 mea3L = this.TsuikaiInfo.Backsight.Measurements.LastOrDefault(x => x.MeasurementType == measurementType);
@@ -618,7 +618,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai {
             var va = Angle.NaN;
             switch (measurementType) {
                 case TsuikaiMeasurementType.Measure_1r:
-                    // The 1r and 1L cases read mea1r without a null check. Lines 527–528
+                    // The 1r and 1L cases read mea1r without a null check. The IsMeasured1r check above
                     // only guarantee that a 1r exists somewhere. IsMeasured1r tests for any 1r, so
                     // a point that has only a Remeasure_1r passes the check while mea1r stays
                     // null.
