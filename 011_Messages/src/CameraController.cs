@@ -403,11 +403,11 @@ namespace Messages
 		/// in ApplyScanPlan comes from this snapshot, so a task that starts after the query is not
 		/// seen.
 		/// </summary>
-		private FeatureFlags2 BuildScanPlan()
+		private RunningTaskFlags BuildScanPlan()
 		{
 			GetRunningTasksReply2 runningTasks;
 			this.ExecuteRequest<GetRunningTasksReply2>(new GetRunningTasksMessage(), out runningTasks);
-			FeatureFlags2 plan = new FeatureFlags2
+			RunningTaskFlags plan = new RunningTaskFlags
 			{
 				Option1 = false,
 				Option2 = false,
@@ -451,7 +451,7 @@ namespace Messages
 		internal void ApplyScanPlan(bool isReconnect)
 		{
 			CameraLookup lookup = new CameraLookup();
-			FeatureFlags2 plan = this.BuildScanPlan();
+			RunningTaskFlags plan = this.BuildScanPlan();
 			if (!isReconnect)
 			{
 				if (!plan.Option4)

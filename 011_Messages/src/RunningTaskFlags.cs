@@ -3,7 +3,7 @@ namespace Messages
 	/// <summary>
 	/// Fourteen independent flags, all false on construction.
 	/// </summary>
-	internal class FeatureFlags2
+	internal class RunningTaskFlags
 	{
 		public bool Option1;
 
