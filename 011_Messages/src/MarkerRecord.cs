@@ -10,10 +10,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class MarkerRecord : SerializableValue
 {
-    /// <summary>
-    /// Must stay equal to the TypeId override below.
-    /// </summary>
-    public const ushort TypeId10 = 55;
+    public const ushort TypeIdValue = 55;
  
     private UInt32Value title;
  
@@ -71,10 +68,7 @@ internal class MarkerRecord : SerializableValue
       }
     }
  
-    /// <summary>
-    /// Duplicates TypeId10 as a literal; keep both at 55.
-    /// </summary>
-    public override ushort TypeId => 55;
+    public override ushort TypeId => TypeIdValue;
  
     public MarkerRecord()
     {

@@ -10,10 +10,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class PageRecord2 : SerializableValue
 {
-    /// <summary>
-    /// Must stay equal to the TypeId override below; both carry the type number 53.
-    /// </summary>
-    public const ushort TypeId9 = 53;
+    public const ushort TypeIdValue = 53;
  
     private UInt16Value header;
  
@@ -85,10 +82,7 @@ internal class PageRecord2 : SerializableValue
       }
     }
  
-    /// <summary>
-    /// Returns the literal rather than TypeId9, so a change to one must be made to the other.
-    /// </summary>
-    public override ushort TypeId => 53;
+    public override ushort TypeId => TypeIdValue;
  
     public PageRecord2()
     {

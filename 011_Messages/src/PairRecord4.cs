@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class PairRecord4 : SerializableValue
 	{
-		public const ushort TypeId7 = 65282;
+		public const ushort TypeIdValue = 65282;
 
 		private UInt32Value stamp;
 
@@ -40,10 +40,7 @@ namespace Messages
 			}
 		}
 
-		/// <summary>
-		/// Keep this in step with TypeId7; both hold 65282.
-		/// </summary>
-		public override ushort TypeId => 65282;
+		public override ushort TypeId => TypeIdValue;
 
 		public PairRecord4()
 		{

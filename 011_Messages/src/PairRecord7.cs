@@ -9,10 +9,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class PairRecord7 : SerializableValue
 {
-    /// <summary>
-    /// Must stay equal to the TypeId override below.
-    /// </summary>
-    public const ushort TypeId12 = 57;
+    public const ushort TypeIdValue = 57;
  
     private ByteValue position;
  
@@ -42,10 +39,7 @@ internal class PairRecord7 : SerializableValue
       }
     }
  
-    /// <summary>
-    /// Literal duplicate of TypeId12; keep both at 57.
-    /// </summary>
-    public override ushort TypeId => 57;
+    public override ushort TypeId => TypeIdValue;
  
     public PairRecord7()
     {

@@ -27,7 +27,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId2 = 9985;
+        public const ushort TypeIdValue = 9985;
 
         public SyncState()
         {
@@ -111,7 +111,7 @@ namespace Messages
         {
             get
             {
-               return TypeId2;
+               return TypeIdValue;
             }
         }
 		#region Equality
@@ -253,7 +253,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId3 = 9986;
+        public const ushort TypeIdValue = 9986;
 
         public SyncPair()
         {
@@ -299,7 +299,7 @@ namespace Messages
         {
             get
             {
-               return TypeId3;
+               return TypeIdValue;
             }
         }
 		#region Equality
@@ -426,7 +426,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId4 = 9987;
+        public const ushort TypeIdValue = 9987;
 
         public SyncBundle()
         {
@@ -504,7 +504,7 @@ namespace Messages
         {
             get
             {
-               return TypeId4;
+               return TypeIdValue;
             }
         }
 		#region Equality

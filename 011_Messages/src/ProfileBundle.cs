@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class ProfileBundle : SerializableValue
 	{
-		public const ushort TypeId8 = 65283;
+		public const ushort TypeIdValue = 65283;
 
 		private ByteValue name;
 
@@ -68,10 +68,7 @@ namespace Messages
 			}
 		}
 
-		/// <summary>
-		/// Keep this in step with TypeId8; both hold 65283.
-		/// </summary>
-		public override ushort TypeId => 65283;
+		public override ushort TypeId => TypeIdValue;
 
 		public ProfileBundle()
 		{

@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class SettingsBundle : SerializableValue
 	{
-		public const ushort TypeId6 = 16022;
+		public const ushort TypeIdValue = 16022;
 
 		private ByteValue name;
 
@@ -68,10 +68,7 @@ namespace Messages
 			}
 		}
 
-		/// <summary>
-		/// Keep this in step with TypeId6; both hold 16022.
-		/// </summary>
-		public override ushort TypeId => 16022;
+		public override ushort TypeId => TypeIdValue;
 
 		public SettingsBundle()
 		{

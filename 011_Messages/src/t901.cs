@@ -9,11 +9,7 @@ namespace Messages {
         private SessionRecord4 reference;
         private ObservationRecord group;
         private PairRecord8 options;
-        /// <summary>
-        /// The constant and the TypeId property both hold 8523 separately; changing one without the
-        /// other makes them disagree.
-        /// </summary>
-        public const ushort TypeId20 = 8523;
+        public const ushort TypeIdValue = 8523;
         /// <summary>
         /// The default record uses Measured for Header, Default for BaseValue and a new instance
         /// for every other field, so Equals and Write never meet a null field on a record built
@@ -109,7 +105,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return 8523;
+                return TypeIdValue;
             }
         }
         /// <summary>
@@ -237,7 +233,7 @@ namespace Messages {
         private FixRecord descriptor;
         private SessionRecord4 reference;
         private ObservationRecord group;
-        public const ushort TypeId21 = 61819;
+        public const ushort TypeIdValue = 61819;
         /// <summary>
         /// Every field gets a non-null default, so a new record can be compared and written
         /// straight away.
@@ -311,7 +307,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return 61819;
+                return TypeIdValue;
             }
         }
         /// <summary>
@@ -415,7 +411,7 @@ namespace Messages {
     [Brimeto.Types.Data]
     internal class BfWrapper : SerializableValue {
         private Header header;
-        public const ushort TypeId22 = 57352;
+        public const ushort TypeIdValue = 57352;
         public BfWrapper() {
             this.header = Header.Standard;
         }
@@ -432,7 +428,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return 57352;
+                return TypeIdValue;
             }
         }
         public override int GetHashCode() {
@@ -501,7 +497,7 @@ namespace Messages {
     [Brimeto.Types.Data]
     internal class LnWrapper : SerializableValue {
         private VisibilityKind text;
-        public const ushort TypeId23 = 5326;
+        public const ushort TypeIdValue = 5326;
         public LnWrapper() {
             this.text = VisibilityKind.Hidden;
         }
@@ -518,7 +514,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return 5326;
+                return TypeIdValue;
             }
         }
         public override int GetHashCode() {
@@ -588,7 +584,7 @@ namespace Messages {
     internal class PairContainer : SerializableValue {
         private DoubleValue first;
         private DoubleValue second;
-        public const ushort TypeId24 = 3585;
+        public const ushort TypeIdValue = 3585;
         public PairContainer() {
             this.first = new DoubleValue();
             this.second = new DoubleValue();
@@ -618,7 +614,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return 3585;
+                return TypeIdValue;
             }
         }
         public override int GetHashCode() {
