@@ -589,10 +589,10 @@ namespace Messages
     internal enum RouteMode : byte
     {
         None = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        Request = 1,
+        Response = 2,
+        DeviceEvent = 3,
+        ClientEvent = 4,
     }
 
     /// <summary>

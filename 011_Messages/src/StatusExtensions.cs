@@ -33,16 +33,16 @@ namespace Messages
 				bool flag = false;
 				switch (record.Route)
 				{
-				case RouteMode.Value1:
+				case RouteMode.Request:
 					flag = TypeRegistry.SimpleTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.Value2:
+				case RouteMode.Response:
 					flag = TypeRegistry.StructTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.Value3:
+				case RouteMode.DeviceEvent:
 					flag = TypeRegistry.EnumTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
-				case RouteMode.Value4:
+				case RouteMode.ClientEvent:
 					flag = TypeRegistry.FlagTypeMap.TryGetValue(ComboKeyMap.Combine((byte)record.Payload, (byte)record.Body), out value);
 					break;
 				}

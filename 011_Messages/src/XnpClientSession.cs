@@ -594,10 +594,10 @@ namespace Messages
         }
         public virtual IOperationResult SendEventReliable(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.Value4);
+            return this.SendEventCore(item, sequence, connection, RouteMode.ClientEvent);
         }
         /// <summary>
-        /// Mode d sends a plain event and mode e sends a reliable event. Any other mode throws. The
+        /// DeviceEvent sends a device event and ClientEvent a client event. Any other mode throws. The
         /// level is derived as in SendRequest, but the default is 5.
         /// </summary>
         private IOperationResult SendEventCore(ITypedItem item, int sequence, uint connection, RouteMode mode)
@@ -642,11 +642,11 @@ namespace Messages
             }
 
             SessionRecord header;
-            if (mode == RouteMode.Value3)
+            if (mode == RouteMode.DeviceEvent)
             {
                 header = CreateEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
-            else if (mode == RouteMode.Value4)
+            else if (mode == RouteMode.ClientEvent)
             {
                 header = CreateReliableEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
@@ -794,7 +794,7 @@ namespace Messages
         }
         public virtual IOperationResult SendEvent(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.Value3);
+            return this.SendEventCore(item, sequence, connection, RouteMode.DeviceEvent);
         }
         public virtual uint Baud
         {
@@ -1088,15 +1088,15 @@ namespace Messages
         }
         private static SessionRecord CreateRequestHeader(byte level, byte port, UInt16Value sequenceLevel, int sequence)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value1, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.Request, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         private static SessionRecord CreateReliableEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value4, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.ClientEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         private static SessionRecord CreateEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value3, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.DeviceEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         /// <summary>
         /// This closes any existing link, then creates and activates a new one. The native create

@@ -22,9 +22,9 @@ namespace Messages
 		// What the client sends: requests, events and reliable events.
 		private static readonly Dictionary<RouteMode, Dictionary<uint, Type>> Incoming = new Dictionary<RouteMode, Dictionary<uint, Type>>
 		{
-			{ RouteMode.Value1, MessageTypes(typeof(SequenceAttribute)) },
-			{ RouteMode.Value3, MessageTypes(typeof(ElementAttribute)) },
-			{ RouteMode.Value4, MessageTypes(typeof(ValueAttribute)) },
+			{ RouteMode.Request, MessageTypes(typeof(SequenceAttribute)) },
+			{ RouteMode.DeviceEvent, MessageTypes(typeof(ElementAttribute)) },
+			{ RouteMode.ClientEvent, MessageTypes(typeof(ValueAttribute)) },
 		};
 
 		private readonly TcpListener listener;
@@ -200,7 +200,7 @@ namespace Messages
 			}
 			if (kind == FrameRequest)
 			{
-				var answerHeader = new SessionRecord(header.Payload, RouteMode.Value2, header.Body, header.Flags, header.Extra, status, (ByteValue)0);
+				var answerHeader = new SessionRecord(header.Payload, RouteMode.Response, header.Body, header.Flags, header.Extra, status, (ByteValue)0);
 				Send(stream, FrameAnswer, address, writer =>
 				{
 					answerHeader.Write(writer);
@@ -216,7 +216,7 @@ namespace Messages
 		// An event failed (status not Ok) carries its error instead of the message.
 		private static void Raise(Stream stream, uint address, ByteValue handle, ValueWrapper message, RequestStatus status = RequestStatus.Ok, SnapshotMessage error = null)
 		{
-			var route = message.GetType().IsDefined(typeof(ValueAttribute), false) ? RouteMode.Value4 : RouteMode.Value3;
+			var route = message.GetType().IsDefined(typeof(ValueAttribute), false) ? RouteMode.ClientEvent : RouteMode.DeviceEvent;
 			var header = new SessionRecord((ByteValue)message.Level, route, (ByteValue)message.Port, (UInt16Value)(ushort)0, handle, status, (ByteValue)0);
 			Send(stream, FrameServerEvent, address, writer =>
 			{
