@@ -374,9 +374,10 @@ namespace Messages
         string Serial { get; set; }
         bool IsLocked { get; set; }
         /// <summary>
-        /// Sends an event item with its id and waits up to timeout for the result.
+        /// Sends an event item as a device event with its handle to the given connection; nothing
+        /// waits for an answer.
         /// </summary>
-        IOperationResult SendEvent(ITypedItem item, int eventId, uint timeout);
+        IOperationResult SendEvent(ITypedItem item, int sequence, uint connection);
         /// <summary>
         /// Baud is stored as a plain uint; nothing in the type limits it to a valid rate.
         /// </summary>
@@ -392,9 +393,9 @@ namespace Messages
     {
         IOperationResult SendRequest(CommandBase command, int requestId, uint timeout, out IIndexedValue response);
         /// <summary>
-        /// A reliable event send waits for an outcome, unlike a plain send.
+        /// Sends an event item as a client event, as SendEvent does for a device event.
         /// </summary>
-        IOperationResult SendEventReliable(ITypedItem item, int eventId, uint timeout);
+        IOperationResult SendClientEvent(ITypedItem item, int sequence, uint connection);
         /// <summary>
         /// A connection id set up here should be released again with DeleteConnection.
         /// </summary>

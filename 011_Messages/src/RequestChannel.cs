@@ -337,7 +337,7 @@ namespace Messages
 						events.Remove(handle);
 					}
 				}
-				return Connection.SendEventReliable(item, handle, Flags);
+				return Connection.SendClientEvent(item, handle, Flags);
 			}
 			catch (Exception ex)
 			{

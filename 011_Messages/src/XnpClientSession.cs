@@ -592,7 +592,7 @@ namespace Messages
 
             return result;
         }
-        public virtual IOperationResult SendEventReliable(ITypedItem item, int sequence, uint connection)
+        public virtual IOperationResult SendClientEvent(ITypedItem item, int sequence, uint connection)
         {
             return this.SendEventCore(item, sequence, connection, RouteMode.ClientEvent);
         }
@@ -644,11 +644,11 @@ namespace Messages
             SessionRecord header;
             if (mode == RouteMode.DeviceEvent)
             {
-                header = CreateEventHeader(body.Level, body.Port, sequence, (ushort)level);
+                header = CreateDeviceEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
             else if (mode == RouteMode.ClientEvent)
             {
-                header = CreateReliableEventHeader(body.Level, body.Port, sequence, (ushort)level);
+                header = CreateClientEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
             else
             {
@@ -1090,11 +1090,11 @@ namespace Messages
         {
             return new SessionRecord((ByteValue)level, RouteMode.Request, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
-        private static SessionRecord CreateReliableEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
+        private static SessionRecord CreateClientEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
             return new SessionRecord((ByteValue)level, RouteMode.ClientEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
-        private static SessionRecord CreateEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
+        private static SessionRecord CreateDeviceEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
             return new SessionRecord((ByteValue)level, RouteMode.DeviceEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
