@@ -1159,11 +1159,11 @@ namespace Messages
     internal enum ClientInfo : byte
     {
         None = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value4 = 4,
-        Value8 = 8,
-        Value16 = 16,
+        AlreadyRegistered = 1,
+        SameName = 2,
+        SameAddress = 4,
+        Unlocked = 8,
+        PinPukEnabled = 16,
         Value32 = 32,
         Value64 = 64,
     }

@@ -202,10 +202,10 @@ namespace Messages
             return this.RegisterClient(isReconnect, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), null);
         }
         /// <summary>
-        /// The connection is set up before registering. On reconnect, the reply must report flags
-        /// b, c and d all set, otherwise the instrument is treated as restarted or different. Flag
-        /// e skips the access-level step, and flag f additionally requires UnlockDevice with the
-        /// PIN/PUK callback.
+        /// The connection is set up before registering. On reconnect, the reply must report
+        /// AlreadyRegistered, SameName and SameAddress all set, otherwise the instrument is treated
+        /// as restarted or different. Unlocked skips the access-level step, and PinPukEnabled
+        /// additionally requires UnlockDevice with the PIN/PUK callback.
         /// </summary>
         private IOperationResult RegisterClient(bool isReconnect, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
@@ -222,7 +222,7 @@ namespace Messages
             // tolerated on a first connect but rejected on reconnect.
             if (result.Succeeded && isReconnect)
             {
-                if (response != null && (response.Info & (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4)) != (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4))
+                if (response != null && (response.Info & (ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress)) != (ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress))
                 {
                     return new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect, but instrument is restarted or different"));
                 }
@@ -238,7 +238,7 @@ namespace Messages
                 if (response != null)
                 {
                     info = response.Info;
-                    if ((response.Info & ClientInfo.Value8) == 0)
+                    if ((response.Info & ClientInfo.Unlocked) == 0)
                     {
                         result = this.ApplyAccessLevel(callback);
                     }
@@ -251,7 +251,7 @@ namespace Messages
 
             this.ThrowIfCancelled();
 
-            if (response != null && result.Succeeded && (info & ClientInfo.Value16) != 0)
+            if (response != null && result.Succeeded && (info & ClientInfo.PinPukEnabled) != 0)
             {
                 result = this.Transport.UnlockDevice(pinPuk);
             }

@@ -83,7 +83,7 @@ namespace Messages
 				client.Name = (string)register.Token;
 				if (clients.TryGetValue(client.Name, out unlocked))
 				{
-					info = ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4 | (unlocked ? ClientInfo.Value8 : 0);
+					info = ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress | (unlocked ? ClientInfo.Unlocked : 0);
 					Resume(client);
 				}
 				else
@@ -92,7 +92,7 @@ namespace Messages
 				}
 				if (pin != null && !pinUnlocked)
 				{
-					info |= ClientInfo.Value16;
+					info |= ClientInfo.PinPukEnabled;
 				}
 				return new RegisterClientToSupervisor2Response(info, new PairRecord7((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
 			}
