@@ -24,12 +24,12 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Each battery is updated only when its code differs from BatteryStateCode.Value128; otherwise it keeps its
+      /// Each battery is updated only when its code differs from BatteryStateCode.NoBattery; otherwise it keeps its
       /// previous level and states.
       /// </summary>
       private void OnStateChanged(object sender, StateChangedEventArgs e) {
          DeviceStatus status = e.State;
-         if (status.StandbyPowerState != BatteryStateCode.Value128) {
+         if (status.StandbyPowerState != BatteryStateCode.NoBattery) {
             this.backupBattery.Level = (int)status.Counter;
             this.backupBattery.State = ToBatteryState(status.StandbyPowerState);
             this.backupBattery.ChargingState = ToChargingState(status.StandbyPowerState);
@@ -38,7 +38,7 @@ namespace Messages {
             }
          }
 
-         if (status.PowerState != BatteryStateCode.Value128) {
+         if (status.PowerState != BatteryStateCode.NoBattery) {
             this.internalBattery.Level = (int)status.SerialData;
             this.internalBattery.State = ToBatteryState(status.PowerState);
             this.internalBattery.ChargingState = ToChargingState(status.PowerState);
@@ -70,17 +70,17 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Code Value8 maps to Full and the other listed codes to Charging; any other code, including one
+      /// Code Charging maps to the charging state Full and the other listed codes to Charging; any other code, including one
       /// added later to the enum, maps to Disabled.
       /// </summary>
       private static BatteryChargingState ToChargingState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.Value8:
+            case BatteryStateCode.Charging:
                return BatteryChargingState.Full;
-            case BatteryStateCode.Value1:
-            case BatteryStateCode.Value2:
-            case BatteryStateCode.Value4:
-            case BatteryStateCode.Value128:
+            case BatteryStateCode.High:
+            case BatteryStateCode.Low:
+            case BatteryStateCode.Critical:
+            case BatteryStateCode.NoBattery:
             case BatteryStateCode.Unknown:
                return BatteryChargingState.Charging;
             default:
@@ -89,17 +89,17 @@ namespace Messages {
       }
 
       /// <summary>
-      /// Codes Value128 and Unknown fall through to Unknown here, although ToChargingState treats them as
+      /// Codes NoBattery and Unknown fall through to Unknown here, although ToChargingState treats them as
       /// charging.
       /// </summary>
       private static BatteryState ToBatteryState(BatteryStateCode code) {
          switch (code) {
-            case BatteryStateCode.Value1:
-            case BatteryStateCode.Value8:
+            case BatteryStateCode.High:
+            case BatteryStateCode.Charging:
                return BatteryState.Normal;
-            case BatteryStateCode.Value2:
+            case BatteryStateCode.Low:
                return BatteryState.Discharging;
-            case BatteryStateCode.Value4:
+            case BatteryStateCode.Critical:
                return BatteryState.Critical;
             default:
                return BatteryState.Unknown;

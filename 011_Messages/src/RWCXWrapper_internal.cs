@@ -1719,16 +1719,16 @@ namespace Messages
     [System.Flags]
     internal enum BatteryStateCode : uint
     {
-        Value1 = 1u,
-        Value2 = 2u,
-        Value4 = 4u,
-        Value8 = 8u,
-        Value128 = 128u,
+        High = 1u,
+        Low = 2u,
+        Critical = 4u,
+        Charging = 8u,
+        NoBattery = 128u,
         Unknown = 255u,
-        Value4096 = 4096u,
-        ShutdownPending = 8192u,
-        Reboot = 65536u,
-        PowerOff = 131072u,
+        SystemHeatWarm = 4096u,
+        SystemHeatCritical = 8192u,
+        ButtonPowerOff = 65536u,
+        SoftwarePowerOff = 131072u,
     }
 
     internal enum OperatingMode : uint

@@ -239,8 +239,8 @@ namespace Messages
 
     /// <summary>
     /// Maps the power-state flags to a connection state. Precedence: no payload keeps the current
-    /// state; Disconnecting stays; Standby wins; then Reboot gives Disconnected; ShutdownPending or
-    /// PowerOff give Disconnected; any other combination is treated as Connected.
+    /// state; Disconnecting stays; Critical gives Standby; then ButtonPowerOff gives Disconnected;
+    /// SystemHeatCritical or SoftwarePowerOff give Disconnected; any other combination is treated as Connected.
     /// </summary>
     private ConnectionState CheckConnectionState()
     {
@@ -253,17 +253,17 @@ namespace Messages
         return ConnectionState.Disconnecting;
       }
       var powerState = this.Device.Payload.PowerState;
-      if ((powerState & BatteryStateCode.Value4) == BatteryStateCode.Value4)
+      if ((powerState & BatteryStateCode.Critical) == BatteryStateCode.Critical)
       {
         return ConnectionState.Standby;
       }
-      if ((powerState & BatteryStateCode.Reboot) != BatteryStateCode.Reboot)
+      if ((powerState & BatteryStateCode.ButtonPowerOff) != BatteryStateCode.ButtonPowerOff)
       {
-        if ((powerState & BatteryStateCode.ShutdownPending) == BatteryStateCode.ShutdownPending)
+        if ((powerState & BatteryStateCode.SystemHeatCritical) == BatteryStateCode.SystemHeatCritical)
         {
           return ConnectionState.Disconnected;
         }
-        if ((powerState & BatteryStateCode.PowerOff) == BatteryStateCode.PowerOff)
+        if ((powerState & BatteryStateCode.SoftwarePowerOff) == BatteryStateCode.SoftwarePowerOff)
         {
           return ConnectionState.Disconnected;
         }
