@@ -8,7 +8,7 @@ namespace Messages
     internal class DeviceStatus : SerializableValue
     {
         #region Properties and member variables
-        private DeviceKind2 _deviceType;
+        private AcPowerState _deviceType;
         private BatteryStateCode _powerState;
         private UInt32Value _serialData;
         private UInt32Value _configData;
@@ -31,7 +31,7 @@ namespace Messages
         /// </summary>
         public const ushort ProtocolCode = 24577;
 
-        public DeviceKind2 DeviceType
+        public AcPowerState DeviceType
         {
             get { return _deviceType; }
             set { _deviceType = value; }
@@ -126,7 +126,7 @@ namespace Messages
         /// </summary>
         public DeviceStatus()
         {
-            _deviceType = DeviceKind2.Unknown;
+            _deviceType = AcPowerState.Unknown;
             _powerState = BatteryStateCode.Unknown;
             _serialData = new UInt32Value(0u);
             _configData = new UInt32Value(0u);
@@ -144,7 +144,7 @@ namespace Messages
             _pressure = new SingleValue(0f);
             _mode = OperatingMode.Unknown;
         }
-        public DeviceStatus(DeviceKind2 _deviceType, BatteryStateCode _powerState, UInt32Value _serialData,
+        public DeviceStatus(AcPowerState _deviceType, BatteryStateCode _powerState, UInt32Value _serialData,
             UInt32Value _configData, UInt32Value _checksum, BatteryStateCode _standbyPowerState,
             UInt32Value _counter, UInt32Value _threshold, UInt32Value _limit,
             SingleValue _temperature, SingleValue _voltage, SingleValue _current, SingleValue _frequency,
@@ -241,7 +241,7 @@ namespace Messages
         {
             try
             {
-                SerializableObject.WriteEnum<DeviceKind2>(_deviceType, bw);
+                SerializableObject.WriteEnum<AcPowerState>(_deviceType, bw);
                 SerializableObject.WriteEnum<BatteryStateCode>(_powerState, bw);
                 _serialData.Write(bw);
                 _configData.Write(bw);
@@ -273,7 +273,7 @@ namespace Messages
         {
             try
             {
-                _deviceType = (DeviceKind2)SerializableObject.ReadEnum<DeviceKind2>(br);
+                _deviceType = (AcPowerState)SerializableObject.ReadEnum<AcPowerState>(br);
                 _powerState = (BatteryStateCode)SerializableObject.ReadEnum<BatteryStateCode>(br);
                 TypeCodes.ReadInstance<UInt32Value>(br, out _serialData);
                 TypeCodes.ReadInstance<UInt32Value>(br, out _configData);

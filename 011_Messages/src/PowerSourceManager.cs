@@ -60,9 +60,9 @@ namespace Messages {
          this.OnCurrentPowerSourceChanged((TorvaDor.ISensor)this.sensor, new TorvaDor.Interfaces.Power.PowerSourceEventArgs(this.CurrentPowerSource));
       }
 
-      private static ExternalPowerState ToExternalPowerState(DeviceKind2 kind) {
+      private static ExternalPowerState ToExternalPowerState(AcPowerState kind) {
          switch (kind) {
-            case DeviceKind2.Value1:
+            case AcPowerState.Online:
                return ExternalPowerState.Plugged;
             default:
                return ExternalPowerState.Unknown;

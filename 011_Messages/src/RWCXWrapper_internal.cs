@@ -1742,11 +1742,11 @@ namespace Messages
         Unknown = 255u,
     }
 
-    internal enum DeviceKind2 : uint
+    internal enum AcPowerState : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
+        Offline = 0u,
+        Online = 1u,
+        BackupPower = 2u,
         Unknown = 255u,
     }
 

@@ -299,7 +299,7 @@ namespace Messages
 		// The battery discharging (a negative current) and the backup slot empty (code 128).
 		private DeviceStatus PowerStatus()
 		{
-			return new DeviceStatus(DeviceKind2.Value0, BatteryStateCode.Low, (UInt32Value)battery, (UInt32Value)0, (UInt32Value)0, BatteryStateCode.NoBattery, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0,
+			return new DeviceStatus(AcPowerState.Offline, BatteryStateCode.Low, (UInt32Value)battery, (UInt32Value)0, (UInt32Value)0, BatteryStateCode.NoBattery, (UInt32Value)0, (UInt32Value)0, (UInt32Value)0,
 				(SingleValue)(float)temperature, (SingleValue)7.4f, (SingleValue)(-0.8f), (SingleValue)0f, (Int32Value)0, (SingleValue)0f, (SingleValue)0f, OperatingMode.Value1);
 		}
 
