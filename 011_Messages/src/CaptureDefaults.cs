@@ -43,7 +43,7 @@ internal static class CaptureDefaults
 
 	public const int DefaultBurstCount = 10;
 
-	public const ModeFlags DefaultFlashMode = ModeFlags.Mode1;
+	public const ModeFlags DefaultFlashMode = ModeFlags.Resolution1k;
 
 	public const TorvaDor.Interfaces.Vision.Panorama.PanoramaExposureMode DefaultPanoramaExposure = 0;
 

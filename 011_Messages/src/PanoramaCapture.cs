@@ -328,8 +328,8 @@ namespace Messages
             // Defaults used when a parameter is absent: overlap 10, the Resolution1k mode if it is
             // offered, else the first listed resolution, a full frame, and Auto exposure.
             overlap = 10;
-            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.Mode1)
-                    ? ModeFlags.Mode1
+            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.Resolution1k)
+                    ? ModeFlags.Resolution1k
                     : ToModeFlags(resolutions.FirstOrDefault());
             frame = new FrameFull(0, driver.Device.FocalLengthX);
             exposure = ToExposureState(PanoramaExposureMode.Auto);
@@ -369,11 +369,11 @@ namespace Messages
             switch (resolution)
             {
                 case PanoramaResolution.Resolution1k:
-                    return ModeFlags.Mode1;
+                    return ModeFlags.Resolution1k;
                 case PanoramaResolution.Resolution2k:
-                    return ModeFlags.Mode2;
+                    return ModeFlags.Resolution2k;
                 case PanoramaResolution.Resolution4k:
-                    return ModeFlags.Mode3;
+                    return ModeFlags.Resolution4k;
                 default:
                     throw new ArgumentOutOfRangeException("resolution");
             }
