@@ -30,10 +30,10 @@ namespace Messages
 			}
 		}
 
-		public VisionDriver(ExceptionMappingDriver a)
-			: base(a)
+		public VisionDriver(ExceptionMappingDriver driver)
+			: base(driver)
 		{
-			this.Connection = new SsiConnection(typeof(VisionDriver).GetTypeInfo().Assembly, a);
+			this.Connection = new SsiConnection(typeof(VisionDriver).GetTypeInfo().Assembly, driver);
 			base.SubscribeConnectionEvents();
 			this.Device = new CameraController(this);
 		}
@@ -59,9 +59,9 @@ namespace Messages
 		/// Rebuilds the list in place. Closeable entries are closed before the list is cleared, so
 		/// old instances release their resources before replacements are added.
 		/// </summary>
-		private void BuildInterfaces(List<ISsiInterface> a)
+		private void BuildInterfaces(List<ISsiInterface> list)
 		{
-			foreach (ICloseable item in a.OfType<ICloseable>())
+			foreach (ICloseable item in list.OfType<ICloseable>())
 			{
 				item.Close();
 			}
@@ -70,54 +70,54 @@ namespace Messages
 			// Without both user rights and scan features, only the six base providers below are
 			// registered. Every hardware-dependent provider after them requires both.
 			bool fullAccess = hasUserRights && hasScanFeatures;
-			a.Clear();
+			list.Clear();
 			// The third argument is true when scan features are missing.
-			a.Add(new SensorPropertyProvider(this, hasUserRights, !hasScanFeatures));
-			a.Add(new ServiceInfoProvider(this));
-			a.Add(new PpmCorrectionParameters(this));
-			a.Add(new PinAuthentication(this));
-			a.Add(new CorrectionValuesAdapter(this));
-			a.Add(new AccuracyProvider(this));
+			list.Add(new SensorPropertyProvider(this, hasUserRights, !hasScanFeatures));
+			list.Add(new ServiceInfoProvider(this));
+			list.Add(new PpmCorrectionParameters(this));
+			list.Add(new PinAuthentication(this));
+			list.Add(new CorrectionValuesAdapter(this));
+			list.Add(new AccuracyProvider(this));
 			if (!fullAccess)
 			{
 				return;
 			}
-			a.Add(new PowerSourceManager(this.Device, this));
+			list.Add(new PowerSourceManager(this.Device, this));
 			if (Device.IsFinished())
 			{
-				a.Add(new PressureSensorParameters(this));
+				list.Add(new PressureSensorParameters(this));
 			}
 			if (Device.GetSummary())
 			{
-				a.Add(new WifiConfigurationProvider(Device));
+				list.Add(new WifiConfigurationProvider(Device));
 			}
 			if (Device.Refresh())
 			{
-				a.Add(new HaLowConfigurator(Device));
+				list.Add(new HaLowConfigurator(Device));
 			}
 			if (Device.GetItems())
 			{
-				a.Add(new StartupConfigurationProvider(this));
-				a.Add(new RadioConfigurationDriver(this));
+				list.Add(new StartupConfigurationProvider(this));
+				list.Add(new RadioConfigurationDriver(this));
 			}
-			a.Add(new HorizontalAngleAdapter(this));
-			a.Add(new CalibrationAdapter(this));
+			list.Add(new HorizontalAngleAdapter(this));
+			list.Add(new CalibrationAdapter(this));
 			if (Device.IsTiltEnabled())
 			{
-				a.Add(new LevelTiltDriver(this));
-				a.Add(new TiltCompensatorDriver(this));
+				list.Add(new LevelTiltDriver(this));
+				list.Add(new TiltCompensatorDriver(this));
 			}
 			if (Device.IsLaserEnabled())
 			{
-				a.Add(new TurnToServoDriver(this));
-				a.Add(new FaceAdapter(this));
-				a.Add(new JoystickDriver(this));
+				list.Add(new TurnToServoDriver(this));
+				list.Add(new FaceAdapter(this));
+				list.Add(new JoystickDriver(this));
 			}
-			a.Add(new IdleAnglesAdapter(this));
+			list.Add(new IdleAnglesAdapter(this));
 			if (Device.IsReady())
 			{
-				a.Add(new TargetsDriver(this));
-				a.Add(new TargetAimingDriver(this));
+				list.Add(new TargetsDriver(this));
+				list.Add(new TargetAimingDriver(this));
 			}
 			if (Device.IsConnected())
 			{
@@ -125,35 +125,35 @@ namespace Messages
 			}
 			if (Device.IsInActiveState())
 			{
-				a.Add(new MeasurementDriver(this));
-				a.Add(new TrackingDriver(this));
+				list.Add(new MeasurementDriver(this));
+				list.Add(new TrackingDriver(this));
 			}
 			if (Device.IsPowered())
 			{
-				a.Add(new TargetSearch(this));
+				list.Add(new TargetSearch(this));
 			}
 			if (Device.HasNoCameraFeatures())
 			{
-				a.Add(new VisionInterface(this));
+				list.Add(new VisionInterface(this));
 			}
 			if (Device.HasFeatureFi())
 			{
-				a.Add(new StatusLightController(this));
+				list.Add(new StatusLightController(this));
 			}
 			if (Device.HasFeatureEr())
 			{
-				a.Add(new PointCloudScanner(this));
+				list.Add(new PointCloudScanner(this));
 			}
 		}
 
-		protected override void DoConnect(Descriptor a, CancelToken b)
+		protected override void DoConnect(Descriptor descriptor, CancelToken token)
 		{
 			TargetsDriver targets = null;
 			try
 			{
 				// A failure of the base connect is logged and rethrown before any registration
 				// happens, so nothing needs undoing here.
-				base.DoConnect(a, b);
+				base.DoConnect(descriptor, token);
 			}
 			catch (Exception ex)
 			{
@@ -171,13 +171,13 @@ namespace Messages
 				camerasStarted = instrumentRegistered = false;
 				Device.GetCode();
 				instrumentRegistered = true;
-				b.ThrowIfCanceled();
+				token.ThrowIfCanceled();
 				Device.StartCameras();
 				camerasStarted = true;
-				b.ThrowIfCanceled();
+				token.ThrowIfCanceled();
 				Device.StartPlummetCamera();
 				camerasStarted = true;
-				b.ThrowIfCanceled();
+				token.ThrowIfCanceled();
 				Device.ResetScanData();
 				Device.LoadScanData();
 				BuildInterfaces(interfaces);
@@ -193,7 +193,7 @@ namespace Messages
 					Device.SelectTarget(out target, targets);
 					targets.ApplyTarget(target);
 				}
-				b.ThrowIfCanceled();
+				token.ThrowIfCanceled();
 			}
 			catch (Exception ex2)
 			{
@@ -231,10 +231,10 @@ namespace Messages
 			return true;
 		}
 
-		protected override void DoDisconnect(DisconnectMode a)
+		protected override void DoDisconnect(DisconnectMode mode)
 		{
 			// On Shutdown the device teardown is skipped and only the base disconnect runs.
-			if (a != DisconnectMode.Shutdown)
+			if (mode != DisconnectMode.Shutdown)
 			{
 				// Each teardown step has its own try, so a failure in one still lets the later
 				// steps run. Errors are logged, not thrown.
@@ -281,7 +281,7 @@ namespace Messages
 				interfaces.Clear();
 				GC.Collect();
 			}
-			base.DoDisconnect(a);
+			base.DoDisconnect(mode);
 		}
 	}
 }
