@@ -315,7 +315,7 @@ namespace Messages {
     [Mapping]
     internal class RegisterClientToSupervisor2Response : ReadableValue<RegisterClientToSupervisor2Response> {
         private ClientInfo info;
-        private PairRecord7 identity;
+        private DeviceInstance identity;
         private ReadingRecord entry;
         private ItemList<ReadingRecord> entries;
 
@@ -325,12 +325,12 @@ namespace Messages {
             // The enum starts at None and the records start empty, so Write works on a new
             // instance. The list starts empty rather than null.
             this.info = ClientInfo.None;
-            this.identity = new PairRecord7();
+            this.identity = new DeviceInstance();
             this.entry = new ReadingRecord();
             entries = new ItemList<ReadingRecord>();
         }
 
-        public RegisterClientToSupervisor2Response(ClientInfo info, PairRecord7 identity, ReadingRecord entry, ItemList<ReadingRecord> entries) {
+        public RegisterClientToSupervisor2Response(ClientInfo info, DeviceInstance identity, ReadingRecord entry, ItemList<ReadingRecord> entries) {
             this.info = info;
             this.identity = identity;
             this.entry = entry;
@@ -342,7 +342,7 @@ namespace Messages {
             set { this.info = value; }
         }
 
-        public PairRecord7 Identity {
+        public DeviceInstance Identity {
             get { return this.identity; }
             set { this.identity = value; }
         }
@@ -413,7 +413,7 @@ namespace Messages {
         public override void Read(System.IO.BinaryReader reader, int length) {
             try {
                 this.info = (ClientInfo) SerializableObject.ReadEnum<ClientInfo>(reader);
-                TypeCodes.ReadInstance<PairRecord7>(reader, out this.identity);
+                TypeCodes.ReadInstance<DeviceInstance>(reader, out this.identity);
                 TypeCodes.ReadInstance<ReadingRecord>(reader, out this.entry);
                 // The list is read last, so its length framing determines where this message ends.
                 TypeCodes.ReadInstance<ItemList<ReadingRecord>>(reader, out entries);

@@ -21,14 +21,14 @@ namespace Messages
         public ClearOwireCacheRequest() : base()
         {
             // An empty list by default, so a default request writes a list with no entries.
-            this.mCaches = new ItemList<PairRecord7>();
+            this.mCaches = new ItemList<DeviceInstance>();
         }
         
         /// <summary>
         /// Initializes a new instance of the "ClearOwireCacheRequest".
         /// </summary>
         /// <param name="caches"> Entries to be cleared. </param>
-        public ClearOwireCacheRequest(ItemList<PairRecord7> caches)
+        public ClearOwireCacheRequest(ItemList<DeviceInstance> caches)
         {
             // The list is kept by reference, with no null check.
             this.mCaches = caches;
@@ -41,18 +41,18 @@ namespace Messages
         /// <summary>
         /// Entries to be cleared.
         /// </summary>
-        public PairRecord7[] Caches
+        public DeviceInstance[] Caches
         {
             get
             {
                 // The getter converts through ItemList's explicit operator, which may copy the
                 // list into an array.
-                return (PairRecord7[])this.mCaches;
+                return (DeviceInstance[])this.mCaches;
             }
             set
             {
                 // The setter replaces the whole list, not individual entries.
-                this.mCaches = (ItemList<PairRecord7>)value;
+                this.mCaches = (ItemList<DeviceInstance>)value;
             }
         }
         #endregion Public Properties 
@@ -88,7 +88,7 @@ namespace Messages
             try
             {
                 // mCaches
-                TypeCodes.ReadInstance<ItemList<PairRecord7>>(reader, out this.mCaches);
+                TypeCodes.ReadInstance<ItemList<DeviceInstance>>(reader, out this.mCaches);
                 // Loaded is set only after the list has been read.
                 this.Kind = PacketKind.Loaded;
             }
@@ -176,7 +176,7 @@ namespace Messages
         /// <summary>
         /// Entries to be cleared.
         /// </summary>
-        private ItemList<PairRecord7> mCaches;
+        private ItemList<DeviceInstance> mCaches;
         #endregion Private Fields
     }
 }

@@ -141,7 +141,7 @@ namespace Messages
     [Mapping]
     internal class ClearTransitionErrorReply : ReadableValue<ClearTransitionErrorReply>
     {
-        private ItemList<PairRecord7> clearTransitionErrors;
+        private ItemList<DeviceInstance> clearTransitionErrors;
 
         public const byte MessageCode = 0x09;
 
@@ -150,23 +150,23 @@ namespace Messages
         /// </summary>
         public ClearTransitionErrorReply()
         {
-            this.clearTransitionErrors = new ItemList<PairRecord7>();
+            this.clearTransitionErrors = new ItemList<DeviceInstance>();
         }
 
-        public ClearTransitionErrorReply(ItemList<PairRecord7> clearTransitionErrors)
+        public ClearTransitionErrorReply(ItemList<DeviceInstance> clearTransitionErrors)
         {
             this.clearTransitionErrors = clearTransitionErrors;
         }
 
-        public PairRecord7[] ClearTransitionErrors
+        public DeviceInstance[] ClearTransitionErrors
         {
             get
             {
-                return (PairRecord7[])this.clearTransitionErrors;
+                return (DeviceInstance[])this.clearTransitionErrors;
             }
             set
             {
-                this.clearTransitionErrors = (ItemList<PairRecord7>)value;
+                this.clearTransitionErrors = (ItemList<DeviceInstance>)value;
             }
         }
 

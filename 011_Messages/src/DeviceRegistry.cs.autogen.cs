@@ -27,7 +27,7 @@ namespace Messages
         {
         }
 
-        private readonly ItemList<PairRecord7> activeDevices = new ItemList<PairRecord7>();
+        private readonly ItemList<DeviceInstance> activeDevices = new ItemList<DeviceInstance>();
 
         private readonly List<EmptyResponse> devices = new List<EmptyResponse>();
 
@@ -262,7 +262,7 @@ namespace Messages
                 // With a serial of 0, any recorded entry of that type counts as a duplicate.
                 if (!activeDevices.Exists(deviceTypeAndSerialNumber.MatchesEntry))
                 {
-                    activeDevices.Add(new PairRecord7((ByteValue)deviceType, (UInt32Value)serialNumber));
+                    activeDevices.Add(new DeviceInstance((ByteValue)deviceType, (UInt32Value)serialNumber));
 
                     // Only talk to the device handler while connected.
                     if (IsConnected)
@@ -417,7 +417,7 @@ namespace Messages
                 this.serialNumber = serialNumber;
             }
 
-            public bool MatchesEntry(PairRecord7 identifierAndObject)
+            public bool MatchesEntry(DeviceInstance identifierAndObject)
             {
                 if (serialNumber == (UInt32Value)0)
                 {

@@ -10,24 +10,24 @@ namespace Messages
     [Brimeto.Types.Data]
     internal class ItemListRecord2 : SerializableValue
     {
-        private PairRecord7 header;
+        private DeviceInstance header;
         private ItemList<SessionState3> items;
 
         public const ushort TypeCode = 65288;
 
         public ItemListRecord2()
         {
-            this.header = new PairRecord7();
+            this.header = new DeviceInstance();
             this.items = new ItemList<SessionState3>();
         }
 
-        public ItemListRecord2(PairRecord7 header, ItemList<SessionState3> items)
+        public ItemListRecord2(DeviceInstance header, ItemList<SessionState3> items)
         {
             this.header = header;
             this.items = items;
         }
 
-        public PairRecord7 Header
+        public DeviceInstance Header
         {
             get { return this.header; }
             set { this.header = value; }
@@ -105,7 +105,7 @@ namespace Messages
         {
             try
             {
-                TypeCodes.ReadInstance<PairRecord7>(reader, out this.header);
+                TypeCodes.ReadInstance<DeviceInstance>(reader, out this.header);
                 TypeCodes.ReadInstance<ItemList<SessionState3>>(reader, out this.items);
                 this.Kind = PacketKind.Loaded;
             }

@@ -13,7 +13,7 @@ namespace Messages
         private UInt32Value payload;
         private StateId state;
         private UInt32Value options;
-        private ItemList<PairRecord7> items;
+        private ItemList<DeviceInstance> items;
 
         public const byte Code = 1;
 
@@ -23,10 +23,10 @@ namespace Messages
             this.payload = new UInt32Value();
             this.state = StateId.None;
             this.options = new UInt32Value();
-            this.items = new ItemList<PairRecord7>();
+            this.items = new ItemList<DeviceInstance>();
         }
 
-        public PrepareMessage(AsciiStringValue header, UInt32Value payload, StateId state, UInt32Value options, ItemList<PairRecord7> items)
+        public PrepareMessage(AsciiStringValue header, UInt32Value payload, StateId state, UInt32Value options, ItemList<DeviceInstance> items)
         {
             this.header = header;
             this.payload = payload;
@@ -47,7 +47,7 @@ namespace Messages
         /// The arrays are converted to and from the list, so setting this property replaces the
         /// whole stored list.
         /// </summary>
-        public PairRecord7[] Items { get => (PairRecord7[])this.items; set => this.items = (ItemList<PairRecord7>)value; }
+        public DeviceInstance[] Items { get => (DeviceInstance[])this.items; set => this.items = (ItemList<DeviceInstance>)value; }
 
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;

@@ -110,12 +110,12 @@ namespace Messages
     [Data]
     internal class GroupRecord : SerializableValue
     {
-        private PairRecord7 metaInfo;
+        private DeviceInstance metaInfo;
         private ItemList<ProfileRecord> items;
         public const ushort TypeIdValue = 68;
-        public GroupRecord() { this.metaInfo = new PairRecord7(); this.items = new ItemList<ProfileRecord>(); }
-        public GroupRecord(PairRecord7 metaInfo, ItemList<ProfileRecord> items) { this.metaInfo = metaInfo; this.items = items; }
-        public PairRecord7 MetaInfo { get => this.metaInfo; set => this.metaInfo = value; }
+        public GroupRecord() { this.metaInfo = new DeviceInstance(); this.items = new ItemList<ProfileRecord>(); }
+        public GroupRecord(DeviceInstance metaInfo, ItemList<ProfileRecord> items) { this.metaInfo = metaInfo; this.items = items; }
+        public DeviceInstance MetaInfo { get => this.metaInfo; set => this.metaInfo = value; }
         public ProfileRecord[] Items { get => (ProfileRecord[])this.items; set => this.items = (ItemList<ProfileRecord>)value; }
         public override ushort TypeId { get { return TypeIdValue; } }
         public override int GetHashCode() { return 0; }
@@ -132,25 +132,25 @@ namespace Messages
         public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
         public static bool operator !=(GroupRecord left, GroupRecord right) { return !(left == right); }
         /// <summary>
-        /// Writes the PairRecord7 value before the profile list; Read expects the same order.
+        /// Writes the DeviceInstance value before the profile list; Read expects the same order.
         /// </summary>
         public override void Write(BinaryWriter writer) { try { this.metaInfo.Write(writer); this.items.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
         /// A failure while reading the nested profile list marks this group Faulted, even though
         /// the metadata value may already be replaced.
         /// </summary>
-        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<PairRecord7>(reader, out this.metaInfo); TypeCodes.ReadInstance<ItemList<ProfileRecord>>(reader, out this.items); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
+        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<DeviceInstance>(reader, out this.metaInfo); TypeCodes.ReadInstance<ItemList<ProfileRecord>>(reader, out this.items); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
     }
     [Data]
     internal class MetaRecord : SerializableValue
     {
-        private PairRecord7 metaData;
+        private DeviceInstance metaData;
         private UInt32Value headerData;
         private ByteValue rangeData;
         public const ushort TypeIdValue = 69;
-        public MetaRecord() { this.metaData = new PairRecord7(); this.headerData = new UInt32Value(); this.rangeData = new ByteValue(); }
-        public MetaRecord(PairRecord7 metaData, UInt32Value headerData, ByteValue rangeData) { this.metaData = metaData; this.headerData = headerData; this.rangeData = rangeData; }
-        public PairRecord7 MetaData { get { return this.metaData; } set { this.metaData = value; } }
+        public MetaRecord() { this.metaData = new DeviceInstance(); this.headerData = new UInt32Value(); this.rangeData = new ByteValue(); }
+        public MetaRecord(DeviceInstance metaData, UInt32Value headerData, ByteValue rangeData) { this.metaData = metaData; this.headerData = headerData; this.rangeData = rangeData; }
+        public DeviceInstance MetaData { get { return this.metaData; } set { this.metaData = value; } }
         public UInt32Value HeaderData { get { return this.headerData; } set { this.headerData = value; } }
         public ByteValue RangeData { get { return this.rangeData; } set { this.rangeData = value; } }
         public override ushort TypeId { get { return TypeIdValue; } }
@@ -175,6 +175,6 @@ namespace Messages
         /// Read order must match Write: the pair value, the 32-bit value, then the byte. Kind
         /// follows the same Loaded/Faulted rule as the other records.
         /// </summary>
-        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<PairRecord7>(reader, out this.metaData); TypeCodes.ReadInstance<UInt32Value>(reader, out this.headerData); TypeCodes.ReadInstance<ByteValue>(reader, out this.rangeData); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
+        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<DeviceInstance>(reader, out this.metaData); TypeCodes.ReadInstance<UInt32Value>(reader, out this.headerData); TypeCodes.ReadInstance<ByteValue>(reader, out this.rangeData); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
     }
 }

@@ -21,7 +21,7 @@ namespace Messages
         private AsciiStringValue m_secondary;
         private AsciiStringValue m_tertiary;
         private ItemList<UInt16Value> m_items;
-        private PairRecord7 m_metadata;
+        private DeviceInstance m_metadata;
 
         public const ushort ClassId = 64;
 
@@ -40,14 +40,14 @@ namespace Messages
             this.m_secondary = new AsciiStringValue();
             this.m_tertiary = new AsciiStringValue();
             this.m_items = new ItemList<UInt16Value>();
-            this.m_metadata = new PairRecord7();
+            this.m_metadata = new DeviceInstance();
         }
 
         /// <summary>
         /// Arguments are stored as given, not copied; a null argument makes Equals and Write throw
         /// on that field.
         /// </summary>
-        public WorkspaceState(CapabilitySet key, UInt16Value options, ReturnType start, ReturnType end, ReturnType limit, AsciiStringValue primary, AsciiStringValue secondary, AsciiStringValue tertiary, ItemList<UInt16Value> items, PairRecord7 metadata)
+        public WorkspaceState(CapabilitySet key, UInt16Value options, ReturnType start, ReturnType end, ReturnType limit, AsciiStringValue primary, AsciiStringValue secondary, AsciiStringValue tertiary, ItemList<UInt16Value> items, DeviceInstance metadata)
         {
             this.m_key = key;
             this.m_options = options;
@@ -118,7 +118,7 @@ namespace Messages
             set { this.m_items = (ItemList<UInt16Value>)value; }
         }
 
-        public PairRecord7 Metadata
+        public DeviceInstance Metadata
         {
             get { return this.m_metadata; }
             set { this.m_metadata = value; }
@@ -223,7 +223,7 @@ namespace Messages
                 TypeCodes.ReadInstance<AsciiStringValue>(reader, out this.m_secondary);
                 TypeCodes.ReadInstance<AsciiStringValue>(reader, out this.m_tertiary);
                 TypeCodes.ReadInstance<ItemList<UInt16Value>>(reader, out this.m_items);
-                TypeCodes.ReadInstance<PairRecord7>(reader, out this.m_metadata);
+                TypeCodes.ReadInstance<DeviceInstance>(reader, out this.m_metadata);
                 // Kind becomes Loaded only after all ten fields are read.
                 this.Kind = PacketKind.Loaded;
             }

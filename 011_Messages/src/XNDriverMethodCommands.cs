@@ -983,7 +983,7 @@ namespace Messages
 		/// <summary>
 		/// command field positions
 		/// </summary>
-		ItemList<PairRecord7> _positions;
+		ItemList<DeviceInstance> _positions;
 		///<summary>
 		///command id
 		///</summary>
@@ -995,13 +995,13 @@ namespace Messages
 		/// </summary>
 		public GetUsbPositionsRequest()
 		{
-			_positions = new ItemList<PairRecord7>();
+			_positions = new ItemList<DeviceInstance>();
 		}
 
 		/// <summary>
 		/// constructor with fields
 		/// </summary>
-		public GetUsbPositionsRequest(ItemList<PairRecord7> positions)
+		public GetUsbPositionsRequest(ItemList<DeviceInstance> positions)
 		{
 			this._positions = positions;
 		}
@@ -1009,20 +1009,20 @@ namespace Messages
 		/// <summary>
 		/// Property for command field positions
 		/// </summary>
-		public PairRecord7[] Positions
+		public DeviceInstance[] Positions
 		{
 			get
 			{
 				// The getter converts the list to an array on each call through the ItemList
 				// conversion operator; edit the list through the setter rather than expecting
 				// changes to the returned array to flow back.
-				return (PairRecord7[])_positions;
+				return (DeviceInstance[])_positions;
 			}
 			set
 			{
 				// Assigning an array replaces the whole list through the explicit conversion; the
 				// previous list is discarded.
-				_positions = (ItemList<PairRecord7>)value;
+				_positions = (ItemList<DeviceInstance>)value;
 			}
 		}
 
@@ -1064,7 +1064,7 @@ namespace Messages
 			{
 				// The list is read as one value, so the count and all elements must be present for
 				// Read to succeed.
-				TypeCodes.ReadInstance<ItemList<PairRecord7>>(reader, out _positions);
+				TypeCodes.ReadInstance<ItemList<DeviceInstance>>(reader, out _positions);
 				Kind = PacketKind.Loaded;
 			}
 			catch (Exception)
@@ -1084,7 +1084,7 @@ namespace Messages
 		/// <summary>
 		/// command field positions
 		/// </summary>
-		ItemList<PairRecord4> _positions;
+		ItemList<UsbPosition> _positions;
 		///<summary>
 		///command id
 		///</summary>
@@ -1096,13 +1096,13 @@ namespace Messages
 		/// </summary>
 		public GetUsbPositionsResponse()
 		{
-			_positions = new ItemList<PairRecord4>();
+			_positions = new ItemList<UsbPosition>();
 		}
 
 		/// <summary>
 		/// constructor with fields
 		/// </summary>
-		public GetUsbPositionsResponse(ItemList<PairRecord4> positions)
+		public GetUsbPositionsResponse(ItemList<UsbPosition> positions)
 		{
 			this._positions = positions;
 		}
@@ -1110,17 +1110,17 @@ namespace Messages
 		/// <summary>
 		/// Property for command field positions
 		/// </summary>
-		public PairRecord4[] Positions
+		public UsbPosition[] Positions
 		{
 			get
 			{
 				// The response holds a different element type from the request, so the two lists
 				// are not interchangeable even though they share command code 22.
-				return (PairRecord4[])_positions;
+				return (UsbPosition[])_positions;
 			}
 			set
 			{
-				_positions = (ItemList<PairRecord4>)value;
+				_positions = (ItemList<UsbPosition>)value;
 			}
 		}
 
@@ -1160,7 +1160,7 @@ namespace Messages
 			{
 				// The list is read with its own element type and replaces the list created in the
 				// constructor.
-				TypeCodes.ReadInstance<ItemList<PairRecord4>>(reader, out _positions);
+				TypeCodes.ReadInstance<ItemList<UsbPosition>>(reader, out _positions);
 				Kind = PacketKind.Loaded;
 			}
 			catch (Exception)

@@ -53,7 +53,7 @@ namespace Messages
 
 		private static WorkspaceState Capability(CapabilitySet set, ushort code)
 		{
-			return new WorkspaceState(set, (UInt16Value)code, ReturnType.Valid, ReturnType.Valid, ReturnType.Valid, (AsciiStringValue)"", (AsciiStringValue)"", (AsciiStringValue)"", new ItemList<UInt16Value>(), new PairRecord7((ByteValue)0, (UInt32Value)0));
+			return new WorkspaceState(set, (UInt16Value)code, ReturnType.Valid, ReturnType.Valid, ReturnType.Valid, (AsciiStringValue)"", (AsciiStringValue)"", (AsciiStringValue)"", new ItemList<UInt16Value>(), new DeviceInstance((ByteValue)0, (UInt32Value)0));
 		}
 
 		private ushort Attach(byte deviceType)
@@ -94,7 +94,7 @@ namespace Messages
 				{
 					info |= ClientInfo.PinPukEnabled;
 				}
-				return new RegisterClientToSupervisor2Response(info, new PairRecord7((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
+				return new RegisterClientToSupervisor2Response(info, new DeviceInstance((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
 			}
 			case UnregisterClientRequest2 _:
 				// The PIN locks the instrument again once its client has gone.

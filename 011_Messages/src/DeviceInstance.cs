@@ -7,7 +7,7 @@ namespace Messages;
 /// Record type 57: a single byte followed by a 32-bit value.
 /// </summary>
 [Brimeto.Types.Data]
-internal class PairRecord7 : SerializableValue
+internal class DeviceInstance : SerializableValue
 {
     public const ushort TypeIdValue = 57;
  
@@ -41,13 +41,13 @@ internal class PairRecord7 : SerializableValue
  
     public override ushort TypeId => TypeIdValue;
  
-    public PairRecord7()
+    public DeviceInstance()
     {
       position = new ByteValue();
       offset = new UInt32Value();
     }
  
-    public PairRecord7(ByteValue positionValue, UInt32Value offsetValue)
+    public DeviceInstance(ByteValue positionValue, UInt32Value offsetValue)
     {
       position = positionValue;
       offset = offsetValue;
@@ -67,10 +67,10 @@ internal class PairRecord7 : SerializableValue
       {
         return false;
       }
-      // Compares fields only when obj is exactly a PairRecord7.
-      if (obj.GetType() == typeof(PairRecord7))
+      // Compares fields only when obj is exactly a DeviceInstance.
+      if (obj.GetType() == typeof(DeviceInstance))
       {
-        PairRecord7 other = (PairRecord7)obj;
+        DeviceInstance other = (DeviceInstance)obj;
         if (!position.Equals(other.position))
         {
           return false;
@@ -84,7 +84,7 @@ internal class PairRecord7 : SerializableValue
       return base.Equals(obj);
     }
  
-    public static bool operator ==(PairRecord7 left, PairRecord7 right)
+    public static bool operator ==(DeviceInstance left, DeviceInstance right)
     {
       if ((object)left == null && (object)right == null)
       {
@@ -97,7 +97,7 @@ internal class PairRecord7 : SerializableValue
       return left.Equals(right);
     }
  
-    public static bool operator !=(PairRecord7 left, PairRecord7 right)
+    public static bool operator !=(DeviceInstance left, DeviceInstance right)
     {
       return !(left == right);
     }

@@ -5,16 +5,16 @@ using Brimeto.Types;
 namespace Messages
 {
 	/// <summary>
-	/// Record with type id 65282 holding a stamp followed by a nested PairRecord7.
+	/// Record with type id 65282 holding a stamp followed by a nested DeviceInstance.
 	/// </summary>
 	[Data]
-	internal class PairRecord4 : SerializableValue
+	internal class UsbPosition : SerializableValue
 	{
 		public const ushort TypeIdValue = 65282;
 
 		private UInt32Value stamp;
 
-		private PairRecord7 detail;
+		private DeviceInstance detail;
 
 		public UInt32Value Stamp
 		{
@@ -28,7 +28,7 @@ namespace Messages
 			}
 		}
 
-		public PairRecord7 Detail
+		public DeviceInstance Detail
 		{
 			get
 			{
@@ -42,13 +42,13 @@ namespace Messages
 
 		public override ushort TypeId => TypeIdValue;
 
-		public PairRecord4()
+		public UsbPosition()
 		{
 			stamp = new UInt32Value();
-			detail = new PairRecord7();
+			detail = new DeviceInstance();
 		}
 
-		public PairRecord4(UInt32Value stamp, PairRecord7 detail)
+		public UsbPosition(UInt32Value stamp, DeviceInstance detail)
 		{
 			this.stamp = stamp;
 			this.detail = detail;
@@ -68,10 +68,10 @@ namespace Messages
 			{
 				return false;
 			}
-			// Only an exact PairRecord4 is compared field by field.
-			if (obj.GetType() == typeof(PairRecord4))
+			// Only an exact UsbPosition is compared field by field.
+			if (obj.GetType() == typeof(UsbPosition))
 			{
-				PairRecord4 other = (PairRecord4)obj;
+				UsbPosition other = (UsbPosition)obj;
 				if (!stamp.Equals(other.stamp))
 				{
 					return false;
@@ -85,7 +85,7 @@ namespace Messages
 			return base.Equals(obj);
 		}
 
-		public static bool operator ==(PairRecord4 left, PairRecord4 right)
+		public static bool operator ==(UsbPosition left, UsbPosition right)
 		{
 			if (object.Equals(left, null) && object.Equals(right, null))
 			{
@@ -98,7 +98,7 @@ namespace Messages
 			return left.Equals(right);
 		}
 
-		public static bool operator !=(PairRecord4 left, PairRecord4 right)
+		public static bool operator !=(UsbPosition left, UsbPosition right)
 		{
 			return !(left == right);
 		}
@@ -122,7 +122,7 @@ namespace Messages
 			try
 			{
 				TypeCodes.ReadInstance<UInt32Value>(reader, out stamp);
-				TypeCodes.ReadInstance<PairRecord7>(reader, out detail);
+				TypeCodes.ReadInstance<DeviceInstance>(reader, out detail);
 				// Kind is set to Loaded only after both fields have been read.
 				base.Kind = PacketKind.Loaded;
 			}
