@@ -511,15 +511,15 @@ namespace Messages {
     [RootAttribute()]
     internal class RecordListBlock : BinaryRecord {
 
-        private ItemList<PageRecord2> items;
+        private ItemList<MountedDeviceV1> items;
 
         public const ushort Id = 65281;
 
         public RecordListBlock() {
-            this.items = new ItemList<PageRecord2>();
+            this.items = new ItemList<MountedDeviceV1>();
         }
 
-        public RecordListBlock(ItemList<PageRecord2> items) {
+        public RecordListBlock(ItemList<MountedDeviceV1> items) {
             this.items = items;
         }
 
@@ -527,12 +527,12 @@ namespace Messages {
         /// The getter casts the list to an array and the setter casts back, so callers work with
         /// arrays while the field stays an ItemList.
         /// </summary>
-        public PageRecord2[] Items {
+        public MountedDeviceV1[] Items {
             get {
-                return ((PageRecord2[])(this.items));
+                return ((MountedDeviceV1[])(this.items));
             }
             set {
-                this.items = ((ItemList<PageRecord2>)(value));
+                this.items = ((ItemList<MountedDeviceV1>)(value));
             }
         }
 
@@ -614,7 +614,7 @@ namespace Messages {
         
         public override void Read(System.IO.BinaryReader reader, int size) {
             try {
-                TypeCodes.ReadInstance<ItemList<PageRecord2>>(reader, out this.items);
+                TypeCodes.ReadInstance<ItemList<MountedDeviceV1>>(reader, out this.items);
                 this.Kind = PacketKind.Loaded;
             } catch (System.Exception) {
                 this.Kind = PacketKind.Faulted;

@@ -11,17 +11,17 @@ namespace Messages
     internal class ItemListRecord2 : SerializableValue
     {
         private DeviceInstance header;
-        private ItemList<SessionState3> items;
+        private ItemList<TraceChannelSetting> items;
 
         public const ushort TypeCode = 65288;
 
         public ItemListRecord2()
         {
             this.header = new DeviceInstance();
-            this.items = new ItemList<SessionState3>();
+            this.items = new ItemList<TraceChannelSetting>();
         }
 
-        public ItemListRecord2(DeviceInstance header, ItemList<SessionState3> items)
+        public ItemListRecord2(DeviceInstance header, ItemList<TraceChannelSetting> items)
         {
             this.header = header;
             this.items = items;
@@ -37,10 +37,10 @@ namespace Messages
         /// Converts between the array and the list type in both directions; setting null depends on
         /// how that conversion handles it.
         /// </summary>
-        public SessionState3[] Items
+        public TraceChannelSetting[] Items
         {
-            get { return (SessionState3[])this.items; }
-            set { this.items = (ItemList<SessionState3>)value; }
+            get { return (TraceChannelSetting[])this.items; }
+            set { this.items = (ItemList<TraceChannelSetting>)value; }
         }
 
         public override ushort TypeId
@@ -106,7 +106,7 @@ namespace Messages
             try
             {
                 TypeCodes.ReadInstance<DeviceInstance>(reader, out this.header);
-                TypeCodes.ReadInstance<ItemList<SessionState3>>(reader, out this.items);
+                TypeCodes.ReadInstance<ItemList<TraceChannelSetting>>(reader, out this.items);
                 this.Kind = PacketKind.Loaded;
             }
             catch (Exception)

@@ -4,7 +4,7 @@ namespace Messages
     using System.IO;
 
     [RootAttribute]
-    internal class PairRecord6 : BinaryRecord
+    internal class StateTimeOutsV1 : BinaryRecord
     {
         #region Members
 
@@ -22,7 +22,7 @@ namespace Messages
 
         #region Constructors
 
-        public PairRecord6()
+        public StateTimeOutsV1()
         {
             // Default values: first starts at 300 and second at 4000000000, which still fits in an
             // unsigned 32-bit value (maximum 4294967295).
@@ -34,7 +34,7 @@ namespace Messages
         /// The supplied values are stored as given; this record holds the same references the
         /// caller passed in.
         /// </summary>
-        public PairRecord6(
+        public StateTimeOutsV1(
             UInt32Value first,
             UInt32Value second
             )
@@ -91,9 +91,9 @@ namespace Messages
                 return false;
             // The exact runtime type is compared, so a derived instance is never field-compared
             // here and falls through to base.Equals instead.
-            if (obj.GetType() == typeof(PairRecord6))
+            if (obj.GetType() == typeof(StateTimeOutsV1))
             {
-                PairRecord6 cnt = (PairRecord6)obj;
+                StateTimeOutsV1 cnt = (StateTimeOutsV1)obj;
                 if (!first.Equals(cnt.first))
                     return false;
                 if (!second.Equals(cnt.second))
@@ -108,7 +108,7 @@ namespace Messages
         /// Comparison goes through Equals, so two distinct instances holding equal values compare
         /// equal with ==.
         /// </summary>
-        public static bool operator ==(PairRecord6 a, PairRecord6 b)
+        public static bool operator ==(StateTimeOutsV1 a, StateTimeOutsV1 b)
         {
             // If both are null, or both are same instance, return true.
             if (object.ReferenceEquals(a, b)) return true;
@@ -119,7 +119,7 @@ namespace Messages
             return a.Equals(b);
         }
 
-        public static bool operator !=(PairRecord6 a, PairRecord6 b)
+        public static bool operator !=(StateTimeOutsV1 a, StateTimeOutsV1 b)
         {
             return !(a == b);
         }

@@ -10,16 +10,16 @@ namespace Messages
     [Mapping]
     class ReadTraceSettingsResponse : ReadableValue<ReadTraceSettingsResponse>
     {
-        private ItemList<SessionState3> _traceSettings; 
+        private ItemList<TraceChannelSetting> _traceSettings; 
         public const byte TypeCode = 220;
 
         public ReadTraceSettingsResponse()
         {
             // Defaults to an empty list, so Write works on a new instance.
-            _traceSettings = new ItemList<SessionState3>();
+            _traceSettings = new ItemList<TraceChannelSetting>();
         }
 
-        public ReadTraceSettingsResponse(ItemList<SessionState3> traceSettings) 
+        public ReadTraceSettingsResponse(ItemList<TraceChannelSetting> traceSettings) 
         {
             _traceSettings = traceSettings; 
         }
@@ -28,10 +28,10 @@ namespace Messages
         /// Exposes the list as an array through casts in both directions; assigning an array
         /// replaces the list.
         /// </summary>
-        public SessionState3[] TraceSettings
+        public TraceChannelSetting[] TraceSettings
         {
-            get { return (SessionState3[])_traceSettings; }
-            set { _traceSettings = (ItemList<SessionState3>)value; }
+            get { return (TraceChannelSetting[])_traceSettings; }
+            set { _traceSettings = (ItemList<TraceChannelSetting>)value; }
         }
 
         [global::System.ComponentModel.DefaultValue(false)]

@@ -10,9 +10,9 @@ namespace Messages
     [Mapping]
     internal class VerifyCapabilitiesWithOWireMessage : ReadableValue<VerifyCapabilitiesWithOWireMessage>
     {
-        private ItemList<SessionRecord3> capabilities;
+        private ItemList<MissingInfo> capabilities;
 
-        private ItemList<SessionRecord3> oWireCapabilities;
+        private ItemList<MissingInfo> oWireCapabilities;
 
         public const byte MessageCode = 0x05;
 
@@ -21,40 +21,40 @@ namespace Messages
         /// </summary>
         public VerifyCapabilitiesWithOWireMessage()
         {
-            this.capabilities = new ItemList<SessionRecord3>();
-            this.oWireCapabilities = new ItemList<SessionRecord3>();
+            this.capabilities = new ItemList<MissingInfo>();
+            this.oWireCapabilities = new ItemList<MissingInfo>();
         }
 
         /// <summary>
         /// Keeps the given lists as they are. Passing null makes Write throw when it reaches that
         /// field.
         /// </summary>
-        public VerifyCapabilitiesWithOWireMessage(ItemList<SessionRecord3> capabilities, ItemList<SessionRecord3> oWireCapabilities)
+        public VerifyCapabilitiesWithOWireMessage(ItemList<MissingInfo> capabilities, ItemList<MissingInfo> oWireCapabilities)
         {
             this.capabilities = capabilities;
             this.oWireCapabilities = oWireCapabilities;
         }
 
-        public SessionRecord3[] Capabilities
+        public MissingInfo[] Capabilities
         {
             get
             {
-                return (SessionRecord3[])this.capabilities;
+                return (MissingInfo[])this.capabilities;
             }
             set
             {
-                this.capabilities = (ItemList<SessionRecord3>)value;
+                this.capabilities = (ItemList<MissingInfo>)value;
             }
         }
-        public SessionRecord3[] OWireCapabilities
+        public MissingInfo[] OWireCapabilities
         {
             get
             {
-                return (SessionRecord3[])this.oWireCapabilities;
+                return (MissingInfo[])this.oWireCapabilities;
             }
             set
             {
-                this.oWireCapabilities = (ItemList<SessionRecord3>)value;
+                this.oWireCapabilities = (ItemList<MissingInfo>)value;
             }
         }
 

@@ -177,7 +177,7 @@ namespace Messages
     [Mapping]
     internal class VerifyDeviceStatesReply : ReadableValue<VerifyDeviceStatesReply>
     {
-        private ItemList<StatusRecord2> deviceStates;
+        private ItemList<StateTransitionResult> deviceStates;
 
         public const byte MessageCode = 0x0C;
 
@@ -186,23 +186,23 @@ namespace Messages
         /// </summary>
         public VerifyDeviceStatesReply()
         {
-            this.deviceStates = new ItemList<StatusRecord2>();
+            this.deviceStates = new ItemList<StateTransitionResult>();
         }
 
-        public VerifyDeviceStatesReply(ItemList<StatusRecord2> deviceStates)
+        public VerifyDeviceStatesReply(ItemList<StateTransitionResult> deviceStates)
         {
             this.deviceStates = deviceStates;
         }
 
-        public StatusRecord2[] DeviceStates
+        public StateTransitionResult[] DeviceStates
         {
             get
             {
-                return (StatusRecord2[])this.deviceStates;
+                return (StateTransitionResult[])this.deviceStates;
             }
             set
             {
-                this.deviceStates = (ItemList<StatusRecord2>)value;
+                this.deviceStates = (ItemList<StateTransitionResult>)value;
             }
         }
 

@@ -90,9 +90,9 @@ namespace Messages
     [Mapping]
     internal class VerifyMountedDevicesReply : ReadableValue<VerifyMountedDevicesReply>
     {
-        private ItemList<SessionRecord3> capabilities;
+        private ItemList<MissingInfo> capabilities;
 
-        private ItemList<SessionRecord3> oWireCapabilities;
+        private ItemList<MissingInfo> oWireCapabilities;
 
         private ItemList<ViewSettings> mountedDevices;
         private ItemList<CacheRoot> mountStates;
@@ -104,8 +104,8 @@ namespace Messages
         /// </summary>
         public VerifyMountedDevicesReply()
         {
-            this.capabilities = new ItemList<SessionRecord3>();
-            this.oWireCapabilities = new ItemList<SessionRecord3>();
+            this.capabilities = new ItemList<MissingInfo>();
+            this.oWireCapabilities = new ItemList<MissingInfo>();
             this.mountedDevices = new ItemList<ViewSettings>();
             mountStates = new ItemList<CacheRoot>();
         }
@@ -113,7 +113,7 @@ namespace Messages
         /// <summary>
         /// Lists are stored as given. A null list makes Write throw on that field.
         /// </summary>
-        public VerifyMountedDevicesReply(ItemList<SessionRecord3> capabilities, ItemList<SessionRecord3> oWireCapabilities, ItemList<ViewSettings> mountedDevices, ItemList<CacheRoot> mountStates)
+        public VerifyMountedDevicesReply(ItemList<MissingInfo> capabilities, ItemList<MissingInfo> oWireCapabilities, ItemList<ViewSettings> mountedDevices, ItemList<CacheRoot> mountStates)
         {
             this.capabilities = capabilities;
             this.oWireCapabilities = oWireCapabilities;
@@ -121,26 +121,26 @@ namespace Messages
             this.mountStates = mountStates;
         }
 
-        public SessionRecord3[] Capabilities
+        public MissingInfo[] Capabilities
         {
             get
             {
-                return (SessionRecord3[])this.capabilities;
+                return (MissingInfo[])this.capabilities;
             }
             set
             {
-                this.capabilities = (ItemList<SessionRecord3>)value;
+                this.capabilities = (ItemList<MissingInfo>)value;
             }
         }
-        public SessionRecord3[] OWireCapabilities
+        public MissingInfo[] OWireCapabilities
         {
             get
             {
-                return (SessionRecord3[])this.oWireCapabilities;
+                return (MissingInfo[])this.oWireCapabilities;
             }
             set
             {
-                this.oWireCapabilities = (ItemList<SessionRecord3>)value;
+                this.oWireCapabilities = (ItemList<MissingInfo>)value;
             }
         }
         public ViewSettings[] MountedDevices

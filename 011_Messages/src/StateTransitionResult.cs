@@ -10,7 +10,7 @@ namespace Messages
 
     // XNP Packet [0xFE03]
     [Brimeto.Types.Data]
-    internal class StatusRecord2 : SerializableValue
+    internal class StateTransitionResult : SerializableValue
     {
         #region Fields (4)
 
@@ -29,7 +29,7 @@ namespace Messages
         /// <summary>
         /// Constructs a packet with default data
         /// </summary>
-        public StatusRecord2()
+        public StateTransitionResult()
         {
             // Defaults are the first listed power state, an Ok status and an empty message, so a
             // fresh reply reports success until read or set.
@@ -41,7 +41,7 @@ namespace Messages
         /// <summary>
         /// Constructs a packet with data specified by parameters
         /// </summary>
-        public StatusRecord2(PowerState device, RequestStatus status, SnapshotMessage error)
+        public StateTransitionResult(PowerState device, RequestStatus status, SnapshotMessage error)
         {
             this.device = device;
             this.status = status;
@@ -131,14 +131,14 @@ namespace Messages
                 return false;
             }
 
-            // Only an exact StatusRecord2 gets the field-by-field comparison; other types go to
+            // Only an exact StateTransitionResult gets the field-by-field comparison; other types go to
             // the base comparison.
-            if (obj.GetType() != typeof(StatusRecord2))
+            if (obj.GetType() != typeof(StateTransitionResult))
             {
                 return base.Equals(obj);
             }
 
-            StatusRecord2 other = (StatusRecord2)obj;
+            StateTransitionResult other = (StateTransitionResult)obj;
             if (!this.device.Equals(other.device))
             {
                 return false;
@@ -165,7 +165,7 @@ namespace Messages
         /// <param name="left">First object.</param>
         /// <param name="right">Second object.</param>
         /// <returns><b>true</b> if the objects match, otherwise <b>false</b>.</returns>
-        public static bool operator ==(StatusRecord2 left, StatusRecord2 right)
+        public static bool operator ==(StateTransitionResult left, StateTransitionResult right)
         {
             // Both null is equal, left null alone is unequal, otherwise the decision is left to
             // Equals.
@@ -191,7 +191,7 @@ namespace Messages
         /// <param name="left">First object.</param>
         /// <param name="right">Second object.</param>
         /// <returns><b>true</b> if the objects do not match, otherwise <b>false</b>.</returns>
-        public static bool operator !=(StatusRecord2 left, StatusRecord2 right)
+        public static bool operator !=(StateTransitionResult left, StateTransitionResult right)
         {
             return !(left == right);
         }

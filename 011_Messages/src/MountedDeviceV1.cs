@@ -8,7 +8,7 @@ namespace Messages;
 /// fixed order.
 /// </summary>
 [Brimeto.Types.Data]
-internal class PageRecord2 : SerializableValue
+internal class MountedDeviceV1 : SerializableValue
 {
     public const ushort TypeIdValue = 53;
  
@@ -84,7 +84,7 @@ internal class PageRecord2 : SerializableValue
  
     public override ushort TypeId => TypeIdValue;
  
-    public PageRecord2()
+    public MountedDeviceV1()
     {
       header = new UInt16Value();
       body = new AsciiStringValue();
@@ -93,7 +93,7 @@ internal class PageRecord2 : SerializableValue
       style = new AsciiStringValue();
     }
  
-    public PageRecord2(UInt16Value headerValue, AsciiStringValue bodyValue, UInt32Value footerValue, UInt32Value marginValue, AsciiStringValue styleValue)
+    public MountedDeviceV1(UInt16Value headerValue, AsciiStringValue bodyValue, UInt32Value footerValue, UInt32Value marginValue, AsciiStringValue styleValue)
     {
       header = headerValue;
       body = bodyValue;
@@ -117,11 +117,11 @@ internal class PageRecord2 : SerializableValue
       {
         return false;
       }
-      // Only an exact PageRecord2 compares by fields; a subclass or other type falls through to
+      // Only an exact MountedDeviceV1 compares by fields; a subclass or other type falls through to
       // base.Equals.
-      if (obj.GetType() == typeof(PageRecord2))
+      if (obj.GetType() == typeof(MountedDeviceV1))
       {
-        PageRecord2 other = (PageRecord2)obj;
+        MountedDeviceV1 other = (MountedDeviceV1)obj;
         if (!header.Equals(other.header))
         {
           return false;
@@ -147,7 +147,7 @@ internal class PageRecord2 : SerializableValue
       return base.Equals(obj);
     }
  
-    public static bool operator ==(PageRecord2 left, PageRecord2 right)
+    public static bool operator ==(MountedDeviceV1 left, MountedDeviceV1 right)
     {
       // Casting to object avoids recursing into this operator while testing for null.
       if ((object)left == null && (object)right == null)
@@ -161,7 +161,7 @@ internal class PageRecord2 : SerializableValue
       return left.Equals(right);
     }
  
-    public static bool operator !=(PageRecord2 left, PageRecord2 right)
+    public static bool operator !=(MountedDeviceV1 left, MountedDeviceV1 right)
     {
       return !(left == right);
     }

@@ -9,7 +9,7 @@ namespace Messages
 	/// size, then the label enum.
 	/// </summary>
 	[Data]
-	internal class SessionState3 : SerializableValue
+	internal class TraceChannelSetting : SerializableValue
 	{
 		/// <summary>
 		/// Returned by TypeId and used to tell this record apart from others; two record types must
@@ -17,7 +17,7 @@ namespace Messages
 		/// </summary>
 		public const ushort Code = 17230;
 
-		public SessionState3()
+		public TraceChannelSetting()
 		{
 			this.location = new UInt16Value();
 			this.size = new UInt32Value();
@@ -26,7 +26,7 @@ namespace Messages
 			this.label = ExtraPayload.None;
 		}
 
-		public SessionState3(UInt16Value location, UInt32Value size, ExtraPayload label)
+		public TraceChannelSetting(UInt16Value location, UInt32Value size, ExtraPayload label)
 		{
 			this.location = location;
 			this.size = size;
@@ -73,7 +73,7 @@ namespace Messages
 		{
 			get
 			{
-				return SessionState3.Code;
+				return TraceChannelSetting.Code;
 			}
 		}
 
@@ -100,10 +100,10 @@ namespace Messages
 			else
 			{
 				Type type = obj.GetType();
-				bool flag = type == typeof(SessionState3);
+				bool flag = type == typeof(TraceChannelSetting);
 				if (flag)
 				{
-					SessionState3 other = (SessionState3)obj;
+					TraceChannelSetting other = (TraceChannelSetting)obj;
 					bool flag2 = !this.location.Equals(other.location);
 					if (flag2)
 					{
@@ -138,7 +138,7 @@ namespace Messages
 			return result;
 		}
 
-		public static bool operator ==(SessionState3 a, SessionState3 b)
+		public static bool operator ==(TraceChannelSetting a, TraceChannelSetting b)
 		{
 			bool flag = (object)a == null;
 			bool result;
@@ -163,7 +163,7 @@ namespace Messages
 			return result;
 		}
 
-		public static bool operator !=(SessionState3 a, SessionState3 b)
+		public static bool operator !=(TraceChannelSetting a, TraceChannelSetting b)
 		{
 			return !(a == b);
 		}

@@ -10,7 +10,7 @@ namespace Messages
 
     // XNP Packet [0xFE01]
     [Brimeto.Types.Data]
-    internal class SessionRecord3 : SerializableValue
+    internal class MissingInfo : SerializableValue
     {
         #region Fields (4)
 
@@ -30,7 +30,7 @@ namespace Messages
         /// <summary>
         /// Constructs a packet with default data
         /// </summary>
-        public SessionRecord3()
+        public MissingInfo()
         {
             this.session = new AsciiStringValue();
             this.options = new UInt16Value();
@@ -40,7 +40,7 @@ namespace Messages
         /// <summary>
         /// Constructs a packet with data specified by parameters
         /// </summary>
-        public SessionRecord3(AsciiStringValue session, UInt16Value options, UInt32Value details)
+        public MissingInfo(AsciiStringValue session, UInt16Value options, UInt32Value details)
         {
             this.session = session;
             this.options = options;
@@ -132,12 +132,12 @@ namespace Messages
 
             // An exact type check, so a subclass instance is not compared field by field but
             // handed to the base comparison.
-            if (obj.GetType() != typeof(SessionRecord3))
+            if (obj.GetType() != typeof(MissingInfo))
             {
                 return base.Equals(obj);
             }
 
-            SessionRecord3 other = (SessionRecord3)obj;
+            MissingInfo other = (MissingInfo)obj;
             // Field comparison relies on each field being non-null; the parameterised constructor
             // and setters accept whatever is passed in.
             if (!this.session.Equals(other.session))
@@ -164,7 +164,7 @@ namespace Messages
         /// <param name="left">First object.</param>
         /// <param name="right">Second object.</param>
         /// <returns><b>true</b> if the objects match, otherwise <b>false</b>.</returns>
-        public static bool operator ==(SessionRecord3 left, SessionRecord3 right)
+        public static bool operator ==(MissingInfo left, MissingInfo right)
         {
             // Two null references compare equal; a null left against a non-null right falls
             // through to the false branch below.
@@ -191,7 +191,7 @@ namespace Messages
         /// <param name="left">First object.</param>
         /// <param name="right">Second object.</param>
         /// <returns><b>true</b> if the objects do not match, otherwise <b>false</b>.</returns>
-        public static bool operator !=(SessionRecord3 left, SessionRecord3 right)
+        public static bool operator !=(MissingInfo left, MissingInfo right)
         {
             return !(left == right);
         }
