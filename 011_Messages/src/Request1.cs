@@ -6,17 +6,17 @@ namespace Messages
     using Brimeto.Core.XnpProtocol;
 
     [Mapping]
-    internal class SendLocallyStoredTraceRequest2 : ReadableValue<SendLocallyStoredTraceRequest2>
+    internal class SendLocallyStoredTraceResponse : ReadableValue<SendLocallyStoredTraceResponse>
     {
         private UInt32Value payload;
         public const byte SendLocallyStoredTraceCode = 218;
 
-        public SendLocallyStoredTraceRequest2()
+        public SendLocallyStoredTraceResponse()
         {
             this.payload = new UInt32Value();
         }
 
-        public SendLocallyStoredTraceRequest2(UInt32Value payload)
+        public SendLocallyStoredTraceResponse(UInt32Value payload)
         {
             this.payload = payload;
         }
@@ -154,11 +154,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class ClearLocallyStoredTraceRequest : ReadableValue<ClearLocallyStoredTraceRequest>
+    internal class ClearLocallyStoredTraceResponse : ReadableValue<ClearLocallyStoredTraceResponse>
     {
         public const byte ClearLocallyStoredTraceCode = 0xdb;
 
-        public ClearLocallyStoredTraceRequest()
+        public ClearLocallyStoredTraceResponse()
         {
         }
 
@@ -298,11 +298,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class StoreTraceStartSettingsRequest : ReadableValue<StoreTraceStartSettingsRequest>
+    internal class StoreTraceStartSettingsResponse : ReadableValue<StoreTraceStartSettingsResponse>
     {
         public const byte StoreTraceStartSettingsCode = 0xdd;
 
-        public StoreTraceStartSettingsRequest()
+        public StoreTraceStartSettingsResponse()
         {
         }
 
@@ -406,11 +406,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class ClearStoredTraceSettingsRequest : ReadableValue<ClearStoredTraceSettingsRequest>
+    internal class ClearStoredTraceSettingsResponse : ReadableValue<ClearStoredTraceSettingsResponse>
     {
         public const byte ClearStoredTraceSettingsCode = 0xde;
 
-        public ClearStoredTraceSettingsRequest()
+        public ClearStoredTraceSettingsResponse()
         {
         }
 
@@ -557,11 +557,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class SetClientBounceModeRequest : ReadableValue<SetClientBounceModeRequest>
+    internal class SetClientBounceModeResponse : ReadableValue<SetClientBounceModeResponse>
     {
         public const byte SetClientBounceModeCode = 1;
 
-        public SetClientBounceModeRequest()
+        public SetClientBounceModeResponse()
         {
         }
 
@@ -707,17 +707,17 @@ namespace Messages
     }
 
     [Mapping]
-    internal class SendServiceLogEntriesRequest : ReadableValue<SendServiceLogEntriesRequest>
+    internal class SendServiceLogEntriesResponse : ReadableValue<SendServiceLogEntriesResponse>
     {
         private UInt32Value payload;
         public const byte SendServiceLogEntriesCode = 2;
 
-        public SendServiceLogEntriesRequest()
+        public SendServiceLogEntriesResponse()
         {
             this.payload = new UInt32Value();
         }
 
-        public SendServiceLogEntriesRequest(UInt32Value payload)
+        public SendServiceLogEntriesResponse(UInt32Value payload)
         {
             this.payload = payload;
         }
@@ -849,11 +849,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class ClearServiceLogEntriesRequest : ReadableValue<ClearServiceLogEntriesRequest>
+    internal class ClearServiceLogEntriesResponse : ReadableValue<ClearServiceLogEntriesResponse>
     {
         public const byte ClearServiceLogEntriesCode = 3;
 
-        public ClearServiceLogEntriesRequest()
+        public ClearServiceLogEntriesResponse()
         {
         }
 
@@ -991,11 +991,11 @@ namespace Messages
     }
 
     [Mapping]
-    internal class WriteServiceLogEntryRequest : ReadableValue<WriteServiceLogEntryRequest>
+    internal class WriteServiceLogEntryResponse : ReadableValue<WriteServiceLogEntryResponse>
     {
         public const byte WriteServiceLogEntryCode = 4;
 
-        public WriteServiceLogEntryRequest()
+        public WriteServiceLogEntryResponse()
         {
         }
 
@@ -1196,18 +1196,18 @@ namespace Messages
     }
 
     [Mapping]
-    internal class QueryRequestStatusRequest : ReadableValue<QueryRequestStatusRequest>
+    internal class QueryRequestStatusResponse : ReadableValue<QueryRequestStatusResponse>
     {
         private RequestStatus status;
         public const byte QueryRequestStatusCode = 5;
 
-        public QueryRequestStatusRequest()
+        public QueryRequestStatusResponse()
         {
             // None is the starting status until a reply is read.
             this.status = RequestStatus.Ok;
         }
 
-        public QueryRequestStatusRequest(RequestStatus status)
+        public QueryRequestStatusResponse(RequestStatus status)
         {
             this.status = status;
         }
