@@ -1024,11 +1024,11 @@ namespace Messages
             this.ApplyWirelessChanges();
         }
 
-        public GetNetworkInfoRequest GetStatusInfo()
+        public GetNetworkInfoResponse GetStatusInfo()
         {
-            GetNetworkInfoEmpty request = new GetNetworkInfoEmpty();
-            GetNetworkInfoRequest response;
-            this.SendRequest<GetNetworkInfoRequest>(request, this.xnpClient.Transport, out response);
+            GetNetworkInfoRequest request = new GetNetworkInfoRequest();
+            GetNetworkInfoResponse response;
+            this.SendRequest<GetNetworkInfoResponse>(request, this.xnpClient.Transport, out response);
             return response;
         }
 

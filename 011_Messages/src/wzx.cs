@@ -257,11 +257,11 @@ namespace Messages
     /// </summary>
     [Obsolete]
 	[Sequence]
-	internal class WirelessScanEmpty : ValueRecord<WirelessScanEmpty>
+	internal class WirelessScanRequest : ValueRecord<WirelessScanRequest>
 	{
 		public const byte TypeId = 1;
 
-		public WirelessScanEmpty()
+		public WirelessScanRequest()
 		{
 		}
 
@@ -468,11 +468,11 @@ namespace Messages
     /// </summary>
     [Obsolete]
 	[Mapping]
-	internal class SetUserCredentialsEmpty : ReadableValue<SetUserCredentialsEmpty>
+	internal class SetUserCredentialsResponse : ReadableValue<SetUserCredentialsResponse>
 	{
 		public const byte TypeId = 2;
 
-		public SetUserCredentialsEmpty()
+		public SetUserCredentialsResponse()
 		{
 		}
 
@@ -623,11 +623,11 @@ namespace Messages
     /// </summary>
     [Obsolete]
 	[Mapping]
-	internal class InstallCertificateEmpty : ReadableValue<InstallCertificateEmpty>
+	internal class InstallCertificateResponse : ReadableValue<InstallCertificateResponse>
 	{
 		public const byte TypeId = 3;
 
-		public InstallCertificateEmpty()
+		public InstallCertificateResponse()
 		{
 		}
 
@@ -666,11 +666,11 @@ namespace Messages
     /// </summary>
     [Obsolete]
 	[Sequence]
-	internal class TestInfrastructureNetworkEmpty : ValueRecord<TestInfrastructureNetworkEmpty>
+	internal class TestInfrastructureNetworkRequest : ValueRecord<TestInfrastructureNetworkRequest>
 	{
 		public const byte TypeId = 241;
 
-		public TestInfrastructureNetworkEmpty()
+		public TestInfrastructureNetworkRequest()
 		{
 		}
 
@@ -705,7 +705,7 @@ namespace Messages
 
     [Obsolete]
 	[Mapping]
-	internal class TestInfrastructureNetworkRequest : ReadableValue<TestInfrastructureNetworkRequest>
+	internal class TestInfrastructureNetworkResponse : ReadableValue<TestInfrastructureNetworkResponse>
 	{
 		private UInt32Value network;
 
@@ -713,13 +713,13 @@ namespace Messages
 
 		public const byte TypeId = 241;
 
-		public TestInfrastructureNetworkRequest()
+		public TestInfrastructureNetworkResponse()
 		{
 			network = new UInt32Value();
 			credentials = new UnicodeStringValue();
 		}
 
-		public TestInfrastructureNetworkRequest(UInt32Value network, UnicodeStringValue credentials)
+		public TestInfrastructureNetworkResponse(UInt32Value network, UnicodeStringValue credentials)
 		{
 			this.network = network;
 			this.credentials = credentials;
@@ -798,11 +798,11 @@ namespace Messages
 	/// Obsolete.
 	/// </summary>
 	[Sequence]
-	internal class GetNetworkInfoEmpty : ValueRecord<GetNetworkInfoEmpty>
+	internal class GetNetworkInfoRequest : ValueRecord<GetNetworkInfoRequest>
 	{
 		public const byte TypeId = 4;
 
-		public GetNetworkInfoEmpty()
+		public GetNetworkInfoRequest()
 		{
 		}
 
@@ -840,7 +840,7 @@ namespace Messages
     /// filter. Read and Write must keep this exact sequence.
     /// </summary>
     [Mapping]
-	internal class GetNetworkInfoRequest : ReadableValue<GetNetworkInfoRequest>
+	internal class GetNetworkInfoResponse : ReadableValue<GetNetworkInfoResponse>
 	{
 		private UnicodeStringValue parameters;
 
@@ -855,7 +855,7 @@ namespace Messages
 		/// <summary>
 		/// Every enum defaults to its member named a, and parameters default to an empty string.
 		/// </summary>
-		public GetNetworkInfoRequest()
+		public GetNetworkInfoResponse()
 		{
 			parameters = new UnicodeStringValue();
 			mode = RadioSettings.Value0;
@@ -863,7 +863,7 @@ namespace Messages
 			filter = ChannelInfo2.None;
 		}
 
-		public GetNetworkInfoRequest(UnicodeStringValue parameters, RadioSettings mode, ChannelSettings scope, ChannelInfo2 filter)
+		public GetNetworkInfoResponse(UnicodeStringValue parameters, RadioSettings mode, ChannelSettings scope, ChannelInfo2 filter)
 		{
 			this.parameters = parameters;
 			this.mode = mode;

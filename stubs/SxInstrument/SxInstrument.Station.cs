@@ -213,9 +213,9 @@ namespace Messages
 			case SetActiveRadioRequest radios:
 				activeRadio = radios.ActiveRadios.Select(radio => radio.Mode).FirstOrDefault();
 				return new SetActiveRadioResponse();
-			case GetNetworkInfoEmpty _:
+			case GetNetworkInfoRequest _:
 				// The Wi-Fi access point is named after the instrument.
-				return new GetNetworkInfoRequest { Parameters = (UnicodeStringValue)("SX12-" + SerialLow) };
+				return new GetNetworkInfoResponse { Parameters = (UnicodeStringValue)("SX12-" + SerialLow) };
 			case ApplyWirelessChangesRequest _:
 				return new ApplyWirelessChangesResponse();
 			case BatteryStatusRecord _:
