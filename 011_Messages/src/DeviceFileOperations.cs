@@ -136,10 +136,10 @@ namespace Messages
                 buffer.Data = reader.ReadBytes((int)chunkSize);
                 // The offset sent is the running total the device reported, not what was read
                 // locally. A short device write therefore shifts later chunks.
-                WriteFileMessage request = new WriteFileMessage((UInt32Value)(int)chunkSize, buffer, area, fileName, written);
+                WriteFileRequest request = new WriteFileRequest((UInt32Value)(int)chunkSize, buffer, area, fileName, written);
 
-                WriteFileHeaderMessage response;
-                IOperationResult result = this.channel.Request<WriteFileHeaderMessage>(request, out response);
+                WriteFileResponse response;
+                IOperationResult result = this.channel.Request<WriteFileResponse>(request, out response);
 
                 if (!result.Succeeded)
                 {
@@ -175,10 +175,10 @@ namespace Messages
 
             do
             {
-                ReadFileMessage request = new ReadFileMessage(chunkSize, area, fileName, totalRead);
-                ReadFileRequestMessage response;
+                ReadFileRequest request = new ReadFileRequest(chunkSize, area, fileName, totalRead);
+                ReadFileResponse response;
 
-                IOperationResult result = this.channel.Request<ReadFileRequestMessage>(request, out response);
+                IOperationResult result = this.channel.Request<ReadFileResponse>(request, out response);
 
                 if (!result.Succeeded)
                 {
@@ -298,8 +298,8 @@ namespace Messages
 
                 do
                 {
-                    ReadFileMessage request = new ReadFileMessage(chunkSize, area, fileName, totalRead);
-                    ReadFileRequestMessage response;
+                    ReadFileRequest request = new ReadFileRequest(chunkSize, area, fileName, totalRead);
+                    ReadFileResponse response;
 
                     var readResult = deviceChannel.Request(request, out response);
 

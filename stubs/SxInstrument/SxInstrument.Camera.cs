@@ -68,7 +68,7 @@ namespace Messages
 				focusPosition = (ushort)Math.Max(0, Math.Min(FocusSteps, Math.Round(((double)focus.Position - FocusNear) / FocusStep)));
 				client.Raised.Add(new FocusAbsCompleteMessage((DoubleValue)(FocusNear + focusPosition * FocusStep), (BoolValue)true));
 				break;
-			case ReadFileMessage read:
+			case ReadFileRequest read:
 			{
 				byte[] file;
 				if (!files.TryGetValue((string)read.Options, out file))
@@ -76,7 +76,7 @@ namespace Messages
 					throw new Refusal(RequestStatus.FunctionError, 0, "No file " + (string)read.Options);
 				}
 				byte[] chunk = file.Skip((int)(uint)read.Data).Take((int)(uint)read.Header).ToArray();
-				return new ReadFileRequestMessage((UInt32Value)(uint)chunk.Length, new BlobValue(chunk));
+				return new ReadFileResponse((UInt32Value)(uint)chunk.Length, new BlobValue(chunk));
 			}
 			case StartScanRectangularFrameAngularResolutionRequest scan:
 				return new StartScanRectangularFrameAngularResolutionResponse((AsciiStringValue)Scan(client, Grid(new[] { scan.Start, scan.End }, scan.Frame, null)));

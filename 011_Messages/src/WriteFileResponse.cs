@@ -2,21 +2,21 @@ namespace Messages
 {
     /// <summary>
     /// Holds only the 32-bit header, under the same code, port, level and descriptor as
-    /// WriteFileMessage.
+    /// WriteFileRequest.
     /// </summary>
     [Mapping]
-    internal class WriteFileHeaderMessage : ReadableValue<WriteFileHeaderMessage>
+    internal class WriteFileResponse : ReadableValue<WriteFileResponse>
     {
         private UInt32Value header;
 
         public const byte Code = 9;
 
-        public WriteFileHeaderMessage()
+        public WriteFileResponse()
         {
             this.header = new UInt32Value();
         }
 
-        public WriteFileHeaderMessage(UInt32Value header)
+        public WriteFileResponse(UInt32Value header)
         {
             this.header = header;
         }

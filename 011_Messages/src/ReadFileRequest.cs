@@ -3,41 +3,36 @@ namespace Messages
     using Brimeto.Core.FileTransfer;
 
     /// <summary>
-    /// Writes a block of file data; it shares code, port, level and descriptor with
-    /// WriteFileHeaderMessage, which carries only the leading 32-bit header.
+    /// Asks for file data; it is laid out like WriteFileRequest without the blob, so the area enum
+    /// directly follows the header.
     /// </summary>
     [Sequence]
-    internal class WriteFileMessage : ValueRecord<WriteFileMessage>
+    internal class ReadFileRequest : ValueRecord<ReadFileRequest>
     {
         private UInt32Value header;
-        private BlobValue payload;
         private FileArea area;
         private AsciiStringValue options;
         private UInt32Value data;
 
-        public const byte Code = 9;
+        public const byte Code = 10;
 
-        public WriteFileMessage()
+        public ReadFileRequest()
         {
             this.header = new UInt32Value();
-            this.payload = new BlobValue();
             this.area = FileArea.None;
             this.options = new AsciiStringValue();
             this.data = new UInt32Value();
         }
 
-        public WriteFileMessage(UInt32Value header, BlobValue payload, FileArea area, AsciiStringValue options, UInt32Value data)
+        public ReadFileRequest(UInt32Value header, FileArea area, AsciiStringValue options, UInt32Value data)
         {
             this.header = header;
-            this.payload = payload;
             this.area = area;
             this.options = options;
             this.data = data;
         }
 
         public UInt32Value Header { get => this.header; set => this.header = value; }
-
-        public BlobValue Payload { get => this.payload; set => this.payload = value; }
 
         public FileArea Area { get => this.area; set => this.area = value; }
 
@@ -48,24 +43,22 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 9;
+        public override byte Port => 10;
 
-        public override string Label => "WriteFile";
+        public override string Label => "ReadFile";
 
         public override byte Level => 16;
 
         public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
 
         /// <summary>
-        /// The blob comes before the area enum, so Read must parse it second for the later fields
-        /// to line up.
+        /// The wire order is header, area, options, data; Read takes them in the same order.
         /// </summary>
         public override void Write(System.IO.BinaryWriter writer)
         {
             try
             {
                 this.header.Write(writer);
-                this.payload.Write(writer);
                 SerializableObject.WriteEnum<FileArea>(this.area, writer);
                 this.options.Write(writer);
                 this.data.Write(writer);
@@ -81,8 +74,7 @@ namespace Messages
             try
             {
                 TypeCodes.ReadInstance(reader, out this.header);
-                TypeCodes.ReadInstance(reader, out this.payload);
-                // The area is read at its wire position, between payload and options.
+                // The area is read at its wire position, right after the header.
                 this.area = (FileArea)SerializableObject.ReadEnum<FileArea>(reader);
                 TypeCodes.ReadInstance(reader, out this.options);
                 TypeCodes.ReadInstance(reader, out this.data);

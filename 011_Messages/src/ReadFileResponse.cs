@@ -2,23 +2,23 @@ namespace Messages
 {
     /// <summary>
     /// Carries a header and a blob under the same code, port, level and descriptor as
-    /// ReadFileMessage.
+    /// ReadFileRequest.
     /// </summary>
     [Mapping]
-    internal class ReadFileRequestMessage : ReadableValue<ReadFileRequestMessage>
+    internal class ReadFileResponse : ReadableValue<ReadFileResponse>
     {
         private UInt32Value header;
         private BlobValue payload;
 
         public const byte Code = 10;
 
-        public ReadFileRequestMessage()
+        public ReadFileResponse()
         {
             this.header = new UInt32Value();
             this.payload = new BlobValue();
         }
 
-        public ReadFileRequestMessage(UInt32Value header, BlobValue payload)
+        public ReadFileResponse(UInt32Value header, BlobValue payload)
         {
             this.header = header;
             this.payload = payload;

@@ -7,7 +7,7 @@ namespace Messages
 	/// Reply to moving a file from one <see cref="T:Brimeto.Core.FileTransfer.FileArea" /> to a new <see cref="T:Brimeto.Core.FileTransfer.FileArea" />.
 	/// </summary>
 	[Mapping]
-	internal class MoveFileDescriptor : ReadableValue<MoveFileDescriptor>
+	internal class MoveFileResponse : ReadableValue<MoveFileResponse>
 	{
 		/// <summary>
 		///  The operation code of this command.
@@ -15,9 +15,9 @@ namespace Messages
 		public const byte OpCodeValue = 12;
 
 		/// <summary>
-		///  Initializes a new instance of the <see cref="T:Messages.MoveFileDescriptor" /> class.
+		///  Initializes a new instance of the <see cref="T:Messages.MoveFileResponse" /> class.
 		/// </summary>
-		public MoveFileDescriptor()
+		public MoveFileResponse()
 		{
 		}
 

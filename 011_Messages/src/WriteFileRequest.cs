@@ -3,36 +3,41 @@ namespace Messages
     using Brimeto.Core.FileTransfer;
 
     /// <summary>
-    /// Asks for file data; it is laid out like WriteFileMessage without the blob, so the area enum
-    /// directly follows the header.
+    /// Writes a block of file data; it shares code, port, level and descriptor with
+    /// WriteFileResponse, which carries only the leading 32-bit header.
     /// </summary>
     [Sequence]
-    internal class ReadFileMessage : ValueRecord<ReadFileMessage>
+    internal class WriteFileRequest : ValueRecord<WriteFileRequest>
     {
         private UInt32Value header;
+        private BlobValue payload;
         private FileArea area;
         private AsciiStringValue options;
         private UInt32Value data;
 
-        public const byte Code = 10;
+        public const byte Code = 9;
 
-        public ReadFileMessage()
+        public WriteFileRequest()
         {
             this.header = new UInt32Value();
+            this.payload = new BlobValue();
             this.area = FileArea.None;
             this.options = new AsciiStringValue();
             this.data = new UInt32Value();
         }
 
-        public ReadFileMessage(UInt32Value header, FileArea area, AsciiStringValue options, UInt32Value data)
+        public WriteFileRequest(UInt32Value header, BlobValue payload, FileArea area, AsciiStringValue options, UInt32Value data)
         {
             this.header = header;
+            this.payload = payload;
             this.area = area;
             this.options = options;
             this.data = data;
         }
 
         public UInt32Value Header { get => this.header; set => this.header = value; }
+
+        public BlobValue Payload { get => this.payload; set => this.payload = value; }
 
         public FileArea Area { get => this.area; set => this.area = value; }
 
@@ -43,22 +48,24 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 10;
+        public override byte Port => 9;
 
-        public override string Label => "ReadFile";
+        public override string Label => "WriteFile";
 
         public override byte Level => 16;
 
         public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
 
         /// <summary>
-        /// The wire order is header, area, options, data; Read takes them in the same order.
+        /// The blob comes before the area enum, so Read must parse it second for the later fields
+        /// to line up.
         /// </summary>
         public override void Write(System.IO.BinaryWriter writer)
         {
             try
             {
                 this.header.Write(writer);
+                this.payload.Write(writer);
                 SerializableObject.WriteEnum<FileArea>(this.area, writer);
                 this.options.Write(writer);
                 this.data.Write(writer);
@@ -74,7 +81,8 @@ namespace Messages
             try
             {
                 TypeCodes.ReadInstance(reader, out this.header);
-                // The area is read at its wire position, right after the header.
+                TypeCodes.ReadInstance(reader, out this.payload);
+                // The area is read at its wire position, between payload and options.
                 this.area = (FileArea)SerializableObject.ReadEnum<FileArea>(reader);
                 TypeCodes.ReadInstance(reader, out this.options);
                 TypeCodes.ReadInstance(reader, out this.data);
