@@ -5,29 +5,30 @@ using System.ComponentModel;
 namespace Messages
 {
 	/// <summary>
-	/// Request on port 233 carrying one 16-bit value.
+	/// Reply on port 233 that returns a list of 16-bit values; an empty list is a valid reply.
 	/// </summary>
-	[Sequence()]
-	internal class PVarGetIdListItem : ValueRecord<PVarGetIdListItem>
+	[Mapping()]
+	internal class PVarGetIdListResponse : ReadableValue<PVarGetIdListResponse>
 	{
-		private UInt16Value item;
+		private ItemList<UInt16Value> items;
 		
 		public const byte TypeCode = 233;
 
-		public PVarGetIdListItem() 
-		{
-			this.item = new UInt16Value();
+		public PVarGetIdListResponse() 
+		{ 
+			this.items = new ItemList<UInt16Value>();
 		}
 
-		public PVarGetIdListItem(UInt16Value item)
+		public PVarGetIdListResponse(ItemList<UInt16Value> items)
 		{
-			this.item = item;
+			this.items = items;
 		}
 
 		/// <summary>
-		/// The setter accepts any reference, including null, which Write would then dereference.
+		/// The array is converted from and back to the list on each access, so in-place edits to a
+		/// returned array may not stick.
 		/// </summary>
-		public UInt16Value Item { get { return this.item; } set { this.item = value;} }
+		public UInt16Value[] Items { get { return (UInt16Value[])this.items; } set { this.items = (ItemList<UInt16Value>)value; } }
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
@@ -37,25 +38,25 @@ namespace Messages
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
 	
 		/// <summary>
-		/// The wire form is just the single value's encoding.
+		/// Serialised solely through the list's own encoding.
 		/// </summary>
 		public override void Write(BinaryWriter writer)
 		{
 			try
 			{
-				{ this.item.Write(writer); }
+				{ this.items.Write(writer); }
 			}
 			catch(Exception) { throw; }
 		}
 
 		/// <summary>
-		/// Kind becomes Loaded only after the value parses; a short stream marks it Faulted.
+		/// A failure inside the list read marks the reply Faulted and rethrows.
 		/// </summary>
 		public override void Read(BinaryReader reader, int length)
 		{
 			try
 			{
-				{ TypeCodes.ReadInstance<UInt16Value>(reader, out this.item); }
+				{ TypeCodes.ReadInstance<ItemList<UInt16Value>>(reader, out this.items); }
 				this.Kind = PacketKind.Loaded;
 			}
 			catch(Exception) { this.Kind = PacketKind.Faulted; throw; }

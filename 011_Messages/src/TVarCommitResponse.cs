@@ -5,26 +5,25 @@ using System.ComponentModel;
 namespace Messages
 {
 	/// <summary>
-	/// Reply on port 230 that shares the command's label, level and descriptor but carries no
-	/// payload.
+	/// Empty reply on port 231 with the same label, level and descriptor as the commit command.
 	/// </summary>
 	[Mapping()]
-	internal class PtVarCommitEmpty : ReadableValue<PtVarCommitEmpty>
+	internal class TVarCommitResponse : ReadableValue<TVarCommitResponse>
 	{
-		public const byte TypeCode = 230;
+		public const byte TypeCode = 231;
 
-		public PtVarCommitEmpty() 
+		public TVarCommitResponse() 
 		{ }
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
-		public override byte Port { get { return 230; } }
-		public override string Label { get { return "PtVarCommit"; } }
+		public override byte Port { get { return 231; } }
+		public override string Label { get { return "TVarCommit"; } }
 		public override byte Level { get { return 25; } }
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
 	
 		/// <summary>
-		/// Nothing is written, so the message body is empty.
+		/// An empty body: the port alone identifies the reply.
 		/// </summary>
 		public override void Write(BinaryWriter writer)
 		{
@@ -35,7 +34,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Consumes no bytes and always marks the reply Loaded, whatever the length.
+		/// Reads no bytes and always marks the reply Loaded.
 		/// </summary>
 		public override void Read(BinaryReader reader, int length)
 		{

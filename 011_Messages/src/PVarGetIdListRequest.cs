@@ -5,39 +5,39 @@ using System.ComponentModel;
 namespace Messages
 {
 	/// <summary>
-	/// Request on port 234 naming one 16-bit value.
+	/// Request on port 233 carrying one 16-bit value.
 	/// </summary>
 	[Sequence()]
-	internal class PVarGetItem : ValueRecord<PVarGetItem>
+	internal class PVarGetIdListRequest : ValueRecord<PVarGetIdListRequest>
 	{
 		private UInt16Value item;
 		
-		public const byte TypeCode = 234;
+		public const byte TypeCode = 233;
 
-		public PVarGetItem() 
+		public PVarGetIdListRequest() 
 		{
 			this.item = new UInt16Value();
 		}
 
-		public PVarGetItem(UInt16Value item)
+		public PVarGetIdListRequest(UInt16Value item)
 		{
 			this.item = item;
 		}
 
 		/// <summary>
-		/// The setter is unchecked, so a null value fails only at Write time.
+		/// The setter accepts any reference, including null, which Write would then dereference.
 		/// </summary>
 		public UInt16Value Item { get { return this.item; } set { this.item = value;} }
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
-		public override byte Port { get { return 234; } }
-		public override string Label { get { return "PVarGet"; } }
+		public override byte Port { get { return 233; } }
+		public override string Label { get { return "PVarGetIdList"; } }
 		public override byte Level { get { return 25; } }
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
 	
 		/// <summary>
-		/// The body is just the one value's encoding.
+		/// The wire form is just the single value's encoding.
 		/// </summary>
 		public override void Write(BinaryWriter writer)
 		{
@@ -49,7 +49,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Reads one value; Kind is Loaded only if it parses.
+		/// Kind becomes Loaded only after the value parses; a short stream marks it Faulted.
 		/// </summary>
 		public override void Read(BinaryReader reader, int length)
 		{

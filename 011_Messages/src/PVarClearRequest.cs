@@ -8,18 +8,18 @@ namespace Messages
 	/// Command on port 235 carrying a list of 16-bit values to clear.
 	/// </summary>
 	[Sequence()]
-	internal class PVarClearBatch : ValueRecord<PVarClearBatch>
+	internal class PVarClearRequest : ValueRecord<PVarClearRequest>
 	{
 		private ItemList<UInt16Value> items;
 		
 		public const byte TypeCode = 235;
 
-		public PVarClearBatch() 
+		public PVarClearRequest() 
 		{
 			this.items = new ItemList<UInt16Value>();
 		}
 
-		public PVarClearBatch(ItemList<UInt16Value> items)
+		public PVarClearRequest(ItemList<UInt16Value> items)
 		{
 			this.items = items;
 		}

@@ -5,40 +5,40 @@ using System.ComponentModel;
 namespace Messages
 {
 	/// <summary>
-	/// Command on port 231 with the same SessionInfo list layout as the port 230 commit.
+	/// Command on port 230 carrying a list of SessionInfo records to commit.
 	/// </summary>
 	[Sequence()]
-	internal class TVarCommitBatch : ValueRecord<TVarCommitBatch>
+	internal class PtVarCommitRequest : ValueRecord<PtVarCommitRequest>
 	{
 		private ItemList<SessionInfo> items;
 		
-		public const byte TypeCode = 231;
+		public const byte TypeCode = 230;
 
-		public TVarCommitBatch() 
+		public PtVarCommitRequest() 
 		{
 			this.items = new ItemList<SessionInfo>();
 		}
 
-		public TVarCommitBatch(ItemList<SessionInfo> items)
+		public PtVarCommitRequest(ItemList<SessionInfo> items)
 		{
 			this.items = items;
 		}
 
 		/// <summary>
-		/// Each get and set converts between the array and the list, so edits to a returned array
-		/// may not be stored.
+		/// The property converts between the list and an array on each access, so changes to a
+		/// returned array may not reach the stored list.
 		/// </summary>
 		public SessionInfo[] Items { get { return (SessionInfo[])this.items; } set { this.items = (ItemList<SessionInfo>)value; } }
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
-		public override byte Port { get { return 231; } }
-		public override string Label { get { return "TVarCommit"; } }
+		public override byte Port { get { return 230; } }
+		public override string Label { get { return "PtVarCommit"; } }
 		public override byte Level { get { return 25; } }
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
 	
 		/// <summary>
-		/// The payload is only the list encoding, with no header of its own.
+		/// The whole payload is the list's own encoding.
 		/// </summary>
 		public override void Write(BinaryWriter writer)
 		{
@@ -50,7 +50,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Reads one SessionInfo list; any element failure marks the whole message Faulted.
+		/// Parses a single list; Kind is Loaded only if the list and every element in it were read.
 		/// </summary>
 		public override void Read(BinaryReader reader, int length)
 		{

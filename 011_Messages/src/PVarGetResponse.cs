@@ -8,7 +8,7 @@ namespace Messages
 	/// Reply on port 234: a pair record, then a 16-bit value, then a SessionInfo.
 	/// </summary>
 	[Mapping()]
-	internal class PVarGetComposite : ReadableValue<PVarGetComposite>
+	internal class PVarGetResponse : ReadableValue<PVarGetResponse>
 	{
 		private DataPairRecord config;
 		private UInt16Value detail;
@@ -19,14 +19,14 @@ namespace Messages
 		/// <summary>
 		/// Defaults create every part, so a fresh reply can be written without null checks.
 		/// </summary>
-		public PVarGetComposite() 
+		public PVarGetResponse() 
 		{ 
 			this.config = new DataPairRecord();
 			this.detail = new UInt16Value();
 			this.context = new SessionInfo();
 		}
 
-		public PVarGetComposite(DataPairRecord config, UInt16Value detail, SessionInfo context)
+		public PVarGetResponse(DataPairRecord config, UInt16Value detail, SessionInfo context)
 		{
 			this.config = config;
 			this.detail = detail;

@@ -5,25 +5,26 @@ using System.ComponentModel;
 namespace Messages
 {
 	/// <summary>
-	/// Empty reply on port 231 with the same label, level and descriptor as the commit command.
+	/// Reply on port 230 that shares the command's label, level and descriptor but carries no
+	/// payload.
 	/// </summary>
 	[Mapping()]
-	internal class TVarCommitEmpty : ReadableValue<TVarCommitEmpty>
+	internal class PtVarCommitResponse : ReadableValue<PtVarCommitResponse>
 	{
-		public const byte TypeCode = 231;
+		public const byte TypeCode = 230;
 
-		public TVarCommitEmpty() 
+		public PtVarCommitResponse() 
 		{ }
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
-		public override byte Port { get { return 231; } }
-		public override string Label { get { return "TVarCommit"; } }
+		public override byte Port { get { return 230; } }
+		public override string Label { get { return "PtVarCommit"; } }
 		public override byte Level { get { return 25; } }
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
 	
 		/// <summary>
-		/// An empty body: the port alone identifies the reply.
+		/// Nothing is written, so the message body is empty.
 		/// </summary>
 		public override void Write(BinaryWriter writer)
 		{
@@ -34,7 +35,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Reads no bytes and always marks the reply Loaded.
+		/// Consumes no bytes and always marks the reply Loaded, whatever the length.
 		/// </summary>
 		public override void Read(BinaryReader reader, int length)
 		{
