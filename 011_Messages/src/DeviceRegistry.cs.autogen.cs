@@ -56,7 +56,7 @@ namespace Messages
             // The same handle ties the request to its completion event, so the wait below must use
             // it.
             byte handle = Transport.NextHandle();
-            PrepareStubMessage pe;
+            PrepareResponse pe;
             IOperationResult response = ((IDeviceChannel)Transport).Request(handle, (CommandBase)prepareRequest, out pe);
 
             if (response.Succeeded)

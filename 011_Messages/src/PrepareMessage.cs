@@ -4,7 +4,7 @@ namespace Messages
 
     /// <summary>
     /// Starts a session; it has the same code, port, label, level and descriptor as
-    /// PrepareStubMessage but carries a body.
+    /// PrepareResponse but carries a body.
     /// </summary>
     [Sequence]
     internal class PrepareMessage : ValueRecord<PrepareMessage>

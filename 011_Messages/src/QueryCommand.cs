@@ -34,7 +34,7 @@ namespace Messages
             set { _header = value; }
         } 
         /// <summary>
-        /// CommandId 3 is shared with QueryCommandWithStatus, so the command and its result use the
+        /// CommandId 3 is shared with QueryCommandResponse, so the command and its result use the
         /// same port.
         /// </summary>
         public const byte CommandId =  3; 

@@ -7,7 +7,7 @@ using Brimeto.Types;
 
 /// <summary>
 /// Request that asks the simulator to shut down in the given mode. Its wire number (21) and label
-/// are shared with SimulateShutdownSignal, which acknowledges it.
+/// are shared with SimulateShutdownResponse, which acknowledges it.
 /// </summary>
 [Sequence]
 internal class SimulateShutdownMessage : ValueRecord<SimulateShutdownMessage> {
@@ -104,10 +104,10 @@ internal class SimulateShutdownMessage : ValueRecord<SimulateShutdownMessage> {
 /// and Descriptor repeat the request's values.
 /// </summary>
 [Mapping]
-internal class SimulateShutdownSignal : ReadableValue<SimulateShutdownSignal> {
+internal class SimulateShutdownResponse : ReadableValue<SimulateShutdownResponse> {
     public const byte SignalIdValue = 21;
 
-    public SimulateShutdownSignal() {}
+    public SimulateShutdownResponse() {}
 
     [DefaultValue(false)]
     public override bool IsDefault {
@@ -160,7 +160,7 @@ internal class SimulateShutdownSignal : ReadableValue<SimulateShutdownSignal> {
 
 /// <summary>
 /// Request to run a file check, named by an ASCII string. Its wire number (22) is shared with
-/// RunFileCheckSignal.
+/// RunFileCheckResponse.
 /// </summary>
 [Sequence]
 internal class RunFileCheckMessage : ValueRecord<RunFileCheckMessage> {
@@ -248,10 +248,10 @@ internal class RunFileCheckMessage : ValueRecord<RunFileCheckMessage> {
 /// and Descriptor as the request.
 /// </summary>
 [Mapping]
-internal class RunFileCheckSignal : ReadableValue<RunFileCheckSignal> {
+internal class RunFileCheckResponse : ReadableValue<RunFileCheckResponse> {
     public const byte CheckSignalIdValue = 22;
 
-    public RunFileCheckSignal() {}
+    public RunFileCheckResponse() {}
 
     [DefaultValue(false)]
     public override bool IsDefault {

@@ -752,7 +752,7 @@ namespace Messages
 
         private void OnNotification(object sender, SessionRecord record, ITypedItem item)
         {
-            PowerChangedCommand powerChanged = item as PowerChangedCommand;
+            PowerChangedEvent powerChanged = item as PowerChangedEvent;
 
             if (powerChanged != null)
             {

@@ -145,7 +145,7 @@ namespace Messages
 			{
 				var attached = prepare.Items.Select(device => new MetaRecord(device, (UInt32Value)(uint)Attach((byte)device.Position), (ByteValue)1));
 				client.Raised.Add(new PrepareCompleteMessage(MessageHeader2.None, new PageGroup((UInt32Value)0, (AsciiStringValue)"", new ItemList<PageCache>()), prepare.Header, StateId.Run, (ItemList<MetaRecord>)attached.ToArray()));
-				return new PrepareStubMessage();
+				return new PrepareResponse();
 			}
 			case RegisterClientToDeviceRequest device:
 				return new RegisterClientToDeviceResponse((UInt16Value)Attach((byte)device.TargetId), (UInt32Value)SerialLow, (AsciiStringValue)("Device " + (byte)device.TargetId));

@@ -5,20 +5,20 @@ namespace Messages
     /// nothing between them.
     /// </summary>
     [Mapping]
-    internal class OneWireCacheMessage : ReadableValue<OneWireCacheMessage>
+    internal class ReadOneWireCacheResponse : ReadableValue<ReadOneWireCacheResponse>
     {
         private ItemList<DeviceState> items;
         private ItemList<UInt64Value> entries;
 
         public const byte Version = 2;
 
-        public OneWireCacheMessage()
+        public ReadOneWireCacheResponse()
         {
             this.items = new ItemList<DeviceState>();
             this.entries = new ItemList<UInt64Value>();
         }
 
-        public OneWireCacheMessage(ItemList<DeviceState> items, ItemList<UInt64Value> entries)
+        public ReadOneWireCacheResponse(ItemList<DeviceState> items, ItemList<UInt64Value> entries)
         {
             this.items = items;
             this.entries = entries;

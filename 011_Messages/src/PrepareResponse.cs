@@ -4,11 +4,11 @@ namespace Messages
     /// A Prepare message with no body; Write puts no bytes on the wire and Read takes none from it.
     /// </summary>
     [Mapping]
-    internal class PrepareStubMessage : ReadableValue<PrepareStubMessage>
+    internal class PrepareResponse : ReadableValue<PrepareResponse>
     {
         public const byte Code = 1;
 
-        public PrepareStubMessage()
+        public PrepareResponse()
         {
         }
 

@@ -7,7 +7,7 @@ namespace Messages
     /// <summary>Event PowerChanged
     /// </summary>
     [Element]
-    internal class PowerChangedCommand : ValueKindTwo<PowerChangedCommand>
+    internal class PowerChangedEvent : ValueKindTwo<PowerChangedEvent>
 	{
 		#region Properties and member variables
 		/// <summary>
@@ -32,12 +32,12 @@ namespace Messages
         #endregion Read only Properties
 		#endregion Properties and member variables
 		#region  Constructors
-		public PowerChangedCommand()
+		public PowerChangedEvent()
 		{
 			// A new event carries a default record with zero values and Unknown enums.
 			_status = new DeviceStatus();
 		}
-		public PowerChangedCommand(DeviceStatus _status)
+		public PowerChangedEvent(DeviceStatus _status)
 		{
 			this._status = _status;
 		}

@@ -5,7 +5,7 @@ namespace Messages
 {
    
     [Mapping]
-    internal class QueryCommandWithStatus : ReadableValue<QueryCommandWithStatus>
+    internal class QueryCommandResponse : ReadableValue<QueryCommandResponse>
     {
         #region Properties and member variables
         private UInt32Value _payload;
@@ -49,7 +49,7 @@ namespace Messages
         
         #endregion Properties and member variables
         #region  Constructors
-        public QueryCommandWithStatus()
+        public QueryCommandResponse()
         {
 		   _payload = new UInt32Value();
 		   // Defaults to Success, so an unfilled result reports success until Status is assigned.
@@ -57,7 +57,7 @@ namespace Messages
 		   _header = new DeviceConfig2();
         }
          
-         public QueryCommandWithStatus(UInt32Value _payload, 
+         public QueryCommandResponse(UInt32Value _payload, 
            CompletionStatus _status, 
            DeviceConfig2 _header)
         {
