@@ -11,9 +11,6 @@ namespace Messages
     [Element]
     internal class MaintenanceServiceNeeded : ValueKindTwo<MaintenanceServiceNeeded>
     {
-        /// <summary>
-        /// Must stay equal to the value Port returns.
-        /// </summary>
         public const byte MaintenanceNeededCode = 1;
         public MaintenanceServiceNeeded()
         {
@@ -22,7 +19,7 @@ namespace Messages
         {
             get
             {
-                return 1;
+                return MaintenanceNeededCode;
             }
         }
         [DefaultValue(false)]

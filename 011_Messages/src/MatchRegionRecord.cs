@@ -6,7 +6,6 @@ namespace Messages
 {
 	/// <summary>
 	/// Record with type code 6914, holding two 16-bit values, one single and a transfer mode.
-	/// TypeId must stay equal to TypeCode.
 	/// </summary>
 	[Data]
 	[Obsolete]
@@ -82,7 +81,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 6914;
+		public override ushort TypeId => TypeCode;
 
 		/// <summary>
 		/// The hash is constant for all instances, so hash lookups depend entirely on Equals.

@@ -88,7 +88,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3594;
+				return MeasureBundleId;
 			}
 		}
 

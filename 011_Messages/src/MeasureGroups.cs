@@ -74,7 +74,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3595;
+				return MeasureGroupsId;
 			}
 		}
 

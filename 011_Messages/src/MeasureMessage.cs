@@ -60,7 +60,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return Id;
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3598;
+				return MeasurePairId;
 			}
 		}
 

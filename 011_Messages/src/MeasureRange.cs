@@ -58,7 +58,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3596;
+				return MeasureRangeId;
 			}
 		}
 

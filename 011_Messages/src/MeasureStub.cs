@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return Id;
 			}
 		}
 

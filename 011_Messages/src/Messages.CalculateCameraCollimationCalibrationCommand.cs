@@ -39,7 +39,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault { get { return false; } }
 
-        public override byte Port { get { return 18; } }
+        public override byte Port { get { return CommandId; } }
 
         public override string Label { get { return "CalculateCameraCollimationCalibration"; } }
 

@@ -24,7 +24,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault { get { return false; } }
 
-        public override byte Port { get { return 21; } }
+        public override byte Port { get { return CommandId; } }
 
         public override string Label { get { return "CaptureImageAuto2"; } }
 

@@ -25,10 +25,6 @@ namespace Messages
         HandlerInfo m_Handler;
         UInt16Value m_Route;
         ByteValue m_Context;
-        /// <summary>
-        /// This must match the value TypeId returns; the two are written out separately, so
-        /// changing one needs the other.
-        /// </summary>
         public const UInt16 WireCodeValue = 64623;
 
         public ConfigurationMessage()
@@ -88,8 +84,7 @@ namespace Messages
 
         public override UInt16 TypeId
         {
-            // Returns the same literal as WireCodeValue.
-            get { return 64623; }
+            get { return WireCodeValue; }
         }
 
         #region Conversion functions
@@ -195,9 +190,6 @@ namespace Messages
         RequestStatus m_Status;
         UInt16Value m_Fallback;
         AsciiStringValue m_Detail;
-        /// <summary>
-        /// This must match the value TypeId returns; the two are written out separately.
-        /// </summary>
         public const UInt16 WireCodeValue = 64624;
 
         public ResponseMessage()
@@ -264,7 +256,7 @@ namespace Messages
 
         public override UInt16 TypeId
         {
-            get { return 64624; }
+            get { return WireCodeValue; }
         }
 
         #region Conversion functions
@@ -357,9 +349,6 @@ namespace Messages
     {
         SessionInfo m_Envelope;
         AsciiStringValue m_Payload;
-        /// <summary>
-        /// This must match the value TypeId returns; the two are written out separately.
-        /// </summary>
         public const UInt16 WireCodeValue = 64625;
 
         public AddressedPayload()
@@ -385,7 +374,7 @@ namespace Messages
 
         public override UInt16 TypeId
         {
-            get { return 64625; }
+            get { return WireCodeValue; }
         }
 
         #region Conversion functions
@@ -462,9 +451,6 @@ namespace Messages
         UInt32Value m_Footer;
         UInt32Value m_Data;
         BlobValue m_Metadata;
-        /// <summary>
-        /// This must match the Port value returned below; the two are written out separately.
-        /// </summary>
         public const byte StreamTypeCode = 203;
         public StreamWithDataMessage()
         {
@@ -513,12 +499,9 @@ namespace Messages
             set { m_Metadata = value; }
         }
 
-        /// <summary>
-        /// Port returns the same literal as StreamTypeCode.
-        /// </summary>
         public override byte Port
         {
-            get { return 203; }
+            get { return StreamTypeCode; }
         }
         /// <summary>
         /// The attribute and the getter both give false, so this flag never varies by instance.
@@ -582,9 +565,6 @@ namespace Messages
     {
         UInt32Value m_IssuedAt;
         UInt32Value m_ExpiresAt;
-        /// <summary>
-        /// This must match the Port value returned below.
-        /// </summary>
         public const byte BounceTypeCode = 1;
         public BounceExpiredMessage()
         {
@@ -609,7 +589,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 1; }
+            get { return BounceTypeCode; }
         }
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault
@@ -660,14 +640,11 @@ namespace Messages
     [Value]
     class StopCommandEvent : ValueKindOne<StopCommandEvent>
     {
-        /// <summary>
-        /// This must match the Port value returned below.
-        /// </summary>
         public const byte StopTypeCode = 216;
 
         public override byte Port
         {
-            get { return 216; }
+            get { return StopTypeCode; }
         }
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault

@@ -40,7 +40,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault { get { return false; } }
 
-        public override byte Port { get { return 19; } }
+        public override byte Port { get { return CommandId; } }
 
         public override string Label { get { return "SetCameraCollimationCalibration"; } }
 

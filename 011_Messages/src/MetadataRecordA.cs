@@ -5,8 +5,7 @@ using System.IO;
 namespace Messages
 {
 	/// <summary>
-	/// Record carrying one metadata page; the message type code and the wire id are both 6969 and
-	/// should be changed together.
+	/// Record carrying one metadata page; the message type code and the wire id are both 6969.
 	/// </summary>
 	[global::Messages.RootAttribute()]
 	internal class MetadataRecordA : BinaryRecord
@@ -23,7 +22,7 @@ namespace Messages
 			this.metadata = metadata;
 		}
 		public PageRecord Metadata { get { return this.metadata; } set { this.metadata = value; } }
-		public override ushort WireId { get { return 6969; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 1; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>

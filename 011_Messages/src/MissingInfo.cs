@@ -15,8 +15,7 @@ namespace Messages
         #region Fields (4)
 
         /// <summary>
-        /// 65025 is 0xFE01, the code in the header comment; TypeId returns the same number, so both
-        /// must change together.
+        /// 65025 is 0xFE01, the code in the header comment.
         /// </summary>
         public const ushort RecordCode = 65025;
         private AsciiStringValue session;
@@ -97,7 +96,7 @@ namespace Messages
         {
             get
             {
-                return 65025;
+                return RecordCode;
             }
         }
 

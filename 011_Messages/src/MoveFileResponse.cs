@@ -36,7 +36,7 @@ namespace Messages
 		/// <value>
 		///  The type of the command.
 		///  </value>
-		public override byte Port => 12;
+		public override byte Port => OpCodeValue;
 
 		/// <summary>
 		///  Gets the name of the command.

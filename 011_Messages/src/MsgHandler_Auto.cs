@@ -5,17 +5,12 @@ namespace Messages
     using System.IO;
 
     /// <summary>
-    /// Response side of opcode 0x22, carrying the full time block. The Port override returns the
-    /// same value as OpCodeValue and the two must be kept equal. Its Label is GetSystemTime, which
-    /// differs from the class name.
+    /// Response side of opcode 0x22, carrying the full time block. The Port override returns
+    /// OpCodeValue. Its Label is GetSystemTime, which differs from the class name.
     /// </summary>
     [Mapping]
     internal class SystemTimeSettings : ReadableValue<SystemTimeSettings>
     {
-        /// <summary>
-        /// Must match the value returned by Port; the two are declared separately and nothing ties
-        /// them together.
-        /// </summary>
         public const byte OpCodeValue = 0x22;
         private DataPairRecord systemTime;
         private UInt32Value zone;
@@ -179,7 +174,7 @@ namespace Messages
         {
             get
             {
-                return 0x22;
+                return OpCodeValue;
             }
         }
 
@@ -330,7 +325,7 @@ namespace Messages
         {
             get
             {
-                return 0x23;
+                return OpCodeValue;
             }
         }
 
@@ -441,7 +436,7 @@ namespace Messages
         {
             get
             {
-                return 0x23;
+                return OpCodeValue;
             }
         }
 
@@ -575,7 +570,7 @@ namespace Messages
         {
             get
             {
-                return 0x24;
+                return OpCodeValue;
             }
         }
 
@@ -682,7 +677,7 @@ namespace Messages
         {
             get
             {
-                return 0x24;
+                return OpCodeValue;
             }
         }
 
@@ -814,7 +809,7 @@ namespace Messages
         {
             get
             {
-                return 0x25;
+                return OpCodeValue;
             }
         }
 
@@ -904,7 +899,7 @@ namespace Messages
         {
             get
             {
-                return 0x25;
+                return OpCodeValue;
             }
         }
 
@@ -1016,7 +1011,7 @@ namespace Messages
         {
             get
             {
-                return 0x26;
+                return OpCodeValue;
             }
         }
 
@@ -1099,7 +1094,7 @@ namespace Messages
         {
             get
             {
-                return 0x26;
+                return OpCodeValue;
             }
         }
 
@@ -1194,7 +1189,7 @@ namespace Messages
         {
             get
             {
-                return 0x27;
+                return OpCodeValue;
             }
         }
 
@@ -1302,7 +1297,7 @@ namespace Messages
         {
             get
             {
-                return 0x27;
+                return OpCodeValue;
             }
         }
 
@@ -1367,7 +1362,7 @@ namespace Messages
     {
         private ItemList<SingleValueRecord> entries;
         /// <summary>
-        /// The decimal 40 equals 0x28 and must stay equal to the value returned by Port.
+        /// The decimal 40 equals 0x28.
         /// </summary>
         public const byte OpCodeValue = 40;
 
@@ -1408,7 +1403,7 @@ namespace Messages
         {
             get
             {
-                return 40;
+                return OpCodeValue;
             }
         }
 
@@ -1490,7 +1485,7 @@ namespace Messages
         {
             get
             {
-                return 40;
+                return OpCodeValue;
             }
         }
 
@@ -1563,7 +1558,7 @@ namespace Messages
         {
             get
             {
-                return 0x29;
+                return OpCodeValue;
             }
         }
 
@@ -1657,7 +1652,7 @@ namespace Messages
         {
             get
             {
-                return 0x29;
+                return OpCodeValue;
             }
         }
 

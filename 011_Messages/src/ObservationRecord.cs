@@ -89,7 +89,7 @@ namespace Messages
 		{
 			get
 			{
-				return 29631;
+				return TypeCode;
 			}
 		}
 

@@ -7,9 +7,6 @@ namespace Messages
   class OffsetMessage : BinaryRecord
   {
     private MeasureRange offset;
-    /// <summary>
-    /// Wire identifier 6933 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6933;
 
     public OffsetMessage() => this.offset = new MeasureRange();
@@ -22,7 +19,7 @@ namespace Messages
       set => this.offset = value;
     }
 
-    public override ushort WireId => 6933;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

@@ -62,7 +62,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return CommandCode;
 			}
 		}
 

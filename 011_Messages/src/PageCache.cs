@@ -116,7 +116,7 @@ namespace Messages
         {
             get
             {
-                return 65285;
+                return TypeMarker;
             }
         }
 

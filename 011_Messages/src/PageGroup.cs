@@ -105,7 +105,7 @@ namespace Messages
         {
             get
             {
-                return 65284;
+                return TypeMarker;
             }
         }
 

@@ -65,7 +65,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3588;
+				return PairMessageId;
 			}
 		}
 

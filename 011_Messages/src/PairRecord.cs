@@ -44,7 +44,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6932;
+				return TypeCode;
 			}
 		}
 

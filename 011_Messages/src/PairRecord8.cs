@@ -56,7 +56,7 @@ namespace Messages
 		{
 			get
 			{
-				return 11105;
+				return TypeCode;
 			}
 		}
 

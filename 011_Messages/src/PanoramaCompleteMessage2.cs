@@ -31,7 +31,7 @@ namespace Messages
       set => this.panorama = value;
     }
 
-    public override byte Port => 14;
+    public override byte Port => PanoramaCompleteTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -59,7 +59,7 @@ namespace Messages
       set => this.area = value;
     }
 
-    public override byte Port => 13;
+    public override byte Port => PanoramaUpdateTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -3,9 +3,6 @@ using System.IO;
 
 namespace Messages
 {
-  /// <summary>
-  /// Wire identifier 6923 appears both here and in WireId; the two values must be kept equal.
-  /// </summary>
   [Obsolete(null, false)]
   [Root]
   class PointListMessage : BinaryRecord
@@ -30,7 +27,7 @@ namespace Messages
       set => this.items = (ItemList<ScoreRangePair>) value;
     }
 
-    public override ushort WireId => 6923;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

@@ -12,9 +12,6 @@ namespace Messages
     internal class PowerStateReached : ValueKindTwo<PowerStateReached>
     {
         private PowerState state;
-        /// <summary>
-        /// Must stay equal to the value Port returns.
-        /// </summary>
         public const byte PowerStateReachedCode = 112;
         public PowerStateReached()
         {
@@ -40,7 +37,7 @@ namespace Messages
         {
             get
             {
-                return 112;
+                return PowerStateReachedCode;
             }
         }
         [DefaultValue(false)]

@@ -16,7 +16,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 62;
+        public override byte Port => CommandId;
 
         public override string Label => "GetPredictiveTrackingTime";
 

@@ -48,7 +48,7 @@ namespace Messages
         /// </summary>
         public MetaRecord[] Items { get => (MetaRecord[])this.items; set => this.items = (ItemList<MetaRecord>)value; }
 
-        public override byte Port => 1;
+        public override byte Port => Code;
 
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;

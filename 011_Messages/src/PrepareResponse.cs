@@ -15,7 +15,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 1;
+        public override byte Port => Code;
 
         public override string Label => "Prepare";
 

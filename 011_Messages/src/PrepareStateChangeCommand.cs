@@ -30,7 +30,7 @@ namespace Messages
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
-		public override byte Port => 0x75;
+		public override byte Port => CommandCode;
 		public override string Label => "PrepareStateChange";
 		public override byte Level => 1;
 		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;

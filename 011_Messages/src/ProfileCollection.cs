@@ -42,7 +42,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3593;
+				return ProfileCollectionId;
 			}
 		}
 

@@ -57,7 +57,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3592;
+				return ProfileRecordId;
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Messages
 	
 		[DefaultValue(false)]
 		public override bool IsDefault { get { return false; } }
-		public override byte Port { get { return 230; } }
+		public override byte Port { get { return TypeCode; } }
 		public override string Label { get { return "PtVarCommit"; } }
 		public override byte Level { get { return 25; } }
 		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }

@@ -9,9 +9,6 @@ namespace Messages
   {
     private MeasureRange min;
     private MeasureRange max;
-    /// <summary>
-    /// Wire identifier 6932 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6932;
 
     public RangeMessage()
@@ -38,7 +35,7 @@ namespace Messages
       set => this.max = value;
     }
 
-    public override ushort WireId => 6932;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

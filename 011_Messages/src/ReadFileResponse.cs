@@ -31,7 +31,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 10;
+        public override byte Port => Code;
 
         public override string Label => "ReadFile";
 

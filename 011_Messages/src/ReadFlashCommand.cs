@@ -63,7 +63,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return OpCode;
 			}
 		}
 		

@@ -38,7 +38,7 @@ namespace Messages
         {
             get
             {
-                return 1026;
+                return Id;
             }
         }
 

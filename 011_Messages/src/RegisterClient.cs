@@ -15,9 +15,6 @@ namespace Messages
         private UInt16Value identity;
         private AsciiStringValue capabilities;
         private AccessLevel mode;
-        /// <summary>
-        /// Must stay equal to the value Port returns.
-        /// </summary>
         public const byte RegisterClientCode = 100;
         public RegisterClient()
         {
@@ -77,7 +74,7 @@ namespace Messages
         {
             get
             {
-                return 100;
+                return RegisterClientCode;
             }
         }
         public override string Label

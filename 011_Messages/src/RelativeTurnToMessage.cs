@@ -85,7 +85,7 @@ namespace Messages
 		{
 			get
 			{
-				return 35;
+				return OpCode;
 			}
 		}
 

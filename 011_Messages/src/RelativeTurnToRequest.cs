@@ -29,7 +29,7 @@ namespace Messages
 		{
 			get
 			{
-				return 35;
+				return OpCode;
 			}
 		}
 

@@ -507,11 +507,8 @@ namespace Messages
         public override bool IsDefault =>
             false;
 
-        /// <summary>
-        /// The port equals SetClientBounceModeCode, so the two must change together.
-        /// </summary>
         public override byte Port =>
-            1;
+            SetClientBounceModeCode;
 
         public override string Label =>
             "SetClientBounceMode";
@@ -657,11 +654,8 @@ namespace Messages
         public override bool IsDefault =>
             false;
 
-        /// <summary>
-        /// The port equals SendServiceLogEntriesCode.
-        /// </summary>
         public override byte Port =>
-            2;
+            SendServiceLogEntriesCode;
 
         public override string Label =>
             "SendServiceLogEntries";
@@ -1139,7 +1133,7 @@ namespace Messages
             true;
 
         public override byte Port =>
-            5;
+            QueryRequestStatusCode;
 
         public override string Label =>
             "QueryRequestStatus";
@@ -1232,7 +1226,7 @@ namespace Messages
         {
             get
             {
-                return 5;
+                return QueryRequestStatusCode;
             }
         }
 
@@ -1310,11 +1304,8 @@ namespace Messages
             }
         }
 
-        /// <summary>
-        /// The wire id equals TraceRecordArrayCode, so the two must change together.
-        /// </summary>
         public override ushort WireId =>
-            0x203;
+            TraceRecordArrayCode;
 
         /// <summary>
         /// The declared payload size is a fixed value. It does not follow the number of records in
@@ -1438,11 +1429,8 @@ namespace Messages
             }
         }
 
-        /// <summary>
-        /// The wire id equals LoopbackAddressCode.
-        /// </summary>
         public override ushort WireId =>
-            0x205;
+            LoopbackAddressCode;
 
         /// <summary>
         /// This is a fixed declared size. The actual bytes written depend on the length of the
@@ -1556,11 +1544,8 @@ namespace Messages
             }
         }
 
-        /// <summary>
-        /// The wire id equals TraceEntryArrayCode.
-        /// </summary>
         public override ushort WireId =>
-            0x206;
+            TraceEntryArrayCode;
 
         /// <summary>
         /// This is a fixed declared size, whatever the number of entries.
@@ -1673,11 +1658,8 @@ namespace Messages
             }
         }
 
-        /// <summary>
-        /// The wire id equals PrivateNetworkAddressCode.
-        /// </summary>
         public override ushort WireId =>
-            0x207;
+            PrivateNetworkAddressCode;
 
         /// <summary>
         /// This is a fixed declared size, whatever the length of the address string.

@@ -22,7 +22,7 @@ namespace Messages
         {
             get
             {
-                return 2;
+                return Id;
             }
         }
 

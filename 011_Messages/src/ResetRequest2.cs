@@ -17,7 +17,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return Code;
 			}
 		}
 

@@ -19,7 +19,7 @@ internal class ResumeScanRequest : ValueRecord<ResumeScanRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 16;
+	public override byte Port => Code;
 
 	public override string Label => "ResumeScan";
 
@@ -64,7 +64,7 @@ internal class ResumeScanResponse : ReadableValue<ResumeScanResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 16;
+	public override byte Port => Code;
 
 	public override string Label => "ResumeScan";
 

@@ -259,7 +259,7 @@ namespace Messages
         {
             get
             {
-                return 1;
+                return Id;
             }
         }
 

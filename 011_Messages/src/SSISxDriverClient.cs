@@ -395,7 +395,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 1; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 1; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -556,7 +556,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 1; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -620,7 +620,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 2; }
+            get { return TypeCode2; }
         } // Port property 
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 2; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -794,7 +794,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 3; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -904,7 +904,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 3; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -965,7 +965,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 4; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -1048,7 +1048,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 4; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -1108,7 +1108,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 5; }
+            get { return TypeCode; }
         } // Port property 
  
         /// <summary>
@@ -1190,7 +1190,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 5; }
+            get { return TypeCode; }
         } // Port property 
       
         /// <summary>
@@ -1326,7 +1326,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 6; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -1416,7 +1416,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 6; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -1532,7 +1532,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 7; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>
@@ -1616,7 +1616,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override byte Port {
-            get { return 7; }
+            get { return TypeCode; }
         } // Port property 
 
         /// <summary>

@@ -2,8 +2,7 @@ using System;
 namespace Messages
 {
     /// <summary>
-    /// This record wraps one RangeRecord under wire Id 1025. Its WireId returns the same value as
-    /// the Id constant, so keep the two in step.
+    /// This record wraps one RangeRecord under wire Id 1025. Its WireId returns the Id constant.
     /// </summary>
     [Root]
     internal class SatelliteDataRecord: BinaryRecord
@@ -38,7 +37,7 @@ namespace Messages
         {
             get
             {
-                return 1025;
+                return Id;
             }
         }
 

@@ -57,7 +57,7 @@ internal class SaturationCommand : ValueRecord<SaturationCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetSaturationSetting";
 

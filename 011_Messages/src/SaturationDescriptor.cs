@@ -15,7 +15,7 @@ internal class SaturationDescriptor : ReadableValue<SaturationDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetSaturationSetting";
 

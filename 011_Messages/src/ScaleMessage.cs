@@ -7,9 +7,6 @@ namespace Messages
   class ScaleMessage : BinaryRecord
   {
     private DoubleValue scale;
-    /// <summary>
-    /// Wire identifier 6931 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6931;
 
     /// <summary>
@@ -25,7 +22,7 @@ namespace Messages
       set => this.scale = value;
     }
 
-    public override ushort WireId => 6931;
+    public override ushort WireId => TypeId;
 
     /// <summary>
     /// Unlike the other messages here, this one reports a payload size of 16.

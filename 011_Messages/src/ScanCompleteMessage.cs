@@ -29,7 +29,7 @@ namespace Messages
       set => this.scanData = value;
     }
 
-    public override byte Port => 9;
+    public override byte Port => ScanCompleteTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -73,7 +73,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 1;
+		public override byte Port => TypeCode;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

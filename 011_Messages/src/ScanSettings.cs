@@ -19,9 +19,6 @@ namespace Messages
 
 		private CountKind unit;
 
-		/// <summary>
-		/// Kept equal to TypeId below. Change both together.
-		/// </summary>
 		public const ushort TypeCode = 2820;
 
 		public PowerState Sensor
@@ -72,7 +69,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 2820;
+		public override ushort TypeId => TypeCode;
 
 		/// <summary>
 		/// Defaults used when a message is built before it is read from a stream.

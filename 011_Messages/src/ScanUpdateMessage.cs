@@ -5,7 +5,7 @@ using System.IO;
 namespace Messages
 {
   /// <summary>
-  /// Scan progress message. Port and the type code are both 8 and must stay equal.
+  /// Scan progress message. Port and the type code are both 8.
   /// </summary>
   [Element]
   internal class ScanUpdateMessage : ValueKindTwo<ScanUpdateMessage>
@@ -47,7 +47,7 @@ namespace Messages
       set => this.info = value;
     }
 
-    public override byte Port => 8;
+    public override byte Port => ScanUpdateTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

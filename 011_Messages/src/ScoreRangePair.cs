@@ -51,7 +51,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 6915;
+		public override ushort TypeId => TypeCode;
 
 		public override int GetHashCode() => 0;
 

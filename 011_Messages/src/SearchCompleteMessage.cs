@@ -31,7 +31,7 @@ namespace Messages
       set => this.searchResult = value;
     }
 
-    public override byte Port => 15;
+    public override byte Port => SearchCompleteTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -53,7 +53,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3594;
+				return SecondaryNotificationMessageId;
 			}
 		}
 

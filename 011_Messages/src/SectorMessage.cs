@@ -53,7 +53,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5633;
+				return MessageType;
 			}
 		}
 		

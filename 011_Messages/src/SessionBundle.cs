@@ -32,7 +32,7 @@ namespace Messages
 		public SessionState2 Primary { get { return this.primary; } set { this.primary = value; } }
 		public SessionInfo Secondary { get { return this.secondary; } set { this.secondary = value; } }
 	
-		public override ushort TypeId { get { return 37; } }
+		public override ushort TypeId { get { return TypeCode; } }
 
 		/// <summary>
 		/// The same constant hash as the nested records, so mutating either part never moves an

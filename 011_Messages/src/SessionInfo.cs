@@ -37,7 +37,7 @@ namespace Messages
 		public UInt16Value Payload { get { return this.payload; } set { this.payload = value; } }
 		public BlobValue Options { get { return this.options; } set { this.options = value; } }
 	
-		public override ushort TypeId { get { return 35; } }
+		public override ushort TypeId { get { return TypeCode; } }
 
 		/// <summary>
 		/// Every instance hashes to the same bucket, so equal instances always share a hash code

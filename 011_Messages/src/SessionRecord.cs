@@ -139,7 +139,7 @@ internal class SessionRecord : SerializableValue
 		}
 	}
 
-	public override ushort TypeId => 44514;
+	public override ushort TypeId => SessionCode;
 
 	/// <summary>
 	/// Constant hash code keeps hashing consistent with content-based Equals while fields can

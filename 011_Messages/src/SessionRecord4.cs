@@ -72,7 +72,7 @@ namespace Messages
 		{
 			get
 			{
-				return 16198;
+				return TypeCode;
 			}
 		}
 

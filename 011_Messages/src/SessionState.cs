@@ -17,9 +17,6 @@ namespace Messages
 
 		private AngleTriple trailer;
 
-		/// <summary>
-		/// Must stay equal to the value returned by TypeId.
-		/// </summary>
 		public const ushort TypeCode = 6928;
 
 		public SingleValue Header
@@ -62,7 +59,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6928;
+				return TypeCode;
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace Messages
 		public DataPairRecord Body { get { return this.body; } set { this.body = value; } }
 		public UInt32Value Trailer { get { return this.trailer; } set { this.trailer = value; } }
 	
-		public override ushort TypeId { get { return 36; } }
+		public override ushort TypeId { get { return TypeCode; } }
 
 		/// <summary>
 		/// A constant hash keeps the hash consistent with Equals even after fields are reassigned.

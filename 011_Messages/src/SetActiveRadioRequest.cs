@@ -17,7 +17,7 @@ internal class SetActiveRadioRequest : ValueRecord<SetActiveRadioRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 13;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetActiveRadio";
 

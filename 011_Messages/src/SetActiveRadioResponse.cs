@@ -15,7 +15,7 @@ internal class SetActiveRadioResponse : ReadableValue<SetActiveRadioResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 13;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetActiveRadio";
 

@@ -36,7 +36,7 @@ internal class SetActiveTargetDrRequest : ValueRecord<SetActiveTargetDrRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => Code;
 
 	public override string Label => "SetActiveTargetDr";
 
@@ -81,7 +81,7 @@ internal class SetActiveTargetDrResponse : ReadableValue<SetActiveTargetDrRespon
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => Code;
 
 	public override string Label => "SetActiveTargetDr";
 

@@ -22,7 +22,7 @@ internal class SetChannelRangeRequest : ValueRecord<SetChannelRangeRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetChannelRange";
 

@@ -15,7 +15,7 @@ internal class SetChannelRangeResponse : ReadableValue<SetChannelRangeResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetChannelRange";
 

@@ -19,7 +19,7 @@ internal class SetCirronetNetworkConfigurationRequest : ValueRecord<SetCirronetN
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetCirronetNetworkConfiguration";
 

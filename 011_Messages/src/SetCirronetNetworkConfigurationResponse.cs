@@ -15,7 +15,7 @@ internal class SetCirronetNetworkConfigurationResponse : ReadableValue<SetCirron
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetCirronetNetworkConfiguration";
 

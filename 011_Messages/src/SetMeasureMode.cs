@@ -29,7 +29,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 11;
+		public override byte Port => TypeCode;
 
 		public override string Label => "SetMeasureMode";
 

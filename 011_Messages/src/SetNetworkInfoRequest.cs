@@ -22,7 +22,7 @@ internal class SetNetworkInfoRequest : ValueRecord<SetNetworkInfoRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetNetworkInfo";
 

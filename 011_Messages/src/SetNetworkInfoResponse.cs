@@ -18,7 +18,7 @@ internal class SetNetworkInfoResponse : ReadableValue<SetNetworkInfoResponse>
 	/// <summary>
 	/// Port, Label and CommandIdValue match the request, 5, which is how the pair lines up.
 	/// </summary>
-	public override byte Port => 5;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetNetworkInfo";
 

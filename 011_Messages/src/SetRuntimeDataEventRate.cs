@@ -42,7 +42,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault =>  false;
 
-        public override byte Port => 1;
+        public override byte Port => MessageCode;
 
         public override string Label => "SetRuntimeDataEventRate";
 
@@ -96,7 +96,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault =>  false;
 
-        public override byte Port => 1;
+        public override byte Port => MessageCode;
 
         public override string Label => "SetRuntimeDataEventRate";
 

@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return Id;
 			}
 		}
 

@@ -12,10 +12,6 @@ using Brimeto.Types;
 [Sequence]
 internal class SimulateShutdownMessage : ValueRecord<SimulateShutdownMessage> {
     private ShutdownMode2 mode;
-    /// <summary>
-    /// Must stay equal to the literal that Port returns. Both values are 21 and are not tied
-    /// together in code.
-    /// </summary>
     public const byte MessageIdValue = 21;
 
     /// <summary>
@@ -51,7 +47,7 @@ internal class SimulateShutdownMessage : ValueRecord<SimulateShutdownMessage> {
 
     public override byte Port {
         get {
-            return 21;
+            return MessageIdValue;
         }
     }
 
@@ -118,7 +114,7 @@ internal class SimulateShutdownResponse : ReadableValue<SimulateShutdownResponse
 
     public override byte Port {
         get {
-            return 21;
+            return SignalIdValue;
         }
     }
 
@@ -165,9 +161,6 @@ internal class SimulateShutdownResponse : ReadableValue<SimulateShutdownResponse
 [Sequence]
 internal class RunFileCheckMessage : ValueRecord<RunFileCheckMessage> {
     private AsciiStringValue fileCheck;
-    /// <summary>
-    /// Must stay equal to the literal that Port returns (22).
-    /// </summary>
     public const byte CheckIdValue = 22;
 
     /// <summary>
@@ -199,7 +192,7 @@ internal class RunFileCheckMessage : ValueRecord<RunFileCheckMessage> {
 
     public override byte Port {
         get {
-            return 22;
+            return CheckIdValue;
         }
     }
 
@@ -262,7 +255,7 @@ internal class RunFileCheckResponse : ReadableValue<RunFileCheckResponse> {
 
     public override byte Port {
         get {
-            return 22;
+            return CheckSignalIdValue;
         }
     }
 
@@ -310,9 +303,6 @@ internal class ControllerState : SerializableValue {
     private UInt32Value schedule;
     private AsciiStringValue fileCheck;
     private ItemList<UInt16Value> records;
-    /// <summary>
-    /// Must match TypeId, which returns the literal 101.
-    /// </summary>
     public const ushort ProtocolIdValue = 101;
 
     /// <summary>
@@ -386,7 +376,7 @@ internal class ControllerState : SerializableValue {
 
     public override ushort TypeId {
         get {
-            return 101;
+            return ProtocolIdValue;
         }
     }
 
@@ -500,9 +490,6 @@ internal class ReadingRecord : SerializableValue {
     private AsciiStringValue fileCheck;
     private AccessLevel signature;
     private ItemList<UInt16Value> entries;
-    /// <summary>
-    /// Must match TypeId, which returns the literal 35969.
-    /// </summary>
     public const ushort RecordIdValue = 35969;
 
     public ReadingRecord() {
@@ -559,7 +546,7 @@ internal class ReadingRecord : SerializableValue {
 
     public override ushort TypeId {
         get {
-            return 35969;
+            return RecordIdValue;
         }
     }
 
@@ -664,9 +651,6 @@ internal class TelemetryBundle : SerializableValue {
     private DeviceSettings diagnostics;
     private SessionRecord health;
     private BlobValue envelope;
-    /// <summary>
-    /// Must match TypeId, which returns the literal 21633.
-    /// </summary>
     public const ushort BundleIdValue = 21633;
 
     public TelemetryBundle() {
@@ -732,7 +716,7 @@ internal class TelemetryBundle : SerializableValue {
 
     public override ushort TypeId {
         get {
-            return 21633;
+            return BundleIdValue;
         }
     }
 

@@ -31,7 +31,7 @@ namespace Messages
         [DefaultValue(false)]
         public override Boolean IsDefault { get { return false; } }
 
-        public override Byte Port { get { return 1; } }
+        public override Byte Port { get { return MessageCode; } }
 
         public override String Label { get { return "StartBounce"; } }
 

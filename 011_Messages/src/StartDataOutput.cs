@@ -57,7 +57,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 10;
+		public override byte Port => TypeCode;
 
 		public override string Label => "StartDataOutput";
 

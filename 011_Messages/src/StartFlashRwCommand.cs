@@ -63,7 +63,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return OpCode;
 			}
 		}
 		

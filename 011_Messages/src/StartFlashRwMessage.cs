@@ -62,7 +62,7 @@ namespace Messages
         {
             get
             {
-                return 4;
+                return Id;
             }
         }
 

@@ -37,7 +37,7 @@ internal class StartInstrumentStatusRequest : ValueRecord<StartInstrumentStatusR
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 20;
+	public override byte Port => Code;
 
 	public override string Label => "StartInstrumentStatus";
 
@@ -79,7 +79,7 @@ internal class StartInstrumentStatusResponse : ReadableValue<StartInstrumentStat
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 20;
+	public override byte Port => Code;
 
 	public override string Label => "StartInstrumentStatus";
 

@@ -59,7 +59,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 48;
+        public override byte Port => OpCode;
 
         public override string Label => "StartPanoramaPolygonalFrame";
 

@@ -71,7 +71,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 47;
+        public override byte Port => OpCode;
 
         public override string Label => "StartPanoramaRectangularFrame";
 

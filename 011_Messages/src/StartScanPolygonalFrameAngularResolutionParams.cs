@@ -4,8 +4,8 @@ using System.IO;
 namespace Messages
 {
 	/// <summary>
-	/// Request packet for opcode 17; Port repeats OpCode, so both must change together and must
-	/// match the reply class below.
+	/// Request packet for opcode 17; Port repeats OpCode, and both must match the reply class
+	/// below.
 	/// </summary>
 	[Sequence]
 	internal class StartScanPolygonalFrameAngularResolutionParams : ValueRecord<StartScanPolygonalFrameAngularResolutionParams>
@@ -57,7 +57,7 @@ namespace Messages
 		[System.ComponentModel.DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 17;
+		public override byte Port => OpCode;
 
 		public override string Label => "StartScanPolygonalFrameAngularResolution";
 

@@ -68,7 +68,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => Code;
 
 	public override string Label => "StartScanRectangularFrameAngularResolution";
 
@@ -140,7 +140,7 @@ internal class StartScanRectangularFrameAngularResolutionResponse : ReadableValu
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => Code;
 
 	public override string Label => "StartScanRectangularFrameAngularResolution";
 

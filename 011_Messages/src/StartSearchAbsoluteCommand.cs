@@ -53,7 +53,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 50;
+        public override byte Port => OpCode;
 
         public override string Label => "StartSearchAbsolute";
 

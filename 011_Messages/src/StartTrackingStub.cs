@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return Id;
 			}
 		}
 

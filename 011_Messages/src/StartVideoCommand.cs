@@ -58,7 +58,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return CommandCode;
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 2;
+        public override byte Port => MessageCode;
 
         public override string Label => "StartVideo";
 

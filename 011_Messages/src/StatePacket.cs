@@ -52,7 +52,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3591;
+				return StateMessageId;
 			}
 		}
 

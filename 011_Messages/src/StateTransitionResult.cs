@@ -98,7 +98,7 @@ namespace Messages
         {
             get
             {
-                return 65027;
+                return RecordCode;
             }
         }
 

@@ -14,9 +14,6 @@ namespace Messages
         private AsciiStringValue header;
         private UInt32Value details;
         private MarkerRecord info;
-        /// <summary>
-        /// Must stay equal to the value TypeId returns.
-        /// </summary>
         public const ushort StatusCode = 258;
         public StatusMessage()
         {
@@ -67,7 +64,7 @@ namespace Messages
         {
             get
             {
-                return 258;
+                return StatusCode;
             }
         }
         /// <summary>

@@ -16,7 +16,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return Code;
 			}
 		}
 

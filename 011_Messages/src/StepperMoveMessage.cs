@@ -65,7 +65,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return Code;
 			}
 		}
 

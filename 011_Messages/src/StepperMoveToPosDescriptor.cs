@@ -16,7 +16,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return Code;
 			}
 		}
 

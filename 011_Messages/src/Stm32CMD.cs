@@ -19,7 +19,7 @@ namespace Messages {
       }
       public override System.UInt16 WireId {
          get {
-            return 5644;
+            return TypeId;
          }
       }
       public override System.UInt16 PayloadSize {
@@ -137,7 +137,7 @@ namespace Messages {
       }
       public override System.UInt16 WireId {
          get {
-            return 5645;
+            return TypeId;
          }
       }
       public override System.UInt16 PayloadSize {

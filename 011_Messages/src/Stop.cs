@@ -19,7 +19,7 @@ internal class StopRequest2 : ValueRecord<StopRequest2>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 2;
+	public override byte Port => Code;
 
 	public override string Label => "Stop";
 
@@ -63,7 +63,7 @@ internal class StopResponse2 : ReadableValue<StopResponse2>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 2;
+	public override byte Port => Code;
 
 	public override string Label => "Stop";
 

@@ -49,7 +49,7 @@ namespace Messages
         /// <summary>
         /// Port 2 matches MessageCode 2 and the StopBounce confirmation template.
         /// </summary>
-        public override Byte Port { get { return 2; } }
+        public override Byte Port { get { return MessageCode; } }
 
         public override String Label { get { return "StopBounce"; } }
 

@@ -15,7 +15,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 12;
+		public override byte Port => TypeCode;
 
 		public override string Label => "StopDataOutput";
 

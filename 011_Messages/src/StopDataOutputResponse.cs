@@ -23,7 +23,7 @@ namespace Messages
         {
             get
             {
-                return 2;
+                return Id;
             }
         }
 

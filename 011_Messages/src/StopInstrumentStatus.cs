@@ -18,7 +18,7 @@ internal class StopInstrumentStatusRequest : ValueRecord<StopInstrumentStatusReq
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 21;
+	public override byte Port => Code;
 
 	public override string Label => "StopInstrumentStatus";
 
@@ -61,7 +61,7 @@ internal class StopInstrumentStatusResponse : ReadableValue<StopInstrumentStatus
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 21;
+	public override byte Port => Code;
 
 	public override string Label => "StopInstrumentStatus";
 

@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 21;
+				return Id;
 			}
 		}
 

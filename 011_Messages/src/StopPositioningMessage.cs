@@ -30,7 +30,7 @@ namespace Messages
 		{
 			get
 			{
-				return 33;
+				return OpCode;
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return Id;
 			}
 		}
 

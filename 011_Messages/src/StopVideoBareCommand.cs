@@ -27,7 +27,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return CommandCode;
 			}
 		}
 

@@ -43,7 +43,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return CommandCode;
 			}
 		}
 

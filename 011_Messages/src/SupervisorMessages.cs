@@ -15,8 +15,8 @@ namespace Messages {
         private Brimeto.Core.FileTransfer.FileArea area;
 
         /// <summary>
-        /// Must equal the value returned by Port and the Code of ClearLogDataResponse. That is how
-        /// a reply is paired with its command, so change all three together.
+        /// Must equal the Code of ClearLogDataResponse. That is how a reply is paired with its
+        /// command, so change both together.
         /// </summary>
         public const byte Code = 0x2A;
 
@@ -68,7 +68,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2A;
+                return Code;
             }
         }
 
@@ -155,7 +155,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2A;
+                return Code;
             }
         }
 
@@ -210,8 +210,8 @@ namespace Messages {
         private AsciiStringValue token;
 
         /// <summary>
-        /// Shared with RegisterClientToSupervisor2Response and returned again by Port. Keep all of
-        /// them equal.
+        /// Shared with RegisterClientToSupervisor2Response and returned by Port. Keep the two
+        /// equal.
         /// </summary>
         public const byte Code = 0x2B;
 
@@ -257,7 +257,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2B;
+                return Code;
             }
         }
 
@@ -372,7 +372,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2B;
+                return Code;
             }
         }
 
@@ -458,7 +458,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2C;
+                return Code;
             }
         }
 
@@ -551,7 +551,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2C;
+                return Code;
             }
         }
 
@@ -630,7 +630,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2D;
+                return Code;
             }
         }
 
@@ -713,7 +713,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2D;
+                return Code;
             }
         }
 
@@ -791,7 +791,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2E;
+                return Code;
             }
         }
 
@@ -853,7 +853,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2E;
+                return Code;
             }
         }
 
@@ -912,7 +912,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2F;
+                return Code;
             }
         }
 
@@ -980,7 +980,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x2F;
+                return Code;
             }
         }
 
@@ -1059,7 +1059,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x30;
+                return Code;
             }
         }
 
@@ -1121,7 +1121,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x30;
+                return Code;
             }
         }
 
@@ -1176,7 +1176,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x31;
+                return Code;
             }
         }
 
@@ -1244,7 +1244,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x31;
+                return Code;
             }
         }
 
@@ -1321,7 +1321,7 @@ namespace Messages {
 
         public override byte Port {
             get {
-                return 0x32;
+                return Code;
             }
         }
 

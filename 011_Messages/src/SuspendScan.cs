@@ -18,7 +18,7 @@ internal class SuspendScanRequest : ValueRecord<SuspendScanRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 15;
+	public override byte Port => Code;
 
 	public override string Label => "SuspendScan";
 
@@ -62,7 +62,7 @@ internal class SuspendScanResponse : ReadableValue<SuspendScanResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 15;
+	public override byte Port => Code;
 
 	public override string Label => "SuspendScan";
 

@@ -57,7 +57,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3597;
+				return TaggedPreferencesId;
 			}
 		}
 

@@ -5,7 +5,7 @@ using System.IO;
 namespace Messages
 {
   /// <summary>
-  /// Tilt calibration result message. Port and the type code are both 11 and must match.
+  /// Tilt calibration result message. Port and the type code are both 11.
   /// </summary>
   [Element]
   internal class TiltCalibrationCompleteMessage : ValueKindTwo<TiltCalibrationCompleteMessage>
@@ -29,7 +29,7 @@ namespace Messages
       set => this.calibration = value;
     }
 
-    public override byte Port => 11;
+    public override byte Port => TiltCalibrationTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

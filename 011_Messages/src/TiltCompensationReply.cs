@@ -47,7 +47,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return Id;
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Messages
         /// <summary>
         /// Port 4 matches MessageCode 4 at level 26.
         /// </summary>
-        public override Byte Port { get { return 4; } }
+        public override Byte Port { get { return MessageCode; } }
 
         #region MessageHeader w/Custom Attributes
 

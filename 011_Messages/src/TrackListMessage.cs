@@ -7,9 +7,6 @@ namespace Messages
   class TrackListMessage : BinaryRecord
   {
     private ItemList<ScoreRangePair> items;
-    /// <summary>
-    /// Wire identifier 6930 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6930;
 
     public TrackListMessage()
@@ -29,7 +26,7 @@ namespace Messages
       set => this.items = (ItemList<ScoreRangePair>) value;
     }
 
-    public override ushort WireId => 6930;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

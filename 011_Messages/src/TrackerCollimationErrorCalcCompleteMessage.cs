@@ -75,7 +75,7 @@ namespace Messages
       set => this.tolerance = value;
     }
 
-    public override byte Port => 12;
+    public override byte Port => TrackerCollimationTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

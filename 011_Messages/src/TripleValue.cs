@@ -16,9 +16,6 @@ namespace Messages
 
 		private DoubleValue third;
 
-		/// <summary>
-		/// Must match TypeId.
-		/// </summary>
 		public const ushort TypeCode = 6931;
 
 		public DoubleValue First
@@ -61,7 +58,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6931;
+				return TypeCode;
 			}
 		}
 

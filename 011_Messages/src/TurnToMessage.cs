@@ -74,7 +74,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return Id;
 			}
 		}
 

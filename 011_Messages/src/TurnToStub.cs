@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return Id;
 			}
 		}
 

@@ -43,7 +43,7 @@ namespace Messages
 		[System.ComponentModel.DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 25;
+		public override byte Port => OpCode;
 
 		public override string Label => "TurnToVa";
 

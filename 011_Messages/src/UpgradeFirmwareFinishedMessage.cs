@@ -37,7 +37,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 33;
+		public override byte Port => Code;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

@@ -52,7 +52,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3589;
+				return ValueMessageId;
 			}
 		}
 

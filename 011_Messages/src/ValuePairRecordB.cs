@@ -5,8 +5,8 @@ using System.IO;
 namespace Messages
 {
 	/// <summary>
-	/// Record carrying a start and end value; the message type code and the wire id are both 6957
-	/// and should be changed together.
+	/// Record carrying a start and end value; the message type code and the wire id are both
+	/// 6957.
 	/// </summary>
 	[global::Messages.RootAttribute()]
 	internal class ValuePairRecordB : BinaryRecord
@@ -27,7 +27,7 @@ namespace Messages
 		}
 		public DoubleValue Start { get { return this.start; } set { this.start = value; } }
 		public DoubleValue End { get { return this.end; } set { this.end = value; } }
-		public override ushort WireId { get { return 6957; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 8; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>

@@ -23,9 +23,6 @@ namespace Messages
         private BlobValue region;
         private Brimeto.Core.XnpProtocol.RequestStatus status;
 
-        /// <summary>
-        /// Matches the value returned by Port, so keep the two equal if either changes.
-        /// </summary>
         public const byte TypeId = 3;
 
         /// <summary>
@@ -123,7 +120,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 3; }
+            get { return TypeId; }
         }
 
         [DefaultValue((bool)false)]

@@ -141,7 +141,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 4; }
+            get { return TypeId; }
         }
 
         [DefaultValue((bool)false)]

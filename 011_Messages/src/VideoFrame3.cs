@@ -24,7 +24,7 @@ namespace Messages
         private ViewKind quality;
 
         /// <summary>
-        /// Kept equal to Port; 6 distinguishes this layout from VideoFrame2, which uses 4.
+        /// 6 distinguishes this layout from VideoFrame2, which uses 4.
         /// </summary>
         public const byte TypeId = 6;
 
@@ -138,7 +138,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 6; }
+            get { return TypeId; }
         }
 
         [DefaultValue((bool)false)]

@@ -209,7 +209,7 @@ namespace Messages
             }
         }
 
-        public override byte Port => 9;
+        public override byte Port => MessageCode;
 
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;

@@ -8,9 +8,6 @@ namespace Messages
   {
     private UInt16Value width;
     private UInt16Value height;
-    /// <summary>
-    /// Wire identifier 6928 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6928;
 
     /// <summary>
@@ -40,7 +37,7 @@ namespace Messages
       set => this.height = value;
     }
 
-    public override ushort WireId => 6928;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

@@ -34,7 +34,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 39;
+                return Id;
             }
         }
         
@@ -144,7 +144,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 44;
+                return Id;
             }
         }
         
@@ -242,7 +242,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 44;
+                return Id;
             }
         }
         
@@ -329,7 +329,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 45;
+                return Id;
             }
         }
         
@@ -435,7 +435,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 45;
+                return Id;
             }
         }
         
@@ -547,7 +547,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 48;
+                return Id;
             }
         }
         
@@ -627,7 +627,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 48;
+                return Id;
             }
         }
         
@@ -729,7 +729,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 49;
+                return Id;
             }
         }
         
@@ -808,7 +808,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 49;
+                return Id;
             }
         }
         
@@ -1038,7 +1038,7 @@ namespace Messages {
         /// </summary>
         public override ushort WireId {
             get {
-                return 12801;
+                return PacketId;
             }
         }
         

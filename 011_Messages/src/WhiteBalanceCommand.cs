@@ -54,7 +54,7 @@ internal class WhiteBalanceCommand : ValueRecord<WhiteBalanceCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetWhiteBalanceSetting";
 

@@ -16,7 +16,7 @@ internal class WhiteBalanceDescriptor : ReadableValue<WhiteBalanceDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetWhiteBalanceSetting";
 

@@ -95,7 +95,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 64772;
+		public override ushort TypeId => TypeCode;
 
 		/// <summary>
 		/// Every instance hashes to 0, so equal batches always share a hash as Equals requires, at
@@ -221,7 +221,7 @@ namespace Messages
 		{
 		}
 
-		public override byte Port => 1;
+		public override byte Port => TypeId;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
@@ -268,7 +268,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 1;
+		public override byte Port => TypeId;
 
 		public override string Label => "WirelessScan";
 
@@ -331,7 +331,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 1;
+		public override byte Port => TypeId;
 
 		public override string Label => "WirelessScan";
 
@@ -426,7 +426,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 2;
+		public override byte Port => TypeId;
 
 		public override string Label => "SetUserCredentials";
 
@@ -479,7 +479,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 2;
+		public override byte Port => TypeId;
 
 		public override string Label => "SetUserCredentials";
 
@@ -577,7 +577,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 3;
+		public override byte Port => TypeId;
 
 		public override string Label => "InstallCertificate";
 
@@ -634,7 +634,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 3;
+		public override byte Port => TypeId;
 
 		public override string Label => "InstallCertificate";
 
@@ -677,7 +677,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 241;
+		public override byte Port => TypeId;
 
 		public override string Label => "TestInfrastructureNetwork";
 
@@ -752,7 +752,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 241;
+		public override byte Port => TypeId;
 
 		public override string Label => "TestInfrastructureNetwork";
 
@@ -809,7 +809,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 4;
+		public override byte Port => TypeId;
 
 		public override string Label => "GetNetworkInfo";
 
@@ -922,7 +922,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 4;
+		public override byte Port => TypeId;
 
 		public override string Label => "GetNetworkInfo";
 

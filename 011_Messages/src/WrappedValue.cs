@@ -30,7 +30,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6930;
+				return TypeCode;
 			}
 		}
 

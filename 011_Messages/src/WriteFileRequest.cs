@@ -48,7 +48,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 9;
+        public override byte Port => Code;
 
         public override string Label => "WriteFile";
 

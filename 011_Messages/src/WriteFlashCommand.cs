@@ -80,7 +80,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return OpCode;
 			}
 		}
 

@@ -30,7 +30,7 @@ internal class DataBlockMessage : BinaryRecord
 	/// Kept equal to MessageCode; if either changes, both must change or lookup by code and the
 	/// written id will disagree.
 	/// </summary>
-	public override ushort WireId => 6972;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -162,7 +162,7 @@ internal class DataBlockAckMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6973;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -288,7 +288,7 @@ internal class PairedListMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6974;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -423,7 +423,7 @@ internal class PairedListReplyMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6975;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -550,7 +550,7 @@ internal class PairedListQueryMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6976;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -677,7 +677,7 @@ internal class PairedListNoticeMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6977;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 1;
 
@@ -805,7 +805,7 @@ internal class ShortPairMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6978;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 8;
 
@@ -923,7 +923,7 @@ internal class ChannelListMessage : BinaryRecord
 		}
 	}
 
-	public override ushort WireId => 6985;
+	public override ushort WireId => MessageCode;
 
 	public override ushort PayloadSize => 2;
 

@@ -27,7 +27,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return CommandCode;
 			}
 		}
 

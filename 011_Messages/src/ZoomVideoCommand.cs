@@ -57,7 +57,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return CommandCode;
 			}
 		}
 

@@ -36,7 +36,7 @@ namespace Messages
 		}
 		public override ushort WireId {
 			get {
-				return 514;
+				return BlockTypeCode;
 			}
 		}
 		public override ushort PayloadSize {
@@ -158,7 +158,7 @@ namespace Messages
 		}
 		public override ushort WireId {
 			get {
-				return 516;
+				return ReadingTypeCode;
 			}
 		}
 		public override ushort PayloadSize {
@@ -377,7 +377,7 @@ namespace Messages
 		}
 		public override ushort TypeId {
 			get {
-				return 30;
+				return PairTypeCode;
 			}
 		}
 		public override int GetHashCode()
@@ -611,7 +611,7 @@ namespace Messages
 		}
 		public override ushort TypeId {
 			get {
-				return 1040;
+				return CompositeTypeCode;
 			}
 		}
 		public override int GetHashCode()
@@ -889,7 +889,7 @@ namespace Messages
 		}
 		public override ushort TypeId {
 			get {
-				return 52;
+				return StatusTypeCode;
 			}
 		}
 		public override int GetHashCode()
