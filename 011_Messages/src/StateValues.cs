@@ -961,7 +961,7 @@ namespace Messages
         /// </summary>
         public StateBundle() 
         {
-            // Defaults use the member named a in each enum, the same starting point as ModeState.
+            // Defaults use the zero member of each enum, the same starting point as ModeState.
             header = default(Header);
             mode = ProfileKind.Off;
             options = ThemeKind.Default;

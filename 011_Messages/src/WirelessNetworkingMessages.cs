@@ -853,7 +853,7 @@ namespace Messages
 		public const byte TypeId = 4;
 
 		/// <summary>
-		/// Every enum defaults to its member named a, and parameters default to an empty string.
+		/// Every enum defaults to its zero member, and parameters default to an empty string.
 		/// </summary>
 		public GetNetworkInfoResponse()
 		{
