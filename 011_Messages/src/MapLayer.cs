@@ -6,9 +6,9 @@ namespace Messages
 	[Root]
 	internal partial class MapLayer : BinaryRecord
 	{
-		private ItemList<UInt16Value> lv;
-		private ItemList<UInt16Value> lw;
-		private Bounds lx;
+		private ItemList<UInt16Value> points;
+		private ItemList<UInt16Value> labels;
+		private Bounds bounds;
 		public override ushort WireId => 64773;
 
 		public override ushort PayloadSize => 2;
@@ -23,11 +23,11 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value[])lv;
+				return (UInt16Value[])points;
 			}
 			set
 			{
-				lv = (ItemList<UInt16Value>)value;
+				points = (ItemList<UInt16Value>)value;
 			}
 		}
 
@@ -35,11 +35,11 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value[])lw;
+				return (UInt16Value[])labels;
 			}
 			set
 			{
-				lw = (ItemList<UInt16Value>)value;
+				labels = (ItemList<UInt16Value>)value;
 			}
 		}
 
@@ -47,29 +47,29 @@ namespace Messages
 		{
 			get
 			{
-				return lx;
+				return bounds;
 			}
 			set
 			{
-				lx = value;
+				bounds = value;
 			}
 		}
 
 		/// <summary>
-		/// Both lists start empty and Bounds starts at its a member.
+		/// Both lists start empty and Bounds starts at its zero member.
 		/// </summary>
 		public MapLayer()
 		{
-			lv = new ItemList<UInt16Value>();
-			lw = new ItemList<UInt16Value>();
-			lx = default(Bounds);
+			points = new ItemList<UInt16Value>();
+			labels = new ItemList<UInt16Value>();
+			bounds = default(Bounds);
 		}
 
 		public MapLayer(ItemList<UInt16Value> points, ItemList<UInt16Value> labels, Bounds bounds)
 		{
-			lv = points;
-			lw = labels;
-			lx = bounds;
+			this.points = points;
+			this.labels = labels;
+			this.bounds = bounds;
 		}
 
 		public override int GetHashCode()
@@ -90,15 +90,15 @@ namespace Messages
 			if (obj.GetType() == typeof(MapLayer))
 			{
 				MapLayer other = (MapLayer)obj;
-				if (!lv.IsEqualTo(other.lv))
+				if (!points.IsEqualTo(other.points))
 				{
 					return false;
 				}
-				if (!lw.IsEqualTo(other.lw))
+				if (!labels.IsEqualTo(other.labels))
 				{
 					return false;
 				}
-				if (!lx.Equals(other.lx))
+				if (!bounds.Equals(other.bounds))
 				{
 					return false;
 				}
@@ -132,9 +132,9 @@ namespace Messages
 		{
 			try
 			{
-				lv.Write(writer);
-				lw.Write(writer);
-				SerializableObject.WriteEnum<Bounds>(lx, writer);
+				points.Write(writer);
+				labels.Write(writer);
+				SerializableObject.WriteEnum<Bounds>(bounds, writer);
 			}
 			catch (Exception)
 			{
@@ -149,9 +149,9 @@ namespace Messages
 		{
 			try
 			{
-				TypeCodes.ReadInstance(reader, out lv);
-				TypeCodes.ReadInstance(reader, out lw);
-				lx = (Bounds)SerializableObject.ReadEnum<Bounds>(reader);
+				TypeCodes.ReadInstance(reader, out points);
+				TypeCodes.ReadInstance(reader, out labels);
+				bounds = (Bounds)SerializableObject.ReadEnum<Bounds>(reader);
 				// Loaded is set only when every read succeeds; otherwise Faulted is set and the
 				// exception propagates.
 				Kind = PacketKind.Loaded;

@@ -6,9 +6,9 @@ namespace Messages
 	[Root]
 	internal partial class RouteTable : BinaryRecord
 	{
-		private ItemList<UInt16Value> lk;
-		private ChannelConfig2 lr;
-		private UInt16Value ls;
+		private ItemList<UInt16Value> waypoints;
+		private ChannelConfig2 origin;
+		private UInt16Value primary;
 		public override ushort WireId => 64770;
 
 		public override ushort PayloadSize => 16;
@@ -19,11 +19,11 @@ namespace Messages
 		{
 			get
 			{
-				return lr;
+				return origin;
 			}
 			set
 			{
-				lr = value;
+				origin = value;
 			}
 		}
 
@@ -34,11 +34,11 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value[])lk;
+				return (UInt16Value[])waypoints;
 			}
 			set
 			{
-				lk = (ItemList<UInt16Value>)value;
+				waypoints = (ItemList<UInt16Value>)value;
 			}
 		}
 
@@ -46,11 +46,11 @@ namespace Messages
 		{
 			get
 			{
-				return ls;
+				return primary;
 			}
 			set
 			{
-				ls = value;
+				primary = value;
 			}
 		}
 
@@ -60,9 +60,9 @@ namespace Messages
 		/// </summary>
 		public RouteTable()
 		{
-			lr = ChannelConfig2.None;
-			lk = new ItemList<UInt16Value>();
-			ls = new UInt16Value();
+			origin = ChannelConfig2.None;
+			waypoints = new ItemList<UInt16Value>();
+			primary = new UInt16Value();
 		}
 
 		/// <summary>
@@ -70,9 +70,9 @@ namespace Messages
 		/// </summary>
 		public RouteTable(ChannelConfig2 origin, ItemList<UInt16Value> waypoints, UInt16Value primary)
 		{
-			lr = origin;
-			lk = waypoints;
-			ls = primary;
+			this.origin = origin;
+			this.waypoints = waypoints;
+			this.primary = primary;
 		}
 
 		public override int GetHashCode()
@@ -89,16 +89,16 @@ namespace Messages
 			if (obj.GetType() == typeof(RouteTable))
 			{
 				RouteTable other = (RouteTable)obj;
-				if (!lr.Equals(other.lr))
+				if (!origin.Equals(other.origin))
 				{
 					return false;
 				}
 				// The lists are compared with c rather than Equals.
-				if (!lk.IsEqualTo(other.lk))
+				if (!waypoints.IsEqualTo(other.waypoints))
 				{
 					return false;
 				}
-				if (!ls.Equals(other.ls))
+				if (!primary.Equals(other.primary))
 				{
 					return false;
 				}
@@ -132,9 +132,9 @@ namespace Messages
 		{
 			try
 			{
-				SerializableObject.WriteEnum<ChannelConfig2>(lr, writer);
-				lk.Write(writer);
-				ls.Write(writer);
+				SerializableObject.WriteEnum<ChannelConfig2>(origin, writer);
+				waypoints.Write(writer);
+				primary.Write(writer);
 			}
 			catch (Exception)
 			{
@@ -146,9 +146,9 @@ namespace Messages
 		{
 			try
 			{
-				lr = (ChannelConfig2)SerializableObject.ReadEnum<ChannelConfig2>(reader);
-				TypeCodes.ReadInstance(reader, out lk);
-				TypeCodes.ReadInstance(reader, out ls);
+				origin = (ChannelConfig2)SerializableObject.ReadEnum<ChannelConfig2>(reader);
+				TypeCodes.ReadInstance(reader, out waypoints);
+				TypeCodes.ReadInstance(reader, out primary);
 				// Set only after all three fields read; a failure sets Faulted and rethrows the
 				// exception.
 				Kind = PacketKind.Loaded;
