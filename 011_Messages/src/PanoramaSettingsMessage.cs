@@ -38,14 +38,14 @@ namespace Messages
         /// <summary>
         /// Create an instance of PanoramaSettingsMessage
         /// </summary>
-        public PanoramaSettingsMessage(ByteValue ___Options,
-                  UInt32Value ___Bounds,
-                  AsciiStringValue ___Location)
+        public PanoramaSettingsMessage(ByteValue options,
+                  UInt32Value bounds,
+                  AsciiStringValue location)
         {
             // Arguments are stored without a null check, so a null field fails in Equals or Write.
-            options = ___Options;
-            bounds = ___Bounds;
-            location = ___Location;
+            this.options = options;
+            this.bounds = bounds;
+            this.location = location;
         }
         #endregion
         // ==================================================
@@ -116,16 +116,16 @@ namespace Messages
         /// <summary>
         /// Determines whether the specified object is equal to the current object.
         /// </summary>
-        /// <param name="___Object">Object to compare with the current object</param>
-        public override bool Equals(object ___Object)
+        /// <param name="obj">Object to compare with the current object</param>
+        public override bool Equals(object obj)
         {
-            if (___Object == null)
+            if (obj == null)
                 return false;
             // Only an exact type match compares field by field; a subclass instance goes to
             // base.Equals.
-            if (___Object.GetType() == typeof(PanoramaSettingsMessage))
+            if (obj.GetType() == typeof(PanoramaSettingsMessage))
             {
-                PanoramaSettingsMessage casted = (PanoramaSettingsMessage)___Object;
+                PanoramaSettingsMessage casted = (PanoramaSettingsMessage)obj;
                 // Each field's own Equals decides the result; the trailing true only ends the
                 // chain.
                 return
@@ -134,32 +134,32 @@ namespace Messages
                     location.Equals(casted.location) && 
                     true;
             }
-            return base.Equals(___Object);
+            return base.Equals(obj);
         }
         /// <summary>
         /// Compare instances to determine if they are equal
         /// </summary>
-        /// <param name="___lparm">Object instance to compare on the left-hand side of the conditional operator.</param>
-        /// <param name="___rparm">Object instance to compare on the right-hand side of the conditional operator</param>
-        public static bool operator == (PanoramaSettingsMessage ___lparm, PanoramaSettingsMessage ___rparm)
+        /// <param name="lparm">Object instance to compare on the left-hand side of the conditional operator.</param>
+        /// <param name="rparm">Object instance to compare on the right-hand side of the conditional operator</param>
+        public static bool operator == (PanoramaSettingsMessage lparm, PanoramaSettingsMessage rparm)
         {
             // Both null counts as equal. The casts to object stop this operator from calling
             // itself.
-            if ((object)___lparm == null && (object)___rparm == null)
+            if ((object)lparm == null && (object)rparm == null)
                 return true;
-            if ((object)___lparm == null || (object)___rparm == null)
+            if ((object)lparm == null || (object)rparm == null)
                 return false;
-            return ___lparm.Equals(___rparm);
+            return lparm.Equals(rparm);
         }
         /// <summary>
         /// Compare instances to determine if they are not equal
         /// </summary>
-        /// <param name="___lparm">Object instance to compare on the left-hand side of the conditional operator.</param>
-        /// <param name="___rparm">Object instance to compare on the right-hand side of the conditional operator</param>
-        public static bool operator != (PanoramaSettingsMessage ___lparm, PanoramaSettingsMessage ___rparm)
+        /// <param name="lparm">Object instance to compare on the left-hand side of the conditional operator.</param>
+        /// <param name="rparm">Object instance to compare on the right-hand side of the conditional operator</param>
+        public static bool operator != (PanoramaSettingsMessage lparm, PanoramaSettingsMessage rparm)
         {
             // Defined as the negation of ==, so the two operators always agree.
-            return !(___lparm == ___rparm);
+            return !(lparm == rparm);
         }
         /// <summary>
         /// Serializes the content of this packet, so that it can be placed 

@@ -31,10 +31,10 @@ namespace Messages
         /// <summary>
         /// Create an instance of PlanarEstimateEnvelope
         /// </summary>
-        public PlanarEstimateEnvelope(ConfigRecord2 ___Polygon)
+        public PlanarEstimateEnvelope(ConfigRecord2 polygon)
         {
             // The record is stored as given, with no null check.
-            polygon = ___Polygon;
+            this.polygon = polygon;
         }
         #endregion
         // ==================================================

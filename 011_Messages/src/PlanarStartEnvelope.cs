@@ -36,13 +36,13 @@ namespace Messages
         /// <summary>
         /// Create an instance of PlanarStartEnvelope
         /// </summary>
-        public PlanarStartEnvelope(AsciiStringValue ___Frame,
-                  Brimeto.Core.FileTransfer.FileArea ___Area)
+        public PlanarStartEnvelope(AsciiStringValue frame,
+                  Brimeto.Core.FileTransfer.FileArea area)
         {
             // Both values are stored as given. A null frame fails in Write, because frame.Write is
             // called on it.
-            frame = ___Frame;
-            area = ___Area;
+            this.frame = frame;
+            this.area = area;
         }
         #endregion
         // ==================================================

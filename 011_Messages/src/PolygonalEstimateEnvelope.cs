@@ -32,10 +32,10 @@ namespace Messages
         /// <summary>
         /// Create an instance of PolygonalEstimateEnvelope
         /// </summary>
-        public PolygonalEstimateEnvelope(ConfigRecord2 ___Frame)
+        public PolygonalEstimateEnvelope(ConfigRecord2 frame)
         {
             // The record is stored as given, with no null check; a null record fails in Write.
-            frame = ___Frame;
+            this.frame = frame;
         }
         #endregion
         // ==================================================

@@ -46,17 +46,17 @@ namespace Messages
         /// <summary>
         /// Create an instance of StartPanoramaPlanarFrame
         /// </summary>
-        public StartPanoramaPlanarFrame(ModeFlags ___State,
-                  ItemList<PairContainer> ___Points,
-                  ByteValue ___Metadata,
-                  ToggleState2 ___Mode)
+        public StartPanoramaPlanarFrame(ModeFlags state,
+                  ItemList<PairContainer> points,
+                  ByteValue metadata,
+                  ToggleState2 mode)
         {
             // The given objects are stored as they are, with no null check. A null points list or
             // metadata fails later, in Write.
-            state = ___State;
-            points = ___Points;
-            metadata = ___Metadata;
-            mode = ___Mode;
+            this.state = state;
+            this.points = points;
+            this.metadata = metadata;
+            this.mode = mode;
         }
         #endregion
         // ==================================================
