@@ -221,7 +221,7 @@ namespace Messages
 				_PostCorrectionMatrix.Write(TmcStream);
 				_TransformationTime.Write(TmcStream);
 				// The enum goes last. Moving it would shift every field after it for the reader.
-				SerializableObject.WriteEnum<ViewKind>((object)_TransformationSource, TmcStream);
+				SerializableObject.WriteEnum<ViewKind>(_TransformationSource, TmcStream);
 			}
 			catch (Exception)
 			{
@@ -491,14 +491,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public TransferMode Camera
@@ -553,7 +553,7 @@ namespace Messages
 			try
 			{
 				// The enum is written first, so a reader must read it before either container.
-				SerializableObject.WriteEnum<TransferMode>((object)_Stop, TmcStream);
+				SerializableObject.WriteEnum<TransferMode>(_Stop, TmcStream);
 				_Isc070.Write(TmcStream);
 				_Isc080.Write(TmcStream);
 			}
@@ -613,14 +613,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		/// <summary>
@@ -680,14 +680,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public override void Write(BinaryWriter TmcStream)
@@ -742,14 +742,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public override void Write(BinaryWriter TmcStream)
@@ -802,14 +802,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public TransferMode Camera
@@ -837,7 +837,7 @@ namespace Messages
 			try
 			{
 				// The body is this single enum value and nothing else.
-				SerializableObject.WriteEnum<TransferMode>((object)_Stop, TmcStream);
+				SerializableObject.WriteEnum<TransferMode>(_Stop, TmcStream);
 			}
 			catch (Exception)
 			{
@@ -892,14 +892,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public override void Write(BinaryWriter TmcStream)
@@ -953,14 +953,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public TransferMode Camera
@@ -987,7 +987,7 @@ namespace Messages
 			try
 			{
 				// The body is only the enum.
-				SerializableObject.WriteEnum<TransferMode>((object)_Stop, TmcStream);
+				SerializableObject.WriteEnum<TransferMode>(_Stop, TmcStream);
 			}
 			catch (Exception)
 			{
@@ -1043,14 +1043,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public UInt16Value FirstSize
@@ -1153,14 +1153,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public TransferMode Camera
@@ -1188,7 +1188,7 @@ namespace Messages
 			try
 			{
 				// The body is the single enum value.
-				SerializableObject.WriteEnum<TransferMode>((object)_Stop, TmcStream);
+				SerializableObject.WriteEnum<TransferMode>(_Stop, TmcStream);
 			}
 			catch (Exception)
 			{
@@ -1243,14 +1243,14 @@ namespace Messages
 		{
 			get
 			{
-				return (byte)54;
+				return 54;
 			}
 		}
 		public override UInt16Value Descriptor
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		public override void Write(BinaryWriter TmcStream)

@@ -124,7 +124,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetMipiStatusResponse()
 		{
@@ -220,7 +220,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetMipiStatus2Request()
 		{
@@ -277,7 +277,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetMipiStatus2Response()
 		{
@@ -347,7 +347,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+		public override UInt16Value Descriptor => (UInt16Value)4;
 
 		public PowerOnAllCamerasRequest()
 		{
@@ -423,7 +423,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+		public override UInt16Value Descriptor => (UInt16Value)4;
 
 		public PowerOnAllCamerasResponse()
 		{
@@ -478,7 +478,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+		public override UInt16Value Descriptor => (UInt16Value)4;
 
 		public PowerOffAllCamerasRequest()
 		{
@@ -532,7 +532,7 @@ namespace Messages
 
 		public override byte Level => 39;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+		public override UInt16Value Descriptor => (UInt16Value)4;
 
 		public PowerOffAllCamerasResponse()
 		{
@@ -718,7 +718,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageMatchingTemplateRequest()
 		{
@@ -785,7 +785,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageMatchingTemplateResponse()
 		{
@@ -853,7 +853,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public GetImageMatchingTemplateAnglesRequest()
 		{
@@ -914,7 +914,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public GetImageMatchingTemplateAnglesResponse()
 		{
@@ -969,7 +969,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetRegionOfInterestSizeInternalRequest()
 		{
@@ -1053,7 +1053,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetRegionOfInterestSizeInternalResponse()
 		{
@@ -1129,7 +1129,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageMatchingTemplate2Request()
 		{
@@ -1184,7 +1184,7 @@ namespace Messages
 
 		public override byte Level => 53;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageMatchingTemplate2Response()
 		{

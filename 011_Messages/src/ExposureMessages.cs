@@ -69,7 +69,7 @@ namespace Messages
         {
             get
             {
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 
@@ -167,7 +167,7 @@ namespace Messages
         {
             get
             {
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 

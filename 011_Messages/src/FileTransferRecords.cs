@@ -74,16 +74,16 @@ namespace Messages {
             return base.Equals(obj);
          }
          ConfigRecord2 other = (ConfigRecord2)obj;
-         if(!this.firstBlock.Equals((object)other.firstBlock)) {
+         if(!this.firstBlock.Equals(other.firstBlock)) {
             return false;
          }
-         if(!this.secondBlock.Equals((object)other.secondBlock)) {
+         if(!this.secondBlock.Equals(other.secondBlock)) {
             return false;
          }
-         if(!this.thirdBlock.Equals((object)other.thirdBlock)) {
+         if(!this.thirdBlock.Equals(other.thirdBlock)) {
             return false;
          }
-         if(!this.fourthBlock.Equals((object)other.fourthBlock)) {
+         if(!this.fourthBlock.Equals(other.fourthBlock)) {
             return false;
          }
          return true;
@@ -97,7 +97,7 @@ namespace Messages {
          if((object)left == null) {
             return false;
          }
-         return left.Equals((object)right);
+         return left.Equals(right);
       }
       public static bool operator!=(ConfigRecord2 left, ConfigRecord2 right) {
          return !(left==right);
@@ -201,18 +201,18 @@ namespace Messages {
             return base.Equals(obj);
          }
          FileTransferRecord other = (FileTransferRecord)obj;
-         if(!this.position.Equals((object)other.position)) {
+         if(!this.position.Equals(other.position)) {
             return false;
          }
          // The enum is boxed for this comparison; equality still comes down to the underlying
          // value.
-         if(!this.area.Equals((object)other.area)) {
+         if(!this.area.Equals(other.area)) {
             return false;
          }
-         if(!this.exposure.Equals((object)other.exposure)) {
+         if(!this.exposure.Equals(other.exposure)) {
             return false;
          }
-         if(!this.block.Equals((object)other.block)) {
+         if(!this.block.Equals(other.block)) {
             return false;
          }
          return true;
@@ -226,7 +226,7 @@ namespace Messages {
          if((object)left == null) {
             return false;
          }
-         return left.Equals((object)right);
+         return left.Equals(right);
       }
       public static bool operator!=(FileTransferRecord left, FileTransferRecord right) {
          return !(left==right);
@@ -236,7 +236,7 @@ namespace Messages {
             this.position.Write(writer);
             // The area goes out through the shared enum writer rather than a value object; Read
             // has to use the matching ReadEnum in the same position.
-            SerializableObject.WriteEnum<Brimeto.Core.FileTransfer.FileArea>((object)this.area, writer);
+            SerializableObject.WriteEnum<Brimeto.Core.FileTransfer.FileArea>(area, writer);
             this.exposure.Write(writer);
             this.block.Write(writer);
          }catch(System.Exception) {
@@ -311,7 +311,7 @@ namespace Messages {
          if((object)left == null) {
             return false;
          }
-         return left.Equals((object)right);
+         return left.Equals(right);
       }
       public static bool operator!=(FileTransferList left, FileTransferList right) {
          return !(left==right);

@@ -99,17 +99,17 @@ namespace Messages
 			if (obj.GetType() != typeof (MatchRegionRecord))
 				return base.Equals(obj);
 			MatchRegionRecord other = (MatchRegionRecord) obj;
-			return this.kind5.Equals((object) other.kind5)
-				&& this.altKind.Equals((object) other.altKind)
-				&& this.angle.Equals((object) other.angle)
-				&& this.anchor.Equals((object) other.anchor);
+			return this.kind5.Equals(other.kind5)
+				&& this.altKind.Equals(other.altKind)
+				&& this.angle.Equals(other.angle)
+				&& this.anchor.Equals(other.anchor);
 		}
 
 		public static bool operator ==(MatchRegionRecord left, MatchRegionRecord right)
 		{
 			if ((object) left == null)
 				return (object) right == null;
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(MatchRegionRecord left, MatchRegionRecord right)

@@ -69,7 +69,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         public override void Write(System.IO.BinaryWriter writer)

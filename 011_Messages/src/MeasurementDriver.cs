@@ -51,10 +51,10 @@ namespace Messages
       if (measurementParameterType != MeasurementParameterType.DistancePrecision)
       {
         if (measurementParameterType == MeasurementParameterType.DirectionalPrecision)
-          return (IMeasurementParameter) new MeasurementParameterDirectionalPrecision(driver.Device.GetLastVertical(), 0.0, 0.1);
+          return new MeasurementParameterDirectionalPrecision(driver.Device.GetLastVertical(), 0.0, 0.1);
       }
       else
-        return (IMeasurementParameter) new MeasurementParameterDistancePrecision(driver.Device.GetLastHorizontal(), 0.0001, 0.1);
+        return new MeasurementParameterDistancePrecision(driver.Device.GetLastHorizontal(), 0.0001, 0.1);
       throw new ArgumentException("Unsupported measurement parameter type.", nameof (measurementParameterType));
     }
 
@@ -119,7 +119,7 @@ namespace Messages
       }
       else
         throw new ArgumentException("Measurement settings contain parameters which are not in the list of supported types.", nameof (measurementSettings));
-      return (IObservationContainer) null;
+      return null;
     }
 
     public void ResetMeasurementState(bool force)

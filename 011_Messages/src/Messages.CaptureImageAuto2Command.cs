@@ -30,7 +30,7 @@ namespace Messages
 
         public override byte Level { get { return 27; } }
 
-        public override UInt16Value Descriptor { get { return ((UInt16Value)(ushort)10); } }
+        public override UInt16Value Descriptor { get { return ((UInt16Value)10); } }
 
         public CaptureImageAuto2Command()
             : base()

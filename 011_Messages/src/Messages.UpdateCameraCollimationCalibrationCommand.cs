@@ -46,7 +46,7 @@ namespace Messages
 
         public override byte Level { get { return 27; } }
 
-        public override UInt16Value Descriptor { get { return ((UInt16Value)(ushort)0); } }
+        public override UInt16Value Descriptor { get { return ((UInt16Value)0); } }
 
         public UpdateCameraCollimationCalibrationCommand()
             : base()

@@ -92,7 +92,7 @@ namespace Messages
             {
                 return false;
             }
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(ChannelConfig left, ChannelConfig right)
@@ -252,7 +252,7 @@ namespace Messages
             {
                 return false;
             }
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(StreamConfig left, StreamConfig right)
@@ -270,10 +270,10 @@ namespace Messages
                 this.resolution.Write(writer);
                 // Enums go through WriteEnum and come back through ReadEnum in the same slot;
                 // codec sits between resolution and primary, and format is last.
-                SerializableObject.WriteEnum<TransferMode>((object)this.codec, writer);
+                SerializableObject.WriteEnum<TransferMode>(codec, writer);
                 this.primary.Write(writer);
                 this.secondary.Write(writer);
-                SerializableObject.WriteEnum<Priority>((object)this.format, writer);
+                SerializableObject.WriteEnum<Priority>(format, writer);
             }
             catch (System.Exception)
             {
@@ -371,7 +371,7 @@ namespace Messages
             {
                 return false;
             }
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(StreamGroup left, StreamGroup right)
@@ -385,7 +385,7 @@ namespace Messages
             {
                 // The status enum precedes the stream list on the wire; Read must take them in the
                 // same order.
-                SerializableObject.WriteEnum<TransferMode>((object)this.status, writer);
+                SerializableObject.WriteEnum<TransferMode>(status, writer);
                 this.streams.Write(writer);
             }
             catch (System.Exception)
@@ -474,8 +474,8 @@ namespace Messages
                 // Wire order is session, then priority, then status; Read follows the same
                 // sequence.
                 this.session.Write(writer);
-                SerializableObject.WriteEnum<ConnectionState2>((object)this.priority, writer);
-                SerializableObject.WriteEnum<TransferMode>((object)this.status, writer);
+                SerializableObject.WriteEnum<ConnectionState2>(priority, writer);
+                SerializableObject.WriteEnum<TransferMode>(status, writer);
             }
             catch (System.Exception)
             {

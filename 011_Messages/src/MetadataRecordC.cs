@@ -45,7 +45,7 @@ namespace Messages
 			if (obj.GetType() == typeof(MetadataRecordC))
 			{
 				MetadataRecordC other = (MetadataRecordC) obj;
-				if (!this.metadata.Equals((object) other.metadata))
+				if (!this.metadata.Equals(other.metadata))
 				{
 					return false;
 				}
@@ -60,7 +60,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(MetadataRecordC left, MetadataRecordC right)

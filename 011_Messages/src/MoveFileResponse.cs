@@ -60,7 +60,7 @@ namespace Messages
 		/// <value>
 		///  The descriptor.
 		///  </value>
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+		public override UInt16Value Descriptor => (UInt16Value)30;
 
 		/// <summary>
 		///  Serializes the specified object to raw bytes.

@@ -40,7 +40,7 @@ namespace Messages
       if (obj.GetType() == typeof (OffsetMessage))
       {
         OffsetMessage other = (OffsetMessage) obj;
-        if (!this.offset.Equals((object) other.offset))
+        if (!this.offset.Equals(other.offset))
           return false;
         return true;
       }
@@ -54,7 +54,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(OffsetMessage left, OffsetMessage right) => !(left == right);

@@ -155,7 +155,7 @@ namespace Messages
                 return false;
             }
 
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(OffsetTriple left, OffsetTriple right)

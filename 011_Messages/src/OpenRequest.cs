@@ -58,7 +58,7 @@ namespace Messages
 		/// <summary>
 		/// Descriptor is fixed at 0 for this message, as it is for the other session messages.
 		/// </summary>
-		public override UInt16Value Descriptor {get {return (UInt16Value)(ushort)0;}}
+		public override UInt16Value Descriptor {get {return (UInt16Value)0; }}
 
 		public const Byte OpenRequestId = 1;
 #endregion

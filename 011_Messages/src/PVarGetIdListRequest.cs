@@ -34,7 +34,7 @@ namespace Messages
 		public override byte Port { get { return TypeCode; } }
 		public override string Label { get { return "PVarGetIdList"; } }
 		public override byte Level { get { return 25; } }
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 	
 		/// <summary>
 		/// The wire form is just the single value's encoding.

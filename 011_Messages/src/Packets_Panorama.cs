@@ -130,7 +130,7 @@ namespace Messages
 				this.mFrameInfo.Write(writer);
 				// The enum is boxed to object for the generic writer, and the matching Read casts
 				// the result back to FileArea.
-				SerializableObject.WriteObject<FileArea>((object)this.mArea, writer);
+				SerializableObject.WriteObject<FileArea>(mArea, writer);
 				this.mUpdateData.Write(writer);
 				this.mRegion.Write(writer);
 			}
@@ -393,7 +393,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 
@@ -401,11 +401,11 @@ namespace Messages
 		{
 			try
 			{
-				SerializableObject.WriteObject<ModeFlags>((object)this.mFrameKind, writer);
+				SerializableObject.WriteObject<ModeFlags>(mFrameKind, writer);
 				this.mTopLeft.Write(writer);
 				this.mBottomRight.Write(writer);
 				this.mSize.Write(writer);
-				SerializableObject.WriteObject<ToggleState2>((object)this.mMode, writer);
+				SerializableObject.WriteObject<ToggleState2>(mMode, writer);
 			}
 			catch (Exception)
 			{
@@ -480,14 +480,14 @@ namespace Messages
 
 		public override byte Level => 49;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{
 			try
 			{
 				this.mFrameInfo.Write(writer);
-				SerializableObject.WriteObject<FileArea>((object)this.mArea, writer);
+				SerializableObject.WriteObject<FileArea>(mArea, writer);
 			}
 			catch (Exception)
 			{
@@ -634,7 +634,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 
@@ -642,10 +642,10 @@ namespace Messages
 		{
 			try
 			{
-				SerializableObject.WriteObject<ModeFlags>((object)this.mFrameKind, writer);
+				SerializableObject.WriteObject<ModeFlags>(mFrameKind, writer);
 				this.mPoints.Write(writer);
 				this.mSize.Write(writer);
-				SerializableObject.WriteObject<ToggleState2>((object)this.mMode, writer);
+				SerializableObject.WriteObject<ToggleState2>(mMode, writer);
 			}
 			catch (Exception)
 			{
@@ -718,14 +718,14 @@ namespace Messages
 
 		public override byte Level => 49;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{
 			try
 			{
 				this.mFrameInfo.Write(writer);
-				SerializableObject.WriteObject<FileArea>((object)this.mArea, writer);
+				SerializableObject.WriteObject<FileArea>(mArea, writer);
 			}
 			catch (Exception)
 			{
@@ -767,7 +767,7 @@ namespace Messages
 
 		public override byte Level => 49;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{
@@ -809,7 +809,7 @@ namespace Messages
 
 		public override byte Level => 49;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{
@@ -951,7 +951,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 
@@ -959,7 +959,7 @@ namespace Messages
 		{
 			try
 			{
-				SerializableObject.WriteObject<ModeFlags>((object)this.mFrameKind, writer);
+				SerializableObject.WriteObject<ModeFlags>(mFrameKind, writer);
 				this.mTopLeft.Write(writer);
 				this.mBottomRight.Write(writer);
 				this.mSize.Write(writer);
@@ -1017,7 +1017,7 @@ namespace Messages
 
 		public override byte Level => 49;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{

@@ -30,10 +30,10 @@ namespace Messages
         /// </summary>
         public PageRecord()
         {
-            _first = new UInt16Value((ushort)58);
-            _second = new UInt16Value((ushort)56);
-            _third = new UInt16Value((ushort)48);
-            _fourth = new UInt16Value((ushort)46);
+            _first = new UInt16Value(58);
+            _second = new UInt16Value(56);
+            _third = new UInt16Value(48);
+            _fourth = new UInt16Value(46);
         }
         
         /// <summary>

@@ -81,11 +81,11 @@ namespace Messages
 			if (obj.GetType() == typeof(PairRecord))
 			{
 				PairRecord other = (PairRecord)obj;
-				if (!this.first.Equals((object)other.first))
+				if (!this.first.Equals(other.first))
 				{
 					return false;
 				}
-				if (!this.second.Equals((object)other.second))
+				if (!this.second.Equals(other.second))
 				{
 					return false;
 				}
@@ -104,7 +104,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(PairRecord left, PairRecord right)

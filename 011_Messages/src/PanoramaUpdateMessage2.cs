@@ -77,7 +77,7 @@ namespace Messages
         this.panoramaInfo.Write(writer);
         // Area is written last through the object serializer, after the two numbers and the
         // string. Read restores it in that same last position.
-        SerializableObject.WriteObject<FileArea>((object) this.area, writer);
+        SerializableObject.WriteObject<FileArea>(area, writer);
       }
       catch (Exception)
       {

@@ -87,7 +87,7 @@ namespace Messages
             try
             {
                 // mAction
-                SerializableObject.WriteEnum<TestAction>((object)this.mAction, writer);
+                SerializableObject.WriteEnum<TestAction>(mAction, writer);
 
                 // mParameters
                 this.mParameters.Write(writer);
@@ -190,7 +190,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
         #endregion Protected Properties

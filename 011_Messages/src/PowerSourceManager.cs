@@ -20,7 +20,7 @@ namespace Messages {
          this.externalPower = new ExternalPower("External", ExternalPowerState.Unknown);
          this.record.Changed += new EventHandler<StateChangedEventArgs>(this.OnStateChanged);
          // The internal battery stays the current source until a status report selects another.
-         this.CurrentPowerSource = (IPowerSource)this.internalBattery;
+         this.CurrentPowerSource = internalBattery;
       }
 
       /// <summary>
@@ -34,7 +34,7 @@ namespace Messages {
             this.backupBattery.State = ToBatteryState(status.StandbyPowerState);
             this.backupBattery.ChargingState = ToChargingState(status.StandbyPowerState);
             if ((float)status.Pressure > 0.0F) {
-               this.CurrentPowerSource = (IPowerSource)this.backupBattery;
+               this.CurrentPowerSource = backupBattery;
             }
          }
 
@@ -45,7 +45,7 @@ namespace Messages {
             // This runs after the backup check, so it can replace a backup selection made by the
             // same report.
             if ((float)status.Voltage < 0.0F || (float)status.Current < 0.0F) {
-               this.CurrentPowerSource = (IPowerSource)this.internalBattery;
+               this.CurrentPowerSource = internalBattery;
             }
          }
 
@@ -53,11 +53,11 @@ namespace Messages {
          // chosen above.
          if (status.DeviceType != 0) {
             this.externalPower.State = ToExternalPowerState(status.DeviceType);
-            this.CurrentPowerSource = (IPowerSource)this.externalPower;
+            this.CurrentPowerSource = externalPower;
          }
 
          // Raised on every status report, even when the current source has not changed.
-         this.OnCurrentPowerSourceChanged((TorvaDor.ISensor)this.sensor, new TorvaDor.Interfaces.Power.PowerSourceEventArgs(this.CurrentPowerSource));
+         this.OnCurrentPowerSourceChanged(sensor, new TorvaDor.Interfaces.Power.PowerSourceEventArgs(this.CurrentPowerSource));
       }
 
       private static ExternalPowerState ToExternalPowerState(AcPowerState kind) {

@@ -182,7 +182,7 @@ namespace Messages
                 return false;
             }
 
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(PrecisionSet left, PrecisionSet right)

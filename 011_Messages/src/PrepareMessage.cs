@@ -58,7 +58,7 @@ namespace Messages
 
         public override byte Level => 252;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+        public override UInt16Value Descriptor => (UInt16Value)3;
 
         /// <summary>
         /// The state enum sits between the two 32-bit values, so Read must take it third; any

@@ -21,7 +21,7 @@ namespace Messages
 
         public override byte Level => 252;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+        public override UInt16Value Descriptor => (UInt16Value)3;
 
         public override void Write(System.IO.BinaryWriter writer)
         {

@@ -18,7 +18,7 @@ namespace Messages
         public override byte Port => CommandCode;
         public override string Label => "PrepareStateChange";
         public override byte Level => 1;
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+        public override UInt16Value Descriptor => (UInt16Value)30;
 
         public PrepareStateChangeBase()
         {

@@ -530,7 +530,7 @@ namespace Messages
             {
                 // The handle is boxed and written through SerializableObject, and Read uses the
                 // matching ReadObject call for the same type.
-                SerializableObject.WriteObject<Handle>((object)value, writer);
+                SerializableObject.WriteObject<Handle>(value, writer);
             }
             catch (System.Exception)
             {
@@ -852,7 +852,7 @@ namespace Messages
         {
             // Defaults are the four-character code "0000" and a count of 10.
             this.code = new AsciiStringValue("0000");
-            this.count = new ByteValue((byte)10);
+            this.count = new ByteValue(10);
         }
 
         public CodeRecord(

@@ -31,7 +31,7 @@ namespace Messages
         case RadioMode.NoRadioMode:
           // Bounds for the configuration: channel 0..63, network number 0..255, with a step of 1
           // each.
-          return (IRadioConfigurationTS) new RadioConfiguration(mode, 0, 63, 0, (int) byte.MaxValue, 1, 1);
+          return new RadioConfiguration(mode, 0, 63, 0, byte.MaxValue, 1, 1);
         default:
           throw new ArgumentException("mode");
       }
@@ -65,14 +65,14 @@ namespace Messages
       {
         // Any device failure is wrapped in a SensorException with the original as inner, then
         // logged and rethrown.
-        driver.LogAndThrowException(Logger.GetMethodName("GetRadioConfiguration"), (Exception) new SensorException("Failed to get radio configuration.", ex), "");
+        driver.LogAndThrowException(Logger.GetMethodName("GetRadioConfiguration"), new SensorException("Failed to get radio configuration.", ex), "");
       }
       finally
       {
         driver.ExitBusyState();
       }
       // Reached only if LogAndThrowException returns without throwing.
-      return (IRadioConfigurationTS) null;
+      return null;
     }
 
     public override void SetRadioConfiguration(
@@ -93,7 +93,7 @@ namespace Messages
       }
       catch (Exception ex)
       {
-        driver.LogAndThrowException(Logger.GetMethodName("SetRadioConfiguration"), (Exception) new SensorException("Failed to set radio configuration.", ex), "");
+        driver.LogAndThrowException(Logger.GetMethodName("SetRadioConfiguration"), new SensorException("Failed to set radio configuration.", ex), "");
       }
       finally
       {

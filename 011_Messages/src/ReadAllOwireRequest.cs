@@ -52,7 +52,7 @@ namespace Messages
         {
             get
             {
-                return (Messages.UInt16Value)(ushort)20;
+                return (Messages.UInt16Value)20;
             }
         }
 

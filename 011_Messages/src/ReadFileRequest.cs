@@ -49,7 +49,7 @@ namespace Messages
 
         public override byte Level => 16;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+        public override UInt16Value Descriptor => (UInt16Value)30;
 
         /// <summary>
         /// The wire order is header, area, options, data; Read takes them in the same order.

@@ -37,7 +37,7 @@ namespace Messages
 
         public override byte Level => 16;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+        public override UInt16Value Descriptor => (UInt16Value)30;
 
         /// <summary>
         /// The header is written before the blob; Read expects this same order.

@@ -76,12 +76,12 @@ namespace Messages
         }
 
         public override byte Level {
-            get { return (byte)50; }
+            get { return 50; }
         }
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)2; }
+            get { return (UInt16Value)2; }
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace Messages
 
         public override byte Level
         {
-            get { return (byte) 50; }
+            get { return 50; }
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)2; }
+            get { return (UInt16Value)2; }
         }
 
         public override void Write(System.IO.BinaryWriter w)

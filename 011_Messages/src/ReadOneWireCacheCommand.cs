@@ -67,7 +67,7 @@ namespace Messages
             get
             {
                 // Level 0x18 groups this command with ClearOneWireCacheCommand.
-                return (byte)0x18;
+                return 0x18;
             }
         }
 

@@ -41,7 +41,7 @@ namespace Messages
 
         public override byte Level => 24;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         /// <summary>
         /// Read must take the fields back in this same order: items, then entries.

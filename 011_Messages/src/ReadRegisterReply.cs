@@ -87,7 +87,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)3; }
+            get { return (UInt16Value)3; }
         }
 
         #endregion

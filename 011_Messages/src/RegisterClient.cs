@@ -98,7 +98,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
         public override void Write(BinaryWriter writer)

@@ -80,7 +80,7 @@ namespace Messages
         public override byte Port => RegisterClientRequest.CommandCode;
         public override string Label => "RegisterClient";
         public override byte Level => 1;
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
         /// <summary>
         /// Writes the three fields back to back in a fixed order with no length prefix added here,
         /// so the receiver depends on this exact sequence.

@@ -27,7 +27,7 @@ namespace Messages {
 		public override byte Port => RegisterClientResponse.CommandCode;
 		public override string Label => "TraceSettings";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// The response carries no payload, so Write emits nothing.
 		/// </summary>

@@ -67,7 +67,7 @@ namespace Messages
         /// Descriptor 3 matches the register response; the client register and unregister pair use
         /// 4 instead.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         /// <summary>

@@ -59,7 +59,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)0x64;
+            (UInt16Value)0x64;
 
         public override void Write(BinaryWriter writer)
         {
@@ -127,7 +127,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         /// <summary>
         /// This message has no payload, so nothing is written after the header.
@@ -187,7 +187,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -265,7 +265,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -331,7 +331,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -385,7 +385,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -439,7 +439,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -517,7 +517,7 @@ namespace Messages
             2;
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         /// <summary>
         /// The mode enum goes on the wire before the payload, and Read takes them back in the same
@@ -587,7 +587,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -664,7 +664,7 @@ namespace Messages
             2;
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         /// <summary>
         /// First is written before Second. Read relies on this order, and swapping either side
@@ -754,7 +754,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -822,7 +822,7 @@ namespace Messages
         /// 3.
         /// </summary>
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)0;
+            (UInt16Value)0;
 
         public override void Write(BinaryWriter writer)
         {
@@ -879,7 +879,7 @@ namespace Messages
         /// Descriptor 0 matches the command side of ClearServiceLogEntries.
         /// </summary>
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)0;
+            (UInt16Value)0;
 
         public override void Write(BinaryWriter writer)
         {
@@ -952,7 +952,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -1018,7 +1018,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)2;
+            (UInt16Value)2;
 
         public override void Write(BinaryWriter writer)
         {
@@ -1145,7 +1145,7 @@ namespace Messages
         /// Both query messages use descriptor 3, unlike the 2 used by most messages in this file.
         /// </summary>
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)3;
+            (UInt16Value)3;
 
         /// <summary>
         /// The field order here is the wire layout: status, three record bytes, then the sort
@@ -1242,7 +1242,7 @@ namespace Messages
         }
 
         public override UInt16Value Descriptor =>
-            (UInt16Value)(ushort)3;
+            (UInt16Value)3;
 
         public override void Write(BinaryWriter writer)
         {

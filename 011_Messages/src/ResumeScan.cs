@@ -28,7 +28,7 @@ internal class ResumeScanRequest : ValueRecord<ResumeScanRequest>
 	/// <summary>
 	/// Descriptor 0 is used here, not the 10 used by SuspendScan.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request has no fields, so nothing is written.
@@ -70,7 +70,7 @@ internal class ResumeScanResponse : ReadableValue<ResumeScanResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -107,7 +107,7 @@ namespace Messages
         public override UInt16Value Descriptor
         {
             // Descriptor 120 is shared with RunStabilityTestReply.
-            get { return (UInt16Value)(ushort)120; }
+            get { return (UInt16Value)120; }
         }
         #endregion
         #region Hashcode, And Overloads

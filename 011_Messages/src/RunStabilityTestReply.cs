@@ -133,7 +133,7 @@ namespace Messages
         public override UInt16Value Descriptor
         {
             // This must stay equal to the command's descriptor of 120.
-            get { return (UInt16Value)(ushort)120; }
+            get { return (UInt16Value)120; }
         }
 
         #endregion

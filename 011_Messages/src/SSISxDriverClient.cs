@@ -152,8 +152,8 @@ namespace Messages {
             this.Source = source;
             // The fields are set directly here to bypass the range-checking setters; 0 is inside
             // both ranges anyway.
-            this.brightness = (Int16Value)(short)0;
-            this.sharpness = (UInt16Value)(ushort)0;
+            this.brightness = (Int16Value)0;
+            this.sharpness = (UInt16Value)0;
             // Defaults: threshold 100, scale 0.01, locked, Gravity set to Query, and each target
             // component set to 1.
             this.Threshold = (UInt32Value)100u;
@@ -503,7 +503,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -577,7 +577,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -751,7 +751,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -847,7 +847,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -925,7 +925,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
 
@@ -1001,7 +1001,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1069,7 +1069,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1143,7 +1143,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1211,7 +1211,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1277,7 +1277,7 @@ namespace Messages {
             // limit and rejection start at 10, and both flags start at their default.
             this.threshold = new UInt32Value(10u);
             this.limit = new UInt32Value(10u);
-            this.rejection = new ByteValue((byte)10);
+            this.rejection = new ByteValue(10);
             this.target = new BoolValue();
         } // Constructor
         public FalseTargetRejectionCommand(BoolValue mode, UInt32Value threshold, UInt32Value limit, ByteValue rejection, BoolValue target) {
@@ -1347,7 +1347,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1437,7 +1437,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1553,7 +1553,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>
@@ -1637,7 +1637,7 @@ namespace Messages {
         /// satisfying abstract member
         /// </summary>
         public override UInt16Value Descriptor {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         } // Descriptor property
 
         /// <summary>

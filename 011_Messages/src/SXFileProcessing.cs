@@ -21,8 +21,8 @@ namespace Messages
 			m_mode      = default(ClassKind);
 			// Default open time is 150 and close time is 90; the pulse keeps the ByteValue
 			// default.
-			m_openTime  = new ByteValue((byte)150);
-			m_closeTime = new ByteValue((byte)90);
+			m_openTime  = new ByteValue(150);
+			m_closeTime = new ByteValue(90);
 			m_pulse     = new ByteValue();
 		}
 
@@ -73,7 +73,7 @@ namespace Messages
 		/// <summary>
 		/// Descriptor is always 0 for this command.
 		/// </summary>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
 		public override void Write(System.IO.BinaryWriter writer)
 		{
@@ -142,7 +142,7 @@ namespace Messages
 		public override string Label { get { return "SetShutterStrategy"; } }
 		public override byte   Level { get { return 5; } }
 
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
 		/// <summary>
 		/// Nothing is written because the reply has no fields.
@@ -243,7 +243,7 @@ namespace Messages
 				return true;
 			if ((object)lhs == null)
 				return false;
-			return lhs.Equals((object)rhs);
+			return lhs.Equals(rhs);
 		}
 
 		public static bool operator !=(StatusRecord lhs, StatusRecord rhs)
@@ -337,7 +337,7 @@ namespace Messages
 
 			// The time value is compared by Equals on the wrapper, so the wrapper's own rules
 			// decide how two times compare.
-			if (!m_time.Equals((object)aCompare.m_time))
+			if (!m_time.Equals(aCompare.m_time))
 				return false;
 			return true;
 		}
@@ -348,7 +348,7 @@ namespace Messages
 				return true;
 			if ((object)lhs == null)
 				return false;
-			return lhs.Equals((object)rhs);
+			return lhs.Equals(rhs);
 		}
 
 		public static bool operator !=(TimeRecord lhs, TimeRecord rhs)
@@ -448,9 +448,9 @@ namespace Messages
 				return base.Equals(obj);
 			RangeRecord aCompare = (RangeRecord)obj;
 
-			if (!m_start.Equals((object)aCompare.m_start))
+			if (!m_start.Equals(aCompare.m_start))
 				return false;
-			if (!m_end.Equals((object)aCompare.m_end))
+			if (!m_end.Equals(aCompare.m_end))
 				return false;
 			return true;
 		}
@@ -461,7 +461,7 @@ namespace Messages
 				return true;
 			if ((object)lhs == null)
 				return false;
-			return lhs.Equals((object)rhs);
+			return lhs.Equals(rhs);
 		}
 
 		public static bool operator !=(RangeRecord lhs, RangeRecord rhs)
@@ -605,17 +605,17 @@ namespace Messages
 
 			// Fields are compared in wire order and the first mismatch stops the check; any field
 			// that differs makes the records unequal.
-			if (!m_first.Equals((object)aCompare.m_first))
+			if (!m_first.Equals(aCompare.m_first))
 				return false;
-			if (!m_second.Equals((object)aCompare.m_second))
+			if (!m_second.Equals(aCompare.m_second))
 				return false;
-			if (!m_third.Equals((object)aCompare.m_third))
+			if (!m_third.Equals(aCompare.m_third))
 				return false;
-			if (!m_fourth.Equals((object)aCompare.m_fourth))
+			if (!m_fourth.Equals(aCompare.m_fourth))
 				return false;
-			if (!m_fifth.Equals((object)aCompare.m_fifth))
+			if (!m_fifth.Equals(aCompare.m_fifth))
 				return false;
-			if (!m_sixth.Equals((object)aCompare.m_sixth))
+			if (!m_sixth.Equals(aCompare.m_sixth))
 				return false;
 			return true;
 		}
@@ -626,7 +626,7 @@ namespace Messages
 				return true;
 			if ((object)lhs == null)
 				return false;
-			return lhs.Equals((object)rhs);
+			return lhs.Equals(rhs);
 		}
 
 		public static bool operator !=(CorrectionRecord lhs, CorrectionRecord rhs)
@@ -754,13 +754,13 @@ namespace Messages
 				return base.Equals(obj);
 			NavigationRecord aCompare = (NavigationRecord)obj;
 
-			if (!m_position.Equals((object)aCompare.m_position))
+			if (!m_position.Equals(aCompare.m_position))
 				return false;
-			if (!m_velocity.Equals((object)aCompare.m_velocity))
+			if (!m_velocity.Equals(aCompare.m_velocity))
 				return false;
-			if (!m_orbit.Equals((object)aCompare.m_orbit))
+			if (!m_orbit.Equals(aCompare.m_orbit))
 				return false;
-			if (!m_clock.Equals((object)aCompare.m_clock))
+			if (!m_clock.Equals(aCompare.m_clock))
 				return false;
 			return true;
 		}
@@ -771,7 +771,7 @@ namespace Messages
 				return true;
 			if ((object)lhs == null)
 				return false;
-			return lhs.Equals((object)rhs);
+			return lhs.Equals(rhs);
 		}
 
 		public static bool operator !=(NavigationRecord lhs, NavigationRecord rhs)

@@ -44,7 +44,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         /// <summary>
         /// The request body is exactly one enum. Anything added here has to be read back in the
@@ -107,7 +107,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -167,7 +167,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -217,7 +217,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         public override void Write(System.IO.BinaryWriter bw)
         {

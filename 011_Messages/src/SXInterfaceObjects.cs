@@ -476,7 +476,7 @@ namespace Messages
         public ControlFrame()
         {
             mHead = new DoubleValue(0d);
-            mDetail = new Int16Value((short)0);
+            mDetail = new Int16Value(0);
             mStamp = new Int32Value(0);
             mTail = new DoubleValue(0d);
         }

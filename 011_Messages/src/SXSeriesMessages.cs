@@ -353,12 +353,12 @@ namespace Messages
 		public ConfigRecord() : base()
 		{
 			header = HeaderInfo.Value0;
-			primary = new ByteValue((byte)0);
-			secondary = new ByteValue((byte)0);
-			tertiary = new ByteValue((byte)0);
+			primary = new ByteValue(0);
+			secondary = new ByteValue(0);
+			tertiary = new ByteValue(0);
 			// Unlike the other three settings, the last one defaults to 15 rather than 0, so a
 			// default-built record does not carry all-zero settings.
-			quaternary = new ByteValue((byte)15);
+			quaternary = new ByteValue(15);
 		}
 
 		public ConfigRecord(HeaderInfo aHeader, ByteValue aPrimary, ByteValue aSecondary, ByteValue aTertiary, ByteValue aQuaternary)

@@ -63,7 +63,7 @@ internal class SaturationCommand : ValueRecord<SaturationCommand>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Defaults are switch on, level 1 and mode Idle.

@@ -43,7 +43,7 @@ namespace Messages
       if (obj.GetType() == typeof (ScaleMessage))
       {
         ScaleMessage other = (ScaleMessage) obj;
-        if (!this.scale.Equals((object) other.scale))
+        if (!this.scale.Equals(other.scale))
           return false;
         return true;
       }
@@ -54,7 +54,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(ScaleMessage left, ScaleMessage right) => !(left == right);

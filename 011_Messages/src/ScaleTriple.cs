@@ -154,7 +154,7 @@ namespace Messages
                 return false;
             }
 
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(ScaleTriple left, ScaleTriple right)

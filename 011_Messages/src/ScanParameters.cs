@@ -225,7 +225,7 @@ namespace Messages
         {
             // Runs the synchronous EstimateScan through AsyncHelper; call EndEstimateScan to get
             // the result.
-            return AsyncHelper.BeginMethod((Func<IScanEstimate>)EstimateScan, callback, state);
+            return AsyncHelper.BeginMethod(EstimateScan, callback, state);
         }
 
         public IScanEstimate EndEstimateScan(IAsyncResult asyncResult)

@@ -104,7 +104,7 @@ namespace Messages
             get
             {
                // Descriptor is always 0 for this message.
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 
@@ -208,7 +208,7 @@ namespace Messages
         {
             get
             {
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 
@@ -319,7 +319,7 @@ namespace Messages
         {
             get
             {
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 
@@ -399,7 +399,7 @@ namespace Messages
         {
             get
             {
-               return (UInt16Value)(ushort)0;
+               return (UInt16Value)0;
             }
         }
 

@@ -65,15 +65,15 @@ namespace Messages
 			if (obj.GetType() != typeof (ScoreRangePair))
 				return base.Equals(obj);
 			ScoreRangePair other = (ScoreRangePair) obj;
-			return this.lowScore.Equals((object) other.lowScore)
-				&& this.highScore.Equals((object) other.highScore);
+			return this.lowScore.Equals(other.lowScore)
+				&& this.highScore.Equals(other.highScore);
 		}
 
 		public static bool operator ==(ScoreRangePair left, ScoreRangePair right)
 		{
 			if ((object) left == null)
 				return (object) right == null;
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ScoreRangePair left, ScoreRangePair right)

@@ -46,7 +46,7 @@ namespace Messages
       {
         // The enum is written through the object serializer, so Read must use the matching
         // ReadObject with the same type.
-        SerializableObject.WriteObject<ChannelKind2>((object) this.searchResult, writer);
+        SerializableObject.WriteObject<ChannelKind2>(searchResult, writer);
       }
       catch (Exception ex)
       {

@@ -82,11 +82,11 @@ namespace Messages
 			}
 			SectorMessage other = (SectorMessage)obj;
 			// Status is compared first; the first mismatch returns false.
-			if (!this.status.Equals((object)other.status))
+			if (!this.status.Equals(other.status))
 			{
 				return false;
 			}
-			if (!this.sectors.Equals((object)other.sectors))
+			if (!this.sectors.Equals(other.sectors))
 			{
 				return false;
 			}
@@ -95,7 +95,7 @@ namespace Messages
 		
 		public static bool operator ==(SectorMessage left, SectorMessage right)
 		{
-			return ((object)left == null) ? ((object)right == null) : left.Equals((object)right);
+			return ((object)left == null) ? ((object)right == null) : left.Equals(right);
 		}
 		
 		public static bool operator !=(SectorMessage left, SectorMessage right)

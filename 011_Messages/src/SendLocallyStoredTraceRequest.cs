@@ -86,7 +86,7 @@ namespace Messages
         {
             // Descriptor 100 differs from the 2 and 10 used by the other messages here, so it must
             // not be copied into them.
-            get { return (UInt16Value)(ushort)100; }
+            get { return (UInt16Value)100; }
         }
 
         public override void Write(System.IO.BinaryWriter writer)

@@ -97,15 +97,15 @@ namespace Messages
 			if (obj.GetType() == typeof(SessionState))
 			{
 				SessionState other = (SessionState)obj;
-				if (!this.header.Equals((object)other.header))
+				if (!this.header.Equals(other.header))
 				{
 					return false;
 				}
-				if (!this.payload.Equals((object)other.payload))
+				if (!this.payload.Equals(other.payload))
 				{
 					return false;
 				}
-				if (!this.trailer.Equals((object)other.trailer))
+				if (!this.trailer.Equals(other.trailer))
 				{
 					return false;
 				}
@@ -125,7 +125,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(SessionState left, SessionState right)

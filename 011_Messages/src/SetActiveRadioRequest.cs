@@ -23,7 +23,7 @@ internal class SetActiveRadioRequest : ValueRecord<SetActiveRadioRequest>
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	/// <summary>
 	/// The getter returns an array converted from the stored list rather than the list itself.

@@ -45,7 +45,7 @@ internal class SetActiveTargetDrRequest : ValueRecord<SetActiveTargetDrRequest>
 	/// <summary>
 	/// This command uses descriptor 5 in both directions, where most commands here use 0.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -87,7 +87,7 @@ internal class SetActiveTargetDrResponse : ReadableValue<SetActiveTargetDrRespon
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{

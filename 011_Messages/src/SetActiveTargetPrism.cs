@@ -61,7 +61,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)5; }
+            get { return (UInt16Value)5; }
         }
 
         public override void Write(System.IO.BinaryWriter writer)
@@ -129,7 +129,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)5; }
+            get { return (UInt16Value)5; }
         }
 
         public override void Write(System.IO.BinaryWriter writer)

@@ -11,7 +11,7 @@ namespace Messages
   internal class SetCameraTransformModeCommand : ValueRecord<SetCameraTransformModeCommand>
   {
     private ScopeKind mode;
-    public const byte OpCode = (byte) 32;
+    public const byte OpCode = 32;
 
     public SetCameraTransformModeCommand()
     {
@@ -39,13 +39,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 32;
+    public override byte Port => 32;
 
     public override string Label => "SetCameraTransformMode";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// Written with WriteEnum, so Read must use the matching ReadEnum for the same ScopeKind type.
@@ -54,7 +54,7 @@ namespace Messages
     {
       try
       {
-        SerializableObject.WriteEnum<ScopeKind>((object) this.mode, writer);
+        SerializableObject.WriteEnum<ScopeKind>(mode, writer);
       }
       catch (Exception ex)
       {

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class SetCameraTransformModeMessage : ReadableValue<SetCameraTransformModeMessage>
   {
-    public const byte OpCode = (byte) 32;
+    public const byte OpCode = 32;
 
     public SetCameraTransformModeMessage()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 32;
+    public override byte Port => 32;
 
     public override string Label => "SetCameraTransformMode";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     public override void Write(BinaryWriter writer)
     {

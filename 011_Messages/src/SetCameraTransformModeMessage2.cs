@@ -84,7 +84,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)32;
+		public const byte CommandCode = 32;
 
 		/// <summary>
 		/// The camera type to operate on. [Mandatory]

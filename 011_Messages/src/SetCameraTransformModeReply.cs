@@ -65,7 +65,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -102,7 +102,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)32;
+		public const byte CommandCode = 32;
 		#endregion
 	}
 }

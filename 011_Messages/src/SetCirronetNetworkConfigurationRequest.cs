@@ -25,7 +25,7 @@ internal class SetCirronetNetworkConfigurationRequest : ValueRecord<SetCirronetN
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public SByteValue NetworkConfig
 	{

@@ -109,7 +109,7 @@ namespace Messages
                 this.mMode.Write(writer);
 
                 // mPowerState
-                SerializableObject.WriteEnum<PowerState>((object)this.mPowerState, writer);
+                SerializableObject.WriteEnum<PowerState>(mPowerState, writer);
             }
             catch (System.Exception)
             {
@@ -213,7 +213,7 @@ namespace Messages
             get
             {
                 // Descriptor 34 is used only by the power state pair in this group.
-                return (UInt16Value)(ushort)34;
+                return (UInt16Value)34;
             }
         }
         #endregion Protected Properties

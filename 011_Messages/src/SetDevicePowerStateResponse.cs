@@ -66,7 +66,7 @@ namespace Messages
             try
             {
                 // mPowerState
-                SerializableObject.WriteEnum<PowerState>((object)this.mPowerState, writer);
+                SerializableObject.WriteEnum<PowerState>(mPowerState, writer);
             }
             catch (System.Exception)
             {
@@ -162,7 +162,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)34;
+                return (UInt16Value)34;
             }
         }
         #endregion Protected Properties

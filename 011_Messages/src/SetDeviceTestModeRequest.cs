@@ -221,7 +221,7 @@ namespace Messages
             get
             {
                 // Descriptor 2 is shared with the GetDeviceTestMode pair.
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
         #endregion Protected Properties

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class SetHorizontalCircleAdjustMessage : ReadableValue<SetHorizontalCircleAdjustMessage>
   {
-    public const byte OpCode = (byte) 28;
+    public const byte OpCode = 28;
 
     public SetHorizontalCircleAdjustMessage()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 28;
+    public override byte Port => 28;
 
     public override string Label => "SetHorizontalCircleAdjust";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     public override void Write(BinaryWriter writer)
     {

@@ -80,7 +80,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)28;
+		public const byte CommandCode = 28;
 
 		/// <summary>
 		/// The horizontal adjust button state. [Mandatory]

@@ -81,7 +81,7 @@ namespace Messages
         public override UInt16Value Descriptor
         {
             // This uses descriptor 2, which differs from the other commands at level 51.
-            get { return (UInt16Value)(ushort)2; }
+            get { return (UInt16Value)2; }
         }
         #endregion
         #region Hashcode, And Overloads

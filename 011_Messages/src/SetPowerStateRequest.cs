@@ -46,7 +46,7 @@ namespace Messages {
 		public override byte Port => SetPowerStateRequest.CommandCode;
 		public override string Label => "SetPowerState";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+		public override UInt16Value Descriptor => (UInt16Value)30;
 		/// <summary>
 		/// The enum goes through SerializableObject.WriteObject, and ReadObject is its counterpart
 		/// in Read.

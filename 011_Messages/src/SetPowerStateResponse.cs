@@ -45,7 +45,7 @@ namespace Messages {
 		public override byte Port => SetPowerStateResponse.CommandCode;
 		public override string Label => "SetPowerState";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+		public override UInt16Value Descriptor => (UInt16Value)30;
 		/// <summary>
 		/// Writes the single enum value, matching the request layout.
 		/// </summary>

@@ -30,7 +30,7 @@ class SetStaticZeroFromIndexReply : ReadableValue<SetStaticZeroFromIndexReply>
 
     public override string Label => "SetStaticZeroFromIndex";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -11,7 +11,7 @@ namespace Messages
   internal class SetSurePointCommand : ValueRecord<SetSurePointCommand>
   {
     private MarkKind point;
-    public const byte OpCode = (byte) 26;
+    public const byte OpCode = 26;
 
     public SetSurePointCommand()
     {
@@ -39,13 +39,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 26;
+    public override byte Port => 26;
 
     public override string Label => "SetSurePoint";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// The enum is written with WriteEnum, so Read has to use the matching ReadEnum.
@@ -54,7 +54,7 @@ namespace Messages
     {
       try
       {
-        SerializableObject.WriteEnum<MarkKind>((object) this.point, writer);
+        SerializableObject.WriteEnum<MarkKind>(point, writer);
       }
       catch (Exception ex)
       {

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class SetSurePointMessage : ReadableValue<SetSurePointMessage>
   {
-    public const byte OpCode = (byte) 26;
+    public const byte OpCode = 26;
 
     public SetSurePointMessage()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 26;
+    public override byte Port => 26;
 
     public override string Label => "SetSurePoint";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     public override void Write(BinaryWriter writer)
     {

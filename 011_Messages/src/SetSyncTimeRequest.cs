@@ -70,7 +70,7 @@ namespace Messages {
 		public override byte Port => SetSyncTimeRequest.CommandCode;
 		public override string Label => "SetSyncTime";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// The enum is written through SerializableObject, while the record and name use their own
 		/// Write methods.

@@ -26,7 +26,7 @@ namespace Messages {
 		public override byte Port => SetSyncTimeResponse.CommandCode;
 		public override string Label => "SetSyncTime";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// No payload is written for this response.
 		/// </summary>

@@ -62,7 +62,7 @@ namespace Messages
         /// <summary>
         /// Descriptor 3, unlike GetSystemTimeRequest, which uses 2.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message
@@ -138,7 +138,7 @@ namespace Messages
 
         public override byte Level { get { return 0xFF; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message

@@ -81,7 +81,7 @@ namespace Messages
             {
                 // Descriptor 0 here, unlike the 2 of the other Level 32 messages; it must match
                 // SimCapabilityErrorNotice.
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
         #endregion

@@ -295,7 +295,7 @@ namespace Messages
 
         private void OnLinkStatusChanged(object sender, LinkOptions e)
         {
-            if (sender == (object)this.xnpClient)
+            if (sender == xnpClient)
             {
                 if (this.StateChanged != null)
                 {
@@ -667,7 +667,7 @@ namespace Messages
 
         public void Close()
         {
-            this.Disconnect((DisconnectMode)0);
+            this.Disconnect(0);
         }
 
         public void Disconnect(DisconnectMode mode)
@@ -791,7 +791,7 @@ namespace Messages
         /// <exception cref="TorvaDor.SsiException">Thrown if a binding error occured</exception>
         public void RegisterUdpClient(byte appClientType, uint appClientId, out IDeviceChannel handler)
         {
-            IOperationResult result = this.xnpUdpClient.Transport.RegisterClientToDevice(appClientType, (ushort)0, appClientId, out handler);
+            IOperationResult result = this.xnpUdpClient.Transport.RegisterClientToDevice(appClientType, 0, appClientId, out handler);
             if (!result.Succeeded)
             {
                 throw this.driver.CreateException(result.Status, result.Outcome, string.Format("Failed to register instrument manager client {0} of type {1};", appClientId, appClientType), this.CapabilityNames);

@@ -76,7 +76,7 @@ namespace Messages
         /// <summary>
         /// The descriptor is always zero for this message.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         public override void Write(BinaryWriter writer)
         {

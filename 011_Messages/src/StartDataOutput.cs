@@ -66,7 +66,7 @@ namespace Messages
 		/// <summary>
 		/// Every message in these files reports descriptor 0.
 		/// </summary>
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public StartDataOutput()
 		{

@@ -49,7 +49,7 @@ namespace Messages
             {
                 // A descriptor of 0 goes with an empty payload. The temperature compensation
                 // messages carry a record and use 4.
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 

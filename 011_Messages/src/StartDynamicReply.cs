@@ -30,7 +30,7 @@ class StartDynamicReply : ReadableValue<StartDynamicReply>
 
     public override string Label => "StartDynamic";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -30,7 +30,7 @@ class StartDynamicReportIndexReply : ReadableValue<StartDynamicReportIndexReply>
 
     public override string Label => "StartDynamicReportIndex";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

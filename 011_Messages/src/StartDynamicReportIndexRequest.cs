@@ -44,7 +44,7 @@ class StartDynamicReportIndexRequest : ValueRecord<StartDynamicReportIndexReques
 
     public override string Label => "StartDynamicReportIndex";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -47,7 +47,7 @@ class StartDynamicRequest : ValueRecord<StartDynamicRequest>
     /// <summary>
     /// Every request and reply here returns a Descriptor of zero.
     /// </summary>
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -86,7 +86,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -96,7 +96,7 @@ namespace Messages
             {
                 // The mode goes through the enum helper, so its width depends on how that helper
                 // encodes RevisionInfo.
-                SerializableObject.WriteEnum<RevisionInfo>((object)this.mode, writer);
+                SerializableObject.WriteEnum<RevisionInfo>(mode, writer);
                 this.flashArea.Write(writer);
             }
             catch (Exception ex)

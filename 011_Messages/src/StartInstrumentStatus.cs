@@ -43,7 +43,7 @@ internal class StartInstrumentStatusRequest : ValueRecord<StartInstrumentStatusR
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -85,7 +85,7 @@ internal class StartInstrumentStatusResponse : ReadableValue<StartInstrumentStat
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response carries no fields, so it writes nothing.

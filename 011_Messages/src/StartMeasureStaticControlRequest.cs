@@ -44,7 +44,7 @@ class StartMeasureStaticControlRequest : ValueRecord<StartMeasureStaticControlRe
 
     public override string Label => "StartMeasureStaticControl";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -46,7 +46,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)20; }
+            get { return (UInt16Value)20; }
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)20; }
+            get { return (UInt16Value)20; }
         }
 
         public override void Write(BinaryWriter writeStream)

@@ -77,7 +77,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	/// <summary>
 	/// This command uses descriptor 5 in both directions.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -146,7 +146,7 @@ internal class StartScanRectangularFrameAngularResolutionResponse : ReadableValu
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{

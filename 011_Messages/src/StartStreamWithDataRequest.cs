@@ -93,7 +93,7 @@ namespace Messages
             get
             {
                 // Descriptor 2, the same as the matching response.
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

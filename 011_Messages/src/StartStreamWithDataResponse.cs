@@ -67,7 +67,7 @@ namespace Messages
             get
             {
                 // Descriptor 2 matches the request's.
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

@@ -86,7 +86,7 @@ namespace Messages
 			get
 			{
 				// Descriptor is always zero for these messages.
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

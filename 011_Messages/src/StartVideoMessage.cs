@@ -64,7 +64,7 @@ namespace Messages
         /// <summary>
         /// Descriptor is 10 here, unlike the 60 used by the code 1 messages.
         /// </summary>
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+        public override UInt16Value Descriptor => (UInt16Value)10;
 
         /// <summary>
         /// The wire order is target, then settings. Read must mirror this order.

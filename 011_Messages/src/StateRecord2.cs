@@ -270,39 +270,39 @@ namespace Messages
 				StateRecord2 other = (StateRecord2)obj;
 				// Fields are compared in wire order and the first mismatch returns false. A null
 				// field on this record throws instead of comparing.
-				if (!this.header.Equals((object)other.header))
+				if (!this.header.Equals(other.header))
 				{
 					return false;
 				}
-				if (!this.cursor.Equals((object)other.cursor))
+				if (!this.cursor.Equals(other.cursor))
 				{
 					return false;
 				}
-				if (!this.layer.Equals((object)other.layer))
+				if (!this.layer.Equals(other.layer))
 				{
 					return false;
 				}
-				if (!this.brush.Equals((object)other.brush))
+				if (!this.brush.Equals(other.brush))
 				{
 					return false;
 				}
-				if (!this.frame.Equals((object)other.frame))
+				if (!this.frame.Equals(other.frame))
 				{
 					return false;
 				}
-				if (!this.camera.Equals((object)other.camera))
+				if (!this.camera.Equals(other.camera))
 				{
 					return false;
 				}
-				if (!this.lighting.Equals((object)other.lighting))
+				if (!this.lighting.Equals(other.lighting))
 				{
 					return false;
 				}
-				if (!this.material.Equals((object)other.material))
+				if (!this.material.Equals(other.material))
 				{
 					return false;
 				}
-				if (!this.mesh.Equals((object)other.mesh))
+				if (!this.mesh.Equals(other.mesh))
 				{
 					return false;
 				}
@@ -312,11 +312,11 @@ namespace Messages
 				{
 					return false;
 				}
-				if (!this.sound.Equals((object)other.sound))
+				if (!this.sound.Equals(other.sound))
 				{
 					return false;
 				}
-				if (!this.script.Equals((object)other.script))
+				if (!this.script.Equals(other.script))
 				{
 					return false;
 				}
@@ -341,7 +341,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(StateRecord2 left, StateRecord2 right)

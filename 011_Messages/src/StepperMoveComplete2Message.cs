@@ -95,7 +95,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 

@@ -81,7 +81,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(2)));
+				return ((UInt16Value)2);
 			}
 		}
 

@@ -67,7 +67,7 @@ namespace Messages {
          if((object)left == null) {
             return false;
          }
-         return left.Equals((object)right);
+         return left.Equals(right);
       }
       public static bool operator!=(PacketList left, PacketList right) {
          return !(left==right);
@@ -161,10 +161,10 @@ namespace Messages {
             return base.Equals(obj);
          }
          PairPacket other = (PairPacket)obj;
-         if(!this.first.Equals((object)other.first)) {
+         if(!this.first.Equals(other.first)) {
             return false;
          }
-         if(!this.second.Equals((object)other.second)) {
+         if(!this.second.Equals(other.second)) {
             return false;
          }
          return true;
@@ -178,7 +178,7 @@ namespace Messages {
          if((object)left == null) {
             return false;
          }
-         return left.Equals((object)right);
+         return left.Equals(right);
       }
       public static bool operator!=(PairPacket left, PairPacket right) {
          return !(left==right);

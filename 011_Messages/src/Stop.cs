@@ -25,7 +25,7 @@ internal class StopRequest2 : ValueRecord<StopRequest2>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -69,7 +69,7 @@ internal class StopResponse2 : ReadableValue<StopResponse2>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response carries no fields, so nothing is written.

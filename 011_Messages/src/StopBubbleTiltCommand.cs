@@ -10,7 +10,7 @@ namespace Messages
   [Sequence]
   internal class StopBubbleTiltCommand : ValueRecord<StopBubbleTiltCommand>
   {
-    public const byte OpCode = (byte) 31;
+    public const byte OpCode = 31;
 
     public StopBubbleTiltCommand()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 31;
+    public override byte Port => 31;
 
     public override string Label => "StopBubbleTilt";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// There is no body, so nothing is written.

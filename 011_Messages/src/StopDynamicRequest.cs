@@ -30,7 +30,7 @@ class StopDynamicRequest : ValueRecord<StopDynamicRequest>
 
     public override string Label => "StopDynamic";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -24,7 +24,7 @@ internal class StopInstrumentStatusRequest : ValueRecord<StopInstrumentStatusReq
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request has no fields, so its body is empty on the wire.
@@ -67,7 +67,7 @@ internal class StopInstrumentStatusResponse : ReadableValue<StopInstrumentStatus
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -30,7 +30,7 @@ class StopMeasureTemperatureReply : ReadableValue<StopMeasureTemperatureReply>
 
     public override string Label => "StopMeasureTemperature";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

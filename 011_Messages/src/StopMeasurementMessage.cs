@@ -54,7 +54,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

@@ -66,7 +66,7 @@ namespace Messages
             get
             {
                 // Same descriptor 2 as the matching response.
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

@@ -72,7 +72,7 @@ namespace Messages
             {
                 // A descriptor of 4 is shared by the store and get message pairs, the only ones
                 // here that carry a coefficient record.
-                return (UInt16Value)(ushort)4;
+                return (UInt16Value)4;
             }
         }
 

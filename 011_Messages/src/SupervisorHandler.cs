@@ -31,14 +31,14 @@ namespace Messages
 
     public virtual IOperationResult GetRegisteredDevices(out GetDeviceInfoResponse response)
     {
-      GetDeviceInfoRequest request = new GetDeviceInfoRequest((ByteValue) 0, (UInt16Value) (ushort) 0, (UInt32Value) 0);
-      return this.Request<GetDeviceInfoResponse>((CommandBase) request, out response);
+      GetDeviceInfoRequest request = new GetDeviceInfoRequest((ByteValue) 0, (UInt16Value)0, (UInt32Value) 0);
+      return this.Request<GetDeviceInfoResponse>(request, out response);
     }
 
     public virtual IOperationResult GetSupervisorInfo(out GetClientInfoReply reply)
     {
-      GetClientInfoRequest request = new GetClientInfoRequest((UInt16Value) (ushort) 0);
-      return this.Request<GetClientInfoReply>((CommandBase) request, out reply);
+      GetClientInfoRequest request = new GetClientInfoRequest((UInt16Value)0);
+      return this.Request<GetClientInfoReply>(request, out reply);
     }
 
     /// <summary>
@@ -50,20 +50,20 @@ namespace Messages
     {
       RegisterClientToDeviceRequest request = new RegisterClientToDeviceRequest((ByteValue) deviceType, (UInt16Value) address, (UInt32Value) serial);
       RegisterClientToDeviceResponse response;
-      IOperationResult result = this.Request<RegisterClientToDeviceResponse>((CommandBase) request, out response);
+      IOperationResult result = this.Request<RegisterClientToDeviceResponse>(request, out response);
       handler = default (THandler);
       if (result.Succeeded)
       {
         handler = System.Activator.CreateInstance<THandler>();
         if (!((object) handler is RequestChannel))
           return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) "Invalid device handler"));
-        if (response == (RegisterClientToDeviceResponse) null)
+        if (response == null)
           return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) "SupervisorHandler.RegisterClientToDevice: received RegisterClientToDevice_Response is null"));
-        if (response.Serial == (UInt16Value) null)
+        if (response.Serial == null)
           return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) "SupervisorHandler.RegisterClientToDevice: received RegisterClientToDevice_Response.TargetDeviceAddress is null"));
-        if (response.Descriptor3 == (UInt32Value) null)
+        if (response.Descriptor3 == null)
           return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) "SupervisorHandler.RegisterClientToDevice: received RegisterClientToDevice_Response.TargetDeviceSerial is null"));
-        if (response.Credentials == (AsciiStringValue) null)
+        if (response.Credentials == null)
           return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) "SupervisorHandler.RegisterClientToDevice: received RegisterClientToDevice_Response.TargetDeviceName is null"));
         ((object) handler as RequestChannel).Initialize(this.Connection, deviceType, (ushort) response.Serial, (uint) response.Descriptor3, (string) response.Credentials);
         // The connection is set up only after the handler is initialized, using the address from
@@ -77,7 +77,7 @@ namespace Messages
     {
       EmptyResponse channel;
       IOperationResult result = this.RegisterClientToDevice<EmptyResponse>(deviceType, address, serial, out channel);
-      handler = (IDeviceChannel) channel;
+      handler = channel;
       return result;
     }
 
@@ -89,7 +89,7 @@ namespace Messages
         // The device's Revision and Flags are sent as its type and address.
         UnregisterClientFromDeviceRequest request = new UnregisterClientFromDeviceRequest((ByteValue) device.Revision, (UInt16Value) device.Flags);
         UnregisterClientFromDeviceResponse response;
-        result = this.Request<UnregisterClientFromDeviceResponse>((CommandBase) request, out response);
+        result = this.Request<UnregisterClientFromDeviceResponse>(request, out response);
         // The local connection is deleted even if the unregister request failed. Only an exception
         // skips it.
         this.Connection.DeleteConnection(device.Flags);
@@ -120,7 +120,7 @@ namespace Messages
       // check.
       int remaining = timeout - (int) totalStopwatch.ElapsedMilliseconds;
       if (remaining <= 0 && timeout > 0)
-        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}), command timed out after {1} ms", (object) state, (object) timeout)));
+        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}), command timed out after {1} ms", state, timeout)));
       StateId currentState;
       IOperationResult result = this.GetSupervisorState(out currentState, remaining);
       if (!result.Succeeded)
@@ -139,7 +139,7 @@ namespace Messages
       setupStopwatch.Stop();
       requestStopwatch.Start();
       SetStateResponse response;
-      result = this.Request<SetStateResponse>(this.NextHandle(), (CommandBase) request, out response);
+      result = this.Request<SetStateResponse>(this.NextHandle(), request, out response);
       requestStopwatch.Stop();
       // Boot, Off and PowerSave return as soon as the request is answered, without waiting for a
       // state change event or checking the state again. This is why the Boot checks further down
@@ -155,29 +155,29 @@ namespace Messages
       {
         remaining = timeout - (int) totalStopwatch.ElapsedMilliseconds;
         if (remaining <= 0 && timeout > 0)
-          return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), command timed out after {2} ms", (object) state, (object) currentState, (object) timeout)));
+          return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), command timed out after {2} ms", state, currentState, timeout)));
         if (!this.stateChangedEvent.WaitOne(remaining, false))
-          return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), state change event not received", (object) state, (object) currentState)));
+          return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), state change event not received", state, currentState)));
       }
       else if (!this.stateChangedEvent.WaitOne())
-        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), state change event not received", (object) state, (object) currentState)));
+        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), state change event not received", state, currentState)));
       // Unsubscribed only on the success path. Early returns leave the handler attached, and the
       // remove-then-add at the next call deals with that.
       this.Closed -= new StateChangeMessageHandler(this.HandleStateChanged);
       waitStopwatch.Stop();
-      Console.WriteLine("SupervisorHandler.SetSupervisorState(): Waited {0} ms for request+response and another {1} ms untils state change event received ({2} ms totally). ({3} -> {4})", (object) requestStopwatch.ElapsedMilliseconds, (object) waitStopwatch.ElapsedMilliseconds, (object) (requestStopwatch.ElapsedMilliseconds + waitStopwatch.ElapsedMilliseconds), (object) currentState, (object) state);
+      Console.WriteLine("SupervisorHandler.SetSupervisorState(): Waited {0} ms for request+response and another {1} ms untils state change event received ({2} ms totally). ({3} -> {4})", requestStopwatch.ElapsedMilliseconds, waitStopwatch.ElapsedMilliseconds, requestStopwatch.ElapsedMilliseconds + waitStopwatch.ElapsedMilliseconds, currentState, state);
       GetDeviceInfoResponse devices;
       result = this.GetRegisteredDevices(out devices);
       if (result.Succeeded)
       {
-        Console.WriteLine("   Current {0} devices are registered: ", (object) devices.DeviceList.Length);
+        Console.WriteLine("   Current {0} devices are registered: ", devices.DeviceList.Length);
         foreach (ControllerState device in devices.DeviceList)
-          Console.WriteLine("   {0} [{1}:{2}] @ {3}", (object) device.FileCheck, (object) (byte) device.Config, (object) device.Schedule, (object) device.Status);
+          Console.WriteLine("   {0} [{1}:{2}] @ {3}", device.FileCheck, (byte)device.Config, device.Schedule, device.Status);
       }
       // Listing the devices above also spends time from the same budget.
       remaining = timeout - (int) totalStopwatch.ElapsedMilliseconds;
       if (remaining <= 0 && timeout > 0)
-        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), command timed out after {2} ms", (object) state, (object) currentState, (object) timeout)));
+        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state (wanted state = {0}, current state = {1}), command timed out after {2} ms", state, currentState, timeout)));
       // The state is read again after the event. The event only says a change completed, not which
       // state was reached.
       result = this.GetSupervisorState(out currentState, remaining);
@@ -192,10 +192,10 @@ namespace Messages
         return result;
       // Boot is only treated as successful when the supervisor ends up in Configure.
       if (state == StateId.Boot && currentState != StateId.Configure)
-        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state Boot where the current state shuld be Configure, wanted state = {0}, current state = {1}", (object) state, (object) currentState)));
+        return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state Boot where the current state shuld be Configure, wanted state = {0}, current state = {1}", state, currentState)));
       if (state == currentState || state == StateId.Boot)
         return result;
-      return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state, wanted state = {0}, current state = {1}", (object) state, (object) currentState)));
+      return new StatusResponse(RequestStatus.Failed, new SnapshotMessage((ByteValue) 0, (AsciiStringValue) string.Format("Failed to set state, wanted state = {0}, current state = {1}", state, currentState)));
     }
 
     public virtual IOperationResult GetSupervisorState(out StateId state) => this.GetSupervisorState(out state, 150000);
@@ -206,7 +206,7 @@ namespace Messages
       stopwatch.Start();
       GetStateRequest request = new GetStateRequest();
       GetStateResponse response;
-      IOperationResult result = this.Request<GetStateResponse>(this.NextHandle(), (CommandBase) request, out response);
+      IOperationResult result = this.Request<GetStateResponse>(this.NextHandle(), request, out response);
       if (result.Succeeded)
         state = (StateId) (byte) response.State;
       else
@@ -214,10 +214,10 @@ namespace Messages
       // Polls once per second while the supervisor answers Busy. A timeout of 0 polls with no
       // limit. The elapsed time is only checked between polls, so the total can exceed the timeout
       // by up to a second plus one request.
-      while (result.Status == RequestStatus.Busy && (timeout == 0 || stopwatch.ElapsedMilliseconds < (long) timeout))
+      while (result.Status == RequestStatus.Busy && (timeout == 0 || stopwatch.ElapsedMilliseconds < timeout))
       {
         System.Threading.Thread.Sleep(1000);
-        result = this.Request<GetStateResponse>(this.NextHandle(), (CommandBase) request, out response);
+        result = this.Request<GetStateResponse>(this.NextHandle(), request, out response);
         if (result.Succeeded)
           state = (StateId) (byte) response.State;
         else
@@ -232,7 +232,7 @@ namespace Messages
       address = 0U;
       GetUnlockAccessCodeRequest request = new GetUnlockAccessCodeRequest(level);
       GetUnlockAccessCodeResponse response;
-      IOperationResult result = this.Request<GetUnlockAccessCodeResponse>(this.NextHandle(), (CommandBase) request, out response);
+      IOperationResult result = this.Request<GetUnlockAccessCodeResponse>(this.NextHandle(), request, out response);
       if (result.Succeeded)
         address = (uint) response.Token;
       return result;
@@ -242,23 +242,23 @@ namespace Messages
     {
       UnlockAccessLevelRequest request = new UnlockAccessLevelRequest(level, (UInt32Value) address);
       UnlockAccessLevelReply reply;
-      return this.Request<UnlockAccessLevelReply>(this.NextHandle(), (CommandBase) request, out reply);
+      return this.Request<UnlockAccessLevelReply>(this.NextHandle(), request, out reply);
     }
 
     public virtual IOperationResult UnregisterDevice(uint address)
     {
       TryTerminateSessionRequest request = new TryTerminateSessionRequest((UInt32Value) address);
       TryTerminateSessionResponse response;
-      return this.Request<TryTerminateSessionResponse>((CommandBase) request, out response);
+      return this.Request<TryTerminateSessionResponse>(request, out response);
     }
 
     public virtual IOperationResult GetVersionInfo(out PageGroup info)
     {
       GetSessionInfoRequest request = new GetSessionInfoRequest();
       GetSessionInfoResponse response;
-      IOperationResult result = this.Request<GetSessionInfoResponse>((CommandBase) request, out response);
+      IOperationResult result = this.Request<GetSessionInfoResponse>(request, out response);
       // info is null whenever the request fails.
-      info = result.Succeeded ? response.Info : (PageGroup) null;
+      info = result.Succeeded ? response.Info : null;
       return result;
     }
 
@@ -276,7 +276,7 @@ namespace Messages
         retry = false;
         GetPinPukStatus statusRequest = new GetPinPukStatus();
         GetPinPukStatusDescriptor statusResponse;
-        result = this.Request<GetPinPukStatusDescriptor>((CommandBase) statusRequest, out statusResponse);
+        result = this.Request<GetPinPukStatusDescriptor>(statusRequest, out statusResponse);
         if (result.Succeeded)
         {
           PinStatus status = statusResponse.Status;
@@ -296,7 +296,7 @@ namespace Messages
               {
                 TryUnlockWithPinCommand pinCommand = new TryUnlockWithPinCommand((AsciiStringValue) pin);
                 TryUnlockWithPinResponse pinResponse;
-                result = this.Request<TryUnlockWithPinResponse>((CommandBase) pinCommand, out pinResponse);
+                result = this.Request<TryUnlockWithPinResponse>(pinCommand, out pinResponse);
                 // A failed PIN request is returned as is, without a retry. Only an explicit
                 // rejection retries.
                 if (result.Succeeded && !(bool) pinResponse.Pin)
@@ -319,7 +319,7 @@ namespace Messages
               {
                 UnlockWithPukCommand pukCommand = new UnlockWithPukCommand((AsciiStringValue) puk);
                 UnlockWithPukResponse pukResponse;
-                result = this.Request<UnlockWithPukResponse>((CommandBase) pukCommand, out pukResponse);
+                result = this.Request<UnlockWithPukResponse>(pukCommand, out pukResponse);
                 // For PUK, any failed request retries, because this reply carries no accepted
                 // flag.
                 if (!result.Succeeded)
@@ -345,23 +345,23 @@ namespace Messages
     {
       IOperationResult result;
       message = string.Empty;
-      GetCapabilitiesExResponse response = (GetCapabilitiesExResponse) null;
+      GetCapabilitiesExResponse response = null;
       GetCapabilitiesExRequest request = new GetCapabilitiesExRequest();
       request.Header = (BoolValue) false;
       request.Capabilities = CapabilitySet.Extended;
       // Asks only for capability 7016. The checks below expect exactly one entry back.
-      request.PayloadKinds = (UInt16Value[]) new ItemList<UInt16Value>(new UInt16Value[1]{ (UInt16Value) (ushort) 7016 });
+      request.PayloadKinds = (UInt16Value[]) new ItemList<UInt16Value>(new UInt16Value[1]{ (UInt16Value)7016 });
       int retries = 2;
       bool found = false;
       while (!found)
       {
-        result = this.Request<GetCapabilitiesExResponse>((CommandBase) request, out response);
+        result = this.Request<GetCapabilitiesExResponse>(request, out response);
         if ((int) result.Status != 0)
-          message = string.Format("GetCapabilitiesEx failed, {0}", (object) StatusExtensions.GetStatusText(result));
+          message = string.Format("GetCapabilitiesEx failed, {0}", result.GetStatusText());
         else if (response.Capabilities.Length < 1)
           message = string.Format("The response did not contain a MainOperationalSummary capability.");
         else if (response.Capabilities.Length > 1)
-          message = string.Format("The response contains {0} MainOperationalSummary capabilities.", (object) response.Capabilities.Length);
+          message = string.Format("The response contains {0} MainOperationalSummary capabilities.", response.Capabilities.Length);
         else
           found = true;
         if (!found)
@@ -382,7 +382,7 @@ namespace Messages
       {
         GetCapabilitiesV2Request capabilitiesRequest = new GetCapabilitiesV2Request();
         GetCapabilitiesV2Reply capabilitiesReply;
-        result = this.Request<GetCapabilitiesV2Reply>((CommandBase) capabilitiesRequest, out capabilitiesReply);
+        result = this.Request<GetCapabilitiesV2Reply>(capabilitiesRequest, out capabilitiesReply);
         // If this second request fails, the lists stay at their headings only, and false is still
         // returned below.
         if ((int) result.Status == 0)
@@ -391,12 +391,12 @@ namespace Messages
           {
             foreach (WorkspaceState capability in item.Records)
             {
-              if (capability.Options != (UInt16Value) (ushort) 7016)
+              if (capability.Options != (UInt16Value)7016)
               {
                 // Invalid entries are listed as NOT OK. Other entries are listed as NOT ACTUAL
                 // when their Options value is missing from the reply's Entries.
                 if (capability.Start == ReturnType.Invalid)
-                  invalidCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT OK] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.Position), (object) capability.Metadata.Position, (object) capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
+                  invalidCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT OK] Description: <{5}>", capability.Primary, capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? "Unknown" : TypeRegistry.FormatName((byte)capability.Metadata.Position), capability.Metadata.Position, capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? "No description" : TypeRegistry.CreateDescribedValue((ushort)capability.Options).Description);
                 else
                 {
                   bool flag = false;
@@ -409,7 +409,7 @@ namespace Messages
                     }
                   }
                   if (!flag)
-                    notActualCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT ACTUAL] Description: <{5}>", (object) capability.Primary, (object) capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? (object) "Unknown" : (object) TypeRegistry.FormatName((byte) capability.Metadata.Position), (object) capability.Metadata.Position, (object) capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? (object) "No description" : (object) TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description);
+                    notActualCapabilities += string.Format("\n      {0}:{1} reported by {2} [{3}:{4}] [NOT ACTUAL] Description: <{5}>", capability.Primary, capability.Options, string.IsNullOrEmpty(TypeRegistry.FormatName((byte) capability.Metadata.Position)) ? "Unknown" : TypeRegistry.FormatName((byte)capability.Metadata.Position), capability.Metadata.Position, capability.Metadata.Offset, string.IsNullOrEmpty(TypeRegistry.CreateDescribedValue((ushort) capability.Options).Description) ? "No description" : TypeRegistry.CreateDescribedValue((ushort)capability.Options).Description);
                 }
               }
             }
@@ -564,7 +564,7 @@ namespace Messages
 
     protected override void HandleMessage(uint address, SessionRecord record, ValueWrapper message)
     {
-      ServerMessage serverMessage = (ServerMessage) null;
+      ServerMessage serverMessage = null;
       bool unhandled = true;
       // Only messages whose Payload is 255 and that are addressed to this channel's Flags are
       // routed to the events. Anything else, any unknown kind, or a message of the wrong type or
@@ -621,35 +621,35 @@ namespace Messages
     {
       if (this.responseReceived == null)
         return;
-      this.responseReceived((object) this, message);
+      this.responseReceived(this, message);
     }
 
     protected virtual void OnStatusReceived(ServerMessage message)
     {
       if (this.opened == null)
         return;
-      this.opened((object) this, message);
+      this.opened(this, message);
     }
 
     protected virtual void OnStateChanged(StateChangeMessage message)
     {
       if (this.closed == null)
         return;
-      this.closed((object) this, message);
+      this.closed(this, message);
     }
 
     protected virtual void OnAlertReceived(SessionMessage message)
     {
       if (this.faulted == null)
         return;
-      this.faulted((object) this, message);
+      this.faulted(this, message);
     }
 
     protected virtual void OnNotificationReceived(DeviceStateChangeMessage message)
     {
       if (this.recovered == null)
         return;
-      this.recovered((object) this, message);
+      this.recovered(this, message);
     }
 
     protected virtual void HandleStateChanged(object sender, StateChangeMessage message)

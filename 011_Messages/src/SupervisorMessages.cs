@@ -90,7 +90,7 @@ namespace Messages {
         /// </summary>
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x5;
+                return (UInt16Value)0x5;
             }
         }
 
@@ -173,7 +173,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x5;
+                return (UInt16Value)0x5;
             }
         }
 
@@ -279,7 +279,7 @@ namespace Messages {
         /// </summary>
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x3;
+                return (UInt16Value)0x3;
             }
         }
 
@@ -390,7 +390,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x3;
+                return (UInt16Value)0x3;
             }
         }
 
@@ -480,7 +480,7 @@ namespace Messages {
         /// </summary>
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -569,7 +569,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -648,7 +648,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x2;
+                return (UInt16Value)0x2;
             }
         }
 
@@ -731,7 +731,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x2;
+                return (UInt16Value)0x2;
             }
         }
 
@@ -809,7 +809,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x3;
+                return (UInt16Value)0x3;
             }
         }
 
@@ -871,7 +871,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x3;
+                return (UInt16Value)0x3;
             }
         }
 
@@ -930,7 +930,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -998,7 +998,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -1077,7 +1077,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -1139,7 +1139,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -1194,7 +1194,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -1262,7 +1262,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 
@@ -1339,7 +1339,7 @@ namespace Messages {
 
         public override UInt16Value Descriptor {
             get {
-                return (UInt16Value)(ushort)0x0;
+                return (UInt16Value)0x0;
             }
         }
 

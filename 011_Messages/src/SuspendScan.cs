@@ -27,7 +27,7 @@ internal class SuspendScanRequest : ValueRecord<SuspendScanRequest>
 	/// <summary>
 	/// Descriptor 10 is used in both directions, unlike the 0 or 5 of other commands.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+	public override UInt16Value Descriptor => (UInt16Value)10;
 
 	/// <summary>
 	/// The request carries no fields, so nothing is written.
@@ -68,7 +68,7 @@ internal class SuspendScanResponse : ReadableValue<SuspendScanResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+	public override UInt16Value Descriptor => (UInt16Value)10;
 
 	/// <summary>
 	/// The response body is empty.

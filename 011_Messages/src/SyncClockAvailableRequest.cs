@@ -45,7 +45,7 @@ namespace Messages {
 		public override byte Port => SyncClockAvailableRequest.CommandCode;
 		public override string Label => "SyncClockAvailable";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// Writes only the flag; Read expects exactly that.
 		/// </summary>

@@ -19,7 +19,7 @@ namespace Messages
 		public TaggedPreferences()
 		{
 			// The default tag is the enum's zero value.
-			this.tag = (CommandKind)0u;
+			this.tag = 0u;
 			this.preferences = new ByteValue();
 		}
 

@@ -45,8 +45,8 @@ namespace Messages
             // comparison instead of being compared field by field.
             if (obj.GetType() != typeof(HeaderRecord2)) return base.Equals(obj);
             HeaderRecord2 other = (HeaderRecord2)obj;
-            if (!this.mainHeader.Equals((object)other.mainHeader)) return false;
-            if (!this.bounds.Equals((object)other.bounds)) return false;
+            if (!this.mainHeader.Equals(other.mainHeader)) return false;
+            if (!this.bounds.Equals(other.bounds)) return false;
             // The entry lists are compared through their own c method rather than Equals.
             if (!this.records.IsEqualTo(other.records)) return false;
             return true;
@@ -55,7 +55,7 @@ namespace Messages
         /// Two nulls are equal; a null left operand never equals a non-null right one. A null right
         /// operand reaches Equals, which returns false.
         /// </summary>
-        public static bool operator ==(HeaderRecord2 left, HeaderRecord2 right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(HeaderRecord2 left, HeaderRecord2 right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(HeaderRecord2 left, HeaderRecord2 right) { return !(left == right); }
         /// <summary>
         /// The write order is the wire layout: 32-bit header value, then the byte, then the entry
@@ -93,12 +93,12 @@ namespace Messages
             if (obj == null) return false;
             if (obj.GetType() != typeof(ProfileRecord)) return base.Equals(obj);
             ProfileRecord other = (ProfileRecord)obj;
-            if (!this.profileInfo.Equals((object)other.profileInfo)) return false;
-            if (!this.bounds.Equals((object)other.bounds)) return false;
-            if (!this.extent.Equals((object)other.extent)) return false;
+            if (!this.profileInfo.Equals(other.profileInfo)) return false;
+            if (!this.bounds.Equals(other.bounds)) return false;
+            if (!this.extent.Equals(other.extent)) return false;
             return true;
         }
-        public static bool operator ==(ProfileRecord left, ProfileRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(ProfileRecord left, ProfileRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(ProfileRecord left, ProfileRecord right) { return !(left == right); }
         public override void Write(BinaryWriter writer) { try { this.profileInfo.Write(writer); this.bounds.Write(writer); this.extent.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
@@ -124,12 +124,12 @@ namespace Messages
             if (obj == null) return false;
             if (obj.GetType() != typeof(GroupRecord)) return base.Equals(obj);
             GroupRecord other = (GroupRecord)obj;
-            if (!this.metaInfo.Equals((object)other.metaInfo)) return false;
+            if (!this.metaInfo.Equals(other.metaInfo)) return false;
             // Profile lists are compared through ItemList's c method, not reference equality.
             if (!this.items.IsEqualTo(other.items)) return false;
             return true;
         }
-        public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(GroupRecord left, GroupRecord right) { return !(left == right); }
         /// <summary>
         /// Writes the DeviceInstance value before the profile list; Read expects the same order.
@@ -160,15 +160,15 @@ namespace Messages
             if (obj == null) return false;
             if (obj.GetType() != typeof(MetaRecord)) return base.Equals(obj);
             MetaRecord other = (MetaRecord)obj;
-            if (!this.metaData.Equals((object)other.metaData)) return false;
-            if (!this.headerData.Equals((object)other.headerData)) return false;
-            if (!this.rangeData.Equals((object)other.rangeData)) return false;
+            if (!this.metaData.Equals(other.metaData)) return false;
+            if (!this.headerData.Equals(other.headerData)) return false;
+            if (!this.rangeData.Equals(other.rangeData)) return false;
             return true;
         }
         /// <summary>
         /// Same null semantics as the other records' operators.
         /// </summary>
-        public static bool operator ==(MetaRecord left, MetaRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(MetaRecord left, MetaRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(MetaRecord left, MetaRecord right) { return !(left == right); }
         public override void Write(BinaryWriter writer) { try { this.metaData.Write(writer); this.headerData.Write(writer); this.rangeData.Write(writer); } catch (Exception) { throw; } }
         /// <summary>

@@ -35,7 +35,7 @@ namespace Messages
 
         public override Byte Level { get { return 26; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         /// <summary>
         /// Nothing is written, because the confirmation has no body.

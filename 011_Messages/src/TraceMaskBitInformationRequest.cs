@@ -66,7 +66,7 @@ namespace Messages
             get
             {
                 // Descriptor 2, the same as the response.
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

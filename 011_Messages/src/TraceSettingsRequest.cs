@@ -68,7 +68,7 @@ namespace Messages {
 		public override byte Port => TraceSettingsRequest.CommandCode;
 		public override string Label => "TraceSettings";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// The enum is written through SerializableObject rather than a Write method of its own,
 		/// and Read uses the matching ReadObject call.

@@ -93,7 +93,7 @@ namespace Messages
       {
         // The enum goes through the generic object serializer rather than a value Write. Read must
         // use the matching ReadObject, in the same first position.
-        SerializableObject.WriteObject<SeriesKind>((object) this.collimationStatus, writer);
+        SerializableObject.WriteObject<SeriesKind>(collimationStatus, writer);
         // Order on the wire is status, result, scan data, error, offset flag, tolerance flag. Read
         // mirrors this exactly, and the two bools are told apart only by position.
         this.collimationResult.Write(writer);

@@ -97,15 +97,15 @@ namespace Messages
 			if (obj.GetType() == typeof(TripleValue))
 			{
 				TripleValue other = (TripleValue)obj;
-				if (!this.first.Equals((object)other.first))
+				if (!this.first.Equals(other.first))
 				{
 					return false;
 				}
-				if (!this.second.Equals((object)other.second))
+				if (!this.second.Equals(other.second))
 				{
 					return false;
 				}
-				if (!this.third.Equals((object)other.third))
+				if (!this.third.Equals(other.third))
 				{
 					return false;
 				}
@@ -124,7 +124,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(TripleValue left, TripleValue right)

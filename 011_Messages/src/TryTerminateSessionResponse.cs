@@ -61,7 +61,7 @@ namespace Messages
         /// <summary>
         /// Descriptor 3, the same as the other session messages.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message
@@ -140,7 +140,7 @@ namespace Messages
         /// <summary>
         /// Level and Descriptor must stay equal to those of the request class.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message

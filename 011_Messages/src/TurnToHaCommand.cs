@@ -12,7 +12,7 @@ namespace Messages
   {
     private DoubleValue first;
     private DoubleValue second;
-    public const byte OpCode = (byte) 24;
+    public const byte OpCode = 24;
 
     public TurnToHaCommand()
     {
@@ -59,13 +59,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 24;
+    public override byte Port => 24;
 
     public override string Label => "TurnToHa";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// The first field is written before the second; Read relies on this order.

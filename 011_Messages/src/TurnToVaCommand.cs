@@ -12,7 +12,7 @@ namespace Messages
   {
     private DoubleValue first;
     private DoubleValue second;
-    public const byte OpCode = (byte) 25;
+    public const byte OpCode = 25;
 
     public TurnToVaCommand()
     {
@@ -59,13 +59,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 25;
+    public override byte Port => 25;
 
     public override string Label => "TurnToVa";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// First is written, then second; Read expects the same order.

@@ -59,7 +59,7 @@ namespace Messages {
 		public override byte Port => UnregisterClientRequest.CommandCode;
 		public override string Label => "UnregisterClient";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+		public override UInt16Value Descriptor => (UInt16Value)2;
 		/// <summary>
 		/// ID is written before version info, and Read expects the same order.
 		/// </summary>

@@ -26,7 +26,7 @@ namespace Messages {
 		public override byte Port => UnregisterClientResponse.CommandCode;
 		public override string Label => "UnregisterClient";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+		public override UInt16Value Descriptor => (UInt16Value)2;
 		/// <summary>
 		/// No payload is written for this response.
 		/// </summary>

@@ -60,7 +60,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -179,7 +179,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -282,7 +282,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -504,7 +504,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -625,7 +625,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -722,7 +722,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -825,7 +825,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -962,7 +962,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

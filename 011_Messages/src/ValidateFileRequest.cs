@@ -16,7 +16,7 @@ namespace Messages
     private AsciiStringValue mPath;
     private UInt32Value mSign;
 
-    public const byte CommandCode = (byte) 19;
+    public const byte CommandCode = 19;
     public ValidateFileRequest()
     {
       this.mArea = FileArea.None;
@@ -108,7 +108,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 
@@ -117,7 +117,7 @@ namespace Messages
       try
       {
         // The wire order is area, path, then the 32-bit value, and Read expects the same order.
-        SerializableObject.WriteEnum<FileArea>((object) this.mArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mArea, _oBw);
         this.mPath.Write(_oBw);
         this.mSign.Write(_oBw);
       }

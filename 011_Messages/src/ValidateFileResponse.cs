@@ -15,7 +15,7 @@ namespace Messages
     private BoolValue mValidResult;
     private UInt32Value mSign;
 
-    public const byte CommandCode = (byte) 19;
+    public const byte CommandCode = 19;
     public ValidateFileResponse()
     {
       // Both fields start non-null, so Write works on a default instance.
@@ -90,7 +90,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 

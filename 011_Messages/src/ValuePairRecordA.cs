@@ -53,11 +53,11 @@ namespace Messages
 			if (obj.GetType() == typeof(ValuePairRecordA))
 			{
 				ValuePairRecordA other = (ValuePairRecordA) obj;
-				if (!this.start.Equals((object) other.start))
+				if (!this.start.Equals(other.start))
 				{
 					return false;
 				}
-				if (!this.end.Equals((object) other.end))
+				if (!this.end.Equals(other.end))
 				{
 					return false;
 				}
@@ -73,7 +73,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ValuePairRecordA left, ValuePairRecordA right)

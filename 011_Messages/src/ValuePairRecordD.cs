@@ -50,11 +50,11 @@ namespace Messages
 			if (obj.GetType() == typeof(ValuePairRecordD))
 			{
 				ValuePairRecordD other = (ValuePairRecordD) obj;
-				if (!this.start.Equals((object) other.start))
+				if (!this.start.Equals(other.start))
 				{
 					return false;
 				}
-				if (!this.end.Equals((object) other.end))
+				if (!this.end.Equals(other.end))
 				{
 					return false;
 				}
@@ -69,7 +69,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ValuePairRecordD left, ValuePairRecordD right)

@@ -97,7 +97,7 @@ namespace Messages
         {
             get
             {
-                return (Messages.UInt16Value)(ushort)20;
+                return (Messages.UInt16Value)20;
             }
         }
 

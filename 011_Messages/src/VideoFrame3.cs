@@ -141,7 +141,7 @@ namespace Messages
             get { return TypeId; }
         }
 
-        [DefaultValue((bool)false)]
+        [DefaultValue(false)]
         public override bool IsDefault
         {
             get { return false; }

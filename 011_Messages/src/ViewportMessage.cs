@@ -15,8 +15,8 @@ namespace Messages
     /// </summary>
     public ViewportMessage()
     {
-      this.width = new UInt16Value((ushort) 320);
-      this.height = new UInt16Value((ushort) 240);
+      this.width = new UInt16Value(320);
+      this.height = new UInt16Value(240);
     }
 
     public ViewportMessage(UInt16Value width, UInt16Value height)
@@ -58,9 +58,9 @@ namespace Messages
       if (obj.GetType() == typeof (ViewportMessage))
       {
         ViewportMessage other = (ViewportMessage) obj;
-        if (!this.width.Equals((object) other.width))
+        if (!this.width.Equals(other.width))
           return false;
-        if (!this.height.Equals((object) other.height))
+        if (!this.height.Equals(other.height))
           return false;
         return true;
       }
@@ -71,7 +71,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(ViewportMessage left, ViewportMessage right) => !(left == right);

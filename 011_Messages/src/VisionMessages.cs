@@ -52,7 +52,7 @@ namespace Messages {
         /// </summary>
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
@@ -61,7 +61,7 @@ namespace Messages {
         /// </summary>
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -159,13 +159,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -257,13 +257,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -344,7 +344,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
@@ -354,7 +354,7 @@ namespace Messages {
         /// </summary>
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(10)));
+                return ((UInt16Value)10);
             }
         }
         
@@ -450,13 +450,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(10)));
+                return ((UInt16Value)10);
             }
         }
         
@@ -562,13 +562,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -642,13 +642,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -744,13 +744,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -823,13 +823,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -872,7 +872,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(1));
+                return 1;
             }
         }
         
@@ -887,13 +887,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -952,7 +952,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(1));
+                return 1;
             }
         }
         
@@ -967,13 +967,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
         
@@ -1048,13 +1048,13 @@ namespace Messages {
         /// </summary>
         public override ushort PayloadSize {
             get {
-                return ((ushort)(4));
+                return 4;
             }
         }
         
         public override byte Version {
             get {
-                return ((byte)(50));
+                return 50;
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(2));
+                return 2;
             }
         }
         
@@ -1201,7 +1201,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1264,7 +1264,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(1));
+                return 1;
             }
         }
         
@@ -1286,7 +1286,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1345,7 +1345,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(3));
+                return 3;
             }
         }
         
@@ -1367,7 +1367,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1410,7 +1410,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(4));
+                return 4;
             }
         }
         
@@ -1432,7 +1432,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1468,7 +1468,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(5));
+                return 5;
             }
         }
         
@@ -1490,7 +1490,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1559,7 +1559,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(6));
+                return 6;
             }
         }
         
@@ -1581,7 +1581,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1630,7 +1630,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(7));
+                return 7;
             }
         }
         
@@ -1652,7 +1652,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1704,7 +1704,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(10));
+                return 10;
             }
         }
         
@@ -1726,7 +1726,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         
@@ -1785,7 +1785,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return ((byte)(8));
+                return 8;
             }
         }
         
@@ -1807,7 +1807,7 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(48));
+                return 48;
             }
         }
         

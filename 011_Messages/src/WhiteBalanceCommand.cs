@@ -60,7 +60,7 @@ internal class WhiteBalanceCommand : ValueRecord<WhiteBalanceCommand>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Defaults give a complete record that can be written without setting any property first.

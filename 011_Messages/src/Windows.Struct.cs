@@ -39,7 +39,7 @@ namespace Messages
         public override int GetHashCode() { return 0; }
         public override bool Equals(object obj)
         {
-            if ((object)obj == null) return false;
+            if (obj == null) return false;
             // Only an exact MessageBatch gets the field-by-field comparison. Any other type,
             // including a subclass, is passed to base.Equals.
             if (obj.GetType() == typeof(MessageBatch))
@@ -679,7 +679,7 @@ namespace Messages
         /// A new UInt16Value is produced from 3 on every access. SubscribeReply returns the same
         /// value.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         // Constructor.
         public SubscribeMessage()
@@ -772,7 +772,7 @@ namespace Messages
 
         public override string Label { get { return "Subscribe"; } }
         public override byte Level { get { return 0xff; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         public SubscribeReply()
         {

@@ -590,7 +590,7 @@ namespace Messages
 			try
 			{
 				certificate.Write(writer);
-				SerializableObject.WriteEnum<FileArea>((object)area, writer);
+				SerializableObject.WriteEnum<FileArea>(area, writer);
 				payload.Write(writer);
 			}
 			catch (Exception)
@@ -935,9 +935,9 @@ namespace Messages
 			try
 			{
 				parameters.Write(writer);
-				SerializableObject.WriteEnum<RadioSettings>((object)mode, writer);
-				SerializableObject.WriteEnum<ChannelSettings>((object)scope, writer);
-				SerializableObject.WriteEnum<ChannelInfo2>((object)filter, writer);
+				SerializableObject.WriteEnum<RadioSettings>(mode, writer);
+				SerializableObject.WriteEnum<ChannelSettings>(scope, writer);
+				SerializableObject.WriteEnum<ChannelInfo2>(filter, writer);
 			}
 			catch (Exception)
 			{

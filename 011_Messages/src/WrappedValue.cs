@@ -62,7 +62,7 @@ namespace Messages
 			if (obj.GetType() == typeof(WrappedValue))
 			{
 				WrappedValue other = (WrappedValue)obj;
-				if (!this.value.Equals((object)other.value))
+				if (!this.value.Equals(other.value))
 				{
 					return false;
 				}
@@ -81,7 +81,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(WrappedValue left, WrappedValue right)

@@ -54,7 +54,7 @@ namespace Messages
 
         public override byte Level => 16;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+        public override UInt16Value Descriptor => (UInt16Value)30;
 
         /// <summary>
         /// The blob comes before the area enum, so Read must parse it second for the later fields

@@ -32,7 +32,7 @@ namespace Messages
 
         public override byte Level => 16;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+        public override UInt16Value Descriptor => (UInt16Value)30;
 
         /// <summary>
         /// Only the header goes on the wire, so the body is four bytes or however many UInt32Value

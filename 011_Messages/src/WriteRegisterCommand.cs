@@ -100,7 +100,7 @@ namespace Messages
         {
             // The literal is cast to ushort first so the conversion to UInt16Value starts from an
             // unsigned 16-bit value.
-            get { return (UInt16Value)(ushort)3; }
+            get { return (UInt16Value)3; }
         }
         #endregion
         #region Hashcode, And Overloads

@@ -61,7 +61,7 @@ namespace Messages
         public override UInt16Value Descriptor
         {
             // This is the same descriptor, 3, that the command uses.
-            get { return (UInt16Value)(ushort)3; }
+            get { return (UInt16Value)3; }
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)52; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)52; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -166,7 +166,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)52; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)52; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -224,7 +224,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -308,7 +308,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -446,7 +446,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -521,7 +521,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -579,7 +579,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -748,7 +748,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -880,7 +880,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -950,7 +950,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1040,7 +1040,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1138,7 +1138,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1205,7 +1205,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1291,7 +1291,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1387,7 +1387,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1545,7 +1545,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)

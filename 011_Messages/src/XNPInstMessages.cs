@@ -76,7 +76,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         /// <summary>
         /// Field order here defines the wire format, and Read must mirror it exactly. Swapping any
@@ -138,7 +138,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -214,7 +214,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         /// <summary>
         /// Keep this order in step with Read: both enums first, then the triple.
@@ -271,7 +271,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+        public override UInt16Value Descriptor => (UInt16Value)2;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -331,7 +331,7 @@ namespace Messages
         /// <summary>
         /// This must stay equal to StartCapturingResponse.Descriptor.
         /// </summary>
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+        public override UInt16Value Descriptor => (UInt16Value)4;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -381,7 +381,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)4;
+        public override UInt16Value Descriptor => (UInt16Value)4;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -437,7 +437,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -487,7 +487,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -553,7 +553,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         /// <summary>
         /// Enum first, then the flag. Read relies on this order.
@@ -608,7 +608,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -673,7 +673,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         /// <summary>
         /// Enum first, then the flag. Read relies on this order.
@@ -728,7 +728,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -784,7 +784,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -850,7 +850,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -917,7 +917,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -982,7 +982,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {
@@ -1037,7 +1037,7 @@ namespace Messages
 
         public override byte Level => 39;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(System.IO.BinaryWriter bw)
         {

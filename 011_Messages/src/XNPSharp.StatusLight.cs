@@ -27,7 +27,7 @@ namespace Messages
     public override IStatusLightConfiguration CreateStatusLightConfiguration( StatusLightType lightType)
     {
       if (!IsSupported( lightType))
-        throw new NotSupportedException( string.Format( "Status light type {0} is not Supported", ( object) lightType));
+        throw new NotSupportedException( string.Format( "Status light type {0} is not Supported", lightType));
       // New configurations start with the light On and offer the same Off, On and Blink states
       // that GetStatusLightConfiguration reports.
       return new StatusLightConfiguration( lightType, 100, StatusLightState.On, StatusLightController.ListSupportedStates());
@@ -60,7 +60,7 @@ namespace Messages
           // applied, and the exception is wrapped as a SensorException. An empty sequence changes
           // nothing.
           if (configuration.LightType != StatusLightType.Laser)
-            throw new NotSupportedException( string.Format( "Status light type {0} is not Supported", ( object) configuration.LightType));
+            throw new NotSupportedException( string.Format( "Status light type {0} is not Supported", configuration.LightType));
           // The cache is updated before the device call, so if fq throws, the cached state already
           // holds the requested value.
           laserState = configuration.LightState;

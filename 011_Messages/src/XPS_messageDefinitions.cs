@@ -508,7 +508,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -594,7 +594,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -668,7 +668,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -775,7 +775,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -867,7 +867,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 
@@ -977,7 +977,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
 

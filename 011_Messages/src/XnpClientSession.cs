@@ -137,14 +137,14 @@ namespace Messages
         {
             RegisterClientReply reply = null;
             RegisterClientToSupervisor2Command command = new RegisterClientToSupervisor2Command((UInt32Value)clientId, (UInt32Value)0u, (AsciiStringValue)this.Address);
-            IOperationResult result = ((IDeviceChannel)this.Transport).Request<RegisterClientToSupervisor2Response>(command, out response);
+            IOperationResult result = Transport.Request<RegisterClientToSupervisor2Response>(command, out response);
             // Cancellation is checked between the two requests, so an aborted session does not try
             // the fallback.
             this.ThrowIfCancelled();
             if (!result.Succeeded)
             {
                 RegisterClientRequest2 request = new RegisterClientRequest2((AsciiStringValue)this.Address);
-                result = ((IDeviceChannel)this.Transport).Request<RegisterClientReply>(request, out reply);
+                result = Transport.Request<RegisterClientReply>(request, out reply);
             }
             if (result.Succeeded)
             {
@@ -374,7 +374,7 @@ namespace Messages
                     if (this.registered)
                     {
                         var request = new UnregisterClientRequest2();
-                        ((IDeviceChannel)this.Transport).Request<UnregisterClientReply>(request, out var _);
+                        Transport.Request<UnregisterClientReply>(request, out var _);
                         this.registered = false;
                     }
 
@@ -439,7 +439,7 @@ namespace Messages
             {
                 if (request is ClassifiedValue)
                 {
-                    if (((ClassifiedValue)request).Descriptor != (UInt16Value)(ushort)0)
+                    if (((ClassifiedValue)request).Descriptor != (UInt16Value)0)
                     {
                         level = ((ClassifiedValue)request).Descriptor;
                     }
@@ -618,7 +618,7 @@ namespace Messages
             {
                 if (item is ClassifiedValue)
                 {
-                    if (((ClassifiedValue)item).Descriptor != (UInt16Value)(ushort)0)
+                    if (((ClassifiedValue)item).Descriptor != (UInt16Value)0)
                     {
                         level = ((ClassifiedValue)item).Descriptor;
                     }

@@ -50,7 +50,7 @@ namespace Messages
         [Obsolete("Create a XnpTcpLinkInfo object and pass to Connect(XnpLinkInfo linkInfo). Method is deprecated, please use connect methods with PinPukCallback instead.")]
         public virtual IOperationResult ConnectTcp(IPEndPoint ipEndPoint, IPEndPoint ipEndPoint2)
         {
-            return Connect3((CommLink)new TcpLink(ipEndPoint, ipEndPoint2), (PinPukCallback)null);
+            return Connect3(new TcpLink(ipEndPoint, ipEndPoint2), null);
         }
 
         /// <summary>
@@ -59,24 +59,24 @@ namespace Messages
         /// </summary>
         protected override IOperationResult OpenSession()
         {
-            var subscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)1, (ByteValue)(byte)0, (UInt16Value)(ushort)0, (UInt32Value)0u);
+            var subscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)1, (ByteValue)(byte)0, (UInt16Value)0, (UInt32Value)0u);
             SubscribeReply reply;
-            IOperationResult result = ((IDeviceChannel)Transport).Request<SubscribeReply>(subscribe, out reply);
+            IOperationResult result = Transport.Request<SubscribeReply>(subscribe, out reply);
             // Cancellation is checked between requests, so a cancelled open throws before the next
             // subscription is sent. Its check comes after the request has already completed.
             ThrowIfCancelled();
             if (result.Succeeded)
             {
-                var secondSubscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)5, (ByteValue)(byte)0, (UInt16Value)(ushort)0, (UInt32Value)0u);
+                var secondSubscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)5, (ByteValue)(byte)0, (UInt16Value)0, (UInt32Value)0u);
                 SubscribeReply secondReply;
-                result = ((IDeviceChannel)Transport).Request<SubscribeReply>(secondSubscribe, out secondReply);
+                result = Transport.Request<SubscribeReply>(secondSubscribe, out secondReply);
             }
             ThrowIfCancelled();
             if (result.Succeeded)
             {
-                var thirdSubscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)6, (ByteValue)(byte)0, (UInt16Value)(ushort)0, (UInt32Value)0u);
+                var thirdSubscribe = new SubscribeMessage((ConfigCommand)(byte)1, (ByteValue)(byte)6, (ByteValue)(byte)0, (UInt16Value)0, (UInt32Value)0u);
                 SubscribeReply thirdReply;
-                result = ((IDeviceChannel)Transport).Request<SubscribeReply>(thirdSubscribe, out thirdReply);
+                result = Transport.Request<SubscribeReply>(thirdSubscribe, out thirdReply);
             }
             return result;
         }
@@ -152,7 +152,7 @@ namespace Messages
         {
             var request = new CreateSessionRequest((AsciiStringValue)xnpSession, (UInt32Value)api);
             CreateSessionResponse reply;
-            var result = ((IDeviceChannel)Transport).Request<CreateSessionResponse>(request, out reply);
+            var result = Transport.Request<CreateSessionResponse>(request, out reply);
             if (result.Succeeded)
             {
                 // Timeout stores the session token the device returns, not a duration. GetLinkInfo
@@ -167,7 +167,7 @@ namespace Messages
         {
             var request = new ResumeSessionRequest((UInt32Value)Timeout);
             ResumeSessionResponse reply;
-            var result = ((IDeviceChannel)Transport).Request<ResumeSessionResponse>(request, out reply);
+            var result = Transport.Request<ResumeSessionResponse>(request, out reply);
             return result;
         }
 
@@ -180,7 +180,7 @@ namespace Messages
         {
             var request = new JoinSessionRequest((UInt32Value)ppi, (UInt32Value)api);
             JoinSessionResponse reply;
-            var result = ((IDeviceChannel)Transport).Request<JoinSessionResponse>(request, out reply);
+            var result = Transport.Request<JoinSessionResponse>(request, out reply);
             if (result.Succeeded)
             {
                 // After a join, the joined session number itself becomes the stored value. A later
@@ -195,7 +195,7 @@ namespace Messages
         {
             var request = new AbandonSessionRequest((UInt32Value)ppi);
             AbandonSessionResponse reply;
-            var result = ((IDeviceChannel)Transport).Request<AbandonSessionResponse>(request, out reply);
+            var result = Transport.Request<AbandonSessionResponse>(request, out reply);
             // hasSession is cleared even when the abandon request fails, so the local flag no
             // longer depends on the device's reply.
             hasSession = false;

@@ -437,7 +437,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(BlobValue left, BlobValue right)
@@ -446,7 +446,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		/// <summary>
@@ -790,7 +790,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ByteValue left, ByteValue right)
@@ -799,7 +799,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public override string ToString()
@@ -897,7 +897,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(SByteValue left, SByteValue right)
@@ -906,7 +906,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public static implicit operator sbyte(SByteValue other)
@@ -1021,7 +1021,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(UInt16Value left, UInt16Value right)
@@ -1030,7 +1030,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public static implicit operator ushort(UInt16Value other)
@@ -1145,7 +1145,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(Int16Value left, Int16Value right)
@@ -1154,7 +1154,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public static implicit operator short(Int16Value other)
@@ -1269,7 +1269,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(UInt32Value left, UInt32Value right)
@@ -1278,7 +1278,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public static implicit operator uint(UInt32Value other)
@@ -1411,7 +1411,7 @@ namespace Messages
 			{
 				return (object)right == null;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(Int32Value left, Int32Value right)
@@ -1420,7 +1420,7 @@ namespace Messages
 			{
 				return (object)right != null;
 			}
-			return !left.Equals((object)right);
+			return !left.Equals(right);
 		}
 
 		public static implicit operator int(Int32Value other)
