@@ -121,11 +121,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {
@@ -309,11 +305,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {
@@ -513,11 +505,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {

@@ -1212,8 +1212,7 @@ namespace Messages
         public virtual IOperationResult ConnectTo(CommLink link, AccessLevel level, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
             this.target = level;
-            IOperationResult result = Connect2(link, callback, pinPuk);
-            return result;
+            return Connect2(link, callback, pinPuk);
         }
         private void CallDeleteConnection(uint connection)
         {

@@ -167,8 +167,7 @@ namespace Messages
         {
             var request = new ResumeSessionRequest((UInt32Value)Timeout);
             ResumeSessionResponse reply;
-            var result = Transport.Request<ResumeSessionResponse>(request, out reply);
-            return result;
+            return Transport.Request<ResumeSessionResponse>(request, out reply);
         }
 
         public virtual IOperationResult SelectLink(uint ppi)
