@@ -266,16 +266,16 @@ namespace Messages
         /// Kept for older callers; this overload offers no way to answer a PIN or PUK request.
         /// </summary>
         [System.Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
-        IOperationResult Connect4(CommLink link);
+        IOperationResult Connect(CommLink link);
         /// <summary>
         /// Connects and calls pinPukCallback whenever the device asks for a PIN or PUK.
         /// </summary>
-        IOperationResult Connect3(CommLink link, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, PinPukCallback pinPukCallback);
         /// <summary>
         /// Asks accessLevelCallback for the access value as well as asking for PIN or PUK, so no
         /// fixed access value is needed.
         /// </summary>
-        IOperationResult Connect2(CommLink link, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
         IOperationResult Reset();
         IOperationResult Disconnect();
         /// <summary>
@@ -307,7 +307,7 @@ namespace Messages
         /// The level is given up front and the callback supplies the value, which replaces the
         /// fixed accessValue of the older overloads.
         /// </summary>
-        IOperationResult Connect5(CommLink link, AccessLevel level, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, AccessLevel level, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
         [System.Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
         IOperationResult ConnectLegacyState(CommLink link, AccessLevel level, uint accessValue, Brimeto.Core.Supervisor.StateId state);
         [System.Obsolete("Method is deprecated, please use connect methods with AccessLevelCallback instead.")]

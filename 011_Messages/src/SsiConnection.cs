@@ -359,7 +359,7 @@ namespace Messages
 
                 // The pre-shared transform answers the instrument's access-level challenge;
                 // OnPinPukRequested supplies PIN or PUK from the descriptor when prompted.
-                IOperationResult connectResult = this.xnpClient.Connect2(
+                IOperationResult connectResult = this.xnpClient.Connect(
                     descriptor.Source,
                     (level, seed) => RotateCipher.Transform(level, seed),
                     new PinPukCallback(this.OnPinPukRequested));
@@ -579,7 +579,7 @@ namespace Messages
             IPEndPoint ipEndpoint = new IPEndPoint(((TcpLink)this.connectionData.Source).RemoteEndpoint.Address, 6555);
             UdpLink udpLink = new UdpLink(local, ipEndpoint);
 
-            IOperationResult result = this.xnpUdpClient.Connect5(
+            IOperationResult result = this.xnpUdpClient.Connect(
                 udpLink,
                 (AccessLevel)18,
                 (level, seed) => RotateCipher.Transform(level, seed),

@@ -259,20 +259,20 @@ namespace Messages
             return result;
         }
         [Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
-        public virtual IOperationResult Connect4(CommLink link)
+        public virtual IOperationResult Connect(CommLink link)
         {
-            return Connect3(link, null);
+            return Connect(link, null);
         }
-        public virtual IOperationResult Connect3(CommLink link, PinPukCallback pinPuk)
+        public virtual IOperationResult Connect(CommLink link, PinPukCallback pinPuk)
         {
-            return Connect2(link, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), pinPuk);
+            return Connect(link, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), pinPuk);
         }
         /// <summary>
         /// This can be called only once until Disconnect clears connectCalled. Any failure,
         /// including an exception or an abort through Reset, ends in Disconnect, so a failed
         /// attempt leaves no half-open link.
         /// </summary>
-        public IOperationResult Connect2(CommLink link, AccessLevelCallback callback, PinPukCallback pinPuk)
+        public IOperationResult Connect(CommLink link, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
             IOperationResult result = default;
             if (this.connectCalled)
@@ -1212,7 +1212,7 @@ namespace Messages
         public virtual IOperationResult ConnectTo(CommLink link, AccessLevel level, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
             this.target = level;
-            return Connect2(link, callback, pinPuk);
+            return Connect(link, callback, pinPuk);
         }
         private void CallDeleteConnection(uint connection)
         {

@@ -50,7 +50,7 @@ namespace Messages
         [Obsolete("Create a XnpTcpLinkInfo object and pass to Connect(XnpLinkInfo linkInfo). Method is deprecated, please use connect methods with PinPukCallback instead.")]
         public virtual IOperationResult ConnectTcp(IPEndPoint ipEndPoint, IPEndPoint ipEndPoint2)
         {
-            return Connect3(new TcpLink(ipEndPoint, ipEndPoint2), null);
+            return Connect(new TcpLink(ipEndPoint, ipEndPoint2), null);
         }
 
         /// <summary>
@@ -93,16 +93,16 @@ namespace Messages
             // The callback ignores what the device asks for and always answers with the fixed
             // level given by the caller.
             var component = new AccessLevelCallback((AccessLevel requestedLevel, uint requestedValue) => level);
-            return Connect5(link, accessLevel, component, pinPukCallback);
+            return Connect(link, accessLevel, component, pinPukCallback);
         }
 
-        public virtual IOperationResult Connect5(CommLink link, AccessLevel accessLevel, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback)
+        public virtual IOperationResult Connect(CommLink link, AccessLevel accessLevel, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback)
         {
             // target is set before connecting so the access level is in place during the
             // handshake. It is reset to AccessLevel.Locked on failure so CurrentLevel does not report a
             // level that was never reached.
             target = accessLevel;
-            var result = Connect2(link, accessLevelCallback, pinPukCallback);
+            var result = Connect(link, accessLevelCallback, pinPukCallback);
             if (!result.Succeeded)
             {
                 target = AccessLevel.Locked;
@@ -133,7 +133,7 @@ namespace Messages
 
         public virtual IOperationResult ConnectWithState(CommLink link, AccessLevel accessLevel, AccessLevelCallback accessLevelCallback, StateId sourceState, PinPukCallback pinPukCallback)
         {
-            var result = Connect5(link, accessLevel, accessLevelCallback, pinPukCallback);
+            var result = Connect(link, accessLevel, accessLevelCallback, pinPukCallback);
             if (result.Succeeded)
             {
                 // This runs only after a full connect succeeds, and its result replaces the
