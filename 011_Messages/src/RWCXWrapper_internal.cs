@@ -507,7 +507,7 @@ namespace Messages
         /// <summary>
         /// Returns only a bool, with the summary text through the out parameter.
         /// </summary>
-        bool CheckMainOperationalSummary2(out string summary);
+        bool CheckMainOperationalSummary(out string summary);
         /// <summary>
         /// Opened, Closed, Faulted and Recovered each use a handler whose message type matches its
         /// event.

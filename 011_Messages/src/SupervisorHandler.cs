@@ -186,7 +186,7 @@ namespace Messages
         string summary;
         // Runs only when the supervisor reports Run. Its result and message are discarded, so it
         // never changes the returned result.
-        this.CheckMainOperationalSummary2(out summary);
+        this.CheckMainOperationalSummary(out summary);
       }
       if (!result.Succeeded)
         return result;
@@ -341,7 +341,7 @@ namespace Messages
     /// Returns true only when exactly one summary capability comes back and it is Valid. On false,
     /// message holds the reason or the collected capability lists.
     /// </summary>
-    public virtual bool CheckMainOperationalSummary2(out string message)
+    public virtual bool CheckMainOperationalSummary(out string message)
     {
       IOperationResult result;
       message = string.Empty;
