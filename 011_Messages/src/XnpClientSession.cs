@@ -448,7 +448,7 @@ namespace Messages
 
             // The sum is capped rather than allowed to wrap. For example, with an offset of 10 and
             // a level of 65530, the result is 65535, not 4.
-            if ((ushort)level > 65535 - this.SequenceOffset)
+            if ((ushort)level > ushort.MaxValue - this.SequenceOffset)
             {
                 level = (UInt16Value)ushort.MaxValue;
             }
@@ -627,7 +627,7 @@ namespace Messages
 
             // This uses the same saturating add as SendRequest, so an event level never wraps past
             // 65535.
-            if ((ushort)level > 65535 - this.SequenceOffset)
+            if ((ushort)level > ushort.MaxValue - this.SequenceOffset)
             {
                 level = (UInt16Value)ushort.MaxValue;
             }
