@@ -185,9 +185,9 @@ namespace Messages
             }
 
             // Reuses the array made by StartPanorama and only copies when handed another sequence.
-            var oi = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
+            var parameterArray = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
 
-            ParseCaptureParameters(oi, out int l, out ModeFlags ok, out IFrame vi, out ToggleState2 nv);
+            ParseCaptureParameters(parameterArray, out int overlap, out ModeFlags resolution, out IFrame captureFrame, out ToggleState2 exposure);
             try
             {
                 // State is set to Running before the device call, so the catch below must reset it
@@ -198,15 +198,15 @@ namespace Messages
                 // Polygon frames go to the device as their full vertex list; every other frame
                 // type is reduced to two corner pairs by GetFrameCorners, which throws
                 // NotSupportedException for any other type.
-                if ((vi.FrameType == FrameType.kPolygon) && (vi is IFramePolygonal polygonal))
+                if ((captureFrame.FrameType == FrameType.kPolygon) && (captureFrame is IFramePolygonal polygonal))
                 {
                     var frame = polygonal.VertexList.Select(v => new PairContainer((DoubleValue)v.HorizontalAngle, (DoubleValue)v.VerticalAngle));
-                    driver.Device.StartScanPolygon(frame, ok, l, nv);
+                    driver.Device.StartScanPolygon(frame, resolution, overlap, exposure);
                 }
                 else
                 {
-                    GetFrameCorners(vi, out var lb, out var rj);
-                    driver.Device.StartScan(lb, rj, ok, l, nv);
+                    GetFrameCorners(captureFrame, out var start, out var stop);
+                    driver.Device.StartScan(start, stop, resolution, overlap, exposure);
                 }
             }
             catch (Exception)
@@ -301,21 +301,21 @@ namespace Messages
                 throw new SensorBusyException("Panorama already running.");
             }
 
-            var op = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
+            var parameterArray = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
 
-            ParseCaptureParameters(op, out int q, out ModeFlags wk, out IFrame od, out ToggleState2 nv);
+            ParseCaptureParameters(parameterArray, out int overlap, out ModeFlags resolution, out IFrame captureFrame, out ToggleState2 exposure);
 
-            if ((od is IFramePolygonal)
-                && (od.FrameType == FrameType.kPolygon))
+            if ((captureFrame is IFramePolygonal)
+                && (captureFrame.FrameType == FrameType.kPolygon))
             {
-                var polygonal = (IFramePolygonal)od;
+                var polygonal = (IFramePolygonal)captureFrame;
                 var frame = polygonal.VertexList.Select(v => new PairContainer((DoubleValue)v.HorizontalAngle, (DoubleValue)v.VerticalAngle));
-                return driver.Device.EstimatePanoramaPolygon(frame, wk, q);
+                return driver.Device.EstimatePanoramaPolygon(frame, resolution, overlap);
             }
 
-            GetFrameCorners(od, out var lb, out var rj);
+            GetFrameCorners(captureFrame, out var start, out var stop);
 
-            return driver.Device.EstimatePanorama(lb, rj, wk, q);
+            return driver.Device.EstimatePanorama(start, stop, resolution, overlap);
         }
 
         internal void SetState(PanoramaState state)
