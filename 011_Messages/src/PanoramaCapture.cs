@@ -147,10 +147,10 @@ namespace Messages
         override public void StartPanorama(IEnumerable<IPanoramicCaptureParameter> parameters)
         {
             Exception = null;
-            var o = parameters.ToArray();
+            var parameterArray = parameters.ToArray();
             try
             {
-                StartPanoramaInternal(o);
+                StartPanoramaInternal(parameterArray);
             }
             catch (Exception ex)
             {
@@ -338,10 +338,10 @@ namespace Messages
                 // SingleOrDefault throws InvalidOperationException when more than one parameter of
                 // a kind is given, so duplicates are rejected rather than one of them being
                 // picked.
-                var cp1 = parameters.OfType<ICaptureParameterPanoramaOverlap>().SingleOrDefault();
-                if (cp1 != null)
+                var overlapParameter = parameters.OfType<ICaptureParameterPanoramaOverlap>().SingleOrDefault();
+                if (overlapParameter != null)
                 {
-                    overlap = cp1.Overlap;
+                    overlap = overlapParameter.Overlap;
                 }
 
                 var resolutionParameter = parameters.OfType<ICaptureParameterPanoramaResolution>().SingleOrDefault();
@@ -350,16 +350,16 @@ namespace Messages
                     resolution = ToModeFlags(resolutionParameter.Resolution);
                 }
 
-                var fr1 = parameters.OfType<ICaptureParameterFrame>().SingleOrDefault();
-                if (fr1 != null)
+                var frameParameter = parameters.OfType<ICaptureParameterFrame>().SingleOrDefault();
+                if (frameParameter != null)
                 {
-                    frame = fr1.Frame;
+                    frame = frameParameter.Frame;
                 }
 
-                var buffer = parameters.OfType<ICaptureParameterPanoramaExposureMode>().SingleOrDefault();
-                if (buffer != null)
+                var exposureParameter = parameters.OfType<ICaptureParameterPanoramaExposureMode>().SingleOrDefault();
+                if (exposureParameter != null)
                 {
-                    exposure = ToExposureState(buffer.ExposureMode);
+                    exposure = ToExposureState(exposureParameter.ExposureMode);
                 }
             }
         }
