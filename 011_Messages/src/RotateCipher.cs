@@ -4,12 +4,12 @@ namespace Messages
 	{
 		private static uint RotateLeft(uint value, byte shift)
 		{
-			return value << shift % 32 | value >> 32 - shift % 32;
+			return value << (int)shift % 32 | value >> 32 - shift % 32;
 		}
 
 		private static uint RotateRight(uint value, byte shift)
 		{
-			return value >> shift % 32 | value << 32 - shift % 32;
+			return value >> (int)shift % 32 | value << 32 - shift % 32;
 		}
 
 		private static uint SwapBitGroups(uint value)
