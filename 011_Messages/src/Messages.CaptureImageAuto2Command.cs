@@ -24,13 +24,13 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault { get { return false; } }
 
-        public override byte Port { get { return 21; } }
+        public override byte Port { get { return CommandId; } }
 
         public override string Label { get { return "CaptureImageAuto2"; } }
 
         public override byte Level { get { return 27; } }
 
-        public override UInt16Value Descriptor { get { return ((UInt16Value)(ushort)10); } }
+        public override UInt16Value Descriptor { get { return ((UInt16Value)10); } }
 
         public CaptureImageAuto2Command()
             : base()

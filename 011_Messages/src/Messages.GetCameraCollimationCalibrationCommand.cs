@@ -24,13 +24,13 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault { get { return false; } }
 
-        public override byte Port { get { return 15; } }
+        public override byte Port { get { return CommandId; } }
 
         public override string Label { get { return "GetCameraCollimationCalibration"; } }
 
         public override byte Level { get { return 27; } }
 
-        public override UInt16Value Descriptor { get { return ((UInt16Value)(ushort)0); } }
+        public override UInt16Value Descriptor { get { return ((UInt16Value)0); } }
 
         public GetCameraCollimationCalibrationCommand()
             : base()

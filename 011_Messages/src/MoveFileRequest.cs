@@ -111,7 +111,7 @@ namespace Messages
 
 		/// <summary>Gets the type of the command.</summary>
 		/// <value>The type of the command.</value>
-		public override byte Port => 12;
+		public override byte Port => OpCodeValue;
 
 		/// <summary>Gets the name of the command.</summary>
 		/// <value>The name of the command.</value>
@@ -123,7 +123,7 @@ namespace Messages
 
 		/// <summary>Gets the descriptor.</summary>
 		/// <value>The descriptor.</value>
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+		public override UInt16Value Descriptor => (UInt16Value)30;
 
 		/// <summary>Serializes the specified object to raw bytes.</summary>
 		/// <param name="oBinaryWriter">The object serializer.</param>

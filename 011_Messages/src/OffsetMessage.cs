@@ -7,9 +7,6 @@ namespace Messages
   class OffsetMessage : BinaryRecord
   {
     private MeasureRange offset;
-    /// <summary>
-    /// Wire identifier 6933 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6933;
 
     public OffsetMessage() => this.offset = new MeasureRange();
@@ -22,7 +19,7 @@ namespace Messages
       set => this.offset = value;
     }
 
-    public override ushort WireId => 6933;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 
@@ -43,7 +40,7 @@ namespace Messages
       if (obj.GetType() == typeof (OffsetMessage))
       {
         OffsetMessage other = (OffsetMessage) obj;
-        if (!this.offset.Equals((object) other.offset))
+        if (!this.offset.Equals(other.offset))
           return false;
         return true;
       }
@@ -57,7 +54,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(OffsetMessage left, OffsetMessage right) => !(left == right);

@@ -147,10 +147,10 @@ namespace Messages
         override public void StartPanorama(IEnumerable<IPanoramicCaptureParameter> parameters)
         {
             Exception = null;
-            var o = parameters.ToArray();
+            var parameterArray = parameters.ToArray();
             try
             {
-                StartPanoramaInternal(o);
+                StartPanoramaInternal(parameterArray);
             }
             catch (Exception ex)
             {
@@ -185,9 +185,9 @@ namespace Messages
             }
 
             // Reuses the array made by StartPanorama and only copies when handed another sequence.
-            var oi = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
+            var parameterArray = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
 
-            ParseCaptureParameters(oi, out int l, out ModeFlags ok, out IFrame vi, out ToggleState2 nv);
+            ParseCaptureParameters(parameterArray, out int overlap, out ModeFlags resolution, out IFrame captureFrame, out ToggleState2 exposure);
             try
             {
                 // State is set to Running before the device call, so the catch below must reset it
@@ -198,15 +198,15 @@ namespace Messages
                 // Polygon frames go to the device as their full vertex list; every other frame
                 // type is reduced to two corner pairs by GetFrameCorners, which throws
                 // NotSupportedException for any other type.
-                if ((vi.FrameType == FrameType.kPolygon) && (vi is IFramePolygonal polygonal))
+                if ((captureFrame.FrameType == FrameType.kPolygon) && (captureFrame is IFramePolygonal polygonal))
                 {
                     var frame = polygonal.VertexList.Select(v => new PairContainer((DoubleValue)v.HorizontalAngle, (DoubleValue)v.VerticalAngle));
-                    driver.Device.StartScanPolygon(frame, ok, l, nv);
+                    driver.Device.StartScanPolygon(frame, resolution, overlap, exposure);
                 }
                 else
                 {
-                    GetFrameCorners(vi, out var lb, out var rj);
-                    driver.Device.StartScan(lb, rj, ok, l, nv);
+                    GetFrameCorners(captureFrame, out var start, out var stop);
+                    driver.Device.StartScan(start, stop, resolution, overlap, exposure);
                 }
             }
             catch (Exception)
@@ -301,21 +301,21 @@ namespace Messages
                 throw new SensorBusyException("Panorama already running.");
             }
 
-            var op = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
+            var parameterArray = parameters as IPanoramicCaptureParameter[] ?? parameters.ToArray();
 
-            ParseCaptureParameters(op, out int q, out ModeFlags wk, out IFrame od, out ToggleState2 nv);
+            ParseCaptureParameters(parameterArray, out int overlap, out ModeFlags resolution, out IFrame captureFrame, out ToggleState2 exposure);
 
-            if ((od is IFramePolygonal)
-                && (od.FrameType == FrameType.kPolygon))
+            if ((captureFrame is IFramePolygonal)
+                && (captureFrame.FrameType == FrameType.kPolygon))
             {
-                var polygonal = (IFramePolygonal)od;
+                var polygonal = (IFramePolygonal)captureFrame;
                 var frame = polygonal.VertexList.Select(v => new PairContainer((DoubleValue)v.HorizontalAngle, (DoubleValue)v.VerticalAngle));
-                return driver.Device.EstimatePanoramaPolygon(frame, wk, q);
+                return driver.Device.EstimatePanoramaPolygon(frame, resolution, overlap);
             }
 
-            GetFrameCorners(od, out var lb, out var rj);
+            GetFrameCorners(captureFrame, out var start, out var stop);
 
-            return driver.Device.EstimatePanorama(lb, rj, wk, q);
+            return driver.Device.EstimatePanorama(start, stop, resolution, overlap);
         }
 
         internal void SetState(PanoramaState state)
@@ -328,8 +328,8 @@ namespace Messages
             // Defaults used when a parameter is absent: overlap 10, the Resolution1k mode if it is
             // offered, else the first listed resolution, a full frame, and Auto exposure.
             overlap = 10;
-            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.Mode1)
-                    ? ModeFlags.Mode1
+            resolution = resolutions.Any(r => ToModeFlags(r) == ModeFlags.Resolution1k)
+                    ? ModeFlags.Resolution1k
                     : ToModeFlags(resolutions.FirstOrDefault());
             frame = new FrameFull(0, driver.Device.FocalLengthX);
             exposure = ToExposureState(PanoramaExposureMode.Auto);
@@ -338,10 +338,10 @@ namespace Messages
                 // SingleOrDefault throws InvalidOperationException when more than one parameter of
                 // a kind is given, so duplicates are rejected rather than one of them being
                 // picked.
-                var cp1 = parameters.OfType<ICaptureParameterPanoramaOverlap>().SingleOrDefault();
-                if (cp1 != null)
+                var overlapParameter = parameters.OfType<ICaptureParameterPanoramaOverlap>().SingleOrDefault();
+                if (overlapParameter != null)
                 {
-                    overlap = cp1.Overlap;
+                    overlap = overlapParameter.Overlap;
                 }
 
                 var resolutionParameter = parameters.OfType<ICaptureParameterPanoramaResolution>().SingleOrDefault();
@@ -350,16 +350,16 @@ namespace Messages
                     resolution = ToModeFlags(resolutionParameter.Resolution);
                 }
 
-                var fr1 = parameters.OfType<ICaptureParameterFrame>().SingleOrDefault();
-                if (fr1 != null)
+                var frameParameter = parameters.OfType<ICaptureParameterFrame>().SingleOrDefault();
+                if (frameParameter != null)
                 {
-                    frame = fr1.Frame;
+                    frame = frameParameter.Frame;
                 }
 
-                var buffer = parameters.OfType<ICaptureParameterPanoramaExposureMode>().SingleOrDefault();
-                if (buffer != null)
+                var exposureParameter = parameters.OfType<ICaptureParameterPanoramaExposureMode>().SingleOrDefault();
+                if (exposureParameter != null)
                 {
-                    exposure = ToExposureState(buffer.ExposureMode);
+                    exposure = ToExposureState(exposureParameter.ExposureMode);
                 }
             }
         }
@@ -369,11 +369,11 @@ namespace Messages
             switch (resolution)
             {
                 case PanoramaResolution.Resolution1k:
-                    return ModeFlags.Mode1;
+                    return ModeFlags.Resolution1k;
                 case PanoramaResolution.Resolution2k:
-                    return ModeFlags.Mode2;
+                    return ModeFlags.Resolution2k;
                 case PanoramaResolution.Resolution4k:
-                    return ModeFlags.Mode3;
+                    return ModeFlags.Resolution4k;
                 default:
                     throw new ArgumentOutOfRangeException("resolution");
             }

@@ -31,10 +31,10 @@ namespace Messages
         /// <summary>
         /// Create an instance of PlanarEstimateEnvelope
         /// </summary>
-        public PlanarEstimateEnvelope(ConfigRecord2 ___Polygon)
+        public PlanarEstimateEnvelope(ConfigRecord2 polygon)
         {
             // The record is stored as given, with no null check.
-            polygon = ___Polygon;
+            this.polygon = polygon;
         }
         #endregion
         // ==================================================
@@ -91,7 +91,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
         #endregion // Base properties
         #region Methods

@@ -27,7 +27,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId2 = 9985;
+        public const ushort TypeIdValue = 9985;
 
         public SyncState()
         {
@@ -111,7 +111,7 @@ namespace Messages
         {
             get
             {
-               return TypeId2;
+               return TypeIdValue;
             }
         }
 		#region Equality
@@ -121,11 +121,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {
@@ -253,7 +249,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId3 = 9986;
+        public const ushort TypeIdValue = 9986;
 
         public SyncPair()
         {
@@ -299,7 +295,7 @@ namespace Messages
         {
             get
             {
-               return TypeId3;
+               return TypeIdValue;
             }
         }
 		#region Equality
@@ -309,11 +305,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {
@@ -426,7 +418,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeId4 = 9987;
+        public const ushort TypeIdValue = 9987;
 
         public SyncBundle()
         {
@@ -504,7 +496,7 @@ namespace Messages
         {
             get
             {
-               return TypeId4;
+               return TypeIdValue;
             }
         }
 		#region Equality
@@ -513,11 +505,7 @@ namespace Messages
 		 /// </summary>
 		 public override  int GetHashCode()
 		 {
-		 unchecked
-			 {
-					 int hash = 0;
-					 return hash;
-			 }
+		 return 0;
 		 }
 		 public override bool Equals(object obj)
 		 {

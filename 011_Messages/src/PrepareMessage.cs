@@ -4,7 +4,7 @@ namespace Messages
 
     /// <summary>
     /// Starts a session; it has the same code, port, label, level and descriptor as
-    /// PrepareStubMessage but carries a body.
+    /// PrepareResponse but carries a body.
     /// </summary>
     [Sequence]
     internal class PrepareMessage : ValueRecord<PrepareMessage>
@@ -13,7 +13,7 @@ namespace Messages
         private UInt32Value payload;
         private StateId state;
         private UInt32Value options;
-        private ItemList<PairRecord7> items;
+        private ItemList<DeviceInstance> items;
 
         public const byte Code = 1;
 
@@ -23,10 +23,10 @@ namespace Messages
             this.payload = new UInt32Value();
             this.state = StateId.None;
             this.options = new UInt32Value();
-            this.items = new ItemList<PairRecord7>();
+            this.items = new ItemList<DeviceInstance>();
         }
 
-        public PrepareMessage(AsciiStringValue header, UInt32Value payload, StateId state, UInt32Value options, ItemList<PairRecord7> items)
+        public PrepareMessage(AsciiStringValue header, UInt32Value payload, StateId state, UInt32Value options, ItemList<DeviceInstance> items)
         {
             this.header = header;
             this.payload = payload;
@@ -47,18 +47,18 @@ namespace Messages
         /// The arrays are converted to and from the list, so setting this property replaces the
         /// whole stored list.
         /// </summary>
-        public PairRecord7[] Items { get => (PairRecord7[])this.items; set => this.items = (ItemList<PairRecord7>)value; }
+        public DeviceInstance[] Items { get => (DeviceInstance[])this.items; set => this.items = (ItemList<DeviceInstance>)value; }
 
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 1;
+        public override byte Port => Code;
 
         public override string Label => "Prepare";
 
         public override byte Level => 252;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+        public override UInt16Value Descriptor => (UInt16Value)3;
 
         /// <summary>
         /// The state enum sits between the two 32-bit values, so Read must take it third; any

@@ -34,7 +34,7 @@ namespace Messages
             set { _header = value; }
         } 
         /// <summary>
-        /// CommandId 3 is shared with QueryCommandWithStatus, so the command and its result use the
+        /// CommandId 3 is shared with QueryCommandResponse, so the command and its result use the
         /// same port.
         /// </summary>
         public const byte CommandId =  3; 
@@ -46,7 +46,7 @@ namespace Messages
 		public override String Label { get { return "QueryCommand"; } }
  
 		public override byte Level { get { return 251; } }
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		
         #endregion Properties and member variables

@@ -266,16 +266,16 @@ namespace Messages
         /// Kept for older callers; this overload offers no way to answer a PIN or PUK request.
         /// </summary>
         [System.Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
-        IOperationResult Connect4(CommLink link);
+        IOperationResult Connect(CommLink link);
         /// <summary>
         /// Connects and calls pinPukCallback whenever the device asks for a PIN or PUK.
         /// </summary>
-        IOperationResult Connect3(CommLink link, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, PinPukCallback pinPukCallback);
         /// <summary>
         /// Asks accessLevelCallback for the access value as well as asking for PIN or PUK, so no
         /// fixed access value is needed.
         /// </summary>
-        IOperationResult Connect2(CommLink link, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
         IOperationResult Reset();
         IOperationResult Disconnect();
         /// <summary>
@@ -307,7 +307,7 @@ namespace Messages
         /// The level is given up front and the callback supplies the value, which replaces the
         /// fixed accessValue of the older overloads.
         /// </summary>
-        IOperationResult Connect5(CommLink link, AccessLevel level, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
+        IOperationResult Connect(CommLink link, AccessLevel level, AccessLevelCallback accessLevelCallback, PinPukCallback pinPukCallback);
         [System.Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
         IOperationResult ConnectLegacyState(CommLink link, AccessLevel level, uint accessValue, Brimeto.Core.Supervisor.StateId state);
         [System.Obsolete("Method is deprecated, please use connect methods with AccessLevelCallback instead.")]
@@ -374,9 +374,10 @@ namespace Messages
         string Serial { get; set; }
         bool IsLocked { get; set; }
         /// <summary>
-        /// Sends an event item with its id and waits up to timeout for the result.
+        /// Sends an event item as a device event with its handle to the given connection; nothing
+        /// waits for an answer.
         /// </summary>
-        IOperationResult SendEvent(ITypedItem item, int eventId, uint timeout);
+        IOperationResult SendEvent(ITypedItem item, int sequence, uint connection);
         /// <summary>
         /// Baud is stored as a plain uint; nothing in the type limits it to a valid rate.
         /// </summary>
@@ -392,9 +393,9 @@ namespace Messages
     {
         IOperationResult SendRequest(CommandBase command, int requestId, uint timeout, out IIndexedValue response);
         /// <summary>
-        /// A reliable event send waits for an outcome, unlike a plain send.
+        /// Sends an event item as a client event, as SendEvent does for a device event.
         /// </summary>
-        IOperationResult SendEventReliable(ITypedItem item, int eventId, uint timeout);
+        IOperationResult SendClientEvent(ITypedItem item, int sequence, uint connection);
         /// <summary>
         /// A connection id set up here should be released again with DeleteConnection.
         /// </summary>
@@ -506,7 +507,7 @@ namespace Messages
         /// <summary>
         /// Returns only a bool, with the summary text through the out parameter.
         /// </summary>
-        bool CheckMainOperationalSummary2(out string summary);
+        bool CheckMainOperationalSummary(out string summary);
         /// <summary>
         /// Opened, Closed, Faulted and Recovered each use a handler whose message type matches its
         /// event.
@@ -589,10 +590,10 @@ namespace Messages
     internal enum RouteMode : byte
     {
         None = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value3 = 3,
-        Value4 = 4,
+        Request = 1,
+        Response = 2,
+        DeviceEvent = 3,
+        ClientEvent = 4,
     }
 
     /// <summary>
@@ -1158,11 +1159,11 @@ namespace Messages
     internal enum ClientInfo : byte
     {
         None = 0,
-        Value1 = 1,
-        Value2 = 2,
-        Value4 = 4,
-        Value8 = 8,
-        Value16 = 16,
+        AlreadyRegistered = 1,
+        SameName = 2,
+        SameAddress = 4,
+        Unlocked = 8,
+        PinPukEnabled = 16,
         Value32 = 32,
         Value64 = 64,
     }
@@ -1718,16 +1719,16 @@ namespace Messages
     [System.Flags]
     internal enum BatteryStateCode : uint
     {
-        Value1 = 1u,
-        Value2 = 2u,
-        Value4 = 4u,
-        Value8 = 8u,
-        Value128 = 128u,
+        High = 1u,
+        Low = 2u,
+        Critical = 4u,
+        Charging = 8u,
+        NoBattery = 128u,
         Unknown = 255u,
-        Value4096 = 4096u,
-        ShutdownPending = 8192u,
-        Reboot = 65536u,
-        PowerOff = 131072u,
+        SystemHeatWarm = 4096u,
+        SystemHeatCritical = 8192u,
+        ButtonPowerOff = 65536u,
+        SoftwarePowerOff = 131072u,
     }
 
     internal enum OperatingMode : uint
@@ -1741,11 +1742,11 @@ namespace Messages
         Unknown = 255u,
     }
 
-    internal enum DeviceKind2 : uint
+    internal enum AcPowerState : uint
     {
-        Value0 = 0u,
-        Value1 = 1u,
-        Value2 = 2u,
+        Offline = 0u,
+        Online = 1u,
+        BackupPower = 2u,
         Unknown = 255u,
     }
 

@@ -9,9 +9,6 @@ namespace Messages
   {
     private MeasureRange min;
     private MeasureRange max;
-    /// <summary>
-    /// Wire identifier 6932 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6932;
 
     public RangeMessage()
@@ -38,7 +35,7 @@ namespace Messages
       set => this.max = value;
     }
 
-    public override ushort WireId => 6932;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 
@@ -59,9 +56,9 @@ namespace Messages
       if (obj.GetType() == typeof (RangeMessage))
       {
         RangeMessage other = (RangeMessage) obj;
-        if (!this.min.Equals((object) other.min))
+        if (!this.min.Equals(other.min))
           return false;
-        if (!this.max.Equals((object) other.max))
+        if (!this.max.Equals(other.max))
           return false;
         return true;
       }
@@ -72,7 +69,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(RangeMessage left, RangeMessage right) => !(left == right);

@@ -63,7 +63,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return OpCode;
 			}
 		}
 		
@@ -87,7 +87,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		

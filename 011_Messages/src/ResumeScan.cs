@@ -19,7 +19,7 @@ internal class ResumeScanRequest : ValueRecord<ResumeScanRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 16;
+	public override byte Port => Code;
 
 	public override string Label => "ResumeScan";
 
@@ -28,7 +28,7 @@ internal class ResumeScanRequest : ValueRecord<ResumeScanRequest>
 	/// <summary>
 	/// Descriptor 0 is used here, not the 10 used by SuspendScan.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request has no fields, so nothing is written.
@@ -64,13 +64,13 @@ internal class ResumeScanResponse : ReadableValue<ResumeScanResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 16;
+	public override byte Port => Code;
 
 	public override string Label => "ResumeScan";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -57,13 +57,13 @@ internal class SaturationCommand : ValueRecord<SaturationCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetSaturationSetting";
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Defaults are switch on, level 1 and mode Idle.

@@ -15,13 +15,13 @@ internal class SaturationDescriptor : ReadableValue<SaturationDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetSaturationSetting";
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

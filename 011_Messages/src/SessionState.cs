@@ -17,9 +17,6 @@ namespace Messages
 
 		private AngleTriple trailer;
 
-		/// <summary>
-		/// Must stay equal to the value returned by TypeId.
-		/// </summary>
 		public const ushort TypeCode = 6928;
 
 		public SingleValue Header
@@ -62,7 +59,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6928;
+				return TypeCode;
 			}
 		}
 
@@ -100,15 +97,15 @@ namespace Messages
 			if (obj.GetType() == typeof(SessionState))
 			{
 				SessionState other = (SessionState)obj;
-				if (!this.header.Equals((object)other.header))
+				if (!this.header.Equals(other.header))
 				{
 					return false;
 				}
-				if (!this.payload.Equals((object)other.payload))
+				if (!this.payload.Equals(other.payload))
 				{
 					return false;
 				}
-				if (!this.trailer.Equals((object)other.trailer))
+				if (!this.trailer.Equals(other.trailer))
 				{
 					return false;
 				}
@@ -128,7 +125,7 @@ namespace Messages
 			{
 				return false;
 			}
-			return left.Equals((object)right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(SessionState left, SessionState right)

@@ -17,13 +17,13 @@ internal class SetActiveRadioRequest : ValueRecord<SetActiveRadioRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 13;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetActiveRadio";
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	/// <summary>
 	/// The getter returns an array converted from the stored list rather than the list itself.

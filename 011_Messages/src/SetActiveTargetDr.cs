@@ -36,7 +36,7 @@ internal class SetActiveTargetDrRequest : ValueRecord<SetActiveTargetDrRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => Code;
 
 	public override string Label => "SetActiveTargetDr";
 
@@ -45,7 +45,7 @@ internal class SetActiveTargetDrRequest : ValueRecord<SetActiveTargetDrRequest>
 	/// <summary>
 	/// This command uses descriptor 5 in both directions, where most commands here use 0.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -81,13 +81,13 @@ internal class SetActiveTargetDrResponse : ReadableValue<SetActiveTargetDrRespon
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => Code;
 
 	public override string Label => "SetActiveTargetDr";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -22,13 +22,13 @@ internal class SetChannelRangeRequest : ValueRecord<SetChannelRangeRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetChannelRange";
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public ChannelConfig2 ChannelConfig
 	{

@@ -15,13 +15,13 @@ internal class SetCirronetNetworkConfigurationResponse : ReadableValue<SetCirron
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetCirronetNetworkConfiguration";
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public override void Write(BinaryWriter message_stream)
 	{

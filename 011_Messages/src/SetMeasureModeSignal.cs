@@ -15,13 +15,13 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 11;
+		public override byte Port => TypeCode;
 
 		public override string Label => "SetMeasureMode";
 
 		public override byte Level => 11;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		/// <summary>
 		/// Writes nothing. The body is empty.

@@ -22,13 +22,13 @@ internal class SetNetworkInfoRequest : ValueRecord<SetNetworkInfoRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetNetworkInfo";
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public UnicodeStringValue NetworkInfo
 	{

@@ -18,13 +18,13 @@ internal class SetNetworkInfoResponse : ReadableValue<SetNetworkInfoResponse>
 	/// <summary>
 	/// Port, Label and CommandIdValue match the request, 5, which is how the pair lines up.
 	/// </summary>
-	public override byte Port => 5;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "SetNetworkInfo";
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public override void Write(BinaryWriter message_stream)
 	{

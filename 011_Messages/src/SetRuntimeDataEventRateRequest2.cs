@@ -44,7 +44,7 @@ namespace Messages
         {
             get
             {
-                return 1;
+                return Id;
             }
         }
 
@@ -68,7 +68,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 

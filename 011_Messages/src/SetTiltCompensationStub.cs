@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return Id;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

@@ -295,7 +295,7 @@ namespace Messages
 
         private void OnLinkStatusChanged(object sender, LinkOptions e)
         {
-            if (sender == (object)this.xnpClient)
+            if (sender == xnpClient)
             {
                 if (this.StateChanged != null)
                 {
@@ -359,7 +359,7 @@ namespace Messages
 
                 // The pre-shared transform answers the instrument's access-level challenge;
                 // OnPinPukRequested supplies PIN or PUK from the descriptor when prompted.
-                IOperationResult connectResult = this.xnpClient.Connect2(
+                IOperationResult connectResult = this.xnpClient.Connect(
                     descriptor.Source,
                     (level, seed) => RotateCipher.Transform(level, seed),
                     new PinPukCallback(this.OnPinPukRequested));
@@ -579,7 +579,7 @@ namespace Messages
             IPEndPoint ipEndpoint = new IPEndPoint(((TcpLink)this.connectionData.Source).RemoteEndpoint.Address, 6555);
             UdpLink udpLink = new UdpLink(local, ipEndpoint);
 
-            IOperationResult result = this.xnpUdpClient.Connect5(
+            IOperationResult result = this.xnpUdpClient.Connect(
                 udpLink,
                 (AccessLevel)18,
                 (level, seed) => RotateCipher.Transform(level, seed),
@@ -667,7 +667,7 @@ namespace Messages
 
         public void Close()
         {
-            this.Disconnect((DisconnectMode)0);
+            this.Disconnect(0);
         }
 
         public void Disconnect(DisconnectMode mode)
@@ -752,7 +752,7 @@ namespace Messages
 
         private void OnNotification(object sender, SessionRecord record, ITypedItem item)
         {
-            PowerChangedCommand powerChanged = item as PowerChangedCommand;
+            PowerChangedEvent powerChanged = item as PowerChangedEvent;
 
             if (powerChanged != null)
             {
@@ -791,7 +791,7 @@ namespace Messages
         /// <exception cref="TorvaDor.SsiException">Thrown if a binding error occured</exception>
         public void RegisterUdpClient(byte appClientType, uint appClientId, out IDeviceChannel handler)
         {
-            IOperationResult result = this.xnpUdpClient.Transport.RegisterClientToDevice(appClientType, (ushort)0, appClientId, out handler);
+            IOperationResult result = this.xnpUdpClient.Transport.RegisterClientToDevice(appClientType, 0, appClientId, out handler);
             if (!result.Succeeded)
             {
                 throw this.driver.CreateException(result.Status, result.Outcome, string.Format("Failed to register instrument manager client {0} of type {1};", appClientId, appClientType), this.CapabilityNames);
@@ -1024,11 +1024,11 @@ namespace Messages
             this.ApplyWirelessChanges();
         }
 
-        public GetNetworkInfoRequest GetStatusInfo()
+        public GetNetworkInfoResponse GetStatusInfo()
         {
-            GetNetworkInfoEmpty request = new GetNetworkInfoEmpty();
-            GetNetworkInfoRequest response;
-            this.SendRequest<GetNetworkInfoRequest>(request, this.xnpClient.Transport, out response);
+            GetNetworkInfoRequest request = new GetNetworkInfoRequest();
+            GetNetworkInfoResponse response;
+            this.SendRequest<GetNetworkInfoResponse>(request, this.xnpClient.Transport, out response);
             return response;
         }
 

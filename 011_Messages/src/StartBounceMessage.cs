@@ -67,7 +67,7 @@ namespace Messages
         [DefaultValue(false)]
         public override Boolean IsDefault { get { return false; } }
 
-        public override Byte Port { get { return 1; } }
+        public override Byte Port { get { return MessageCode; } }
 
         public override String Label { get { return "StartBounce"; } }
 
@@ -76,7 +76,7 @@ namespace Messages
         /// <summary>
         /// The descriptor is always zero for this message.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         public override void Write(BinaryWriter writer)
         {

@@ -57,7 +57,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 10;
+		public override byte Port => TypeCode;
 
 		public override string Label => "StartDataOutput";
 
@@ -66,7 +66,7 @@ namespace Messages
 		/// <summary>
 		/// Every message in these files reports descriptor 0.
 		/// </summary>
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public StartDataOutput()
 		{

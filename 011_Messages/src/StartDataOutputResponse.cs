@@ -23,7 +23,7 @@ namespace Messages
         {
             get
             {
-                return 1;
+                return Id;
             }
         }
 
@@ -47,7 +47,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 

@@ -37,13 +37,13 @@ internal class StartInstrumentStatusRequest : ValueRecord<StartInstrumentStatusR
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 20;
+	public override byte Port => Code;
 
 	public override string Label => "StartInstrumentStatus";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -79,13 +79,13 @@ internal class StartInstrumentStatusResponse : ReadableValue<StartInstrumentStat
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 20;
+	public override byte Port => Code;
 
 	public override string Label => "StartInstrumentStatus";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response carries no fields, so it writes nothing.

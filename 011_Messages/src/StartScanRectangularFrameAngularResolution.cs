@@ -68,7 +68,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => Code;
 
 	public override string Label => "StartScanRectangularFrameAngularResolution";
 
@@ -77,7 +77,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	/// <summary>
 	/// This command uses descriptor 5 in both directions.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -140,13 +140,13 @@ internal class StartScanRectangularFrameAngularResolutionResponse : ReadableValu
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => Code;
 
 	public override string Label => "StartScanRectangularFrameAngularResolution";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{

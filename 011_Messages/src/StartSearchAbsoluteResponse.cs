@@ -15,13 +15,13 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 50;
+        public override byte Port => OpCode;
 
         public override string Label => "StartSearchAbsolute";
 
         public override byte Level => 14;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(global::System.IO.BinaryWriter writer)
         {

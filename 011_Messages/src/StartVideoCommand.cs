@@ -58,7 +58,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return CommandCode;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)10;
+				return (UInt16Value)10;
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 2;
+        public override byte Port => MessageCode;
 
         public override string Label => "StartVideo";
 
@@ -64,7 +64,7 @@ namespace Messages
         /// <summary>
         /// Descriptor is 10 here, unlike the 60 used by the code 1 messages.
         /// </summary>
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+        public override UInt16Value Descriptor => (UInt16Value)10;
 
         /// <summary>
         /// The wire order is target, then settings. Read must mirror this order.

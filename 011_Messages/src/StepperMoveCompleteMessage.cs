@@ -55,7 +55,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return Code;
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 

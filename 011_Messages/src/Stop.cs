@@ -19,13 +19,13 @@ internal class StopRequest2 : ValueRecord<StopRequest2>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 2;
+	public override byte Port => Code;
 
 	public override string Label => "Stop";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -63,13 +63,13 @@ internal class StopResponse2 : ReadableValue<StopResponse2>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 2;
+	public override byte Port => Code;
 
 	public override string Label => "Stop";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response carries no fields, so nothing is written.

@@ -49,13 +49,13 @@ namespace Messages
         /// <summary>
         /// Port 2 matches MessageCode 2 and the StopBounce confirmation template.
         /// </summary>
-        public override Byte Port { get { return 2; } }
+        public override Byte Port { get { return MessageCode; } }
 
         public override String Label { get { return "StopBounce"; } }
 
         public override Byte Level { get { return 26; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         public override void Write(BinaryWriter writer)
         {

@@ -28,7 +28,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return OpCode;
 			}
 		}
 		
@@ -52,7 +52,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		

@@ -18,13 +18,13 @@ internal class StopInstrumentStatusRequest : ValueRecord<StopInstrumentStatusReq
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 21;
+	public override byte Port => Code;
 
 	public override string Label => "StopInstrumentStatus";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request has no fields, so its body is empty on the wire.
@@ -61,13 +61,13 @@ internal class StopInstrumentStatusResponse : ReadableValue<StopInstrumentStatus
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 21;
+	public override byte Port => Code;
 
 	public override string Label => "StopInstrumentStatus";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

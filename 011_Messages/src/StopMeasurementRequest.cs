@@ -29,7 +29,7 @@ namespace Messages
 		{
 			get
 			{
-				return 34;
+				return OpCode;
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return Id;
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

@@ -32,13 +32,13 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 2;
+		public override byte Port => TypeCode;
 
 		public override string Label => "StoreSweeps";
 
 		public override byte Level => 11;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		/// <summary>
 		/// An empty list is written as an empty list rather than failing on null.

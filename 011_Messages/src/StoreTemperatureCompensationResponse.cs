@@ -23,7 +23,7 @@ namespace Messages
         {
             get
             {
-                return 3;
+                return Id;
             }
         }
 
@@ -47,7 +47,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)4;
+                return (UInt16Value)4;
             }
         }
 

@@ -18,7 +18,7 @@ internal class SuspendScanRequest : ValueRecord<SuspendScanRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 15;
+	public override byte Port => Code;
 
 	public override string Label => "SuspendScan";
 
@@ -27,7 +27,7 @@ internal class SuspendScanRequest : ValueRecord<SuspendScanRequest>
 	/// <summary>
 	/// Descriptor 10 is used in both directions, unlike the 0 or 5 of other commands.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+	public override UInt16Value Descriptor => (UInt16Value)10;
 
 	/// <summary>
 	/// The request carries no fields, so nothing is written.
@@ -62,13 +62,13 @@ internal class SuspendScanResponse : ReadableValue<SuspendScanResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 15;
+	public override byte Port => Code;
 
 	public override string Label => "SuspendScan";
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+	public override UInt16Value Descriptor => (UInt16Value)10;
 
 	/// <summary>
 	/// The response body is empty.

@@ -14,7 +14,7 @@ namespace Messages
         /// The type id identifies this record on the wire and must stay distinct from the other
         /// records' ids (67, 68, 69 below).
         /// </summary>
-        public const ushort TypeId13 = 66;
+        public const ushort TypeIdValue = 66;
         /// <summary>
         /// Fields start as empty values so Write and Equals can run on a new instance without null
         /// checks.
@@ -32,7 +32,7 @@ namespace Messages
         /// value handed out may differ from the stored list object.
         /// </summary>
         public WorkspaceState[] Records { get { return (WorkspaceState[])this.records; } set { this.records = (ItemList<WorkspaceState>)value; } }
-        public override ushort TypeId { get { return TypeId13; } }
+        public override ushort TypeId { get { return TypeIdValue; } }
         /// <summary>
         /// Every instance hashes to 0, so hashing stays consistent with the field-by-field Equals
         /// even though fields are mutable; hash-based collections degrade to linear search.
@@ -45,8 +45,8 @@ namespace Messages
             // comparison instead of being compared field by field.
             if (obj.GetType() != typeof(HeaderRecord2)) return base.Equals(obj);
             HeaderRecord2 other = (HeaderRecord2)obj;
-            if (!this.mainHeader.Equals((object)other.mainHeader)) return false;
-            if (!this.bounds.Equals((object)other.bounds)) return false;
+            if (!this.mainHeader.Equals(other.mainHeader)) return false;
+            if (!this.bounds.Equals(other.bounds)) return false;
             // The entry lists are compared through their own c method rather than Equals.
             if (!this.records.IsEqualTo(other.records)) return false;
             return true;
@@ -55,7 +55,7 @@ namespace Messages
         /// Two nulls are equal; a null left operand never equals a non-null right one. A null right
         /// operand reaches Equals, which returns false.
         /// </summary>
-        public static bool operator ==(HeaderRecord2 left, HeaderRecord2 right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(HeaderRecord2 left, HeaderRecord2 right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(HeaderRecord2 left, HeaderRecord2 right) { return !(left == right); }
         /// <summary>
         /// The write order is the wire layout: 32-bit header value, then the byte, then the entry
@@ -77,13 +77,13 @@ namespace Messages
         private AsciiStringValue profileInfo;
         private ByteValue bounds;
         private ByteValue extent;
-        public const ushort TypeId14 = 67;
+        public const ushort TypeIdValue = 67;
         public ProfileRecord() { this.profileInfo = new AsciiStringValue(); this.bounds = new ByteValue(); this.extent = new ByteValue(); }
         public ProfileRecord(AsciiStringValue profileInfo, ByteValue bounds, ByteValue extent) { this.profileInfo = profileInfo; this.bounds = bounds; this.extent = extent; }
         public AsciiStringValue ProfileInfo { get { return this.profileInfo; } set { this.profileInfo = value; } }
         public ByteValue Bounds { get { return this.bounds; } set { this.bounds = value; } }
         public ByteValue Extent { get { return this.extent; } set { this.extent = value; } }
-        public override ushort TypeId { get { return TypeId14; } }
+        public override ushort TypeId { get { return TypeIdValue; } }
         /// <summary>
         /// Constant hash, as in the header record, kept consistent with Equals.
         /// </summary>
@@ -93,12 +93,12 @@ namespace Messages
             if (obj == null) return false;
             if (obj.GetType() != typeof(ProfileRecord)) return base.Equals(obj);
             ProfileRecord other = (ProfileRecord)obj;
-            if (!this.profileInfo.Equals((object)other.profileInfo)) return false;
-            if (!this.bounds.Equals((object)other.bounds)) return false;
-            if (!this.extent.Equals((object)other.extent)) return false;
+            if (!this.profileInfo.Equals(other.profileInfo)) return false;
+            if (!this.bounds.Equals(other.bounds)) return false;
+            if (!this.extent.Equals(other.extent)) return false;
             return true;
         }
-        public static bool operator ==(ProfileRecord left, ProfileRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(ProfileRecord left, ProfileRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(ProfileRecord left, ProfileRecord right) { return !(left == right); }
         public override void Write(BinaryWriter writer) { try { this.profileInfo.Write(writer); this.bounds.Write(writer); this.extent.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
@@ -110,71 +110,71 @@ namespace Messages
     [Data]
     internal class GroupRecord : SerializableValue
     {
-        private PairRecord7 metaInfo;
+        private DeviceInstance metaInfo;
         private ItemList<ProfileRecord> items;
-        public const ushort TypeId15 = 68;
-        public GroupRecord() { this.metaInfo = new PairRecord7(); this.items = new ItemList<ProfileRecord>(); }
-        public GroupRecord(PairRecord7 metaInfo, ItemList<ProfileRecord> items) { this.metaInfo = metaInfo; this.items = items; }
-        public PairRecord7 MetaInfo { get => this.metaInfo; set => this.metaInfo = value; }
+        public const ushort TypeIdValue = 68;
+        public GroupRecord() { this.metaInfo = new DeviceInstance(); this.items = new ItemList<ProfileRecord>(); }
+        public GroupRecord(DeviceInstance metaInfo, ItemList<ProfileRecord> items) { this.metaInfo = metaInfo; this.items = items; }
+        public DeviceInstance MetaInfo { get => this.metaInfo; set => this.metaInfo = value; }
         public ProfileRecord[] Items { get => (ProfileRecord[])this.items; set => this.items = (ItemList<ProfileRecord>)value; }
-        public override ushort TypeId { get { return TypeId15; } }
+        public override ushort TypeId { get { return TypeIdValue; } }
         public override int GetHashCode() { return 0; }
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
             if (obj.GetType() != typeof(GroupRecord)) return base.Equals(obj);
             GroupRecord other = (GroupRecord)obj;
-            if (!this.metaInfo.Equals((object)other.metaInfo)) return false;
+            if (!this.metaInfo.Equals(other.metaInfo)) return false;
             // Profile lists are compared through ItemList's c method, not reference equality.
             if (!this.items.IsEqualTo(other.items)) return false;
             return true;
         }
-        public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(GroupRecord left, GroupRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(GroupRecord left, GroupRecord right) { return !(left == right); }
         /// <summary>
-        /// Writes the PairRecord7 value before the profile list; Read expects the same order.
+        /// Writes the DeviceInstance value before the profile list; Read expects the same order.
         /// </summary>
         public override void Write(BinaryWriter writer) { try { this.metaInfo.Write(writer); this.items.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
         /// A failure while reading the nested profile list marks this group Faulted, even though
         /// the metadata value may already be replaced.
         /// </summary>
-        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<PairRecord7>(reader, out this.metaInfo); TypeCodes.ReadInstance<ItemList<ProfileRecord>>(reader, out this.items); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
+        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<DeviceInstance>(reader, out this.metaInfo); TypeCodes.ReadInstance<ItemList<ProfileRecord>>(reader, out this.items); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
     }
     [Data]
     internal class MetaRecord : SerializableValue
     {
-        private PairRecord7 metaData;
+        private DeviceInstance metaData;
         private UInt32Value headerData;
         private ByteValue rangeData;
-        public const ushort TypeId16 = 69;
-        public MetaRecord() { this.metaData = new PairRecord7(); this.headerData = new UInt32Value(); this.rangeData = new ByteValue(); }
-        public MetaRecord(PairRecord7 metaData, UInt32Value headerData, ByteValue rangeData) { this.metaData = metaData; this.headerData = headerData; this.rangeData = rangeData; }
-        public PairRecord7 MetaData { get { return this.metaData; } set { this.metaData = value; } }
+        public const ushort TypeIdValue = 69;
+        public MetaRecord() { this.metaData = new DeviceInstance(); this.headerData = new UInt32Value(); this.rangeData = new ByteValue(); }
+        public MetaRecord(DeviceInstance metaData, UInt32Value headerData, ByteValue rangeData) { this.metaData = metaData; this.headerData = headerData; this.rangeData = rangeData; }
+        public DeviceInstance MetaData { get { return this.metaData; } set { this.metaData = value; } }
         public UInt32Value HeaderData { get { return this.headerData; } set { this.headerData = value; } }
         public ByteValue RangeData { get { return this.rangeData; } set { this.rangeData = value; } }
-        public override ushort TypeId { get { return TypeId16; } }
+        public override ushort TypeId { get { return TypeIdValue; } }
         public override int GetHashCode() { return 0; }
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
             if (obj.GetType() != typeof(MetaRecord)) return base.Equals(obj);
             MetaRecord other = (MetaRecord)obj;
-            if (!this.metaData.Equals((object)other.metaData)) return false;
-            if (!this.headerData.Equals((object)other.headerData)) return false;
-            if (!this.rangeData.Equals((object)other.rangeData)) return false;
+            if (!this.metaData.Equals(other.metaData)) return false;
+            if (!this.headerData.Equals(other.headerData)) return false;
+            if (!this.rangeData.Equals(other.rangeData)) return false;
             return true;
         }
         /// <summary>
         /// Same null semantics as the other records' operators.
         /// </summary>
-        public static bool operator ==(MetaRecord left, MetaRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals((object)right); }
+        public static bool operator ==(MetaRecord left, MetaRecord right) { if ((object)left == null && (object)right == null) return true; if ((object)left == null) return false; return left.Equals(right); }
         public static bool operator !=(MetaRecord left, MetaRecord right) { return !(left == right); }
         public override void Write(BinaryWriter writer) { try { this.metaData.Write(writer); this.headerData.Write(writer); this.rangeData.Write(writer); } catch (Exception) { throw; } }
         /// <summary>
         /// Read order must match Write: the pair value, the 32-bit value, then the byte. Kind
         /// follows the same Loaded/Faulted rule as the other records.
         /// </summary>
-        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<PairRecord7>(reader, out this.metaData); TypeCodes.ReadInstance<UInt32Value>(reader, out this.headerData); TypeCodes.ReadInstance<ByteValue>(reader, out this.rangeData); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
+        public override void Read(BinaryReader reader, int length) { try { TypeCodes.ReadInstance<DeviceInstance>(reader, out this.metaData); TypeCodes.ReadInstance<UInt32Value>(reader, out this.headerData); TypeCodes.ReadInstance<ByteValue>(reader, out this.rangeData); this.Kind = PacketKind.Loaded; } catch (Exception) { this.Kind = PacketKind.Faulted; throw; } }
     }
 }

@@ -47,7 +47,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return Id;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

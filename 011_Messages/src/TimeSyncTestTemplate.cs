@@ -29,13 +29,13 @@ namespace Messages
         [DefaultValue(false)]
         public override Boolean IsDefault { get { return false; } }
 
-        public override Byte Port { get { return 5; } }
+        public override Byte Port { get { return MessageCode; } }
 
         public override String Label { get { return "TimeSyncTest"; } }
 
         public override Byte Level { get { return 26; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         /// <summary>
         /// Nothing is written, because the confirmation has no body.

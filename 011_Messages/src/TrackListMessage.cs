@@ -7,9 +7,6 @@ namespace Messages
   class TrackListMessage : BinaryRecord
   {
     private ItemList<ScoreRangePair> items;
-    /// <summary>
-    /// Wire identifier 6930 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6930;
 
     public TrackListMessage()
@@ -29,7 +26,7 @@ namespace Messages
       set => this.items = (ItemList<ScoreRangePair>) value;
     }
 
-    public override ushort WireId => 6930;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 
@@ -62,7 +59,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(TrackListMessage left, TrackListMessage right) => !(left == right);

@@ -5,8 +5,8 @@ using System.IO;
 namespace Messages
 {
 	/// <summary>
-	/// Record carrying a start and end value; the message type code and the wire id are both 6956
-	/// and should be changed together.
+	/// Record carrying a start and end value; the message type code and the wire id are both
+	/// 6956.
 	/// </summary>
 	[global::Messages.RootAttribute()]
 	internal class ValuePairRecordA : BinaryRecord
@@ -27,7 +27,7 @@ namespace Messages
 		}
 		public DoubleValue Start { get { return this.start; } set { this.start = value; } }
 		public DoubleValue End { get { return this.end; } set { this.end = value; } }
-		public override ushort WireId { get { return 6956; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		/// <summary>
 		/// The payload size stays at 8 no matter what start and end hold.
 		/// </summary>
@@ -53,11 +53,11 @@ namespace Messages
 			if (obj.GetType() == typeof(ValuePairRecordA))
 			{
 				ValuePairRecordA other = (ValuePairRecordA) obj;
-				if (!this.start.Equals((object) other.start))
+				if (!this.start.Equals(other.start))
 				{
 					return false;
 				}
-				if (!this.end.Equals((object) other.end))
+				if (!this.end.Equals(other.end))
 				{
 					return false;
 				}
@@ -73,7 +73,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ValuePairRecordA left, ValuePairRecordA right)

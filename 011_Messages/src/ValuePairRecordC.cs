@@ -5,8 +5,8 @@ using System.IO;
 namespace Messages
 {
 	/// <summary>
-	/// Record carrying a start and end value; the message type code and the wire id are both 6958
-	/// and should be changed together.
+	/// Record carrying a start and end value; the message type code and the wire id are both
+	/// 6958.
 	/// </summary>
 	[global::Messages.RootAttribute()]
 	internal class ValuePairRecordC : BinaryRecord
@@ -27,7 +27,7 @@ namespace Messages
 		}
 		public DoubleValue Start { get { return this.start; } set { this.start = value; } }
 		public DoubleValue End { get { return this.end; } set { this.end = value; } }
-		public override ushort WireId { get { return 6958; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 8; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>
@@ -50,11 +50,11 @@ namespace Messages
 			if (obj.GetType() == typeof(ValuePairRecordC))
 			{
 				ValuePairRecordC other = (ValuePairRecordC) obj;
-				if (!this.start.Equals((object) other.start))
+				if (!this.start.Equals(other.start))
 				{
 					return false;
 				}
-				if (!this.end.Equals((object) other.end))
+				if (!this.end.Equals(other.end))
 				{
 					return false;
 				}
@@ -69,7 +69,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ValuePairRecordC left, ValuePairRecordC right)

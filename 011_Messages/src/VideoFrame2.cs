@@ -141,10 +141,10 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 4; }
+            get { return TypeId; }
         }
 
-        [DefaultValue((bool)false)]
+        [DefaultValue(false)]
         public override bool IsDefault
         {
             get { return false; }

@@ -8,9 +8,6 @@ namespace Messages
   {
     private UInt16Value width;
     private UInt16Value height;
-    /// <summary>
-    /// Wire identifier 6928 appears both here and in WireId; the two values must be kept equal.
-    /// </summary>
     public const ushort TypeId = 6928;
 
     /// <summary>
@@ -18,8 +15,8 @@ namespace Messages
     /// </summary>
     public ViewportMessage()
     {
-      this.width = new UInt16Value((ushort) 320);
-      this.height = new UInt16Value((ushort) 240);
+      this.width = new UInt16Value(320);
+      this.height = new UInt16Value(240);
     }
 
     public ViewportMessage(UInt16Value width, UInt16Value height)
@@ -40,7 +37,7 @@ namespace Messages
       set => this.height = value;
     }
 
-    public override ushort WireId => 6928;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 
@@ -61,9 +58,9 @@ namespace Messages
       if (obj.GetType() == typeof (ViewportMessage))
       {
         ViewportMessage other = (ViewportMessage) obj;
-        if (!this.width.Equals((object) other.width))
+        if (!this.width.Equals(other.width))
           return false;
-        if (!this.height.Equals((object) other.height))
+        if (!this.height.Equals(other.height))
           return false;
         return true;
       }
@@ -74,7 +71,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(ViewportMessage left, ViewportMessage right) => !(left == right);

@@ -54,13 +54,13 @@ internal class WhiteBalanceCommand : ValueRecord<WhiteBalanceCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetWhiteBalanceSetting";
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Defaults give a complete record that can be written without setting any property first.

@@ -16,13 +16,13 @@ internal class WhiteBalanceDescriptor : ReadableValue<WhiteBalanceDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 6;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetWhiteBalanceSetting";
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -80,7 +80,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return OpCode;
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 

@@ -88,7 +88,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)52; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)52; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -166,7 +166,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)52; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)52; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -224,7 +224,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -308,7 +308,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -446,7 +446,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -521,7 +521,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -579,7 +579,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -748,7 +748,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -880,7 +880,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -950,7 +950,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -983,7 +983,7 @@ namespace Messages
 		/// <summary>
 		/// command field positions
 		/// </summary>
-		ItemList<PairRecord7> _positions;
+		ItemList<DeviceInstance> _positions;
 		///<summary>
 		///command id
 		///</summary>
@@ -995,13 +995,13 @@ namespace Messages
 		/// </summary>
 		public GetUsbPositionsRequest()
 		{
-			_positions = new ItemList<PairRecord7>();
+			_positions = new ItemList<DeviceInstance>();
 		}
 
 		/// <summary>
 		/// constructor with fields
 		/// </summary>
-		public GetUsbPositionsRequest(ItemList<PairRecord7> positions)
+		public GetUsbPositionsRequest(ItemList<DeviceInstance> positions)
 		{
 			this._positions = positions;
 		}
@@ -1009,20 +1009,20 @@ namespace Messages
 		/// <summary>
 		/// Property for command field positions
 		/// </summary>
-		public PairRecord7[] Positions
+		public DeviceInstance[] Positions
 		{
 			get
 			{
 				// The getter converts the list to an array on each call through the ItemList
 				// conversion operator; edit the list through the setter rather than expecting
 				// changes to the returned array to flow back.
-				return (PairRecord7[])_positions;
+				return (DeviceInstance[])_positions;
 			}
 			set
 			{
 				// Assigning an array replaces the whole list through the explicit conversion; the
 				// previous list is discarded.
-				_positions = (ItemList<PairRecord7>)value;
+				_positions = (ItemList<DeviceInstance>)value;
 			}
 		}
 
@@ -1040,7 +1040,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1064,7 +1064,7 @@ namespace Messages
 			{
 				// The list is read as one value, so the count and all elements must be present for
 				// Read to succeed.
-				TypeCodes.ReadInstance<ItemList<PairRecord7>>(reader, out _positions);
+				TypeCodes.ReadInstance<ItemList<DeviceInstance>>(reader, out _positions);
 				Kind = PacketKind.Loaded;
 			}
 			catch (Exception)
@@ -1084,7 +1084,7 @@ namespace Messages
 		/// <summary>
 		/// command field positions
 		/// </summary>
-		ItemList<PairRecord4> _positions;
+		ItemList<UsbPosition> _positions;
 		///<summary>
 		///command id
 		///</summary>
@@ -1096,13 +1096,13 @@ namespace Messages
 		/// </summary>
 		public GetUsbPositionsResponse()
 		{
-			_positions = new ItemList<PairRecord4>();
+			_positions = new ItemList<UsbPosition>();
 		}
 
 		/// <summary>
 		/// constructor with fields
 		/// </summary>
-		public GetUsbPositionsResponse(ItemList<PairRecord4> positions)
+		public GetUsbPositionsResponse(ItemList<UsbPosition> positions)
 		{
 			this._positions = positions;
 		}
@@ -1110,17 +1110,17 @@ namespace Messages
 		/// <summary>
 		/// Property for command field positions
 		/// </summary>
-		public PairRecord4[] Positions
+		public UsbPosition[] Positions
 		{
 			get
 			{
 				// The response holds a different element type from the request, so the two lists
 				// are not interchangeable even though they share command code 22.
-				return (PairRecord4[])_positions;
+				return (UsbPosition[])_positions;
 			}
 			set
 			{
-				_positions = (ItemList<PairRecord4>)value;
+				_positions = (ItemList<UsbPosition>)value;
 			}
 		}
 
@@ -1138,7 +1138,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1160,7 +1160,7 @@ namespace Messages
 			{
 				// The list is read with its own element type and replaces the list created in the
 				// constructor.
-				TypeCodes.ReadInstance<ItemList<PairRecord4>>(reader, out _positions);
+				TypeCodes.ReadInstance<ItemList<UsbPosition>>(reader, out _positions);
 				Kind = PacketKind.Loaded;
 			}
 			catch (Exception)
@@ -1205,7 +1205,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1291,7 +1291,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1387,7 +1387,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)
@@ -1545,7 +1545,7 @@ namespace Messages
 		public override byte Level { get { return 255; } }
 
 		/// <inheritdoc/>
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		/// <inheritdoc/>
 		public override void Write(BinaryWriter writer)

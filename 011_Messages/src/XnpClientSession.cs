@@ -137,14 +137,14 @@ namespace Messages
         {
             RegisterClientReply reply = null;
             RegisterClientToSupervisor2Command command = new RegisterClientToSupervisor2Command((UInt32Value)clientId, (UInt32Value)0u, (AsciiStringValue)this.Address);
-            IOperationResult result = ((IDeviceChannel)this.Transport).Request<RegisterClientToSupervisor2Response>(command, out response);
+            IOperationResult result = Transport.Request<RegisterClientToSupervisor2Response>(command, out response);
             // Cancellation is checked between the two requests, so an aborted session does not try
             // the fallback.
             this.ThrowIfCancelled();
             if (!result.Succeeded)
             {
                 RegisterClientRequest2 request = new RegisterClientRequest2((AsciiStringValue)this.Address);
-                result = ((IDeviceChannel)this.Transport).Request<RegisterClientReply>(request, out reply);
+                result = Transport.Request<RegisterClientReply>(request, out reply);
             }
             if (result.Succeeded)
             {
@@ -202,10 +202,10 @@ namespace Messages
             return this.RegisterClient(isReconnect, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), null);
         }
         /// <summary>
-        /// The connection is set up before registering. On reconnect, the reply must report flags
-        /// b, c and d all set, otherwise the instrument is treated as restarted or different. Flag
-        /// e skips the access-level step, and flag f additionally requires UnlockDevice with the
-        /// PIN/PUK callback.
+        /// The connection is set up before registering. On reconnect, the reply must report
+        /// AlreadyRegistered, SameName and SameAddress all set, otherwise the instrument is treated
+        /// as restarted or different. Unlocked skips the access-level step, and PinPukEnabled
+        /// additionally requires UnlockDevice with the PIN/PUK callback.
         /// </summary>
         private IOperationResult RegisterClient(bool isReconnect, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
@@ -222,7 +222,7 @@ namespace Messages
             // tolerated on a first connect but rejected on reconnect.
             if (result.Succeeded && isReconnect)
             {
-                if (response != null && (response.Info & (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4)) != (ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4))
+                if (response != null && (response.Info & (ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress)) != (ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress))
                 {
                     return new StatusResponse(RequestStatus.ProtocolError, new SnapshotMessage((ByteValue)0, (AsciiStringValue)"Attempting to reconnect, but instrument is restarted or different"));
                 }
@@ -238,7 +238,7 @@ namespace Messages
                 if (response != null)
                 {
                     info = response.Info;
-                    if ((response.Info & ClientInfo.Value8) == 0)
+                    if ((response.Info & ClientInfo.Unlocked) == 0)
                     {
                         result = this.ApplyAccessLevel(callback);
                     }
@@ -251,7 +251,7 @@ namespace Messages
 
             this.ThrowIfCancelled();
 
-            if (response != null && result.Succeeded && (info & ClientInfo.Value16) != 0)
+            if (response != null && result.Succeeded && (info & ClientInfo.PinPukEnabled) != 0)
             {
                 result = this.Transport.UnlockDevice(pinPuk);
             }
@@ -259,20 +259,20 @@ namespace Messages
             return result;
         }
         [Obsolete("Method is deprecated, please use connect methods with PinPukCallback instead.")]
-        public virtual IOperationResult Connect4(CommLink link)
+        public virtual IOperationResult Connect(CommLink link)
         {
-            return Connect3(link, null);
+            return Connect(link, null);
         }
-        public virtual IOperationResult Connect3(CommLink link, PinPukCallback pinPuk)
+        public virtual IOperationResult Connect(CommLink link, PinPukCallback pinPuk)
         {
-            return Connect2(link, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), pinPuk);
+            return Connect(link, new AccessLevelCallback((AccessLevel accessLevel, uint deviceAddress) => 0u), pinPuk);
         }
         /// <summary>
         /// This can be called only once until Disconnect clears connectCalled. Any failure,
         /// including an exception or an abort through Reset, ends in Disconnect, so a failed
         /// attempt leaves no half-open link.
         /// </summary>
-        public IOperationResult Connect2(CommLink link, AccessLevelCallback callback, PinPukCallback pinPuk)
+        public IOperationResult Connect(CommLink link, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
             IOperationResult result = default;
             if (this.connectCalled)
@@ -374,7 +374,7 @@ namespace Messages
                     if (this.registered)
                     {
                         var request = new UnregisterClientRequest2();
-                        ((IDeviceChannel)this.Transport).Request<UnregisterClientReply>(request, out var _);
+                        Transport.Request<UnregisterClientReply>(request, out var _);
                         this.registered = false;
                     }
 
@@ -439,7 +439,7 @@ namespace Messages
             {
                 if (request is ClassifiedValue)
                 {
-                    if (((ClassifiedValue)request).Descriptor != (UInt16Value)(ushort)0)
+                    if (((ClassifiedValue)request).Descriptor != (UInt16Value)0)
                     {
                         level = ((ClassifiedValue)request).Descriptor;
                     }
@@ -448,7 +448,7 @@ namespace Messages
 
             // The sum is capped rather than allowed to wrap. For example, with an offset of 10 and
             // a level of 65530, the result is 65535, not 4.
-            if ((ushort)level > 65535 - this.SequenceOffset)
+            if ((ushort)level > ushort.MaxValue - this.SequenceOffset)
             {
                 level = (UInt16Value)ushort.MaxValue;
             }
@@ -592,12 +592,12 @@ namespace Messages
 
             return result;
         }
-        public virtual IOperationResult SendEventReliable(ITypedItem item, int sequence, uint connection)
+        public virtual IOperationResult SendClientEvent(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.Value4);
+            return this.SendEventCore(item, sequence, connection, RouteMode.ClientEvent);
         }
         /// <summary>
-        /// Mode d sends a plain event and mode e sends a reliable event. Any other mode throws. The
+        /// DeviceEvent sends a device event and ClientEvent a client event. Any other mode throws. The
         /// level is derived as in SendRequest, but the default is 5.
         /// </summary>
         private IOperationResult SendEventCore(ITypedItem item, int sequence, uint connection, RouteMode mode)
@@ -618,7 +618,7 @@ namespace Messages
             {
                 if (item is ClassifiedValue)
                 {
-                    if (((ClassifiedValue)item).Descriptor != (UInt16Value)(ushort)0)
+                    if (((ClassifiedValue)item).Descriptor != (UInt16Value)0)
                     {
                         level = ((ClassifiedValue)item).Descriptor;
                     }
@@ -627,7 +627,7 @@ namespace Messages
 
             // This uses the same saturating add as SendRequest, so an event level never wraps past
             // 65535.
-            if ((ushort)level > 65535 - this.SequenceOffset)
+            if ((ushort)level > ushort.MaxValue - this.SequenceOffset)
             {
                 level = (UInt16Value)ushort.MaxValue;
             }
@@ -642,13 +642,13 @@ namespace Messages
             }
 
             SessionRecord header;
-            if (mode == RouteMode.Value3)
+            if (mode == RouteMode.DeviceEvent)
             {
-                header = CreateEventHeader(body.Level, body.Port, sequence, (ushort)level);
+                header = CreateDeviceEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
-            else if (mode == RouteMode.Value4)
+            else if (mode == RouteMode.ClientEvent)
             {
-                header = CreateReliableEventHeader(body.Level, body.Port, sequence, (ushort)level);
+                header = CreateClientEventHeader(body.Level, body.Port, sequence, (ushort)level);
             }
             else
             {
@@ -794,7 +794,7 @@ namespace Messages
         }
         public virtual IOperationResult SendEvent(ITypedItem item, int sequence, uint connection)
         {
-            return this.SendEventCore(item, sequence, connection, RouteMode.Value3);
+            return this.SendEventCore(item, sequence, connection, RouteMode.DeviceEvent);
         }
         public virtual uint Baud
         {
@@ -1088,15 +1088,15 @@ namespace Messages
         }
         private static SessionRecord CreateRequestHeader(byte level, byte port, UInt16Value sequenceLevel, int sequence)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value1, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.Request, (ByteValue)port, sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
-        private static SessionRecord CreateReliableEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
+        private static SessionRecord CreateClientEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value4, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.ClientEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
-        private static SessionRecord CreateEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
+        private static SessionRecord CreateDeviceEventHeader(byte level, byte port, int sequence, ushort sequenceLevel)
         {
-            return new SessionRecord((ByteValue)level, RouteMode.Value3, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
+            return new SessionRecord((ByteValue)level, RouteMode.DeviceEvent, (ByteValue)port, (UInt16Value)sequenceLevel, (ByteValue)sequence, RequestStatus.Ok, (ByteValue)0);
         }
         /// <summary>
         /// This closes any existing link, then creates and activates a new one. The native create
@@ -1212,8 +1212,7 @@ namespace Messages
         public virtual IOperationResult ConnectTo(CommLink link, AccessLevel level, AccessLevelCallback callback, PinPukCallback pinPuk)
         {
             this.target = level;
-            IOperationResult result = Connect2(link, callback, pinPuk);
-            return result;
+            return Connect(link, callback, pinPuk);
         }
         private void CallDeleteConnection(uint connection)
         {

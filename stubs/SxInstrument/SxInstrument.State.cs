@@ -53,7 +53,7 @@ namespace Messages
 
 		private static WorkspaceState Capability(CapabilitySet set, ushort code)
 		{
-			return new WorkspaceState(set, (UInt16Value)code, ReturnType.Valid, ReturnType.Valid, ReturnType.Valid, (AsciiStringValue)"", (AsciiStringValue)"", (AsciiStringValue)"", new ItemList<UInt16Value>(), new PairRecord7((ByteValue)0, (UInt32Value)0));
+			return new WorkspaceState(set, (UInt16Value)code, ReturnType.Valid, ReturnType.Valid, ReturnType.Valid, (AsciiStringValue)"", (AsciiStringValue)"", (AsciiStringValue)"", new ItemList<UInt16Value>(), new DeviceInstance((ByteValue)0, (UInt32Value)0));
 		}
 
 		private ushort Attach(byte deviceType)
@@ -83,7 +83,7 @@ namespace Messages
 				client.Name = (string)register.Token;
 				if (clients.TryGetValue(client.Name, out unlocked))
 				{
-					info = ClientInfo.Value1 | ClientInfo.Value2 | ClientInfo.Value4 | (unlocked ? ClientInfo.Value8 : 0);
+					info = ClientInfo.AlreadyRegistered | ClientInfo.SameName | ClientInfo.SameAddress | (unlocked ? ClientInfo.Unlocked : 0);
 					Resume(client);
 				}
 				else
@@ -92,9 +92,9 @@ namespace Messages
 				}
 				if (pin != null && !pinUnlocked)
 				{
-					info |= ClientInfo.Value16;
+					info |= ClientInfo.PinPukEnabled;
 				}
-				return new RegisterClientToSupervisor2Response(info, new PairRecord7((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
+				return new RegisterClientToSupervisor2Response(info, new DeviceInstance((ByteValue)0, (UInt32Value)SerialLow), new ReadingRecord(), new ItemList<ReadingRecord>());
 			}
 			case UnregisterClientRequest2 _:
 				// The PIN locks the instrument again once its client has gone.
@@ -145,7 +145,7 @@ namespace Messages
 			{
 				var attached = prepare.Items.Select(device => new MetaRecord(device, (UInt32Value)(uint)Attach((byte)device.Position), (ByteValue)1));
 				client.Raised.Add(new PrepareCompleteMessage(MessageHeader2.None, new PageGroup((UInt32Value)0, (AsciiStringValue)"", new ItemList<PageCache>()), prepare.Header, StateId.Run, (ItemList<MetaRecord>)attached.ToArray()));
-				return new PrepareStubMessage();
+				return new PrepareResponse();
 			}
 			case RegisterClientToDeviceRequest device:
 				return new RegisterClientToDeviceResponse((UInt16Value)Attach((byte)device.TargetId), (UInt32Value)SerialLow, (AsciiStringValue)("Device " + (byte)device.TargetId));
