@@ -52,7 +52,7 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
         Step6Result = new CalibrationStepResult(GetResults);
         Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyParameters, _ =>
         {
-            this.driver.Device.SetTilt(this.autofocus1, this.autofocus2);
+            this.driver.Device.SetLaserFocusCalibration(this.autofocus1, this.autofocus2);
         });
 
         // The runner executes the steps in this order, so each measurement step must come after
@@ -147,7 +147,7 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
 
     private void GetAutoFocusValue(out double autoFocusOffset)
     {
-        this.driver.Device.GetTilt(out autoFocusOffset);
+        this.driver.Device.CalculateLaserFocusCalibration(out autoFocusOffset);
     }
 
     [ItemNotNull]

@@ -51,7 +51,7 @@ namespace Messages
             // Writes the two readings captured above back to the device; it must come after both
             // measure steps or it sends default values.
             this.Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.AutoFocusApplyResults,
-                                            o => this.manager.Device.SetZoom(this.focusFace1, this.focusFace2));
+                                            o => this.manager.Device.SetAutoFocusCalibration(this.focusFace1, this.focusFace2));
             // initialize CalibrationRunner with all CalibrationSteps
             this.calibrationRunner = new CalibrationRunner(this.OnCalibrationStepChanged,
                 this.Step1AdjustFocus, this.Step2MeasureOnFace1, this.Step3ChangeFace,
@@ -60,7 +60,7 @@ namespace Messages
 
         private void ReadFocusPosition(out double position)
         {
-            this.manager.Device.GetZoom(out position);
+            this.manager.Device.CalculateAutoFocusCalibration(out position);
         }
 
         /// <summary>

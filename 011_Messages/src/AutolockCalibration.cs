@@ -31,7 +31,7 @@ namespace Messages
 				p => { });
 			var step2 = new CalibrationStepAutomatic(AutomaticAction.StartCollectingData, CheckAutolockCalibrationBaseValues);
 			// Canceling step 2 also aborts the calibration on the device.
-			step2.SetCancelAction(sx.Device.Reset);
+			step2.SetCancelAction(sx.Device.StopTrackerCollimationErrorCalculation);
 			Step2AutolockCalibration = step2;
 			Step3Results = new CalibrationStepResult(Step3CheckResults);
 			m_originalCalibration = originalCalibration;
@@ -52,7 +52,7 @@ namespace Messages
 
 			// The state is kept in a field so Step3CheckResults and RunCalibrationBlocking use the
 			// same reading. A rerun of step 2 replaces it.
-			m_lastAutolockState = m_sx.Device.ReadStatus();
+			m_lastAutolockState = m_sx.Device.CalculateTrackerCollimationError();
 			var status = m_lastAutolockState;
 			bool targetFound = false;
 			switch (status.CollimationStatus) {

@@ -26,7 +26,7 @@ namespace Messages
 
         private void AutolockReset(IEnumerable<ICalibrationParameter> parameters)
         {
-            this.mTotalStationDriver.Device.ResetConfiguration();
+            this.mTotalStationDriver.Device.ResetTrackerCollimationError();
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		cameraInformation = supportedCameraInformation.FirstOrDefault();
 		base.Step1AimToTarget = new CalibrationStepManual(ManualAction.AimToTarget);
 		CalibrationStepAutomatic calibrationStepAutomatic = new CalibrationStepAutomatic(AutomaticAction.Measure, Measure);
-		calibrationStepAutomatic.SetCancelAction(this.driver.Device.LoadSettings);
+		calibrationStepAutomatic.SetCancelAction(this.driver.Device.StopCameraCollimationPoints);
 		base.Step2Measure = calibrationStepAutomatic;
 		base.Step3Result = new CalibrationStepResult(ComputeResults);
 		base.Step4ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyResults, ApplyResults);
@@ -89,7 +89,7 @@ internal class CameraAutomaticCalibration : CameraCalibrationAutomatic
 		ApplyParameters(calibrationParameters);
 		// Uses the four values stored by Measure; if Measure has not run in this instance they are
 		// still 0.0.
-		driver.Device.SetCalibrationPoints(cameraInformation, measurement1, measurement2, measurement3, measurement4, out var result);
+		driver.Device.CalculateCalibration(cameraInformation, measurement1, measurement2, measurement3, measurement4, out var result);
 		yield return new CalibrationResultCollimationError(result.Horizontal, result.Vertical);
 	}
 

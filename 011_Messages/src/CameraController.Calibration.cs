@@ -19,15 +19,15 @@ namespace Messages
             offset.Y = (double)reply.TiltCalibrationOffset.Left;
         }
 
-        internal void StartVideo()
+        internal void CalibrateTiltOffset()
         {
             TiltCalibrationCompleteMessage complete;
             // Starts the full tilt-offset calibration and blocks until the completion message
-            // arrives or the 120000 timeout passes. StopVideo sends the matching stop request.
+            // arrives or the 120000 timeout passes. StopTiltOffsetCalibration sends the matching stop request.
             RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Bit3), 120000, out complete);
         }
 
-        internal void StopVideo()
+        internal void StopTiltOffsetCalibration()
         {
             SendRequest(new StopTiltCalibrationMessage());
         }
@@ -40,7 +40,7 @@ namespace Messages
             error.Vertical = (double)response.CollimationError.Second;
         }
 
-        internal TrackerCollimationErrorCalcCompleteMessage ReadStatus()
+        internal TrackerCollimationErrorCalcCompleteMessage CalculateTrackerCollimationError()
         {
             TrackerCollimationErrorCalcCompleteMessage complete;
             // Blocks until the collimation calculation reports completion, with a 30000 timeout,
@@ -49,7 +49,7 @@ namespace Messages
             return complete;
         }
 
-        internal void Reset()
+        internal void StopTrackerCollimationErrorCalculation()
         {
             SendRequest(new StopTrackerCollimationErrorCalcCommand());
         }
@@ -59,7 +59,7 @@ namespace Messages
             SendRequest(new SetTrackerCollimationErrorCommand(error));
         }
 
-        internal void ResetConfiguration()
+        internal void ResetTrackerCollimationError()
         {
             // Writes a zero horizontal and zero vertical collimation error.
             SetTrackerCollimationErrorCommand command = new SetTrackerCollimationErrorCommand
@@ -129,7 +129,7 @@ namespace Messages
             }
             // Camera 4 is measured through the rotation-centre (plummet) path. Every other camera
             // uses the collimation path. The same split on value 4 appears in GetCameraAngles,
-            // SetCalibrationPoints, SetCalibration and SetCameraMode.
+            // CalculateCalibration, SetCalibration and ResetCalibration.
             if (camera == (CameraInformation)4)
             {
                 MeasurePlummetCalibrationPoints(out firstX, out firstY, out secondX, out secondY);
@@ -169,7 +169,7 @@ namespace Messages
             secondY = (double)complete.SecondMeasurement.Second;
         }
 
-        internal void LoadSettings()
+        internal void StopCameraCollimationPoints()
         {
             StopGetCameraCollimationPoints request = new StopGetCameraCollimationPoints();
             StopGetCameraCollimationPointsSignal signal;
@@ -197,14 +197,14 @@ namespace Messages
             if (camera == (CameraInformation)4)
             {
                 short pixelX, pixelY;
-                ReadPixelPosition(out pixelX, out pixelY);
+                GetPlummetCorrection(out pixelX, out pixelY);
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }
-            ReadAngles(camera, out angles);
+            GetCameraCollimation(camera, out angles);
         }
 
-        private void ReadPixelPosition(out short pixelX, out short pixelY)
+        private void GetPlummetCorrection(out short pixelX, out short pixelY)
         {
             GetRotationCenterCorrectionEmptyMessage request = new GetRotationCenterCorrectionEmptyMessage();
             GetRotationCenterCorrectionMessage reply;
@@ -217,12 +217,12 @@ namespace Messages
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The replies are narrowed to short. The plummet correction is carried as integer
-            // pixels, matching the Int16Value fields written in SetPixelMode.
+            // pixels, matching the Int16Value fields written in SetPlummetCorrection.
             pixelX = (short)reply.RotationCenterData;
             pixelY = (short)reply.BaselineData;
         }
 
-        private void ReadAngles(CameraInformation camera, out CalibrationResult angles)
+        private void GetCameraCollimation(CameraInformation camera, out CalibrationResult angles)
         {
             GetCameraCollimationCalibrationCommand request = new GetCameraCollimationCalibrationCommand { Calibration = ToCameraSource(camera) };
             GetCameraCollimationBoundsCommand reply;
@@ -232,17 +232,17 @@ namespace Messages
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The reply's LowerBound is stored as the horizontal angle and UpperBound as the
-            // vertical angle. SetCameraAngles writes them in the same order.
+            // vertical angle. SetCameraCollimation writes them in the same order.
             angles.Horizontal = (double)reply.LowerBound;
             angles.Vertical = (double)reply.UpperBound;
         }
 
-        internal void SetCalibrationPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        internal void CalculateCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
         {
             if (camera == (CameraInformation)4)
             {
                 short pixelX, pixelY;
-                SetPixelPosition(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
+                CalculatePlummetCorrection(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
                 // This path reads batchConfig without the null check used in
                 // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
                 // be set when camera 4 is used here.
@@ -250,10 +250,10 @@ namespace Messages
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }
-            SetCameraPoints(camera, firstX, firstY, secondX, secondY, out angles);
+            CalculateCameraCollimation(camera, firstX, firstY, secondX, secondY, out angles);
         }
 
-        private void SetPixelPosition(double firstX, double firstY, double secondX, double secondY, out short pixelX, out short pixelY)
+        private void CalculatePlummetCorrection(double firstX, double firstY, double secondX, double secondY, out short pixelX, out short pixelY)
         {
             CalculateRotationCenterCorrectionMessage request = new CalculateRotationCenterCorrectionMessage
             {
@@ -272,7 +272,7 @@ namespace Messages
             pixelY = (short)reply.CorrectionOffset;
         }
 
-        private void SetCameraPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        private void CalculateCameraCollimation(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
         {
             CalculateCameraCollimationCalibrationCommand request = new CalculateCameraCollimationCalibrationCommand
             {
@@ -294,18 +294,18 @@ namespace Messages
         {
             if (camera == (CameraInformation)4)
             {
-                SetBoresightPoints(firstX, firstY, secondX, secondY);
+                UpdatePlummetCorrection(firstX, firstY, secondX, secondY);
             }
             else
             {
-                SetCameraBoresight(camera, firstX, firstY, secondX, secondY);
+                UpdateCameraCollimation(camera, firstX, firstY, secondX, secondY);
             }
             // The camera is reset only after the write succeeds. A failed request throws first, so
             // the reset is skipped.
             connection.FindInterface<VisionInterface>().ResetCamera(camera);
         }
 
-        private void SetBoresightPoints(double firstX, double firstY, double secondX, double secondY)
+        private void UpdatePlummetCorrection(double firstX, double firstY, double secondX, double secondY)
         {
             UpdateRotationCenterCorrectionMessage request = new UpdateRotationCenterCorrectionMessage
             {
@@ -320,7 +320,7 @@ namespace Messages
             }
         }
 
-        private void SetCameraBoresight(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
+        private void UpdateCameraCollimation(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
         {
             UpdateCameraCollimationCalibrationCommand request = new UpdateCameraCollimationCalibrationCommand
             {
@@ -336,23 +336,23 @@ namespace Messages
             }
         }
 
-        internal void SetCameraMode(CameraInformation camera)
+        internal void ResetCalibration(CameraInformation camera)
         {
             if (camera == (CameraInformation)4)
             {
                 // Zero rotation-centre and zero offset correction.
-                SetPixelMode(0, 0);
+                SetPlummetCorrection(0, 0);
             }
             else
             {
-                SetCameraAngles(camera, 0d, 0d);
+                SetCameraCollimation(camera, 0d, 0d);
             }
             // Writing zero angles, or a zero pixel correction for camera 4, puts the camera back
             // to an uncorrected calibration before the camera is reset.
             connection.FindInterface<VisionInterface>().ResetCamera(camera);
         }
 
-        private void SetPixelMode(short pixelX, short pixelY)
+        private void SetPlummetCorrection(short pixelX, short pixelY)
         {
             SetPlummetCorrectionRequest request = new SetPlummetCorrectionRequest
             {
@@ -367,7 +367,7 @@ namespace Messages
             }
         }
 
-        private void SetCameraAngles(CameraInformation camera, double horizontal, double vertical)
+        private void SetCameraCollimation(CameraInformation camera, double horizontal, double vertical)
         {
             SetCameraCollimationCalibrationCommand request = new SetCameraCollimationCalibrationCommand
             {
@@ -383,7 +383,7 @@ namespace Messages
             }
         }
 
-        internal void GetPosition(out double first, out double second)
+        internal void GetAutoFocusCalibration(out double first, out double second)
         {
             GetUserAutoFocusCalibrationCommand request = new GetUserAutoFocusCalibrationCommand();
             GetUserAutoFocusCalibrationReply reply;
@@ -396,7 +396,7 @@ namespace Messages
             second = (double)reply.SecondValue;
         }
 
-        internal void GetZoom(out double value)
+        internal void CalculateAutoFocusCalibration(out double value)
         {
             CalculateUserAutoFocusCalibrationCommand request = new CalculateUserAutoFocusCalibrationCommand();
             CalculateUserAutoFocusCalibrationReply reply;
@@ -409,7 +409,7 @@ namespace Messages
             value = (double)reply.Value4;
         }
 
-        internal void SetZoom(double first, double second)
+        internal void SetAutoFocusCalibration(double first, double second)
         {
             SetUserAutoFocusCalibrationCommand request = new SetUserAutoFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
             SetUserAutoFocusCalibrationReply reply;
@@ -423,7 +423,7 @@ namespace Messages
             connection.FindInterface<VisionInterface>().ResetCamera((CameraInformation)1);
         }
 
-        internal void GetLevel(out double primary, out double secondary)
+        internal void GetCollimationCalibration(out double primary, out double secondary)
         {
             GetCollimationCalibrationRequest request = new GetCollimationCalibrationRequest();
             GetCollimationCalibrationMessage reply;
@@ -438,9 +438,9 @@ namespace Messages
             secondary = (double)reply.Secondary;
         }
 
-        internal void SetLevel(double firstX, double firstY, double secondX, double secondY, out double primary, out double secondary)
+        internal void CalculateCollimationCalibration(double firstX, double firstY, double secondX, double secondY, out double primary, out double secondary)
         {
-            // Computes and returns values only. SetLevelOffset is the call that writes them.
+            // Computes and returns values only. SetCollimationCalibration is the call that writes them.
             CollimationCalculationRequest request = new CollimationCalculationRequest
             {
                 Primary = new PairContainer((DoubleValue)firstX, (DoubleValue)firstY),
@@ -456,7 +456,7 @@ namespace Messages
             secondary = (double)reply.Secondary;
         }
 
-        internal void SetLevelOffset(double primary, double secondary)
+        internal void SetCollimationCalibration(double primary, double secondary)
         {
             SetCollimationCalibrationRequest request = new SetCollimationCalibrationRequest
             {
@@ -471,7 +471,7 @@ namespace Messages
             }
         }
 
-        internal void GetTiltAngles(out double first, out double second)
+        internal void GetLaserFocusCalibration(out double first, out double second)
         {
             GetUserLaserFocusCalibrationCommand request = new GetUserLaserFocusCalibrationCommand();
             GetUserLaserFocusCalibrationReply reply;
@@ -480,7 +480,7 @@ namespace Messages
             second = (double)reply.SecondValue;
         }
 
-        internal void GetTilt(out double value)
+        internal void CalculateLaserFocusCalibration(out double value)
         {
             CalculateUserLaserFocusCalibrationCommand request = new CalculateUserLaserFocusCalibrationCommand();
             CalculateUserLaserFocusCalibrationReply reply;
@@ -493,7 +493,7 @@ namespace Messages
             value = (double)reply.Value5;
         }
 
-        internal void SetTilt(double first, double second)
+        internal void SetLaserFocusCalibration(double first, double second)
         {
             SetUserLaserFocusCalibrationCommand request = new SetUserLaserFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
             SetUserLaserFocusCalibrationReply reply;

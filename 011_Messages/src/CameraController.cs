@@ -481,15 +481,15 @@ namespace Messages
 				{
 					if (plan.Option10)
 					{
-						this.StopVideo();
+						this.StopTiltOffsetCalibration();
 					}
 					if (plan.Option11)
 					{
-						this.Reset();
+						this.StopTrackerCollimationErrorCalculation();
 					}
 					if (plan.Option14)
 					{
-						this.LoadSettings();
+						this.StopCameraCollimationPoints();
 					}
 					calibrationAdapter.InjectCalibrationStates();
 				}

@@ -52,7 +52,7 @@ namespace Messages
                 // The parameters passed to the step decide the camera; the constructor's default
                 // selection is replaced before the device reset is called.
                 SetCameraParameter(parameters);
-                this.driver.Device.SetCameraMode(this.selectedCamera);
+                this.driver.Device.ResetCalibration(this.selectedCamera);
             });
 
             this.calibrationRunner = new CalibrationRunner(base.OnCalibrationStepChanged, Step1ResetCalibration);

@@ -64,7 +64,7 @@ namespace Messages
             {
                 // If this call throws, both axes stay at 0, so a zero calibration property is
                 // still added below.
-                Session.Device.GetPosition(out xAxis, out yAxis);                
+                Session.Device.GetAutoFocusCalibration(out xAxis, out yAxis);                
             }
             catch (SsiException)
             {

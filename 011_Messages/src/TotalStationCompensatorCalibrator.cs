@@ -36,12 +36,12 @@ namespace Messages
 
             {
                 // The step ignores its arguments and reads this.driver only when it runs.
-                automaticStep = new CalibrationStepAutomatic(AutomaticAction.CalibrateCollimationCompensator, arguments => this.driver.Device.StartVideo());
+                automaticStep = new CalibrationStepAutomatic(AutomaticAction.CalibrateCollimationCompensator, arguments => this.driver.Device.CalibrateTiltOffset());
             }
 
             // this.driver.Device is read here when the constructor runs, so the driver field must
             // be assigned first.
-            automaticStep.SetCancelAction(this.driver.Device.StopVideo);
+            automaticStep.SetCancelAction(this.driver.Device.StopTiltOffsetCalibration);
 
             this.Step1Calibrate = automaticStep;
             // The runner owns the single step, and Steps exposes that same list.

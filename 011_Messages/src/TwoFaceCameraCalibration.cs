@@ -90,7 +90,7 @@ namespace Messages {
             ValidateMeasurements(parameters);
             // The device receives the sorted angles, so swapping the two faces before this call
             // changes which reading counts as face one.
-            driver.Device.SetCalibrationPoints(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
+            driver.Device.CalculateCalibration(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
             yield return new TorvaDor.DriverCommon.Interfaces.TotalStation.Calibration.CalibrationResultCollimationError(result.Horizontal, result.Vertical);
         }
 
