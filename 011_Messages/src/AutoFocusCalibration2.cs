@@ -161,6 +161,6 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
 
     private void ChangeFace(IEnumerable<ICalibrationParameter> parameters)
     {
-        this.driver.Device.StartLevel();
+        this.driver.Device.ChangeFace();
     }
 }

@@ -40,7 +40,7 @@ namespace Messages
             // and Step7ApplyResults see the reading taken on face one.
             this.Step2MeasureOnFace1 = new CalibrationStepAutomatic(AutomaticAction.AutoFocusStart,
                                            (o) => this.ReadFocusPosition(out this.focusFace1));
-            this.Step3ChangeFace = new CalibrationStepAutomatic(AutomaticAction.AutoFocusStop, o => this.manager.Device.StartLevel());
+            this.Step3ChangeFace = new CalibrationStepAutomatic(AutomaticAction.AutoFocusStop, o => this.manager.Device.ChangeFace());
             this.Step4AdjustFocus = new CalibrationStepManual(ManualAction.AutoFocusPrepare);
             // Same as on face one; focusFace2 stays 0 until this step has run.
             this.Step5MeasureOnFace2 = new CalibrationStepAutomatic(AutomaticAction.AutoFocusStart,

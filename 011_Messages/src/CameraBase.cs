@@ -189,7 +189,7 @@ namespace Messages
                         $"must not be smaller than minimum ({MinimalStepperPosition}).");
                 }
 
-                _source.Device.SetIndex(stepperPosition);
+                _source.Device.MoveStepperTo(stepperPosition);
             }
             catch (Exception ex)
             {
@@ -210,7 +210,7 @@ namespace Messages
         {
             _source.EnsureConnected();
             int result;
-            _source.Device.GetCount(out result);
+            _source.Device.GetStepperPosition(out result);
             return result;
         }
 
@@ -261,7 +261,7 @@ namespace Messages
             try
             {
                 double result;
-                _source.Device.GetRange(out result);
+                _source.Device.GetStepperDistance(out result);
                 return result;
             }
             catch (Exception ex)

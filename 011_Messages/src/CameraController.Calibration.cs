@@ -141,11 +141,11 @@ namespace Messages
         private void MeasurePlummetCalibrationPoints(out double firstX, out double firstY, out double secondX, out double secondY)
         {
             // Before measuring the rotation centre, the instrument is brought to the face where
-            // IsTiltLevel is true. StartLevel issues a change-face request and waits for its
+            // IsOnFace1 is true. ChangeFace issues a change-face request and waits for its
             // completion message.
-            if (!IsTiltLevel())
+            if (!IsOnFace1())
             {
-                StartLevel();
+                ChangeFace();
             }
             GetRotationCenterPoints request = new GetRotationCenterPoints { Camera = TransferMode.Finish };
             RotationCenterCalibrationMeasurementComplete complete;
@@ -509,7 +509,7 @@ namespace Messages
             return IsFlagSet(CameraFeature.TiltSensor);
         }
 
-        internal bool IsLevelled()
+        internal bool IsTiltCompensationOn()
         {
             GetTiltCompensationRequest request = new GetTiltCompensationRequest();
             GetTiltCompensationResponse response;
@@ -518,7 +518,7 @@ namespace Messages
             return response.Compensation == MarkKind.On;
         }
 
-        internal void SetLevelled(bool enabled)
+        internal void SetTiltCompensation(bool enabled)
         {
             SetTiltCompensationCommand command = new SetTiltCompensationCommand(enabled ? MarkKind.On : MarkKind.Off);
             SendRequest(command);
@@ -526,16 +526,16 @@ namespace Messages
 
         /// <summary>
         /// Returns the tilt record carried by the next BubbleTiltUpdateMessage; the stream has to
-        /// be running, which CheckStatus starts and ResetTilt stops.
+        /// be running, which StartBubbleTilt starts and StopBubbleTilt stops.
         /// </summary>
-        public ObservationRecord GetSphericalAngles()
+        public ObservationRecord ReadBubbleTilt()
         {
             BubbleTiltUpdateMessage update;
             GetItem<BubbleTiltUpdateMessage>(out update);
             return update.Tilt;
         }
 
-        internal void CheckStatus()
+        internal void StartBubbleTilt()
         {
             StartBubbleTiltMessage2 request = new StartBubbleTiltMessage2();
             StartBubbleTiltReply reply;
@@ -548,7 +548,7 @@ namespace Messages
             }
         }
 
-        internal void ResetTilt()
+        internal void StopBubbleTilt()
         {
             StopBubbleTiltMessage2 request = new StopBubbleTiltMessage2();
             SendRequest(request);
@@ -596,13 +596,13 @@ namespace Messages
             return IsFlagSet(CameraFeature.LaserPointer);
         }
 
-        internal void StartLevel()
+        internal void ChangeFace()
         {
             ChangeFaceCompleteMessage complete;
             RequestItem<ChangeFaceCompleteMessage>(new ChangeFaceRequest(), 5000, out complete);
         }
 
-        public bool IsTiltLevel()
+        public bool IsOnFace1()
         {
             // GetLastResult runs first so that state.VerticalAngle holds the latest reading rather
             // than an older one.
@@ -643,10 +643,10 @@ namespace Messages
             RequestItem<TurnToCompleteMessage>(command, 5000, out complete);
         }
 
-        public void SetIndex(int position)
+        public void MoveStepperTo(int position)
         {
             // The position is cast to ushort without a range check. -1 becomes 65535 and 70000
-            // wraps to 4464. Callers should stay within the limits returned by GetIndex.
+            // wraps to 4464. Callers should stay within the limits returned by GetStepperLimits.
             IOperationResult result = PrimaryHandle.StepperMoveToPos((UInt16Value)(ushort)position);
             if (!result.Succeeded)
             {
@@ -654,9 +654,9 @@ namespace Messages
             }
         }
 
-        public void GetIndex(out int minimum, out int maximum)
+        public void GetStepperLimits(out int minimum, out int maximum)
         {
-            // These limits bound the value that SetIndex can meaningfully send.
+            // These limits bound the value that MoveStepperTo can meaningfully send.
             IOperationResult result = PrimaryHandle.GetStepperLimits(out minimum, out maximum);
             if (!result.Succeeded)
             {
@@ -664,7 +664,7 @@ namespace Messages
             }
         }
 
-        public void GetCount(out int position)
+        public void GetStepperPosition(out int position)
         {
             IOperationResult result = PrimaryHandle.GetCurrentStepperPosition(out position);
             if (!result.Succeeded)
@@ -673,7 +673,7 @@ namespace Messages
             }
         }
 
-        public void GetRange(out double distance)
+        public void GetStepperDistance(out double distance)
         {
             IOperationResult result = PrimaryHandle.GetCurrentStepperDistance(out distance);
             if (!result.Succeeded)
@@ -682,22 +682,22 @@ namespace Messages
             }
         }
 
-        internal void SetOffset(double firstRate, double secondRate)
+        internal void StartJoystickTurn(double firstRate, double secondRate)
         {
-            // Rates are sent as they are and not awaited. Motion continues until StopMeasurement
-            // or CancelMeasurement.
+            // Rates are sent as they are and not awaited. Motion continues until StopJoystickTurn
+            // or CancelJoystickTurn.
             SendRequest(new JoystickTurnRadPerSecCommand2((DoubleValue)firstRate, (DoubleValue)secondRate));
         }
 
-        internal void StopMeasurement()
+        internal void StopJoystickTurn()
         {
-            // Waits for the joystick-turn completion message. CancelMeasurement sends the same
+            // Waits for the joystick-turn completion message. CancelJoystickTurn sends the same
             // stop request without waiting.
             JoystickTurnCompleteMessage complete;
             RequestItem<JoystickTurnCompleteMessage>(new StopPositioningRequest(), 5000, out complete);
         }
 
-        internal void CancelMeasurement()
+        internal void CancelJoystickTurn()
         {
             SendRequest(new StopPositioningRequest());
         }

@@ -333,7 +333,7 @@ namespace Messages
 				num++;
 			}
 			// Fills af and ag, which are read back as ActiveScanCount and FrameHeight.
-			this.GetIndex(out this.measurementData.af, out this.measurementData.ag);
+			this.GetStepperLimits(out this.measurementData.af, out this.measurementData.ag);
 		}
 
 		internal void GetCode()
@@ -503,7 +503,7 @@ namespace Messages
 			{
 				if (plan.Option9)
 				{
-					this.StopMeasurement();
+					this.StopJoystickTurn();
 				}
 				if (plan.Option8)
 				{

@@ -25,7 +25,7 @@ internal class FaceAdapter : SsiFaceBase
 		this.driver.EnsureConnected();
 		try
 		{
-			if (this.driver.Device.IsTiltLevel())
+			if (this.driver.Device.IsOnFace1())
 			{
 				return InstrumentFace.Face1;
 			}
@@ -46,7 +46,7 @@ internal class FaceAdapter : SsiFaceBase
 		this.driver.BeginOperation("ChangeFace");
 		try
 		{
-			this.driver.Device.StartLevel();
+			this.driver.Device.ChangeFace();
 		}
 		finally
 		{

@@ -65,11 +65,11 @@ namespace Messages
 			{
 				double num;
 				double num2;
-				// The mapping depends on the current reading from IsTiltLevel, so it is done inside the
+				// The mapping depends on the current reading from IsOnFace1, so it is done inside the
 				// operation.
-				SsiJoystickBase.MapJoystickTurnToDirection(turn, this.driver.Device.IsTiltLevel(), out num, out num2);
+				SsiJoystickBase.MapJoystickTurnToDirection(turn, this.driver.Device.IsOnFace1(), out num, out num2);
 				this.TurningState = TurningState.Busy;
-				this.driver.Device.SetOffset(num, num2);
+				this.driver.Device.StartJoystickTurn(num, num2);
 				this.TurningState = TurningState.Idle;
 			}
 			catch (NotConnectedException e)
@@ -118,11 +118,11 @@ namespace Messages
 				this.TurningState = TurningState.AcquireCancelRequested;
 				if (flag)
 				{
-					this.driver.Device.StopMeasurement();
+					this.driver.Device.StopJoystickTurn();
 				}
 				else
 				{
-					this.driver.Device.CancelMeasurement();
+					this.driver.Device.CancelJoystickTurn();
 				}
 				this.TurningState = TurningState.Error;
 			}

@@ -119,7 +119,7 @@ namespace Messages
 
         private void Step3(IEnumerable<ICalibrationParameter> aParameters)
         {
-            _mDriver.Device.StartLevel();
+            _mDriver.Device.ChangeFace();
         }
 
         private void Step5(IEnumerable<ICalibrationParameter> aParameters)

@@ -46,12 +46,12 @@ namespace Messages
                 bool isStreaming = base.StreamingState == StreamingState.Streaming;
                 if (!isStreaming)
                 {
-                    driver.Device.CheckStatus();
+                    driver.Device.StartBubbleTilt();
                 }
-                ObservationRecord observation = driver.Device.GetSphericalAngles();
+                ObservationRecord observation = driver.Device.ReadBubbleTilt();
                 if (!isStreaming)
                 {
-                    driver.Device.ResetTilt();
+                    driver.Device.StopBubbleTilt();
                 }
                 return CameraController.ConvertLevelTilt(observation);
             }
@@ -77,7 +77,7 @@ namespace Messages
                 // Start marks the transition while the device is checked; Streaming is set only
                 // once the check has passed.
                 base.StreamingState = StreamingState.Start;
-                driver.Device.CheckStatus();
+                driver.Device.StartBubbleTilt();
                 base.StreamingState = StreamingState.Streaming;
             }
             catch (Exception ex)
@@ -103,7 +103,7 @@ namespace Messages
             try
             {
                 base.StreamingState = StreamingState.Stop;
-                driver.Device.ResetTilt();
+                driver.Device.StopBubbleTilt();
                 base.StreamingState = StreamingState.Idle;
             }
             catch (Exception ex)

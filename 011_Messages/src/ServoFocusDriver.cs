@@ -112,7 +112,7 @@ namespace Messages
                 try
                 {
                     ServoFocusState = ServoFocusState.Active;
-                    _driver.Device.SetIndex(parameterPositionSteps.PositionSteps);
+                    _driver.Device.MoveStepperTo(parameterPositionSteps.PositionSteps);
                     _focusMode = FocusMode.Alignment;
                 }
                 finally
@@ -141,13 +141,13 @@ namespace Messages
 
                 case ServoFocusParameterType.DistanceMeters:
                     IServoFocusAdvancedParameterDistanceMeters distanceMeters = (IServoFocusAdvancedParameterDistanceMeters)CreateParameter(type);
-                    _driver.Device.GetRange(out double distance);
+                    _driver.Device.GetStepperDistance(out double distance);
                     distanceMeters.DistanceMeters = distance;
                     return distanceMeters;
 
                 case ServoFocusParameterType.PositionSteps:
                     IServoFocusAdvancedParameterPositionSteps positionSteps = (IServoFocusAdvancedParameterPositionSteps)CreateParameter(type);
-                    _driver.Device.GetCount(out int steps);
+                    _driver.Device.GetStepperPosition(out int steps);
                     positionSteps.PositionSteps = steps;
                     return positionSteps;
 

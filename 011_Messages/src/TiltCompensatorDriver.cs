@@ -39,7 +39,7 @@ namespace Messages
             driver.BeginOperation("GetCompensator");
             try
             {
-                return driver.Device.IsLevelled();
+                return driver.Device.IsTiltCompensationOn();
             }
             finally
             {
@@ -52,7 +52,7 @@ namespace Messages
             driver.BeginOperation("SetCompensator");
             try
             {
-                driver.Device.SetLevelled(enabled);
+                driver.Device.SetTiltCompensation(enabled);
             }
             finally
             {

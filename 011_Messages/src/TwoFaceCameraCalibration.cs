@@ -233,7 +233,7 @@ namespace Messages {
 
         private void ChangeInstrumentFace(
             System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.Calibration.ICalibrationParameter> parameters) {
-            driver.Device.StartLevel();
+            driver.Device.ChangeFace();
         }
 
         private void MeasureFace2(
