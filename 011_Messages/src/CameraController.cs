@@ -336,15 +336,15 @@ namespace Messages
 			this.GetStepperLimits(out this.measurementData.af, out this.measurementData.ag);
 		}
 
-		internal void GetCode()
+		internal void RegisterInstrumentManager()
 		{
-			// Opens channel 16 and subscribes to its events. GetLabel undoes both steps and must
+			// Opens channel 16 and subscribes to its events. UnregisterInstrumentManager undoes both steps and must
 			// be called only after this.
 			this.connection.Connection.RegisterPrimaryClient(16, 0U, out this.transferContext);
 			this.transferContext.Changed += this.QueueEvent;
 		}
 
-		internal void GetLabel()
+		internal void UnregisterInstrumentManager()
 		{
 			if (this.transferContext == null)
 			{
@@ -456,7 +456,7 @@ namespace Messages
 			{
 				if (!plan.Option4)
 				{
-					this.ReadDeviceStatus();
+					this.StartInstrumentData();
 				}
 				MeasurementDriver measurementDriver = this.connection.FindInterface<MeasurementDriver>();
 				// The measurement driver is reset only while no task of kind f is running and its
@@ -507,11 +507,11 @@ namespace Messages
 				}
 				if (plan.Option8)
 				{
-					this.StopMeasurement2();
+					this.StopPositioning();
 				}
 				if (plan.Option4)
 				{
-					this.StartMeasurement();
+					this.StopInstrumentData();
 				}
 			}
 			LevelTiltDriver levelTiltDriver = this.connection.FindInterface<LevelTiltDriver>();
@@ -600,7 +600,7 @@ namespace Messages
 			}
 		}
 
-		internal void ReadDeviceStatus()
+		internal void StartInstrumentData()
 		{
 			StartInstrumentStatusResponse response;
 			InstrumentStatusMessage status;
@@ -616,20 +616,20 @@ namespace Messages
 			{
 				throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, this.Source.CapabilityNames);
 			}
-			this.ApplyDeviceOffsets(status);
+			this.ApplyAtmosphere(status);
 		}
 
-		internal void StartMeasurement()
+		internal void StopInstrumentData()
 		{
 			this.SendRequest(new StopInstrumentStatusRequest());
 		}
 
-		internal void StopMeasurement2()
+		internal void StopPositioning()
 		{
 			this.SendRequest(new StopPositioningRequest());
 		}
 
-		internal void GetVersion()
+		internal void StopMeasurement()
 		{
 			this.SendRequest(new StopMeasurementRequest2());
 		}
@@ -684,7 +684,7 @@ namespace Messages
 			this.connection.Connection.GetSessionInfo(out first, out second);
 		}
 
-		public PinStatus GetDeviceInfo()
+		public PinStatus GetAuthorizationLevel()
 		{
 			return this.connection.Connection.GetAuthorizationLevel();
 		}
@@ -694,17 +694,17 @@ namespace Messages
 			return this.IsFlagSet(CameraFeature.AtrOccupied);
 		}
 
-		public double GetElevationOffset()
+		public double GetPressure()
 		{
 			return this.state.Pressure;
 		}
 
-		public double GetAzimuthOffset()
+		public double GetTemperature()
 		{
 			return this.state.Temperature;
 		}
 
-		private void ApplyDeviceOffsets(InstrumentStatusMessage status)
+		private void ApplyAtmosphere(InstrumentStatusMessage status)
 		{
 			// The raw values are in tenths. Details is read unsigned and Status signed, so 10132
 			// gives 1013.2 and a raw -50 gives -5.0.
@@ -713,9 +713,9 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Returns the horizontal circle adjustment reply, despite the method's name.
+		/// Returns the horizontal circle adjustment reply.
 		/// </summary>
-		public double ReadTemperature()
+		public double GetHorizontalCircleAdjustment()
 		{
 			GetHorizontalCircleAdjustReply reply;
 			this.ExecuteRequest<GetHorizontalCircleAdjustReply>(new GetHorizontalCircleAdjustMessage2(), out reply);
@@ -725,7 +725,7 @@ namespace Messages
 		/// <summary>
 		/// Sends the value as a horizontal circle adjustment.
 		/// </summary>
-		public void SetAmbientTemperature(double value)
+		public void SetHorizontalCircleAdjustment(double value)
 		{
 			this.SendRequest(new SetHorizontalCircleAdjustMessage2((DoubleValue)value));
 		}

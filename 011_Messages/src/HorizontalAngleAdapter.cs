@@ -19,7 +19,7 @@ internal class HorizontalAngleAdapter : SsiHorizontalAngleAdjustmentBase
 		this.driver.BeginOperation("SetHorizontalAngle");
 		try
 		{
-			this.driver.Device.SetAmbientTemperature(horizontalAngle);
+			this.driver.Device.SetHorizontalCircleAdjustment(horizontalAngle);
 		}
 		finally
 		{
@@ -33,6 +33,6 @@ internal class HorizontalAngleAdapter : SsiHorizontalAngleAdjustmentBase
 	public override double GetHorizontalAngleOffset()
 	{
 		this.driver.EnsureConnected();
-		return this.driver.Device.ReadTemperature();
+		return this.driver.Device.GetHorizontalCircleAdjustment();
 	}
 }

@@ -39,7 +39,7 @@ namespace Messages
             Step5MeasureOnFace2 = step5VirtualMeasureOnFace2;
             // Cancelling either measurement step aborts the running device measurement. Only the
             // two measuring steps get a cancel action.
-            step5VirtualMeasureOnFace2.SetCancelAction(_mDriver.Device.GetVersion);
+            step5VirtualMeasureOnFace2.SetCancelAction(_mDriver.Device.StopMeasurement);
 
             Step6Result = new CalibrationStepResult(Step6);
 
@@ -49,7 +49,7 @@ namespace Messages
             Step4AimToTarget = step4VirtualAimToTargetOnFace2;
             Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.SetParameters, Step7ApplyCalibrationResults);
 
-            step2VirtualMeasureOnFace1.SetCancelAction(_mDriver.Device.GetVersion);
+            step2VirtualMeasureOnFace1.SetCancelAction(_mDriver.Device.StopMeasurement);
 
             // The runner executes the steps in the order they are listed here. The face 2
             // measurement must follow the face change, and the result must follow both

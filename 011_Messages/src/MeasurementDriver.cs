@@ -68,7 +68,7 @@ namespace Messages
       // Set before the device call so that Measure, on return, sees Cancelling and throws instead
       // of returning a result.
       MeasurementState = MeasurementState.Cancelling;
-      driver.Device.GetVersion();
+      driver.Device.StopMeasurement();
     }
 
     public override IObservationContainer Measure(MeasurementSettings measurementSettings)

@@ -19,7 +19,7 @@ namespace Messages
     {
       // Each call reads the device fresh, so the driver must be connected.
       this.driver.EnsureConnected();
-      return this.driver.Device.GetElevationOffset();
+      return this.driver.Device.GetPressure();
     }
   }
 }

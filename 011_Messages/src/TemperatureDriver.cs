@@ -29,7 +29,7 @@ namespace Messages
             // the other drivers, so they can run alongside an operation.
             _ssiTotalStationBase.EnsureConnected();
 
-            return _ssiTotalStationBase.Device.GetAzimuthOffset();
+            return _ssiTotalStationBase.Device.GetTemperature();
         }
     }
 }

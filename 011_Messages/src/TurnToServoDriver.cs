@@ -72,7 +72,7 @@ namespace Messages
         public override void CancelTurnTo()
         {
             _driver.EnsureConnected();
-            _driver.Device.StopMeasurement2();
+            _driver.Device.StopPositioning();
         }
 
         /// <summary>

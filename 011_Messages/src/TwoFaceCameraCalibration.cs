@@ -33,8 +33,8 @@ namespace Messages {
 
             // Both measurement steps share one cancel action. Cancelling during either measurement
             // therefore reaches the device in the same way.
-            measureFace1.SetCancelAction(this.driver.Device.GetVersion);
-            measureFace2.SetCancelAction(this.driver.Device.GetVersion);
+            measureFace1.SetCancelAction(this.driver.Device.StopMeasurement);
+            measureFace2.SetCancelAction(this.driver.Device.StopMeasurement);
 
             Step1AimToTarget = aimFace1;
 

@@ -47,7 +47,7 @@ namespace Messages
 				else if (type == typeof(InstrumentStatusMessage))
 				{
 					InstrumentStatusMessage instrumentStatus = (InstrumentStatusMessage)b;
-					this.ApplyDeviceOffsets(instrumentStatus);
+					this.ApplyAtmosphere(instrumentStatus);
 				}
 				else if (type == typeof(ScanUpdateMessage))
 				{

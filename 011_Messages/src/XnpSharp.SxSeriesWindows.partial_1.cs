@@ -169,7 +169,7 @@ namespace Messages
 				// The flags record how far setup got, so DoDisconnect undoes only the steps that
 				// completed when a later step fails or is canceled.
 				camerasStarted = instrumentRegistered = false;
-				Device.GetCode();
+				Device.RegisterInstrumentManager();
 				instrumentRegistered = true;
 				b.ThrowIfCanceled();
 				Device.StartCameras();
@@ -182,7 +182,7 @@ namespace Messages
 				Device.LoadScanData();
 				BuildInterfaces(interfaces);
 				Device.ApplyScanPlan(false);
-				Device.ReadDeviceStatus();
+				Device.StartInstrumentData();
 				Device.Start();
 				// A target is applied only when a TargetsDriver was registered, which requires
 				// full access and a ready device.
@@ -244,7 +244,7 @@ namespace Messages
 					if (instrumentRegistered && Connection.IsConnected)
 					{
 						this.Device.Stop();
-						this.Device.StartMeasurement();
+						this.Device.StopInstrumentData();
 					}
 				}
 				catch (Exception ex)
@@ -270,7 +270,7 @@ namespace Messages
 				{
 					if (instrumentRegistered)
 					{
-						Device.GetLabel();
+						Device.UnregisterInstrumentManager();
 					}
 					instrumentRegistered = false;
 				}
