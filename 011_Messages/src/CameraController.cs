@@ -368,7 +368,7 @@ namespace Messages
 		/// <summary>
 		/// The flag checks have no effect on the result. This always returns true.
 		/// </summary>
-		internal bool GetSummary()
+		internal bool SupportsWifi()
 		{
 			if (!this.IsFlagSet(CameraFeature.Failed) && !this.IsFlagSet(CameraFeature.InvalidParameters))
 			{
@@ -382,12 +382,12 @@ namespace Messages
 			return this.IsFlagSet(CameraFeature.HardwareFailure);
 		}
 
-		internal bool GetNames()
+		internal bool HasEightMegapixelCameras()
 		{
 			return this.IsFlagSet(CameraFeature.Offline);
 		}
 
-		internal bool Refresh()
+		internal bool SupportsHaLow()
 		{
 			return this.IsFlagSet(CameraFeature.Preparing);
 		}
@@ -634,12 +634,12 @@ namespace Messages
 			this.SendRequest(new StopMeasurementRequest2());
 		}
 
-		internal bool GetConfig()
+		internal bool HasServiceDate()
 		{
 			return this.IsFlagSet(CameraFeature.SoftDocked);
 		}
 
-		public DateTime GetScanTimestamp()
+		public DateTime GetNextServiceDate()
 		{
 			DateTime result;
 			// The result is ignored when conversion fails, so the default DateTime may be
@@ -689,7 +689,7 @@ namespace Messages
 			return this.connection.Connection.GetAuthorizationLevel();
 		}
 
-		internal bool IsFinished()
+		internal bool HasPressureSensor()
 		{
 			return this.IsFlagSet(CameraFeature.AtrOccupied);
 		}

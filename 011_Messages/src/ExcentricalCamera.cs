@@ -27,9 +27,9 @@ namespace Messages
         {
             get
             {
-                // Session.Device.GetNames() is checked on each enumeration, so the result follows the current
+                // Session.Device.HasEightMegapixelCameras() is checked on each enumeration, so the result follows the current
                 // hardware state: true gives 8 MP, false gives 5 MP.
-                if (Session.Device.GetNames())
+                if (Session.Device.HasEightMegapixelCameras())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

@@ -28,7 +28,7 @@ namespace Messages
             {
                 // Same hardware check as the primary off-axis camera, so both cameras always
                 // report the same resolution.
-                if (Session.Device.GetNames())
+                if (Session.Device.HasEightMegapixelCameras())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

@@ -43,7 +43,7 @@ namespace Messages
             get
             {
                 // Only one still resolution is reported, chosen by the instrument's camera type.
-                if (Session.Device.GetNames())
+                if (Session.Device.HasEightMegapixelCameras())
                     yield return Resolution.EightMP3296x2472;
                 else
                     yield return Resolution.FiveMP2592x1944;

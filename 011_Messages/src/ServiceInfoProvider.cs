@@ -23,18 +23,18 @@ namespace Messages
                 m_DriverManager.EnsureConnected();
                 // When this returns false no service date is reported, and the service-due flag
                 // comes from invalid returns alone.
-                if (m_DriverManager.Device.GetConfig())
+                if (m_DriverManager.Device.HasServiceDate())
                 {
                     yield return new NextServiceDateInfo
                     {
-                        Value = m_DriverManager.Device.GetScanTimestamp()
+                        Value = m_DriverManager.Device.GetNextServiceDate()
                     };
 
                     // Service is due when invalid returns are reported or the service date is
                     // earlier than local now.
                     yield return new ServiceRequiredInfo
                     {
-                        Value = m_DriverManager.Device.HasInvalidReturns() || m_DriverManager.Device.GetScanTimestamp() < DateTime.Now
+                        Value = m_DriverManager.Device.HasInvalidReturns() || m_DriverManager.Device.GetNextServiceDate() < DateTime.Now
                     };
                 }
                 else

@@ -54,7 +54,7 @@ namespace Messages
             get
             {
                 // Yields exactly one resolution, chosen by the session's h check.
-                if (this.Session.Device.GetNames())
+                if (this.Session.Device.HasEightMegapixelCameras())
                 {
                     yield return Resolution.EightMP3296x2472;
                 }

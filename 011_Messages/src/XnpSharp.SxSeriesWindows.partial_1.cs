@@ -83,15 +83,15 @@ namespace Messages
 				return;
 			}
 			a.Add(new PowerSourceManager(this.Device, this));
-			if (Device.IsFinished())
+			if (Device.HasPressureSensor())
 			{
 				a.Add(new PressureSensorParameters(this));
 			}
-			if (Device.GetSummary())
+			if (Device.SupportsWifi())
 			{
 				a.Add(new WifiConfigurationProvider(Device));
 			}
-			if (Device.Refresh())
+			if (Device.SupportsHaLow())
 			{
 				a.Add(new HaLowConfigurator(Device));
 			}
