@@ -293,7 +293,7 @@ namespace Messages
 			}
 		}
 
-		internal bool HasNoCameraFeatures()
+		internal bool HasCameraFeatures()
 		{
 			if (this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning) || this.IsFlagSet(CameraFeature.AxisOverloaded) || this.IsFlagSet(CameraFeature.PredictPositionAfterLock))
 			{

@@ -250,7 +250,7 @@ namespace Messages
 			return this.state.IsLocked;
 		}
 
-		internal void ApplyTimeoutSetting(int correctionValue)
+		internal void LaserPointerAckFlash(int correctionValue)
 		{
 			LaserPointerAckFlashMessage command = new LaserPointerAckFlashMessage((ByteValue)correctionValue);
 			LaserPointerAckFlashCompleteMessage response;
@@ -259,17 +259,17 @@ namespace Messages
 			this.RequestItem<LaserPointerAckFlashCompleteMessage>(command, 8000, out response);
 		}
 
-		public double GetZeroOffset()
+		public double GetMinimumLostTargetFollowTime()
 		{
 			return 0.0;
 		}
 
-		public double GetDefaultTolerance()
+		public double GetMaximumLostTargetFollowTime()
 		{
 			return 5.0;
 		}
 
-		public double GetDelaySeconds()
+		public double GetPredictiveTrackingTime()
 		{
 			PredictiveTrackingTimeMessage response;
 			this.ExecuteRequest<PredictiveTrackingTimeMessage>(new PredictiveTrackingTimeRequest(), out response);
@@ -277,15 +277,15 @@ namespace Messages
 			return TimeSpan.FromMilliseconds(Convert.ToDouble((int)response.Payload)).TotalSeconds;
 		}
 
-		public void SetDelaySeconds(double averagingTime)
+		public void SetPredictiveTrackingTime(double seconds)
 		{
 			// Seconds are sent as whole milliseconds. For example, 0.25 s becomes 250, and
 			// Convert.ToInt32 rounds half to even.
-			SetPredictiveTrackingTimeRequest request = new SetPredictiveTrackingTimeRequest((UInt32Value)Convert.ToInt32(averagingTime * 1000.0));
+			SetPredictiveTrackingTimeRequest request = new SetPredictiveTrackingTimeRequest((UInt32Value)Convert.ToInt32(seconds * 1000.0));
 			this.SendRequest(request);
 		}
 
-		internal void WaitForTarget(double horzRevolveAngle, double vertRevolveAngle)
+		internal void SearchRelative(double horzRevolveAngle, double vertRevolveAngle)
 		{
 			StartSearchRelativeRequest request = new StartSearchRelativeRequest((DoubleValue)horzRevolveAngle, (DoubleValue)vertRevolveAngle);
 			SearchCompleteMessage response;
@@ -302,7 +302,7 @@ namespace Messages
 			}
 		}
 
-		internal void StopTracking()
+		internal void StopSearch()
 		{
 			this.SendRequest(new StopSearchRequest());
 		}
@@ -327,7 +327,7 @@ namespace Messages
 			return this.state.LastVertical;
 		}
 
-		internal void CancelMeasurement2()
+		internal void FireLastMeasurement()
 		{
 			this.SendRequest(new FireLastMeasurementMessage());
 		}

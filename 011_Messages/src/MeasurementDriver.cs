@@ -127,7 +127,7 @@ namespace Messages
       // Without force, the device reset runs only while nothing is prepared.
       if (!force && MeasurementState != MeasurementState.NotPrepared)
         return;
-      driver.Device.CancelMeasurement2();
+      driver.Device.FireLastMeasurement();
     }
   }
 }

@@ -99,8 +99,8 @@ namespace Messages
             {
                 // The returned parameter carries the device's own maximum and minimum follow time,
                 // so each call to CreateParameter queries the device.
-                double maxValue = _ssiTotalStationBase.Device.GetDefaultTolerance();
-                double minValue = _ssiTotalStationBase.Device.GetZeroOffset();
+                double maxValue = _ssiTotalStationBase.Device.GetMaximumLostTargetFollowTime();
+                double minValue = _ssiTotalStationBase.Device.GetMinimumLostTargetFollowTime();
                 return new TargetAimingParameterLostTargetFollowTime(minValue, maxValue);
             }
             throw new ArgumentException("Unsupported parameter type. Use ListSupportedParameterTypes to see which are supported.");
@@ -125,7 +125,7 @@ namespace Messages
             _ssiTotalStationBase.BeginOperation("SetTargetLostScanTime");
             try
             {
-                _ssiTotalStationBase.Device.SetDelaySeconds(lostTargetTime);
+                _ssiTotalStationBase.Device.SetPredictiveTrackingTime(lostTargetTime);
             }
             catch (Exception e)
             {
@@ -145,7 +145,7 @@ namespace Messages
             _ssiTotalStationBase.BeginOperation("GetTargetLostScanTime");
             try
             {
-                return _ssiTotalStationBase.Device.GetDelaySeconds();
+                return _ssiTotalStationBase.Device.GetPredictiveTrackingTime();
             }
             finally
             {

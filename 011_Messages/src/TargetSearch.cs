@@ -107,7 +107,7 @@ namespace Messages
                 // wait throws.
                 m_DriverManager.BeginOperation("Search");
                 SearchState = SearchState.Searching;
-                m_DriverManager.Device.WaitForTarget(horizontalAngle, verticalAngle);
+                m_DriverManager.Device.SearchRelative(horizontalAngle, verticalAngle);
             }
             catch (Exception ex)
             {
@@ -127,7 +127,7 @@ namespace Messages
             m_DriverManager.EnsureConnected();
             // Stopping tracking is how a running search is cancelled; the device must be connected
             // first.
-            m_DriverManager.Device.StopTracking();
+            m_DriverManager.Device.StopSearch();
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace Messages
                 // cut off here.
                 if (SearchState == SearchState.Idle)
                 {
-                    m_DriverManager.Device.StopTracking();
+                    m_DriverManager.Device.StopSearch();
                 }
             }
             else if (SearchState == SearchState.Searching)

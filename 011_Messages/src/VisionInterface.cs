@@ -80,7 +80,7 @@ namespace Messages
 			{
 				yield return CameraInformation.MODEL_FEATURE_POINT_2;
 			}
-			if (_MainInterface.Device.HasNoCameraFeatures())
+			if (_MainInterface.Device.HasCameraFeatures())
 			{
 				yield return CameraInformation.MULTI_CAMERA_SELECTION;
 			}

@@ -132,7 +132,7 @@ namespace Messages
 			{
 				a.Add(new TargetSearch(this));
 			}
-			if (Device.HasNoCameraFeatures())
+			if (Device.HasCameraFeatures())
 			{
 				a.Add(new VisionInterface(this));
 			}
