@@ -205,7 +205,7 @@ namespace Messages
 			return message.Payload.Reference;
 		}
 
-		internal void Start()
+		internal void StartTracking()
 		{
 			this.SendCommand(CornerKind.Corner2, TierKind.None);
 		}
@@ -229,7 +229,7 @@ namespace Messages
 			}
 		}
 
-		internal void Stop()
+		internal void StopTracking()
 		{
 			this.SendRequest(new StopTrackingCommand());
 			// The flag is cleared after the stop request is sent.

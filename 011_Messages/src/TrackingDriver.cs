@@ -87,7 +87,7 @@ namespace Messages
             }
             // Whatever the device was doing is stopped before the new measurement starts; this
             // runs outside the busy block.
-            driver.Device.Stop();
+            driver.Device.StopTracking();
             driver.BeginOperation("StartTracking");
             try
             {
@@ -132,7 +132,7 @@ namespace Messages
             try
             {
                 base.TrackingState = TrackingState.Stop;
-                driver.Device.Stop();
+                driver.Device.StopTracking();
                 ConfigureLaserPointer();
                 base.TrackingState = TrackingState.Idle;
             }
@@ -143,7 +143,7 @@ namespace Messages
                 driver.LogAndThrowException(TorvaDor.DriverCommon.Logger.GetMethodName("StopTracking"), ex, "", "");
             }
             // Runs after the try block, so only a successful stop reaches it.
-            driver.Device.Start();
+            driver.Device.StartTracking();
         }
 
         /// <summary>

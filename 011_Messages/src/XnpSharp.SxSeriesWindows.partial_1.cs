@@ -183,7 +183,7 @@ namespace Messages
 				BuildInterfaces(interfaces);
 				Device.ApplyScanPlan(false);
 				Device.StartInstrumentData();
-				Device.Start();
+				Device.StartTracking();
 				// A target is applied only when a TargetsDriver was registered, which requires
 				// full access and a ready device.
 				targets = FindInterface<TargetsDriver>();
@@ -243,7 +243,7 @@ namespace Messages
 					// Device commands are sent only while the link is still up.
 					if (instrumentRegistered && Connection.IsConnected)
 					{
-						this.Device.Stop();
+						this.Device.StopTracking();
 						this.Device.StopInstrumentData();
 					}
 				}
