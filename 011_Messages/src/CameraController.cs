@@ -392,10 +392,10 @@ namespace Messages
 			return this.IsFlagSet(CameraFeature.Preparing);
 		}
 
-		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, CommandKind kind)
+		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, BackgroundTaskId kind)
 		{
 			// True if any running task has the given kind. An empty task list gives false.
-			return runningTasks.Tasks.Any((TaggedPreferences task) => (CommandKind)(byte)task.Preferences == kind);
+			return runningTasks.Tasks.Any((TaggedPreferences task) => (BackgroundTaskId)(byte)task.Preferences == kind);
 		}
 
 		/// <summary>
@@ -411,17 +411,17 @@ namespace Messages
 			{
 				Option1 = false,
 				Option2 = false,
-				Option4 = this.AnyCameraMatches(runningTasks, CommandKind.Command5),
-				Option9 = this.AnyCameraMatches(runningTasks, CommandKind.Command4),
-				Option8 = this.AnyCameraMatches(runningTasks, CommandKind.Command7),
-				Option7 = this.AnyCameraMatches(runningTasks, CommandKind.Command6),
-				Option5 = this.AnyCameraMatches(runningTasks, CommandKind.Command3),
-				Option3 = this.AnyCameraMatches(runningTasks, CommandKind.Command2),
-				Option10 = this.AnyCameraMatches(runningTasks, CommandKind.Command8),
-				Option11 = this.AnyCameraMatches(runningTasks, CommandKind.Command9),
-				Option13 = this.AnyCameraMatches(runningTasks, CommandKind.Command11),
-				Option12 = this.AnyCameraMatches(runningTasks, CommandKind.Command10),
-				Option14 = this.AnyCameraMatches(runningTasks, CommandKind.Command13)
+				Option4 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.InstrumentStatus),
+				Option9 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Joystick),
+				Option8 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TurnTo),
+				Option7 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Measurement),
+				Option5 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Scan),
+				Option3 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.BubbleTilt),
+				Option10 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
+				Option11 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
+				Option13 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Search),
+				Option12 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Panorama),
+				Option14 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.CameraCollimationPoints)
 			};
 			// The scan-state query is skipped while a scan or panorama task is running. In that
 			// case Option6 keeps its default value.
@@ -431,9 +431,9 @@ namespace Messages
 				this.ExecuteRequest<GetScanStateResponse>(new GetScanStateRequest(), out scanState);
 				plan.Option6 = (scanState.State == LaneKind.Lane1);
 			}
-			// Tracking details are fetched only when a task of kind a is running. Otherwise
+			// Tracking details are fetched only when a tracking task is running. Otherwise
 			// Option1 and Option2 stay false, as set in the initializer above.
-			if (this.AnyCameraMatches(runningTasks, CommandKind.Command1))
+			if (this.AnyCameraMatches(runningTasks, BackgroundTaskId.Tracking))
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
@@ -459,7 +459,7 @@ namespace Messages
 					this.StartInstrumentData();
 				}
 				MeasurementDriver measurementDriver = this.connection.FindInterface<MeasurementDriver>();
-				// The measurement driver is reset only while no task of kind f is running and its
+				// The measurement driver is reset only while no measurement task is running and its
 				// state is still the default. Because Option7 is false here, the reset is always
 				// called with false.
 				if (measurementDriver != null && !plan.Option7 && measurementDriver.MeasurementState == default(MeasurementState))

@@ -5,31 +5,31 @@ using Brimeto.Types;
 namespace Messages
 {
     /// <summary>
-    /// Type 3597: a CommandKind tag followed by a preferences byte.
+    /// Type 3597: a BackgroundTaskId tag followed by a preferences byte.
     /// </summary>
     [Data]
     internal class TaggedPreferences : SerializableValue
     {
 		public const ushort TaggedPreferencesId = 3597;
 
-		private CommandKind tag;
+		private BackgroundTaskId tag;
 
 		private ByteValue preferences;
 
 		public TaggedPreferences()
 		{
 			// The default tag is the enum's zero value.
-			this.tag = (CommandKind)0u;
+			this.tag = (BackgroundTaskId)0u;
 			this.preferences = new ByteValue();
 		}
 
-		public TaggedPreferences(CommandKind tag, ByteValue preferences)
+		public TaggedPreferences(BackgroundTaskId tag, ByteValue preferences)
 		{
 			this.tag = tag;
 			this.preferences = preferences;
 		}
 
-		public CommandKind Tag
+		public BackgroundTaskId Tag
 		{
 			get
 			{
@@ -116,7 +116,7 @@ namespace Messages
 			{
 				// The tag goes through the generic object writer instead of a value wrapper, so
 				// Read has to use the matching ReadObject call.
-				SerializableObject.WriteObject<CommandKind>(this.tag, writer);
+				SerializableObject.WriteObject<BackgroundTaskId>(this.tag, writer);
 				this.preferences.Write(writer);
 			}
 			catch (Exception)
@@ -130,7 +130,7 @@ namespace Messages
 			try
 			{
 				// The tag comes first on the wire, before the preferences byte.
-				this.tag = (CommandKind)SerializableObject.ReadObject<CommandKind>(reader);
+				this.tag = (BackgroundTaskId)SerializableObject.ReadObject<BackgroundTaskId>(reader);
 				TypeCodes.ReadInto<ByteValue>(reader, out this.preferences);
 				this.Kind = PacketKind.Loaded;
 			}

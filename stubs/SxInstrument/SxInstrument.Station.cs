@@ -17,15 +17,15 @@ namespace Messages
 		// Tasks the instrument runs, as the driver asks for them: tracking (streaming the angles) and
 		// tilt streaming send their values every StreamPeriodMs to the device that started them; video
 		// frames (SxInstrument.Video.cs) go at the same tick.
-		private readonly HashSet<CommandKind> tasks = new HashSet<CommandKind>();
+		private readonly HashSet<BackgroundTaskId> tasks = new HashSet<BackgroundTaskId>();
 
-		private const CommandKind Tracking = CommandKind.Command1, TiltStream = CommandKind.Command2, StatusStream = CommandKind.Command5;
+		private const BackgroundTaskId Tracking = BackgroundTaskId.Tracking, TiltStream = BackgroundTaskId.BubbleTilt, StatusStream = BackgroundTaskId.InstrumentStatus;
 
 		private const int StreamPeriodMs = 100;
 
 		private readonly Timer streamer;
 
-		private readonly Dictionary<CommandKind, Tuple<Client, uint>> streams = new Dictionary<CommandKind, Tuple<Client, uint>>();
+		private readonly Dictionary<BackgroundTaskId, Tuple<Client, uint>> streams = new Dictionary<BackgroundTaskId, Tuple<Client, uint>>();
 
 		// The telescope's direction (radians; vertical from the zenith), a prism standing in the
 		// field; elsewhere the ground is GroundDistance away.
@@ -230,7 +230,7 @@ namespace Messages
 			return Camera(message, client) ?? Config(message, client) ?? Aiming(message, client) ?? Video(message, client) ?? Calibration(message, client) ?? Panorama(message, client) ?? throw new Refusal(RequestStatus.FunctionError, 0, "Not served by the stand-in instrument: " + message.Label);
 		}
 
-		private void Run(CommandKind task, Client client)
+		private void Run(BackgroundTaskId task, Client client)
 		{
 			tasks.Add(task);
 			streams[task] = Tuple.Create(client, client.Address);
