@@ -392,7 +392,7 @@ namespace Messages
 			return this.IsFlagSet(CameraFeature.Preparing);
 		}
 
-		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, BackgroundTaskId kind)
+		private bool IsTaskRunning(GetRunningTasksReply2 runningTasks, BackgroundTaskId kind)
 		{
 			// True if any running task has the given kind. An empty task list gives false.
 			return runningTasks.Tasks.Any((TaggedPreferences task) => (BackgroundTaskId)(byte)task.Preferences == kind);
@@ -400,10 +400,10 @@ namespace Messages
 
 		/// <summary>
 		/// Builds one flag per task kind from a single running-tasks reply. Every flag later read
-		/// in ApplyScanPlan comes from this snapshot, so a task that starts after the query is not
+		/// in ApplyRunningTasks comes from this snapshot, so a task that starts after the query is not
 		/// seen.
 		/// </summary>
-		private FeatureFlags2 BuildScanPlan()
+		private FeatureFlags2 ReadRunningTasks()
 		{
 			GetRunningTasksReply2 runningTasks;
 			this.ExecuteRequest<GetRunningTasksReply2>(new GetRunningTasksMessage(), out runningTasks);
@@ -411,17 +411,17 @@ namespace Messages
 			{
 				Option1 = false,
 				Option2 = false,
-				Option4 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.InstrumentStatus),
-				Option9 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Joystick),
-				Option8 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TurnTo),
-				Option7 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Measurement),
-				Option5 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Scan),
-				Option3 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.BubbleTilt),
-				Option10 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
-				Option11 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
-				Option13 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Search),
-				Option12 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.Panorama),
-				Option14 = this.AnyCameraMatches(runningTasks, BackgroundTaskId.CameraCollimationPoints)
+				Option4 = this.IsTaskRunning(runningTasks, BackgroundTaskId.InstrumentStatus),
+				Option9 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Joystick),
+				Option8 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TurnTo),
+				Option7 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Measurement),
+				Option5 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Scan),
+				Option3 = this.IsTaskRunning(runningTasks, BackgroundTaskId.BubbleTilt),
+				Option10 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
+				Option11 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
+				Option13 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Search),
+				Option12 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Panorama),
+				Option14 = this.IsTaskRunning(runningTasks, BackgroundTaskId.CameraCollimationPoints)
 			};
 			// The scan-state query is skipped while a scan or panorama task is running. In that
 			// case Option6 keeps its default value.
@@ -433,7 +433,7 @@ namespace Messages
 			}
 			// Tracking details are fetched only when a tracking task is running. Otherwise
 			// Option1 and Option2 stay false, as set in the initializer above.
-			if (this.AnyCameraMatches(runningTasks, BackgroundTaskId.Tracking))
+			if (this.IsTaskRunning(runningTasks, BackgroundTaskId.Tracking))
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
@@ -448,10 +448,10 @@ namespace Messages
 		/// On a fresh connect (isReconnect false) the drivers take on the instrument's state. On a
 		/// reconnect, stopped work is reloaded or reported instead of being reset to idle.
 		/// </summary>
-		internal void ApplyScanPlan(bool isReconnect)
+		internal void ApplyRunningTasks(bool isReconnect)
 		{
 			CameraLookup lookup = new CameraLookup();
-			FeatureFlags2 plan = this.BuildScanPlan();
+			FeatureFlags2 plan = this.ReadRunningTasks();
 			if (!isReconnect)
 			{
 				if (!plan.Option4)

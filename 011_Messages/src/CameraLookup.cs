@@ -3,7 +3,7 @@ using TorvaDor.Interfaces.Vision.Camera;
 namespace Messages
 {
 	/// <summary>
-	/// Looks cameras up through the vision interface the scan plan found.
+	/// Looks cameras up through the vision interface that ApplyRunningTasks found.
 	/// </summary>
 	internal class CameraLookup
 	{

@@ -181,7 +181,7 @@ namespace Messages
 				Device.ResetScanData();
 				Device.LoadScanData();
 				BuildInterfaces(interfaces);
-				Device.ApplyScanPlan(false);
+				Device.ApplyRunningTasks(false);
 				Device.StartInstrumentData();
 				Device.StartTracking();
 				// A target is applied only when a TargetsDriver was registered, which requires
@@ -210,7 +210,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Counts down before each try, so 3 gives at most three calls to ApplyScanPlan. Returns
+		/// Counts down before each try, so 3 gives at most three calls to ApplyRunningTasks. Returns
 		/// false only if all of them throw.
 		/// </summary>
 		private bool TryApplyScanPlan(int attempts)
@@ -218,7 +218,7 @@ namespace Messages
 			attempts--;
 			try
 			{
-				Device.ApplyScanPlan(true);
+				Device.ApplyRunningTasks(true);
 			}
 			catch (Exception)
 			{
