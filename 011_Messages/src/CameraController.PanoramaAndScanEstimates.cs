@@ -45,7 +45,7 @@ namespace Messages
       }
     }
 
-    internal bool HasFeatureFi()
+    internal bool SupportsStatusLight()
     {
       return this.IsFlagSet(CameraFeature.FirstUse);
     }
@@ -74,7 +74,7 @@ namespace Messages
       this.PrimaryHandle.SetIllumination(CameraController.ToStatusLightCode(state), false, 1);
     }
 
-    internal bool HasFeatureEx()
+    internal bool SupportsPanorama()
     {
       return this.IsFlagSet(CameraFeature.AccessDenied);
     }
@@ -117,7 +117,7 @@ namespace Messages
     /// Stops the panorama on the device and drops queued update messages that have not yet been
     /// processed.
     /// </summary>
-    internal void Reset2()
+    internal void StopPanorama()
     {
       this.SendRequest(new StopPanoramaRequest());
       this.eventQueue.ClearWorkItems();
@@ -271,7 +271,7 @@ namespace Messages
       }
     }
 
-    internal bool HasFeatureEr()
+    internal bool SupportsScanning()
     {
       return this.IsFlagSet(CameraFeature.LockedSb5);
     }

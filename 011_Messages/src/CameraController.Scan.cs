@@ -48,7 +48,7 @@ namespace Messages
             // settings.
             headerFileName = (string)response.Payload;
         }
-        internal void ClearQueue()
+        internal void StopScan()
         {
             StopScanResponse response;
             this.ExecuteRequest<StopScanResponse>(new StopScanRequest(), out response);
@@ -60,12 +60,12 @@ namespace Messages
         {
             connection.FindInterface<PointCloudScanner>().HandleStopReason(error, kind);
         }
-        internal void CancelScan()
+        internal void SuspendScan()
         {
             SuspendScanResponse response;
             this.ExecuteRequest<SuspendScanResponse>(new SuspendScanRequest(), out response);
         }
-        internal void LoadScanFileName()
+        internal void ResumeScan()
         {
             ResumeScanV2Message response;
             this.ExecuteRequest<ResumeScanV2Message>(new ResumeScanV2Request(), out response);

@@ -107,7 +107,7 @@ namespace Messages
             // With no quality parameter, the connection's scale factor is used. For example, a
             // factor of 0.4 gives SetFrameRate(40). The result of SetFrameRate is not checked, and
             // the method returns the white balance result.
-            double quality = this.GetScaleFactor();
+            double quality = this.GetDefaultVideoQuality();
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoQuality qualityParameter = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoQuality>().SingleOrDefault();
             if (null != qualityParameter)
                 quality = qualityParameter.Quality;
@@ -128,7 +128,7 @@ namespace Messages
                 return true;
         }
 
-        internal double GetScaleFactor()
+        internal double GetDefaultVideoQuality()
         {
             // Emulation connections use 0.4 and the other connection types use 0.5, or 0.3 when
             // connection.Connection.UsesSecureService is set. Multiplied by 100, these become the default frame

@@ -654,19 +654,19 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// The connection takes rows before columns, the opposite order to these parameters.
+		/// The connection takes the network id before the channel, the opposite order to these parameters.
 		/// </summary>
-		internal void GetGridSize(out int columns, out int rows)
+		internal void GetRadioConfiguration(out int channel, out int networkId)
 		{
-			this.connection.Connection.GetPairValues(out rows, out columns);
+			this.connection.Connection.GetPairValues(out networkId, out channel);
 		}
 
 		/// <summary>
-		/// The connection also takes rows first here.
+		/// The connection also takes the network id first here.
 		/// </summary>
-		public void SetGridSize(int columns, int rows)
+		public void SetRadioConfiguration(int channel, int networkId)
 		{
-			this.connection.Connection.SetLimits(rows, columns);
+			this.connection.Connection.SetLimits(networkId, channel);
 		}
 
 		internal void ReadDeviceId(out uint deviceId)
@@ -674,14 +674,14 @@ namespace Messages
 			deviceId = this.connection.Connection.GetDeviceHandle();
 		}
 
-		public void SetOutputName(string name)
+		public void SetPin(string pin)
 		{
-			this.connection.Connection.SetDeviceName(name);
+			this.connection.Connection.SetDeviceName(pin);
 		}
 
-		public void GetOutputNames(out string first, out string second)
+		public void GetPinAndPuk(out string pin, out string puk)
 		{
-			this.connection.Connection.GetSessionInfo(out first, out second);
+			this.connection.Connection.GetSessionInfo(out pin, out puk);
 		}
 
 		public PinStatus GetAuthorizationLevel()

@@ -349,7 +349,7 @@ namespace Messages
                         _xnp.Device.GetZoomScales(_owner.CameraInfo), step);
 
                 case CaptureParameterType.VideoQuality:
-                    return new CaptureParameterVideoQuality(_xnp.Device.GetScaleFactor());
+                    return new CaptureParameterVideoQuality(_xnp.Device.GetDefaultVideoQuality());
 
 
                 case CaptureParameterType.VideoResolution:

@@ -23,7 +23,7 @@ namespace Messages
             // resolutions must be an array.
             PanoramaResolution[] resolutionArray = resolutions as PanoramaResolution[];
             // When the driver check fails, Any is not evaluated and panoramaCapture stays null.
-            this.supportsPanorama = driver.Device.HasFeatureEx() && resolutionArray.Any<PanoramaResolution>();
+            this.supportsPanorama = driver.Device.SupportsPanorama() && resolutionArray.Any<PanoramaResolution>();
             if (this.supportsPanorama)
             {
                 this.panoramaCapture = new PanoramaCapture(driver, this, resolutionArray);

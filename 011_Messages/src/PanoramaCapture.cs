@@ -289,7 +289,7 @@ namespace Messages
             driver.EnsureConnected();
             // Stopping is a device reset; the state changes later, through a callback, which the
             // loop below waits for.
-            driver.Device.Reset2();
+            driver.Device.StopPanorama();
         }
 
         override public IPanoramaEstimate EstimatePanorama(IEnumerable<IPanoramicCaptureParameter> parameters)

@@ -24,7 +24,7 @@ namespace Messages
             _device.BeginOperation("SetAuthenticationPin");
             try
             {
-                _device.Device.SetOutputName(pin);
+                _device.Device.SetPin(pin);
             }
             catch (Exception ex)
             {
@@ -60,7 +60,7 @@ namespace Messages
             _device.BeginOperation(methodName);
             try
             {
-                _device.Device.GetOutputNames(out pin, out puk);
+                _device.Device.GetPinAndPuk(out pin, out puk);
             }
             catch (Exception ex)
             {

@@ -406,7 +406,7 @@ namespace Messages
             {
                 ScanningState = ScanState.Resuming;
                 this.driver.BeginOperation("Resume scan");
-                this.driver.Device.LoadScanFileName();
+                this.driver.Device.ResumeScan();
             }
             catch
             {
@@ -431,7 +431,7 @@ namespace Messages
             try
             {
                 this.driver.BeginOperation("Stop scan");
-                this.driver.Device.ClearQueue();
+                this.driver.Device.StopScan();
             }
             finally
             {
@@ -454,7 +454,7 @@ namespace Messages
             try
             {
                 this.driver.BeginOperation("Suspend scan");
-                this.driver.Device.CancelScan();
+                this.driver.Device.SuspendScan();
             }
             finally
             {

@@ -53,7 +53,7 @@ namespace Messages
       {
         int channel;
         int networkId;
-        driver.Device.GetGridSize(out channel, out networkId);
+        driver.Device.GetRadioConfiguration(out channel, out networkId);
         // Builds from the default so the returned object carries the same bounds that
         // CreateRadioConfiguration gives.
         IRadioConfigurationTS configurationTs = RadioConfigurationDriver.CreateDefaultConfiguration(RadioMode.NoRadioMode);
@@ -89,7 +89,7 @@ namespace Messages
       driver.BeginOperation(nameof (SetRadioConfiguration));
       try
       {
-        driver.Device.SetGridSize(radioConfiguration.Channel, radioConfiguration.NetworkId);
+        driver.Device.SetRadioConfiguration(radioConfiguration.Channel, radioConfiguration.NetworkId);
       }
       catch (Exception ex)
       {

@@ -48,11 +48,11 @@ namespace Messages
 			{
 				return true;
 			}
-			if (Device.HasFeatureEr())
+			if (Device.SupportsScanning())
 			{
 				return true;
 			}
-			return Device.HasFeatureEx();
+			return Device.SupportsPanorama();
 		}
 
 		/// <summary>
@@ -136,11 +136,11 @@ namespace Messages
 			{
 				a.Add(new VisionInterface(this));
 			}
-			if (Device.HasFeatureFi())
+			if (Device.SupportsStatusLight())
 			{
 				a.Add(new StatusLightController(this));
 			}
-			if (Device.HasFeatureEr())
+			if (Device.SupportsScanning())
 			{
 				a.Add(new PointCloudScanner(this));
 			}

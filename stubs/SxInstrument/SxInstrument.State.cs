@@ -175,7 +175,7 @@ namespace Messages
 			CameraFeature.FirstUse, CameraFeature.LockedSb5, CameraFeature.AtrOccupied, CameraFeature.HardwareFailure,
 			CameraFeature.SoftDocked, CameraFeature.Locking,
 			CameraFeature.Connectivity, CameraFeature.OverviewCamera, CameraFeature.PrimaryCamera, CameraFeature.TelescopeCamera, CameraFeature.PlummetCamera,
-			// Panoramas (HasFeatureEx) and the cameras' zoom steps read from the instrument (InitializeCamera).
+			// Panoramas (SupportsPanorama) and the cameras' zoom steps read from the instrument (InitializeCamera).
 			CameraFeature.AccessDenied, CameraFeature.Parking,
 			CameraFeature.Preparing, (CameraFeature)CapabilityFlag.WifiChannel, (CameraFeature)CapabilityFlag.EncryptionWpa2, (CameraFeature)CapabilityFlag.HaLowRadio, (CameraFeature)CapabilityFlag.HaLowEncryption,
 		};
