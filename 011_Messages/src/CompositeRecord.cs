@@ -11,7 +11,7 @@ namespace Messages
 	[Data]
 	internal class CompositeRecord : SerializableValue
 	{
-		public const ushort TypeId5 = 9438;
+		public const ushort ClassId = 9438;
 
 		private ControllerState header;
 
@@ -83,10 +83,7 @@ namespace Messages
 			}
 		}
 
-		/// <summary>
-		/// Keep this in step with TypeId5; both hold 9438.
-		/// </summary>
-		public override ushort TypeId => 9438;
+		public override ushort TypeId => ClassId;
 
 		public CompositeRecord()
 		{

@@ -10,10 +10,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class LayerRecord : SerializableValue
 {
-    /// <summary>
-    /// Must stay equal to the TypeId override below.
-    /// </summary>
-    public const ushort TypeId11 = 56;
+    public const ushort ClassId = 56;
  
     private AsciiStringValue layout;
  
@@ -71,10 +68,7 @@ internal class LayerRecord : SerializableValue
       }
     }
  
-    /// <summary>
-    /// Literal duplicate of TypeId11; keep both at 56.
-    /// </summary>
-    public override ushort TypeId => 56;
+    public override ushort TypeId => ClassId;
  
     public LayerRecord()
     {
