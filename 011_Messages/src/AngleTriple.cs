@@ -66,7 +66,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 12296;
+		public override ushort TypeId => TypeCode;
 
 		/// <summary>
 		/// Every instance returns the same hash, which keeps equal triples hashing alike even

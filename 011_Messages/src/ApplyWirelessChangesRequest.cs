@@ -18,7 +18,7 @@ internal class ApplyWirelessChangesRequest : ValueRecord<ApplyWirelessChangesReq
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 12;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "ApplyWirelessChanges";
 

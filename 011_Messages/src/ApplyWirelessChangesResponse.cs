@@ -15,7 +15,7 @@ internal class ApplyWirelessChangesResponse : ReadableValue<ApplyWirelessChanges
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 12;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "ApplyWirelessChanges";
 

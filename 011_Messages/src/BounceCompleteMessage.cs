@@ -104,7 +104,7 @@ namespace Messages
         /// <summary>
         /// Port 2 matches MessageCode 2. Progress uses 3 and failure uses 1 at the same level.
         /// </summary>
-        public override Byte Port { get { return 2; } }
+        public override Byte Port { get { return MessageCode; } }
 
         #region MessageHeader w/Custom Attributes
 

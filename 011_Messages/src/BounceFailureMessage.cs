@@ -71,7 +71,7 @@ namespace Messages
         #endregion
         #region Overrides
 
-        public override Byte Port { get { return 1; } }
+        public override Byte Port { get { return MessageCode; } }
 
         #region MessageHeader w/Custom Attributes
 

@@ -104,7 +104,7 @@ namespace Messages
         /// <summary>
         /// Port 3 matches MessageCode 3 and level 26, as in the other bounce messages.
         /// </summary>
-        public override Byte Port { get { return 3; } }
+        public override Byte Port { get { return MessageCode; } }
 
         #region MessageHeader w/Custom Attributes
 

@@ -38,7 +38,7 @@ namespace Messages
       set => this.max = value;
     }
 
-    public override ushort WireId => 6934;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

@@ -16,7 +16,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 41;
+        public override byte Port => OpCode;
 
         public override string Label => "CalculateTrackerCollimationError";
 

@@ -13,7 +13,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -105,7 +105,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -264,7 +264,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -368,7 +368,7 @@ namespace Messages
 		{
 			get
 			{
-				return 2;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -469,7 +469,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -591,7 +591,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -780,7 +780,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -931,7 +931,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -1021,7 +1021,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -1131,7 +1131,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]
@@ -1221,7 +1221,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5;
+				return MessageCode;
 			}
 		}
 		[DefaultValue(typeof(bool), "false")]

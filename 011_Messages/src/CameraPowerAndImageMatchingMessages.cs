@@ -118,7 +118,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 14;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetMipiStatus";
 
@@ -214,7 +214,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 15;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetMipiStatus2";
 
@@ -271,7 +271,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 15;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetMipiStatus2";
 
@@ -341,7 +341,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 16;
+		public override byte Port => CommandId;
 
 		public override string Label => "PowerOnAllCameras";
 
@@ -417,7 +417,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 16;
+		public override byte Port => CommandId;
 
 		public override string Label => "PowerOnAllCameras";
 
@@ -472,7 +472,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 17;
+		public override byte Port => CommandId;
 
 		public override string Label => "PowerOffAllCameras";
 
@@ -526,7 +526,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 17;
+		public override byte Port => CommandId;
 
 		public override string Label => "PowerOffAllCameras";
 
@@ -607,7 +607,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 1;
+		public override byte Port => CommandId;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
@@ -712,7 +712,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 1;
+		public override byte Port => CommandId;
 
 		public override string Label => "CaptureImageMatchingTemplate";
 
@@ -779,7 +779,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 1;
+		public override byte Port => CommandId;
 
 		public override string Label => "CaptureImageMatchingTemplate";
 
@@ -847,7 +847,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 2;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetImageMatchingTemplateAngles";
 
@@ -908,7 +908,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 2;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetImageMatchingTemplateAngles";
 
@@ -963,7 +963,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 3;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetRegionOfInterestSizeInternal";
 
@@ -1047,7 +1047,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 3;
+		public override byte Port => CommandId;
 
 		public override string Label => "GetRegionOfInterestSizeInternal";
 
@@ -1123,7 +1123,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 4;
+		public override byte Port => CommandId;
 
 		public override string Label => "CaptureImageMatchingTemplate2";
 
@@ -1178,7 +1178,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 4;
+		public override byte Port => CommandId;
 
 		public override string Label => "CaptureImageMatchingTemplate2";
 

@@ -85,7 +85,7 @@ namespace Messages
 		{
 			get
 			{
-				return 11;
+				return CommandCode;
 			}
 		}
 

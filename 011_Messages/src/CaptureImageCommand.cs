@@ -100,7 +100,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return CommandCode;
 			}
 		}
 

@@ -108,7 +108,7 @@ namespace Messages
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 1;
+        public override byte Port => MessageCode;
 
         public override string Label => "CaptureImageManual";
 

@@ -25,7 +25,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 21;
+		public override byte Port => CodeValue;
 
 		public override string Label => "CaptureImageAuto2";
 
@@ -165,7 +165,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 22;
+		public override byte Port => CodeValue;
 
 		public override string Label => "CaptureImageManual2";
 
@@ -311,7 +311,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 22;
+		public override byte Port => CodeValue;
 
 		public override string Label => "CaptureImageManual2";
 
@@ -415,7 +415,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 23;
+		public override byte Port => CodeValue;
 
 		public override string Label => "StartVideo2";
 
@@ -505,7 +505,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 23;
+		public override byte Port => CodeValue;
 
 		public override string Label => "StartVideo2";
 
@@ -594,7 +594,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 24;
+		public override byte Port => CodeValue;
 
 		public override string Label => "UpdateUserCorrectionOfPlummetRotationCenterVga";
 
@@ -683,7 +683,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 24;
+		public override byte Port => CodeValue;
 
 		public override string Label => "UpdateUserCorrectionOfPlummetRotationCenterVga";
 
@@ -728,7 +728,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 25;
+		public override byte Port => CodeValue;
 
 		public override string Label => "GetUserCorrectionOfPlummetRotationCenterVga";
 
@@ -776,7 +776,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 25;
+		public override byte Port => CodeValue;
 
 		public override string Label => "GetUserCorrectionOfPlummetRotationCenterVga";
 
@@ -866,7 +866,7 @@ namespace Messages
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 26;
+		public override byte Port => CodeValue;
 
 		public override string Label => "CalculateUserCorrectionOfPlummetRotationCenterVga";
 

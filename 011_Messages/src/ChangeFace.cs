@@ -18,7 +18,7 @@ internal class ChangeFaceRequest : ValueRecord<ChangeFaceRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 9;
+	public override byte Port => Code;
 
 	public override string Label => "ChangeFace";
 
@@ -60,7 +60,7 @@ internal class ChangeFaceResponse : ReadableValue<ChangeFaceResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 9;
+	public override byte Port => Code;
 
 	public override string Label => "ChangeFace";
 

@@ -59,7 +59,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 67;
+        public override byte Port => CommandId;
 
         public override string Label => "CalculateLaserPointerCollimationCalibration";
 

@@ -57,7 +57,7 @@ internal class ContrastCommand : ValueRecord<ContrastCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetContrastSetting";
 

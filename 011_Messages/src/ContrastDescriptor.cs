@@ -15,7 +15,7 @@ internal class ContrastDescriptor : ReadableValue<ContrastDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetContrastSetting";
 

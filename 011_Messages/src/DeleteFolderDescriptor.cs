@@ -23,7 +23,7 @@ namespace Messages
 
 		/// <summary>Gets the type of the command.</summary>
 		/// <value>The type of the command.</value>
-		public override byte Port => 16;
+		public override byte Port => OpCodeValue;
 
 		/// <summary>Gets the name of the command.</summary>
 		/// <value>The name of the command.</value>

@@ -25,7 +25,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 50;
+                return CommandCode;
             }
         }
         
@@ -89,7 +89,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 51;
+                return CommandCode;
             }
         }
         
@@ -162,7 +162,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 51;
+                return CommandCode;
             }
         }
         
@@ -241,7 +241,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 52;
+                return CommandCode;
             }
         }
         
@@ -312,7 +312,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 52;
+                return CommandCode;
             }
         }
         
@@ -384,7 +384,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 53;
+                return CommandCode;
             }
         }
         
@@ -462,7 +462,7 @@ namespace Messages {
         
         public override byte Port {
             get {
-                return 53;
+                return CommandCode;
             }
         }
         

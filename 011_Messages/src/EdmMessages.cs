@@ -30,7 +30,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return OpCode;
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3;
+				return OpCode;
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return OpCode;
 			}
 		}
 
@@ -338,7 +338,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return OpCode;
 			}
 		}
 
@@ -424,7 +424,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5;
+				return OpCode;
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5;
+				return OpCode;
 			}
 		}
 
@@ -625,7 +625,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return OpCode;
 			}
 		}
 
@@ -708,7 +708,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return OpCode;
 			}
 		}
 
@@ -779,7 +779,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return OpCode;
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return OpCode;
 			}
 		}
 
@@ -951,7 +951,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return OpCode;
 			}
 		}
 
@@ -1051,7 +1051,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return OpCode;
 			}
 		}
 
@@ -1157,7 +1157,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return OpCode;
 			}
 		}
 
@@ -1245,7 +1245,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return OpCode;
 			}
 		}
 
@@ -1316,7 +1316,7 @@ namespace Messages
 		{
 			get
 			{
-				return 13;
+				return OpCode;
 			}
 		}
 
@@ -1401,7 +1401,7 @@ namespace Messages
 		{
 			get
 			{
-				return 13;
+				return OpCode;
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace Messages
 
         #region Overrides
 
-        public override byte Port { get { return 1; } }
+        public override byte Port { get { return MessageCode; } }
 
         #region MessageHeader w/Custom Attributes
 

@@ -57,7 +57,7 @@ namespace Messages
 		[System.ComponentModel.DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 18;
+		public override byte Port => OpCode;
 
 		public override string Label => "EstimateScanTimePolygonalFrameAngularResolution";
 

@@ -68,7 +68,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 14;
+	public override byte Port => Code;
 
 	public override string Label => "EstimateScanTimeRectangularFrameAngularResolution";
 
@@ -141,7 +141,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionResponse : Reada
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 14;
+	public override byte Port => Code;
 
 	public override string Label => "EstimateScanTimeRectangularFrameAngularResolution";
 

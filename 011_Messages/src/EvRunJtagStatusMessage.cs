@@ -52,7 +52,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 35;
+		public override byte Port => Code;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

@@ -68,7 +68,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => 12803;
+		public override ushort TypeId => TypeCodeValue;
 
 		/// <summary>
 		/// Every instance hashes to 0, so equal objects always share a hash, but any hashed

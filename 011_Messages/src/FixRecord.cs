@@ -56,7 +56,7 @@ namespace Messages
 		{
 			get
 			{
-				return 43412;
+				return TypeCode;
 			}
 		}
 

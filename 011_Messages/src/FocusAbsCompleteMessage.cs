@@ -55,7 +55,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return Code;
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace Messages
 		{
 			get
 			{
-				return 1;
+				return Code;
 			}
 		}
 

@@ -53,7 +53,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 6;
+		public override byte Port => Code;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

@@ -71,7 +71,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 2;
+		public override byte Port => Code;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

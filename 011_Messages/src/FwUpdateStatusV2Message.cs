@@ -87,7 +87,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 39;
+		public override byte Port => Code;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

@@ -446,7 +446,7 @@ internal class StartCpuLoadTestRequest : ValueRecord<StartCpuLoadTestRequest>
 	{
 		get
 		{
-			return 1;
+			return Code;
 		}
 	}
 	
@@ -529,7 +529,7 @@ internal class StartCpuLoadTestResponse : ReadableValue<StartCpuLoadTestResponse
 	{
 		get
 		{
-			return 1;
+			return Code;
 		}
 	}
 	
@@ -606,7 +606,7 @@ internal class StopCpuLoadTestRequest : ValueRecord<StopCpuLoadTestRequest>
 	{
 		get
 		{
-			return 2;
+			return Code;
 		}
 	}
 	
@@ -683,7 +683,7 @@ internal class StopCpuLoadTestResponse : ReadableValue<StopCpuLoadTestResponse>
 	{
 		get
 		{
-			return 2;
+			return Code;
 		}
 	}
 	
@@ -760,7 +760,7 @@ internal class VerifySyncTimeRequest2 : ValueRecord<VerifySyncTimeRequest2>
 	{
 		get
 		{
-			return 3;
+			return Code;
 		}
 	}
 	
@@ -883,7 +883,7 @@ internal class VerifySyncTimeResponse2 : ReadableValue<VerifySyncTimeResponse2>
 	{
 		get
 		{
-			return 3;
+			return Code;
 		}
 	}
 	
@@ -965,7 +965,7 @@ internal class SyncDevicesRequest : ValueRecord<SyncDevicesRequest>
 	{
 		get
 		{
-			return 4;
+			return Code;
 		}
 	}
 	
@@ -1042,7 +1042,7 @@ internal class SyncDevicesResponse : ReadableValue<SyncDevicesResponse>
 	{
 		get
 		{
-			return 4;
+			return Code;
 		}
 	}
 	
@@ -1119,7 +1119,7 @@ internal class GetStatusRequest : ValueRecord<GetStatusRequest>
 	{
 		get
 		{
-			return 1;
+			return Code;
 		}
 	}
 	
@@ -1272,7 +1272,7 @@ internal class GetStatusResponse : ReadableValue<GetStatusResponse>
 	{
 		get
 		{
-			return 1;
+			return Code;
 		}
 	}
 	
@@ -1383,7 +1383,7 @@ internal class DeleteRequest : ValueRecord<DeleteRequest>
 	{
 		get
 		{
-			return 2;
+			return Code;
 		}
 	}
 	
@@ -1467,7 +1467,7 @@ internal class DeleteResponse : ReadableValue<DeleteResponse>
 	{
 		get
 		{
-			return 2;
+			return Code;
 		}
 	}
 	

@@ -15,7 +15,7 @@ internal class GetActiveRadioRequest : ValueRecord<GetActiveRadioRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 14;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetActiveRadio";
 

@@ -15,7 +15,7 @@ namespace Messages
 		[System.ComponentModel.DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 23;
+		public override byte Port => OpCode;
 
 		public override string Label => "GetActivetarget";
 

@@ -16,7 +16,7 @@ internal class GetChannelRangeRequest : ValueRecord<GetChannelRangeRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetChannelRange";
 

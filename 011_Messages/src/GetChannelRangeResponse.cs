@@ -22,7 +22,7 @@ internal class GetChannelRangeResponse : ReadableValue<GetChannelRangeResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetChannelRange";
 

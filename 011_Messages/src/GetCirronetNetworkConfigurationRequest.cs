@@ -15,7 +15,7 @@ internal class GetCirronetNetworkConfigurationRequest : ValueRecord<GetCirronetN
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetCirronetNetworkConfiguration";
 

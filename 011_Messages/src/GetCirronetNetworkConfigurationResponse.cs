@@ -20,7 +20,7 @@ internal class GetCirronetNetworkConfigurationResponse : ReadableValue<GetCirron
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 10;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetCirronetNetworkConfiguration";
 

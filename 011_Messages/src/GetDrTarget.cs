@@ -18,7 +18,7 @@ internal class GetDrTargetRequest : ValueRecord<GetDrTargetRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => Code;
 
 	public override string Label => "GetDrTarget";
 
@@ -77,7 +77,7 @@ internal class GetDrTargetResponse : ReadableValue<GetDrTargetResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => Code;
 
 	public override string Label => "GetDrTarget";
 

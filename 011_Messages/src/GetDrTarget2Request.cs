@@ -15,7 +15,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 65;
+        public override byte Port => CommandId;
 
         public override string Label => "GetDrTarget2";
 

@@ -49,7 +49,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4;
+				return Code;
 			}
 		}
 

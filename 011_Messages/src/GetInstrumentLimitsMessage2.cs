@@ -71,7 +71,7 @@ namespace Messages
 		[System.ComponentModel.DefaultValue(false)]
 		public override bool IsDefault => false;
 
-		public override byte Port => 19;
+		public override byte Port => OpCode;
 
 		public override string Label => "GetInstrumentLimits";
 

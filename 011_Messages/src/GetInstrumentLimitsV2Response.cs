@@ -121,7 +121,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 46;
+        public override byte Port => OpCode;
 
         public override string Label => "GetInstrumentLimitsV2";
 

@@ -15,7 +15,7 @@ internal class GetInterfaceStateRequest : ValueRecord<GetInterfaceStateRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 9;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetInterfaceState";
 

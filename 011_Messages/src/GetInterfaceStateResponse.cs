@@ -14,7 +14,7 @@ internal class GetInterfaceStateResponse : ReadableValue<GetInterfaceStateRespon
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 9;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetInterfaceState";
 

@@ -17,7 +17,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return Code;
 			}
 		}
 

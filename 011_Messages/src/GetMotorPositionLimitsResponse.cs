@@ -55,7 +55,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return Code;
 			}
 		}
 

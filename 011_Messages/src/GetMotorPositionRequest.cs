@@ -17,7 +17,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return Code;
 			}
 		}
 

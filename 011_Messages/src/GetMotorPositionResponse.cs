@@ -48,7 +48,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return Code;
 			}
 		}
 

@@ -18,7 +18,7 @@ internal class GetPrismTargetRequest : ValueRecord<GetPrismTargetRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 13;
+	public override byte Port => Code;
 
 	public override string Label => "GetPrismTarget";
 
@@ -75,7 +75,7 @@ internal class GetPrismTargetResponse : ReadableValue<GetPrismTargetResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 13;
+	public override byte Port => Code;
 
 	public override string Label => "GetPrismTarget";
 

@@ -48,7 +48,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return OpCode;
 			}
 		}
 		

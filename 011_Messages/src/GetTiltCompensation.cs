@@ -18,7 +18,7 @@ internal class GetTiltCompensationRequest : ValueRecord<GetTiltCompensationReque
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => Code;
 
 	public override string Label => "GetTiltCompensation";
 
@@ -76,7 +76,7 @@ internal class GetTiltCompensationResponse : ReadableValue<GetTiltCompensationRe
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 7;
+	public override byte Port => Code;
 
 	public override string Label => "GetTiltCompensation";
 

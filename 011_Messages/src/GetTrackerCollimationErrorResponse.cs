@@ -38,7 +38,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 43;
+        public override byte Port => OpCode;
 
         public override string Label => "GetTrackerCollimationError";
 

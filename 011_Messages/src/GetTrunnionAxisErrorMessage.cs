@@ -42,7 +42,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 73;
+        public override byte Port => CommandId;
 
         public override string Label => "GetTrunnionAxisError";
 

@@ -16,7 +16,7 @@ internal class GetUserRequest : ValueRecord<GetUserRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 8;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetUser";
 

@@ -18,7 +18,7 @@ internal class GetUserResponse : ReadableValue<GetUserResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 8;
+	public override byte Port => CommandIdValue;
 
 	public override string Label => "GetUser";
 

@@ -36,7 +36,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 40;
+        public override byte Port => OpCode;
 
         public override string Label => "GetVideoDistanceMode";
 

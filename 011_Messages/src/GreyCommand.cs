@@ -40,7 +40,7 @@ internal class GreyCommand : ValueRecord<GreyCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetGreySettings";
 

@@ -15,7 +15,7 @@ internal class GreyDescriptor : ReadableValue<GreyDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 11;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetGreySettings";
 

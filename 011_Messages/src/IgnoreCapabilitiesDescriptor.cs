@@ -16,7 +16,7 @@ internal class IgnoreCapabilitiesDescriptor : ReadableValue<IgnoreCapabilitiesDe
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 5;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetIgnoreCapabilities";
 

@@ -40,7 +40,7 @@ internal class ImageRotationCommand : ValueRecord<ImageRotationCommand>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 8;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetImageRotation";
 

@@ -15,7 +15,7 @@ internal class ImageRotationDescriptor : ReadableValue<ImageRotationDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 8;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetImageRotation";
 

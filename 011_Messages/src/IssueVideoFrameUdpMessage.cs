@@ -85,7 +85,7 @@ namespace Messages
             }
         }
 
-        public override byte Port => 8;
+        public override byte Port => MessageCode;
 
         [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;

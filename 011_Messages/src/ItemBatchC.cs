@@ -37,7 +37,7 @@ namespace Messages {
 		{
 			get
 			{
-				return 6940;
+				return TypeId;
 			}
 		}
 

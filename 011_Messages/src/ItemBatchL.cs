@@ -37,7 +37,7 @@ namespace Messages {
 		{
 			get
 			{
-				return 6949;
+				return TypeId;
 			}
 		}
 

@@ -49,7 +49,7 @@ internal class JoystickTurnRequest : ValueRecord<JoystickTurnRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 22;
+	public override byte Port => Code;
 
 	public override string Label => "JoystickTurn";
 
@@ -96,7 +96,7 @@ internal class JoystickTurnResponse : ReadableValue<JoystickTurnResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 22;
+	public override byte Port => Code;
 
 	public override string Label => "JoystickTurn";
 

@@ -54,7 +54,7 @@ namespace Messages
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 45;
+        public override byte Port => OpCode;
 
         public override string Label => "JoystickTurnRadPerSec";
 

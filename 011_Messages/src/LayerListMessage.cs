@@ -30,7 +30,7 @@ namespace Messages
       set => this.items = (ItemList<ScoreRangePair>) value;
     }
 
-    public override ushort WireId => 6927;
+    public override ushort WireId => TypeId;
 
     public override ushort PayloadSize => 1;
 

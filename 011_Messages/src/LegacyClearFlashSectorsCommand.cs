@@ -30,7 +30,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5;
+				return OpCode;
 			}
 		}
 

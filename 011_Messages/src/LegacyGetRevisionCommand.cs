@@ -49,7 +49,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return OpCode;
 			}
 		}
 		

@@ -65,7 +65,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return OpCode;
 			}
 		}
 		

@@ -28,7 +28,7 @@ namespace Messages
 		{
 			get
 			{
-				return 8;
+				return OpCode;
 			}
 		}
 		

@@ -29,7 +29,7 @@ namespace Messages
 		{
 			get
 			{
-				return 6;
+				return OpCode;
 			}
 		}
 

@@ -94,7 +94,7 @@ namespace Messages
 		}
 		[DefaultValue(false)]
 		public override bool IsDefault => false;
-		public override byte Port => 9;
+		public override byte Port => CommandCodeValue;
 		public override string Label => "SetLineStretch";
 		public override byte Level => 51;
 		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;

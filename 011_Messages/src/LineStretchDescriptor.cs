@@ -15,7 +15,7 @@ internal class LineStretchDescriptor : ReadableValue<LineStretchDescriptor>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 9;
+	public override byte Port => CommandCodeValue;
 
 	public override string Label => "SetLineStretch";
 

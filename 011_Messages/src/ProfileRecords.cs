@@ -21,7 +21,7 @@ internal class SextetRecord : SerializableValue
 
 	private DoubleValue _sixth;
 
-	public override ushort TypeId => 6923;
+	public override ushort TypeId => ClassId;
 
 	/// <summary>
 	/// A default record holds six zeros, so a default Profile carries all-zero coefficients.
@@ -240,7 +240,7 @@ internal class Profile : SerializableValue
 
 	private DoubleValue _ratio;
 
-	public override ushort TypeId => 6924;
+	public override ushort TypeId => ClassId;
 
 	public Profile()
     {
@@ -528,7 +528,7 @@ internal class Span : SerializableValue
 
 	private Layout _end;
 
-	public override ushort TypeId => 6925;
+	public override ushort TypeId => ClassId;
 
 	public Span()
     {
