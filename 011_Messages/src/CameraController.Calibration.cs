@@ -84,13 +84,13 @@ namespace Messages
             // feature flags. Any other value is reported as unsupported.
             switch (camera)
             {
-                case (CameraInformation)1:
+                case CameraInformation.Tele:
                     return IsFlagSet(CameraFeature.TelescopeCamera);
-                case (CameraInformation)2:
+                case CameraInformation.Measure:
                     return IsFlagSet(CameraFeature.PrimaryCamera);
-                case (CameraInformation)3:
+                case CameraInformation.Overview:
                     return IsFlagSet(CameraFeature.OverviewCamera);
-                case (CameraInformation)4:
+                case CameraInformation.Plummet:
                     return IsFlagSet(CameraFeature.PlummetCamera);
                 default:
                     return false;
@@ -130,7 +130,7 @@ namespace Messages
             // Camera 4 is measured through the rotation-centre (plummet) path. Every other camera
             // uses the collimation path. The same split on value 4 appears in GetCameraAngles,
             // CalculateCalibration, SetCalibration and ResetCalibration.
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 MeasurePlummetCalibrationPoints(out firstX, out firstY, out secondX, out secondY);
                 return;
@@ -194,7 +194,7 @@ namespace Messages
 
         internal void GetCameraAngles(CameraInformation camera, double focalLength, out CalibrationResult angles)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 short pixelX, pixelY;
                 GetPlummetCorrection(out pixelX, out pixelY);
@@ -239,7 +239,7 @@ namespace Messages
 
         internal void CalculateCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 short pixelX, pixelY;
                 CalculatePlummetCorrection(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
@@ -292,7 +292,7 @@ namespace Messages
 
         internal void SetCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 UpdatePlummetCorrection(firstX, firstY, secondX, secondY);
             }
@@ -338,7 +338,7 @@ namespace Messages
 
         internal void ResetCalibration(CameraInformation camera)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 // Zero rotation-centre and zero offset correction.
                 SetPlummetCorrection(0, 0);
@@ -420,7 +420,7 @@ namespace Messages
             }
             // Only camera 1 is reset after the autofocus calibration is stored, whichever camera
             // is active.
-            connection.FindInterface<VisionInterface>().ResetCamera((CameraInformation)1);
+            connection.FindInterface<VisionInterface>().ResetCamera(CameraInformation.Tele);
         }
 
         internal void GetCollimationCalibration(out double primary, out double secondary)
@@ -542,7 +542,7 @@ namespace Messages
             IOperationResult result = transferContext.Request<StartBubbleTiltReply>(request, out reply);
             // Both status 0 and ClientSoftwareError count as acceptable here. Only other statuses
             // throw, so a start request answered with ClientSoftwareError continues silently.
-            if ((byte)result.Status != 0 && result.Status != RequestStatus.ClientSoftwareError)
+            if (result.Status != RequestStatus.Ok && result.Status != RequestStatus.ClientSoftwareError)
             {
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
@@ -565,25 +565,26 @@ namespace Messages
         internal static LevelTilt ConvertLevelTilt(ObservationRecord record)
         {
             TiltState state;
-            // Maps the tilt region to a TiltState. Ok and Settled both map to 0, NotAvailable to
-            // 4, and OutOfRange and OverRange both to 1. Any other region falls back to 2.
+            // Maps the tilt region to a TiltState. Ok and Settled both map to OK, NotAvailable to
+            // SensorOff, and OutOfRange and OverRange both to Unknown. Any other region falls back to
+            // NotLevelled.
             switch (record.Mode)
             {
                 case RegionKind.Ok:
                 case RegionKind.Settled:
-                    state = (TiltState)0;
+                    state = TiltState.OK;
                     break;
                 case RegionKind.NotAvailable:
-                    state = (TiltState)4;
+                    state = TiltState.SensorOff;
                     break;
                 case RegionKind.OutOfRange:
-                    state = (TiltState)1;
+                    state = TiltState.Unknown;
                     break;
                 case RegionKind.OverRange:
-                    state = (TiltState)1;
+                    state = TiltState.Unknown;
                     break;
                 default:
-                    state = (TiltState)2;
+                    state = TiltState.NotLevelled;
                     break;
             }
             // The record's Start is passed as the trunnion component and its End as the sighting
