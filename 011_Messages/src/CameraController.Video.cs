@@ -202,12 +202,12 @@ namespace Messages
             // distance mode stays on d while either flag is set and returns to a only when both
             // are cleared.
             if (route == RouteMode.Default)
-                this.isCancelled = enabled;
+                this.isDefaultRouteActive = enabled;
             else
-                this.isReady = enabled;
+                this.isAlternateRouteActive = enabled;
 
             LinkKind mode;
-            if (this.isCancelled || this.isReady)
+            if (this.isDefaultRouteActive || this.isAlternateRouteActive)
                 mode = LinkKind.Link4;
             else
                 mode = LinkKind.Link1;

@@ -758,9 +758,9 @@ namespace Messages
 
 		private bool isModeTwo;
 
-		private bool isCancelled;
+		private bool isDefaultRouteActive;
 
-		private bool isReady;
+		private bool isAlternateRouteActive;
 
 		private TransferMode activeSource;
 
