@@ -359,8 +359,8 @@ namespace Messages
 				panoramaDevice.Changed += new NotificationHandler(this.OnNotification);
 			}
 
-			PrimaryHandle = new CameraController2(angleChannel, panoramaDevice, connection);
-			PrimaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			PrimaryHandle = new CameraDevice(angleChannel, panoramaDevice, connection);
+			PrimaryHandle.FrameReceived += new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			angleChannel.Changed += new NotificationHandler(this.ValidateNotification);
 
 			if (this.SupportsFragments())
@@ -396,7 +396,7 @@ namespace Messages
 				panoramaDevice.Changed -= new NotificationHandler(this.OnNotification);
 			}
 
-			PrimaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			PrimaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			PrimaryHandle.Dispose();
 			PrimaryHandle = null;
 			// Channels are released on the connection only while ba is set. The fields are cleared
@@ -423,8 +423,8 @@ namespace Messages
 			}
 
 			connection.Connection.RegisterClient(24, 0u, out pixelChannel, false);
-			SecondaryHandle = new CameraController2(pixelChannel, null, connection);
-			SecondaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			SecondaryHandle = new CameraDevice(pixelChannel, null, connection);
+			SecondaryHandle.FrameReceived += new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			pixelChannel.Changed += new NotificationHandler(this.ValidateNotification);
 		}
 
@@ -437,7 +437,7 @@ namespace Messages
 			}
 
 			pixelChannel.Changed -= new NotificationHandler(this.ValidateNotification);
-			SecondaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			SecondaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			SecondaryHandle.Dispose();
 			SecondaryHandle = null;
 			if (connection.Connection.IsConnected)
@@ -448,7 +448,7 @@ namespace Messages
 			pixelChannel = null;
 		}
 
-		private CameraController2 GetCameraDevice(CameraInformation camera)
+		private CameraDevice GetCameraDevice(CameraInformation camera)
 		{
 			// FocusForLm uses the plummet camera. Every other value uses the main camera handle,
 			// which is null until StartCameras runs.
@@ -462,7 +462,7 @@ namespace Messages
 
 		internal Profile ReadCameraIntrinsics(CameraInformation camera)
 		{
-			CameraController2 device = this.GetCameraDevice(camera);
+			CameraDevice device = this.GetCameraDevice(camera);
 			TransferMode source = ToCameraSource(camera);
 			Profile intrinsics = new Profile();
 			IOperationResult result = device.ReadCameraIntrinsic(source, out intrinsics);
@@ -476,7 +476,7 @@ namespace Messages
 
 		internal System.IO.Stream CaptureImage(ICaptureParameter[] captureParameters, CameraInformation camera, out DocumentRecord header)
         {
-            CameraController2 device = this.GetCameraDevice(camera);
+            CameraDevice device = this.GetCameraDevice(camera);
             TransferMode source = ToCameraSource(camera);
             // SingleOrDefault throws if more than one brightness window parameter is passed. With
             // none, the whole image is used.

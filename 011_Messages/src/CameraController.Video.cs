@@ -10,11 +10,11 @@ namespace Messages
             if (!this.GetCameraDevice(cameraInformation).IsStreaming) throw new TorvaDor.NotSupportedModeException("Video not running!");
 
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom zoom = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom>().SingleOrDefault();
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             TransferMode source = ToCameraSource(cameraInformation);
             IOperationResult result = new StatusResponse(default(Brimeto.Core.XnpProtocol.RequestStatus));
             int zoomValue;
-            CameraController2.CalibrationEntry entry;
+            CameraDevice.CalibrationEntry entry;
             if (null != zoom)
             {
                 // A zoom step with no calibration entry falls back to zoom value 1 rather than
@@ -50,7 +50,7 @@ namespace Messages
         /// </summary>
         private int FindPresetKeyByZoom(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, int zoomValue)
         {
-            foreach (KeyValuePair<int, CameraController2.CalibrationEntry> preset in cameraPresets[cameraInformation])
+            foreach (KeyValuePair<int, CameraDevice.CalibrationEntry> preset in cameraPresets[cameraInformation])
                 if (preset.Value.Id == zoomValue)
                     return preset.Key;
             return 1;
@@ -58,7 +58,7 @@ namespace Messages
 
         private IOperationResult ApplyImageSettings(TorvaDor.Interfaces.Vision.CaptureParameter.IVideoCaptureParameter[] parameters, TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             TransferMode source = ToCameraSource(cameraInformation);
 
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterBrightness brightnessParameter = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterBrightness>().SingleOrDefault();
@@ -154,7 +154,7 @@ namespace Messages
             TorvaDor.Interfaces.Vision.CaptureParameter.IVideoCaptureParameter[] source = parameters.ToArray();
             int zoomValue;
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom zoom = source.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom>().SingleOrDefault();
-            CameraController2.CalibrationEntry entry;
+            CameraDevice.CalibrationEntry entry;
             // GetZoomStep turns a missing zoom parameter into step 1, so a preset is always looked
             // up. InitializeCamera must have run for this camera first, or the dictionary indexer
             // throws KeyNotFoundException.
@@ -162,7 +162,7 @@ namespace Messages
             zoomValue = (!found ? 1 : entry.Id);
             activeSource = CameraController.ToCameraSource(cameraInformation);
 
-            CameraController2 device = this.GetCameraDevice(cameraInformation);
+            CameraDevice device = this.GetCameraDevice(cameraInformation);
             // The last argument lets the device use a group only where CanUseGroup allows it for
             // this source.
             IOperationResult result = device.StartVideo(CameraController.ToCameraSource(cameraInformation), zoomValue, (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine), CanUseGroup(CameraController.ToCameraSource(cameraInformation)));
@@ -222,7 +222,7 @@ namespace Messages
 
         internal void StopVideo(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             // Stopping a camera that has no device or isn't streaming does nothing. Queued frames
             // and batchConfig are cleared only after the device confirms the stop.
             if (null == device || !device.IsStreaming) return;
@@ -311,7 +311,7 @@ namespace Messages
         internal void InitializeCamera(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
             TransferMode source;
-            Dictionary<int, CameraController2.CalibrationEntry> presets;
+            Dictionary<int, CameraDevice.CalibrationEntry> presets;
 
             // Initialization runs only once per camera. The table read from the device is used
             // only when feature fs is set, and the table built locally is used when none is read
@@ -319,9 +319,9 @@ namespace Messages
             if (this.cameraPresets.ContainsKey(cameraInformation))
                 return;
 
-            CameraController2 device = this.GetCameraDevice(cameraInformation);
+            CameraDevice device = this.GetCameraDevice(cameraInformation);
             source = ToCameraSource(cameraInformation);
-            presets = new Dictionary<int, CameraController2.CalibrationEntry>();
+            presets = new Dictionary<int, CameraDevice.CalibrationEntry>();
             if (this.IsFlagSet(CameraFeature.Parking))
                 presets = device.ReadCameraZoomProperties(source, cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine);
             if (presets.Count == 0)
@@ -341,11 +341,11 @@ namespace Messages
             // The scales follow the dictionary's enumeration order, not a sort by zoom step. An
             // empty table returns [1.0], so callers always get at least one scale.
             double[] scales = new double[this.cameraPresets[cameraInformation].Count];
-            using (Dictionary<int, CameraController2.CalibrationEntry>.Enumerator enumerator = this.cameraPresets[cameraInformation].GetEnumerator())
+            using (Dictionary<int, CameraDevice.CalibrationEntry>.Enumerator enumerator = this.cameraPresets[cameraInformation].GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
-                    KeyValuePair<int, CameraController2.CalibrationEntry> current = enumerator.Current;
+                    KeyValuePair<int, CameraDevice.CalibrationEntry> current = enumerator.Current;
                     scales[index++] = current.Value.NormalizedValue;
                 }
             }

@@ -27,7 +27,7 @@ namespace Messages
 			this.eventQueue = new ProcessingQueue<PanoramaUpdateMessage>();
 			this.eventQueue.DoWork += this.HandleWorkCompleted;
 			this.eventQueue.WorkException += this.OnZoomWorkFailed;
-			this.cameraPresets = new Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>>();
+			this.cameraPresets = new Dictionary<CameraInformation, Dictionary<int, CameraDevice.CalibrationEntry>>();
 			this.cameraStates = new Dictionary<CameraInformation, CameraSettingsState>();
 			this.headerFileName = "ScanHeaderFile.xnp";
 			// Gives every CameraInformation value its own settings state up front, so a lookup by
@@ -199,7 +199,7 @@ namespace Messages
 			}
 		}
 
-		private CameraController2 PrimaryHandle
+		private CameraDevice PrimaryHandle
 		{
 			get
 			{
@@ -211,7 +211,7 @@ namespace Messages
 			}
 		}
 
-		private CameraController2 SecondaryHandle
+		private CameraDevice SecondaryHandle
 		{
 			get
 			{
@@ -770,13 +770,13 @@ namespace Messages
 
 		private readonly ProcessingQueue<PanoramaUpdateMessage> eventQueue;
 
-		private Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>> cameraPresets;
+		private Dictionary<CameraInformation, Dictionary<int, CameraDevice.CalibrationEntry>> cameraPresets;
 
 		private Dictionary<CameraInformation, CameraController.CameraSettingsState> cameraStates;
 
-		private CameraController2 primaryHandle;
+		private CameraDevice primaryHandle;
 
-		private CameraController2 secondaryHandle;
+		private CameraDevice secondaryHandle;
 
 		private const double StandardTemperatureKelvin = 293.15;
 

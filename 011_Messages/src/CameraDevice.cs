@@ -11,7 +11,7 @@ using Task = System.Threading.Tasks.Task;
 
 namespace Messages
 {
-    internal class CameraController2 : IDisposable
+    internal class CameraDevice : IDisposable
     {
         protected const int DefaultTimeout = 1000;
 
@@ -70,7 +70,7 @@ namespace Messages
         /// <param name="tcpConn">Tcp connection</param>
         /// <param name="udpConn">Udp connection</param>
         /// <param name="driver">Driver used for logging</param>
-        public CameraController2(IDeviceChannel tcpConn, IDeviceChannel udpConn, VisionDriver driver)
+        public CameraDevice(IDeviceChannel tcpConn, IDeviceChannel udpConn, VisionDriver driver)
         {
             _bufferedTcpConn = tcpConn;
             _bufferedUdpConn = udpConn;
@@ -84,7 +84,7 @@ namespace Messages
             IsStreaming = false;
         }
 
-        ~CameraController2()
+        ~CameraDevice()
         {
             Dispose(false);
         }
