@@ -15,9 +15,9 @@ namespace Messages
     {
         protected const int DefaultTimeout = 1000;
 
-        private const RequestStatus StatusSuccess = 0;
-        private const RequestStatus StatusFailed = (RequestStatus)1;
-        private const RequestStatus StatusException = (RequestStatus)10;
+        private const RequestStatus StatusSuccess = RequestStatus.Ok;
+        private const RequestStatus StatusFailed = RequestStatus.Failed;
+        private const RequestStatus StatusException = RequestStatus.ClientSoftwareError;
 
         /// <summary>
         ///     Tcp Connection
