@@ -292,11 +292,11 @@ namespace Messages
 			// A search may take up to 120000 ms. An unavailable result and a not-found result
 			// raise different exceptions, so callers can tell them apart.
 			this.RequestItem<SearchCompleteMessage>(request, 120000, out response);
-			if (response.SearchResult == ChannelKind2.Unavailable)
+			if (response.SearchResult == SearchResultKind.Unavailable)
 			{
 				throw new WorkingModeException();
 			}
-			if (response.SearchResult == ChannelKind2.NotFound)
+			if (response.SearchResult == SearchResultKind.NotFound)
 			{
 				throw new NoTargetException("Target not found.");
 			}

@@ -5,27 +5,27 @@ using System.IO;
 namespace Messages
 {
   /// <summary>
-  /// Search completion message carrying one ChannelKind2 value. Port and the type code are both 15.
+  /// Search completion message carrying one SearchResultKind value. Port and the type code are both 15.
   /// </summary>
   [Element]
   internal class SearchCompleteMessage : ValueKindTwo<SearchCompleteMessage>
   {
-    private ChannelKind2 searchResult;
+    private SearchResultKind searchResult;
     public const byte SearchCompleteTypeCode = 15;
 
     public SearchCompleteMessage()
     {
       // The result starts at the enum's default, the zero value, until a read or the setter
       // replaces it.
-      this.searchResult = default (ChannelKind2);
+      this.searchResult = default (SearchResultKind);
     }
 
-    public SearchCompleteMessage(ChannelKind2 searchResult)
+    public SearchCompleteMessage(SearchResultKind searchResult)
     {
       this.searchResult = searchResult;
     }
 
-    public ChannelKind2 SearchResult
+    public SearchResultKind SearchResult
     {
       get => this.searchResult;
       set => this.searchResult = value;
@@ -46,7 +46,7 @@ namespace Messages
       {
         // The enum is written through the object serializer, so Read must use the matching
         // ReadObject with the same type.
-        SerializableObject.WriteObject<ChannelKind2>((object) this.searchResult, writer);
+        SerializableObject.WriteObject<SearchResultKind>((object) this.searchResult, writer);
       }
       catch (Exception ex)
       {
@@ -58,9 +58,9 @@ namespace Messages
     {
       try
       {
-        // The cast expects a boxed ChannelKind2 back; any mismatch throws and the message is
+        // The cast expects a boxed SearchResultKind back; any mismatch throws and the message is
         // marked Faulted.
-        this.searchResult = (ChannelKind2) SerializableObject.ReadObject<ChannelKind2>(reader);
+        this.searchResult = (SearchResultKind) SerializableObject.ReadObject<SearchResultKind>(reader);
         this.Kind = PacketKind.Loaded;
       }
       catch (Exception ex)

@@ -161,7 +161,7 @@ namespace Messages
 					horizontal = PrismHorizontal;
 					vertical = PrismVertical;
 				}
-				client.Raised.Add(new SearchCompleteMessage(found ? ChannelKind2.Channel1 : ChannelKind2.NotFound));
+				client.Raised.Add(new SearchCompleteMessage(found ? SearchResultKind.Found : SearchResultKind.NotFound));
 				return new StartSearchRelativeResponse();
 			}
 			case StopSearchRequest _:
