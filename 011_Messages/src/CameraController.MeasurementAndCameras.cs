@@ -207,17 +207,17 @@ namespace Messages
 
 		internal void StartTracking()
 		{
-			this.SendCommand(CornerKind.Corner2, TierKind.None);
+			this.SendCommand(TrackingModeKind.Position, TierKind.None);
 		}
 
-		internal void StartMeasurement(CornerKind corner)
+		internal void StartMeasurement(TrackingModeKind corner)
 		{
 			this.SendCommand(corner, TierKind.Tier3);
 			// The measuring flag is set only after the start request returns without throwing.
 			state.IsMeasuring = true;
 		}
 
-		private void SendCommand(CornerKind corner, TierKind tier)
+		private void SendCommand(TrackingModeKind corner, TierKind tier)
 		{
 			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = corner };
 			IOperationResult result = transferContext.Request<StartTrackingResponse>(command, out var response);

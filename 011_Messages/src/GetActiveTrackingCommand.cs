@@ -74,7 +74,7 @@ namespace Messages
     internal class GetActiveTrackingReply : ReadableValue<GetActiveTrackingReply>
     {
         private BoolValue trackingData;
-        private CornerKind trackingMode;
+        private TrackingModeKind trackingMode;
         private TierKind trackingSource;
 
         public const byte OpCode = 18;
@@ -83,13 +83,13 @@ namespace Messages
         {
             // set default values
             this.trackingData = new BoolValue();
-            this.trackingMode = default(CornerKind);
+            this.trackingMode = default(TrackingModeKind);
             // Source starts at TierKind.None while mode starts at the enum default; they are set
             // differently and may not mean the same thing.
             this.trackingSource = TierKind.None;
         }
 
-        public GetActiveTrackingReply(BoolValue trackingData, CornerKind trackingMode, TierKind trackingSource)
+        public GetActiveTrackingReply(BoolValue trackingData, TrackingModeKind trackingMode, TierKind trackingSource)
         {
             this.trackingData = trackingData;
             this.trackingMode = trackingMode;
@@ -102,7 +102,7 @@ namespace Messages
             set { this.trackingData = value; }
         }
 
-        public CornerKind TrackingMode
+        public TrackingModeKind TrackingMode
         {
             get { return this.trackingMode; }
             set { this.trackingMode = value; }
@@ -148,7 +148,7 @@ namespace Messages
             try
             {
                 this.trackingData.Write(writeStream);
-                SerializableObject.WriteEnum<CornerKind>(this.trackingMode, writeStream);
+                SerializableObject.WriteEnum<TrackingModeKind>(this.trackingMode, writeStream);
                 SerializableObject.WriteEnum<TierKind>(this.trackingSource, writeStream);
             }
             catch (Exception)
@@ -165,7 +165,7 @@ namespace Messages
                 // SerializableObject; each pair of read and write helpers must match its own
                 // field.
                 TypeCodes.ReadInstance<BoolValue>(readStream, out this.trackingData);
-                this.trackingMode = (CornerKind)SerializableObject.ReadEnum<CornerKind>(readStream);
+                this.trackingMode = (TrackingModeKind)SerializableObject.ReadEnum<TrackingModeKind>(readStream);
                 this.trackingSource = (TierKind)SerializableObject.ReadEnum<TierKind>(readStream);
 
                 this.Kind = PacketKind.Loaded;

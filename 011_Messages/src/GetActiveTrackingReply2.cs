@@ -19,14 +19,14 @@ namespace Messages
 			/* Optional properties. */
 			this.trackingSettings = new BoolValue();
 			// The mode uses the enum's default value, while the state is set to None explicitly.
-			this.trackingMode = default(CornerKind);
+			this.trackingMode = default(TrackingModeKind);
 			this.trackingState = TierKind.None;
 		}
 
 		/// <summary>
 		/// A null trackingSettings makes Write throw at its first step.
 		/// </summary>
-		public GetActiveTrackingReply2(BoolValue trackingSettings, CornerKind trackingMode, TierKind trackingState)
+		public GetActiveTrackingReply2(BoolValue trackingSettings, TrackingModeKind trackingMode, TierKind trackingState)
 			: base()
 		{
 			this.trackingSettings = trackingSettings;
@@ -49,7 +49,7 @@ namespace Messages
 		/// <summary>
 		/// The tracking mode. [Optional]
 		/// </summary>
-		public CornerKind TrackingMode
+		public TrackingModeKind TrackingMode
 		{
 			get { return this.trackingMode; }
 			set { this.trackingMode = value; }
@@ -121,7 +121,7 @@ namespace Messages
 				// The order is the settings value, then the mode enum, then the state enum. Read
 				// decodes them in this same order.
 				trackingSettings.Write(w);
-				SerializableObject.WriteEnum<CornerKind>(this.trackingMode, w);
+				SerializableObject.WriteEnum<TrackingModeKind>(this.trackingMode, w);
 				SerializableObject.WriteEnum<TierKind>(this.trackingState, w);
 			}
 			catch (Exception)
@@ -143,7 +143,7 @@ namespace Messages
 				// Fields are replaced one by one. If a later read fails, the earlier ones already
 				// hold the new values.
 				TypeCodes.ReadInstance<BoolValue>(stream, out trackingSettings);
-				this.trackingMode = (CornerKind)SerializableObject.ReadEnum<CornerKind>(stream);
+				this.trackingMode = (TrackingModeKind)SerializableObject.ReadEnum<TrackingModeKind>(stream);
 				this.trackingState = (TierKind)SerializableObject.ReadEnum<TierKind>(stream);
 				// The reply is marked Loaded only after all three fields have been read.
 				Kind = PacketKind.Loaded;
@@ -171,7 +171,7 @@ namespace Messages
 		/// <summary>
 		/// The tracking mode. [Optional]
 		/// </summary>
-		private CornerKind trackingMode;
+		private TrackingModeKind trackingMode;
 
 		/// <summary>
 		/// The tracking state. [Optional]

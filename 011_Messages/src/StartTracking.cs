@@ -10,7 +10,7 @@ namespace Messages
     internal class StartTrackingCommand : ValueRecord<StartTrackingCommand>
     {
         // Members
-        private CornerKind mode;
+        private TrackingModeKind mode;
         private TierKind options;
 
         // Message ID
@@ -20,12 +20,12 @@ namespace Messages
         {
             // The mode starts at the enum's zero value, while the options start at the named
             // None member.
-            this.mode = default(CornerKind);
+            this.mode = default(TrackingModeKind);
             this.options = TierKind.None;
         }
 
         // Constructors
-        public StartTrackingCommand(CornerKind mode, TierKind options)
+        public StartTrackingCommand(TrackingModeKind mode, TierKind options)
         {
             this.mode = mode;
             this.options = options;
@@ -33,7 +33,7 @@ namespace Messages
 
         // Properties
 
-        public CornerKind Mode
+        public TrackingModeKind Mode
         {
             get { return this.mode; }
             set { this.mode = value; }
@@ -78,7 +78,7 @@ namespace Messages
         {
             try
             {
-                SerializableObject.WriteEnum<CornerKind>(this.mode, writer);
+                SerializableObject.WriteEnum<TrackingModeKind>(this.mode, writer);
                 SerializableObject.WriteEnum<TierKind>(this.options, writer);
             }
             catch (System.Exception)
@@ -96,7 +96,7 @@ namespace Messages
             {
                 // An enum value read from the data is cast without a range check, so an undefined
                 // value is kept as it is.
-                this.mode = (CornerKind)SerializableObject.ReadEnum<CornerKind>(reader);
+                this.mode = (TrackingModeKind)SerializableObject.ReadEnum<TrackingModeKind>(reader);
                 this.options = (TierKind)SerializableObject.ReadEnum<TierKind>(reader);
                 this.Kind = PacketKind.Loaded;
             }

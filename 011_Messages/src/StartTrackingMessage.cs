@@ -18,13 +18,13 @@ namespace Messages
 	[Sequence]
 	internal class StartTrackingMessage : ValueRecord<StartTrackingMessage>
 	{
-		private CornerKind mode;
+		private TrackingModeKind mode;
 
 		private TierKind target;
 
 		public const byte Id = 3;
 
-		public CornerKind Mode
+		public TrackingModeKind Mode
 		{
 			get
 			{
@@ -92,11 +92,11 @@ namespace Messages
 
 		public StartTrackingMessage()
 		{
-			this.mode = default(CornerKind);
+			this.mode = default(TrackingModeKind);
 			this.target = TierKind.None;
 		}
 
-		public StartTrackingMessage(CornerKind mode, TierKind target)
+		public StartTrackingMessage(TrackingModeKind mode, TierKind target)
 		{
 			this.mode = mode;
 			this.target = target;
@@ -107,7 +107,7 @@ namespace Messages
 			try
 			{
 				// Mode is written before target; Read expects the same order.
-				SerializableObject.WriteEnum<CornerKind>(this.mode, writer);
+				SerializableObject.WriteEnum<TrackingModeKind>(this.mode, writer);
 				SerializableObject.WriteEnum<TierKind>(this.target, writer);
 			}
 			catch (Exception)
@@ -120,7 +120,7 @@ namespace Messages
 		{
 			try
 			{
-				this.mode = (CornerKind)SerializableObject.ReadEnum<CornerKind>(reader);
+				this.mode = (TrackingModeKind)SerializableObject.ReadEnum<TrackingModeKind>(reader);
 				this.target = (TierKind)SerializableObject.ReadEnum<TierKind>(reader);
 				// Marked Loaded only after both enums have been read.
 				this.Kind = PacketKind.Loaded;

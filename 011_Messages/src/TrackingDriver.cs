@@ -113,14 +113,14 @@ namespace Messages
         /// Maps tracking modes to device measurement kinds; any mode not listed falls back to the
         /// Position kind.
         /// </summary>
-        private CornerKind ToCornerKind(TrackingMode mode)
+        private TrackingModeKind ToCornerKind(TrackingMode mode)
         {
             return mode switch
             {
-                TrackingMode.Position => CornerKind.Corner2,
-                TrackingMode.Distance => CornerKind.Corner3,
-                TrackingMode.Velocity => CornerKind.Corner4,
-                _ => CornerKind.Corner2,
+                TrackingMode.Position => TrackingModeKind.Position,
+                TrackingMode.Distance => TrackingModeKind.Distance,
+                TrackingMode.Velocity => TrackingModeKind.Velocity,
+                _ => TrackingModeKind.Position,
             };
         }
 

@@ -52,7 +52,7 @@ namespace Messages
 		private double lastTick;
 
 		// How tracking was started: what it follows and at which level.
-		private CornerKind trackingMode;
+		private TrackingModeKind trackingMode;
 
 		private TierKind trackingTier;
 
