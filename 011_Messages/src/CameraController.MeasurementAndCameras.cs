@@ -210,16 +210,16 @@ namespace Messages
 			this.SendCommand(TrackingModeKind.Position, TierKind.None);
 		}
 
-		internal void StartMeasurement(TrackingModeKind corner)
+		internal void StartMeasurement(TrackingModeKind mode)
 		{
-			this.SendCommand(corner, TierKind.Tier3);
+			this.SendCommand(mode, TierKind.Tier3);
 			// The measuring flag is set only after the start request returns without throwing.
 			state.IsMeasuring = true;
 		}
 
-		private void SendCommand(TrackingModeKind corner, TierKind tier)
+		private void SendCommand(TrackingModeKind mode, TierKind tier)
 		{
-			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = corner };
+			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = mode };
 			IOperationResult result = transferContext.Request<StartTrackingResponse>(command, out var response);
 			// ClientSoftwareError is deliberately not thrown, so the call returns as if it
 			// succeeded.
