@@ -24,7 +24,7 @@ namespace Messages
 			this.driver.Device.ReadMeasurementValues(false, false, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.Normal, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
 			this.accuracies.Add(InstrumentAccuracyProfile.HighPrecision, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));
-			// Each remaining flag combination of dl feeds exactly one profile. Dictionary.Add
+			// Each remaining flag combination of ReadMeasurementValues feeds exactly one profile. Dictionary.Add
 			// throws if a profile is added twice.
 			this.driver.Device.ReadMeasurementValues(false, true, out value1, out value2, out value3, out value4);
 			this.accuracies.Add(InstrumentAccuracyProfile.ListeningMode, new InstrumentAccuracyTotalStation(value1, value2, value3, value4));

@@ -12,7 +12,7 @@ namespace Messages
 		private System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.TotalStation.Observations.IObservation> BuildObservations(TrackingRecord record, bool includeAll)
 		{
 			double angleAccuracyFirst = default, angleAccuracySecond = default, firstPrecision = default, secondPrecision = default;
-			// The correction rewrites record.f and record.h in place, so it must run before they
+			// The correction rewrites record.SlopeDistance and record.VerticalAngle in place, so it must run before they
 			// are read below. It applies only when both distance and angles are present.
 			if (record.IsPrimaryFace && record.IsCompensated)
 				this.ConfigureObservationRequest(ref record);
@@ -282,7 +282,7 @@ namespace Messages
 
 		private void ApplyOffset(SessionRecord4 record)
 		{
-			// Idle angles are updated only for the default mode. In mode a the angles travel as
+			// Idle angles are updated only for the default mode. In mode On the angles travel as
 			// observations instead.
 			if (record.Id == default(ModeSwitch))
 			{

@@ -199,7 +199,7 @@ namespace Messages
         private void UpdateStreamState(bool enabled, RouteMode route)
         {
             // Default-route streaming and alternate-route focus each keep their own flag. The
-            // distance mode stays on d while either flag is set and returns to a only when both
+            // distance mode stays on Link4 while either flag is set and returns to Link1 only when both
             // are cleared.
             if (route == RouteMode.Default)
                 this.isDefaultRouteActive = enabled;

@@ -350,7 +350,7 @@ namespace Messages
 			{
 				throw new InvalidOperationException("Device handler object must not be null.");
 			}
-			// The channel is closed only while the connection reports ba. The handler is
+			// The channel is closed only while the connection reports it is connected. The handler is
 			// unsubscribed and the context cleared either way.
 			if (this.connection.Connection.IsConnected)
 			{

@@ -29,7 +29,7 @@ internal class DeviceSettings : SerializableValue
 	public const ushort SettingsCode = 5299;
 
 	/// <summary>
-	/// All numeric fields start at zero and mode at ModeSetting.a, so an empty record still writes
+	/// All numeric fields start at zero and mode at ModeSetting.None, so an empty record still writes
 	/// a complete body.
 	/// </summary>
 	public DeviceSettings()

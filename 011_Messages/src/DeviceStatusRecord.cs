@@ -14,7 +14,7 @@ namespace Messages
         
         public DeviceStatusRecord()
         {
-            // The default state is LockState.a, not a null, so an unset record still writes a
+            // The default state is LockState.None, not a null, so an unset record still writes a
             // valid enum.
             _State = Messages.LockState.None;
             _Payload = new Messages.UnicodeStringValue();

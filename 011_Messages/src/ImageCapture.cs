@@ -23,7 +23,7 @@ namespace Messages
         {
             this.format = format;
             base.AddProperty(new ImagePropertyWhiteBalance(whitebalance));
-            // Slope distance is attached only when MetaBlock.a is zero; the raw value is divided
+            // Slope distance is attached only when MetaBlock.Status is zero; the raw value is divided
             // by 100000, so 1234567 becomes 12.34567.
             if (ltp.MetaBlock.Status == 0)
             {

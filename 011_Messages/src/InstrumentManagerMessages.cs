@@ -1786,7 +1786,7 @@ internal class GetScanStateResponse : ReadableValue<GetScanStateResponse>
    public const byte CommandCode = 60;
    public GetScanStateResponse()
    {
-      // The state starts at LaneKind.a until a Read replaces it.
+      // The state starts at LaneKind.Lane0 until a Read replaces it.
       state = LaneKind.Lane0;
    }
 
