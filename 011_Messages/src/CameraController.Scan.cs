@@ -248,30 +248,30 @@ namespace Messages
             PointCloudScanner scanner = connection.FindInterface<PointCloudScanner>();
             this.ProcessScanStatus(scanner, e.Work);
         }
-        private static EdgeKind ConvertResolution(TorvaDor.Interfaces.Scanner.IScanResolution resolution)
+        private static ScanResolutionKind ConvertResolution(TorvaDor.Interfaces.Scanner.IScanResolution resolution)
         {
             TorvaDor.Interfaces.Scanner.IResolutionPreset preset = resolution as TorvaDor.Interfaces.Scanner.IResolutionPreset;
             if (preset != null)
             {
                 switch (preset.PresetType)
                 {
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 0:
-                        return EdgeKind.Edge1;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 1:
-                        return EdgeKind.Edge2;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 2:
-                        return EdgeKind.Edge3;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 3:
-                        return EdgeKind.Edge4;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Coarse:
+                        return ScanResolutionKind.Coarse;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Standard:
+                        return ScanResolutionKind.Standard;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Fine:
+                        return ScanResolutionKind.Fine;
+                    case TorvaDor.Interfaces.Scanner.PresetType.SuperFine:
+                        return ScanResolutionKind.SuperFine;
                 }
             }
             TorvaDor.Interfaces.Scanner.IResolutionAngular angular = resolution as TorvaDor.Interfaces.Scanner.IResolutionAngular;
             if (angular != null)
             {
-                EdgeKind[] kinds = new EdgeKind[]{EdgeKind.Edge1, EdgeKind.Edge2, EdgeKind.Edge3, EdgeKind.Edge4};
-                // Angular intervals in radians, matched in order to kinds a..d; the nearest one to
+                ScanResolutionKind[] kinds = new ScanResolutionKind[]{ScanResolutionKind.Coarse, ScanResolutionKind.Standard, ScanResolutionKind.Fine, ScanResolutionKind.SuperFine};
+                // Angular intervals in radians, matched in order to Coarse..SuperFine; the nearest one to
                 // the requested horizontal interval wins. Example: 0.0004 is closest to 0.0005 and
-                // picks b.
+                // picks Standard.
                 double[] intervals = new double[]{0.001, 0.0005, 0.00025, 0.000125};
                 double closestDifference = double.MaxValue;
                 int closestIndex = int.MaxValue;

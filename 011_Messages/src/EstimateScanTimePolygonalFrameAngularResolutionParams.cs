@@ -10,7 +10,7 @@ namespace Messages
 	[Sequence]
 	internal class EstimateScanTimePolygonalFrameAngularResolutionParams : ValueRecord<EstimateScanTimePolygonalFrameAngularResolutionParams>
 	{
-		private EdgeKind mode;
+		private ScanResolutionKind mode;
 
 		private LayerKind resolution;
 
@@ -18,7 +18,7 @@ namespace Messages
 
 		public const byte OpCode = 18;
 
-		public EdgeKind Mode
+		public ScanResolutionKind Mode
 		{
 			get
 			{
@@ -67,12 +67,12 @@ namespace Messages
 
 		public EstimateScanTimePolygonalFrameAngularResolutionParams()
 		{
-			mode = default(EdgeKind);
+			mode = default(ScanResolutionKind);
 			resolution = default(LayerKind);
 			points = new ItemList<PairContainer>();
 		}
 
-		public EstimateScanTimePolygonalFrameAngularResolutionParams(EdgeKind mode, LayerKind resolution, ItemList<PairContainer> points)
+		public EstimateScanTimePolygonalFrameAngularResolutionParams(ScanResolutionKind mode, LayerKind resolution, ItemList<PairContainer> points)
 		{
 			this.mode = mode;
 			this.resolution = resolution;
@@ -85,7 +85,7 @@ namespace Messages
 			{
 				// Order is mode, resolution, then points, matching Read; the receiver depends on
 				// this fixed sequence.
-				SerializableObject.WriteEnum<EdgeKind>(mode, writer);
+				SerializableObject.WriteEnum<ScanResolutionKind>(mode, writer);
 				SerializableObject.WriteEnum<LayerKind>(resolution, writer);
 				// A null points list throws here, because the constructor and setter accept null.
 				points.Write(writer);
@@ -100,7 +100,7 @@ namespace Messages
 		{
 			try
 			{
-				mode = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+				mode = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
 				resolution = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
 				// Loaded is set only once every field has been read; on error the packet is marked
 				// Faulted before the exception propagates.

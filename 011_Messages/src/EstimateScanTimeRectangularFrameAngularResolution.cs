@@ -14,7 +14,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 	/// The field layout matches the StartScan request, so both must change together to keep the
 	/// same wire order.
 	/// </summary>
-	private EdgeKind frame;
+	private ScanResolutionKind frame;
 	private LayerKind angularResolution;
 	private PairContainer start;
 	private PairContainer end;
@@ -27,13 +27,13 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 	public EstimateScanTimeRectangularFrameAngularResolutionRequest()
 	{
 		// Default construction gives the enum defaults and two empty corner containers.
-		frame = default(EdgeKind);
+		frame = default(ScanResolutionKind);
 		angularResolution = default(LayerKind);
 		start = new PairContainer();
 		end = new PairContainer();
 	}
 
-	public EstimateScanTimeRectangularFrameAngularResolutionRequest(EdgeKind frame, LayerKind angularResolution, PairContainer start, PairContainer end)
+	public EstimateScanTimeRectangularFrameAngularResolutionRequest(ScanResolutionKind frame, LayerKind angularResolution, PairContainer start, PairContainer end)
 	{
 		this.frame = frame;
 		this.angularResolution = angularResolution;
@@ -41,7 +41,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 		this.end = end;
 	}
 
-	public EdgeKind Frame
+	public ScanResolutionKind Frame
 	{
 		get { return frame; }
 		set { frame = value; }
@@ -82,7 +82,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 	public override void Write(BinaryWriter writer)
 	{
 		// Write order is frame, angularResolution, start, end; Read must mirror it exactly.
-		SerializableObject.WriteEnum<EdgeKind>(frame, writer);
+		SerializableObject.WriteEnum<ScanResolutionKind>(frame, writer);
 		SerializableObject.WriteEnum<LayerKind>(angularResolution, writer);
 		start.Write(writer);
 		end.Write(writer);
@@ -94,7 +94,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 		{
 			// If Read decodes in a different order than Write, later fields are misread and no
 			// error is raised.
-			frame = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+			frame = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
 			angularResolution = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
 			// Each corner is replaced through an out parameter; if the second read fails, start is
 			// already replaced.

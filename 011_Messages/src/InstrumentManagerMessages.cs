@@ -1212,19 +1212,19 @@ internal class EstimateScanBatteryLifeTimeResponse : ReadableValue<EstimateScanB
 [Sequence]
 internal class StartScanPlanarFrameAngularResolutionRequest : ValueRecord<StartScanPlanarFrameAngularResolutionRequest>
 {
-   private EdgeKind resolutionUnit;
+   private ScanResolutionKind resolutionUnit;
    private LayerKind interval;
    private ItemList<PairContainer> frames;
    public const byte CommandCode = 58;
    public StartScanPlanarFrameAngularResolutionRequest()
    {
-      resolutionUnit = default(EdgeKind);
+      resolutionUnit = default(ScanResolutionKind);
       interval = default(LayerKind);
       // An empty list, rather than null, lets a default-built request serialize with no frames.
       frames = new ItemList<PairContainer>();
    }
 
-   public StartScanPlanarFrameAngularResolutionRequest(EdgeKind resolutionUnit, LayerKind interval, ItemList<PairContainer> frames)
+   public StartScanPlanarFrameAngularResolutionRequest(ScanResolutionKind resolutionUnit, LayerKind interval, ItemList<PairContainer> frames)
    {
       this.resolutionUnit = resolutionUnit;
       this.interval = interval;
@@ -1232,7 +1232,7 @@ internal class StartScanPlanarFrameAngularResolutionRequest : ValueRecord<StartS
       this.frames = frames;
    }
 
-   public EdgeKind ResolutionUnit
+   public ScanResolutionKind ResolutionUnit
    {
       get
       {
@@ -1322,7 +1322,7 @@ internal class StartScanPlanarFrameAngularResolutionRequest : ValueRecord<StartS
    {
       try
       {
-         SerializableObject.WriteEnum<EdgeKind>(resolutionUnit, writer);
+         SerializableObject.WriteEnum<ScanResolutionKind>(resolutionUnit, writer);
          SerializableObject.WriteEnum<LayerKind>(interval, writer);
          // Field order on the wire is resolution unit, interval, then frames, and Read consumes
          // them in exactly that order. Reordering either method alone shifts every later field.
@@ -1340,7 +1340,7 @@ internal class StartScanPlanarFrameAngularResolutionRequest : ValueRecord<StartS
    {
       try
       {
-         resolutionUnit = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+         resolutionUnit = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
          interval = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
          // The frame list is read last because its encoding, as handled by ReadInstance, is the
          // only one here with variable size; the two enums ahead of it are read in the same order
@@ -1464,19 +1464,19 @@ internal class StartScanPlanarFrameAngularResolutionResponse : ReadableValue<Sta
 [Sequence]
 internal class EstimateScanTimePlanarFrameAngularResolutionRequest : ValueRecord<EstimateScanTimePlanarFrameAngularResolutionRequest>
 {
-   private EdgeKind resolutionUnit;
+   private ScanResolutionKind resolutionUnit;
    private LayerKind interval;
    private ItemList<PairContainer> frames;
    public const byte CommandCode = 59;
    public EstimateScanTimePlanarFrameAngularResolutionRequest()
    {
-      resolutionUnit = default(EdgeKind);
+      resolutionUnit = default(ScanResolutionKind);
       interval = default(LayerKind);
       // An empty list, rather than null, lets a default-built request serialize with no frames.
       frames = new ItemList<PairContainer>();
    }
 
-   public EstimateScanTimePlanarFrameAngularResolutionRequest(EdgeKind resolutionUnit, LayerKind interval, ItemList<PairContainer> frames)
+   public EstimateScanTimePlanarFrameAngularResolutionRequest(ScanResolutionKind resolutionUnit, LayerKind interval, ItemList<PairContainer> frames)
    {
       this.resolutionUnit = resolutionUnit;
       this.interval = interval;
@@ -1484,7 +1484,7 @@ internal class EstimateScanTimePlanarFrameAngularResolutionRequest : ValueRecord
       this.frames = frames;
    }
 
-   public EdgeKind ResolutionUnit
+   public ScanResolutionKind ResolutionUnit
    {
       get
       {
@@ -1571,7 +1571,7 @@ internal class EstimateScanTimePlanarFrameAngularResolutionRequest : ValueRecord
    {
       try
       {
-         SerializableObject.WriteEnum<EdgeKind>(resolutionUnit, writer);
+         SerializableObject.WriteEnum<ScanResolutionKind>(resolutionUnit, writer);
          SerializableObject.WriteEnum<LayerKind>(interval, writer);
          frames.Write(writer);
       }
@@ -1587,7 +1587,7 @@ internal class EstimateScanTimePlanarFrameAngularResolutionRequest : ValueRecord
    {
       try
       {
-         resolutionUnit = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+         resolutionUnit = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
          interval = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
          // Same order as Write: both enums first, then the frame list. The two estimate and start
          // messages share this layout, so a change to one should be mirrored in the other.

@@ -10,7 +10,7 @@ namespace Messages
 	[Sequence]
 	internal class StartScanPolygonalFrameAngularResolutionParams : ValueRecord<StartScanPolygonalFrameAngularResolutionParams>
 	{
-		private EdgeKind mode;
+		private ScanResolutionKind mode;
 
 		private LayerKind resolution;
 
@@ -18,7 +18,7 @@ namespace Messages
 
 		public const byte OpCode = 17;
 
-		public EdgeKind Mode
+		public ScanResolutionKind Mode
 		{
 			get
 			{
@@ -67,12 +67,12 @@ namespace Messages
 
 		public StartScanPolygonalFrameAngularResolutionParams()
 		{
-			mode = default(EdgeKind);
+			mode = default(ScanResolutionKind);
 			resolution = default(LayerKind);
 			points = new ItemList<PairContainer>();
 		}
 
-		public StartScanPolygonalFrameAngularResolutionParams(EdgeKind mode, LayerKind resolution, ItemList<PairContainer> points)
+		public StartScanPolygonalFrameAngularResolutionParams(ScanResolutionKind mode, LayerKind resolution, ItemList<PairContainer> points)
 		{
 			this.mode = mode;
 			this.resolution = resolution;
@@ -85,7 +85,7 @@ namespace Messages
 			{
 				// Field order on the wire is mode, resolution, then points; Read consumes them in
 				// this same order, so any reordering must be mirrored there.
-				SerializableObject.WriteEnum<EdgeKind>(mode, writer);
+				SerializableObject.WriteEnum<ScanResolutionKind>(mode, writer);
 				SerializableObject.WriteEnum<LayerKind>(resolution, writer);
 				// Throws if points was set to null through the constructor or the Points setter,
 				// since no null check is made.
@@ -101,7 +101,7 @@ namespace Messages
 		{
 			try
 			{
-				mode = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+				mode = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
 				resolution = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
 				// Kind becomes Loaded only after all three fields are read; any failure marks the
 				// packet Faulted and rethrows.

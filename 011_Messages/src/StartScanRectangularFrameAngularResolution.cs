@@ -13,7 +13,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	/// <summary>
 	/// The four fields go on the wire in this order: frame, angularResolution, start, end.
 	/// </summary>
-	private EdgeKind frame;
+	private ScanResolutionKind frame;
 	private LayerKind angularResolution;
 	private PairContainer start;
 	private PairContainer end;
@@ -27,13 +27,13 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	{
 		// With the default constructor, both enums take their default values and both corners are
 		// empty containers.
-		frame = default(EdgeKind);
+		frame = default(ScanResolutionKind);
 		angularResolution = default(LayerKind);
 		start = new PairContainer();
 		end = new PairContainer();
 	}
 
-	public StartScanRectangularFrameAngularResolutionRequest(EdgeKind frame, LayerKind angularResolution, PairContainer start, PairContainer end)
+	public StartScanRectangularFrameAngularResolutionRequest(ScanResolutionKind frame, LayerKind angularResolution, PairContainer start, PairContainer end)
 	{
 		this.frame = frame;
 		this.angularResolution = angularResolution;
@@ -41,7 +41,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 		this.end = end;
 	}
 
-	public EdgeKind Frame
+	public ScanResolutionKind Frame
 	{
 		get { return frame; }
 		set { frame = value; }
@@ -82,7 +82,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 	public override void Write(BinaryWriter writer)
 	{
 		// The enums are written first, then start and end; Read depends on this same order.
-		SerializableObject.WriteEnum<EdgeKind>(frame, writer);
+		SerializableObject.WriteEnum<ScanResolutionKind>(frame, writer);
 		SerializableObject.WriteEnum<LayerKind>(angularResolution, writer);
 		start.Write(writer);
 		end.Write(writer);
@@ -93,7 +93,7 @@ internal class StartScanRectangularFrameAngularResolutionRequest : ValueRecord<S
 		try
 		{
 			// Decoding follows Write's order; reordering either side misaligns every later field.
-			frame = (EdgeKind)SerializableObject.ReadEnum<EdgeKind>(reader);
+			frame = (ScanResolutionKind)SerializableObject.ReadEnum<ScanResolutionKind>(reader);
 			angularResolution = (LayerKind)SerializableObject.ReadEnum<LayerKind>(reader);
 			// ReadInstance assigns new containers through out parameters; an exception partway
 			// leaves earlier fields already replaced.

@@ -143,7 +143,7 @@ namespace Messages
 		/// The directions a scan measures, row by row: a grid over the corners' box, ScanStep at
 		/// resolution 1 and half that at each next one, kept inside the polygon when one is given.
 		/// </summary>
-		private static List<(double H, double V)[]> Grid(PairContainer[] corners, EdgeKind resolution, PairContainer[] polygon)
+		private static List<(double H, double V)[]> Grid(PairContainer[] corners, ScanResolutionKind resolution, PairContainer[] polygon)
 		{
 			double step = ScanStep / (1 << ((int)resolution - 1));
 			double h0 = corners.Min(c => (double)c.First), h1 = corners.Max(c => (double)c.First);
