@@ -84,7 +84,7 @@ namespace Messages
             while (!Source.IsConnected)
             {
                 waitHandle.WaitOne(1000);
-                if (connection.ConnectionState == (TorvaDor.Connection.ConnectionState)2)
+                if (connection.ConnectionState == TorvaDor.Connection.ConnectionState.Connected)
                 {
                     return;
                 }
@@ -151,7 +151,7 @@ namespace Messages
             System.DateTime startTime = System.DateTime.Now;
             PointCloudScanner scanner = connection.FindInterface<PointCloudScanner>();
             System.Threading.ManualResetEvent waitHandle = new System.Threading.ManualResetEvent(false);
-            while (scanner.ScanningState != (TorvaDor.Interfaces.Scanner.ScanState)0)
+            while (scanner.ScanningState != TorvaDor.Interfaces.Scanner.ScanState.Idle)
             {
                 waitHandle.WaitOne(500);
                 System.TimeSpan span = System.DateTime.Now - startTime;
@@ -314,7 +314,7 @@ namespace Messages
                 TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint[] points;
                 // Format 1 carries luminance, so the array must hold the luminance point type;
                 // other formats store plain points and the luminance byte is read but dropped.
-                if (format != (TorvaDor.Interfaces.Scanner.Points.PointFormatType) 1)
+                if (format != TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance)
                 {
                     points = new TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint[count];
                 }
@@ -332,7 +332,7 @@ namespace Messages
                     float z = reader.ReadSingle();
                     byte luminance = reader.ReadByte();
                     TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint point = new TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint((double)(float)(SingleValue)x, (double)(float)(SingleValue)y, (double)(float)(SingleValue)z);
-                    points[index++] = format == (TorvaDor.Interfaces.Scanner.Points.PointFormatType) 1 ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance((TorvaDor.Interfaces.Utilities.Point.ICartesian3DPoint)point, (byte)(ByteValue)(int)luminance) : point;
+                    points[index++] = format == TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance((TorvaDor.Interfaces.Utilities.Point.ICartesian3DPoint)point, (byte)(ByteValue)(int)luminance) : point;
                 }
                 return points;
             }
