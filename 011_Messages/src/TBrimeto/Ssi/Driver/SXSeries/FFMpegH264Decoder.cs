@@ -112,8 +112,7 @@ namespace TBrimeto.Ssi.Driver.SXSeries
             // beforehand that this fits inside the 2,000,000-byte allocation.
             Marshal.Copy(pRGBFrameData, pixelData, preHeader.Length + postHeader.Length, infoheader.ImageSize);
             // The stream is read-only, and its buffer is exposed through GetBuffer.
-            System.IO.MemoryStream bmpStream = new System.IO.MemoryStream(pixelData, 0, pixelData.Length, false, true);
-            return bmpStream;
+            return new System.IO.MemoryStream(pixelData, 0, pixelData.Length, false, true);
         }
 
         private void FFMpegH264_Decode(byte[] data, int nsize, ref int rgbbuffer_size, IntPtr RGBFrameDataPointer)
