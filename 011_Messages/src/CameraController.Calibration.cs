@@ -106,7 +106,7 @@ namespace Messages
             {
                 throw new CalibrationException("Video is not running.", 1);
             }
-            if (batchConfig.ListBlock.First.Kind6 != ToCameraSource(camera))
+            if (batchConfig.ListBlock.First.CameraId != ToCameraSource(camera))
             {
                 throw new CalibrationException("Video is running with different camera.", 1);
             }

@@ -68,8 +68,8 @@ namespace Messages
             yield return new ImagePropertyIntrinsic((int)profile.Tally, (int)profile.SecondTally, (double) profile.Depth, (double) profile.Length, (double) profile.Width);
             yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.First, (double) profile.Body.Second, (double) profile.Body.Third, (double) profile.Body.Fourth, (double) profile.Body.Fifth, (double) profile.Body.Sixth);
             yield return new ImagePropertyCameraSpecs((double) profile.Weight);
-            // The byte cast keeps only the low eight bits of Kind6 as the camera id.
-            yield return new CameraImagePropertyCameraId((int)(byte) profile.Kind6);
+            // The byte cast keeps only the low eight bits of CameraId as the camera id.
+            yield return new CameraImagePropertyCameraId((int)(byte) profile.CameraId);
         }
 
         /// <summary>

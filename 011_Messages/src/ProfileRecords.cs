@@ -220,7 +220,7 @@ internal class Profile : SerializableValue
 {
 	public const ushort ClassId = 6924;
 
-	private TransferMode _kind6;
+	private TransferMode _cameraId;
 
 	private UInt32Value _tally;
 
@@ -244,7 +244,7 @@ internal class Profile : SerializableValue
 
 	public Profile()
     {
-        this._kind6 = TransferMode.Idle;
+        this._cameraId = TransferMode.Idle;
         this._tally = new UInt32Value(2592u);
         this._secondTally = new UInt32Value(1944u);
         this._length = new DoubleValue(1296.0);
@@ -258,9 +258,9 @@ internal class Profile : SerializableValue
         this._ratio = new DoubleValue(1.0);
     }
 
-	public Profile(TransferMode kind6, UInt32Value tally, UInt32Value secondTally, DoubleValue length, DoubleValue width, DoubleValue depth, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
+	public Profile(TransferMode cameraId, UInt32Value tally, UInt32Value secondTally, DoubleValue length, DoubleValue width, DoubleValue depth, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
 	{
-		_kind6 = kind6;
+		_cameraId = cameraId;
 		_tally = tally;
 		_secondTally = secondTally;
 		_length = length;
@@ -272,15 +272,15 @@ internal class Profile : SerializableValue
 		_ratio = ratio;
 	}
 
-	public TransferMode Kind6
+	public TransferMode CameraId
 	{
 		get
 		{
-			return _kind6;
+			return _cameraId;
 		}
 		set
 		{
-			_kind6 = value;
+			_cameraId = value;
 		}
 	}
 
@@ -406,7 +406,7 @@ internal class Profile : SerializableValue
 		if (obj.GetType() == typeof(Profile))
 		{
 			Profile other = (Profile)obj;
-			if (!_kind6.Equals(other._kind6))
+			if (!_cameraId.Equals(other._cameraId))
 			{
 				return false;
 			}
@@ -473,7 +473,7 @@ internal class Profile : SerializableValue
 	{
 		try
 		{
-			SerializableObject.WriteObject<TransferMode>(_kind6, writer);
+			SerializableObject.WriteObject<TransferMode>(_cameraId, writer);
 			_tally.Write(writer);
 			_secondTally.Write(writer);
 			_length.Write(writer);
@@ -494,7 +494,7 @@ internal class Profile : SerializableValue
 	{
 		try
 		{
-			_kind6 = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
+			_cameraId = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
 			TypeCodes.ReadInto<UInt32Value>(reader, out _tally);
 			TypeCodes.ReadInto<UInt32Value>(reader, out _secondTally);
 			TypeCodes.ReadInto<DoubleValue>(reader, out _length);
