@@ -244,9 +244,9 @@ namespace Messages
                 short pixelX, pixelY;
                 CalculatePlummetCorrection(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
                 // This path reads batchConfig without the null check used in
-                // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
+                // MeasureCalibrationPoints. It also reads PrincipalDistance.Value, so both must already
                 // be set when camera 4 is used here.
-                double focalLength = batchConfig.ListBlock.First.Depth.Value;
+                double focalLength = batchConfig.ListBlock.First.PrincipalDistance.Value;
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }

@@ -65,7 +65,7 @@ namespace Messages
         /// </summary>
         public static IEnumerable<IImagingProperty> ToImagingProperties(Profile profile)
         {
-            yield return new ImagePropertyIntrinsic((int)profile.Tally, (int)profile.SecondTally, (double) profile.Depth, (double) profile.Length, (double) profile.Width);
+            yield return new ImagePropertyIntrinsic((int)profile.WidthInPixels, (int)profile.HeightInPixels, (double) profile.PrincipalDistance, (double) profile.PrincipalPointColumn, (double) profile.PrincipalPointRow);
             yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.First, (double) profile.Body.Second, (double) profile.Body.Third, (double) profile.Body.Fourth, (double) profile.Body.Fifth, (double) profile.Body.Sixth);
             yield return new ImagePropertyCameraSpecs((double) profile.Weight);
             // The byte cast keeps only the low eight bits of CameraId as the camera id.

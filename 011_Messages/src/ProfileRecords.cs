@@ -222,15 +222,15 @@ internal class Profile : SerializableValue
 
 	private TransferMode _cameraId;
 
-	private UInt32Value _tally;
+	private UInt32Value _widthInPixels;
 
-	private UInt32Value _secondTally;
+	private UInt32Value _heightInPixels;
 
-	private DoubleValue _length;
+	private DoubleValue _principalPointColumn;
 
-	private DoubleValue _width;
+	private DoubleValue _principalPointRow;
 
-	private DoubleValue _depth;
+	private DoubleValue _principalDistance;
 
 	private SextetRecord _body;
 
@@ -245,27 +245,27 @@ internal class Profile : SerializableValue
 	public Profile()
     {
         this._cameraId = TransferMode.Idle;
-        this._tally = new UInt32Value(2592u);
-        this._secondTally = new UInt32Value(1944u);
-        this._length = new DoubleValue(1296.0);
-        this._width = new DoubleValue(972.0);
+        this._widthInPixels = new UInt32Value(2592u);
+        this._heightInPixels = new UInt32Value(1944u);
+        this._principalPointColumn = new DoubleValue(1296.0);
+        this._principalPointRow = new DoubleValue(972.0);
         // Unlike the other doubles, this one uses the parameterless DoubleValue constructor rather
         // than an explicit value.
-        this._depth = new DoubleValue();
+        this._principalDistance = new DoubleValue();
         this._body = new SextetRecord();
         this._weight = new DoubleValue(1.4E-06);
         this._marker = EnabledState.Disabled;
         this._ratio = new DoubleValue(1.0);
     }
 
-	public Profile(TransferMode cameraId, UInt32Value tally, UInt32Value secondTally, DoubleValue length, DoubleValue width, DoubleValue depth, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
+	public Profile(TransferMode cameraId, UInt32Value widthInPixels, UInt32Value heightInPixels, DoubleValue principalPointColumn, DoubleValue principalPointRow, DoubleValue principalDistance, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
 	{
 		_cameraId = cameraId;
-		_tally = tally;
-		_secondTally = secondTally;
-		_length = length;
-		_width = width;
-		_depth = depth;
+		_widthInPixels = widthInPixels;
+		_heightInPixels = heightInPixels;
+		_principalPointColumn = principalPointColumn;
+		_principalPointRow = principalPointRow;
+		_principalDistance = principalDistance;
 		_body = body;
 		_weight = weight;
 		_marker = marker;
@@ -284,63 +284,63 @@ internal class Profile : SerializableValue
 		}
 	}
 
-	public UInt32Value Tally
+	public UInt32Value WidthInPixels
 	{
 		get
 		{
-			return _tally;
+			return _widthInPixels;
 		}
 		set
 		{
-			_tally = value;
+			_widthInPixels = value;
 		}
 	}
 
-	public UInt32Value SecondTally
+	public UInt32Value HeightInPixels
 	{
 		get
 		{
-			return _secondTally;
+			return _heightInPixels;
 		}
 		set
 		{
-			_secondTally = value;
+			_heightInPixels = value;
 		}
 	}
 
-	public DoubleValue Length
+	public DoubleValue PrincipalPointColumn
 	{
 		get
 		{
-			return _length;
+			return _principalPointColumn;
 		}
 		set
 		{
-			_length = value;
+			_principalPointColumn = value;
 		}
 	}
 
-	public DoubleValue Width
+	public DoubleValue PrincipalPointRow
 	{
 		get
 		{
-			return _width;
+			return _principalPointRow;
 		}
 		set
 		{
-			_width = value;
+			_principalPointRow = value;
 		}
 	}
 
-	public DoubleValue Depth
+	public DoubleValue PrincipalDistance
 	{
 		get
 		{
-			return _depth;
+			return _principalDistance;
 		}
 		set
 		{
-			_depth = value;
+			_principalDistance = value;
 		}
 	}
 
@@ -410,23 +410,23 @@ internal class Profile : SerializableValue
 			{
 				return false;
 			}
-			if (!_tally.Equals(other._tally))
+			if (!_widthInPixels.Equals(other._widthInPixels))
 			{
 				return false;
 			}
-			if (!_secondTally.Equals(other._secondTally))
+			if (!_heightInPixels.Equals(other._heightInPixels))
 			{
 				return false;
 			}
-			if (!_length.Equals(other._length))
+			if (!_principalPointColumn.Equals(other._principalPointColumn))
 			{
 				return false;
 			}
-			if (!_width.Equals(other._width))
+			if (!_principalPointRow.Equals(other._principalPointRow))
 			{
 				return false;
 			}
-			if (!_depth.Equals(other._depth))
+			if (!_principalDistance.Equals(other._principalDistance))
 			{
 				return false;
 			}
@@ -474,11 +474,11 @@ internal class Profile : SerializableValue
 		try
 		{
 			SerializableObject.WriteObject<TransferMode>(_cameraId, writer);
-			_tally.Write(writer);
-			_secondTally.Write(writer);
-			_length.Write(writer);
-			_width.Write(writer);
-			_depth.Write(writer);
+			_widthInPixels.Write(writer);
+			_heightInPixels.Write(writer);
+			_principalPointColumn.Write(writer);
+			_principalPointRow.Write(writer);
+			_principalDistance.Write(writer);
 			_body.Write(writer);
 			_weight.Write(writer);
 			SerializableObject.WriteObject<EnabledState>(_marker, writer);
@@ -495,11 +495,11 @@ internal class Profile : SerializableValue
 		try
 		{
 			_cameraId = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
-			TypeCodes.ReadInto<UInt32Value>(reader, out _tally);
-			TypeCodes.ReadInto<UInt32Value>(reader, out _secondTally);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _length);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _width);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _depth);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _widthInPixels);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _heightInPixels);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalPointColumn);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalPointRow);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalDistance);
 			// The nested coefficient record is read through the same ReadInto path, so a failure
 			// inside it propagates here and marks this profile Faulted too.
 			TypeCodes.ReadInto<SextetRecord>(reader, out _body);
