@@ -13,9 +13,9 @@ namespace Messages
         /// </summary>
         public Placement()
         {
-            this.origin = new DoubleValue(0.0);
-            this.target = new DoubleValue(0.0);
-            this.offset = new DoubleValue(0.0);
+            this.x = new DoubleValue(0.0);
+            this.y = new DoubleValue(0.0);
+            this.z = new DoubleValue(0.0);
             return;
         }
 
@@ -23,49 +23,49 @@ namespace Messages
         /// The given values are stored as they are, so a null argument is kept and later makes
         /// Write or Equals throw.
         /// </summary>
-        public Placement(DoubleValue origin, DoubleValue target, DoubleValue offset)
+        public Placement(DoubleValue x, DoubleValue y, DoubleValue z)
         {
-            this.origin = origin;
-            this.target = target;
-            this.offset = offset;
+            this.x = x;
+            this.y = y;
+            this.z = z;
             return;
         }
 
-        public DoubleValue Origin
+        public DoubleValue X
         {
             get
             {
-                return this.origin;
+                return this.x;
             }
             set
             {
-                this.origin = value;
+                this.x = value;
                 return;
             }
         }
 
-        public DoubleValue Target
+        public DoubleValue Y
         {
             get
             {
-                return this.target;
+                return this.y;
             }
             set
             {
-                this.target = value;
+                this.y = value;
                 return;
             }
         }
 
-        public DoubleValue Offset
+        public DoubleValue Z
         {
             get
             {
-                return this.offset;
+                return this.z;
             }
             set
             {
-                this.offset = value;
+                this.z = value;
                 return;
             }
         }
@@ -101,15 +101,15 @@ namespace Messages
                 if (obj.GetType() == typeof(Placement))
                 {
                     Placement other = (Placement)obj;
-                    if (!this.origin.Equals(other.origin))
+                    if (!this.x.Equals(other.x))
                     {
                         return false;
                     }
-                    if (!this.target.Equals(other.target))
+                    if (!this.y.Equals(other.y))
                     {
                         return false;
                     }
-                    if (!this.offset.Equals(other.offset))
+                    if (!this.z.Equals(other.z))
                     {
                         return false;
                     }
@@ -153,16 +153,16 @@ namespace Messages
         }
 
         /// <summary>
-        /// Writes origin, target, offset in that order with no length prefix or type number of its
+        /// Writes x, y, z in that order with no length prefix or type number of its
         /// own; Read depends on this exact order.
         /// </summary>
         public override void Write(System.IO.BinaryWriter writer)
         {
             try
             {
-                this.origin.Write(writer);
-                this.target.Write(writer);
-                this.offset.Write(writer);
+                this.x.Write(writer);
+                this.y.Write(writer);
+                this.z.Write(writer);
                 return;
             }
             catch (System.Exception)
@@ -180,9 +180,9 @@ namespace Messages
         {
             try
             {
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.origin);
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.target);
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.offset);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.x);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.y);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.z);
                 // Kind becomes Loaded only after all three fields have been read; any exception in
                 // between leaves it Faulted and rethrows, so a partially filled record is never
                 // reported as loaded.
@@ -196,9 +196,9 @@ namespace Messages
             }
         }
 
-        private DoubleValue origin;
-        private DoubleValue target;
-        private DoubleValue offset;
+        private DoubleValue x;
+        private DoubleValue y;
+        private DoubleValue z;
 
         public const ushort PlacementId = 6920;
     }
@@ -212,55 +212,55 @@ namespace Messages
         /// </summary>
         public Dimensions()
         {
-            this.width = new DoubleValue();
-            this.height = new DoubleValue();
-            this.depth = new DoubleValue();
+            this.x = new DoubleValue();
+            this.y = new DoubleValue();
+            this.z = new DoubleValue();
             return;
         }
 
-        public Dimensions(DoubleValue width, DoubleValue height, DoubleValue depth)
+        public Dimensions(DoubleValue x, DoubleValue y, DoubleValue z)
         {
-            this.width = width;
-            this.height = height;
-            this.depth = depth;
+            this.x = x;
+            this.y = y;
+            this.z = z;
             return;
         }
 
-        public DoubleValue Width
+        public DoubleValue X
         {
             get
             {
-                return this.width;
+                return this.x;
             }
             set
             {
-                this.width = value;
+                this.x = value;
                 return;
             }
         }
 
-        public DoubleValue Height
+        public DoubleValue Y
         {
             get
             {
-                return this.height;
+                return this.y;
             }
             set
             {
-                this.height = value;
+                this.y = value;
                 return;
             }
         }
 
-        public DoubleValue Depth
+        public DoubleValue Z
         {
             get
             {
-                return this.depth;
+                return this.z;
             }
             set
             {
-                this.depth = value;
+                this.z = value;
                 return;
             }
         }
@@ -283,7 +283,7 @@ namespace Messages
         }
 
         /// <summary>
-        /// Value equality over width, height and depth, requiring the exact type Dimensions.
+        /// Value equality over x, y and z, requiring the exact type Dimensions.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -292,15 +292,15 @@ namespace Messages
                 if (obj.GetType() == typeof(Dimensions))
                 {
                     Dimensions other = (Dimensions)obj;
-                    if (!this.width.Equals(other.width))
+                    if (!this.x.Equals(other.x))
                     {
                         return false;
                     }
-                    if (!this.height.Equals(other.height))
+                    if (!this.y.Equals(other.y))
                     {
                         return false;
                     }
-                    if (!this.depth.Equals(other.depth))
+                    if (!this.z.Equals(other.z))
                     {
                         return false;
                     }
@@ -342,15 +342,15 @@ namespace Messages
         }
 
         /// <summary>
-        /// Width, height, depth order must match Read.
+        /// X, y, z order must match Read.
         /// </summary>
         public override void Write(System.IO.BinaryWriter writer)
         {
             try
             {
-                this.width.Write(writer);
-                this.height.Write(writer);
-                this.depth.Write(writer);
+                this.x.Write(writer);
+                this.y.Write(writer);
+                this.z.Write(writer);
                 return;
             }
             catch (System.Exception)
@@ -360,15 +360,15 @@ namespace Messages
         }
 
         /// <summary>
-        /// Reads width, height, depth in Write's order; the length argument is unused.
+        /// Reads x, y, z in Write's order; the length argument is unused.
         /// </summary>
         public override void Read(System.IO.BinaryReader reader, int length)
         {
             try
             {
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.width);
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.height);
-                TypeCodes.ReadInto<DoubleValue>(reader, out this.depth);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.x);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.y);
+                TypeCodes.ReadInto<DoubleValue>(reader, out this.z);
                 this.Kind = PacketKind.Loaded;
                 return;
             }
@@ -379,9 +379,9 @@ namespace Messages
             }
         }
 
-        private DoubleValue width;
-        private DoubleValue height;
-        private DoubleValue depth;
+        private DoubleValue x;
+        private DoubleValue y;
+        private DoubleValue z;
 
         public const ushort DimensionsId = 6921;
     }
