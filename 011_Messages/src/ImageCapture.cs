@@ -66,8 +66,8 @@ namespace Messages
         public static IEnumerable<IImagingProperty> ToImagingProperties(Profile profile)
         {
             yield return new ImagePropertyIntrinsic((int)profile.WidthInPixels, (int)profile.HeightInPixels, (double) profile.PrincipalDistance, (double) profile.PrincipalPointColumn, (double) profile.PrincipalPointRow);
-            yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Marker), (double) profile.Ratio, (double) profile.Body.First, (double) profile.Body.Second, (double) profile.Body.Third, (double) profile.Body.Fourth, (double) profile.Body.Fifth, (double) profile.Body.Sixth);
-            yield return new ImagePropertyCameraSpecs((double) profile.Weight);
+            yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Lens), (double) profile.AngularMagnification, (double) profile.Distortion.First, (double) profile.Distortion.Second, (double) profile.Distortion.Third, (double) profile.Distortion.Fourth, (double) profile.Distortion.Fifth, (double) profile.Distortion.Sixth);
+            yield return new ImagePropertyCameraSpecs((double) profile.PixelSize);
             // The byte cast keeps only the low eight bits of CameraId as the camera id.
             yield return new CameraImagePropertyCameraId((int)(byte) profile.CameraId);
         }

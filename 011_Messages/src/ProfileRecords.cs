@@ -232,13 +232,13 @@ internal class Profile : SerializableValue
 
 	private DoubleValue _principalDistance;
 
-	private SextetRecord _body;
+	private SextetRecord _distortion;
 
-	private DoubleValue _weight;
+	private DoubleValue _pixelSize;
 
-	private EnabledState _marker;
+	private EnabledState _lens;
 
-	private DoubleValue _ratio;
+	private DoubleValue _angularMagnification;
 
 	public override ushort TypeId => ClassId;
 
@@ -252,13 +252,13 @@ internal class Profile : SerializableValue
         // Unlike the other doubles, this one uses the parameterless DoubleValue constructor rather
         // than an explicit value.
         this._principalDistance = new DoubleValue();
-        this._body = new SextetRecord();
-        this._weight = new DoubleValue(1.4E-06);
-        this._marker = EnabledState.Disabled;
-        this._ratio = new DoubleValue(1.0);
+        this._distortion = new SextetRecord();
+        this._pixelSize = new DoubleValue(1.4E-06);
+        this._lens = EnabledState.Disabled;
+        this._angularMagnification = new DoubleValue(1.0);
     }
 
-	public Profile(TransferMode cameraId, UInt32Value widthInPixels, UInt32Value heightInPixels, DoubleValue principalPointColumn, DoubleValue principalPointRow, DoubleValue principalDistance, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
+	public Profile(TransferMode cameraId, UInt32Value widthInPixels, UInt32Value heightInPixels, DoubleValue principalPointColumn, DoubleValue principalPointRow, DoubleValue principalDistance, SextetRecord distortion, DoubleValue pixelSize, EnabledState lens, DoubleValue angularMagnification)
 	{
 		_cameraId = cameraId;
 		_widthInPixels = widthInPixels;
@@ -266,10 +266,10 @@ internal class Profile : SerializableValue
 		_principalPointColumn = principalPointColumn;
 		_principalPointRow = principalPointRow;
 		_principalDistance = principalDistance;
-		_body = body;
-		_weight = weight;
-		_marker = marker;
-		_ratio = ratio;
+		_distortion = distortion;
+		_pixelSize = pixelSize;
+		_lens = lens;
+		_angularMagnification = angularMagnification;
 	}
 
 	public TransferMode CameraId
@@ -344,51 +344,51 @@ internal class Profile : SerializableValue
 		}
 	}
 
-	public SextetRecord Body
+	public SextetRecord Distortion
 	{
 		get
 		{
-			return _body;
+			return _distortion;
 		}
 		set
 		{
-			_body = value;
+			_distortion = value;
 		}
 	}
 
-	public DoubleValue Weight
+	public DoubleValue PixelSize
 	{
 		get
 		{
-			return _weight;
+			return _pixelSize;
 		}
 		set
 		{
-			_weight = value;
+			_pixelSize = value;
 		}
 	}
 
-	public EnabledState Marker
+	public EnabledState Lens
 	{
 		get
 		{
-			return _marker;
+			return _lens;
 		}
 		set
 		{
-			_marker = value;
+			_lens = value;
 		}
 	}
 
-	public DoubleValue Ratio
+	public DoubleValue AngularMagnification
 	{
 		get
 		{
-			return _ratio;
+			return _angularMagnification;
 		}
 		set
 		{
-			_ratio = value;
+			_angularMagnification = value;
 		}
 	}
 
@@ -430,19 +430,19 @@ internal class Profile : SerializableValue
 			{
 				return false;
 			}
-			if (!_body.Equals(other._body))
+			if (!_distortion.Equals(other._distortion))
 			{
 				return false;
 			}
-			if (!_weight.Equals(other._weight))
+			if (!_pixelSize.Equals(other._pixelSize))
 			{
 				return false;
 			}
-			if (!_marker.Equals(other._marker))
+			if (!_lens.Equals(other._lens))
 			{
 				return false;
 			}
-			if (!_ratio.Equals(other._ratio))
+			if (!_angularMagnification.Equals(other._angularMagnification))
 			{
 				return false;
 			}
@@ -479,10 +479,10 @@ internal class Profile : SerializableValue
 			_principalPointColumn.Write(writer);
 			_principalPointRow.Write(writer);
 			_principalDistance.Write(writer);
-			_body.Write(writer);
-			_weight.Write(writer);
-			SerializableObject.WriteObject<EnabledState>(_marker, writer);
-			_ratio.Write(writer);
+			_distortion.Write(writer);
+			_pixelSize.Write(writer);
+			SerializableObject.WriteObject<EnabledState>(_lens, writer);
+			_angularMagnification.Write(writer);
 		}
 		catch (global::System.Exception)
 		{
@@ -502,10 +502,10 @@ internal class Profile : SerializableValue
 			TypeCodes.ReadInto<DoubleValue>(reader, out _principalDistance);
 			// The nested coefficient record is read through the same ReadInto path, so a failure
 			// inside it propagates here and marks this profile Faulted too.
-			TypeCodes.ReadInto<SextetRecord>(reader, out _body);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _weight);
-			_marker = (EnabledState)SerializableObject.ReadObject<EnabledState>(reader);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _ratio);
+			TypeCodes.ReadInto<SextetRecord>(reader, out _distortion);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _pixelSize);
+			_lens = (EnabledState)SerializableObject.ReadObject<EnabledState>(reader);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _angularMagnification);
 			this.Kind = PacketKind.Loaded;
 		}
 		catch (global::System.Exception)
