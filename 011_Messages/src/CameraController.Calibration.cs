@@ -115,13 +115,13 @@ namespace Messages
             // read.
             if (minimumDistance.HasValue && !skipDistanceCheck)
             {
-                if ((uint)batchConfig.MetaBlock.Status != 0u)
+                if ((uint)batchConfig.Distance.Status != 0u)
                 {
                     throw new CalibrationException("Video distance measurement is required.", 1);
                 }
                 // The raw distance is an integer scaled by 100000, so a raw 250000 gives 2.5,
                 // which is compared with minimumDistance.
-                double distance = (int)batchConfig.MetaBlock.Payload / 100000d;
+                double distance = (int)batchConfig.Distance.Payload / 100000d;
                 if (distance < minimumDistance.Value)
                 {
                     throw new InvalidCalibrationPositionException(0d, distance, false, true, false, false, false, false, false, false, false, 1);

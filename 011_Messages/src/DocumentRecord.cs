@@ -20,14 +20,14 @@ namespace Messages
         // Fields
         //
         
-        private UInt16Value     _header;
-        private UInt16Value     _valueBlock;
-        private Int16Value      _indexBlock;
-        private Int16Value      _footerBlock;
-        private UInt16Value     _entryBlock;
-        private UInt16Value     _trailerBlock;
+        private UInt16Value     _imageHeight;
+        private UInt16Value     _imageWidth;
+        private Int16Value      _sourceColumn;
+        private Int16Value      _sourceRow;
+        private UInt16Value     _sourceHeight;
+        private UInt16Value     _sourceWidth;
         private RecordPair      _listBlock;
-        private FixRecord       _metaBlock;
+        private FixRecord       _distance;
         private FlashRangeMessage _flags;
         private WrappedRecord   _tags;
         private VisibilityState _status;
@@ -37,14 +37,14 @@ namespace Messages
         /// </summary>
         public DocumentRecord()
         {
-            _header = new UInt16Value();
-            _valueBlock = new UInt16Value();
-            _indexBlock = new Int16Value();
-            _footerBlock = new Int16Value();
-            _entryBlock = new UInt16Value();
-            _trailerBlock = new UInt16Value();
+            _imageHeight = new UInt16Value();
+            _imageWidth = new UInt16Value();
+            _sourceColumn = new Int16Value();
+            _sourceRow = new Int16Value();
+            _sourceHeight = new UInt16Value();
+            _sourceWidth = new UInt16Value();
             _listBlock = new RecordPair();
-            _metaBlock = new FixRecord();
+            _distance = new FixRecord();
             _flags = new FlashRangeMessage();
             _tags = new WrappedRecord();
             _status = VisibilityState.Hidden;
@@ -56,100 +56,100 @@ namespace Messages
         /// field.
         /// </summary>
         public DocumentRecord(
-                                UInt16Value Header, 
-                                UInt16Value ValueBlock, 
-                                Int16Value IndexBlock, 
-                                Int16Value FooterBlock, 
-                                UInt16Value EntryBlock, 
-                                UInt16Value TrailerBlock, 
+                                UInt16Value ImageHeight, 
+                                UInt16Value ImageWidth, 
+                                Int16Value SourceColumn, 
+                                Int16Value SourceRow, 
+                                UInt16Value SourceHeight, 
+                                UInt16Value SourceWidth, 
                                 RecordPair ListBlock, 
-                                FixRecord MetaBlock, 
+                                FixRecord Distance, 
                                 FlashRangeMessage Flags, 
                                 WrappedRecord Tags, 
                                 VisibilityState Status)
         {
-            _header = Header;
-            _valueBlock = ValueBlock;
-            _indexBlock = IndexBlock;
-            _footerBlock = FooterBlock;
-            _entryBlock = EntryBlock;
-            _trailerBlock = TrailerBlock;
+            _imageHeight = ImageHeight;
+            _imageWidth = ImageWidth;
+            _sourceColumn = SourceColumn;
+            _sourceRow = SourceRow;
+            _sourceHeight = SourceHeight;
+            _sourceWidth = SourceWidth;
             _listBlock = ListBlock;
-            _metaBlock = MetaBlock;
+            _distance = Distance;
             _flags = Flags;
             _tags = Tags;
             _status = Status;
         }
         
-        public UInt16Value Header
+        public UInt16Value ImageHeight
         {
             get 
             { 
-                return _header; 
+                return _imageHeight; 
             }
             set
             {
-                _header = value;
+                _imageHeight = value;
             } 
         }
         
-        public UInt16Value ValueBlock
+        public UInt16Value ImageWidth
         {
             get 
             { 
-                return _valueBlock; 
+                return _imageWidth; 
             }
             set
             {
-                _valueBlock = value;
+                _imageWidth = value;
             } 
         }
         
-        public Int16Value IndexBlock
+        public Int16Value SourceColumn
         {
             get 
             { 
-                return _indexBlock; 
+                return _sourceColumn; 
             }
             set
             {
-                _indexBlock = value;
+                _sourceColumn = value;
             } 
         }
         
-        public Int16Value FooterBlock
+        public Int16Value SourceRow
         {
             get 
             { 
-                return _footerBlock; 
+                return _sourceRow; 
             }
             set
             {
-                _footerBlock = value;
+                _sourceRow = value;
             } 
         }
         
-        public UInt16Value EntryBlock
+        public UInt16Value SourceHeight
         {
             get 
             { 
-                return _entryBlock; 
+                return _sourceHeight; 
             }
             set
             {
-                _entryBlock = value;
+                _sourceHeight = value;
             } 
         }
         
-        public UInt16Value TrailerBlock
+        public UInt16Value SourceWidth
         {
             get 
             { 
-                return _trailerBlock; 
+                return _sourceWidth; 
             }
             set
             {
-                _trailerBlock = value;
+                _sourceWidth = value;
             } 
         }
         
@@ -165,15 +165,15 @@ namespace Messages
             } 
         }
         
-        public FixRecord MetaBlock
+        public FixRecord Distance
         {
             get 
             { 
-                return _metaBlock; 
+                return _distance; 
             }
             set
             {
-                _metaBlock = value;
+                _distance = value;
             } 
         }
         
@@ -245,32 +245,32 @@ namespace Messages
             
             // Fields are compared in wire order, and the first mismatch returns false. The nested
             // records are compared through their own Equals overrides.
-            if (!_header.Equals(documentrecordObj._header))
+            if (!_imageHeight.Equals(documentrecordObj._imageHeight))
             {
                 return false;
             }
             
-            if (!_valueBlock.Equals(documentrecordObj._valueBlock))
+            if (!_imageWidth.Equals(documentrecordObj._imageWidth))
             {
                 return false;
             }
             
-            if (!_indexBlock.Equals(documentrecordObj._indexBlock))
+            if (!_sourceColumn.Equals(documentrecordObj._sourceColumn))
             {
                 return false;
             }
             
-            if (!_footerBlock.Equals(documentrecordObj._footerBlock))
+            if (!_sourceRow.Equals(documentrecordObj._sourceRow))
             {
                 return false;
             }
             
-            if (!_entryBlock.Equals(documentrecordObj._entryBlock))
+            if (!_sourceHeight.Equals(documentrecordObj._sourceHeight))
             {
                 return false;
             }
             
-            if (!_trailerBlock.Equals(documentrecordObj._trailerBlock))
+            if (!_sourceWidth.Equals(documentrecordObj._sourceWidth))
             {
                 return false;
             }
@@ -280,7 +280,7 @@ namespace Messages
                 return false;
             }
             
-            if (!_metaBlock.Equals(documentrecordObj._metaBlock))
+            if (!_distance.Equals(documentrecordObj._distance))
             {
                 return false;
             }
@@ -334,14 +334,14 @@ namespace Messages
         {
             try
             {
-                _header.Write(writer);
-                _valueBlock.Write(writer);
-                _indexBlock.Write(writer);
-                _footerBlock.Write(writer);
-                _entryBlock.Write(writer);
-                _trailerBlock.Write(writer);
+                _imageHeight.Write(writer);
+                _imageWidth.Write(writer);
+                _sourceColumn.Write(writer);
+                _sourceRow.Write(writer);
+                _sourceHeight.Write(writer);
+                _sourceWidth.Write(writer);
                 _listBlock.Write(writer);
-                _metaBlock.Write(writer);
+                _distance.Write(writer);
                 _flags.Write(writer);
                 _tags.Write(writer);
                 // The status is written through the generic object writer, not through a value
@@ -364,14 +364,14 @@ namespace Messages
         {
             try
             {
-                TypeCodes.ReadInto<UInt16Value>(reader, out _header);
-                TypeCodes.ReadInto<UInt16Value>(reader, out _valueBlock);
-                TypeCodes.ReadInto<Int16Value>(reader, out _indexBlock);
-                TypeCodes.ReadInto<Int16Value>(reader, out _footerBlock);
-                TypeCodes.ReadInto<UInt16Value>(reader, out _entryBlock);
-                TypeCodes.ReadInto<UInt16Value>(reader, out _trailerBlock);
+                TypeCodes.ReadInto<UInt16Value>(reader, out _imageHeight);
+                TypeCodes.ReadInto<UInt16Value>(reader, out _imageWidth);
+                TypeCodes.ReadInto<Int16Value>(reader, out _sourceColumn);
+                TypeCodes.ReadInto<Int16Value>(reader, out _sourceRow);
+                TypeCodes.ReadInto<UInt16Value>(reader, out _sourceHeight);
+                TypeCodes.ReadInto<UInt16Value>(reader, out _sourceWidth);
                 TypeCodes.ReadInto<RecordPair>(reader, out _listBlock);
-                TypeCodes.ReadInto<FixRecord>(reader, out _metaBlock);
+                TypeCodes.ReadInto<FixRecord>(reader, out _distance);
                 TypeCodes.ReadInto<FlashRangeMessage>(reader, out _flags);
                 TypeCodes.ReadInto<WrappedRecord>(reader, out _tags);
                 // The status must be read last, matching the last write in Write.

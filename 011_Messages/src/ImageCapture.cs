@@ -19,15 +19,15 @@ namespace Messages
         private readonly ImageFormatType format;
         private readonly Stream stream;
 
-        public ImageCapture(ImageFormatType format, Stream stream, WhiteBalanceType whitebalance, DocumentRecord ltp, IEnumerable<IImagingProperty> prop, int DigitalZoom, int OpticalZoom) : base((int) ltp.ValueBlock, (int) ltp.Header, prop)
+        public ImageCapture(ImageFormatType format, Stream stream, WhiteBalanceType whitebalance, DocumentRecord ltp, IEnumerable<IImagingProperty> prop, int DigitalZoom, int OpticalZoom) : base((int) ltp.ImageWidth, (int) ltp.ImageHeight, prop)
         {
             this.format = format;
             base.AddProperty(new ImagePropertyWhiteBalance(whitebalance));
-            // Slope distance is attached only when MetaBlock.Status is zero; the raw value is divided
+            // Slope distance is attached only when Distance.Status is zero; the raw value is divided
             // by 100000, so 1234567 becomes 12.34567.
-            if (ltp.MetaBlock.Status == 0)
+            if (ltp.Distance.Status == 0)
             {
-                base.AddProperty(new ImagePropertySlopeDistance(((double)(int) ltp.MetaBlock.Payload) / 100000.0));
+                base.AddProperty(new ImagePropertySlopeDistance(((double)(int) ltp.Distance.Payload) / 100000.0));
             }
             base.AddProperty(new ImagePropertyFlip(ToFlipType(ltp.Status)));
             // Properties from the profile replace any of the same type passed in through prop, so
@@ -43,9 +43,9 @@ namespace Messages
             base.AddProperty(new ImagePropertyExtrinsicCameraRelativeToTelescope((double)ltp.ListBlock.Second.Start.Placement.X, (double)ltp.ListBlock.Second.Start.Placement.Y, (double)ltp.ListBlock.Second.Start.Placement.Z, (double)ltp.ListBlock.Second.Start.Dimensions.X, (double)ltp.ListBlock.Second.Start.Dimensions.Y, (double)ltp.ListBlock.Second.Start.Dimensions.Z, 0.0, 0.0));
             base.AddProperty(new ImagePropertyExtrinsicTelescopeRelativeToInstrument((double)ltp.ListBlock.Second.End.Placement.X, (double)ltp.ListBlock.Second.End.Placement.Y, (double)ltp.ListBlock.Second.End.Placement.Z, (double)ltp.ListBlock.Second.End.Dimensions.X, (double)ltp.ListBlock.Second.End.Dimensions.Y, (double)ltp.ListBlock.Second.End.Dimensions.Z, 0.0));
             base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.Inner.Placement.X, (double)ltp.Tags.Inner.Placement.Y, (double)ltp.Tags.Inner.Placement.Z, (double)ltp.Tags.Inner.Dimensions.X, (double)ltp.Tags.Inner.Dimensions.Y, (double)ltp.Tags.Inner.Dimensions.Z));
-            // Short casts keep the sign of IndexBlock and FooterBlock, while ushort casts read the
+            // Short casts keep the sign of SourceColumn and SourceRow, while ushort casts read the
             // other four fields as unsigned 16-bit values before widening to int.
-            base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.IndexBlock), (int)((short)ltp.FooterBlock), (int)((ushort)ltp.TrailerBlock), (int)((ushort)ltp.EntryBlock), (int)((ushort)ltp.ValueBlock), (int)((ushort)ltp.Header)));
+            base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.SourceColumn), (int)((short)ltp.SourceRow), (int)((ushort)ltp.SourceWidth), (int)((ushort)ltp.SourceHeight), (int)((ushort)ltp.ImageWidth), (int)((ushort)ltp.ImageHeight)));
             // Zoom steps of zero or below add no property, so an image without zoom carries
             // neither step.
             if (OpticalZoom > 0)

@@ -122,7 +122,7 @@ namespace Messages
 		// A frame's size and the distance of what the telescope points at.
 		private DocumentRecord FrameRecord(TransferMode camera)
 		{
-			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, ListBlock = new RecordPair { First = new Profile { CameraId = camera } }, MetaBlock = Reading() };
+			return new DocumentRecord { ImageHeight = (UInt16Value)FrameHeight, ImageWidth = (UInt16Value)FrameWidth, ListBlock = new RecordPair { First = new Profile { CameraId = camera } }, Distance = Reading() };
 		}
 
 		// The gray frame the camera sees around the telescope's direction, pixelAngle apart.
