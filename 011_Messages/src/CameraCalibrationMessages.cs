@@ -38,7 +38,7 @@ namespace Messages
 				return 38;
 			}
 		}
-		public Layout Transform
+		public Layout TransformationMatrix
 		{
 			get
 			{
@@ -130,7 +130,7 @@ namespace Messages
 				return 38;
 			}
 		}
-		public Layout Transform
+		public Layout PriorToCorrectionMatrix
 		{
 			get
 			{
@@ -141,7 +141,7 @@ namespace Messages
 				_PriorToCorrectionMatrix = value;
 			}
 		}
-		public FixRecord Options
+		public FixRecord CollimationOffset
 		{
 			get
 			{
@@ -152,7 +152,7 @@ namespace Messages
 				_CollimationOffset = value;
 			}
 		}
-		public Layout SecondTransform
+		public Layout PostCorrectionMatrix
 		{
 			get
 			{
@@ -163,7 +163,7 @@ namespace Messages
 				_PostCorrectionMatrix = value;
 			}
 		}
-		public ChainRecord2 Instrument
+		public ChainRecord2 TransformationTime
 		{
 			get
 			{
@@ -174,7 +174,7 @@ namespace Messages
 				_TransformationTime = value;
 			}
 		}
-		public ViewKind Mode11
+		public ViewKind TransformationSource
 		{
 			get
 			{
@@ -393,7 +393,7 @@ namespace Messages
 				return 54;
 			}
 		}
-		public PairRecord2 FirstResult
+		public PairRecord2 TwoFaceAdjusted
 		{
 			get
 			{
@@ -404,7 +404,7 @@ namespace Messages
 				_TwoFaceAdjusted = value;
 			}
 		}
-		public PairRecord2 SecondResult
+		public PairRecord2 TwoFaceUnadjusted
 		{
 			get
 			{
@@ -1053,7 +1053,7 @@ namespace Messages
 				return (UInt16Value)(ushort)0;
 			}
 		}
-		public UInt16Value FirstSize
+		public UInt16Value CenterXYPixel
 		{
 			get
 			{
@@ -1064,7 +1064,7 @@ namespace Messages
 				_CenterXYPixel = value;
 			}
 		}
-		public UInt16Value SecondSize
+		public UInt16Value ROISize
 		{
 			get
 			{

@@ -152,10 +152,10 @@ namespace Messages
             // Both measurement paths wait up to 90000 for the completion message. Each returns two
             // points taken from that single message.
             RequestItem<RotationCenterCalibrationMeasurementComplete>(request, 90000, out complete);
-            firstX = (double)complete.FirstResult.Left;
-            firstY = (double)complete.FirstResult.Right;
-            secondX = (double)complete.SecondResult.Left;
-            secondY = (double)complete.SecondResult.Right;
+            firstX = (double)complete.TwoFaceAdjusted.Left;
+            firstY = (double)complete.TwoFaceAdjusted.Right;
+            secondX = (double)complete.TwoFaceUnadjusted.Left;
+            secondY = (double)complete.TwoFaceUnadjusted.Right;
         }
 
         private void MeasureCameraCollimationPoints(CameraInformation camera, out double firstX, out double firstY, out double secondX, out double secondY)
