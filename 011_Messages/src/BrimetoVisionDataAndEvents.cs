@@ -274,11 +274,7 @@ namespace Messages
 
         #region Properties
         public TransferMode Mode { get { return this.m_mode; } set { this.m_mode = value; } }
-        /// <summary>
-        /// The property is named Level19 and is backed by m_brightness. Renaming it changes the
-        /// public surface but not the wire format.
-        /// </summary>
-        public Int16Value Level19 { get { return this.m_brightness; } set { this.m_brightness = value; } }
+        public Int16Value Brightness { get { return this.m_brightness; } set { this.m_brightness = value; } }
         #endregion
 
         #region Overrides
@@ -396,11 +392,7 @@ namespace Messages
 
         #region Properties
         public TransferMode Mode { get { return this.m_mode; } set { this.m_mode = value; } }
-        /// <summary>
-        /// The property is named Level20 and is backed by m_sharpness. Only the field order in
-        /// Write and Read affects the wire.
-        /// </summary>
-        public UInt16Value Level20 { get { return this.m_sharpness; } set { this.m_sharpness = value; } }
+        public UInt16Value Sharpness { get { return this.m_sharpness; } set { this.m_sharpness = value; } }
         #endregion
 
         #region Overrides

@@ -45,7 +45,7 @@ namespace Messages
 			case GetDrTarget2Request _:
 				return new GetDrTarget2Message(new ModeState(laserPointer ? ProfileKind.On : ProfileKind.Off, ThemeKind.Default));
 			case ChangeVideoBrightnessCommand change:
-				brightness[change.Mode] = (short)change.Level19;
+				brightness[change.Mode] = (short)change.Brightness;
 				break;
 			case SetSpotExposureCommand _:
 			case ChangeVideoSharpnessCommand _:
