@@ -37,10 +37,7 @@ internal class JoystickTurnRequest : ValueRecord<JoystickTurnRequest>
 		set { primary = value; }
 	}
 
-	/// <summary>
-	/// This property, despite its name, gets and sets the secondary value.
-	/// </summary>
-	public SByteValue Deserialize
+	public SByteValue Secondary
 	{
 		get { return secondary; }
 		set { secondary = value; }
