@@ -30,7 +30,7 @@ internal class CalibrationAdapter : SsiCalibrationBase
 
 	private readonly LaserPointerCalibration laserPointerCalibration;
 
-	private readonly AutoFocusCalibration2 autoFocusCalibration2;
+	private readonly LaserFocusCalibrationProcedure laserFocusCalibration;
 
 	public CalibrationAdapter(VisionDriver driver)
 	{
@@ -51,7 +51,7 @@ internal class CalibrationAdapter : SsiCalibrationBase
 		if (driver.Device.IsLaserEnabled())
 		{
 			this.laserPointerCalibration = new LaserPointerCalibration(driver, this);
-			this.autoFocusCalibration2 = new AutoFocusCalibration2(driver, this);
+			this.laserFocusCalibration = new LaserFocusCalibrationProcedure(driver, this);
 		}
 	}
 
@@ -80,9 +80,9 @@ internal class CalibrationAdapter : SsiCalibrationBase
 			{
 				yield return this.laserPointerCalibration;
 			}
-			if (this.autoFocusCalibration2 != null)
+			if (this.laserFocusCalibration != null)
 			{
-				yield return this.autoFocusCalibration2;
+				yield return this.laserFocusCalibration;
 			}
 		}
 	}

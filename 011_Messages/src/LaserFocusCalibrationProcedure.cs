@@ -19,7 +19,7 @@ using Brimeto.Types;
 /// Laser-focus calibration run as seven fixed steps: focus and measure on face one, change face,
 /// focus and measure on face two, show both offsets, then write them to the device.
 /// </summary>
-internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibration.LaserFocusCalibration
+internal class LaserFocusCalibrationProcedure : TorvaDor.Interfaces.TotalStation.Calibration.LaserFocusCalibration
 {
     private readonly VisionDriver driver;
     private readonly SsiCalibrationBase calibrationBase;
@@ -33,7 +33,7 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
     /// </summary>
     private double autofocus2;
 
-    public AutoFocusCalibration2(VisionDriver driver, SsiCalibrationBase calibrationBase)
+    public LaserFocusCalibrationProcedure(VisionDriver driver, SsiCalibrationBase calibrationBase)
     {
         this.driver = driver;
         this.calibrationBase = calibrationBase;
