@@ -27,11 +27,11 @@ internal class LaserFocusCalibrationProcedure : TorvaDor.Interfaces.TotalStation
     /// <summary>
     /// Offset read on face one by step two; it stays unset until that step has run.
     /// </summary>
-    private double autofocus1;
+    private double laserFocus1;
     /// <summary>
     /// Offset read on face two by step five; steps six and seven read both fields as they stand.
     /// </summary>
-    private double autofocus2;
+    private double laserFocus2;
 
     public LaserFocusCalibrationProcedure(VisionDriver driver, SsiCalibrationBase calibrationBase)
     {
@@ -41,18 +41,18 @@ internal class LaserFocusCalibrationProcedure : TorvaDor.Interfaces.TotalStation
         Step1AdjustFocus = new CalibrationStepManual(ManualAction.AdjustFocusHorizontal);
         Step2MeasureOnFace1 = new CalibrationStepAutomatic(AutomaticAction.TransitAndMeasureCompensator, _ =>
         {
-            this.GetAutoFocusValue(out this.autofocus1);
+            this.GetLaserFocusValue(out this.laserFocus1);
         });
         Step3ChangeFace = new CalibrationStepAutomatic(AutomaticAction.TransitToFace2, ChangeFace);
         Step4AdjustFocus = new CalibrationStepManual(ManualAction.AdjustFocusHorizontal);
         Step5MeasureOnFace2 = new CalibrationStepAutomatic(AutomaticAction.TransitAndMeasureCompensator, _ =>
         {
-            this.GetAutoFocusValue(out this.autofocus2);
+            this.GetLaserFocusValue(out this.laserFocus2);
         });
         Step6Result = new CalibrationStepResult(GetResults);
         Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyParameters, _ =>
         {
-            this.driver.Device.SetLaserFocusCalibration(this.autofocus1, this.autofocus2);
+            this.driver.Device.SetLaserFocusCalibration(this.laserFocus1, this.laserFocus2);
         });
 
         // The runner executes the steps in this order, so each measurement step must come after
@@ -145,16 +145,16 @@ internal class LaserFocusCalibrationProcedure : TorvaDor.Interfaces.TotalStation
         AsyncHelper.EndMethod(asyncResult);
     }
 
-    private void GetAutoFocusValue(out double autoFocusOffset)
+    private void GetLaserFocusValue(out double laserFocusOffset)
     {
-        this.driver.Device.CalculateLaserFocusCalibration(out autoFocusOffset);
+        this.driver.Device.CalculateLaserFocusCalibration(out laserFocusOffset);
     }
 
     [ItemNotNull]
     private IEnumerable<ICalibrationResult> GetResults([ItemNotNull] IEnumerable<ICalibrationParameter> parameters)
     {
         // Yields one result that holds both face offsets.
-        yield return new CalibrationResultAutoFocusOffset(this.autofocus1, this.autofocus2);
+        yield return new CalibrationResultAutoFocusOffset(this.laserFocus1, this.laserFocus2);
     }
 
     public override IEnumerable<ICalibrationStep> Steps => this.calibrationRunner.Steps;
