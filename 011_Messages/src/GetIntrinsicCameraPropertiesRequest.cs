@@ -39,11 +39,7 @@ namespace Messages
 
 		#region -- Public properties --
 
-		/// <summary>
-		/// Exposed as CameraProperties but holds the transfer mode sent with the request, not the
-		/// intrinsics.
-		/// </summary>
-		public TransferMode CameraProperties
+		public TransferMode CameraId
         {
 			get{ return _IntrinsicProperties; }
 			set{ this._IntrinsicProperties = value; }

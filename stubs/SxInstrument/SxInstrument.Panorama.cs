@@ -32,7 +32,7 @@ namespace Messages
 			switch (message)
 			{
 			case GetIntrinsicCameraPropertiesRequest camera:
-				return new GetIntrinsicCameraPropertiesResponse(new Profile(camera.CameraProperties, (UInt32Value)(uint)FrameWidth, (UInt32Value)(uint)FrameHeight,
+				return new GetIntrinsicCameraPropertiesResponse(new Profile(camera.CameraId, (UInt32Value)(uint)FrameWidth, (UInt32Value)(uint)FrameHeight,
 					(DoubleValue)(FrameWidth / 2.0), (DoubleValue)(FrameHeight / 2.0), (DoubleValue)(1 / PixelAngle), new SextetRecord(), (DoubleValue)PixelSize, EnabledState.Disabled, (DoubleValue)0.0));
 			case GetZoomPropertiesRequest zoom:
 			{
