@@ -35,7 +35,7 @@ namespace Messages
 		}
 
 
-		public Int16Value RotationCenter
+		public Int16Value PlummetRotationCenter
         {
 			get{ return _PlummetRotationCenter; }
 			set{ this._PlummetRotationCenter = value; }
@@ -44,7 +44,7 @@ namespace Messages
 		/// <summary>
 		/// Backed by the corrected rotation-centre field, which is the second value on the wire.
 		/// </summary>
-		public Int16Value CorrectionOffset
+		public Int16Value CorrectedPlummetRotationCenter
         {
 			get{ return _CorrectedPlummetRotationCenter; }
 			set{ this._CorrectedPlummetRotationCenter = value; }

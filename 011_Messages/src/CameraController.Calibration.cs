@@ -268,8 +268,8 @@ namespace Messages
             }
             // The computed rotation-centre correction is returned as pixels and converted to
             // angles by the caller. Nothing is stored on the instrument until SetCalibration runs.
-            pixelX = (short)reply.RotationCenter;
-            pixelY = (short)reply.CorrectionOffset;
+            pixelX = (short)reply.PlummetRotationCenter;
+            pixelY = (short)reply.CorrectedPlummetRotationCenter;
         }
 
         private void CalculateCameraCollimation(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
