@@ -216,7 +216,7 @@ namespace Messages
             var zoomStepMaxCount = 0;
             var result = new Dictionary<int, CalibrationEntry>();
             var maxFOV = 0.0;
-            var archivedResult = zoomPropertiesResponse.ZoomSettings.Streams;
+            var archivedResult = zoomPropertiesResponse.ZoomProperties.Streams;
 
             for (var i = 0; i < archivedResult.Length; i++)
             {

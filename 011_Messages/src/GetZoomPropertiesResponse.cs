@@ -31,7 +31,7 @@ namespace Messages
 		}
 
 
-		public StreamGroup ZoomSettings
+		public StreamGroup ZoomProperties
         {
 			get{ return _ZoomProperties; }
 			set{ this._ZoomProperties = value; }
