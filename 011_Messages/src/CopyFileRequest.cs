@@ -49,7 +49,7 @@ namespace Messages
       }
     }
 
-    public AsciiStringValue SourceInfo
+    public AsciiStringValue SourcePath
     {
       get
       {
@@ -73,7 +73,7 @@ namespace Messages
       }
     }
 
-    public AsciiStringValue TargetInfo
+    public AsciiStringValue TargetPath
     {
       get
       {

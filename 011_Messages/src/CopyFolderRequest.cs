@@ -48,7 +48,7 @@ namespace Messages
       }
     }
 
-    public AsciiStringValue SourceInfo
+    public AsciiStringValue SourcePath
     {
       get
       {
@@ -72,7 +72,7 @@ namespace Messages
       }
     }
 
-    public AsciiStringValue TargetInfo
+    public AsciiStringValue TargetPath
     {
       get
       {

@@ -42,7 +42,7 @@ namespace Messages
       }
     }
 
-    public AsciiStringValue FileInfo
+    public AsciiStringValue Path
     {
       get
       {
