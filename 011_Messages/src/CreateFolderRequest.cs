@@ -54,7 +54,7 @@ namespace Messages
 		}
 
 		/// <summary>Gets or sets the device path of the folder to be created.</summary>
-		public AsciiStringValue Payload
+		public AsciiStringValue Path
 		{
 			get
 			{

@@ -49,7 +49,7 @@ namespace Messages
 		}
 
 		/// <summary>Gets or sets the path of the folder to be deleted.</summary>
-		public AsciiStringValue Payload
+		public AsciiStringValue Path
 		{
 			get
 			{

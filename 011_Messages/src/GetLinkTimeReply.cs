@@ -39,7 +39,7 @@ namespace Messages
         //------------------------------------------------------------------        
         // public properties
         //------------------------------------------------------------------
-        public AsciiStringValue Data
+        public AsciiStringValue LinkTime
         {
             get { return m_linktime; }
             set { m_linktime = value; }
