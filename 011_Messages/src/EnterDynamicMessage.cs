@@ -32,18 +32,18 @@ class EnterDynamicMessage : ValueKindTwo<EnterDynamicMessage>
     }
 
     /// <summary>
-    /// Start is backed by the first field, so it is the first value written and read.
+    /// DynamicPerImage is backed by the first field, so it is the first value written and read.
     /// </summary>
-    public DataPairRecord Start
+    public DataPairRecord DynamicPerImage
     {
         get { return _pDynamicPerImage; }
         set { _pDynamicPerImage = value; }
     }
 
     /// <summary>
-    /// Stop is backed by the second field and always follows Start on the wire.
+    /// DynamicReportingPeriod is backed by the second field and always follows DynamicPerImage on the wire.
     /// </summary>
-    public DataPairRecord Stop
+    public DataPairRecord DynamicReportingPeriod
     {
         get { return _pDynamicReportingPeriod; }
         set { _pDynamicReportingPeriod = value; }

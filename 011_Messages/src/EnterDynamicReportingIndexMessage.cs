@@ -28,9 +28,9 @@ class EnterDynamicReportingIndexMessage : ValueKindTwo<EnterDynamicReportingInde
     }
 
     /// <summary>
-    /// Index is backed by the single payload field, which Write emits and Read restores.
+    /// DynamicReportingKhz is backed by the single payload field, which Write emits and Read restores.
     /// </summary>
-    public DataPairRecord Index
+    public DataPairRecord DynamicReportingKhz
     {
         get { return _pDynamicReportingKhz; }
         set { _pDynamicReportingKhz = value; }
