@@ -42,7 +42,7 @@ class GetRunStatusReply : ReadableValue<GetRunStatusReply>
     /// <summary>
     /// Data follows Status on the wire and is read back as a single instance.
     /// </summary>
-    public BoolValue Data
+    public BoolValue DynamicReportingKhz
     {
         get { return _pDynamicReportingKhz; }
         set { _pDynamicReportingKhz = value; }

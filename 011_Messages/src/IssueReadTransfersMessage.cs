@@ -41,27 +41,27 @@ class IssueReadTransfersMessage : ValueKindOne<IssueReadTransfersMessage>
     }
 
     /// <summary>
-    /// First through Fourth map in order onto the four counts and their positions on the wire.
+    /// ExpectedWrites through TotalTransfers map in order onto the four counts and their positions on the wire.
     /// </summary>
-    public UInt32Value First
+    public UInt32Value ExpectedWrites
     {
         get { return _expectedWrites; }
         set { _expectedWrites = value; }
     }
 
-    public UInt32Value Second
+    public UInt32Value ExpectedReads
     {
         get { return _expectedReads; }
         set { _expectedReads = value; }
     }
 
-    public UInt32Value Third
+    public UInt32Value ExpectedWriteReadTransfers
     {
         get { return _expectedWriteReadTransfers; }
         set { _expectedWriteReadTransfers = value; }
     }
 
-    public UInt32Value Fourth
+    public UInt32Value TotalTransfers
     {
         get { return _totalTransfers; }
         set { _totalTransfers = value; }

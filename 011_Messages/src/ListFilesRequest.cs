@@ -54,7 +54,7 @@ namespace Messages
 		}
 
 		/// <summary>Gets or sets the device path of the folder whose files are listed.</summary>
-		public AsciiStringValue Payload
+		public AsciiStringValue Path
 		{
 			get
 			{
