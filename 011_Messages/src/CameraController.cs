@@ -27,7 +27,7 @@ namespace Messages
 			this.eventQueue = new ProcessingQueue<PanoramaUpdateMessage>();
 			this.eventQueue.DoWork += this.HandleWorkCompleted;
 			this.eventQueue.WorkException += this.OnZoomWorkFailed;
-			this.cameraPresets = new Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>>();
+			this.cameraPresets = new Dictionary<CameraInformation, Dictionary<int, CameraDevice.CalibrationEntry>>();
 			this.cameraStates = new Dictionary<CameraInformation, CameraSettingsState>();
 			this.headerFileName = "ScanHeaderFile.xnp";
 			// Gives every CameraInformation value its own settings state up front, so a lookup by
@@ -199,7 +199,7 @@ namespace Messages
 			}
 		}
 
-		private CameraController2 PrimaryHandle
+		private CameraDevice PrimaryHandle
 		{
 			get
 			{
@@ -211,7 +211,7 @@ namespace Messages
 			}
 		}
 
-		private CameraController2 SecondaryHandle
+		private CameraDevice SecondaryHandle
 		{
 			get
 			{
@@ -333,24 +333,24 @@ namespace Messages
 				num++;
 			}
 			// Fills af and ag, which are read back as ActiveScanCount and FrameHeight.
-			this.GetIndex(out this.measurementData.af, out this.measurementData.ag);
+			this.GetStepperLimits(out this.measurementData.af, out this.measurementData.ag);
 		}
 
-		internal void GetCode()
+		internal void RegisterInstrumentManager()
 		{
-			// Opens channel 16 and subscribes to its events. GetLabel undoes both steps and must
+			// Opens channel 16 and subscribes to its events. UnregisterInstrumentManager undoes both steps and must
 			// be called only after this.
 			this.connection.Connection.RegisterPrimaryClient(16, 0U, out this.transferContext);
 			this.transferContext.Changed += this.QueueEvent;
 		}
 
-		internal void GetLabel()
+		internal void UnregisterInstrumentManager()
 		{
 			if (this.transferContext == null)
 			{
 				throw new InvalidOperationException("Device handler object must not be null.");
 			}
-			// The channel is closed only while the connection reports ba. The handler is
+			// The channel is closed only while the connection reports it is connected. The handler is
 			// unsubscribed and the context cleared either way.
 			if (this.connection.Connection.IsConnected)
 			{
@@ -368,7 +368,7 @@ namespace Messages
 		/// <summary>
 		/// The flag checks have no effect on the result. This always returns true.
 		/// </summary>
-		internal bool GetSummary()
+		internal bool SupportsWifi()
 		{
 			if (!this.IsFlagSet(CameraFeature.Failed) && !this.IsFlagSet(CameraFeature.InvalidParameters))
 			{
@@ -382,28 +382,28 @@ namespace Messages
 			return this.IsFlagSet(CameraFeature.HardwareFailure);
 		}
 
-		internal bool GetNames()
+		internal bool HasEightMegapixelCameras()
 		{
 			return this.IsFlagSet(CameraFeature.Offline);
 		}
 
-		internal bool Refresh()
+		internal bool SupportsHaLow()
 		{
 			return this.IsFlagSet(CameraFeature.Preparing);
 		}
 
-		private bool AnyCameraMatches(GetRunningTasksReply2 runningTasks, CommandKind kind)
+		private bool IsTaskRunning(GetRunningTasksReply2 runningTasks, BackgroundTaskId kind)
 		{
 			// True if any running task has the given kind. An empty task list gives false.
-			return runningTasks.Tasks.Any((TaggedPreferences task) => (CommandKind)(byte)task.Preferences == kind);
+			return runningTasks.Tasks.Any((TaggedPreferences task) => (BackgroundTaskId)(byte)task.Preferences == kind);
 		}
 
 		/// <summary>
 		/// Builds one flag per task kind from a single running-tasks reply. Every flag later read
-		/// in ApplyScanPlan comes from this snapshot, so a task that starts after the query is not
+		/// in ApplyRunningTasks comes from this snapshot, so a task that starts after the query is not
 		/// seen.
 		/// </summary>
-		private RunningTaskFlags BuildScanPlan()
+		private RunningTaskFlags ReadRunningTasks()
 		{
 			GetRunningTasksReply2 runningTasks;
 			this.ExecuteRequest<GetRunningTasksReply2>(new GetRunningTasksMessage(), out runningTasks);
@@ -411,17 +411,17 @@ namespace Messages
 			{
 				Option1 = false,
 				Option2 = false,
-				Option4 = this.AnyCameraMatches(runningTasks, CommandKind.Command5),
-				Option9 = this.AnyCameraMatches(runningTasks, CommandKind.Command4),
-				Option8 = this.AnyCameraMatches(runningTasks, CommandKind.Command7),
-				Option7 = this.AnyCameraMatches(runningTasks, CommandKind.Command6),
-				Option5 = this.AnyCameraMatches(runningTasks, CommandKind.Command3),
-				Option3 = this.AnyCameraMatches(runningTasks, CommandKind.Command2),
-				Option10 = this.AnyCameraMatches(runningTasks, CommandKind.Command8),
-				Option11 = this.AnyCameraMatches(runningTasks, CommandKind.Command9),
-				Option13 = this.AnyCameraMatches(runningTasks, CommandKind.Command11),
-				Option12 = this.AnyCameraMatches(runningTasks, CommandKind.Command10),
-				Option14 = this.AnyCameraMatches(runningTasks, CommandKind.Command13)
+				Option4 = this.IsTaskRunning(runningTasks, BackgroundTaskId.InstrumentStatus),
+				Option9 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Joystick),
+				Option8 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TurnTo),
+				Option7 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Measurement),
+				Option5 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Scan),
+				Option3 = this.IsTaskRunning(runningTasks, BackgroundTaskId.BubbleTilt),
+				Option10 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
+				Option11 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
+				Option13 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Search),
+				Option12 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Panorama),
+				Option14 = this.IsTaskRunning(runningTasks, BackgroundTaskId.CameraCollimationPoints)
 			};
 			// The scan-state query is skipped while a scan or panorama task is running. In that
 			// case Option6 keeps its default value.
@@ -431,9 +431,9 @@ namespace Messages
 				this.ExecuteRequest<GetScanStateResponse>(new GetScanStateRequest(), out scanState);
 				plan.Option6 = (scanState.State == LaneKind.Lane1);
 			}
-			// Tracking details are fetched only when a task of kind a is running. Otherwise
+			// Tracking details are fetched only when a tracking task is running. Otherwise
 			// Option1 and Option2 stay false, as set in the initializer above.
-			if (this.AnyCameraMatches(runningTasks, CommandKind.Command1))
+			if (this.IsTaskRunning(runningTasks, BackgroundTaskId.Tracking))
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
@@ -448,18 +448,18 @@ namespace Messages
 		/// On a fresh connect (isReconnect false) the drivers take on the instrument's state. On a
 		/// reconnect, stopped work is reloaded or reported instead of being reset to idle.
 		/// </summary>
-		internal void ApplyScanPlan(bool isReconnect)
+		internal void ApplyRunningTasks(bool isReconnect)
 		{
 			CameraLookup lookup = new CameraLookup();
-			RunningTaskFlags plan = this.BuildScanPlan();
+			RunningTaskFlags plan = this.ReadRunningTasks();
 			if (!isReconnect)
 			{
 				if (!plan.Option4)
 				{
-					this.ReadDeviceStatus();
+					this.StartInstrumentData();
 				}
 				MeasurementDriver measurementDriver = this.connection.FindInterface<MeasurementDriver>();
-				// The measurement driver is reset only while no task of kind f is running and its
+				// The measurement driver is reset only while no measurement task is running and its
 				// state is still the default. Because Option7 is false here, the reset is always
 				// called with false.
 				if (measurementDriver != null && !plan.Option7 && measurementDriver.MeasurementState == default(MeasurementState))
@@ -481,15 +481,15 @@ namespace Messages
 				{
 					if (plan.Option10)
 					{
-						this.StopVideo();
+						this.StopTiltOffsetCalibration();
 					}
 					if (plan.Option11)
 					{
-						this.Reset();
+						this.StopTrackerCollimationErrorCalculation();
 					}
 					if (plan.Option14)
 					{
-						this.LoadSettings();
+						this.StopCameraCollimationPoints();
 					}
 					calibrationAdapter.InjectCalibrationStates();
 				}
@@ -503,15 +503,15 @@ namespace Messages
 			{
 				if (plan.Option9)
 				{
-					this.StopMeasurement();
+					this.StopJoystickTurn();
 				}
 				if (plan.Option8)
 				{
-					this.StopMeasurement2();
+					this.StopPositioning();
 				}
 				if (plan.Option4)
 				{
-					this.StartMeasurement();
+					this.StopInstrumentData();
 				}
 			}
 			LevelTiltDriver levelTiltDriver = this.connection.FindInterface<LevelTiltDriver>();
@@ -600,7 +600,7 @@ namespace Messages
 			}
 		}
 
-		internal void ReadDeviceStatus()
+		internal void StartInstrumentData()
 		{
 			StartInstrumentStatusResponse response;
 			InstrumentStatusMessage status;
@@ -616,30 +616,30 @@ namespace Messages
 			{
 				throw this.connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, this.Source.CapabilityNames);
 			}
-			this.ApplyDeviceOffsets(status);
+			this.ApplyAtmosphere(status);
 		}
 
-		internal void StartMeasurement()
+		internal void StopInstrumentData()
 		{
 			this.SendRequest(new StopInstrumentStatusRequest());
 		}
 
-		internal void StopMeasurement2()
+		internal void StopPositioning()
 		{
 			this.SendRequest(new StopPositioningRequest());
 		}
 
-		internal void GetVersion()
+		internal void StopMeasurement()
 		{
 			this.SendRequest(new StopMeasurementRequest2());
 		}
 
-		internal bool GetConfig()
+		internal bool HasServiceDate()
 		{
 			return this.IsFlagSet(CameraFeature.SoftDocked);
 		}
 
-		public DateTime GetScanTimestamp()
+		public DateTime GetNextServiceDate()
 		{
 			DateTime result;
 			// The result is ignored when conversion fails, so the default DateTime may be
@@ -654,19 +654,19 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// The connection takes rows before columns, the opposite order to these parameters.
+		/// The connection takes the network id before the channel, the opposite order to these parameters.
 		/// </summary>
-		internal void GetGridSize(out int columns, out int rows)
+		internal void GetRadioConfiguration(out int channel, out int networkId)
 		{
-			this.connection.Connection.GetPairValues(out rows, out columns);
+			this.connection.Connection.GetPairValues(out networkId, out channel);
 		}
 
 		/// <summary>
-		/// The connection also takes rows first here.
+		/// The connection also takes the network id first here.
 		/// </summary>
-		public void SetGridSize(int columns, int rows)
+		public void SetRadioConfiguration(int channel, int networkId)
 		{
-			this.connection.Connection.SetLimits(rows, columns);
+			this.connection.Connection.SetLimits(networkId, channel);
 		}
 
 		internal void ReadDeviceId(out uint deviceId)
@@ -674,37 +674,37 @@ namespace Messages
 			deviceId = this.connection.Connection.GetDeviceHandle();
 		}
 
-		public void SetOutputName(string name)
+		public void SetPin(string pin)
 		{
-			this.connection.Connection.SetDeviceName(name);
+			this.connection.Connection.SetDeviceName(pin);
 		}
 
-		public void GetOutputNames(out string first, out string second)
+		public void GetPinAndPuk(out string pin, out string puk)
 		{
-			this.connection.Connection.GetSessionInfo(out first, out second);
+			this.connection.Connection.GetSessionInfo(out pin, out puk);
 		}
 
-		public PinStatus GetDeviceInfo()
+		public PinStatus GetAuthorizationLevel()
 		{
 			return this.connection.Connection.GetAuthorizationLevel();
 		}
 
-		internal bool IsFinished()
+		internal bool HasPressureSensor()
 		{
 			return this.IsFlagSet(CameraFeature.AtrOccupied);
 		}
 
-		public double GetElevationOffset()
+		public double GetPressure()
 		{
 			return this.state.Pressure;
 		}
 
-		public double GetAzimuthOffset()
+		public double GetTemperature()
 		{
 			return this.state.Temperature;
 		}
 
-		private void ApplyDeviceOffsets(InstrumentStatusMessage status)
+		private void ApplyAtmosphere(InstrumentStatusMessage status)
 		{
 			// The raw values are in tenths. Details is read unsigned and Status signed, so 10132
 			// gives 1013.2 and a raw -50 gives -5.0.
@@ -713,9 +713,9 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Returns the horizontal circle adjustment reply, despite the method's name.
+		/// Returns the horizontal circle adjustment reply.
 		/// </summary>
-		public double ReadTemperature()
+		public double GetHorizontalCircleAdjustment()
 		{
 			GetHorizontalCircleAdjustReply reply;
 			this.ExecuteRequest<GetHorizontalCircleAdjustReply>(new GetHorizontalCircleAdjustMessage2(), out reply);
@@ -725,7 +725,7 @@ namespace Messages
 		/// <summary>
 		/// Sends the value as a horizontal circle adjustment.
 		/// </summary>
-		public void SetAmbientTemperature(double value)
+		public void SetHorizontalCircleAdjustment(double value)
 		{
 			this.SendRequest(new SetHorizontalCircleAdjustMessage2((DoubleValue)value));
 		}
@@ -758,9 +758,9 @@ namespace Messages
 
 		private bool isModeTwo;
 
-		private bool isCancelled;
+		private bool isDefaultRouteActive;
 
-		private bool isReady;
+		private bool isAlternateRouteActive;
 
 		private TransferMode activeSource;
 
@@ -770,13 +770,13 @@ namespace Messages
 
 		private readonly ProcessingQueue<PanoramaUpdateMessage> eventQueue;
 
-		private Dictionary<CameraInformation, Dictionary<int, CameraController2.CalibrationEntry>> cameraPresets;
+		private Dictionary<CameraInformation, Dictionary<int, CameraDevice.CalibrationEntry>> cameraPresets;
 
 		private Dictionary<CameraInformation, CameraController.CameraSettingsState> cameraStates;
 
-		private CameraController2 primaryHandle;
+		private CameraDevice primaryHandle;
 
-		private CameraController2 secondaryHandle;
+		private CameraDevice secondaryHandle;
 
 		private const double StandardTemperatureKelvin = 293.15;
 

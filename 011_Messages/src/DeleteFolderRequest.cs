@@ -49,7 +49,7 @@ namespace Messages
 		}
 
 		/// <summary>Gets or sets the path of the folder to be deleted.</summary>
-		public AsciiStringValue Payload
+		public AsciiStringValue Path
 		{
 			get
 			{
@@ -69,7 +69,7 @@ namespace Messages
 
 		/// <summary>Gets the type of the command.</summary>
 		/// <value>The type of the command.</value>
-		public override byte Port => 16;
+		public override byte Port => OpCodeValue;
 
 		/// <summary>Gets the name of the command.</summary>
 		/// <value>The name of the command.</value>

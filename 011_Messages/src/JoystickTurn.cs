@@ -37,10 +37,7 @@ internal class JoystickTurnRequest : ValueRecord<JoystickTurnRequest>
 		set { primary = value; }
 	}
 
-	/// <summary>
-	/// This property, despite its name, gets and sets the secondary value.
-	/// </summary>
-	public SByteValue Deserialize
+	public SByteValue Secondary
 	{
 		get { return secondary; }
 		set { secondary = value; }
@@ -49,7 +46,7 @@ internal class JoystickTurnRequest : ValueRecord<JoystickTurnRequest>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 22;
+	public override byte Port => Code;
 
 	public override string Label => "JoystickTurn";
 
@@ -96,7 +93,7 @@ internal class JoystickTurnResponse : ReadableValue<JoystickTurnResponse>
 	[DefaultValue(false)]
 	public override bool IsDefault => false;
 
-	public override byte Port => 22;
+	public override byte Port => Code;
 
 	public override string Label => "JoystickTurn";
 

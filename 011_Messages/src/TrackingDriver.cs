@@ -87,7 +87,7 @@ namespace Messages
             }
             // Whatever the device was doing is stopped before the new measurement starts; this
             // runs outside the busy block.
-            driver.Device.Stop();
+            driver.Device.StopTracking();
             driver.BeginOperation("StartTracking");
             try
             {
@@ -113,14 +113,14 @@ namespace Messages
         /// Maps tracking modes to device measurement kinds; any mode not listed falls back to the
         /// Position kind.
         /// </summary>
-        private CornerKind ToCornerKind(TrackingMode mode)
+        private TrackingModeKind ToCornerKind(TrackingMode mode)
         {
             return mode switch
             {
-                TrackingMode.Position => CornerKind.Corner2,
-                TrackingMode.Distance => CornerKind.Corner3,
-                TrackingMode.Velocity => CornerKind.Corner4,
-                _ => CornerKind.Corner2,
+                TrackingMode.Position => TrackingModeKind.Position,
+                TrackingMode.Distance => TrackingModeKind.Distance,
+                TrackingMode.Velocity => TrackingModeKind.Velocity,
+                _ => TrackingModeKind.Position,
             };
         }
 
@@ -132,7 +132,7 @@ namespace Messages
             try
             {
                 base.TrackingState = TrackingState.Stop;
-                driver.Device.Stop();
+                driver.Device.StopTracking();
                 ConfigureLaserPointer();
                 base.TrackingState = TrackingState.Idle;
             }
@@ -143,7 +143,7 @@ namespace Messages
                 driver.LogAndThrowException(TorvaDor.DriverCommon.Logger.GetMethodName("StopTracking"), ex, "", "");
             }
             // Runs after the try block, so only a successful stop reaches it.
-            driver.Device.Start();
+            driver.Device.StartTracking();
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace Messages {
 
             // Both measurement steps share one cancel action. Cancelling during either measurement
             // therefore reaches the device in the same way.
-            measureFace1.SetCancelAction(this.driver.Device.GetVersion);
-            measureFace2.SetCancelAction(this.driver.Device.GetVersion);
+            measureFace1.SetCancelAction(this.driver.Device.StopMeasurement);
+            measureFace2.SetCancelAction(this.driver.Device.StopMeasurement);
 
             Step1AimToTarget = aimFace1;
 
@@ -90,7 +90,7 @@ namespace Messages {
             ValidateMeasurements(parameters);
             // The device receives the sorted angles, so swapping the two faces before this call
             // changes which reading counts as face one.
-            driver.Device.SetCalibrationPoints(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
+            driver.Device.CalculateCalibration(cameraInformation, firstFaceAngles.HorizontalAngle, firstFaceAngles.VerticalAngle, secondFaceAngles.HorizontalAngle, secondFaceAngles.VerticalAngle, out var result);
             yield return new TorvaDor.DriverCommon.Interfaces.TotalStation.Calibration.CalibrationResultCollimationError(result.Horizontal, result.Vertical);
         }
 
@@ -233,7 +233,7 @@ namespace Messages {
 
         private void ChangeInstrumentFace(
             System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.Calibration.ICalibrationParameter> parameters) {
-            driver.Device.StartLevel();
+            driver.Device.ChangeFace();
         }
 
         private void MeasureFace2(

@@ -48,11 +48,11 @@ namespace Messages
 			{
 				return true;
 			}
-			if (Device.HasFeatureEr())
+			if (Device.SupportsScanning())
 			{
 				return true;
 			}
-			return Device.HasFeatureEx();
+			return Device.SupportsPanorama();
 		}
 
 		/// <summary>
@@ -83,15 +83,15 @@ namespace Messages
 				return;
 			}
 			list.Add(new PowerSourceManager(this.Device, this));
-			if (Device.IsFinished())
+			if (Device.HasPressureSensor())
 			{
 				list.Add(new PressureSensorParameters(this));
 			}
-			if (Device.GetSummary())
+			if (Device.SupportsWifi())
 			{
 				list.Add(new WifiConfigurationProvider(Device));
 			}
-			if (Device.Refresh())
+			if (Device.SupportsHaLow())
 			{
 				list.Add(new HaLowConfigurator(Device));
 			}
@@ -132,15 +132,15 @@ namespace Messages
 			{
 				list.Add(new TargetSearch(this));
 			}
-			if (Device.HasNoCameraFeatures())
+			if (Device.HasCameraFeatures())
 			{
 				list.Add(new VisionInterface(this));
 			}
-			if (Device.HasFeatureFi())
+			if (Device.SupportsStatusLight())
 			{
 				list.Add(new StatusLightController(this));
 			}
-			if (Device.HasFeatureEr())
+			if (Device.SupportsScanning())
 			{
 				list.Add(new PointCloudScanner(this));
 			}
@@ -169,7 +169,7 @@ namespace Messages
 				// The flags record how far setup got, so DoDisconnect undoes only the steps that
 				// completed when a later step fails or is canceled.
 				camerasStarted = instrumentRegistered = false;
-				Device.GetCode();
+				Device.RegisterInstrumentManager();
 				instrumentRegistered = true;
 				token.ThrowIfCanceled();
 				Device.StartCameras();
@@ -181,9 +181,9 @@ namespace Messages
 				Device.ResetScanData();
 				Device.LoadScanData();
 				BuildInterfaces(interfaces);
-				Device.ApplyScanPlan(false);
-				Device.ReadDeviceStatus();
-				Device.Start();
+				Device.ApplyRunningTasks(false);
+				Device.StartInstrumentData();
+				Device.StartTracking();
 				// A target is applied only when a TargetsDriver was registered, which requires
 				// full access and a ready device.
 				targets = FindInterface<TargetsDriver>();
@@ -210,7 +210,7 @@ namespace Messages
 		}
 
 		/// <summary>
-		/// Counts down before each try, so 3 gives at most three calls to ApplyScanPlan. Returns
+		/// Counts down before each try, so 3 gives at most three calls to ApplyRunningTasks. Returns
 		/// false only if all of them throw.
 		/// </summary>
 		private bool TryApplyScanPlan(int attempts)
@@ -218,7 +218,7 @@ namespace Messages
 			attempts--;
 			try
 			{
-				Device.ApplyScanPlan(true);
+				Device.ApplyRunningTasks(true);
 			}
 			catch (Exception)
 			{
@@ -243,8 +243,8 @@ namespace Messages
 					// Device commands are sent only while the link is still up.
 					if (instrumentRegistered && Connection.IsConnected)
 					{
-						this.Device.Stop();
-						this.Device.StartMeasurement();
+						this.Device.StopTracking();
+						this.Device.StopInstrumentData();
 					}
 				}
 				catch (Exception ex)
@@ -270,7 +270,7 @@ namespace Messages
 				{
 					if (instrumentRegistered)
 					{
-						Device.GetLabel();
+						Device.UnregisterInstrumentManager();
 					}
 					instrumentRegistered = false;
 				}

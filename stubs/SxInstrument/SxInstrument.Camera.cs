@@ -45,7 +45,7 @@ namespace Messages
 			case GetDrTarget2Request _:
 				return new GetDrTarget2Message(new ModeState(laserPointer ? ProfileKind.On : ProfileKind.Off, ThemeKind.Default));
 			case ChangeVideoBrightnessCommand change:
-				brightness[change.Mode] = (short)change.Level19;
+				brightness[change.Mode] = (short)change.Brightness;
 				break;
 			case SetSpotExposureCommand _:
 			case ChangeVideoSharpnessCommand _:
@@ -122,7 +122,7 @@ namespace Messages
 		// A frame's size and the distance of what the telescope points at.
 		private DocumentRecord FrameRecord(TransferMode camera)
 		{
-			return new DocumentRecord { Header = (UInt16Value)FrameHeight, ValueBlock = (UInt16Value)FrameWidth, ListBlock = new RecordPair { First = new Profile { Kind6 = camera } }, MetaBlock = Reading() };
+			return new DocumentRecord { ImageHeight = (UInt16Value)FrameHeight, ImageWidth = (UInt16Value)FrameWidth, ListBlock = new RecordPair { First = new Profile { CameraId = camera } }, Distance = Reading() };
 		}
 
 		// The gray frame the camera sees around the telescope's direction, pixelAngle apart.
@@ -143,7 +143,7 @@ namespace Messages
 		/// The directions a scan measures, row by row: a grid over the corners' box, ScanStep at
 		/// resolution 1 and half that at each next one, kept inside the polygon when one is given.
 		/// </summary>
-		private static List<(double H, double V)[]> Grid(PairContainer[] corners, EdgeKind resolution, PairContainer[] polygon)
+		private static List<(double H, double V)[]> Grid(PairContainer[] corners, ScanResolutionKind resolution, PairContainer[] polygon)
 		{
 			double step = ScanStep / (1 << ((int)resolution - 1));
 			double h0 = corners.Min(c => (double)c.First), h1 = corners.Max(c => (double)c.First);

@@ -19,15 +19,15 @@ namespace Messages
             offset.Y = (double)reply.TiltCalibrationOffset.Left;
         }
 
-        internal void StartVideo()
+        internal void CalibrateTiltOffset()
         {
             TiltCalibrationCompleteMessage complete;
             // Starts the full tilt-offset calibration and blocks until the completion message
-            // arrives or the 120000 timeout passes. StopVideo sends the matching stop request.
+            // arrives or the 120000 timeout passes. StopTiltOffsetCalibration sends the matching stop request.
             RequestItem<TiltCalibrationCompleteMessage>(new CalibrateTiltOffsetMessage(FeatureFlags3.Bit3), 120000, out complete);
         }
 
-        internal void StopVideo()
+        internal void StopTiltOffsetCalibration()
         {
             SendRequest(new StopTiltCalibrationMessage());
         }
@@ -40,7 +40,7 @@ namespace Messages
             error.Vertical = (double)response.CollimationError.Second;
         }
 
-        internal TrackerCollimationErrorCalcCompleteMessage ReadStatus()
+        internal TrackerCollimationErrorCalcCompleteMessage CalculateTrackerCollimationError()
         {
             TrackerCollimationErrorCalcCompleteMessage complete;
             // Blocks until the collimation calculation reports completion, with a 30000 timeout,
@@ -49,7 +49,7 @@ namespace Messages
             return complete;
         }
 
-        internal void Reset()
+        internal void StopTrackerCollimationErrorCalculation()
         {
             SendRequest(new StopTrackerCollimationErrorCalcCommand());
         }
@@ -59,7 +59,7 @@ namespace Messages
             SendRequest(new SetTrackerCollimationErrorCommand(error));
         }
 
-        internal void ResetConfiguration()
+        internal void ResetTrackerCollimationError()
         {
             // Writes a zero horizontal and zero vertical collimation error.
             SetTrackerCollimationErrorCommand command = new SetTrackerCollimationErrorCommand
@@ -84,13 +84,13 @@ namespace Messages
             // feature flags. Any other value is reported as unsupported.
             switch (camera)
             {
-                case (CameraInformation)1:
+                case CameraInformation.Tele:
                     return IsFlagSet(CameraFeature.TelescopeCamera);
-                case (CameraInformation)2:
+                case CameraInformation.Measure:
                     return IsFlagSet(CameraFeature.PrimaryCamera);
-                case (CameraInformation)3:
+                case CameraInformation.Overview:
                     return IsFlagSet(CameraFeature.OverviewCamera);
-                case (CameraInformation)4:
+                case CameraInformation.Plummet:
                     return IsFlagSet(CameraFeature.PlummetCamera);
                 default:
                     return false;
@@ -106,7 +106,7 @@ namespace Messages
             {
                 throw new CalibrationException("Video is not running.", 1);
             }
-            if (batchConfig.ListBlock.First.Kind6 != ToCameraSource(camera))
+            if (batchConfig.ListBlock.First.CameraId != ToCameraSource(camera))
             {
                 throw new CalibrationException("Video is running with different camera.", 1);
             }
@@ -115,13 +115,13 @@ namespace Messages
             // read.
             if (minimumDistance.HasValue && !skipDistanceCheck)
             {
-                if ((uint)batchConfig.MetaBlock.Status != 0u)
+                if ((uint)batchConfig.Distance.Status != 0u)
                 {
                     throw new CalibrationException("Video distance measurement is required.", 1);
                 }
                 // The raw distance is an integer scaled by 100000, so a raw 250000 gives 2.5,
                 // which is compared with minimumDistance.
-                double distance = (int)batchConfig.MetaBlock.Payload / 100000d;
+                double distance = (int)batchConfig.Distance.Payload / 100000d;
                 if (distance < minimumDistance.Value)
                 {
                     throw new InvalidCalibrationPositionException(0d, distance, false, true, false, false, false, false, false, false, false, 1);
@@ -129,8 +129,8 @@ namespace Messages
             }
             // Camera 4 is measured through the rotation-centre (plummet) path. Every other camera
             // uses the collimation path. The same split on value 4 appears in GetCameraAngles,
-            // SetCalibrationPoints, SetCalibration and SetCameraMode.
-            if (camera == (CameraInformation)4)
+            // CalculateCalibration, SetCalibration and ResetCalibration.
+            if (camera == CameraInformation.Plummet)
             {
                 MeasurePlummetCalibrationPoints(out firstX, out firstY, out secondX, out secondY);
                 return;
@@ -141,21 +141,21 @@ namespace Messages
         private void MeasurePlummetCalibrationPoints(out double firstX, out double firstY, out double secondX, out double secondY)
         {
             // Before measuring the rotation centre, the instrument is brought to the face where
-            // IsTiltLevel is true. StartLevel issues a change-face request and waits for its
+            // IsOnFace1 is true. ChangeFace issues a change-face request and waits for its
             // completion message.
-            if (!IsTiltLevel())
+            if (!IsOnFace1())
             {
-                StartLevel();
+                ChangeFace();
             }
             GetRotationCenterPoints request = new GetRotationCenterPoints { Camera = TransferMode.Finish };
             RotationCenterCalibrationMeasurementComplete complete;
             // Both measurement paths wait up to 90000 for the completion message. Each returns two
             // points taken from that single message.
             RequestItem<RotationCenterCalibrationMeasurementComplete>(request, 90000, out complete);
-            firstX = (double)complete.FirstResult.Left;
-            firstY = (double)complete.FirstResult.Right;
-            secondX = (double)complete.SecondResult.Left;
-            secondY = (double)complete.SecondResult.Right;
+            firstX = (double)complete.TwoFaceAdjusted.Left;
+            firstY = (double)complete.TwoFaceAdjusted.Right;
+            secondX = (double)complete.TwoFaceUnadjusted.Left;
+            secondY = (double)complete.TwoFaceUnadjusted.Right;
         }
 
         private void MeasureCameraCollimationPoints(CameraInformation camera, out double firstX, out double firstY, out double secondX, out double secondY)
@@ -169,7 +169,7 @@ namespace Messages
             secondY = (double)complete.SecondMeasurement.Second;
         }
 
-        internal void LoadSettings()
+        internal void StopCameraCollimationPoints()
         {
             StopGetCameraCollimationPoints request = new StopGetCameraCollimationPoints();
             StopGetCameraCollimationPointsSignal signal;
@@ -194,17 +194,17 @@ namespace Messages
 
         internal void GetCameraAngles(CameraInformation camera, double focalLength, out CalibrationResult angles)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 short pixelX, pixelY;
-                ReadPixelPosition(out pixelX, out pixelY);
+                GetPlummetCorrection(out pixelX, out pixelY);
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }
-            ReadAngles(camera, out angles);
+            GetCameraCollimation(camera, out angles);
         }
 
-        private void ReadPixelPosition(out short pixelX, out short pixelY)
+        private void GetPlummetCorrection(out short pixelX, out short pixelY)
         {
             GetRotationCenterCorrectionEmptyMessage request = new GetRotationCenterCorrectionEmptyMessage();
             GetRotationCenterCorrectionMessage reply;
@@ -217,12 +217,12 @@ namespace Messages
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The replies are narrowed to short. The plummet correction is carried as integer
-            // pixels, matching the Int16Value fields written in SetPixelMode.
+            // pixels, matching the Int16Value fields written in SetPlummetCorrection.
             pixelX = (short)reply.RotationCenterData;
             pixelY = (short)reply.BaselineData;
         }
 
-        private void ReadAngles(CameraInformation camera, out CalibrationResult angles)
+        private void GetCameraCollimation(CameraInformation camera, out CalibrationResult angles)
         {
             GetCameraCollimationCalibrationCommand request = new GetCameraCollimationCalibrationCommand { Calibration = ToCameraSource(camera) };
             GetCameraCollimationBoundsCommand reply;
@@ -232,28 +232,28 @@ namespace Messages
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
             // The reply's LowerBound is stored as the horizontal angle and UpperBound as the
-            // vertical angle. SetCameraAngles writes them in the same order.
+            // vertical angle. SetCameraCollimation writes them in the same order.
             angles.Horizontal = (double)reply.LowerBound;
             angles.Vertical = (double)reply.UpperBound;
         }
 
-        internal void SetCalibrationPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        internal void CalculateCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 short pixelX, pixelY;
-                SetPixelPosition(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
+                CalculatePlummetCorrection(firstX, firstY, secondX, secondY, out pixelX, out pixelY);
                 // This path reads batchConfig without the null check used in
-                // MeasureCalibrationPoints. It also reads FocalLength.Value, so both must already
+                // MeasureCalibrationPoints. It also reads PrincipalDistance.Value, so both must already
                 // be set when camera 4 is used here.
-                double focalLength = batchConfig.ListBlock.First.Depth.Value;
+                double focalLength = batchConfig.ListBlock.First.PrincipalDistance.Value;
                 ToPixelAngles(pixelX, pixelY, focalLength, out angles);
                 return;
             }
-            SetCameraPoints(camera, firstX, firstY, secondX, secondY, out angles);
+            CalculateCameraCollimation(camera, firstX, firstY, secondX, secondY, out angles);
         }
 
-        private void SetPixelPosition(double firstX, double firstY, double secondX, double secondY, out short pixelX, out short pixelY)
+        private void CalculatePlummetCorrection(double firstX, double firstY, double secondX, double secondY, out short pixelX, out short pixelY)
         {
             CalculateRotationCenterCorrectionMessage request = new CalculateRotationCenterCorrectionMessage
             {
@@ -268,11 +268,11 @@ namespace Messages
             }
             // The computed rotation-centre correction is returned as pixels and converted to
             // angles by the caller. Nothing is stored on the instrument until SetCalibration runs.
-            pixelX = (short)reply.RotationCenter;
-            pixelY = (short)reply.CorrectionOffset;
+            pixelX = (short)reply.PlummetRotationCenter;
+            pixelY = (short)reply.CorrectedPlummetRotationCenter;
         }
 
-        private void SetCameraPoints(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
+        private void CalculateCameraCollimation(CameraInformation camera, double firstX, double firstY, double secondX, double secondY, out CalibrationResult angles)
         {
             CalculateCameraCollimationCalibrationCommand request = new CalculateCameraCollimationCalibrationCommand
             {
@@ -292,20 +292,20 @@ namespace Messages
 
         internal void SetCalibration(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
-                SetBoresightPoints(firstX, firstY, secondX, secondY);
+                UpdatePlummetCorrection(firstX, firstY, secondX, secondY);
             }
             else
             {
-                SetCameraBoresight(camera, firstX, firstY, secondX, secondY);
+                UpdateCameraCollimation(camera, firstX, firstY, secondX, secondY);
             }
             // The camera is reset only after the write succeeds. A failed request throws first, so
             // the reset is skipped.
             connection.FindInterface<VisionInterface>().ResetCamera(camera);
         }
 
-        private void SetBoresightPoints(double firstX, double firstY, double secondX, double secondY)
+        private void UpdatePlummetCorrection(double firstX, double firstY, double secondX, double secondY)
         {
             UpdateRotationCenterCorrectionMessage request = new UpdateRotationCenterCorrectionMessage
             {
@@ -320,7 +320,7 @@ namespace Messages
             }
         }
 
-        private void SetCameraBoresight(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
+        private void UpdateCameraCollimation(CameraInformation camera, double firstX, double firstY, double secondX, double secondY)
         {
             UpdateCameraCollimationCalibrationCommand request = new UpdateCameraCollimationCalibrationCommand
             {
@@ -336,23 +336,23 @@ namespace Messages
             }
         }
 
-        internal void SetCameraMode(CameraInformation camera)
+        internal void ResetCalibration(CameraInformation camera)
         {
-            if (camera == (CameraInformation)4)
+            if (camera == CameraInformation.Plummet)
             {
                 // Zero rotation-centre and zero offset correction.
-                SetPixelMode(0, 0);
+                SetPlummetCorrection(0, 0);
             }
             else
             {
-                SetCameraAngles(camera, 0d, 0d);
+                SetCameraCollimation(camera, 0d, 0d);
             }
             // Writing zero angles, or a zero pixel correction for camera 4, puts the camera back
             // to an uncorrected calibration before the camera is reset.
             connection.FindInterface<VisionInterface>().ResetCamera(camera);
         }
 
-        private void SetPixelMode(short pixelX, short pixelY)
+        private void SetPlummetCorrection(short pixelX, short pixelY)
         {
             SetPlummetCorrectionRequest request = new SetPlummetCorrectionRequest
             {
@@ -367,7 +367,7 @@ namespace Messages
             }
         }
 
-        private void SetCameraAngles(CameraInformation camera, double horizontal, double vertical)
+        private void SetCameraCollimation(CameraInformation camera, double horizontal, double vertical)
         {
             SetCameraCollimationCalibrationCommand request = new SetCameraCollimationCalibrationCommand
             {
@@ -383,7 +383,7 @@ namespace Messages
             }
         }
 
-        internal void GetPosition(out double first, out double second)
+        internal void GetAutoFocusCalibration(out double first, out double second)
         {
             GetUserAutoFocusCalibrationCommand request = new GetUserAutoFocusCalibrationCommand();
             GetUserAutoFocusCalibrationReply reply;
@@ -396,7 +396,7 @@ namespace Messages
             second = (double)reply.SecondValue;
         }
 
-        internal void GetZoom(out double value)
+        internal void CalculateAutoFocusCalibration(out double value)
         {
             CalculateUserAutoFocusCalibrationCommand request = new CalculateUserAutoFocusCalibrationCommand();
             CalculateUserAutoFocusCalibrationReply reply;
@@ -409,7 +409,7 @@ namespace Messages
             value = (double)reply.Value4;
         }
 
-        internal void SetZoom(double first, double second)
+        internal void SetAutoFocusCalibration(double first, double second)
         {
             SetUserAutoFocusCalibrationCommand request = new SetUserAutoFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
             SetUserAutoFocusCalibrationReply reply;
@@ -420,10 +420,10 @@ namespace Messages
             }
             // Only camera 1 is reset after the autofocus calibration is stored, whichever camera
             // is active.
-            connection.FindInterface<VisionInterface>().ResetCamera((CameraInformation)1);
+            connection.FindInterface<VisionInterface>().ResetCamera(CameraInformation.Tele);
         }
 
-        internal void GetLevel(out double primary, out double secondary)
+        internal void GetCollimationCalibration(out double primary, out double secondary)
         {
             GetCollimationCalibrationRequest request = new GetCollimationCalibrationRequest();
             GetCollimationCalibrationMessage reply;
@@ -438,9 +438,9 @@ namespace Messages
             secondary = (double)reply.Secondary;
         }
 
-        internal void SetLevel(double firstX, double firstY, double secondX, double secondY, out double primary, out double secondary)
+        internal void CalculateCollimationCalibration(double firstX, double firstY, double secondX, double secondY, out double primary, out double secondary)
         {
-            // Computes and returns values only. SetLevelOffset is the call that writes them.
+            // Computes and returns values only. SetCollimationCalibration is the call that writes them.
             CollimationCalculationRequest request = new CollimationCalculationRequest
             {
                 Primary = new PairContainer((DoubleValue)firstX, (DoubleValue)firstY),
@@ -456,7 +456,7 @@ namespace Messages
             secondary = (double)reply.Secondary;
         }
 
-        internal void SetLevelOffset(double primary, double secondary)
+        internal void SetCollimationCalibration(double primary, double secondary)
         {
             SetCollimationCalibrationRequest request = new SetCollimationCalibrationRequest
             {
@@ -471,7 +471,7 @@ namespace Messages
             }
         }
 
-        internal void GetTiltAngles(out double first, out double second)
+        internal void GetLaserFocusCalibration(out double first, out double second)
         {
             GetUserLaserFocusCalibrationCommand request = new GetUserLaserFocusCalibrationCommand();
             GetUserLaserFocusCalibrationReply reply;
@@ -480,7 +480,7 @@ namespace Messages
             second = (double)reply.SecondValue;
         }
 
-        internal void GetTilt(out double value)
+        internal void CalculateLaserFocusCalibration(out double value)
         {
             CalculateUserLaserFocusCalibrationCommand request = new CalculateUserLaserFocusCalibrationCommand();
             CalculateUserLaserFocusCalibrationReply reply;
@@ -493,7 +493,7 @@ namespace Messages
             value = (double)reply.Value5;
         }
 
-        internal void SetTilt(double first, double second)
+        internal void SetLaserFocusCalibration(double first, double second)
         {
             SetUserLaserFocusCalibrationCommand request = new SetUserLaserFocusCalibrationCommand((DoubleValue)first, (DoubleValue)second);
             SetUserLaserFocusCalibrationReply reply;
@@ -509,7 +509,7 @@ namespace Messages
             return IsFlagSet(CameraFeature.TiltSensor);
         }
 
-        internal bool IsLevelled()
+        internal bool IsTiltCompensationOn()
         {
             GetTiltCompensationRequest request = new GetTiltCompensationRequest();
             GetTiltCompensationResponse response;
@@ -518,7 +518,7 @@ namespace Messages
             return response.Compensation == MarkKind.On;
         }
 
-        internal void SetLevelled(bool enabled)
+        internal void SetTiltCompensation(bool enabled)
         {
             SetTiltCompensationCommand command = new SetTiltCompensationCommand(enabled ? MarkKind.On : MarkKind.Off);
             SendRequest(command);
@@ -526,29 +526,29 @@ namespace Messages
 
         /// <summary>
         /// Returns the tilt record carried by the next BubbleTiltUpdateMessage; the stream has to
-        /// be running, which CheckStatus starts and ResetTilt stops.
+        /// be running, which StartBubbleTilt starts and StopBubbleTilt stops.
         /// </summary>
-        public ObservationRecord GetSphericalAngles()
+        public ObservationRecord ReadBubbleTilt()
         {
             BubbleTiltUpdateMessage update;
             GetItem<BubbleTiltUpdateMessage>(out update);
             return update.Tilt;
         }
 
-        internal void CheckStatus()
+        internal void StartBubbleTilt()
         {
             StartBubbleTiltMessage2 request = new StartBubbleTiltMessage2();
             StartBubbleTiltReply reply;
             IOperationResult result = transferContext.Request<StartBubbleTiltReply>(request, out reply);
             // Both status 0 and ClientSoftwareError count as acceptable here. Only other statuses
             // throw, so a start request answered with ClientSoftwareError continues silently.
-            if ((byte)result.Status != 0 && result.Status != RequestStatus.ClientSoftwareError)
+            if (result.Status != RequestStatus.Ok && result.Status != RequestStatus.ClientSoftwareError)
             {
                 throw connection.CreateRequestExceptionNoContext(result.Status, result.Outcome, Source.CapabilityNames);
             }
         }
 
-        internal void ResetTilt()
+        internal void StopBubbleTilt()
         {
             StopBubbleTiltMessage2 request = new StopBubbleTiltMessage2();
             SendRequest(request);
@@ -565,25 +565,26 @@ namespace Messages
         internal static LevelTilt ConvertLevelTilt(ObservationRecord record)
         {
             TiltState state;
-            // Maps the tilt region to a TiltState. Ok and Settled both map to 0, NotAvailable to
-            // 4, and OutOfRange and OverRange both to 1. Any other region falls back to 2.
+            // Maps the tilt region to a TiltState. Ok and Settled both map to OK, NotAvailable to
+            // SensorOff, and OutOfRange and OverRange both to Unknown. Any other region falls back to
+            // NotLevelled.
             switch (record.Mode)
             {
                 case RegionKind.Ok:
                 case RegionKind.Settled:
-                    state = (TiltState)0;
+                    state = TiltState.OK;
                     break;
                 case RegionKind.NotAvailable:
-                    state = (TiltState)4;
+                    state = TiltState.SensorOff;
                     break;
                 case RegionKind.OutOfRange:
-                    state = (TiltState)1;
+                    state = TiltState.Unknown;
                     break;
                 case RegionKind.OverRange:
-                    state = (TiltState)1;
+                    state = TiltState.Unknown;
                     break;
                 default:
-                    state = (TiltState)2;
+                    state = TiltState.NotLevelled;
                     break;
             }
             // The record's Start is passed as the trunnion component and its End as the sighting
@@ -596,13 +597,13 @@ namespace Messages
             return IsFlagSet(CameraFeature.LaserPointer);
         }
 
-        internal void StartLevel()
+        internal void ChangeFace()
         {
             ChangeFaceCompleteMessage complete;
             RequestItem<ChangeFaceCompleteMessage>(new ChangeFaceRequest(), 5000, out complete);
         }
 
-        public bool IsTiltLevel()
+        public bool IsOnFace1()
         {
             // GetLastResult runs first so that state.VerticalAngle holds the latest reading rather
             // than an older one.
@@ -643,10 +644,10 @@ namespace Messages
             RequestItem<TurnToCompleteMessage>(command, 5000, out complete);
         }
 
-        public void SetIndex(int position)
+        public void MoveStepperTo(int position)
         {
             // The position is cast to ushort without a range check. -1 becomes 65535 and 70000
-            // wraps to 4464. Callers should stay within the limits returned by GetIndex.
+            // wraps to 4464. Callers should stay within the limits returned by GetStepperLimits.
             IOperationResult result = PrimaryHandle.StepperMoveToPos((UInt16Value)(ushort)position);
             if (!result.Succeeded)
             {
@@ -654,9 +655,9 @@ namespace Messages
             }
         }
 
-        public void GetIndex(out int minimum, out int maximum)
+        public void GetStepperLimits(out int minimum, out int maximum)
         {
-            // These limits bound the value that SetIndex can meaningfully send.
+            // These limits bound the value that MoveStepperTo can meaningfully send.
             IOperationResult result = PrimaryHandle.GetStepperLimits(out minimum, out maximum);
             if (!result.Succeeded)
             {
@@ -664,7 +665,7 @@ namespace Messages
             }
         }
 
-        public void GetCount(out int position)
+        public void GetStepperPosition(out int position)
         {
             IOperationResult result = PrimaryHandle.GetCurrentStepperPosition(out position);
             if (!result.Succeeded)
@@ -673,7 +674,7 @@ namespace Messages
             }
         }
 
-        public void GetRange(out double distance)
+        public void GetStepperDistance(out double distance)
         {
             IOperationResult result = PrimaryHandle.GetCurrentStepperDistance(out distance);
             if (!result.Succeeded)
@@ -682,22 +683,22 @@ namespace Messages
             }
         }
 
-        internal void SetOffset(double firstRate, double secondRate)
+        internal void StartJoystickTurn(double firstRate, double secondRate)
         {
-            // Rates are sent as they are and not awaited. Motion continues until StopMeasurement
-            // or CancelMeasurement.
+            // Rates are sent as they are and not awaited. Motion continues until StopJoystickTurn
+            // or CancelJoystickTurn.
             SendRequest(new JoystickTurnRadPerSecCommand2((DoubleValue)firstRate, (DoubleValue)secondRate));
         }
 
-        internal void StopMeasurement()
+        internal void StopJoystickTurn()
         {
-            // Waits for the joystick-turn completion message. CancelMeasurement sends the same
+            // Waits for the joystick-turn completion message. CancelJoystickTurn sends the same
             // stop request without waiting.
             JoystickTurnCompleteMessage complete;
             RequestItem<JoystickTurnCompleteMessage>(new StopPositioningRequest(), 5000, out complete);
         }
 
-        internal void CancelMeasurement()
+        internal void CancelJoystickTurn()
         {
             SendRequest(new StopPositioningRequest());
         }

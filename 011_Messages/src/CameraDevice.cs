@@ -11,13 +11,13 @@ using Task = System.Threading.Tasks.Task;
 
 namespace Messages
 {
-    internal class CameraController2 : IDisposable
+    internal class CameraDevice : IDisposable
     {
         protected const int DefaultTimeout = 1000;
 
-        private const RequestStatus StatusSuccess = 0;
-        private const RequestStatus StatusFailed = (RequestStatus)1;
-        private const RequestStatus StatusException = (RequestStatus)10;
+        private const RequestStatus StatusSuccess = RequestStatus.Ok;
+        private const RequestStatus StatusFailed = RequestStatus.Failed;
+        private const RequestStatus StatusException = RequestStatus.ClientSoftwareError;
 
         /// <summary>
         ///     Tcp Connection
@@ -70,7 +70,7 @@ namespace Messages
         /// <param name="tcpConn">Tcp connection</param>
         /// <param name="udpConn">Udp connection</param>
         /// <param name="driver">Driver used for logging</param>
-        public CameraController2(IDeviceChannel tcpConn, IDeviceChannel udpConn, VisionDriver driver)
+        public CameraDevice(IDeviceChannel tcpConn, IDeviceChannel udpConn, VisionDriver driver)
         {
             _bufferedTcpConn = tcpConn;
             _bufferedUdpConn = udpConn;
@@ -84,7 +84,7 @@ namespace Messages
             IsStreaming = false;
         }
 
-        ~CameraController2()
+        ~CameraDevice()
         {
             Dispose(false);
         }
@@ -216,7 +216,7 @@ namespace Messages
             var zoomStepMaxCount = 0;
             var result = new Dictionary<int, CalibrationEntry>();
             var maxFOV = 0.0;
-            var archivedResult = zoomPropertiesResponse.ZoomSettings.Streams;
+            var archivedResult = zoomPropertiesResponse.ZoomProperties.Streams;
 
             for (var i = 0; i < archivedResult.Length; i++)
             {

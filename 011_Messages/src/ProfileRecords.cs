@@ -220,175 +220,175 @@ internal class Profile : SerializableValue
 {
 	public const ushort ClassId = 6924;
 
-	private TransferMode _kind6;
+	private TransferMode _cameraId;
 
-	private UInt32Value _tally;
+	private UInt32Value _widthInPixels;
 
-	private UInt32Value _secondTally;
+	private UInt32Value _heightInPixels;
 
-	private DoubleValue _length;
+	private DoubleValue _principalPointColumn;
 
-	private DoubleValue _width;
+	private DoubleValue _principalPointRow;
 
-	private DoubleValue _depth;
+	private DoubleValue _principalDistance;
 
-	private SextetRecord _body;
+	private SextetRecord _distortion;
 
-	private DoubleValue _weight;
+	private DoubleValue _pixelSize;
 
-	private EnabledState _marker;
+	private EnabledState _lens;
 
-	private DoubleValue _ratio;
+	private DoubleValue _angularMagnification;
 
 	public override ushort TypeId => ClassId;
 
 	public Profile()
     {
-        this._kind6 = TransferMode.Idle;
-        this._tally = new UInt32Value(2592u);
-        this._secondTally = new UInt32Value(1944u);
-        this._length = new DoubleValue(1296.0);
-        this._width = new DoubleValue(972.0);
+        this._cameraId = TransferMode.Idle;
+        this._widthInPixels = new UInt32Value(2592u);
+        this._heightInPixels = new UInt32Value(1944u);
+        this._principalPointColumn = new DoubleValue(1296.0);
+        this._principalPointRow = new DoubleValue(972.0);
         // Unlike the other doubles, this one uses the parameterless DoubleValue constructor rather
         // than an explicit value.
-        this._depth = new DoubleValue();
-        this._body = new SextetRecord();
-        this._weight = new DoubleValue(1.4E-06);
-        this._marker = EnabledState.Disabled;
-        this._ratio = new DoubleValue(1.0);
+        this._principalDistance = new DoubleValue();
+        this._distortion = new SextetRecord();
+        this._pixelSize = new DoubleValue(1.4E-06);
+        this._lens = EnabledState.Disabled;
+        this._angularMagnification = new DoubleValue(1.0);
     }
 
-	public Profile(TransferMode kind6, UInt32Value tally, UInt32Value secondTally, DoubleValue length, DoubleValue width, DoubleValue depth, SextetRecord body, DoubleValue weight, EnabledState marker, DoubleValue ratio)
+	public Profile(TransferMode cameraId, UInt32Value widthInPixels, UInt32Value heightInPixels, DoubleValue principalPointColumn, DoubleValue principalPointRow, DoubleValue principalDistance, SextetRecord distortion, DoubleValue pixelSize, EnabledState lens, DoubleValue angularMagnification)
 	{
-		_kind6 = kind6;
-		_tally = tally;
-		_secondTally = secondTally;
-		_length = length;
-		_width = width;
-		_depth = depth;
-		_body = body;
-		_weight = weight;
-		_marker = marker;
-		_ratio = ratio;
+		_cameraId = cameraId;
+		_widthInPixels = widthInPixels;
+		_heightInPixels = heightInPixels;
+		_principalPointColumn = principalPointColumn;
+		_principalPointRow = principalPointRow;
+		_principalDistance = principalDistance;
+		_distortion = distortion;
+		_pixelSize = pixelSize;
+		_lens = lens;
+		_angularMagnification = angularMagnification;
 	}
 
-	public TransferMode Kind6
+	public TransferMode CameraId
 	{
 		get
 		{
-			return _kind6;
+			return _cameraId;
 		}
 		set
 		{
-			_kind6 = value;
+			_cameraId = value;
 		}
 	}
 
-	public UInt32Value Tally
+	public UInt32Value WidthInPixels
 	{
 		get
 		{
-			return _tally;
+			return _widthInPixels;
 		}
 		set
 		{
-			_tally = value;
+			_widthInPixels = value;
 		}
 	}
 
-	public UInt32Value SecondTally
+	public UInt32Value HeightInPixels
 	{
 		get
 		{
-			return _secondTally;
+			return _heightInPixels;
 		}
 		set
 		{
-			_secondTally = value;
+			_heightInPixels = value;
 		}
 	}
 
-	public DoubleValue Length
+	public DoubleValue PrincipalPointColumn
 	{
 		get
 		{
-			return _length;
+			return _principalPointColumn;
 		}
 		set
 		{
-			_length = value;
+			_principalPointColumn = value;
 		}
 	}
 
-	public DoubleValue Width
+	public DoubleValue PrincipalPointRow
 	{
 		get
 		{
-			return _width;
+			return _principalPointRow;
 		}
 		set
 		{
-			_width = value;
+			_principalPointRow = value;
 		}
 	}
 
-	public DoubleValue Depth
+	public DoubleValue PrincipalDistance
 	{
 		get
 		{
-			return _depth;
+			return _principalDistance;
 		}
 		set
 		{
-			_depth = value;
+			_principalDistance = value;
 		}
 	}
 
-	public SextetRecord Body
+	public SextetRecord Distortion
 	{
 		get
 		{
-			return _body;
+			return _distortion;
 		}
 		set
 		{
-			_body = value;
+			_distortion = value;
 		}
 	}
 
-	public DoubleValue Weight
+	public DoubleValue PixelSize
 	{
 		get
 		{
-			return _weight;
+			return _pixelSize;
 		}
 		set
 		{
-			_weight = value;
+			_pixelSize = value;
 		}
 	}
 
-	public EnabledState Marker
+	public EnabledState Lens
 	{
 		get
 		{
-			return _marker;
+			return _lens;
 		}
 		set
 		{
-			_marker = value;
+			_lens = value;
 		}
 	}
 
-	public DoubleValue Ratio
+	public DoubleValue AngularMagnification
 	{
 		get
 		{
-			return _ratio;
+			return _angularMagnification;
 		}
 		set
 		{
-			_ratio = value;
+			_angularMagnification = value;
 		}
 	}
 
@@ -406,43 +406,43 @@ internal class Profile : SerializableValue
 		if (obj.GetType() == typeof(Profile))
 		{
 			Profile other = (Profile)obj;
-			if (!_kind6.Equals(other._kind6))
+			if (!_cameraId.Equals(other._cameraId))
 			{
 				return false;
 			}
-			if (!_tally.Equals(other._tally))
+			if (!_widthInPixels.Equals(other._widthInPixels))
 			{
 				return false;
 			}
-			if (!_secondTally.Equals(other._secondTally))
+			if (!_heightInPixels.Equals(other._heightInPixels))
 			{
 				return false;
 			}
-			if (!_length.Equals(other._length))
+			if (!_principalPointColumn.Equals(other._principalPointColumn))
 			{
 				return false;
 			}
-			if (!_width.Equals(other._width))
+			if (!_principalPointRow.Equals(other._principalPointRow))
 			{
 				return false;
 			}
-			if (!_depth.Equals(other._depth))
+			if (!_principalDistance.Equals(other._principalDistance))
 			{
 				return false;
 			}
-			if (!_body.Equals(other._body))
+			if (!_distortion.Equals(other._distortion))
 			{
 				return false;
 			}
-			if (!_weight.Equals(other._weight))
+			if (!_pixelSize.Equals(other._pixelSize))
 			{
 				return false;
 			}
-			if (!_marker.Equals(other._marker))
+			if (!_lens.Equals(other._lens))
 			{
 				return false;
 			}
-			if (!_ratio.Equals(other._ratio))
+			if (!_angularMagnification.Equals(other._angularMagnification))
 			{
 				return false;
 			}
@@ -473,16 +473,16 @@ internal class Profile : SerializableValue
 	{
 		try
 		{
-			SerializableObject.WriteObject<TransferMode>(_kind6, writer);
-			_tally.Write(writer);
-			_secondTally.Write(writer);
-			_length.Write(writer);
-			_width.Write(writer);
-			_depth.Write(writer);
-			_body.Write(writer);
-			_weight.Write(writer);
-			SerializableObject.WriteObject<EnabledState>(_marker, writer);
-			_ratio.Write(writer);
+			SerializableObject.WriteObject<TransferMode>(_cameraId, writer);
+			_widthInPixels.Write(writer);
+			_heightInPixels.Write(writer);
+			_principalPointColumn.Write(writer);
+			_principalPointRow.Write(writer);
+			_principalDistance.Write(writer);
+			_distortion.Write(writer);
+			_pixelSize.Write(writer);
+			SerializableObject.WriteObject<EnabledState>(_lens, writer);
+			_angularMagnification.Write(writer);
 		}
 		catch (global::System.Exception)
 		{
@@ -494,18 +494,18 @@ internal class Profile : SerializableValue
 	{
 		try
 		{
-			_kind6 = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
-			TypeCodes.ReadInto<UInt32Value>(reader, out _tally);
-			TypeCodes.ReadInto<UInt32Value>(reader, out _secondTally);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _length);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _width);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _depth);
+			_cameraId = (TransferMode)SerializableObject.ReadObject<TransferMode>(reader);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _widthInPixels);
+			TypeCodes.ReadInto<UInt32Value>(reader, out _heightInPixels);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalPointColumn);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalPointRow);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _principalDistance);
 			// The nested coefficient record is read through the same ReadInto path, so a failure
 			// inside it propagates here and marks this profile Faulted too.
-			TypeCodes.ReadInto<SextetRecord>(reader, out _body);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _weight);
-			_marker = (EnabledState)SerializableObject.ReadObject<EnabledState>(reader);
-			TypeCodes.ReadInto<DoubleValue>(reader, out _ratio);
+			TypeCodes.ReadInto<SextetRecord>(reader, out _distortion);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _pixelSize);
+			_lens = (EnabledState)SerializableObject.ReadObject<EnabledState>(reader);
+			TypeCodes.ReadInto<DoubleValue>(reader, out _angularMagnification);
 			this.Kind = PacketKind.Loaded;
 		}
 		catch (global::System.Exception)

@@ -19,7 +19,7 @@ using Brimeto.Types;
 /// Laser-focus calibration run as seven fixed steps: focus and measure on face one, change face,
 /// focus and measure on face two, show both offsets, then write them to the device.
 /// </summary>
-internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibration.LaserFocusCalibration
+internal class LaserFocusCalibrationProcedure : TorvaDor.Interfaces.TotalStation.Calibration.LaserFocusCalibration
 {
     private readonly VisionDriver driver;
     private readonly SsiCalibrationBase calibrationBase;
@@ -27,13 +27,13 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
     /// <summary>
     /// Offset read on face one by step two; it stays unset until that step has run.
     /// </summary>
-    private double autofocus1;
+    private double laserFocus1;
     /// <summary>
     /// Offset read on face two by step five; steps six and seven read both fields as they stand.
     /// </summary>
-    private double autofocus2;
+    private double laserFocus2;
 
-    public AutoFocusCalibration2(VisionDriver driver, SsiCalibrationBase calibrationBase)
+    public LaserFocusCalibrationProcedure(VisionDriver driver, SsiCalibrationBase calibrationBase)
     {
         this.driver = driver;
         this.calibrationBase = calibrationBase;
@@ -41,18 +41,18 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
         Step1AdjustFocus = new CalibrationStepManual(ManualAction.AdjustFocusHorizontal);
         Step2MeasureOnFace1 = new CalibrationStepAutomatic(AutomaticAction.TransitAndMeasureCompensator, _ =>
         {
-            this.GetAutoFocusValue(out this.autofocus1);
+            this.GetLaserFocusValue(out this.laserFocus1);
         });
         Step3ChangeFace = new CalibrationStepAutomatic(AutomaticAction.TransitToFace2, ChangeFace);
         Step4AdjustFocus = new CalibrationStepManual(ManualAction.AdjustFocusHorizontal);
         Step5MeasureOnFace2 = new CalibrationStepAutomatic(AutomaticAction.TransitAndMeasureCompensator, _ =>
         {
-            this.GetAutoFocusValue(out this.autofocus2);
+            this.GetLaserFocusValue(out this.laserFocus2);
         });
         Step6Result = new CalibrationStepResult(GetResults);
         Step7ApplyResults = new CalibrationStepAutomatic(AutomaticAction.ApplyParameters, _ =>
         {
-            this.driver.Device.SetTilt(this.autofocus1, this.autofocus2);
+            this.driver.Device.SetLaserFocusCalibration(this.laserFocus1, this.laserFocus2);
         });
 
         // The runner executes the steps in this order, so each measurement step must come after
@@ -145,22 +145,22 @@ internal class AutoFocusCalibration2 : TorvaDor.Interfaces.TotalStation.Calibrat
         AsyncHelper.EndMethod(asyncResult);
     }
 
-    private void GetAutoFocusValue(out double autoFocusOffset)
+    private void GetLaserFocusValue(out double laserFocusOffset)
     {
-        this.driver.Device.GetTilt(out autoFocusOffset);
+        this.driver.Device.CalculateLaserFocusCalibration(out laserFocusOffset);
     }
 
     [ItemNotNull]
     private IEnumerable<ICalibrationResult> GetResults([ItemNotNull] IEnumerable<ICalibrationParameter> parameters)
     {
         // Yields one result that holds both face offsets.
-        yield return new CalibrationResultAutoFocusOffset(this.autofocus1, this.autofocus2);
+        yield return new CalibrationResultAutoFocusOffset(this.laserFocus1, this.laserFocus2);
     }
 
     public override IEnumerable<ICalibrationStep> Steps => this.calibrationRunner.Steps;
 
     private void ChangeFace(IEnumerable<ICalibrationParameter> parameters)
     {
-        this.driver.Device.StartLevel();
+        this.driver.Device.ChangeFace();
     }
 }

@@ -10,11 +10,11 @@ namespace Messages
             if (!this.GetCameraDevice(cameraInformation).IsStreaming) throw new TorvaDor.NotSupportedModeException("Video not running!");
 
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom zoom = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom>().SingleOrDefault();
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             TransferMode source = ToCameraSource(cameraInformation);
             IOperationResult result = new StatusResponse(default(Brimeto.Core.XnpProtocol.RequestStatus));
             int zoomValue;
-            CameraController2.CalibrationEntry entry;
+            CameraDevice.CalibrationEntry entry;
             if (null != zoom)
             {
                 // A zoom step with no calibration entry falls back to zoom value 1 rather than
@@ -50,7 +50,7 @@ namespace Messages
         /// </summary>
         private int FindPresetKeyByZoom(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation, int zoomValue)
         {
-            foreach (KeyValuePair<int, CameraController2.CalibrationEntry> preset in cameraPresets[cameraInformation])
+            foreach (KeyValuePair<int, CameraDevice.CalibrationEntry> preset in cameraPresets[cameraInformation])
                 if (preset.Value.Id == zoomValue)
                     return preset.Key;
             return 1;
@@ -58,7 +58,7 @@ namespace Messages
 
         private IOperationResult ApplyImageSettings(TorvaDor.Interfaces.Vision.CaptureParameter.IVideoCaptureParameter[] parameters, TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             TransferMode source = ToCameraSource(cameraInformation);
 
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterBrightness brightnessParameter = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterBrightness>().SingleOrDefault();
@@ -107,7 +107,7 @@ namespace Messages
             // With no quality parameter, the connection's scale factor is used. For example, a
             // factor of 0.4 gives SetFrameRate(40). The result of SetFrameRate is not checked, and
             // the method returns the white balance result.
-            double quality = this.GetScaleFactor();
+            double quality = this.GetDefaultVideoQuality();
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoQuality qualityParameter = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoQuality>().SingleOrDefault();
             if (null != qualityParameter)
                 quality = qualityParameter.Quality;
@@ -128,7 +128,7 @@ namespace Messages
                 return true;
         }
 
-        internal double GetScaleFactor()
+        internal double GetDefaultVideoQuality()
         {
             // Emulation connections use 0.4 and the other connection types use 0.5, or 0.3 when
             // connection.Connection.UsesSecureService is set. Multiplied by 100, these become the default frame
@@ -154,7 +154,7 @@ namespace Messages
             TorvaDor.Interfaces.Vision.CaptureParameter.IVideoCaptureParameter[] source = parameters.ToArray();
             int zoomValue;
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom zoom = source.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterVideoDigitalZoom>().SingleOrDefault();
-            CameraController2.CalibrationEntry entry;
+            CameraDevice.CalibrationEntry entry;
             // GetZoomStep turns a missing zoom parameter into step 1, so a preset is always looked
             // up. InitializeCamera must have run for this camera first, or the dictionary indexer
             // throws KeyNotFoundException.
@@ -162,7 +162,7 @@ namespace Messages
             zoomValue = (!found ? 1 : entry.Id);
             activeSource = CameraController.ToCameraSource(cameraInformation);
 
-            CameraController2 device = this.GetCameraDevice(cameraInformation);
+            CameraDevice device = this.GetCameraDevice(cameraInformation);
             // The last argument lets the device use a group only where CanUseGroup allows it for
             // this source.
             IOperationResult result = device.StartVideo(CameraController.ToCameraSource(cameraInformation), zoomValue, (cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine), CanUseGroup(CameraController.ToCameraSource(cameraInformation)));
@@ -199,15 +199,15 @@ namespace Messages
         private void UpdateStreamState(bool enabled, RouteMode route)
         {
             // Default-route streaming and alternate-route focus each keep their own flag. The
-            // distance mode stays on d while either flag is set and returns to a only when both
+            // distance mode stays on Link4 while either flag is set and returns to Link1 only when both
             // are cleared.
             if (route == RouteMode.Default)
-                this.isCancelled = enabled;
+                this.isDefaultRouteActive = enabled;
             else
-                this.isReady = enabled;
+                this.isAlternateRouteActive = enabled;
 
             LinkKind mode;
-            if (this.isCancelled || this.isReady)
+            if (this.isDefaultRouteActive || this.isAlternateRouteActive)
                 mode = LinkKind.Link4;
             else
                 mode = LinkKind.Link1;
@@ -222,7 +222,7 @@ namespace Messages
 
         internal void StopVideo(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
-            CameraController2 device = GetCameraDevice(cameraInformation);
+            CameraDevice device = GetCameraDevice(cameraInformation);
             // Stopping a camera that has no device or isn't streaming does nothing. Queued frames
             // and batchConfig are cleared only after the device confirms the stop.
             if (null == device || !device.IsStreaming) return;
@@ -311,7 +311,7 @@ namespace Messages
         internal void InitializeCamera(TorvaDor.Interfaces.Vision.Camera.CameraInformation cameraInformation)
         {
             TransferMode source;
-            Dictionary<int, CameraController2.CalibrationEntry> presets;
+            Dictionary<int, CameraDevice.CalibrationEntry> presets;
 
             // Initialization runs only once per camera. The table read from the device is used
             // only when feature fs is set, and the table built locally is used when none is read
@@ -319,9 +319,9 @@ namespace Messages
             if (this.cameraPresets.ContainsKey(cameraInformation))
                 return;
 
-            CameraController2 device = this.GetCameraDevice(cameraInformation);
+            CameraDevice device = this.GetCameraDevice(cameraInformation);
             source = ToCameraSource(cameraInformation);
-            presets = new Dictionary<int, CameraController2.CalibrationEntry>();
+            presets = new Dictionary<int, CameraDevice.CalibrationEntry>();
             if (this.IsFlagSet(CameraFeature.Parking))
                 presets = device.ReadCameraZoomProperties(source, cameraInformation == TorvaDor.Interfaces.Vision.Camera.CameraInformation.fine);
             if (presets.Count == 0)
@@ -341,11 +341,11 @@ namespace Messages
             // The scales follow the dictionary's enumeration order, not a sort by zoom step. An
             // empty table returns [1.0], so callers always get at least one scale.
             double[] scales = new double[this.cameraPresets[cameraInformation].Count];
-            using (Dictionary<int, CameraController2.CalibrationEntry>.Enumerator enumerator = this.cameraPresets[cameraInformation].GetEnumerator())
+            using (Dictionary<int, CameraDevice.CalibrationEntry>.Enumerator enumerator = this.cameraPresets[cameraInformation].GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
-                    KeyValuePair<int, CameraController2.CalibrationEntry> current = enumerator.Current;
+                    KeyValuePair<int, CameraDevice.CalibrationEntry> current = enumerator.Current;
                     scales[index++] = current.Value.NormalizedValue;
                 }
             }

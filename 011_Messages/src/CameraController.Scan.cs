@@ -48,7 +48,7 @@ namespace Messages
             // settings.
             headerFileName = (string)response.Payload;
         }
-        internal void ClearQueue()
+        internal void StopScan()
         {
             StopScanResponse response;
             this.ExecuteRequest<StopScanResponse>(new StopScanRequest(), out response);
@@ -60,12 +60,12 @@ namespace Messages
         {
             connection.FindInterface<PointCloudScanner>().HandleStopReason(error, kind);
         }
-        internal void CancelScan()
+        internal void SuspendScan()
         {
             SuspendScanResponse response;
             this.ExecuteRequest<SuspendScanResponse>(new SuspendScanRequest(), out response);
         }
-        internal void LoadScanFileName()
+        internal void ResumeScan()
         {
             ResumeScanV2Message response;
             this.ExecuteRequest<ResumeScanV2Message>(new ResumeScanV2Request(), out response);
@@ -84,7 +84,7 @@ namespace Messages
             while (!Source.IsConnected)
             {
                 waitHandle.WaitOne(1000);
-                if (connection.ConnectionState == (TorvaDor.Connection.ConnectionState)2)
+                if (connection.ConnectionState == TorvaDor.Connection.ConnectionState.Connected)
                 {
                     return;
                 }
@@ -151,7 +151,7 @@ namespace Messages
             System.DateTime startTime = System.DateTime.Now;
             PointCloudScanner scanner = connection.FindInterface<PointCloudScanner>();
             System.Threading.ManualResetEvent waitHandle = new System.Threading.ManualResetEvent(false);
-            while (scanner.ScanningState != (TorvaDor.Interfaces.Scanner.ScanState)0)
+            while (scanner.ScanningState != TorvaDor.Interfaces.Scanner.ScanState.Idle)
             {
                 waitHandle.WaitOne(500);
                 System.TimeSpan span = System.DateTime.Now - startTime;
@@ -248,30 +248,30 @@ namespace Messages
             PointCloudScanner scanner = connection.FindInterface<PointCloudScanner>();
             this.ProcessScanStatus(scanner, e.Work);
         }
-        private static EdgeKind ConvertResolution(TorvaDor.Interfaces.Scanner.IScanResolution resolution)
+        private static ScanResolutionKind ConvertResolution(TorvaDor.Interfaces.Scanner.IScanResolution resolution)
         {
             TorvaDor.Interfaces.Scanner.IResolutionPreset preset = resolution as TorvaDor.Interfaces.Scanner.IResolutionPreset;
             if (preset != null)
             {
                 switch (preset.PresetType)
                 {
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 0:
-                        return EdgeKind.Edge1;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 1:
-                        return EdgeKind.Edge2;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 2:
-                        return EdgeKind.Edge3;
-                    case (TorvaDor.Interfaces.Scanner.PresetType) 3:
-                        return EdgeKind.Edge4;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Coarse:
+                        return ScanResolutionKind.Coarse;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Standard:
+                        return ScanResolutionKind.Standard;
+                    case TorvaDor.Interfaces.Scanner.PresetType.Fine:
+                        return ScanResolutionKind.Fine;
+                    case TorvaDor.Interfaces.Scanner.PresetType.SuperFine:
+                        return ScanResolutionKind.SuperFine;
                 }
             }
             TorvaDor.Interfaces.Scanner.IResolutionAngular angular = resolution as TorvaDor.Interfaces.Scanner.IResolutionAngular;
             if (angular != null)
             {
-                EdgeKind[] kinds = new EdgeKind[]{EdgeKind.Edge1, EdgeKind.Edge2, EdgeKind.Edge3, EdgeKind.Edge4};
-                // Angular intervals in radians, matched in order to kinds a..d; the nearest one to
+                ScanResolutionKind[] kinds = new ScanResolutionKind[]{ScanResolutionKind.Coarse, ScanResolutionKind.Standard, ScanResolutionKind.Fine, ScanResolutionKind.SuperFine};
+                // Angular intervals in radians, matched in order to Coarse..SuperFine; the nearest one to
                 // the requested horizontal interval wins. Example: 0.0004 is closest to 0.0005 and
-                // picks b.
+                // picks Standard.
                 double[] intervals = new double[]{0.001, 0.0005, 0.00025, 0.000125};
                 double closestDifference = double.MaxValue;
                 int closestIndex = int.MaxValue;
@@ -314,7 +314,7 @@ namespace Messages
                 TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint[] points;
                 // Format 1 carries luminance, so the array must hold the luminance point type;
                 // other formats store plain points and the luminance byte is read but dropped.
-                if (format != (TorvaDor.Interfaces.Scanner.Points.PointFormatType) 1)
+                if (format != TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance)
                 {
                     points = new TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint[count];
                 }
@@ -332,7 +332,7 @@ namespace Messages
                     float z = reader.ReadSingle();
                     byte luminance = reader.ReadByte();
                     TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint point = new TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint((double)(float)(SingleValue)x, (double)(float)(SingleValue)y, (double)(float)(SingleValue)z);
-                    points[index++] = format == (TorvaDor.Interfaces.Scanner.Points.PointFormatType) 1 ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance((TorvaDor.Interfaces.Utilities.Point.ICartesian3DPoint)point, (byte)(ByteValue)(int)luminance) : point;
+                    points[index++] = format == TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance((TorvaDor.Interfaces.Utilities.Point.ICartesian3DPoint)point, (byte)(ByteValue)(int)luminance) : point;
                 }
                 return points;
             }

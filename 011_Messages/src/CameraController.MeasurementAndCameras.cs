@@ -12,7 +12,7 @@ namespace Messages
 		private System.Collections.Generic.IEnumerable<TorvaDor.Interfaces.TotalStation.Observations.IObservation> BuildObservations(TrackingRecord record, bool includeAll)
 		{
 			double angleAccuracyFirst = default, angleAccuracySecond = default, firstPrecision = default, secondPrecision = default;
-			// The correction rewrites record.f and record.h in place, so it must run before they
+			// The correction rewrites record.SlopeDistance and record.VerticalAngle in place, so it must run before they
 			// are read below. It applies only when both distance and angles are present.
 			if (record.IsPrimaryFace && record.IsCompensated)
 				this.ConfigureObservationRequest(ref record);
@@ -205,21 +205,21 @@ namespace Messages
 			return message.Payload.Reference;
 		}
 
-		internal void Start()
+		internal void StartTracking()
 		{
-			this.SendCommand(CornerKind.Corner2, TierKind.None);
+			this.SendCommand(TrackingModeKind.Position, TierKind.None);
 		}
 
-		internal void StartMeasurement(CornerKind corner)
+		internal void StartMeasurement(TrackingModeKind mode)
 		{
-			this.SendCommand(corner, TierKind.Tier3);
+			this.SendCommand(mode, TierKind.Tier3);
 			// The measuring flag is set only after the start request returns without throwing.
 			state.IsMeasuring = true;
 		}
 
-		private void SendCommand(CornerKind corner, TierKind tier)
+		private void SendCommand(TrackingModeKind mode, TierKind tier)
 		{
-			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = corner };
+			StartTrackingCommand command = new StartTrackingCommand { Options = tier, Mode = mode };
 			IOperationResult result = transferContext.Request<StartTrackingResponse>(command, out var response);
 			// ClientSoftwareError is deliberately not thrown, so the call returns as if it
 			// succeeded.
@@ -229,7 +229,7 @@ namespace Messages
 			}
 		}
 
-		internal void Stop()
+		internal void StopTracking()
 		{
 			this.SendRequest(new StopTrackingCommand());
 			// The flag is cleared after the stop request is sent.
@@ -282,7 +282,7 @@ namespace Messages
 
 		private void ApplyOffset(SessionRecord4 record)
 		{
-			// Idle angles are updated only for the default mode. In mode a the angles travel as
+			// Idle angles are updated only for the default mode. In mode On the angles travel as
 			// observations instead.
 			if (record.Id == default(ModeSwitch))
 			{
@@ -293,7 +293,7 @@ namespace Messages
 			}
 		}
 
-		internal bool HasNoCameraFeatures()
+		internal bool HasCameraFeatures()
 		{
 			if (this.IsFlagSet(CameraFeature.NoLockingResponse) || this.IsFlagSet(CameraFeature.PrismEdgeFoundScanning) || this.IsFlagSet(CameraFeature.AxisOverloaded) || this.IsFlagSet(CameraFeature.PredictPositionAfterLock))
 			{
@@ -359,8 +359,8 @@ namespace Messages
 				panoramaDevice.Changed += new NotificationHandler(this.OnNotification);
 			}
 
-			PrimaryHandle = new CameraController2(angleChannel, panoramaDevice, connection);
-			PrimaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			PrimaryHandle = new CameraDevice(angleChannel, panoramaDevice, connection);
+			PrimaryHandle.FrameReceived += new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			angleChannel.Changed += new NotificationHandler(this.ValidateNotification);
 
 			if (this.SupportsFragments())
@@ -396,7 +396,7 @@ namespace Messages
 				panoramaDevice.Changed -= new NotificationHandler(this.OnNotification);
 			}
 
-			PrimaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			PrimaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			PrimaryHandle.Dispose();
 			PrimaryHandle = null;
 			// Channels are released on the connection only while ba is set. The fields are cleared
@@ -423,8 +423,8 @@ namespace Messages
 			}
 
 			connection.Connection.RegisterClient(24, 0u, out pixelChannel, false);
-			SecondaryHandle = new CameraController2(pixelChannel, null, connection);
-			SecondaryHandle.FrameReceived += new CameraController2.FrameDataHandler(this.EnqueueWork);
+			SecondaryHandle = new CameraDevice(pixelChannel, null, connection);
+			SecondaryHandle.FrameReceived += new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			pixelChannel.Changed += new NotificationHandler(this.ValidateNotification);
 		}
 
@@ -437,7 +437,7 @@ namespace Messages
 			}
 
 			pixelChannel.Changed -= new NotificationHandler(this.ValidateNotification);
-			SecondaryHandle.FrameReceived -= new CameraController2.FrameDataHandler(this.EnqueueWork);
+			SecondaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 			SecondaryHandle.Dispose();
 			SecondaryHandle = null;
 			if (connection.Connection.IsConnected)
@@ -448,7 +448,7 @@ namespace Messages
 			pixelChannel = null;
 		}
 
-		private CameraController2 GetCameraDevice(CameraInformation camera)
+		private CameraDevice GetCameraDevice(CameraInformation camera)
 		{
 			// FocusForLm uses the plummet camera. Every other value uses the main camera handle,
 			// which is null until StartCameras runs.
@@ -462,7 +462,7 @@ namespace Messages
 
 		internal Profile ReadCameraIntrinsics(CameraInformation camera)
 		{
-			CameraController2 device = this.GetCameraDevice(camera);
+			CameraDevice device = this.GetCameraDevice(camera);
 			TransferMode source = ToCameraSource(camera);
 			Profile intrinsics = new Profile();
 			IOperationResult result = device.ReadCameraIntrinsic(source, out intrinsics);
@@ -476,7 +476,7 @@ namespace Messages
 
 		internal System.IO.Stream CaptureImage(ICaptureParameter[] captureParameters, CameraInformation camera, out DocumentRecord header)
         {
-            CameraController2 device = this.GetCameraDevice(camera);
+            CameraDevice device = this.GetCameraDevice(camera);
             TransferMode source = ToCameraSource(camera);
             // SingleOrDefault throws if more than one brightness window parameter is passed. With
             // none, the whole image is used.
