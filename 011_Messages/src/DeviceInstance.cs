@@ -9,7 +9,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class DeviceInstance : SerializableValue
 {
-    public const ushort TypeIdValue = 57;
+    public const ushort ClassId = 57;
  
     private ByteValue position;
  
@@ -39,7 +39,7 @@ internal class DeviceInstance : SerializableValue
       }
     }
  
-    public override ushort TypeId => TypeIdValue;
+    public override ushort TypeId => ClassId;
  
     public DeviceInstance()
     {

@@ -5,7 +5,7 @@ namespace Messages {
       private UInt16Value secondBlock;
       private UInt32Value thirdBlock;
       private UInt32Value fourthBlock;
-      public const System.UInt16 TypeIdValue= 12545;
+      public const System.UInt16 ClassId= 12545;
       /// <summary>
       /// Every field starts as a default value object rather than null, so Write and Equals work on
       /// a new record.
@@ -56,7 +56,7 @@ namespace Messages {
       }
       public override System.UInt16 TypeId {
          get {
-            return TypeIdValue;
+            return ClassId;
          }
       }
       /// <summary>
@@ -139,7 +139,7 @@ namespace Messages {
       private Brimeto.Core.FileTransfer.FileArea area;
       private DocumentRecord exposure;
       private UInt16Value block;
-      public const System.UInt16 TypeIdValue= 12546;
+      public const System.UInt16 ClassId= 12546;
       public FileTransferRecord() {
          this.position = new AsciiStringValue();
          // The area defaults to FileArea.None, and the other fields to empty value objects.
@@ -187,7 +187,7 @@ namespace Messages {
       }
       public override System.UInt16 TypeId {
          get {
-            return TypeIdValue;
+            return ClassId;
          }
       }
       public override int GetHashCode() {
@@ -264,7 +264,7 @@ namespace Messages {
    [Brimeto.Types.Data()]
    internal class FileTransferList:SerializableValue {
       private ItemList<FileTransferRecord> records;
-      public const System.UInt16 TypeIdValue= 12547;
+      public const System.UInt16 ClassId= 12547;
       public FileTransferList() {
          this.records = new ItemList<FileTransferRecord>();
       }
@@ -283,7 +283,7 @@ namespace Messages {
       }
       public override System.UInt16 TypeId {
          get {
-            return TypeIdValue;
+            return ClassId;
          }
       }
       public override int GetHashCode() {

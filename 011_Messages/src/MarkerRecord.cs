@@ -10,7 +10,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class MarkerRecord : SerializableValue
 {
-    public const ushort TypeIdValue = 55;
+    public const ushort ClassId = 55;
  
     private UInt32Value title;
  
@@ -68,7 +68,7 @@ internal class MarkerRecord : SerializableValue
       }
     }
  
-    public override ushort TypeId => TypeIdValue;
+    public override ushort TypeId => ClassId;
  
     public MarkerRecord()
     {

@@ -9,7 +9,7 @@ namespace Messages {
         private SessionRecord4 reference;
         private ObservationRecord group;
         private PairRecord8 options;
-        public const ushort TypeIdValue = 8523;
+        public const ushort ClassId = 8523;
         /// <summary>
         /// The default record uses Measured for Header, Default for BaseValue and a new instance
         /// for every other field, so Equals and Write never meet a null field on a record built
@@ -105,7 +105,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return TypeIdValue;
+                return ClassId;
             }
         }
         /// <summary>
@@ -233,7 +233,7 @@ namespace Messages {
         private FixRecord descriptor;
         private SessionRecord4 reference;
         private ObservationRecord group;
-        public const ushort TypeIdValue = 61819;
+        public const ushort ClassId = 61819;
         /// <summary>
         /// Every field gets a non-null default, so a new record can be compared and written
         /// straight away.
@@ -307,7 +307,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return TypeIdValue;
+                return ClassId;
             }
         }
         /// <summary>
@@ -411,7 +411,7 @@ namespace Messages {
     [Brimeto.Types.Data]
     internal class BfWrapper : SerializableValue {
         private Header header;
-        public const ushort TypeIdValue = 57352;
+        public const ushort ClassId = 57352;
         public BfWrapper() {
             this.header = Header.Standard;
         }
@@ -428,7 +428,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return TypeIdValue;
+                return ClassId;
             }
         }
         public override int GetHashCode() {
@@ -497,7 +497,7 @@ namespace Messages {
     [Brimeto.Types.Data]
     internal class LnWrapper : SerializableValue {
         private VisibilityKind text;
-        public const ushort TypeIdValue = 5326;
+        public const ushort ClassId = 5326;
         public LnWrapper() {
             this.text = VisibilityKind.Hidden;
         }
@@ -514,7 +514,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return TypeIdValue;
+                return ClassId;
             }
         }
         public override int GetHashCode() {
@@ -584,7 +584,7 @@ namespace Messages {
     internal class PairContainer : SerializableValue {
         private DoubleValue first;
         private DoubleValue second;
-        public const ushort TypeIdValue = 3585;
+        public const ushort ClassId = 3585;
         public PairContainer() {
             this.first = new DoubleValue();
             this.second = new DoubleValue();
@@ -614,7 +614,7 @@ namespace Messages {
         }
         public override ushort TypeId {
             get {
-                return TypeIdValue;
+                return ClassId;
             }
         }
         public override int GetHashCode() {

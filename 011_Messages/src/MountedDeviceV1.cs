@@ -10,7 +10,7 @@ namespace Messages;
 [Brimeto.Types.Data]
 internal class MountedDeviceV1 : SerializableValue
 {
-    public const ushort TypeIdValue = 53;
+    public const ushort ClassId = 53;
  
     private UInt16Value header;
  
@@ -82,7 +82,7 @@ internal class MountedDeviceV1 : SerializableValue
       }
     }
  
-    public override ushort TypeId => TypeIdValue;
+    public override ushort TypeId => ClassId;
  
     public MountedDeviceV1()
     {

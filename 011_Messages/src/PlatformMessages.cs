@@ -27,7 +27,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeIdValue = 9985;
+        public const ushort ClassId = 9985;
 
         public SyncState()
         {
@@ -111,7 +111,7 @@ namespace Messages
         {
             get
             {
-               return TypeIdValue;
+               return ClassId;
             }
         }
 		#region Equality
@@ -249,7 +249,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeIdValue = 9986;
+        public const ushort ClassId = 9986;
 
         public SyncPair()
         {
@@ -295,7 +295,7 @@ namespace Messages
         {
             get
             {
-               return TypeIdValue;
+               return ClassId;
             }
         }
 		#region Equality
@@ -418,7 +418,7 @@ namespace Messages
         ///<summary>
         /// ID for this message.
         ///</summary>
-        public const ushort TypeIdValue = 9987;
+        public const ushort ClassId = 9987;
 
         public SyncBundle()
         {
@@ -496,7 +496,7 @@ namespace Messages
         {
             get
             {
-               return TypeIdValue;
+               return ClassId;
             }
         }
 		#region Equality

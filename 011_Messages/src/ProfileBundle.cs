@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class ProfileBundle : SerializableValue
 	{
-		public const ushort TypeIdValue = 65283;
+		public const ushort ClassId = 65283;
 
 		private ByteValue name;
 
@@ -68,7 +68,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => TypeIdValue;
+		public override ushort TypeId => ClassId;
 
 		public ProfileBundle()
 		{

@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class SettingsBundle : SerializableValue
 	{
-		public const ushort TypeIdValue = 16022;
+		public const ushort ClassId = 16022;
 
 		private ByteValue name;
 
@@ -68,7 +68,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => TypeIdValue;
+		public override ushort TypeId => ClassId;
 
 		public SettingsBundle()
 		{

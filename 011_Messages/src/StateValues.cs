@@ -17,7 +17,7 @@ namespace Messages
         private DoubleValue second;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3599;
+        public const ushort ClassId = 3599;
 
         /// <summary>
         /// Default constructor
@@ -56,7 +56,7 @@ namespace Messages
         {
             // Each class reports its own constant here, so the value must stay unique among these
             // message types for a reader to pick the right class.
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Messages
         private AsciiStringValue second;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3600;
+        public const ushort ClassId = 3600;
 
         /// <summary>
         /// Default constructor
@@ -223,7 +223,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace Messages
         private ItemList<SlotState> slots;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3601;
+        public const ushort ClassId = 3601;
 
         /// <summary>
         /// Default constructor
@@ -375,7 +375,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace Messages
         private DoubleValue second;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3602;
+        public const ushort ClassId = 3602;
 
         /// <summary>
         /// Default constructor
@@ -526,7 +526,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -639,7 +639,7 @@ namespace Messages
         private DoubleValue second;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3603;
+        public const ushort ClassId = 3603;
 
         /// <summary>
         /// Default constructor
@@ -678,7 +678,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace Messages
         private ThemeKind options;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3604;
+        public const ushort ClassId = 3604;
 
         /// <summary>
         /// Default constructor
@@ -833,7 +833,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>
@@ -954,7 +954,7 @@ namespace Messages
         private ThemeKind options;
 
         /// <summary>Message type constant for this protocol class.</summary>
-        public const ushort TypeIdValue = 3605;
+        public const ushort ClassId = 3605;
 
         /// <summary>
         /// Default constructor
@@ -1001,7 +1001,7 @@ namespace Messages
         /// <summary>Message type constant for this protocol class.</summary>
         public override ushort TypeId
         {
-            get { return TypeIdValue; }
+            get { return ClassId; }
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Messages
         /// The type id identifies this record on the wire and must stay distinct from the other
         /// records' ids (67, 68, 69 below).
         /// </summary>
-        public const ushort TypeIdValue = 66;
+        public const ushort ClassId = 66;
         /// <summary>
         /// Fields start as empty values so Write and Equals can run on a new instance without null
         /// checks.
@@ -32,7 +32,7 @@ namespace Messages
         /// value handed out may differ from the stored list object.
         /// </summary>
         public WorkspaceState[] Records { get { return (WorkspaceState[])this.records; } set { this.records = (ItemList<WorkspaceState>)value; } }
-        public override ushort TypeId { get { return TypeIdValue; } }
+        public override ushort TypeId { get { return ClassId; } }
         /// <summary>
         /// Every instance hashes to 0, so hashing stays consistent with the field-by-field Equals
         /// even though fields are mutable; hash-based collections degrade to linear search.
@@ -77,13 +77,13 @@ namespace Messages
         private AsciiStringValue profileInfo;
         private ByteValue bounds;
         private ByteValue extent;
-        public const ushort TypeIdValue = 67;
+        public const ushort ClassId = 67;
         public ProfileRecord() { this.profileInfo = new AsciiStringValue(); this.bounds = new ByteValue(); this.extent = new ByteValue(); }
         public ProfileRecord(AsciiStringValue profileInfo, ByteValue bounds, ByteValue extent) { this.profileInfo = profileInfo; this.bounds = bounds; this.extent = extent; }
         public AsciiStringValue ProfileInfo { get { return this.profileInfo; } set { this.profileInfo = value; } }
         public ByteValue Bounds { get { return this.bounds; } set { this.bounds = value; } }
         public ByteValue Extent { get { return this.extent; } set { this.extent = value; } }
-        public override ushort TypeId { get { return TypeIdValue; } }
+        public override ushort TypeId { get { return ClassId; } }
         /// <summary>
         /// Constant hash, as in the header record, kept consistent with Equals.
         /// </summary>
@@ -112,12 +112,12 @@ namespace Messages
     {
         private DeviceInstance metaInfo;
         private ItemList<ProfileRecord> items;
-        public const ushort TypeIdValue = 68;
+        public const ushort ClassId = 68;
         public GroupRecord() { this.metaInfo = new DeviceInstance(); this.items = new ItemList<ProfileRecord>(); }
         public GroupRecord(DeviceInstance metaInfo, ItemList<ProfileRecord> items) { this.metaInfo = metaInfo; this.items = items; }
         public DeviceInstance MetaInfo { get => this.metaInfo; set => this.metaInfo = value; }
         public ProfileRecord[] Items { get => (ProfileRecord[])this.items; set => this.items = (ItemList<ProfileRecord>)value; }
-        public override ushort TypeId { get { return TypeIdValue; } }
+        public override ushort TypeId { get { return ClassId; } }
         public override int GetHashCode() { return 0; }
         public override bool Equals(object obj)
         {
@@ -147,13 +147,13 @@ namespace Messages
         private DeviceInstance metaData;
         private UInt32Value headerData;
         private ByteValue rangeData;
-        public const ushort TypeIdValue = 69;
+        public const ushort ClassId = 69;
         public MetaRecord() { this.metaData = new DeviceInstance(); this.headerData = new UInt32Value(); this.rangeData = new ByteValue(); }
         public MetaRecord(DeviceInstance metaData, UInt32Value headerData, ByteValue rangeData) { this.metaData = metaData; this.headerData = headerData; this.rangeData = rangeData; }
         public DeviceInstance MetaData { get { return this.metaData; } set { this.metaData = value; } }
         public UInt32Value HeaderData { get { return this.headerData; } set { this.headerData = value; } }
         public ByteValue RangeData { get { return this.rangeData; } set { this.rangeData = value; } }
-        public override ushort TypeId { get { return TypeIdValue; } }
+        public override ushort TypeId { get { return ClassId; } }
         public override int GetHashCode() { return 0; }
         public override bool Equals(object obj)
         {

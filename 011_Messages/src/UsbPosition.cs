@@ -10,7 +10,7 @@ namespace Messages
 	[Data]
 	internal class UsbPosition : SerializableValue
 	{
-		public const ushort TypeIdValue = 65282;
+		public const ushort ClassId = 65282;
 
 		private UInt32Value stamp;
 
@@ -40,7 +40,7 @@ namespace Messages
 			}
 		}
 
-		public override ushort TypeId => TypeIdValue;
+		public override ushort TypeId => ClassId;
 
 		public UsbPosition()
 		{
