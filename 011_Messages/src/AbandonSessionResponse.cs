@@ -61,7 +61,7 @@ namespace Messages
         /// <summary>
         /// Descriptor 3, the same as the other session messages.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message
@@ -157,7 +157,7 @@ namespace Messages
         /// <summary>
         /// Descriptor and Level must stay equal to those of AbandonSessionRequest.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message

@@ -83,16 +83,16 @@ namespace Messages
 			if (obj.GetType() != typeof (AngleTriple))
 				return base.Equals(obj);
 			AngleTriple other = (AngleTriple) obj;
-			return this.first.Equals((object) other.first)
-				&& this.second.Equals((object) other.second)
-				&& this.third.Equals((object) other.third);
+			return this.first.Equals(other.first)
+				&& this.second.Equals(other.second)
+				&& this.third.Equals(other.third);
 		}
 
 		public static bool operator ==(AngleTriple left, AngleTriple right)
 		{
 			if ((object) left == null)
 				return (object) right == null;
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(AngleTriple left, AngleTriple right)

@@ -70,7 +70,7 @@ namespace Messages
 
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)2; }
+			get { return (UInt16Value)2; }
 		}
 		#endregion
 

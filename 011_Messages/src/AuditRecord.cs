@@ -124,19 +124,19 @@ namespace Messages
             if (obj.GetType() == typeof(AuditRecord))
             {
                 AuditRecord other = (AuditRecord)obj;
-                if (!this.owner.Equals((object)other.owner))
+                if (!this.owner.Equals(other.owner))
                 {
                     return false;
                 }
-                if (!this.mirror.Equals((object)other.mirror))
+                if (!this.mirror.Equals(other.mirror))
                 {
                     return false;
                 }
-                if (!this.session.Equals((object)other.session))
+                if (!this.session.Equals(other.session))
                 {
                     return false;
                 }
-                if (!this.cache.Equals((object)other.cache))
+                if (!this.cache.Equals(other.cache))
                 {
                     return false;
                 }
@@ -150,13 +150,13 @@ namespace Messages
                 {
                     return false;
                 }
-                if (!this.audit.Equals((object)other.audit))
+                if (!this.audit.Equals(other.audit))
                 {
                     return false;
                 }
                 // The double is compared through its wrapper's Equals, so how NaN behaves depends
                 // on that type.
-                if (!this.tags.Equals((object)other.tags))
+                if (!this.tags.Equals(other.tags))
                 {
                     return false;
                 }
@@ -176,7 +176,7 @@ namespace Messages
             {
                 return false;
             }
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(AuditRecord left, AuditRecord right)

@@ -52,7 +52,7 @@ namespace Messages
         {
             get
             {
-                return (Messages.UInt16Value)(ushort)2;
+                return (Messages.UInt16Value)2;
             }
         }
 

@@ -88,7 +88,7 @@ namespace Messages
 		public static bool operator ==(BlockPacket left, BlockPacket right)
 		{
 			// Two null references are equal; a null and a non-null reference are not.
-			return ((object)left == null) ? ((object)right == null) : left.Equals((object)right);
+			return ((object)left == null) ? ((object)right == null) : left.Equals(right);
 		}
 		
 		public static bool operator !=(BlockPacket left, BlockPacket right)

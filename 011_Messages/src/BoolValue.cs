@@ -102,7 +102,7 @@ namespace Messages
 
 			byte _BoolVal;
 			// The flag goes on the wire as one byte, 1 for true and 0 for false.
-			_BoolVal = (byte)(this.RawValue==true?TrueValue:FalseValue);
+			_BoolVal = this.RawValue == true ? TrueValue : FalseValue;
 			bw.Write(_BoolVal);
 
 			#endregion
@@ -264,7 +264,7 @@ namespace Messages
 				return false;
 
 			// If run-time types are not exactly the same, return false.
-			if ((object)this == (object)obj) return true;
+			if (this == (object)obj) return true;
 			// Exact runtime types must match; a subclass instance holding the same flag is not
 			// equal.
 			if (GetType() != obj.GetType()) return false;

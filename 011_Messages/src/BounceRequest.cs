@@ -78,7 +78,7 @@ namespace Messages
             get
             {
                 // Descriptor 10 matches the bounce response; keep both in step if it changes.
-                return (UInt16Value)(ushort)10;
+                return (UInt16Value)10;
             }
         }
 

@@ -82,7 +82,7 @@ namespace Messages
             get
             {
                 // Must equal the request's descriptor 10 so both sides of the bounce pair agree.
-                return (UInt16Value)(ushort)10;
+                return (UInt16Value)10;
             }
         }
 

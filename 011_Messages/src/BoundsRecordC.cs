@@ -46,7 +46,7 @@ namespace Messages
 			if (obj.GetType() == typeof(BoundsRecordC))
 			{
 				BoundsRecordC other = (BoundsRecordC) obj;
-				if (!this.frame.Equals((object) other.frame))
+				if (!this.frame.Equals(other.frame))
 				{
 					return false;
 				}
@@ -61,7 +61,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(BoundsRecordC left, BoundsRecordC right)

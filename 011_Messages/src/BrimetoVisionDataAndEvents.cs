@@ -50,7 +50,7 @@ namespace Messages
         public override System.Byte Port { get { return CaptureImageCommand2.OpCodeValue; } }
         public override string Label { get { return "CaptureImage"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)60; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)60; } }
         #endregion
 
         #region Codec Methods
@@ -152,7 +152,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoWhiteBalanceCommand.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoWhiteBalance"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -216,7 +216,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoWhiteBalanceEmpty.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoWhiteBalance"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoBrightnessCommand.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoBrightness"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -341,7 +341,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoBrightnessEmpty.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoBrightness"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         public override void Write(BinaryWriter bw)
@@ -401,7 +401,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoSharpnessCommand.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoSharpness"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -455,7 +455,7 @@ namespace Messages
         public override System.Byte Port { get { return ChangeVideoSharpnessEmpty.OpCodeValue; } }
         public override string Label { get { return "ChangeVideoSharpness"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         public override void Write(BinaryWriter bw)
@@ -531,7 +531,7 @@ namespace Messages
         public override System.Byte Port { get { return SetSpotExposureCommand.OpCodeValue; } }
         public override string Label { get { return "SetSpotExposure"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -591,7 +591,7 @@ namespace Messages
         public override System.Byte Port { get { return SetSpotExposureEmpty.OpCodeValue; } }
         public override string Label { get { return "SetSpotExposure"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         public override void Write(BinaryWriter bw)
@@ -663,7 +663,7 @@ namespace Messages
         public override System.Byte Port { get { return SetVgaCenterCommand.OpCodeValue; } }
         public override string Label { get { return "SetVgaCenter"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -725,7 +725,7 @@ namespace Messages
         public override System.Byte Port { get { return SetVgaCenterEmpty.OpCodeValue; } }
         public override string Label { get { return "SetVgaCenter"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         public override void Write(BinaryWriter bw)
@@ -785,7 +785,7 @@ namespace Messages
         public override System.Byte Port { get { return SetTargetIlluminationCommand.OpCodeValue; } }
         public override string Label { get { return "SetTargetIllumination"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         #region Codec Methods
@@ -839,7 +839,7 @@ namespace Messages
         public override System.Byte Port { get { return SetTargetIlluminationEmpty.OpCodeValue; } }
         public override string Label { get { return "SetTargetIllumination"; } }
         public override System.Byte Level { get { return 27; } }
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
         #endregion
 
         public override void Write(BinaryWriter bw)
@@ -908,7 +908,7 @@ namespace Messages
         /// uses 60. It is part of how this message is identified, so it must not be aligned with
         /// the others.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)7; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)7; } }
         #endregion
 
         #region Codec Methods

@@ -86,7 +86,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -183,7 +183,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -257,7 +257,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -344,7 +344,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -430,7 +430,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -510,7 +510,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -606,7 +606,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -691,7 +691,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -761,7 +761,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -840,7 +840,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -926,7 +926,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -999,7 +999,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
 
@@ -1048,7 +1048,7 @@ namespace Messages
         /// The default is an explicit zero, so Write never meets a null value on the parameterless
         /// path.
         /// </summary>
-        public ShortValueParameter() => this.value = new Int16Value((short)0);
+        public ShortValueParameter() => this.value = new Int16Value(0);
 
         /// <summary>
         /// This assigns through the property, so the argument is stored as given. Passing null
@@ -1184,7 +1184,7 @@ namespace Messages
         /// <summary>
         /// The default is 170, not zero. A new instance with no value given writes 170.
         /// </summary>
-        public UShortValueParameter() => this.value = new UInt16Value((ushort)170);
+        public UShortValueParameter() => this.value = new UInt16Value(170);
 
         public UShortValueParameter(UInt16Value value) => this.Value = value;
 
@@ -1411,7 +1411,7 @@ namespace Messages
 
         public const ushort CodeValue = 5638;
 
-        public SmallShortParameter() => this.value = new Int16Value((short)0);
+        public SmallShortParameter() => this.value = new Int16Value(0);
 
         public SmallShortParameter(Int16Value value) => this.Value = value;
 

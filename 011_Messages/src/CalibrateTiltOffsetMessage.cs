@@ -77,7 +77,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)35;
+		public const byte CommandCode = 35;
 
 		/// <summary>
 		/// The face to calibrate with. [Mandatory]

@@ -115,7 +115,7 @@ namespace Messages
             // read.
             if (minimumDistance.HasValue && !skipDistanceCheck)
             {
-                if ((uint)batchConfig.Distance.Status != 0u)
+                if (batchConfig.Distance.Status != 0u)
                 {
                     throw new CalibrationException("Video distance measurement is required.", 1);
                 }

@@ -38,10 +38,10 @@ namespace Messages
       // pendingIndices records which FirstBlock values have already been written to vision. This
       // stops a frame from being written twice, whether it arrives from the queue or from the
       // catch-up load.
-      if (!this.pendingIndices.Contains((int)(ushort)e.Work.Region.FirstBlock))
+      if (!this.pendingIndices.Contains((ushort)e.Work.Region.FirstBlock))
       {
         vision.WriteFrame(e.Work, stream);
-        this.pendingIndices.Add((int)(ushort)e.Work.Region.FirstBlock);
+        this.pendingIndices.Add((ushort)e.Work.Region.FirstBlock);
       }
     }
 
@@ -187,8 +187,8 @@ namespace Messages
       {
         durationMs += 1000 * secondaryCount;
       }
-      TorvaDor.Interfaces.Utilities.Time.TimeEstimate timeEstimate = new TorvaDor.Interfaces.Utilities.Time.TimeEstimate(TimeSpan.FromMilliseconds((double)elapsedMs), TimeSpan.FromMilliseconds((double)durationMs) - TimeSpan.FromMilliseconds((double)elapsedMs), TimeSpan.FromMilliseconds((double)durationMs));
-      return new TorvaDor.DriverCommon.Interfaces.Vision.Panorama.PanoramaEstimate(primaryCount, secondaryCount, (TorvaDor.Interfaces.Utilities.Time.ITimeEstimate)timeEstimate);
+      TorvaDor.Interfaces.Utilities.Time.TimeEstimate timeEstimate = new TorvaDor.Interfaces.Utilities.Time.TimeEstimate(TimeSpan.FromMilliseconds(elapsedMs), TimeSpan.FromMilliseconds(durationMs) - TimeSpan.FromMilliseconds(elapsedMs), TimeSpan.FromMilliseconds(durationMs));
+      return new TorvaDor.DriverCommon.Interfaces.Vision.Panorama.PanoramaEstimate(primaryCount, secondaryCount, timeEstimate);
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ namespace Messages
       VisionInterface vision = this.connection.FindInterface<VisionInterface>();
       foreach (FileTransferRecord current in source)
       {
-        if (this.pendingIndices.Contains((int)(ushort)current.Block))
+        if (this.pendingIndices.Contains((ushort)current.Block))
         {
           continue;
         }
@@ -227,12 +227,12 @@ namespace Messages
           FrameInfo = current.Position,
           Area = current.Area,
           UpdateData = current.Exposure,
-          Region = new ConfigRecord2(current.Block, (UInt16Value)(ushort)0, (UInt32Value)0, (UInt32Value)0)
+          Region = new ConfigRecord2(current.Block, (UInt16Value)0, (UInt32Value)0, (UInt32Value)0)
         };
-        if (!this.pendingIndices.Contains((int)(ushort)current.Block))
+        if (!this.pendingIndices.Contains((ushort)current.Block))
         {
           vision.WriteFrame(message, stream);
-          this.pendingIndices.Add((int)(ushort)current.Block);
+          this.pendingIndices.Add((ushort)current.Block);
         }
       }
       return true;
@@ -303,7 +303,7 @@ namespace Messages
           break;
       }
       int num = (int)estimate.Second;
-      return new TorvaDor.DriverCommon.Interfaces.Scanner.ScanEstimate(TimeSpan.FromMilliseconds((double)((int)estimate.Fourth)), num);
+      return new TorvaDor.DriverCommon.Interfaces.Scanner.ScanEstimate(TimeSpan.FromMilliseconds((int)estimate.Fourth), num);
     }
 
     private QuadRecord EstimateRectangularScan(IFrame frame, IScanResolution resolution)

@@ -118,14 +118,14 @@ namespace Messages
             int predictedMilliseconds = (int)counts.Fourth;
             int elapsedMilliseconds = (int)counts.Third;
             int remainingMilliseconds = predictedMilliseconds - elapsedMilliseconds;
-            TorvaDor.Interfaces.Utilities.Time.TimeEstimate timeEstimate = new TorvaDor.Interfaces.Utilities.Time.TimeEstimate(System.TimeSpan.FromMilliseconds((double)elapsedMilliseconds), System.TimeSpan.FromMilliseconds((double)remainingMilliseconds), System.TimeSpan.FromMilliseconds((double)predictedMilliseconds));
+            TorvaDor.Interfaces.Utilities.Time.TimeEstimate timeEstimate = new TorvaDor.Interfaces.Utilities.Time.TimeEstimate(System.TimeSpan.FromMilliseconds(elapsedMilliseconds), System.TimeSpan.FromMilliseconds(remainingMilliseconds), System.TimeSpan.FromMilliseconds(predictedMilliseconds));
             int predictedPoints = (int)counts.Second;
             int scannedPoints = (int)counts.First;
             int remainingPoints = predictedPoints - scannedPoints;
             estimateUpdate.estimate = new TorvaDor.DriverCommon.Interfaces.Scanner.ScanEstimate(timeEstimate, scannedPoints, remainingPoints, predictedPoints);
             // Progress is elapsed over predicted time; a zero prediction gives 0 instead of
             // dividing by zero. Example: 3000 of 12000 ms gives 0.25.
-            double progress = counts.Fourth == (UInt32Value)0 ? 0d : (double)(int)counts.Third / (double)(int)counts.Fourth;
+            double progress = counts.Fourth == (UInt32Value)0 ? 0d : (int)counts.Third / (double)(int)counts.Fourth;
             // The device values can disagree, so the ratio is clamped to 0..1.
             if (progress < 0d)
             {
@@ -138,7 +138,7 @@ namespace Messages
             // The slot's point file is downloaded and raised before the status event, so listeners
             // see the data before the progress that covers it.
             this.ReadScanHeader(scanner, new SlotState(update.ScanHeader, update.Info));
-            scanner.FireScanStatusUpdateEvent((TorvaDor.Interfaces.Scanner.IScanEstimate)estimateUpdate.estimate, progress);
+            scanner.FireScanStatusUpdateEvent(estimateUpdate.estimate, progress);
             // When no points remain, the final step runs on a worker task so the queue thread that
             // called this is not held up.
             if (remainingPoints == 0)
@@ -175,7 +175,7 @@ namespace Messages
                 {
                     progress = 0d;
                 }
-                scanner.FireScanStatusUpdateEvent((TorvaDor.Interfaces.Scanner.IScanEstimate)current, progress);
+                scanner.FireScanStatusUpdateEvent(current, progress);
                 // The loop ends either when the scanner leaves its scanning state or once the
                 // estimate reaches 100%.
                 if (progress >= 1d)
@@ -234,9 +234,9 @@ namespace Messages
             TorvaDor.SsiException error = null;
             // A nonzero tilt value turns into a SensorException; with zero the stop is still
             // reported, with a null error.
-            if ((uint)message.Mode9 != 0u)
+            if (message.Mode9 != 0u)
             {
-                error = new TorvaDor.SensorException(string.Format("Invalid tilt state during scanning. {0}", (object)message.Mode9));
+                error = new TorvaDor.SensorException(string.Format("Invalid tilt state during scanning. {0}", message.Mode9));
             }
             this.ReportError(error, message.Option);
         }
@@ -332,7 +332,7 @@ namespace Messages
                     float z = reader.ReadSingle();
                     byte luminance = reader.ReadByte();
                     TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint point = new TorvaDor.Interfaces.Utilities.Point.Cartesian3DPoint((double)(float)(SingleValue)x, (double)(float)(SingleValue)y, (double)(float)(SingleValue)z);
-                    points[index++] = format == TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance((TorvaDor.Interfaces.Utilities.Point.ICartesian3DPoint)point, (byte)(ByteValue)(int)luminance) : point;
+                    points[index++] = format == TorvaDor.Interfaces.Scanner.Points.PointFormatType.CartesianCoordinatesAndLuminance ? new TorvaDor.Interfaces.Scanner.Points.Cartesian3DPointAndLuminance(point, (byte)(ByteValue)(int)luminance) : point;
                 }
                 return points;
             }
@@ -361,7 +361,7 @@ namespace Messages
         {
             item.GetType();
             // The result of this comparison is discarded; the line has no effect.
-            _ = (byte)record.Status == 0;
+            _ = record.Status == 0;
         }
     }
 }

@@ -366,7 +366,7 @@ namespace Messages
             if (null != brightness)
                 settings.Brightness = (Int16Value)(short)brightness.Brightness;
             else
-                settings.Brightness = (Int16Value)(short)0;
+                settings.Brightness = (Int16Value)0;
 
             // The brightness sent in these settings is twice the requested value, and the result
             // is truncated to short. For example, 20000 doubles to 40000, which wraps to -25536.
@@ -376,7 +376,7 @@ namespace Messages
             if (null != sharpness)
                 settings.Sharpness = (UInt16Value)(ushort)sharpness.SharpnessModifier;
             else
-                settings.Sharpness = (UInt16Value)(ushort)0;
+                settings.Sharpness = (UInt16Value)0;
 
             TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterWhiteBalance whiteBalance = parameters.OfType<TorvaDor.Interfaces.Vision.CaptureParameter.ICaptureParameterWhiteBalance>().SingleOrDefault();
             if (null != whiteBalance)

@@ -18,7 +18,7 @@ namespace Messages
 		public override byte Port => 0x74;
 		public override string Label => "GetCapabilitiesV2";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+		public override UInt16Value Descriptor => (UInt16Value)2;
 
 		public CapabilitiesV2Command()
 		{

@@ -68,7 +68,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)10;
+				return (UInt16Value)10;
 			}
 		}
 

@@ -127,7 +127,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)60;
+				return (UInt16Value)60;
 			}
 		}
 
@@ -139,8 +139,8 @@ namespace Messages
 		{
 			this.target = TransferMode.Idle;
 			this.buffer = new DataPairRecord();
-			this.level18 = new Int16Value((short)0);
-			this.quality = new UInt16Value((ushort)0);
+			this.level18 = new Int16Value(0);
+			this.quality = new UInt16Value(0);
 			this.mode = RequestKind.Query;
 		}
 

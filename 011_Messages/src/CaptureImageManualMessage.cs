@@ -117,7 +117,7 @@ namespace Messages
         /// <summary>
         /// Descriptor is fixed at 60, and FileTransferMessage reports the same value.
         /// </summary>
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)60;
+        public override UInt16Value Descriptor => (UInt16Value)60;
 
         /// <summary>
         /// The wire order is target, config, scale, extra, mode. Read must follow exactly this

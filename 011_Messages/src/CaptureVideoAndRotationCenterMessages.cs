@@ -31,7 +31,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageAutoMessage()
 		{
@@ -171,7 +171,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageManualMessage2()
 		{
@@ -317,7 +317,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public CaptureImageManualFileMessage()
 		{
@@ -421,7 +421,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public StartVideoMessage2()
 		{
@@ -511,7 +511,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)10;
+		public override UInt16Value Descriptor => (UInt16Value)10;
 
 		public StartVideoWithSettingsMessage()
 		{
@@ -600,7 +600,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public UpdateRotationCenterCorrectionMessage()
 		{
@@ -689,7 +689,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public UpdateRotationCenterCorrectionEmptyMessage()
 		{
@@ -734,7 +734,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetRotationCenterCorrectionEmptyMessage()
 		{
@@ -782,7 +782,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public GetRotationCenterCorrectionMessage()
 		{
@@ -872,7 +872,7 @@ namespace Messages
 
 		public override byte Level => 27;
 
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 
 		public CalculateRotationCenterCorrectionMessage()
 		{

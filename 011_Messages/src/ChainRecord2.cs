@@ -88,21 +88,21 @@ namespace Messages
             if (obj.GetType() == typeof(ChainRecord2))
             {
                 ChainRecord2 other = (ChainRecord2)obj;
-                if (!this.owner.Equals((object)other.owner))
+                if (!this.owner.Equals(other.owner))
                 {
                     return false;
                 }
-                if (!this.backup.Equals((object)other.backup))
+                if (!this.backup.Equals(other.backup))
                 {
                     return false;
                 }
-                if (!this.session.Equals((object)other.session))
+                if (!this.session.Equals(other.session))
                 {
                     return false;
                 }
                 // The float is compared through its wrapper's Equals, so how NaN and ±0 behave
                 // depends on that wrapper.
-                if (!this.chain.Equals((object)other.chain))
+                if (!this.chain.Equals(other.chain))
                 {
                     return false;
                 }
@@ -122,7 +122,7 @@ namespace Messages
             {
                 return false;
             }
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(ChainRecord2 left, ChainRecord2 right)

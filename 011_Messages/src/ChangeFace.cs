@@ -24,7 +24,7 @@ internal class ChangeFaceRequest : ValueRecord<ChangeFaceRequest>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -66,7 +66,7 @@ internal class ChangeFaceResponse : ReadableValue<ChangeFaceResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response body is empty, so a written response holds only what the base class adds.

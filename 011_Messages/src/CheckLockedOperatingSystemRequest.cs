@@ -51,7 +51,7 @@ namespace Messages
         {
             get
             {
-                return (Messages.UInt16Value)(ushort)2;
+                return (Messages.UInt16Value)2;
             }
         }
 

@@ -26,12 +26,12 @@ namespace Messages
 
 		public Int32 Code
 		{
-			get { return (Int32)this.code; }
+			get { return code; }
 		}
 
 		public String Label
 		{
-			get { return (String)this.label; }
+			get { return label; }
 		}
 	}
 

@@ -53,7 +53,7 @@ namespace Messages
 		{
 			get
 			{
-				return (UInt16Value)(ushort)10000;
+				return (UInt16Value)10000;
 			}
 		}
 

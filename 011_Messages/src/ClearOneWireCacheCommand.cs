@@ -68,7 +68,7 @@ namespace Messages
             {
                 // Level 0x18 groups the one-wire cache commands apart from the 0x17 scanner
                 // commands.
-                return (byte)0x18;
+                return 0x18;
             }
         }
 

@@ -68,7 +68,7 @@ namespace Messages
             get
             {
                 // Level 0x18 must match ClearOneWireCacheCommand.
-                return (byte)0x18;
+                return 0x18;
             }
         }
 

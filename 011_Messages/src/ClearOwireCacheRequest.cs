@@ -166,7 +166,7 @@ namespace Messages
             get
             {
                 // Descriptor 3 is shared with the RunProcess pair.
-                return (UInt16Value)(ushort)3;
+                return (UInt16Value)3;
             }
         }
         #endregion Protected Properties

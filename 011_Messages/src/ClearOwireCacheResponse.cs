@@ -162,7 +162,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)3;
+                return (UInt16Value)3;
             }
         }
         #endregion Protected Properties

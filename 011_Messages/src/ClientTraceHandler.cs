@@ -412,7 +412,7 @@ namespace Messages
 					message.Read(new BinaryReader(new MemoryStream(data)), 1);
 					// Only events whose header type is 21 carry text and reach the log file. Every
 					// event is still offered to the listener below, whether or not it was logged.
-					if (message.Header.FirstSetting == (UInt16Value)((ushort)21))
+					if (message.Header.FirstSetting == (UInt16Value)21)
 					{
 						AsciiStringValue text = new AsciiStringValue();
 						text.Read(new BinaryReader(new MemoryStream(message.Payload.Data)), 1);

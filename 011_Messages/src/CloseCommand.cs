@@ -96,7 +96,7 @@ namespace Messages
         {
             get
             {
-                return (byte)0x17;
+                return 0x17;
             }
         }
 

@@ -34,7 +34,7 @@ namespace Messages
 		public override String Label { get { return "CloseCommand"; } }
  
 		public override byte Level { get { return 251; } }
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		
         #endregion Properties and member variables

@@ -67,7 +67,7 @@ namespace Messages
         {
             get
             {
-                return (byte)0x17;
+                return 0x17;
             }
         }
 

@@ -48,7 +48,7 @@ namespace Messages
 		public override Boolean IsDefault{get{return false;}}
 		public override String Label {get {return "Close";}}
 		public override Byte Level {get {return 8;}}
-		public override UInt16Value Descriptor {get {return (UInt16Value)(ushort)0;}}
+		public override UInt16Value Descriptor {get {return (UInt16Value)0; }}
 
 		/// <summary>
 		/// Value 2 also belongs to CloseResponse and IssueWriteTransfers; dispatch on the id alone

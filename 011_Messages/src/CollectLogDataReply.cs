@@ -64,7 +64,7 @@ namespace Messages
 
 		public override byte Level { get { return 255; } }
 
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)30; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)30; } }
 
 		#endregion
 

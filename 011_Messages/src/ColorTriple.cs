@@ -157,7 +157,7 @@ namespace Messages
                 return false;
             }
 
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(ColorTriple left, ColorTriple right)

@@ -6,7 +6,7 @@ namespace Messages
 	{
 		public static uint Combine(ushort high, ushort low)
 		{
-			return (uint)((uint)high << 16 | low);
+			return (uint)high << 16 | low;
 		}
 
 		public static ushort GetHigh(uint key)

@@ -116,7 +116,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -243,7 +243,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -338,7 +338,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -431,7 +431,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -526,7 +526,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -619,7 +619,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -736,7 +736,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 
@@ -861,7 +861,7 @@ namespace Messages
         /// <summary>
         /// Returns the mask (or index) that identifies this sub-message within its associated message type/mask.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)0; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)0; } }
 
         #endregion
 

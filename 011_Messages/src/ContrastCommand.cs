@@ -63,7 +63,7 @@ internal class ContrastCommand : ValueRecord<ContrastCommand>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Defaults are mode Idle, enabled and level 0.

@@ -21,7 +21,7 @@ internal class ContrastDescriptor : ReadableValue<ContrastDescriptor>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class CopyFileAck : ReadableValue<CopyFileAck>
   {
-    public const byte CommandCode = (byte) 1;
+    public const byte CommandCode = 1;
     public CopyFileAck()
     {
     }
@@ -52,7 +52,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 

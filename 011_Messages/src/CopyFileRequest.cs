@@ -18,7 +18,7 @@ namespace Messages
     private FileArea mToArea;
     private AsciiStringValue mToPath;
 
-    public const byte CommandCode = (byte) 1;
+    public const byte CommandCode = 1;
     public CopyFileRequest()
     {
       // Both areas start at FileArea.None and both paths start empty, so every field is non-null
@@ -122,7 +122,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 
@@ -132,9 +132,9 @@ namespace Messages
       {
         // The wire order is source area, source path, target area, target path. Read must follow
         // the same sequence.
-        SerializableObject.WriteEnum<FileArea>((object) this.mFromArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mFromArea, _oBw);
         this.mFromPath.Write(_oBw);
-        SerializableObject.WriteEnum<FileArea>((object) this.mToArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mToArea, _oBw);
         this.mToPath.Write(_oBw);
       }
       catch (Exception ex)

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class CopyFolderAck : ReadableValue<CopyFolderAck>
   {
-    public const byte CommandCode = (byte) 8;
+    public const byte CommandCode = 8;
     public CopyFolderAck()
     {
     }
@@ -52,7 +52,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 

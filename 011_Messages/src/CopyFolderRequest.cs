@@ -17,7 +17,7 @@ namespace Messages
     private FileArea mToArea;
     private AsciiStringValue mToPath;
 
-    public const byte CommandCode = (byte) 8;
+    public const byte CommandCode = 8;
     public CopyFolderRequest()
     {
       // Both areas start at FileArea.None and both paths start empty, so a default instance always
@@ -121,7 +121,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 
@@ -131,9 +131,9 @@ namespace Messages
       {
         // The wire order is source area, source path, target area, target path. Read uses the same
         // order, so changing one requires changing the other.
-        SerializableObject.WriteEnum<FileArea>((object) this.mFromArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mFromArea, _oBw);
         this.mFromPath.Write(_oBw);
-        SerializableObject.WriteEnum<FileArea>((object) this.mToArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mToArea, _oBw);
         this.mToPath.Write(_oBw);
       }
       catch (Exception ex)

@@ -74,7 +74,7 @@ namespace Messages
 
         public override byte Level
         {
-            get { return (byte) 50; }
+            get { return 50; }
         }
 
 

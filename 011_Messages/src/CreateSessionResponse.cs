@@ -72,7 +72,7 @@ namespace Messages
         /// Descriptor is 3 here, as for all messages in this set except GetSystemTimeRequest, which
         /// uses 2.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message
@@ -170,7 +170,7 @@ namespace Messages
 
         public override byte Level { get { return 0xFF; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message

@@ -135,7 +135,7 @@ namespace Messages
             get
             {
                 // Level 0x17 groups this command with DataOut, Open and Close.
-                return (byte)0x17;
+                return 0x17;
             }
         }
 

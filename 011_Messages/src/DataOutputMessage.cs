@@ -179,7 +179,7 @@ namespace Messages
             {
                 // The header is the only field written through the enum helper, so it does not go
                 // through a value object's own Write.
-                SerializableObject.WriteEnum<ErrorLevel>((object)this.header, writer);
+                SerializableObject.WriteEnum<ErrorLevel>(header, writer);
                 this.primaryData.Write(writer);
                 this.secondaryData.Write(writer);
                 this.flags.Write(writer);

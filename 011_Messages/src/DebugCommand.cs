@@ -96,7 +96,7 @@ namespace Messages
         {
             // This descriptor differs from the register commands' value of 3, so it must stay
             // equal to DebugReply's value of 30.
-            get { return (UInt16Value)(ushort)30; }
+            get { return (UInt16Value)30; }
         }
         #endregion
         #region Hashcode, And Overloads

@@ -58,7 +58,7 @@ namespace Messages
         public override UInt16Value Descriptor
         {
             // This must stay equal to DebugCommand.Descriptor.
-            get { return (UInt16Value)(ushort)30; }
+            get { return (UInt16Value)30; }
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Messages
 
 		/// <summary>Gets the descriptor.</summary>
 		/// <value>The descriptor.</value>
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)30;
+		public override UInt16Value Descriptor => (UInt16Value)30;
 
 		/// <summary>Serializes the specified object to raw bytes.</summary>
 		/// <param name="oBinaryWriter">The object serializer.</param>

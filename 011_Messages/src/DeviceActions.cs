@@ -61,7 +61,7 @@ namespace Messages
         /// <summary>
         /// Descriptor 3, shared with register, unregister and trace packets.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         /// <summary>
@@ -142,7 +142,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -212,7 +212,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -265,7 +265,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -357,7 +357,7 @@ namespace Messages
         /// Descriptor 4 groups the client register and unregister packets apart from the device
         /// packets, which use 3.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)4; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)4; } }
         #endregion
         #region IMessageFormatter stuff
         /// <summary>
@@ -452,7 +452,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)4; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)4; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -541,7 +541,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)4; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)4; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -597,7 +597,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)4; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)4; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -707,7 +707,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)
@@ -773,7 +773,7 @@ namespace Messages
 
         public override byte Level { get { return 255; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
         #endregion
         #region IMessageFormatter stuff
         public override void Write(System.IO.BinaryWriter SendStream)

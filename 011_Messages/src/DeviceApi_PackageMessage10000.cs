@@ -37,13 +37,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -101,13 +101,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -174,13 +174,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -253,13 +253,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -324,13 +324,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -396,13 +396,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -474,13 +474,13 @@ namespace Messages {
         
         public override byte Level {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
         public override UInt16Value Descriptor {
             get {
-                return ((UInt16Value)((ushort)(0)));
+                return ((UInt16Value)0);
             }
         }
 
@@ -554,7 +554,7 @@ namespace Messages {
 
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
 
@@ -632,7 +632,7 @@ namespace Messages {
         
         public ValueBlock() {
             // Default value 20 is what an unset block sends.
-            this.value = new ByteValue(((byte)(20)));
+            this.value = new ByteValue(20);
         }
 
         public ValueBlock(ByteValue value) {
@@ -666,7 +666,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -735,7 +735,7 @@ namespace Messages {
         public const ushort Id = 65283;
         
         public LimitBlock() {
-            this.value = new UInt16Value(((ushort)(300)));
+            this.value = new UInt16Value(300);
         }
 
         public LimitBlock(UInt16Value value) {
@@ -765,7 +765,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -864,7 +864,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -976,7 +976,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -1099,7 +1099,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -1203,7 +1203,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -1315,7 +1315,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         
@@ -1423,7 +1423,7 @@ namespace Messages {
 
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
 
@@ -1522,7 +1522,7 @@ namespace Messages {
         
         public override byte Version {
             get {
-                return ((byte)(255));
+                return 255;
             }
         }
         

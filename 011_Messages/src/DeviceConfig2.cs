@@ -82,7 +82,7 @@ namespace Messages
             {
                 // Constant hash code keeps equal instances in the same bucket, since Equals
                 // compares contents; every instance then shares one bucket.
-                return (int)0;
+                return 0;
             }
             catch (System.Exception)
             {

@@ -57,7 +57,7 @@ namespace Messages
             // it.
             byte handle = Transport.NextHandle();
             PrepareResponse pe;
-            IOperationResult response = ((IDeviceChannel)Transport).Request(handle, (CommandBase)prepareRequest, out pe);
+            IOperationResult response = Transport.Request(handle, prepareRequest, out pe);
 
             if (response.Succeeded)
             {
@@ -65,7 +65,7 @@ namespace Messages
                 // The completion event may arrive well after the acknowledgement, so the wait is
                 // 45 seconds (45 * 1000 = 45000 ms).
                 const int TIMEOUT_IN_SECS = 45;
-                ((IDeviceChannel)Transport).WaitForEvent(handle, TIMEOUT_IN_SECS * 1000, out completeItem);
+                Transport.WaitForEvent(handle, TIMEOUT_IN_SECS * 1000, out completeItem);
                 PrepareCompleteMessage completeEvent = completeItem as PrepareCompleteMessage;
                 // A null here means the wait ended without a PrepareCompleteMessage, and the wait
                 // result itself is not checked.
@@ -269,7 +269,7 @@ namespace Messages
                     {
                         EmptyResponse myDevice;
                         // This locks activeDevices, then devices, while it adds to devices.
-                        response = Transport.RegisterClientToDevice(deviceType, (ushort)0, serialNumber, out myDevice);
+                        response = Transport.RegisterClientToDevice(deviceType, 0, serialNumber, out myDevice);
                         if (response.Succeeded)
                         {
                             // If the command fails, the pair stays in activeDevices, so the next
@@ -378,15 +378,15 @@ namespace Messages
         {
             SubscribeReply response;
             // Only the low byte of the flags is sent, and the other fields are zero.
-            SubscribeMessage command = new SubscribeMessage(ConfigCommand.SetAutoExpose, (ByteValue)(byte)deviceType, (ByteValue)0, (UInt16Value)(ushort)0, (UInt32Value)0);
-            return ((IDeviceChannel)Transport).Request((CommandBase)command, out response);
+            SubscribeMessage command = new SubscribeMessage(ConfigCommand.SetAutoExpose, (ByteValue)(byte)deviceType, (ByteValue)0, (UInt16Value)0, (UInt32Value)0);
+            return Transport.Request(command, out response);
         }
 
         private IOperationResult SendClearAutoExpose(DeviceCapabilities deviceType)
         {
             SubscribeReply response;
-            SubscribeMessage command = new SubscribeMessage(ConfigCommand.ClearAutoExpose, (ByteValue)(byte)deviceType, (ByteValue)0, (UInt16Value)(ushort)0, (UInt32Value)0);
-            return ((IDeviceChannel)Transport).Request((CommandBase)command, out response);
+            SubscribeMessage command = new SubscribeMessage(ConfigCommand.ClearAutoExpose, (ByteValue)(byte)deviceType, (ByteValue)0, (UInt16Value)0, (UInt32Value)0);
+            return Transport.Request(command, out response);
         }
 
         protected override void Dispose(bool disposing)

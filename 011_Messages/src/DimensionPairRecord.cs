@@ -19,8 +19,8 @@ namespace Messages
 		/// </summary>
 		public DimensionPairRecord()
 		{
-			this.width = new UInt16Value((ushort) 320);
-			this.height = new UInt16Value((ushort) 240);
+			this.width = new UInt16Value(320);
+			this.height = new UInt16Value(240);
 		}
 
 		public DimensionPairRecord(UInt16Value width, UInt16Value height)
@@ -53,11 +53,11 @@ namespace Messages
 			if (obj.GetType() == typeof(DimensionPairRecord))
 			{
 				DimensionPairRecord other = (DimensionPairRecord) obj;
-				if (!this.width.Equals((object) other.width))
+				if (!this.width.Equals(other.width))
 				{
 					return false;
 				}
-				if (!this.height.Equals((object) other.height))
+				if (!this.height.Equals(other.height))
 				{
 					return false;
 				}
@@ -72,7 +72,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(DimensionPairRecord left, DimensionPairRecord right)

@@ -10,7 +10,7 @@ namespace Messages
   [Mapping]
   internal class EnableFrictionModeMessage : ReadableValue<EnableFrictionModeMessage>
   {
-    public const byte OpCode = (byte) 5;
+    public const byte OpCode = 5;
 
     public EnableFrictionModeMessage()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 5;
+    public override byte Port => 5;
 
     public override string Label => "EnableFrictionMode";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     public override void Write(BinaryWriter writer)
     {

@@ -139,7 +139,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
         #endregion // Base properties
         #region Methods

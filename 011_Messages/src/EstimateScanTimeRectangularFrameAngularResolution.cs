@@ -77,7 +77,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionRequest : ValueR
 	/// <summary>
 	/// Descriptor 5 is used for both directions of this command.
 	/// </summary>
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -147,7 +147,7 @@ internal class EstimateScanTimeRectangularFrameAngularResolutionResponse : Reada
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)5;
+	public override UInt16Value Descriptor => (UInt16Value)5;
 
 	public override void Write(BinaryWriter writer)
 	{

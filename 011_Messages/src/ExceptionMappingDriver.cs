@@ -68,7 +68,7 @@ namespace Messages
                 case RequestStatus.Ok:
                     // Ok is not expected here; the header byte is passed on as the code so the raw
                     // value is not lost.
-                    return new TorvaDor.SsiException("Unexpected Exception, RequestStatus = OK " + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Unexpected Exception, RequestStatus = OK " + (string)details, (byte)message.Header);
                 case RequestStatus.Failed:
                     return new TorvaDor.SsiException("Operation failed " + (string)details, 0);
                 case RequestStatus.Busy:
@@ -136,44 +136,44 @@ namespace Messages
             switch (protocolErrorCode)
             {
                 case Brimeto.Core.Error.ProtocolErrorCode.Failed:
-                    return new TorvaDor.Connection.ConnectionException("Failed to communicate." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.Connection.ConnectionException("Failed to communicate." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.Timeout:
                     return new TorvaDor.OperationTimeoutException("Operation timed out." + (string)details);
                 case Brimeto.Core.Error.ProtocolErrorCode.Checksum:
-                    return new TorvaDor.SsiException("Checksum error in received data." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Checksum error in received data." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.AccessDenied:
                     return new TorvaDor.OperationNotSupportedException("Client has not the correct access-level for this request." + (string)details);
                 case Brimeto.Core.Error.ProtocolErrorCode.UnknownInterface:
-                    return new TorvaDor.SsiException("Interface not implemented in device" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Interface not implemented in device" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.UnknownFunction:
                     return new TorvaDor.OperationNotSupportedException("Requested operation is not compatible with the current firmware." + (string)details);
                 case Brimeto.Core.Error.ProtocolErrorCode.FunctionNotSupported:
                     return new TorvaDor.OperationNotSupportedException("Requested operation is not supported." + (string)details);
                 case Brimeto.Core.Error.ProtocolErrorCode.ParameterNotSupported:
-                    return new TorvaDor.SsiException("A parameter is not supported in this instrument type/configuration" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("A parameter is not supported in this instrument type/configuration" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.ParameterOutOfRange:
-                    return new TorvaDor.SsiException("A parameter is out of range" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("A parameter is out of range" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.InvalidParameterCombination:
-                    return new TorvaDor.SsiException("A combination of parameters is not valid" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("A combination of parameters is not valid" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.UnknownMessageType:
-                    return new TorvaDor.SsiException("Message type not implemented in device" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Message type not implemented in device" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.InvalidDataOffset:
-                    return new TorvaDor.SsiException("Specified offset is not of valid size" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Specified offset is not of valid size" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.StateNotSupported:
-                    return new TorvaDor.SsiException("Specified state is not supported by the state machine" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Specified state is not supported by the state machine" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.IllegalStateChange:
-                    return new TorvaDor.SsiException("Change from the current state to the specified state not allowed" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Change from the current state to the specified state not allowed" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.UpdatingInstrumentLocked:
-                    return new TorvaDor.SsiException(" While the instrument is in update state other clients are limited in their allowed actions. The client who sent the request to enter state update owns the instrument until state is changed or client disconnects." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException(" While the instrument is in update state other clients are limited in their allowed actions. The client who sent the request to enter state update owns the instrument until state is changed or client disconnects." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.SessionAlreadyCreated:
                     // This message never includes the details text.
                     return new TorvaDor.Connection.InstrumentInUseException("Instrument already in use.", 0);
                 case Brimeto.Core.Error.ProtocolErrorCode.SessionDoesNotExist:
-                    return new TorvaDor.SsiException("Trying to resume or join a session that is not currently active." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Trying to resume or join a session that is not currently active." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.InstrumentAccessLocked:
-                    return new TorvaDor.SsiException("Request requires valid unlock first." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Request requires valid unlock first." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.InvalidUnlockKey:
-                    return new TorvaDor.SsiException("Key does not match access level." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Key does not match access level." + (string)details, (byte)message.Header);
                 // Both PIN/PUK branches return the same message and differ only in the four flags
                 // passed to AuthorizationException; the details text is not included in either.
                 case Brimeto.Core.Error.ProtocolErrorCode.InvalidPukCode:
@@ -181,17 +181,17 @@ namespace Messages
                 case Brimeto.Core.Error.ProtocolErrorCode.InstrumentPinPukLocked:
                     return new TorvaDor.Connection.AuthorizationException("Access denied", 0, true, false, true, false);
                 case Brimeto.Core.Error.ProtocolErrorCode.LowestAllowedFwVersionFailure:
-                    return new TorvaDor.SsiException("Operating on LowestAllowedFwVersion generated a error" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Operating on LowestAllowedFwVersion generated a error" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.LowestAllowedFwVersionTagIsEmpty:
-                    return new TorvaDor.SsiException("Operation is trying to set a value with an empty Tag" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Operation is trying to set a value with an empty Tag" + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.LowestAllowedFwVersionLowerThanCurrent:
-                    return new TorvaDor.SsiException("The LowestAllowedFwVersion value can not be set to a lower value than the current value." + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("The LowestAllowedFwVersion value can not be set to a lower value than the current value." + (string)details, (byte)message.Header);
                 case Brimeto.Core.Error.ProtocolErrorCode.LowestAllowedFwVersionTagNotAllowed:
-                    return new TorvaDor.SsiException("Operation is trying to set a value with invalid Tag" + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Operation is trying to set a value with invalid Tag" + (string)details, (byte)message.Header);
                 // Unlisted protocol codes keep the raw header byte as the code, so new codes are
                 // still reported.
                 default:
-                    return new TorvaDor.SsiException("Protocol error " + (string)details, (int)(byte)message.Header);
+                    return new TorvaDor.SsiException("Protocol error " + (string)details, (byte)message.Header);
             }
         }
 
@@ -227,19 +227,19 @@ namespace Messages
         private static SsiException CreateClientSoftwareException(SnapshotMessage message)
         {
             AsciiStringValue details = message.Body;
-            return new SsiException("Client software error " + (string)details, (int)(byte)message.Header);
+            return new SsiException("Client software error " + (string)details, (byte)message.Header);
         }
 
         private static SsiException CreateRuntimeException(SnapshotMessage message)
         {
             AsciiStringValue details = message.Body;
-            return new SsiException("Runtime error " + (string)details, (int)(byte)message.Header);
+            return new SsiException("Runtime error " + (string)details, (byte)message.Header);
         }
 
         private static SsiException CreateCriticalException(SnapshotMessage message)
         {
             AsciiStringValue details = message.Body;
-            return new SsiException("Critical exception " + (string)details, (int)(byte)message.Header);
+            return new SsiException("Critical exception " + (string)details, (byte)message.Header);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace Messages
                 details = (AsciiStringValue)((string)details + "RootCauses: ");
                 details = (AsciiStringValue)((string)details + string.Join(", ", rootCauses.ToArray()));
             }
-            return new SsiException("Capability Error " + (string)details, (int)(byte)message.Header);
+            return new SsiException("Capability Error " + (string)details, (byte)message.Header);
         }
     }
 }

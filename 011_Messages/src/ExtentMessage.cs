@@ -59,9 +59,9 @@ namespace Messages
       if (obj.GetType() == typeof (ExtentMessage))
       {
         ExtentMessage other = (ExtentMessage) obj;
-        if (!this.min.Equals((object) other.min))
+        if (!this.min.Equals(other.min))
           return false;
-        if (!this.max.Equals((object) other.max))
+        if (!this.max.Equals(other.max))
           return false;
         return true;
       }
@@ -72,7 +72,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(ExtentMessage left, ExtentMessage right) => !(left == right);

@@ -15,7 +15,7 @@ namespace Messages
     private FileArea mArea;
     private AsciiStringValue mPath;
 
-    public const byte CommandCode = (byte) 20;
+    public const byte CommandCode = 20;
     public FileSizeRequest()
     {
       // The area starts at FileArea.None and the path starts empty, so a default instance
@@ -91,7 +91,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 2;
+        return (UInt16Value)2;
       }
     }
 
@@ -100,7 +100,7 @@ namespace Messages
       try
       {
         // The area enum goes first and the path follows, and Read relies on this order.
-        SerializableObject.WriteEnum<FileArea>((object) this.mArea, _oBw);
+        SerializableObject.WriteEnum<FileArea>(mArea, _oBw);
         this.mPath.Write(_oBw);
       }
       catch (Exception ex)

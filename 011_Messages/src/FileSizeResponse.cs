@@ -26,7 +26,7 @@ namespace Messages
     private ByteValue mSize7;
     private ByteValue mSize8;
 
-    public const byte CommandCode = (byte) 20;
+    public const byte CommandCode = 20;
     public FileSizeResponse()
     {
       // Every byte starts as a new ByteValue, so Write on a default instance emits eight bytes
@@ -186,7 +186,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 2;
+        return (UInt16Value)2;
       }
     }
 

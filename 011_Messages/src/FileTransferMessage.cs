@@ -79,7 +79,7 @@ namespace Messages
 
         public override byte Level => 27;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)60;
+        public override UInt16Value Descriptor => (UInt16Value)60;
 
         /// <summary>
         /// The wire order is transfer, area, info. The string is written first, so its length

@@ -26,8 +26,8 @@ namespace Messages
         {
             this.first = new ByteValue((byte)'M');
             this.second = new ByteValue((byte)'S');
-            this.third = new ByteValue((byte)0);
-            this.fourth = new ByteValue((byte)0);
+            this.third = new ByteValue(0);
+            this.fourth = new ByteValue(0);
         }
 
         public FileTransferMessage2(ByteValue first, ByteValue second, ByteValue third, ByteValue fourth)

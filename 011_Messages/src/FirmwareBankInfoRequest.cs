@@ -66,7 +66,7 @@ namespace Messages
 
         public override byte Level
         {
-            get { return (byte) 50; }
+            get { return 50; }
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         public override void Write(System.IO.BinaryWriter w)

@@ -61,7 +61,7 @@ namespace Messages
         public override byte Port => 0x72;
         public override string Label => "GetFirmwareVersion";
         public override byte Level => 1;
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+        public override UInt16Value Descriptor => (UInt16Value)3;
 
         /// <summary>
         /// Every field is created here so that Write on a freshly made instance has nothing null to

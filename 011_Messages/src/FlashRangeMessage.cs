@@ -98,11 +98,11 @@ namespace Messages
 			{
 				return false;
 			}
-			if (!this.sectors.Equals((object)other.sectors))
+			if (!this.sectors.Equals(other.sectors))
 			{
 				return false;
 			}
-			if (!this.settings.Equals((object)other.settings))
+			if (!this.settings.Equals(other.settings))
 			{
 				return false;
 			}
@@ -111,7 +111,7 @@ namespace Messages
 
 		public static bool operator ==(FlashRangeMessage left, FlashRangeMessage right)
 		{
-			return ((object)left == null) ? ((object)right == null) : left.Equals((object)right);
+			return ((object)left == null) ? ((object)right == null) : left.Equals(right);
 		}
 		
 		public static bool operator !=(FlashRangeMessage left, FlashRangeMessage right)

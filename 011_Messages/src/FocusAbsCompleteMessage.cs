@@ -80,7 +80,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 

@@ -41,7 +41,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(2)));
+				return ((UInt16Value)2);
 			}
 		}
 

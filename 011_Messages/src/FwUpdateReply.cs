@@ -40,12 +40,12 @@ namespace Messages
 
         public override byte Level
         {
-            get { return (byte) 50; }
+            get { return 50; }
         }
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)3; }
+            get { return (UInt16Value)3; }
         }
 
         /// <summary>

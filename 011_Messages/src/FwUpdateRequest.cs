@@ -145,7 +145,7 @@ namespace Messages
 
         public override byte Level
         {
-            get { return (byte) 50; }
+            get { return 50; }
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Messages
         /// </summary>
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)3; }
+            get { return (UInt16Value)3; }
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ internal class GetActiveRadioRequest : ValueRecord<GetActiveRadioRequest>
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public override void Write(BinaryWriter message_stream)
 	{

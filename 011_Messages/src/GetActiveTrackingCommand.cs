@@ -43,7 +43,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -101,7 +101,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)34;
+		public const byte CommandCode = 34;
 		#endregion
 	}
 }

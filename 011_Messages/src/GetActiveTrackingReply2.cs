@@ -107,7 +107,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -161,7 +161,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)34;
+		public const byte CommandCode = 34;
 
 		/// <summary>
 		/// The tracking settings. [Optional]

@@ -66,7 +66,7 @@ namespace Messages
 
 		public override byte Level { get { return 255; } }
 
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
 		#endregion
 

@@ -27,7 +27,7 @@ namespace Messages {
 		public override byte Port => GetCapabilitiesRequest.CommandCode;
 		public override string Label => "GetCapabilities";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+		public override UInt16Value Descriptor => (UInt16Value)2;
 		/// <summary>
 		/// Nothing is written because the request has no body.
 		/// </summary>

@@ -49,7 +49,7 @@ namespace Messages {
 		public override byte Port => GetCapabilitiesResponse.CommandCode;
 		public override string Label => "GetCapabilities";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+		public override UInt16Value Descriptor => (UInt16Value)2;
 		/// <summary>
 		/// Writes the list as one unit with no extra framing added here.
 		/// </summary>

@@ -22,7 +22,7 @@ internal class GetChannelRangeRequest : ValueRecord<GetChannelRangeRequest>
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public override void Write(BinaryWriter message_stream)
 	{

@@ -28,7 +28,7 @@ internal class GetChannelRangeResponse : ReadableValue<GetChannelRangeResponse>
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public ChannelConfig2 ChannelConfig
 	{

@@ -26,7 +26,7 @@ internal class GetCirronetNetworkConfigurationResponse : ReadableValue<GetCirron
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public SByteValue NetworkConfig
 	{

@@ -55,7 +55,7 @@ namespace Messages
 
 		public override byte Level { get { return 255; } }
 
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
 		#endregion
 

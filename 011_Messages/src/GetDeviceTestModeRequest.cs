@@ -189,7 +189,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)2;
+                return (UInt16Value)2;
             }
         }
         #endregion Protected Properties

@@ -24,7 +24,7 @@ internal class GetDrTargetRequest : ValueRecord<GetDrTargetRequest>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request carries no fields, so nothing is written.
@@ -83,7 +83,7 @@ internal class GetDrTargetResponse : ReadableValue<GetDrTargetResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

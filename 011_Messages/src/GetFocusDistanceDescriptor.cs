@@ -65,7 +65,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(2)));
+				return ((UInt16Value)2);
 			}
 		}
 

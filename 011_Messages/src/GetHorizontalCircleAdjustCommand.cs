@@ -10,7 +10,7 @@ namespace Messages
   [Sequence]
   internal class GetHorizontalCircleAdjustCommand : ValueRecord<GetHorizontalCircleAdjustCommand>
   {
-    public const byte OpCode = (byte) 29;
+    public const byte OpCode = 29;
 
     public GetHorizontalCircleAdjustCommand()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 29;
+    public override byte Port => 29;
 
     public override string Label => "GetHorizontalCircleAdjust";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// There is no request body, so nothing is written.

@@ -12,7 +12,7 @@ namespace Messages
   internal class GetHorizontalCircleAdjustMessage : ReadableValue<GetHorizontalCircleAdjustMessage>
   {
     private DoubleValue adjustment;
-    public const byte OpCode = (byte) 29;
+    public const byte OpCode = 29;
 
     public GetHorizontalCircleAdjustMessage()
     {
@@ -42,13 +42,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 29;
+    public override byte Port => 29;
 
     public override string Label => "GetHorizontalCircleAdjust";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// The only payload is the adjustment value.

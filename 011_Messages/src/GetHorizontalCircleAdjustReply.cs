@@ -81,7 +81,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -130,7 +130,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)29;
+		public const byte CommandCode = 29;
 
 		/// <summary>
 		/// The current horizontal adjust button state. [Mandatory]

@@ -12,7 +12,7 @@ namespace Messages
     /// Request for opcode 19, paired with GetInstrumentLimitsMessage, which shares the same port,
     /// label and level.
     /// </summary>
-    public const byte OpCode = (byte) 19;
+    public const byte OpCode = 19;
 
     public GetInstrumentLimitsCommand()
     {
@@ -21,13 +21,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 19;
+    public override byte Port => 19;
 
     public override string Label => "GetInstrumentLimits";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// The request carries no payload, so nothing is written.

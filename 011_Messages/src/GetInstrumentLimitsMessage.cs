@@ -15,7 +15,7 @@ namespace Messages
     private DoubleValue second;
     private DoubleValue third;
     private DoubleValue fourth;
-    public const byte OpCode = (byte) 19;
+    public const byte OpCode = 19;
 
     /// <summary>
     /// Fields start as fresh DoubleValue instances so that Write can run before any Read.
@@ -90,13 +90,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 19;
+    public override byte Port => 19;
 
     public override string Label => "GetInstrumentLimits";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// Write order must match the read order in Read: First, Second, Third, Fourth.

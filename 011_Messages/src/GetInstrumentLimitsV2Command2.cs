@@ -22,7 +22,7 @@ namespace Messages
 
         public override byte Level => 14;
 
-        public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+        public override UInt16Value Descriptor => (UInt16Value)0;
 
         public override void Write(global::System.IO.BinaryWriter writer)
         {

@@ -20,7 +20,7 @@ internal class GetInterfaceStateResponse : ReadableValue<GetInterfaceStateRespon
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public InterfaceState InterfaceState
 	{

@@ -80,7 +80,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(0)));
+				return ((UInt16Value)0);
 			}
 		}
 

@@ -42,7 +42,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(2)));
+				return ((UInt16Value)2);
 			}
 		}
 

@@ -64,7 +64,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((byte)(22));
+				return 22;
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace Messages
 		{
 			get
 			{
-				return ((UInt16Value)((ushort)(2)));
+				return ((UInt16Value)2);
 			}
 		}
 

@@ -121,7 +121,7 @@ namespace Messages
             get
             {
                 // Descriptor 0 is shared with the test action, bus status and adapter messages.
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
         #endregion Protected Properties

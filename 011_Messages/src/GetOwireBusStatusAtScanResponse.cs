@@ -66,7 +66,7 @@ namespace Messages
             try
             {
                 // mStatus
-                SerializableObject.WriteEnum<OwireStatus>((object)this.mStatus, writer);
+                SerializableObject.WriteEnum<OwireStatus>(mStatus, writer);
             }
             catch (System.Exception)
             {
@@ -162,7 +162,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)0;
+                return (UInt16Value)0;
             }
         }
         #endregion Protected Properties

@@ -26,7 +26,7 @@ namespace Messages {
 		public override byte Port => GetPowerStateRequest.CommandCode;
 		public override string Label => "GetPowerState";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// Nothing is written because the request carries no fields.
 		/// </summary>

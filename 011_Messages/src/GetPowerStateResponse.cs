@@ -45,7 +45,7 @@ namespace Messages {
 		public override byte Port => GetPowerStateResponse.CommandCode;
 		public override string Label => "GetPowerState";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// Writes the one enum through SerializableObject.
 		/// </summary>

@@ -24,7 +24,7 @@ internal class GetPrismTargetRequest : ValueRecord<GetPrismTargetRequest>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -81,7 +81,7 @@ internal class GetPrismTargetResponse : ReadableValue<GetPrismTargetResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

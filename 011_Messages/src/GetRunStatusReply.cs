@@ -56,7 +56,7 @@ class GetRunStatusReply : ReadableValue<GetRunStatusReply>
 
     public override string Label => "GetRunStatus";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -31,7 +31,7 @@ class GetRunStatusRequest : ValueRecord<GetRunStatusRequest>
 
     public override string Label => "GetRunStatus";
 
-    public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
     
     public override void Write(System.IO.BinaryWriter writer)
     {

@@ -86,7 +86,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)33;
+		public const byte CommandCode = 33;
 
 		/// <summary>
 		/// List of tasks that are running.

@@ -46,7 +46,7 @@ namespace Messages
         /// <summary>
         /// Descriptor 3, the same as the other session messages.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message
@@ -128,7 +128,7 @@ namespace Messages
 
         public override byte Level { get { return 0xFF; } }
 
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)3; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)3; } }
 
         /// <summary>
         /// Serializes the message

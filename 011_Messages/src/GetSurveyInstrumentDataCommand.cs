@@ -10,7 +10,7 @@ namespace Messages
   [Sequence]
   internal class GetSurveyInstrumentDataCommand : ValueRecord<GetSurveyInstrumentDataCommand>
   {
-    public const byte OpCode = (byte) 27;
+    public const byte OpCode = 27;
 
     public GetSurveyInstrumentDataCommand()
     {
@@ -19,13 +19,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 27;
+    public override byte Port => 27;
 
     public override string Label => "GetSurveyInstrumentData";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// The request has no body, so nothing is written.

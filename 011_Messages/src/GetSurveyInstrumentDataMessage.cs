@@ -18,7 +18,7 @@ namespace Messages
     private DoubleValue sixthBlock;
     private DoubleValue seventhBlock;
     private DoubleValue eighthBlock;
-    public const byte OpCode = (byte) 27;
+    public const byte OpCode = 27;
 
     /// <summary>
     /// Every field gets a fresh instance so that Write never meets a null on a default-built reply.
@@ -158,13 +158,13 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => (byte) 27;
+    public override byte Port => 27;
 
     public override string Label => "GetSurveyInstrumentData";
 
-    public override byte Level => (byte) 48;
+    public override byte Level => 48;
 
-    public override UInt16Value Descriptor => (UInt16Value) (ushort) 0;
+    public override UInt16Value Descriptor => (UInt16Value)0;
 
     /// <summary>
     /// Wire order is the four MeasureBundle values, then the four DoubleValue values. Changing this

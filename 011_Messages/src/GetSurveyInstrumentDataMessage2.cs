@@ -163,7 +163,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte SurveyDataCommandCode = (byte)27;
+		public const byte SurveyDataCommandCode = 27;
 
 		/// <summary>
 		/// The angle data. [Mandatory]

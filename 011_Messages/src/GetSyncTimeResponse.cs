@@ -47,7 +47,7 @@ namespace Messages {
 		public override byte Port => GetSyncTimeResponse.CommandCode;
 		public override string Label => "GetSyncTime";
 		public override byte Level => 1;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)3;
+		public override UInt16Value Descriptor => (UInt16Value)3;
 		/// <summary>
 		/// Writes the list as one unit with no extra framing added here.
 		/// </summary>

@@ -45,7 +45,7 @@ namespace Messages
         /// Descriptor 2 here, while every other message in this set uses 3; keep it distinct when
         /// editing.
         /// </summary>
-        public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)2; } }
+        public override UInt16Value Descriptor { get { return (UInt16Value)2; } }
 
         /// <summary>
         /// Serializes the message

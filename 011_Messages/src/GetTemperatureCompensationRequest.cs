@@ -47,7 +47,7 @@ namespace Messages
         {
             get
             {
-                return (UInt16Value)(ushort)4;
+                return (UInt16Value)4;
             }
         }
 

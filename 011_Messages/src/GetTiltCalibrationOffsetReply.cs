@@ -83,7 +83,7 @@ namespace Messages
 		/// </summary>
 		public override UInt16Value Descriptor
 		{
-			get { return (UInt16Value)(ushort)0; }
+			get { return (UInt16Value)0; }
 		}
 
 		/// <summary>
@@ -131,7 +131,7 @@ namespace Messages
 		/// <summary>
 		/// The command identifier.
 		/// </summary>
-		public const byte CommandCode = (byte)38;
+		public const byte CommandCode = 38;
 
 		/// <summary>
 		/// The current tilt calibration offset. [Mandatory]

@@ -24,7 +24,7 @@ internal class GetTiltCompensationRequest : ValueRecord<GetTiltCompensationReque
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The request carries no fields, so writing emits nothing.
@@ -82,7 +82,7 @@ internal class GetTiltCompensationResponse : ReadableValue<GetTiltCompensationRe
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{

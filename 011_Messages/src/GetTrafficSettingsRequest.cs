@@ -32,7 +32,7 @@ namespace Messages
 
 		public override byte Level { get { return 255; } }
 
-		public override UInt16Value Descriptor { get { return (UInt16Value)(ushort)1; } }
+		public override UInt16Value Descriptor { get { return (UInt16Value)1; } }
 		#endregion
 
 		#region Actions

@@ -24,7 +24,7 @@ internal class GetUserResponse : ReadableValue<GetUserResponse>
 
 	public override byte Level => 253;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public UnicodeStringValue UserInfo
 	{

@@ -85,7 +85,7 @@ namespace Messages
 		public override UInt16Value Descriptor
 		{
 			get{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		
@@ -97,7 +97,7 @@ namespace Messages
 		{
 			try
 			{
-				SerializableObject.WriteObject<TransferMode>((object)this._ZoomProperties, writer); 
+				SerializableObject.WriteObject<TransferMode>(_ZoomProperties, writer); 
             }
             catch(Exception)
 			{

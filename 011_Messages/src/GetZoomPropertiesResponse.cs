@@ -70,7 +70,7 @@ namespace Messages
 		public override UInt16Value Descriptor
 		{
 			get{
-				return (UInt16Value)(ushort)0;
+				return (UInt16Value)0;
 			}
 		}
 		

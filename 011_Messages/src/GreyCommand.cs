@@ -46,7 +46,7 @@ internal class GreyCommand : ValueRecord<GreyCommand>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Grey mode is off by default, unlike the other switches in these commands, which default to

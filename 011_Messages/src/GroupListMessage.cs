@@ -62,7 +62,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(GroupListMessage left, GroupListMessage right) => !(left == right);

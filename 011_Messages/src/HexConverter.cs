@@ -92,7 +92,7 @@ namespace Messages
                 return string.Empty;
             }
             StringBuilder builder = new StringBuilder();
-            stream.Seek((long)offset, SeekOrigin.Begin);
+            stream.Seek(offset, SeekOrigin.Begin);
             for (int i = 0; i < length; i++)
             {
                 try

@@ -45,9 +45,9 @@ namespace Messages
 
 		private void RemoveFromIndex(SerializableValue item)
 		{
-			if (indexMap.ContainsKey((int)item.TypeId))
+			if (indexMap.ContainsKey(item.TypeId))
 			{
-				indexMap.Remove((int)item.TypeId);
+				indexMap.Remove(item.TypeId);
 			}
 		}
 
@@ -78,10 +78,10 @@ namespace Messages
 
 		public void AddIndexed(SerializableValue item)
 		{
-			if (!indexMap.ContainsKey((int)item.TypeId))
+			if (!indexMap.ContainsKey(item.TypeId))
 			{
 				Add(item);
-				indexMap.Add((int)item.TypeId, item);
+				indexMap.Add(item.TypeId, item);
 			}
 		}
 

@@ -112,23 +112,23 @@ namespace Messages
                 {
                     return false;
                 }
-                if (!this.profile.Equals((object)other.profile))
+                if (!this.profile.Equals(other.profile))
                 {
                     return false;
                 }
-                if (!this.start.Equals((object)other.start))
+                if (!this.start.Equals(other.start))
                 {
                     return false;
                 }
-                if (!this.limits.Equals((object)other.limits))
+                if (!this.limits.Equals(other.limits))
                 {
                     return false;
                 }
-                if (!this.window.Equals((object)other.window))
+                if (!this.window.Equals(other.window))
                 {
                     return false;
                 }
-                if (!this.end.Equals((object)other.end))
+                if (!this.end.Equals(other.end))
                 {
                     return false;
                 }
@@ -151,7 +151,7 @@ namespace Messages
                 return false;
             }
             // A null right operand reaches Equals, which returns false.
-            return left.Equals((object)right);
+            return left.Equals(right);
         }
 
         public static bool operator !=(IdentityRecord2 left, IdentityRecord2 right)

@@ -22,7 +22,7 @@ internal class IgnoreCapabilitiesDescriptor : ReadableValue<IgnoreCapabilitiesDe
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)2;
+	public override UInt16Value Descriptor => (UInt16Value)2;
 
 	public override void Write(BinaryWriter writer)
 	{

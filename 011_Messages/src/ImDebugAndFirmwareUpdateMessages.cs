@@ -475,7 +475,7 @@ internal class StartCpuLoadTestRequest : ValueRecord<StartCpuLoadTestRequest>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -555,7 +555,7 @@ internal class StartCpuLoadTestResponse : ReadableValue<StartCpuLoadTestResponse
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -632,7 +632,7 @@ internal class StopCpuLoadTestRequest : ValueRecord<StopCpuLoadTestRequest>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -709,7 +709,7 @@ internal class StopCpuLoadTestResponse : ReadableValue<StopCpuLoadTestResponse>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -786,7 +786,7 @@ internal class VerifySyncTimeRequest2 : ValueRecord<VerifySyncTimeRequest2>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -909,7 +909,7 @@ internal class VerifySyncTimeResponse2 : ReadableValue<VerifySyncTimeResponse2>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -991,7 +991,7 @@ internal class SyncDevicesRequest : ValueRecord<SyncDevicesRequest>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -1068,7 +1068,7 @@ internal class SyncDevicesResponse : ReadableValue<SyncDevicesResponse>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -1149,7 +1149,7 @@ internal class GetStatusRequest : ValueRecord<GetStatusRequest>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -1298,7 +1298,7 @@ internal class GetStatusResponse : ReadableValue<GetStatusResponse>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)0);
+			return ((UInt16Value)0);
 		}
 	}
 	
@@ -1413,7 +1413,7 @@ internal class DeleteRequest : ValueRecord<DeleteRequest>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)10000);
+			return ((UInt16Value)10000);
 		}
 	}
 	
@@ -1493,7 +1493,7 @@ internal class DeleteResponse : ReadableValue<DeleteResponse>
 	{
 		get
 		{
-			return ((UInt16Value)(ushort)10000);
+			return ((UInt16Value)10000);
 		}
 	}
 	

@@ -64,7 +64,7 @@ namespace Messages
       {
         // The flag is written first via the object serializer, then status, then details. Read
         // must follow this order, or the two numbers shift.
-        SerializableObject.WriteObject<FlagKind>((object) this.imStatus, writer);
+        SerializableObject.WriteObject<FlagKind>(imStatus, writer);
         this.status.Write(writer);
         this.details.Write(writer);
       }

@@ -27,7 +27,7 @@ namespace Messages
             // by 100000, so 1234567 becomes 12.34567.
             if (ltp.Distance.Status == 0)
             {
-                base.AddProperty(new ImagePropertySlopeDistance(((double)(int) ltp.Distance.Payload) / 100000.0));
+                base.AddProperty(new ImagePropertySlopeDistance((int)ltp.Distance.Payload / 100000.0));
             }
             base.AddProperty(new ImagePropertyFlip(ToFlipType(ltp.Status)));
             // Properties from the profile replace any of the same type passed in through prop, so
@@ -45,7 +45,7 @@ namespace Messages
             base.AddProperty(new ImagePropertyExtrinsicEdmRelativeToTelescope((double)ltp.Tags.Inner.Placement.X, (double)ltp.Tags.Inner.Placement.Y, (double)ltp.Tags.Inner.Placement.Z, (double)ltp.Tags.Inner.Dimensions.X, (double)ltp.Tags.Inner.Dimensions.Y, (double)ltp.Tags.Inner.Dimensions.Z));
             // Short casts keep the sign of SourceColumn and SourceRow, while ushort casts read the
             // other four fields as unsigned 16-bit values before widening to int.
-            base.AddProperty(new ImagePropertyIntrinsicImage((int)((short)ltp.SourceColumn), (int)((short)ltp.SourceRow), (int)((ushort)ltp.SourceWidth), (int)((ushort)ltp.SourceHeight), (int)((ushort)ltp.ImageWidth), (int)((ushort)ltp.ImageHeight)));
+            base.AddProperty(new ImagePropertyIntrinsicImage((short)ltp.SourceColumn, (short)ltp.SourceRow, (ushort)ltp.SourceWidth, (ushort)ltp.SourceHeight, (ushort)ltp.ImageWidth, (ushort)ltp.ImageHeight));
             // Zoom steps of zero or below add no property, so an image without zoom carries
             // neither step.
             if (OpticalZoom > 0)
@@ -69,7 +69,7 @@ namespace Messages
             yield return new ImagePropertyIntrinsicDistortion(ToLensType(profile.Lens), (double) profile.AngularMagnification, (double) profile.Distortion.First, (double) profile.Distortion.Second, (double) profile.Distortion.Third, (double) profile.Distortion.Fourth, (double) profile.Distortion.Fifth, (double) profile.Distortion.Sixth);
             yield return new ImagePropertyCameraSpecs((double) profile.PixelSize);
             // The byte cast keeps only the low eight bits of CameraId as the camera id.
-            yield return new CameraImagePropertyCameraId((int)(byte) profile.CameraId);
+            yield return new CameraImagePropertyCameraId((byte)profile.CameraId);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ internal class ImageRotationCommand : ValueRecord<ImageRotationCommand>
 
 	public override byte Level => 51;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// Default rotation is ResultFlag.Failure, used here as the rotation value as it stands.

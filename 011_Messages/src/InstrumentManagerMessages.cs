@@ -99,7 +99,7 @@ internal class StartSearchRelativeRequest : ValueRecord<StartSearchRelativeReque
       get
       {
          // Messages with no list payload report descriptor 0.
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -191,7 +191,7 @@ internal class StartSearchRelativeResponse : ReadableValue<StartSearchRelativeRe
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -270,7 +270,7 @@ internal class StopSearchRequest : ValueRecord<StopSearchRequest>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -346,7 +346,7 @@ internal class StopSearchResponse : ReadableValue<StopSearchResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -419,7 +419,7 @@ internal class StopScanRequest : ValueRecord<StopScanRequest>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -492,7 +492,7 @@ internal class StopScanResponse : ReadableValue<StopScanResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -566,7 +566,7 @@ internal class StopMeasurementRequest2 : ValueRecord<StopMeasurementRequest2>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -639,7 +639,7 @@ internal class StopMeasurementResponse : ReadableValue<StopMeasurementResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -712,7 +712,7 @@ internal class StopPositioningRequest : ValueRecord<StopPositioningRequest>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -785,7 +785,7 @@ internal class StopPositioningResponse : ReadableValue<StopPositioningResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -914,7 +914,7 @@ internal class RelativeTurnToRequest2 : ValueRecord<RelativeTurnToRequest2>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1003,7 +1003,7 @@ internal class RelativeTurnToResponse : ReadableValue<RelativeTurnToResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1076,7 +1076,7 @@ internal class EstimateScanBatteryLifeTimeRequest : ValueRecord<EstimateScanBatt
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1170,7 +1170,7 @@ internal class EstimateScanBatteryLifeTimeResponse : ReadableValue<EstimateScanB
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1313,7 +1313,7 @@ internal class StartScanPlanarFrameAngularResolutionRequest : ValueRecord<StartS
          // This is the only request group in the file with descriptor 5, and the matching response
          // uses 5 as well. Every other message reports 0, so the request and reply of a pair must
          // keep the same value.
-         return (UInt16Value)(ushort)5;
+         return (UInt16Value)5;
       }
    }
 
@@ -1426,7 +1426,7 @@ internal class StartScanPlanarFrameAngularResolutionResponse : ReadableValue<Sta
       get
       {
          // Kept equal to the request's descriptor so the reply pairs with command 58.
-         return (UInt16Value)(ushort)5;
+         return (UInt16Value)5;
       }
    }
 
@@ -1562,7 +1562,7 @@ internal class EstimateScanTimePlanarFrameAngularResolutionRequest : ValueRecord
    {
       get
       {
-         return (UInt16Value)(ushort)5;
+         return (UInt16Value)5;
       }
    }
 
@@ -1671,7 +1671,7 @@ internal class EstimateScanTimePlanarFrameAngularResolutionResponse : ReadableVa
       get
       {
          // Kept equal to the request's descriptor so the reply pairs with command 59.
-         return (UInt16Value)(ushort)5;
+         return (UInt16Value)5;
       }
    }
 
@@ -1754,7 +1754,7 @@ internal class GetScanStateRequest : ValueRecord<GetScanStateRequest>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1845,7 +1845,7 @@ internal class GetScanStateResponse : ReadableValue<GetScanStateResponse>
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -1952,7 +1952,7 @@ internal class SetPredictiveTrackingTimeRequest : ValueRecord<SetPredictiveTrack
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 
@@ -2035,7 +2035,7 @@ internal class SetPredictiveTrackingTimeResponse : ReadableValue<SetPredictiveTr
    {
       get
       {
-         return (UInt16Value)(ushort)0;
+         return (UInt16Value)0;
       }
    }
 

@@ -75,7 +75,7 @@ namespace Messages
             get { return 1; }
         }
 
-        [System.ComponentModel.DefaultValue((bool)false)]
+        [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault
         {
             get { return false; }

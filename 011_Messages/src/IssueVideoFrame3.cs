@@ -73,7 +73,7 @@ namespace Messages
             get { return 5; }
         }
 
-        [System.ComponentModel.DefaultValue((bool)false)]
+        [System.ComponentModel.DefaultValue(false)]
         public override bool IsDefault
         {
             get { return false; }

@@ -93,7 +93,7 @@ namespace Messages
 		/// </summary>
 		public bool IsEqualTo(ItemList<T> other)
 		{
-			if ((object)other == null)
+			if (other == null)
 			{
 				return false;
 			}

@@ -64,7 +64,7 @@ namespace Messages
 			{
 				return (object) right == null;
 			}
-			return left.Equals((object) right);
+			return left.Equals(right);
 		}
 
 		public static bool operator !=(ItemListRecord left, ItemListRecord right)

@@ -52,7 +52,7 @@ internal class JoystickTurnRequest : ValueRecord<JoystickTurnRequest>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	public override void Write(BinaryWriter writer)
 	{
@@ -99,7 +99,7 @@ internal class JoystickTurnResponse : ReadableValue<JoystickTurnResponse>
 
 	public override byte Level => 14;
 
-	public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+	public override UInt16Value Descriptor => (UInt16Value)0;
 
 	/// <summary>
 	/// The response has no body.

@@ -70,7 +70,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Messages
 
         public override UInt16Value Descriptor
         {
-            get { return (UInt16Value)(ushort)0; }
+            get { return (UInt16Value)0; }
         }
 
         public override void Write(BinaryWriter writeStream)

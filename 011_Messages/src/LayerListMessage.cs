@@ -63,7 +63,7 @@ namespace Messages
     {
       if ((object) left == null && (object) right == null)
         return true;
-      return (object) left != null && left.Equals((object) right);
+      return (object) left != null && left.Equals(right);
     }
 
     public static bool operator !=(LayerListMessage left, LayerListMessage right) => !(left == right);

@@ -97,7 +97,7 @@ namespace Messages
 		public override byte Port => CommandCodeValue;
 		public override string Label => "SetLineStretch";
 		public override byte Level => 51;
-		public override UInt16Value Descriptor => (UInt16Value)(ushort)0;
+		public override UInt16Value Descriptor => (UInt16Value)0;
 		/// <summary>
 		/// Defaults are enabled, horizontal 15360, vertical 512, offset 15000, gain 15000 and limit
 		/// 32, so a bare instance carries a full set of values.

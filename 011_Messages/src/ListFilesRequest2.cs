@@ -12,7 +12,7 @@ namespace Messages
   {
     private ItemList<AsciiStringValue> aFiles;
 
-    public const byte CommandCode = (byte) 18;
+    public const byte CommandCode = 18;
     public ListFilesRequest2()
     {
       this.aFiles = new ItemList<AsciiStringValue>();
@@ -74,7 +74,7 @@ namespace Messages
     {
       get
       {
-        return (UInt16Value) (ushort) 30;
+        return (UInt16Value)30;
       }
     }
 

@@ -22,7 +22,7 @@ namespace Messages
             : base(device, camInfo, new PanoramaResolution[] { PanoramaResolution.MidVGA })
         {
             _CameraFocus = new FocusFeature(device, this);
-            PropertyList.Add(new CameraImagePropertySerialNumber(((RecordWrapper)Session.Device).GetSummary()));
+            PropertyList.Add(new CameraImagePropertySerialNumber(Session.Device.GetSummary()));
             PropertyList.Add(new CameraImagePropertyOrientation("Centrical"));
         }
 

@@ -44,7 +44,7 @@ namespace Messages
                 // other device type throws an invalid cast partway through enumeration.
                 yield return new SensorFirmwareProperty
                 {
-                    Value = ((RecordWrapper) m_DriverManager.Device).GetCode()
+                    Value = m_DriverManager.Device.GetCode()
                 };
 
                 yield return new SensorModelProperty
@@ -54,12 +54,12 @@ namespace Messages
 
                 yield return new SensorNameProperty
                 {
-                    Value = ((RecordWrapper) m_DriverManager.Device).GetLabel()
+                    Value = m_DriverManager.Device.GetLabel()
                 };
 
                 yield return new SensorSerialNumberProperty
                 {
-                    Value = ((RecordWrapper) m_DriverManager.Device).GetSummary()
+                    Value = m_DriverManager.Device.GetSummary()
                 };
 
                 yield return new SensorLicensedProperty
