@@ -57,7 +57,7 @@ namespace Messages
 
 		private static ConfigRecord2 Estimate(int tiles)
 		{
-			return new ConfigRecord2((UInt16Value)(ushort)0, (UInt16Value)(ushort)tiles, (UInt32Value)0, (UInt32Value)(uint)(tiles * TileMs));
+			return new ConfigRecord2((UInt16Value)0, (UInt16Value)(ushort)tiles, (UInt32Value)0, (UInt32Value)(uint)(tiles * TileMs));
 		}
 
 		private static double TilePixelAngle(ModeFlags resolution)

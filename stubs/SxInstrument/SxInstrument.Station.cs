@@ -221,7 +221,7 @@ namespace Messages
 			case BatteryStatusRecord _:
 				return new BatteryStatusContainer(PowerStatus());
 			case GetMotorPositionLimitsRequest _:
-				return new GetMotorPositionLimitsResponse((UInt16Value)(ushort)0, (UInt16Value)FocusSteps);
+				return new GetMotorPositionLimitsResponse((UInt16Value)0, (UInt16Value)FocusSteps);
 			case GetMotorPositionRequest _:
 				return new GetMotorPositionResponse((UInt16Value)focusPosition);
 			case GetFocusDistanceMessage focus:
@@ -263,7 +263,7 @@ namespace Messages
 				{
 					ValueWrapper message = stream.Key == Tracking
 						? new TrackingMessage(new SessionBundle2((UInt32Value)(++sequence), FileTime(DateTime.UtcNow), BaseRecord.Default, Reading(), new SessionRecord4(ModeSwitch.Off, (DoubleValue)horizontal, (DoubleValue)vertical), Tilt()))
-						: (ValueWrapper)new BubbleTiltUpdateMessage(Tilt());
+						: new BubbleTiltUpdateMessage(Tilt());
 					try
 					{
 						Raise(stream.Value.Item1.Stream, stream.Value.Item2, (ByteValue)0, message);

@@ -217,7 +217,7 @@ namespace Messages
 		private static void Raise(Stream stream, uint address, ByteValue handle, ValueWrapper message, RequestStatus status = RequestStatus.Ok, SnapshotMessage error = null)
 		{
 			var route = message.GetType().IsDefined(typeof(ValueAttribute), false) ? RouteMode.ClientEvent : RouteMode.DeviceEvent;
-			var header = new SessionRecord((ByteValue)message.Level, route, (ByteValue)message.Port, (UInt16Value)(ushort)0, handle, status, (ByteValue)0);
+			var header = new SessionRecord((ByteValue)message.Level, route, (ByteValue)message.Port, (UInt16Value)0, handle, status, (ByteValue)0);
 			Send(stream, FrameServerEvent, address, writer =>
 			{
 				header.Write(writer);

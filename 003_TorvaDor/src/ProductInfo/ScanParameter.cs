@@ -193,7 +193,7 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
 
     public IFrame CreateScanFrame(FrameType frameType)
     {
-        return TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame.Frame.MapFrame(ProxyObject.createScanFrame(((FrameTypeTable)FrameTypeTable.Map).MapKeyToValue(frameType)));
+        return TorvaDor.DriverProxy.Common.Bridge.Utilities.Frame.Frame.MapFrame(ProxyObject.createScanFrame(FrameTypeTable.Map.MapKeyToValue(frameType)));
     }
 
     public IScanResolution CreateScanResolution(ResolutionType resolutionType)
@@ -275,7 +275,7 @@ class ScanParameter : IScanParameter, IProxyObjectHolder<IScanParameterProxy>
             while (iter.MoveNext())
             {
                 FrameTypeProxy fromProxy = iter.Current;
-                output.Add(((FrameTypeTable)FrameTypeTable.Map).MapValueToKey(fromProxy));
+                output.Add(FrameTypeTable.Map.MapValueToKey(fromProxy));
             }
         }
         finally

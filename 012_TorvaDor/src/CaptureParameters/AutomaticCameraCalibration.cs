@@ -75,8 +75,8 @@ namespace CaptureParameters
             CalibrationParameterTypeVector parameterTypes = proxy.listSupportedCalibrationParameterTypes();
             foreach (CalibrationParameterTypeProxy parameterType in parameterTypes)
             {
-                yield return ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)
-                    MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map)
+                yield return
+                    MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map
                     .MapValueToKey(parameterType);
             }
         }
@@ -89,8 +89,8 @@ namespace CaptureParameters
             {
                 return new TorvaDor.DriverProxy.Common.Bridge.Features.Calibration.CalibrationParameterIgnoreWarning(proxy
                     .createParameter(
-                        ((MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>)
-                            MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map)
+
+                            MappingTable<CalibrationParameterMap, CalibrationParameterType, CalibrationParameterTypeProxy>.Map
                             .MapKeyToValue(parameterType)));
             }
             throw new NotSupportedException("Calibration parameter type is not supported");

@@ -139,7 +139,7 @@ internal class CameraAdapter: TorvaDor.Interfaces.Vision.Camera.ICamera, TorvaDo
     {
         // The native camera information is mapped back to its managed value on every read; nothing
         // is cached.
-        get{return (CameraInformation)MappingTable<SsiVision.CameraInfoMapping, CameraInformation, CameraInformationProxy>.Map.MapValueToKey(ProxyObject.getCameraInfo());}
+        get{return MappingTable<SsiVision.CameraInfoMapping, CameraInformation, CameraInformationProxy>.Map.MapValueToKey(ProxyObject.getCameraInfo()); }
     }
 
 
@@ -217,7 +217,7 @@ internal class CameraAdapter: TorvaDor.Interfaces.Vision.Camera.ICamera, TorvaDo
             throw new TorvaDor.NotConnectedException();
         // MapKeyToValue is called without a HasValueForKey check, so a feature type missing from
         // CameraFeatureTypeMap reaches the table unguarded.
-        return (bool)ProxyObject.hasFeature(MappingTable<CameraFeatureTypeMap, CameraFeatureType, CameraFeatureTypeProxy>.Map.MapKeyToValue(cameraFeatureType));
+        return ProxyObject.hasFeature(MappingTable<CameraFeatureTypeMap, CameraFeatureType, CameraFeatureTypeProxy>.Map.MapKeyToValue(cameraFeatureType));
     }
 
     public bool HasFeatureOfType<TCameraFeature>(CameraFeatureType<TCameraFeature> cameraFeatureType) where TCameraFeature: class, TorvaDor.Interfaces.Vision.Camera.ICameraFeature

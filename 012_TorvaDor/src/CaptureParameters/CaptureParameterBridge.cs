@@ -177,7 +177,7 @@ namespace CaptureParameters
 			// conversion fails.
 			foreach (FrameTypeProxy current in ICaptureParameterProxy.getCaptureParameterFrame(ProxyObject).listAllFrameTypes())
 			{
-				yield return ((FrameTypeMapping)FrameTypeMapping.Map).MapValueToKey(current);
+				yield return FrameTypeMapping.Map.MapValueToKey(current);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace CaptureParameters
 			{
 				throw new ArgumentException("Unsupported frame type.");
 			}
-			return FrameBridge.MapFrame(ParameterProxy.createFrame(((FrameTypeMapping)FrameTypeMapping.Map).MapKeyToValue(frameType)));
+			return FrameBridge.MapFrame(ParameterProxy.createFrame(FrameTypeMapping.Map.MapKeyToValue(frameType)));
 		}
 
 		public IFrame Frame

@@ -49,7 +49,7 @@ namespace Brimeto.Vce.Geometry
 
             // Reuses the tolerant component comparison of Vector3D through the interface, then
             // compares the trivector the same way.
-            if (!Vector3D.Equals((IVector3D)this, (IVector3D)comparison))
+            if (!Vector3D.Equals(this, (IVector3D)comparison))
                 return false;
 
             return DoubleComparer.Equals(triVector, ((SpinorDual3D)comparison).triVector);

@@ -286,9 +286,9 @@ namespace GARTEBEX.DataStore.IO.Survey.Tsuikai
                     // A count of zero is written as 0.5; for example counts 0, 2, 1 give the line
                     // "多角 ,0.5,1.0,2.0". The order in the line is horizontal, distance, vertical,
                     // not the order computed here.
-                    double horiCount = ((int) cond.HorizontalCount) == 0 ? 0.5 : (int) cond.HorizontalCount;
-                    double zenthCount = ((int) cond.VerticalCount) == 0 ? 0.5 : (int) cond.VerticalCount;
-                    double distCount = ((int) cond.DistanceCount) == 0 ? 0.5 : (int)cond.DistanceCount;
+                    double horiCount = cond.HorizontalCount == 0 ? 0.5 : (int) cond.HorizontalCount;
+                    double zenthCount = cond.VerticalCount == 0 ? 0.5 : (int) cond.VerticalCount;
+                    double distCount = cond.DistanceCount == 0 ? 0.5 : (int)cond.DistanceCount;
 
                     IOUtility.WriteLineAndLog(sw,
                         $"{typeString} ,{horiCount:F1},{distCount:F1},{zenthCount:F1}", this.NewLineCode);

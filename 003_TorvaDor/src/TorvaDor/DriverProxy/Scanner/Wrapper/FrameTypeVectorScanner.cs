@@ -145,7 +145,7 @@ public class FrameTypeVectorScanner : IEnumerable<global::TorvaDor.DriverProxy.C
   public global::TorvaDor.DriverProxy.Common.Wrapper.FrameTypeProxy getitem(int index) {
     // Range checking of index is left to the native side; a failure is rethrown from the pending
     // store.
-    int ret = (int)ScannerNative.CSharp_FrameTypeVectorScanner_getitem(swigCPtr, index);
+    int ret = ScannerNative.CSharp_FrameTypeVectorScanner_getitem(swigCPtr, index);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (global::TorvaDor.DriverProxy.Common.Wrapper.FrameTypeProxy)ret;
   }

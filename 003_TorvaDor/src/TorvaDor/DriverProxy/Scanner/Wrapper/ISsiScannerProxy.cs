@@ -133,7 +133,7 @@ public class ISsiScannerProxy : ISsiInterfaceProxy {
   /// back without error.
   /// </summary>
   public virtual ScanStateProxy getScanningState() {
-    int ret = (int)ScannerNative.CSharp_ISsiScannerProxy_getScanningState(swigCPtr);
+    int ret = ScannerNative.CSharp_ISsiScannerProxy_getScanningState(swigCPtr);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (ScanStateProxy)ret;
   }

@@ -145,7 +145,7 @@ public class PointFormatTypeVector : IEnumerable<PointFormatTypeProxy>, IEnumera
   public PointFormatTypeProxy getitem(int index) {
     // Range checking of index is left to the native side; a failure is rethrown from the pending
     // store.
-    int ret = (int)ScannerNative.CSharp_PointFormatTypeVector_getitem(swigCPtr, index);
+    int ret = ScannerNative.CSharp_PointFormatTypeVector_getitem(swigCPtr, index);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (PointFormatTypeProxy)ret;
   }

@@ -141,7 +141,7 @@ public class PresetTypeVector : IEnumerable<PresetTypeProxy>, IEnumerable {
   /// Any out-of-range error comes from the native side through the pending exception store.
   /// </summary>
   public PresetTypeProxy getitem(int index) {
-    int ret = (int)ScannerNative.CSharp_PresetTypeVector_getitem(swigCPtr, index);
+    int ret = ScannerNative.CSharp_PresetTypeVector_getitem(swigCPtr, index);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (PresetTypeProxy)ret;
   }

@@ -141,7 +141,7 @@ public class ResolutionTypeVector : IEnumerable<ResolutionTypeProxy>, IEnumerabl
   /// Bounds are checked natively; an error is rethrown here from the pending store.
   /// </summary>
   public ResolutionTypeProxy getitem(int index) {
-    int ret = (int)ScannerNative.CSharp_ResolutionTypeVector_getitem(swigCPtr, index);
+    int ret = ScannerNative.CSharp_ResolutionTypeVector_getitem(swigCPtr, index);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (ResolutionTypeProxy)ret;
   }

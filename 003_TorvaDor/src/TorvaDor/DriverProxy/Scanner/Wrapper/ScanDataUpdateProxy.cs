@@ -72,7 +72,7 @@ public class ScanDataUpdateProxy : IDisposable {
   }
 
   public PointFormatTypeProxy getPointFormatType() {
-    int ret = (int)ScannerNative.CSharp_ScanDataUpdateProxy_getPointFormatType(swigCPtr);
+    int ret = ScannerNative.CSharp_ScanDataUpdateProxy_getPointFormatType(swigCPtr);
     if (ScannerNative.PendingExceptionStore.HasPendingException) throw ScannerNative.PendingExceptionStore.TakePendingException();
     return (PointFormatTypeProxy)ret;
   }

@@ -119,7 +119,7 @@ public class ICalibrationStateChangedListenerProxy : global::System.IDisposable 
     lock (swigDelegateLookup) {
       // The native pointer is the key; registration in swigDirectorConnect is what makes this
       // lookup succeed.
-      gch = (global::System.Runtime.InteropServices.GCHandle)swigDelegateLookup[swigCPtr];
+      gch = swigDelegateLookup[swigCPtr];
       ICalibrationStateChangedListenerProxy swigObj = (ICalibrationStateChangedListenerProxy)gch.Target;
       // The event wrapper borrows the native event (cMemoryOwn false) and does not free it.
       if (swigObj != null) swigObj.calibrationStateChanged(new global::TorvaDor.DriverProxy.Common.Wrapper.CalibrationStateChangedEventProxy(jarg0, false));

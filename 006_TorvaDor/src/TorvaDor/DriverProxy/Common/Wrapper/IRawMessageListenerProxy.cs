@@ -152,7 +152,7 @@ public partial class IRawMessageListenerProxy : IDisposable {
       }
     }
     // True only if the matching method is declared on a subclass of this class.
-    return (methodInfo != (MethodInfo)null) ? methodInfo.DeclaringType.IsSubclassOf(typeof(IRawMessageListenerProxy)) : false;
+    return (methodInfo != null) ? methodInfo.DeclaringType.IsSubclassOf(typeof(IRawMessageListenerProxy)) : false;
   }
 
   static private Dictionary<IntPtr, GCHandle> SwigDelegateIRawMessageListenerProxyDictionary = new Dictionary<IntPtr, GCHandle>();

@@ -339,7 +339,7 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
   private static int SwigDirectorgetPort(IntPtr jarg1) {
     lock (swigMethodsGetPort) {
       ISerialCommunicatorProxy obj = (ISerialCommunicatorProxy)swigMethodsGetPort[jarg1].Target;
-      return (int)obj.getPort();
+      return obj.getPort();
     }
   }
 

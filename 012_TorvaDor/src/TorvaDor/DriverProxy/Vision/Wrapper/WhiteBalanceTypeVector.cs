@@ -81,12 +81,12 @@ namespace TorvaDor.DriverProxy.Vision.Wrapper
 
     IEnumerator<WhiteBalanceTypeProxy> IEnumerable<WhiteBalanceTypeProxy>.GetEnumerator()
     {
-      return (IEnumerator<WhiteBalanceTypeProxy>) new WhiteBalanceTypeVector.WhiteBalanceTypeVectorEnumerator(this);
+      return new WhiteBalanceTypeVector.WhiteBalanceTypeVectorEnumerator(this);
     }
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return (IEnumerator) new WhiteBalanceTypeVector.WhiteBalanceTypeVectorEnumerator(this);
+      return new WhiteBalanceTypeVector.WhiteBalanceTypeVectorEnumerator(this);
     }
 
     /// <summary>

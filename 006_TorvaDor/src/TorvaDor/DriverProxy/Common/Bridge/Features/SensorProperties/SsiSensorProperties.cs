@@ -63,7 +63,7 @@ namespace TorvaDor.DriverProxy.Common.Bridge.Features.SensorProperties
                 Int64 warrantyDateSeconds = ISensorPropertyProxy.getSensorFirmwareWarrantyDateProperty(thisProp).getValue();
                 // The DateTime has unspecified kind, so no time-zone shift is applied; 86400
                 // seconds gives 1970-01-02.
-                firmwareWarrantyDateAbstProp = new SensorFirmwareWarrantyDateProperty() { Value = ((DateTime)(new DateTime(1970, 1, 1, 0, 0, 0))).AddSeconds(warrantyDateSeconds) };
+                firmwareWarrantyDateAbstProp = new SensorFirmwareWarrantyDateProperty() { Value = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(warrantyDateSeconds) };
             }
 
             thisProp = Interface.getProperty(SensorPropertyTypeProxy.SPT_Name);
