@@ -410,35 +410,35 @@ namespace Messages
 			RunningTaskFlags plan = new RunningTaskFlags
 			{
 				Option1 = false,
-				Option2 = false,
-				Option4 = this.IsTaskRunning(runningTasks, BackgroundTaskId.InstrumentStatus),
-				Option9 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Joystick),
-				Option8 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TurnTo),
-				Option7 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Measurement),
-				Option5 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Scan),
-				Option3 = this.IsTaskRunning(runningTasks, BackgroundTaskId.BubbleTilt),
-				Option10 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
-				Option11 = this.IsTaskRunning(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
-				Option13 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Search),
-				Option12 = this.IsTaskRunning(runningTasks, BackgroundTaskId.Panorama),
-				Option14 = this.IsTaskRunning(runningTasks, BackgroundTaskId.CameraCollimationPoints)
+				Tracking = false,
+				InstrumentStatus = this.IsTaskRunning(runningTasks, BackgroundTaskId.InstrumentStatus),
+				Joystick = this.IsTaskRunning(runningTasks, BackgroundTaskId.Joystick),
+				TurnTo = this.IsTaskRunning(runningTasks, BackgroundTaskId.TurnTo),
+				Measurement = this.IsTaskRunning(runningTasks, BackgroundTaskId.Measurement),
+				Scan = this.IsTaskRunning(runningTasks, BackgroundTaskId.Scan),
+				BubbleTilt = this.IsTaskRunning(runningTasks, BackgroundTaskId.BubbleTilt),
+				TiltOffsetCalibration = this.IsTaskRunning(runningTasks, BackgroundTaskId.TiltOffsetCalibration),
+				TrackerCollimationErrorCalculation = this.IsTaskRunning(runningTasks, BackgroundTaskId.TrackerCollimationErrorCalculation),
+				Search = this.IsTaskRunning(runningTasks, BackgroundTaskId.Search),
+				Panorama = this.IsTaskRunning(runningTasks, BackgroundTaskId.Panorama),
+				CameraCollimationPoints = this.IsTaskRunning(runningTasks, BackgroundTaskId.CameraCollimationPoints)
 			};
 			// The scan-state query is skipped while a scan or panorama task is running. In that
 			// case Option6 keeps its default value.
-			if (!plan.Option5 && !plan.Option12)
+			if (!plan.Scan && !plan.Panorama)
 			{
 				GetScanStateResponse scanState;
 				this.ExecuteRequest<GetScanStateResponse>(new GetScanStateRequest(), out scanState);
 				plan.Option6 = (scanState.State == LaneKind.Lane1);
 			}
 			// Tracking details are fetched only when a tracking task is running. Otherwise
-			// Option1 and Option2 stay false, as set in the initializer above.
+			// Option1 and Tracking stay false, as set in the initializer above.
 			if (this.IsTaskRunning(runningTasks, BackgroundTaskId.Tracking))
 			{
 				GetActiveTrackingReply2 tracking;
 				this.ExecuteRequest<GetActiveTrackingReply2>(new GetActiveTrackingMessage(), out tracking);
 				plan.Option1 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.None);
-				plan.Option2 = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.Tier3);
+				plan.Tracking = ((bool)tracking.TrackingSettings && tracking.TrackingState == TierKind.Tier3);
 			}
 			return plan;
 		}
@@ -454,40 +454,40 @@ namespace Messages
 			RunningTaskFlags plan = this.ReadRunningTasks();
 			if (!isReconnect)
 			{
-				if (!plan.Option4)
+				if (!plan.InstrumentStatus)
 				{
 					this.StartInstrumentData();
 				}
 				MeasurementDriver measurementDriver = this.connection.FindInterface<MeasurementDriver>();
 				// The measurement driver is reset only while no measurement task is running and its
-				// state is still the default. Because Option7 is false here, the reset is always
+				// state is still the default. Because Measurement is false here, the reset is always
 				// called with false.
-				if (measurementDriver != null && !plan.Option7 && measurementDriver.MeasurementState == default(MeasurementState))
+				if (measurementDriver != null && !plan.Measurement && measurementDriver.MeasurementState == default(MeasurementState))
 				{
-					measurementDriver.ResetMeasurementState(plan.Option7);
+					measurementDriver.ResetMeasurementState(plan.Measurement);
 				}
 				JoystickDriver joystickDriver = this.connection.FindInterface<JoystickDriver>();
 				if (joystickDriver != null)
 				{
-					joystickDriver.UpdateTurningState(plan.Option9);
+					joystickDriver.UpdateTurningState(plan.Joystick);
 				}
 				TurnToServoDriver turnToDriver = this.connection.FindInterface<TurnToServoDriver>();
 				if (turnToDriver != null)
 				{
-					turnToDriver.UpdateTurnToState(plan.Option8);
+					turnToDriver.UpdateTurnToState(plan.TurnTo);
 				}
 				CalibrationAdapter calibrationAdapter = this.connection.FindInterface<CalibrationAdapter>();
 				if (calibrationAdapter != null)
 				{
-					if (plan.Option10)
+					if (plan.TiltOffsetCalibration)
 					{
 						this.StopTiltOffsetCalibration();
 					}
-					if (plan.Option11)
+					if (plan.TrackerCollimationErrorCalculation)
 					{
 						this.StopTrackerCollimationErrorCalculation();
 					}
-					if (plan.Option14)
+					if (plan.CameraCollimationPoints)
 					{
 						this.StopCameraCollimationPoints();
 					}
@@ -496,20 +496,20 @@ namespace Messages
 				TargetSearch targetSearch = this.connection.FindInterface<TargetSearch>();
 				if (targetSearch != null)
 				{
-					targetSearch.OnManualLockChanged(plan.Option13);
+					targetSearch.OnManualLockChanged(plan.Search);
 				}
 			}
 			else
 			{
-				if (plan.Option9)
+				if (plan.Joystick)
 				{
 					this.StopJoystickTurn();
 				}
-				if (plan.Option8)
+				if (plan.TurnTo)
 				{
 					this.StopPositioning();
 				}
-				if (plan.Option4)
+				if (plan.InstrumentStatus)
 				{
 					this.StopInstrumentData();
 				}
@@ -517,20 +517,20 @@ namespace Messages
 			LevelTiltDriver levelTiltDriver = this.connection.FindInterface<LevelTiltDriver>();
 			if (levelTiltDriver != null)
 			{
-				levelTiltDriver.UpdateStreamingState(plan.Option3);
+				levelTiltDriver.UpdateStreamingState(plan.BubbleTilt);
 			}
 			TrackingDriver trackingDriver = this.connection.FindInterface<TrackingDriver>();
 			if (trackingDriver != null)
 			{
-				trackingDriver.UpdateTrackingState(plan.Option2);
+				trackingDriver.UpdateTrackingState(plan.Tracking);
 			}
 			PointCloudScanner scanner = this.connection.FindInterface<PointCloudScanner>();
 			if (scanner != null)
 			{
-				// Option5 and Option6 can both be set from one plan only if the scan-state query
-				// ran. That query only runs when Option5 is false, so in practice at most one of
+				// Scan and Option6 can both be set from one plan only if the scan-state query
+				// ran. That query only runs when Scan is false, so in practice at most one of
 				// these two branches sets a state.
-				if (plan.Option5 && scanner.ScanningState != ScanState.Stopping)
+				if (plan.Scan && scanner.ScanningState != ScanState.Stopping)
 				{
 					scanner.SetScanState(ScanState.Stopping);
 				}
@@ -541,7 +541,7 @@ namespace Messages
 				// The instrument no longer reports a scan task, but the local scanner still shows
 				// Stopping. On reconnect the pending scan is loaded and reported. On a fresh
 				// connect the scanner simply drops back to Idle.
-				if (!plan.Option5 && scanner.ScanningState == ScanState.Stopping)
+				if (!plan.Scan && scanner.ScanningState == ScanState.Stopping)
 				{
 					if (isReconnect)
 					{
@@ -566,7 +566,7 @@ namespace Messages
 					.Any((ICameraFeaturePanorama panorama) => PanoramaCameraFilter.Instance.IsPanoramaReady(panorama));
 				// A panorama task is running but no camera is ready, so the default camera is told
 				// to stop.
-				if (plan.Option12)
+				if (plan.Panorama)
 				{
 					if (!panoramaActive)
 					{
@@ -576,7 +576,7 @@ namespace Messages
 				// A camera is still ready but no panorama task is running. On reconnect the
 				// panorama files are reloaded. Otherwise every camera with a panorama is set to
 				// Stopped.
-				if (!plan.Option12 && panoramaActive)
+				if (!plan.Panorama && panoramaActive)
 				{
 					if (isReconnect)
 					{

@@ -7,30 +7,30 @@ namespace Messages
 	{
 		public bool Option1;
 
-		public bool Option2;
+		public bool Tracking;
 
-		public bool Option3;
+		public bool BubbleTilt;
 
-		public bool Option4;
+		public bool InstrumentStatus;
 
-		public bool Option5;
+		public bool Scan;
 
 		public bool Option6;
 
-		public bool Option7;
+		public bool Measurement;
 
-		public bool Option8;
+		public bool TurnTo;
 
-		public bool Option9;
+		public bool Joystick;
 
-		public bool Option10;
+		public bool TiltOffsetCalibration;
 
-		public bool Option11;
+		public bool TrackerCollimationErrorCalculation;
 
-		public bool Option12;
+		public bool Panorama;
 
-		public bool Option13;
+		public bool Search;
 
-		public bool Option14;
+		public bool CameraCollimationPoints;
 	}
 }
