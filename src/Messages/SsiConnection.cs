@@ -350,7 +350,7 @@ namespace Messages
                 ((IPluginCatalog)client).RegisterAssembly(this.driverAssembly);
 
                 cancelToken.ThrowIfCanceled();
-                // Cancelling during Connect2 resets the client so the blocking connect returns;
+                // Cancelling during Connect resets the client so the blocking connect returns;
                 // the registration is removed right after so a later cancel does not reset an
                 // established session.
                 cancelToken.Register(this.CancelConnect);

@@ -11,7 +11,7 @@ using Brimeto.Xnp.XnpClient.Interop;
 namespace Messages
 {
     /// <summary>
-    /// A session over one native link. Connect2 creates and activates the link, registers with the
+    /// A session over one native link. Connect creates and activates the link, registers with the
     /// supervisor, applies the access level, then calls OpenSession. After a link-up event,
     /// ReconnectWorker repeats the registration with isReconnect set and then calls
     /// ReconnectSession.
@@ -1206,7 +1206,7 @@ namespace Messages
             }
         }
         /// <summary>
-        /// The target level must be set before Connect2, because RegisterClient applies it during
+        /// The target level must be set before Connect, because RegisterClient applies it during
         /// the connect.
         /// </summary>
         public virtual IOperationResult ConnectTo(CommLink link, AccessLevel level, AccessLevelCallback callback, PinPukCallback pinPuk)

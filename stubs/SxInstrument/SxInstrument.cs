@@ -19,7 +19,7 @@ namespace Messages
 
 		private const ushort XnpVersion = 2;
 
-		// What the client sends: requests, events and reliable events.
+		// What the client sends: requests, device events and client events.
 		private static readonly Dictionary<RouteMode, Dictionary<uint, Type>> Incoming = new Dictionary<RouteMode, Dictionary<uint, Type>>
 		{
 			{ RouteMode.Request, MessageTypes(typeof(SequenceAttribute)) },
