@@ -54,7 +54,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3596;
+				return AltValueMessageId;
 			}
 		}
 

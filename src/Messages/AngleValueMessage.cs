@@ -38,7 +38,7 @@ namespace Messages
             }
         }
 
-        public override ushort WireId => 3585;
+        public override ushort WireId => CommandId;
 
         public override ushort PayloadSize => 1;
 

@@ -40,7 +40,7 @@ namespace Messages
 		{
 			get
 			{
-				return 4865;
+				return MessageType;
 			}
 		}
 		

@@ -23,7 +23,7 @@ namespace Messages
 			this.frame = frame;
 		}
 		public MeasureRange Frame { get { return this.frame; } set { this.frame = value; } }
-		public override ushort WireId { get { return 6962; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 1; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>

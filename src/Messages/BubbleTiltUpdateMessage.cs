@@ -29,7 +29,7 @@ namespace Messages
       set => this.tilt = value;
     }
 
-    public override byte Port => 10;
+    public override byte Port => BubbleTiltTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -53,7 +53,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3592;
+				return BufferMessageId;
 			}
 		}
 

@@ -163,14 +163,14 @@ namespace Messages
         }
 
         /// <summary>
-        /// Must stay equal to TypeMarker, since the reader uses the type code to pick the class to
+        /// Returns TypeMarker; the reader uses the type code to pick the class to
         /// build.
         /// </summary>
         public override ushort TypeId
         {
             get
             {
-                return 65286;
+                return TypeMarker;
             }
         }
 

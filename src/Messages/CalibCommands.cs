@@ -48,14 +48,14 @@ namespace Messages
         }
 
         /// <summary>
-        /// Port repeats OpcodeValue. The matching reply class uses the same number, which is how
+        /// Port returns OpcodeValue. The matching reply class uses the same number, which is how
         /// the pair lines up.
         /// </summary>
         public override byte Port
         {
             get
             {
-                return 10;
+                return OpcodeValue;
             }
         }
 
@@ -159,7 +159,7 @@ namespace Messages
         {
             get
             {
-                return 10;
+                return OpcodeValue;
             }
         }
 
@@ -233,7 +233,7 @@ namespace Messages
         {
             get
             {
-                return 11;
+                return OpcodeValue;
             }
         }
 
@@ -320,7 +320,7 @@ namespace Messages
         {
             get
             {
-                return 11;
+                return OpcodeValue;
             }
         }
 
@@ -406,7 +406,7 @@ namespace Messages
         {
             get
             {
-                return 12;
+                return OpcodeValue;
             }
         }
 
@@ -486,7 +486,7 @@ namespace Messages
         {
             get
             {
-                return 12;
+                return OpcodeValue;
             }
         }
 
@@ -582,7 +582,7 @@ namespace Messages
         {
             get
             {
-                return 13;
+                return OpcodeValue;
             }
         }
 
@@ -667,7 +667,7 @@ namespace Messages
         {
             get
             {
-                return 13;
+                return OpcodeValue;
             }
         }
 
@@ -737,7 +737,7 @@ namespace Messages
         {
             get
             {
-                return 14;
+                return OpcodeValue;
             }
         }
 
@@ -816,7 +816,7 @@ namespace Messages
         {
             get
             {
-                return 14;
+                return OpcodeValue;
             }
         }
 
@@ -902,7 +902,7 @@ namespace Messages
         {
             get
             {
-                return 15;
+                return OpcodeValue;
             }
         }
 
@@ -975,7 +975,7 @@ namespace Messages
         {
             get
             {
-                return 15;
+                return OpcodeValue;
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace Messages
         {
             get
             {
-                return 5633;
+                return CodeValue;
             }
         }
 
@@ -1194,7 +1194,7 @@ namespace Messages
         {
             get
             {
-                return 5634;
+                return CodeValue;
             }
         }
 
@@ -1310,7 +1310,7 @@ namespace Messages
         {
             get
             {
-                return 5636;
+                return CodeValue;
             }
         }
 
@@ -1421,7 +1421,7 @@ namespace Messages
         {
             get
             {
-                return 5638;
+                return CodeValue;
             }
         }
 
@@ -1539,7 +1539,7 @@ namespace Messages
         {
             get
             {
-                return 5639;
+                return CodeValue;
             }
         }
 
@@ -1654,7 +1654,7 @@ namespace Messages
         {
             get
             {
-                return 5641;
+                return CodeValue;
             }
         }
 
@@ -1765,7 +1765,7 @@ namespace Messages
         {
             get
             {
-                return 5642;
+                return CodeValue;
             }
         }
 

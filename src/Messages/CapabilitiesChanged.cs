@@ -12,7 +12,7 @@ namespace Messages
     internal class CapabilitiesChanged : ValueKindTwo<CapabilitiesChanged>
     {
         /// <summary>
-        /// Must stay equal to the value Port returns.
+        /// The port code of this message; Port returns it.
         /// </summary>
         public const byte CapabilitiesChangedCode = 113;
         public CapabilitiesChanged()
@@ -22,7 +22,7 @@ namespace Messages
         {
             get
             {
-                return 113;
+                return CapabilitiesChangedCode;
             }
         }
         [DefaultValue(false)]

@@ -25,7 +25,7 @@ namespace Messages
 
         [DefaultValue(false)]
         public override bool IsDefault => false;
-        public override byte Port => 0x74;
+        public override byte Port => CommandCode;
         public override string Label => "GetCapabilitiesV2";
         public override byte Level => 1;
         public override UInt16Value Descriptor => (UInt16Value)2;

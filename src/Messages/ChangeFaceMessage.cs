@@ -46,7 +46,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return Id;
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return Id;
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace Messages
         private UInt16Value secondary;
         private UInt64Value limits;
         /// <summary>
-        /// Must stay equal to TypeId.
+        /// The type code of this message; TypeId returns it.
         /// </summary>
         public const ushort RecordId = 0xFD03;
 
@@ -37,7 +37,7 @@ namespace Messages
             set => limits = value;
         }
 
-        public override ushort TypeId => 0xFD03;
+        public override ushort TypeId => RecordId;
 
         /// <summary>
         /// All three values start as freshly created instances, so Write never meets a null.

@@ -72,7 +72,7 @@ internal class ChannelInfo : SerializableValue
 		}
 	}
 
-	public override ushort TypeId => 62684;
+	public override ushort TypeId => ChannelCode;
 
 	/// <summary>
 	/// Constant hash matches content equality across mutation at the cost of all instances sharing

@@ -97,7 +97,7 @@ namespace Messages
         {
             get
             {
-                return 65028;
+                return RecordCode;
             }
         }
 

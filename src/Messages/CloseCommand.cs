@@ -74,7 +74,7 @@ namespace Messages
             get
             {
                 // This must match OpCode.
-                return 0x02;
+                return OpCode;
             }
         }
 

@@ -45,7 +45,7 @@ namespace Messages
             {
                 // This must match OpCode and CloseCommand's Port so the reply pairs with its
                 // command.
-                return 0x02;
+                return OpCode;
             }
         }
 

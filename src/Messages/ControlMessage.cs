@@ -15,7 +15,7 @@ namespace Messages
         private TargetRef target;
         private AsciiStringValue options;
         /// <summary>
-        /// Must stay equal to the value TypeId returns.
+        /// The type code of this message; TypeId returns it.
         /// </summary>
         public const ushort ControlCode = 257;
         public ControlMessage()
@@ -68,7 +68,7 @@ namespace Messages
         {
             get
             {
-                return 257;
+                return ControlCode;
             }
         }
         /// <summary>

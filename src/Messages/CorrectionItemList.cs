@@ -55,7 +55,7 @@ namespace Messages
 		public override ushort WireId
 		{
 			get{
-				return 6914;
+				return MessageCode;
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace Messages
     {
         private ItemList<ControlMessage> entries;
         /// <summary>
-        /// Must stay equal to the value Port returns.
+        /// The port code of this message; Port returns it.
         /// </summary>
         public const byte CurrentSystemTimeCode = 115;
         public CurrentSystemTime()
@@ -43,7 +43,7 @@ namespace Messages
         {
             get
             {
-                return 115;
+                return CurrentSystemTimeCode;
             }
         }
         [DefaultValue(false)]

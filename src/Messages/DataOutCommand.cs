@@ -99,8 +99,7 @@ namespace Messages
         {
             get
             {
-                // This must match CommandCode; the two are separate literals.
-                return 0x66;
+                return CommandCode;
             }
         }
 

@@ -144,7 +144,7 @@ namespace Messages
         {
             get
             {
-                return 1;
+                return Id;
             }
         }
 

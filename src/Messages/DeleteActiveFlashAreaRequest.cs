@@ -23,7 +23,7 @@ namespace Messages
         {
             get
             {
-                return 3;
+                return Id;
             }
         }
 

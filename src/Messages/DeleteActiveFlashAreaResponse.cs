@@ -22,7 +22,7 @@ namespace Messages
         {
             get
             {
-                return 3;
+                return Id;
             }
         }
 

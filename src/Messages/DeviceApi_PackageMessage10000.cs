@@ -205,8 +205,7 @@ namespace Messages {
 
     
     /// <summary>
-    /// Record side of port 52. Port returns the same literal as CommandCode; changing one without
-    /// the other would route the message under a code its peer does not expect.
+    /// Record side of port 52. Port returns CommandCode.
     /// </summary>
     [SequenceAttribute()]
     internal class SetHwWarrantyDateRecord : ValueRecord<SetHwWarrantyDateRecord> {
@@ -538,7 +537,7 @@ namespace Messages {
 
         public override ushort WireId {
             get {
-                return 65281;
+                return Id;
             }
         }
 
@@ -650,7 +649,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65282;
+                return Id;
             }
         }
         
@@ -753,7 +752,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65283;
+                return Id;
             }
         }
         
@@ -848,7 +847,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65284;
+                return Id;
             }
         }
         
@@ -964,7 +963,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65288;
+                return Id;
             }
         }
         
@@ -1083,7 +1082,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65289;
+                return Id;
             }
         }
         
@@ -1191,7 +1190,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65290;
+                return Id;
             }
         }
         
@@ -1303,7 +1302,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65293;
+                return Id;
             }
         }
         
@@ -1411,7 +1410,7 @@ namespace Messages {
 
         public override ushort WireId {
             get {
-                return 65291;
+                return Id;
             }
         }
 
@@ -1510,7 +1509,7 @@ namespace Messages {
         
         public override ushort WireId {
             get {
-                return 65292;
+                return Id;
             }
         }
         

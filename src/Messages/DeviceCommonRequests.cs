@@ -41,9 +41,7 @@ namespace Messages
         {
             get
             {
-                // 0xda is 218, the same value as SendLocallyStoredTraceCode. The port and the code
-                // constant must stay equal.
-                return 0xda;
+                return SendLocallyStoredTraceCode;
             }
         }
 
@@ -111,7 +109,7 @@ namespace Messages
             {
                 // 0xdb matches ClearLocallyStoredTraceCode. The command and request forms share
                 // this port.
-                return 0xdb;
+                return ClearLocallyStoredTraceCode;
             }
         }
 
@@ -171,7 +169,7 @@ namespace Messages
             get
             {
                 // This port must match the command form and the code constant.
-                return 0xdb;
+                return ClearLocallyStoredTraceCode;
             }
         }
 
@@ -249,7 +247,7 @@ namespace Messages
             get
             {
                 // 0xdd matches StoreTraceStartSettingsCode, shared with the request form.
-                return 0xdd;
+                return StoreTraceStartSettingsCode;
             }
         }
 
@@ -315,7 +313,7 @@ namespace Messages
             get
             {
                 // This is the same port as the command form, 0xdd.
-                return 0xdd;
+                return StoreTraceStartSettingsCode;
             }
         }
 
@@ -369,7 +367,7 @@ namespace Messages
             get
             {
                 // 0xde matches ClearStoredTraceSettingsCode on both the command and request sides.
-                return 0xde;
+                return ClearStoredTraceSettingsCode;
             }
         }
 
@@ -423,7 +421,7 @@ namespace Messages
             get
             {
                 // The port must stay equal to the command form's port.
-                return 0xde;
+                return ClearStoredTraceSettingsCode;
             }
         }
 
@@ -571,7 +569,7 @@ namespace Messages
             get
             {
                 // This matches the command form's port of 1.
-                return 1;
+                return SetClientBounceModeCode;
             }
         }
 
@@ -738,7 +736,7 @@ namespace Messages
             {
                 // The port is shared with the command form. The reply carries a single 32-bit
                 // payload.
-                return 2;
+                return SendServiceLogEntriesCode;
             }
         }
 
@@ -802,7 +800,7 @@ namespace Messages
             get
             {
                 // The port equals ClearServiceLogEntriesCode.
-                return 3;
+                return ClearServiceLogEntriesCode;
             }
         }
 
@@ -860,7 +858,7 @@ namespace Messages
             get
             {
                 // This matches the command form's port of 3.
-                return 3;
+                return ClearServiceLogEntriesCode;
             }
         }
 
@@ -936,7 +934,7 @@ namespace Messages
             get
             {
                 // The port equals WriteServiceLogEntryCode.
-                return 4;
+                return WriteServiceLogEntryCode;
             }
         }
 
@@ -1002,7 +1000,7 @@ namespace Messages
             get
             {
                 // This port is shared with the command form. The request form carries no body.
-                return 4;
+                return WriteServiceLogEntryCode;
             }
         }
 

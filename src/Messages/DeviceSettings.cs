@@ -138,7 +138,7 @@ internal class DeviceSettings : SerializableValue
 		}
 	}
 
-	public override ushort TypeId => 5299;
+	public override ushort TypeId => SettingsCode;
 
 	/// <summary>
 	/// A constant hash keeps equal records hashing alike, since Equals compares content and the

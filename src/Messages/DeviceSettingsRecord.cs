@@ -15,7 +15,7 @@ namespace Messages
         private ChannelInfo2 channel;
         private ChannelSettings mode;
         /// <summary>
-        /// Must stay equal to TypeId.
+        /// The type code of this message; TypeId returns it.
         /// </summary>
         public const ushort RecordId = 0xFD01;
 
@@ -43,7 +43,7 @@ namespace Messages
             set => mode = value;
         }
 
-        public override ushort TypeId => 0xFD01;
+        public override ushort TypeId => RecordId;
 
         public DeviceSettingsRecord()
         {

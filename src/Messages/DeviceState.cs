@@ -98,8 +98,7 @@ namespace Messages
         {
             get
             {
-                // This must match TypeCode; the two are separate literals.
-                return 0x1801;
+                return TypeCode;
             }
         }
 

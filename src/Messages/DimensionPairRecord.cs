@@ -30,7 +30,7 @@ namespace Messages
 		}
 		public UInt16Value Width { get { return this.width; } set { this.width = value; } }
 		public UInt16Value Height { get { return this.height; } set { this.height = value; } }
-		public override ushort WireId { get { return 6968; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 1; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>

@@ -97,7 +97,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 10;
+		public override byte Port => TypeCode;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

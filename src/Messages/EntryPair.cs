@@ -77,7 +77,7 @@ namespace Messages
         {
             get
             {
-                return 65287;
+                return TypeMarker;
             }
         }
 

@@ -53,7 +53,7 @@ namespace Messages
 		public override ushort WireId
 		{
 			get{
-				return 6922;
+				return MessageCode;
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace Messages
     internal class FileTransferMessage2 : SerializableValue
     {
         /// <summary>
-        /// Matches the TypeId override below; the two values must be kept in step.
+        /// The type code of this message; the TypeId override below returns it.
         /// </summary>
         public const ushort MessageCodeValue = 29972;
 
@@ -91,7 +91,7 @@ namespace Messages
         }
 
         public override ushort TypeId =>
-            29972;
+            MessageCodeValue;
 
         /// <summary>
         /// A constant hash keeps Equals and GetHashCode consistent while the fields stay mutable,

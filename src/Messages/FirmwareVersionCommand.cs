@@ -18,7 +18,7 @@ namespace Messages
         private UInt32Value status;
         private ItemList<StatusMessage> responses;
         /// <summary>
-        /// Must stay equal to Port below, since both name the same command.
+        /// The port code of this message; Port returns it.
         /// </summary>
         public const byte CommandCode = 0x72;
 
@@ -58,7 +58,7 @@ namespace Messages
 
         [DefaultValue(false)]
         public override bool IsDefault => false;
-        public override byte Port => 0x72;
+        public override byte Port => CommandCode;
         public override string Label => "GetFirmwareVersion";
         public override byte Level => 1;
         public override UInt16Value Descriptor => (UInt16Value)3;

@@ -69,7 +69,7 @@ namespace Messages
 		{
 			get
 			{
-				return 5634;
+				return MessageType;
 			}
 		}
 		

@@ -21,7 +21,7 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => 19;
+    public override byte Port => OpCode;
 
     public override string Label => "GetInstrumentLimits";
 

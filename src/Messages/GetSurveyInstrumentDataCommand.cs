@@ -19,7 +19,7 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => 27;
+    public override byte Port => OpCode;
 
     public override string Label => "GetSurveyInstrumentData";
 

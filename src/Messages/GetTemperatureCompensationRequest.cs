@@ -23,7 +23,7 @@ namespace Messages
         {
             get
             {
-                return 4;
+                return Id;
             }
         }
 

@@ -44,7 +44,7 @@ namespace Messages
         {
             get
             {
-                return 4;
+                return Id;
             }
         }
 

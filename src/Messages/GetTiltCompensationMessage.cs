@@ -32,7 +32,7 @@ namespace Messages
 		{
 			get
 			{
-				return 7;
+				return Id;
 			}
 		}
 

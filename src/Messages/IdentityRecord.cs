@@ -22,7 +22,7 @@ namespace Messages
         /// <summary>
         /// Must match RecordId.
         /// </summary>
-        public override ushort TypeId => 0xFD02;
+        public override ushort TypeId => RecordId;
 
         /// <summary>
         /// The default constructor fills in a fixed identity of "1234567890" rather than an empty

@@ -221,7 +221,7 @@ internal class DeviceSnapshot : SerializableValue
 	{
 		get
 		{
-			return 9475;
+			return MessageCode;
 		}
 	}
 	

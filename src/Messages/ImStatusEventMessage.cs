@@ -66,7 +66,7 @@ namespace Messages
 		{
 			get
 			{
-				return 9;
+				return Id;
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Messages
       set => this.details = value;
     }
 
-    public override byte Port => 17;
+    public override byte Port => ImStatusTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -39,7 +39,7 @@ namespace Messages
       set => this.details = value;
     }
 
-    public override byte Port => 6;
+    public override byte Port => StatusTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -54,7 +54,7 @@ namespace Messages
 		public override ushort WireId
 		{
 			get{
-				return 6913;
+				return MessageCode;
 			}
 		}
 

@@ -72,7 +72,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 1; }
+            get { return TypeId; }
         }
 
         [System.ComponentModel.DefaultValue(false)]

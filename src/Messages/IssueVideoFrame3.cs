@@ -16,7 +16,7 @@ namespace Messages
         private TransferMode source;
         private UInt32Value buffer;
         /// <summary>
-        /// Must stay equal to Port; 1 is taken by IssueVideoFrame2.
+        /// The port code of this message; Port returns it. 1 is taken by IssueVideoFrame2.
         /// </summary>
         public const byte TypeId = 5;
 
@@ -70,7 +70,7 @@ namespace Messages
 
         public override byte Port
         {
-            get { return 5; }
+            get { return TypeId; }
         }
 
         [System.ComponentModel.DefaultValue(false)]

@@ -27,7 +27,7 @@ namespace Messages
 		/// directions.
 		/// </summary>
 		public Span[] Items { get { return (Span[]) this.items; } set { this.items = (ItemList<Span>) value; } }
-		public override ushort WireId { get { return 6967; } }
+		public override ushort WireId { get { return MessageTypeCode; } }
 		public override ushort PayloadSize { get { return 1; } }
 		public override byte Version { get { return 27; } }
 		/// <summary>

@@ -17,7 +17,7 @@ namespace Messages
     {
     }
 
-    public override byte Port => 7;
+    public override byte Port => JoystickTypeCode;
 
     [DefaultValue(false)]
     public override bool IsDefault => false;

@@ -61,7 +61,7 @@ namespace Messages
 		{
 			get
 			{
-				return 22;
+				return Id;
 			}
 		}
 

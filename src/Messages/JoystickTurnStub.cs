@@ -33,7 +33,7 @@ namespace Messages
 		{
 			get
 			{
-				return 22;
+				return Id;
 			}
 		}
 

@@ -27,7 +27,7 @@ namespace Messages
 			}
 		}
 
-		public override byte Port => 11;
+		public override byte Port => TypeCode;
 
 		[DefaultValue(false)]
 		public override bool IsDefault => false;

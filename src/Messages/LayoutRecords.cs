@@ -74,9 +74,8 @@ namespace Messages
         {
             get
             {
-                // Must stay equal to PlacementId; the type number identifies this record on the
-                // wire.
-                return 6920;
+                // The type number identifies this record on the wire.
+                return PlacementId;
             }
         }
 
@@ -269,8 +268,7 @@ namespace Messages
         {
             get
             {
-                // Must stay equal to DimensionsId.
-                return 6921;
+                return DimensionsId;
             }
         }
 
@@ -441,8 +439,7 @@ namespace Messages
         {
             get
             {
-                // Must stay equal to LayoutId.
-                return 6919;
+                return LayoutId;
             }
         }
 
@@ -604,8 +601,7 @@ namespace Messages
         {
             get
             {
-                // Must stay equal to LegacyRecordId.
-                return 6922;
+                return LegacyRecordId;
             }
         }
 

@@ -70,7 +70,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3593;
+				return LegacyPairMessageId;
 			}
 		}
 

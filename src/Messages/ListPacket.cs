@@ -69,7 +69,7 @@ namespace Messages
 		{
 			get
 			{
-				return 3595;
+				return ListMessageId;
 			}
 		}
 

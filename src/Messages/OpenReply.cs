@@ -45,7 +45,7 @@ namespace Messages
             {
                 // This must match OpCode and OpenCommand's Port so the reply pairs with its
                 // command.
-                return 0x01;
+                return OpCode;
             }
         }
 

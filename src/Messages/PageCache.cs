@@ -109,7 +109,7 @@ namespace Messages
         }
 
         /// <summary>
-        /// Must stay equal to TypeMarker, since the reader uses the type code to pick the class to
+        /// Returns TypeMarker; the reader uses the type code to pick the class to
         /// build.
         /// </summary>
         public override ushort TypeId

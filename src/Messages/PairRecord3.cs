@@ -53,7 +53,7 @@ namespace Messages {
 		{
 			get
 			{
-				return 6936;
+				return TypeId;
 			}
 		}
 

@@ -44,7 +44,7 @@ namespace Messages
             get
             {
                 // This must match OpCode.
-                return 0x02;
+                return OpCode;
             }
         }
 

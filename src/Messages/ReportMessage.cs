@@ -13,7 +13,7 @@ namespace Messages
         private AsciiStringValue details;
         private UInt16Value summary;
         /// <summary>
-        /// Must stay equal to the value TypeId returns.
+        /// The type code of this message; TypeId returns it.
         /// </summary>
         public const ushort ReportCode = 45267;
         public ReportMessage()
@@ -52,7 +52,7 @@ namespace Messages
         {
             get
             {
-                return 45267;
+                return ReportCode;
             }
         }
         /// <summary>

@@ -19,8 +19,7 @@ namespace Messages
         private DataPairRecord body;
 
         /// <summary>
-        /// The decimal value and the 0xFF2C returned by WireId must stay in step; change both
-        /// together.
+        /// The wire id (0xFF2C) of this message; WireId returns it.
         /// </summary>
         public const ushort TypeCode = 65324; // 0xFF2C
 
@@ -62,9 +61,7 @@ namespace Messages
         {
             get
             {
-                // This must match TypeCode; the two are separate literals, so nothing keeps them
-                // in step.
-                return 0xFF2C;
+                return TypeCode;
             }
         }
 

@@ -39,7 +39,7 @@ namespace Messages
     [DefaultValue(false)]
     public override bool IsDefault => false;
 
-    public override byte Port => 26;
+    public override byte Port => OpCode;
 
     public override string Label => "SetSurePoint";
 

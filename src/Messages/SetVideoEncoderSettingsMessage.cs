@@ -16,7 +16,7 @@ namespace Messages
         [DefaultValue(false)]
         public override bool IsDefault => false;
 
-        public override byte Port => 18;
+        public override byte Port => MessageCode;
 
         public override string Label => "SetVideoEncoderSettings";
 

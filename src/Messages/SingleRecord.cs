@@ -37,7 +37,7 @@ namespace Messages {
 		{
 			get
 			{
-				return 6955;
+				return TypeId;
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace Messages
         private AsciiStringValue body;
 
         /// <summary>
-        /// Must stay equal to the value TypeId returns, since both name this message type.
+        /// The type code of this message; TypeId returns it.
         /// </summary>
         public const ushort SnapshotCode = 56178;
 
@@ -60,7 +60,7 @@ namespace Messages
         {
             get
             {
-                return 56178;
+                return SnapshotCode;
             }
         }
 

@@ -872,7 +872,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 1;
+                return Id;
             }
         }
         
@@ -952,7 +952,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 1;
+                return Id;
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 2;
+                return Id;
             }
         }
         
@@ -1264,7 +1264,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 1;
+                return Id;
             }
         }
         
@@ -1345,7 +1345,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 3;
+                return Id;
             }
         }
         
@@ -1410,7 +1410,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 4;
+                return Id;
             }
         }
         
@@ -1468,7 +1468,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 5;
+                return Id;
             }
         }
         
@@ -1559,7 +1559,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 6;
+                return Id;
             }
         }
         
@@ -1630,7 +1630,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 7;
+                return Id;
             }
         }
         
@@ -1704,7 +1704,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 10;
+                return Id;
             }
         }
         
@@ -1785,7 +1785,7 @@ namespace Messages {
         /// </summary>
         public override byte Port {
             get {
-                return 8;
+                return Id;
             }
         }
         
