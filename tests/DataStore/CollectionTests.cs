@@ -88,6 +88,18 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void PlanGivesANewStakeoutSetWhenItsSetIsInTheTrash()
+        {
+            var plan = StakeoutPlanCollection.NewCollection("P1");
+            plan.AddStakeoutPoint(new StakeoutPointEntity(AddPoint(12, "T", 150, 250, 50)));
+            var trashed = StakeoutEntityCollection.NewCollection(Info(), plan);
+            Assert.True(StakeoutEntityCollection.Delete(trashed));
+
+            Assert.NotEqual(trashed.Id, StakeoutEntityCollection.NewCollection(Info(), plan).Id);
+            Assert.Single(StakeoutEntityCollection.All());
+        }
+
+        [Fact]
         public void TraverseClosesOnTheEndPointAndIsExported()
         {
             var start = AddPoint(1, "T1", 0, 0, 0);

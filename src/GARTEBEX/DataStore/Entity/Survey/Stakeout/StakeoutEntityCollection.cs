@@ -141,10 +141,10 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
         #endregion
         #region メソッド
         /// <summary>
-        /// If a set was already created from this plan, that set is returned unchanged and label is
-        /// ignored. That check runs before the null check on surveyInfo, so surveyInfo may be null
-        /// in that case. Otherwise a new set is created in one transaction and recorded as the most
-        /// recent set.
+        /// If a set was already created from this plan and is not in the trash, that set is returned
+        /// unchanged and label is ignored. That check runs before the null check on surveyInfo, so
+        /// surveyInfo may be null in that case. Otherwise a new set is created in one transaction and
+        /// recorded as the most recent set.
         /// </summary>
         public static StakeoutEntityCollection NewCollection(SurveyInfoEntity surveyInfo, StakeoutPlanCollection planCollection = null, string label = "")
         {
@@ -156,7 +156,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Stakeout
             //そのまま返す
             if (planCollection != null)
             {
-                var find = ProjectManager.ProjectDB.FindOne<StakeoutEntityCollection>(x => x["PlanId"].AsString == planCollection.Id, Extensions.FindOrder.Created);
+                var find = ProjectManager.ProjectDB.FindOne<StakeoutEntityCollection>(x => x["PlanId"].AsString == planCollection.Id && x["Deleted"].AsBoolean == false, Extensions.FindOrder.Created);
                 if (find != null)
                 {
                     return new StakeoutEntityCollection { Document = find };
