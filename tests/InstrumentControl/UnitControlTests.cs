@@ -91,6 +91,15 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void AShotWithoutATimeoutReturnsOnceADistanceArrives()
+        {
+            var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.InRange(measurement.Shot().Raw, 100, 110);
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 5000);
+        }
+
+        [Fact]
         public void ListsBothMeasurementModes()
         {
             var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);

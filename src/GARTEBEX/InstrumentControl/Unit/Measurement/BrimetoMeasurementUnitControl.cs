@@ -281,12 +281,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 }
 
                 // The first taking of the caller's mutex is released on timeout or when an
-                // observation arrives. The Wait below then proceeds. Without a timeout it blocks
-                // until another party releases that key.
-                if (timeoutMilliseconds > 0)
-                {
-                    TaskExtensions.WaitInTimeout(() => this._shotObservation == null, timeoutMilliseconds, () => mutexKey.Release(), () => mutexKey.Release());
-                }
+                // observation arrives. The Wait below then proceeds. Without a timeout the lock's
+                // own wait limit stands for it.
+                TaskExtensions.WaitInTimeout(() => this._shotObservation == null, timeoutMilliseconds > 0 ? timeoutMilliseconds : BrimetoDriver.ConnectionChangeTimeout, () => mutexKey.Release(), () => mutexKey.Release());
 
                 mutexKey.Wait();
 
