@@ -1511,7 +1511,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                                 -= OnVideoUpdate;
                         }
                     }
-                    _videoFeatureTable.Clear();
+                    foreach (var camInfo in _videoFeatureTable.Keys.ToList()) _videoFeatureTable[camInfo] = null;
                     NotifyStreamingState(StreamingState.NotStreaming);
                 }
                 Log.Write(LogLevel.Error, "Failed to start video streaming.", e);
@@ -1551,7 +1551,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                                 -= OnVideoUpdate;
                         }
                     }
-                    _videoFeatureTable.Clear();
+                    foreach (var camInfo in _videoFeatureTable.Keys.ToList()) _videoFeatureTable[camInfo] = null;
                     // Sends Closing before Closed so subscribers see the usual stop sequence.
                     NotifyStreamingState(StreamingState.Stopping);
                     NotifyStreamingState(StreamingState.NotStreaming);
@@ -1595,7 +1595,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision
                                 -= OnVideoUpdate;
                         }
                     }
-                    _videoFeatureTable.Clear();
+                    foreach (var camInfo in _videoFeatureTable.Keys.ToList()) _videoFeatureTable[camInfo] = null;
                     NotifyStreamingState(StreamingState.Stopping);
                     NotifyStreamingState(StreamingState.NotStreaming);
                 }
