@@ -124,7 +124,7 @@ namespace Messages
 				{
 					this.driver.Device.CancelJoystickTurn();
 				}
-				this.TurningState = TurningState.Error;
+				this.TurningState = TurningState.Idle;
 			}
 			catch (NotConnectedException e)
 			{

@@ -195,6 +195,7 @@ namespace Tests.Drivers
                 joystick.StartJoystick(turn);
                 Thread.Sleep(400);
                 joystick.StopJoystick();
+                Assert.Equal(TurningState.Stopped, joystick.TurningState);
                 Assert.InRange(idle.GetIdleAngles().HorizontalAngle, 0.5 * 0.4, 0.5 * watch.Elapsed.TotalSeconds);
 
                 var lights = sensor.GetInterface<ISsiStatusLight>();
