@@ -129,6 +129,12 @@ internal class HaLowConfigurator(RecordWrapper wrapper) : SsiHaLowConfigurationB
             {
                 wrapper.SetWindow(iHaLowParameterTxPower.TxPower);
             }
+
+            var iHaLowParameterRegulatoryDomain = settings.Parameters.OfType<IHaLowParameterRegulatoryDomain>().SingleOrDefault();
+            if (iHaLowParameterRegulatoryDomain != null)
+            {
+                wrapper.SetRegion(ToBounds(iHaLowParameterRegulatoryDomain.Domain));
+            }
         }
 
         if (wrapper.Matches(CapabilityFlag.HaLowEncryption))

@@ -141,6 +141,11 @@ namespace Messages
 			this.Source.SetPowerMode(txPower);
 		}
 
+		public void SetRegion(Bounds domain)
+		{
+			this.Source.SetDeviceRegion(domain);
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);

@@ -1090,6 +1090,17 @@ namespace Messages
             this.ApplyWirelessChanges();
         }
 
+        /// <summary>
+        /// Sets the HaLow regulatory domain; the device takes it together with its current channel.
+        /// </summary>
+        public void SetDeviceRegion(Bounds region)
+        {
+            SetHalowApChannelAndRegionRequest request = new SetHalowApChannelAndRegionRequest((UInt32Value)this.GetDeviceHandle(), region);
+            SetHalowApChannelAndRegionReply response;
+            this.SendRequest<SetHalowApChannelAndRegionReply>(request, this.xnpClient.Transport, out response);
+            this.ApplyWirelessChanges();
+        }
+
         public void GetPairValues(out int radioConfig, out int networkConfig)
         {
             GetCirronetNetworkConfigurationRequest request = new GetCirronetNetworkConfigurationRequest();

@@ -18,6 +18,8 @@ namespace Messages
 
 		private ushort wifiChannel = 1;
 
+		private Bounds haLowRegion = Bounds.Etsi;
+
 		private ChannelConfig2 wifiConfig = ChannelConfig2.None;
 
 		private static readonly ushort[] WifiChannels = { 1, 6, 11 };
@@ -50,13 +52,17 @@ namespace Messages
 			case GetHalowApChannelsRequest _:
 				return new GetHalowApChannelsReply((ItemList<UInt32Value>)HaLowChannels.Select(channel => (UInt32Value)channel).ToArray());
 			case GetHalowNetworkApInfoRequest _:
-				return new GetHalowNetworkApInfoReply((AsciiStringValue)("SX" + SerialLow), (UInt32Value)haLowChannel, (UInt32Value)haLowTxPower, (AsciiStringValue)Bounds.Etsi.ToString(), wifiKey == "" ? AuthenticationMode.None : AuthenticationMode.Sae);
+				return new GetHalowNetworkApInfoReply((AsciiStringValue)("SX" + SerialLow), (UInt32Value)haLowChannel, (UInt32Value)haLowTxPower, (AsciiStringValue)haLowRegion.ToString(), wifiKey == "" ? AuthenticationMode.None : AuthenticationMode.Sae);
 			case SetHalowApChannelRequest set:
 				haLowChannel = (uint)set.Channel;
 				return new SetHalowApChannelReply();
 			case SetHalowApTxPowerRequest set:
 				haLowTxPower = (uint)set.TxPower;
 				return new SetHalowApTxPowerReply();
+			case SetHalowApChannelAndRegionRequest set:
+				haLowChannel = (uint)set.Setting;
+				haLowRegion = set.Region;
+				return new SetHalowApChannelAndRegionReply();
 			}
 			return null;
 		}

@@ -100,6 +100,12 @@ namespace Tests.Drivers
                 var settings = haLow.GetHaLowSettings();
                 Assert.Equal(haLowChannel.Channel, settings.Parameters.OfType<IHaLowParameterChannel>().Single().Channel);
                 Assert.Equal(7u, settings.Parameters.OfType<IHaLowParameterTxPower>().Single().TxPower);
+                var domain = (IHaLowParameterRegulatoryDomain)haLow.CreateHaLowParameter(HaLowParameterType.RegulatoryDomain);
+                domain.Domain = HaLowRegulatoryDomain.FCC;
+                haLow.SetHaLowSettings(new HaLowSettings { Parameters = { domain } });
+                settings = haLow.GetHaLowSettings();
+                Assert.Equal(HaLowRegulatoryDomain.FCC, settings.Parameters.OfType<IHaLowParameterRegulatoryDomain>().Single().Domain);
+                Assert.Equal(haLowChannel.Channel, settings.Parameters.OfType<IHaLowParameterChannel>().Single().Channel);
 
                 var light = sensor.GetInterface<ISsiStatusLight>();
                 var laser = light.CreateStatusLightConfiguration(StatusLightType.Laser);
