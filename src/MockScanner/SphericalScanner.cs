@@ -35,6 +35,12 @@ namespace MockScanner
         private const double FullCircleInRadian = 2 * Math.PI;
 
         /// <summary>
+        /// Nearest model distance in meter, at which a scan estimate turns a spatial interval into
+        /// an angle.
+        /// </summary>
+        private const double ModelDistanceInMeter = 150;
+
+        /// <summary>
         /// The sensor with device operations.
         /// </summary>
         private readonly MockSensor sensor;
@@ -310,9 +316,9 @@ namespace MockScanner
             }
             else if (resolution is ResolutionSpatial)
             {
-                var spatialInterval = (resolution as ResolutionSpatial).IntervalInMeter;
-                // Spatial resolution divides the spans directly by the meter interval, and
-                // truncation applies once to the whole product.
+                var spatialInterval = (resolution as ResolutionSpatial).IntervalInMeter / ModelDistanceInMeter;
+                // Spatial resolution divides the spans by the meter interval as an angle at the
+                // model distance, and truncation applies once to the whole product.
                 nPoints = (int)(boundingFrame.HorizontalSpan / spatialInterval * boundingFrame.VerticalSpan /
                                spatialInterval);
                 sTime = TimeSpan.FromSeconds(nPoints / ScannerSpeed);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using TorvaDor;
+using TorvaDor.DriverCommon.Interfaces.Scanner;
 using TorvaDor.Interfaces.Scanner;
 using TorvaDor.Interfaces.Utilities.Point;
 using Xunit;
@@ -38,6 +39,24 @@ namespace Tests.Drivers
                 var radius = Radius(points[0]);
                 Assert.InRange(radius, 150, 160);
                 Assert.All(points, p => Assert.Equal(radius, Radius(p), 6));
+            }
+        }
+
+        private class Spatial : ResolutionSpatial
+        {
+            public Spatial() : base(0.001, 10) { IntervalInMeter = 0.15; }
+        }
+
+        [Fact]
+        public void EstimatesASpatialResolutionAsAnAngleAtTheModelDistance()
+        {
+            using (var sensor = Host.Connect("BrimetoMockScanner"))
+            {
+                var frame = sensor.GetInterface<ISsiScanner>().CreateScanParameter().Frame;
+                var scanner = typeof(ResolutionSpatial).Assembly.GetType("MockScanner.SphericalScanner");
+                var estimate = (IScanEstimate)scanner.GetMethod("EstimateScan").Invoke(null, new object[] { frame, new Spatial() });
+                // 0.15 m at 150 m is 0.001 rad, so the pi/6 rad frame takes about 524 by 524 points.
+                Assert.InRange(estimate.PointsNumberPredicted, 523 * 523, 524 * 524);
             }
         }
     }
