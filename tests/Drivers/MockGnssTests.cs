@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using TorvaDor.Driver.MockGnss;
+using TorvaDor.Interfaces.Gnss;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
 using TorvaDor.Interfaces.Gnss.Satellites;
@@ -63,6 +65,20 @@ namespace Tests.Drivers
                 Assert.NotEmpty(update);
                 Assert.DoesNotContain(update, satellite => satellite.SatelliteType == SatelliteType.Gps);
             }
+        }
+
+        [Fact]
+        public void TheRandomStartPositionLiesWithinNinetyDegreesOfLatitude()
+        {
+            var simulators = Enumerable.Range(0, 16).Select(i => new StartPosition()).ToArray();
+            foreach (var simulator in simulators)
+                simulator.Dispose();
+            Assert.All(simulators, simulator => Assert.InRange(simulator.Coordinates.Latitude, -Math.PI / 2 - 0.001, Math.PI / 2 + 0.001));
+        }
+
+        private class StartPosition : MockSimulator
+        {
+            internal Coordinates Coordinates => GetRandomizedCoordinates();
         }
     }
 }

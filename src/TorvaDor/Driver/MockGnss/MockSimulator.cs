@@ -192,16 +192,16 @@ namespace TorvaDor.Driver.MockGnss
         /// </summary>
         public MockSimulator()
         {
-            var randomPosition_Lon = this.Cut(Rnd, 0, Math.PI);
-            // The latitude draw spans 0 to 2*PI and anything above PI is folded to PI minus the
-            // value, so the result lies between -PI and PI; for example 4.0 becomes 3.1416 - 4.0 =
-            // -0.858.
-            var randompPosition_Lat = this.Cut(Rnd, 0, 2 * Math.PI);
-            // The longitude draw spans 0 to PI and anything above PI/2 is folded to PI/2 minus the
+            var randomPosition_Lon = this.Cut(Rnd, 0, 2 * Math.PI);
+            // The latitude draw spans 0 to PI and anything above PI/2 is folded to PI/2 minus the
             // value, so the result lies between -PI/2 and PI/2; for example 2.0 becomes 1.5708 -
             // 2.0 = -0.429.
-            this.position = new Coordinates(randomPosition_Lon > (Math.PI * 0.5) ? (Math.PI * 0.5 - randomPosition_Lon) : randomPosition_Lon,
-                randompPosition_Lat > (Math.PI) ? (Math.PI - randompPosition_Lat) : randompPosition_Lat, 91);
+            var randompPosition_Lat = this.Cut(Rnd, 0, Math.PI);
+            // The longitude draw spans 0 to 2*PI and anything above PI is folded to PI minus the
+            // value, so the result lies between -PI and PI; for example 4.0 becomes 3.1416 - 4.0 =
+            // -0.858.
+            this.position = new Coordinates(randomPosition_Lon > (Math.PI) ? (Math.PI - randomPosition_Lon) : randomPosition_Lon,
+                randompPosition_Lat > (Math.PI * 0.5) ? (Math.PI * 0.5 - randompPosition_Lat) : randompPosition_Lat, 91);
 
             this.gpsTrackingEnabled = true;
             this.glonassTrackingEnabled = true;
