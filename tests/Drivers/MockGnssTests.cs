@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using TorvaDor.Driver.MockGnss;
+using TorvaDor.Interfaces.Calibration;
 using TorvaDor.Interfaces.Gnss;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.Rtk;
@@ -74,6 +75,21 @@ namespace Tests.Drivers
             foreach (var simulator in simulators)
                 simulator.Dispose();
             Assert.All(simulators, simulator => Assert.InRange(simulator.Coordinates.Latitude, -Math.PI / 2 - 0.001, Math.PI / 2 + 0.001));
+        }
+
+        [Fact]
+        public void TheTiltCalibrationRunsAgainAfterARunWasCancelled()
+        {
+            using (var sensor = Host.Connect("BrimetoMockGnss"))
+            {
+                var tilt = sensor.GetInterface<ISsiCalibration>().GetCalibration(CalibrationType.TiltSensorCalibration);
+                EventHandler<CalibrationStepChangedEventArgs> cancel = (s, e) => { if (e.Step.State == CalibrationState.Running) e.Step.Cancel(); };
+                tilt.CalibrationStepChanged += (s, e) => { if (e.Step.State == CalibrationState.ReadyToStart) e.Step.Confirm(); };
+                tilt.CalibrationStepChanged += cancel;
+                Assert.Throws<TorvaDor.OperationCanceledException>(() => tilt.RunCalibrationBlocking(new ICalibrationParameter[0]));
+                tilt.CalibrationStepChanged -= cancel;
+                tilt.RunCalibrationBlocking(new ICalibrationParameter[0]);
+            }
         }
 
         private class StartPosition : MockSimulator

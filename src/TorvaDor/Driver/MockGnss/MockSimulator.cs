@@ -466,10 +466,11 @@ namespace TorvaDor.Driver.MockGnss
         {
             WaitTimeOut(200); 
             
-            // Nothing in this class ever clears the cancel flag, so once
-            // CancelPerformTiltCalibration has run every later calibration throws.
+            // The cancel flag is cleared as the cancel ends this calibration, so a later
+            // calibration runs.
             if (this.electronicBubbleCalibrationCanceled)
             {
+                this.electronicBubbleCalibrationCanceled = false;
                 throw new OperationCanceledException("Tilt calibration has been canceled.");
             }
             else
