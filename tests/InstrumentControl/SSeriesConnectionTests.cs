@@ -237,7 +237,7 @@ namespace Tests.InstrumentControl
                 frame.EndAngle = new Angles((Angle)1.0, (Angle)2.0);
                 Assert.True(panorama.StartPanorama(CameraType.Wide, frame));
                 Assert.True(SpinWait.SpinUntil(() => tiles.Count > 14, 5000));
-                panorama.StopPanorama();
+                Assert.True(panorama.StopPanorama());
                 Assert.True(SpinWait.SpinUntil(() => states.Count == 4, 5000));
                 Assert.Equal(PanoramaState.NotRunning, panorama.PanoramaState);
                 Assert.InRange(tiles.Count, 15, 100);

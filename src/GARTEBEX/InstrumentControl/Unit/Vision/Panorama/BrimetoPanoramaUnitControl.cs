@@ -410,6 +410,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
         {
             Log.Write(LogLevel.Trace, "IPanoramaUnitControl::StopPanorama()");
 
+            if (SemaphoreExtensions.Wait(ControllerId) == false) return false;
+
             try
             {
                 if (PanoramaState == PanoramaState.NotRunning)
@@ -438,8 +440,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Vision.Panorama
             }
             finally
             {
-                // Also runs after the early return for an already stopped panorama, even though no
-                // Wait happened on that path.
+                // Also runs after the early return for an already stopped panorama.
                 SemaphoreExtensions.Release(ControllerId);
             }
 
