@@ -95,6 +95,14 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void AnOutlineWithAVertexMidEdgeIsTriangulated()
+        {
+            // A 10×10 square with (5, 10) halfway along its top edge and a notch to (8, 8) cut from
+            // its left side: 100 - 40.
+            Assert.Equal(60, Cogo.Area(new[] { P(0, 0), P(10, 0), P(10, 10), P(5, 10), P(0, 10), P(8, 8) }).Raw, 9);
+        }
+
+        [Fact]
         public void PlaneRectangularToLatitudeLongitudeAndBack()
         {
             double? north = null, scale = null;

@@ -121,8 +121,14 @@ namespace GARTEBEX.DataStore.Computation.Triangulation
             // would then return NaN.
             dot = dot > 1 ? 1 : dot;
             dot = dot < -1 ? -1 : dot;
+            // A straight angle, as at a vertex in the middle of an edge, adds nothing to the
+            // outline, so that vertex is dropped without a triangle and the walk moves on.
             if (Math.Acos(dot) * 57.29578 >= 180)
-                throw new InvalidOperationException();
+            {
+                VerticesBuffer[_curIndex] = true;
+                MoveToNext();
+                return;
+            }
 
             if (!double.IsNaN(_prevDirection))
             {
