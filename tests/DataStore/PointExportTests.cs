@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using GARTEBEX.DataStore;
 using GARTEBEX.DataStore.Entity;
@@ -41,6 +42,20 @@ namespace Tests.DataStore
                 .Export(OutFile("ps.txt"), Encoding.UTF8, new[] { PointSurveyCollection.Last() });
             // The dummy sighting: to the backsight, level, no distance.
             Assert.Contains(" 45.0000, 90.0000,   0.000,   0.000,   0.000,   0.000, 0.000", ReadLines("ps.txt"));
+        }
+
+        [Fact]
+        public void TheLegacySurveyExportSkipsAPointWhoseMeasurementIsCleared()
+        {
+            StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByPointEntity(AddPoint(11, "B", 200, 300, 50)));
+            var info = new SurveyInfoEntity(WeatherState.Sunny, WindState.Calm, new Temperature(20), new Pressure(1013), "Sato", "TS", "7");
+            var collection = PointSurveyCollection.NewCollection(info, "PS1");
+            collection.AddPoint(AddPoint(12, "T", 150, 250, 50), Shot(100, 200, 51.5, 150, 250, 50));
+            collection.AddPoint(AddPoint(13, "U", 150, 150, 50), Shot(100, 200, 51.5, 150, 150, 50));
+            collection.Data.Last().Measurements.Single().DataClear();
+            Assert.Single(new LegacyPointSurveyExporter(AngleZeroDirection.NorthZero, AngleZeroDirection.ZenithZero, InputMode.Number)
+                .Export(OutFile("ps.txt"), Encoding.UTF8, new[] { PointSurveyCollection.Last() }));
+            Assert.Contains(" 45.0000, 91.1255,  70.727,   0.000,   0.000,   0.000, 0.000", ReadLines("ps.txt"));
         }
     }
 }

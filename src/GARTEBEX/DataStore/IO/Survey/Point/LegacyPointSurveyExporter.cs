@@ -130,7 +130,7 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
                         WriteRosen(export, sw);
                         // Points are grouped by the station of their last measurement, and one
                         // KIKAI pass is made per distinct station.
-                        var stationIds = export.Data.Select(x => x.Measurements.Last().Station.Id).Distinct();
+                        var stationIds = export.Data.Where(x => x.Measurements.Any()).Select(x => x.Measurements.Last().Station.Id).Distinct();
                         foreach (var stationId in stationIds)
                         {
                             // Points without measurements are skipped here.
