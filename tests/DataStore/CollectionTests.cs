@@ -61,6 +61,22 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void AZenithZeroStakeoutExportWritesTheZenithReadings()
+        {
+            SetUpStation();
+            var point = new StakeoutPointEntity(AddPoint(12, "T", 150, 250, 50));
+            StakeoutEntityCollection.NewCollection(Info(), null, "SO1").AddStakeoutPoint(point);
+            point.Complete(Shot(100, 200, 51.5, 149, 250, 80));
+            string[] Export(AngleZeroDirection vertical)
+            {
+                new LegacyStakeoutExporter(AngleZeroDirection.NorthZero, vertical, InputMode.Number).Export(OutFile("leg.txt"), Encoding.UTF8, new[] { StakeoutEntityCollection.Last() });
+                return ReadLines("leg.txt");
+            }
+            // The readings are zenith angles, so zenith zero writes them as Unknown (no conversion) does.
+            Assert.Equal(Export(AngleZeroDirection.Unknown), Export(AngleZeroDirection.ZenithZero));
+        }
+
+        [Fact]
         public void StakeoutGuidesToThePointAndIsExported()
         {
             SetUpStation();

@@ -390,9 +390,9 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
 
             // when horizontal angle is north zero.
             hAngle = HorizontalZeroOffset(hAngle, tsCoord, blCoord);
-            // Unknown is kept only when the caller passes it. In that case readings pass through
-            // unchanged and the dummy vertical angle is π/2; otherwise it is 0.
-            var shiftZenith = VerticalZero == AngleZeroDirection.Unknown ? Math.PI / 2 : 0.0;
+            // Zenith zero, and Unknown when the caller passes it, pass readings through unchanged
+            // and the dummy vertical angle is π/2; otherwise it is 0.
+            var shiftZenith = VerticalZero == AngleZeroDirection.ZenithZero || VerticalZero == AngleZeroDirection.Unknown ? Math.PI / 2 : 0.0;
             var vAngle = new Angle(shiftZenith, AngleUnitType.Radian);
             IOUtility.WriteLineAndLog(sw, $"{hAngle.ToDoubleString(),8:F4},{vAngle.ToDoubleString(),8:F4},{slopeDistance,8:F3},{horizontalDistance,8:F3},{dhDistance,8:F3},{verticalDistance,8:F3},{height,6:F3}", NewLineCode);
             IOUtility.WriteLineAndLog(sw, $"9,    ,0", NewLineCode);
@@ -582,12 +582,12 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
         }
 
         private Angle VerticalZeroOffset(Angle verticalAngle) {
-            if (VerticalZero == AngleZeroDirection.Unknown) {
+            if (VerticalZero == AngleZeroDirection.ZenithZero || VerticalZero == AngleZeroDirection.Unknown) {
                 return verticalAngle;
             }
 
-            // For a reading of π/4 this gives 2π − π/4 + π/2 = 9π/4. The result is not wrapped
-            // into one turn.
+            // For a reading of π/3 this gives 2π − π/3 + π/2 = 13π/6, which Angle wraps into one
+            // turn as π/6.
             var zenithZeroAngle = 2 * Math.PI - verticalAngle;
             return zenithZeroAngle + Math.PI / 2;
         }
