@@ -37,7 +37,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Target
             UseTargetlock = false;
 
             _targetCore = targetCore;
-            _targetCoreFL = (TorvaDor.Interfaces.TotalStation.Targets.IPrismFinelockTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.Brimeto360Finelock);
+            _targetCoreFL = (TorvaDor.Interfaces.TotalStation.Targets.IPrismFinelockTarget)ssiTargets.CreateTarget(TorvaDor.Interfaces.TotalStation.Targets.TargetType.PrismFinelock);
         }
 
         /// <summary>
