@@ -48,7 +48,7 @@ namespace MockScanner
         /// <summary>
         /// Model distance in meter.
         /// </summary>
-        private double distrangeInMeter = 150;
+        private double distrangeInMeter = ModelDistanceInMeter;
 
         /// <summary>
         /// Reset event for suspend/resume scanning.
@@ -711,7 +711,7 @@ namespace MockScanner
         private void RandomizeDistance()
         {
             // The distance is in the range 150 to 160 m.
-            this.distrangeInMeter = 150 + ((new Random().NextDouble()) * 10);
+            this.distrangeInMeter = ModelDistanceInMeter + ((new Random().NextDouble()) * 10);
         }
 
         /// <summary>
