@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using TorvaDor;
 using TorvaDor.DriverCommon;
 using TorvaDor.DriverManagement;
@@ -106,6 +107,34 @@ namespace Tests.Drivers
             var tls = new DriverManager(new TLSCredentials("user", Host.Unrestricted, "package", new string[0]));
             tls.RegisterDriverAssembly(typeof(DriverManager).Assembly);
             Assert.False(((DriverBase)Host.Driver(tls, "BrimetoMockTS")).License.IsSensorDriverAllowed("BrimetoSSeries"));
+        }
+
+        private class LicenceProxy : TorvaDor.DriverProxy.Common.Wrapper.IApplicationLicenseV2Proxy
+        {
+            public override string getApplicationId() => Host.Unrestricted;
+        }
+
+        [Fact]
+        public void LicenceProxiesAreMadeWhileTheFinalizerFreesEarlierOnes()
+        {
+            // Each proxy driver hands its licence to the native library through a new licence proxy,
+            // which registers its native address for the callbacks. The finalizer frees the proxies
+            // of drivers that are gone, and their addresses come back for the next ones.
+            var collecting = true;
+            var collector = new Thread(() => { while (Volatile.Read(ref collecting)) { GC.Collect(); GC.WaitForPendingFinalizers(); } });
+            collector.Start();
+            try
+            {
+                for (int i = 0; i < 10000; i++)
+                {
+                    new LicenceProxy();
+                }
+            }
+            finally
+            {
+                Volatile.Write(ref collecting, false);
+                collector.Join();
+            }
         }
     }
 }

@@ -32,10 +32,10 @@ public class IActiveCalibrationChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IActiveCalibrationChangedListenerProxy(swigCPtr);
           // Drops the callback registration so no native call can reach this object after
           // deletion.
           swigReleaseReference();
+          TorvaDorCommonPINVOKE.delete_IActiveCalibrationChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

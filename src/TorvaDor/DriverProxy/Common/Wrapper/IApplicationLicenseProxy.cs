@@ -44,10 +44,10 @@ namespace TorvaDor.DriverProxy.Common.Wrapper {
             // The ownership flag is cleared before the delete, so the native object is freed at
             // most once.
             swigCMemOwn = false;
-            TorvaDorCommonPINVOKE.delete_IApplicationLicenseProxy(swigCPtr);
-            // After the native object is deleted, its pointer is dropped from the callback tables
+            // Before the native object is deleted, its pointer is dropped from the callback tables
             // so that a reused address cannot reach this wrapper.
             SwigDirectorDisconnect();
+            TorvaDorCommonPINVOKE.delete_IApplicationLicenseProxy(swigCPtr);
           }
           swigCPtr = new HandleRef(null, IntPtr.Zero);
         }

@@ -39,9 +39,9 @@ public class IApplicationLicenseV2Proxy : IApplicationLicenseProxy {
         // non-owning wrapper just drops its handle.
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IApplicationLicenseV2Proxy(dg);
           // Entries are keyed by dg.Handle, so they must be removed before dg is cleared.
           swigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_IApplicationLicenseV2Proxy(dg);
         }
         dg = new HandleRef(null, IntPtr.Zero);
       }

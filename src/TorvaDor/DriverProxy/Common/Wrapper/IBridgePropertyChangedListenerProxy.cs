@@ -26,10 +26,10 @@ public partial class IBridgePropertyChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IBridgePropertyChangedListenerProxy(swigCPtr);
-          // Removing the map entry after the native delete stops further callbacks from resolving
+          // Removing the map entry before the native delete stops further callbacks from resolving
           // to this managed object.
           swigGCHandleRelease();
+          TorvaDorCommonPINVOKE.delete_IBridgePropertyChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

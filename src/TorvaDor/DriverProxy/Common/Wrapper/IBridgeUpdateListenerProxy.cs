@@ -33,10 +33,10 @@ public class IBridgeUpdateListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IBridgeUpdateListenerProxy(swigCPtr);
-          // Removing the map entries after the native delete means a callback arriving later
+          // Removing the map entries before the native delete means a callback arriving later
           // throws KeyNotFoundException rather than reaching this object.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_IBridgeUpdateListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

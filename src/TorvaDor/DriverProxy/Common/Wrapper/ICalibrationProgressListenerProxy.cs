@@ -45,10 +45,10 @@ public class ICalibrationProgressListenerProxy : IDisposable {
           // Ownership is cleared before the native delete so a re-entrant Dispose cannot delete
           // twice.
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICalibrationProgressListenerProxy(swigCPtr);
           // Removes the map entry keyed by the old pointer; this must run before the handle is
           // zeroed, or the lookup key would be zero.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_ICalibrationProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -34,10 +34,10 @@ public class ICalibrationResultsListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICalibrationResultsListenerProxy(swigCPtr);
           // Removes the map entry keyed by the old pointer; this must run before the handle is
           // zeroed below.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_ICalibrationResultsListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -28,10 +28,10 @@ public class ICalibrationStateChangedListenerProxy : global::System.IDisposable 
       if (swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICalibrationStateChangedListenerProxy(swigCPtr);
           // The lookup entry is removed only for owned instances, the only ones that ever connect
           // callbacks.
           swigReleaseGCHandle();
+          TorvaDorCommonPINVOKE.delete_ICalibrationStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }

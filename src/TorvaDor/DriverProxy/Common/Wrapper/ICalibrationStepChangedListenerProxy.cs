@@ -35,10 +35,10 @@ public class ICalibrationStepChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICalibrationStepChangedListenerProxy(swigCPtr);
-          // The map entry is removed after the native delete, and only for owned instances, so
+          // The map entry is removed before the native delete, and only for owned instances, so
           // callbacks for a non-owned wrapper are never mapped here.
           swigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_ICalibrationStepChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

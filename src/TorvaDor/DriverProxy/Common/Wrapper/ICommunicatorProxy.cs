@@ -39,11 +39,11 @@ public partial class ICommunicatorProxy : IDisposable {
           // Clearing ownership first means a second Dispose, or the finalizer, cannot delete the
           // same native object again.
           swigCMemOwn = false;
-          // The native object is deleted before the director maps are cleared.
+          // The director maps are cleared before the native object is deleted.
           // SwigDirectorDisconnect reads swigCPtr.Handle, so it must run before swigCPtr is reset
           // below.
-          TorvaDorCommonPINVOKE.delete_ICommunicatorProxy(swigCPtr);
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_ICommunicatorProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

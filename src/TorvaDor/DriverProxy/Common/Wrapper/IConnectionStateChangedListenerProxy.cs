@@ -37,10 +37,10 @@ public class IConnectionStateChangedListenerProxy : global::System.IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IConnectionStateChangedListenerProxy(swigCPtr);
-          // The entry is removed only after the native delete, and only for owned instances, since
+          // The entry is removed before the native delete, and only for owned instances, since
           // only those were registered in the constructor.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_IConnectionStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

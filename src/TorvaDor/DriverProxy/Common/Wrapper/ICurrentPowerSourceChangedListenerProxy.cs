@@ -36,9 +36,9 @@ public class ICurrentPowerSourceChangedListenerProxy : global::System.IDisposabl
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ICurrentPowerSourceChangedListenerProxy(swigCPtr);
           // Only owned instances were registered at construction, so only they are removed here.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_ICurrentPowerSourceChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -32,9 +32,9 @@ public class IFileProgressListenerProxy : IDisposable {
         if (swigCMemOwn) {
           // Cleared before the native delete so a re-entrant Dispose cannot delete twice.
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IFileProgressListenerProxy(swigCPtr);
           // Removes the table entry so later callbacks no longer reach this instance.
           SwigExit();
+          TorvaDorCommonPINVOKE.delete_IFileProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

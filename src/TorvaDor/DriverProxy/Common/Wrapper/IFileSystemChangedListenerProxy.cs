@@ -31,9 +31,9 @@ public class IFileSystemChangedListenerProxy : IDisposable {
         if (swigCMemOwn) {
           // Cleared before the native delete to prevent a double delete on re-entry.
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IFileSystemChangedListenerProxy(swigCPtr);
           // Unregisters so no later callback is routed here.
           SwigExit();
+          TorvaDorCommonPINVOKE.delete_IFileSystemChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -39,10 +39,10 @@ private System.Runtime.InteropServices.GCHandle swigDirectorReference;
         // object twice.
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IFirmwareUpdateProgressListenerProxy(swigCPtr);
-          // Runs after the native delete so no callback can find this pointer in the cache once
+          // Runs before the native delete so no callback can find this pointer in the cache once
           // the object is gone.
           SwigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_IFirmwareUpdateProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }

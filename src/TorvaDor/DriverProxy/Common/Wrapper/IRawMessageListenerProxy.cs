@@ -63,10 +63,10 @@ public partial class IRawMessageListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IRawMessageListenerProxy(swigCPtr);
-          // The dictionary entry is removed only for owned listeners, after the native object is
-          // deleted so no callback can arrive for a removed entry.
+          // The dictionary entry is removed only for owned listeners, before the native object is
+          // deleted, so a new object at the freed address cannot collide with it.
           SwigDirectorBreak();
+          TorvaDorCommonPINVOKE.delete_IRawMessageListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

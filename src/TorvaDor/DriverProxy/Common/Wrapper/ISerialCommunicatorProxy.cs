@@ -40,10 +40,10 @@ public class ISerialCommunicatorProxy : ICommunicatorProxy {
           // The flag is cleared before the delete, so a re-entrant Dispose cannot delete the same
           // native object twice.
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_ISerialCommunicatorProxy(swigCPtr);
-          // Removal uses swigCPtr.Handle, so it has to run before the pointer is cleared two lines
-          // below. Otherwise nothing would be found to remove.
+          // Removal uses swigCPtr.Handle, so it has to run before the pointer is cleared three
+          // lines below. Otherwise nothing would be found to remove.
           SwigDirectorUnregisterMethods();
+          TorvaDorCommonPINVOKE.delete_ISerialCommunicatorProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

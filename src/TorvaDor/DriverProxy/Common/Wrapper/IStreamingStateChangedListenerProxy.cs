@@ -30,10 +30,10 @@ public class IStreamingStateChangedListenerProxy : global::System.IDisposable {
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          TorvaDorCommonPINVOKE.delete_IStreamingStateChangedListenerProxy(swigCPtr);
-          // The table entry is removed after the native delete, so later callbacks for this
+          // The table entry is removed before the native delete, so later callbacks for this
           // address find nothing.
           swigDirectorDisconnect();
+          TorvaDorCommonPINVOKE.delete_IStreamingStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }

@@ -63,13 +63,13 @@ namespace TorvaDor.DriverProxy.Common.Wrapper
                         // The ownership flag is cleared before the delete, so a later Dispose or
                         // the finalizer cannot delete the same native object twice.
                         this.swigCMemOwn = false;
-                        // The native object is deleted first and the director entries are removed
+                        // The director entries are removed first and the native object is deleted
                         // after, while swigCPtr still holds the old pointer. The removal is keyed by
                         // that pointer, so swigCPtr must not be zeroed before this.
-                        TorvaDorCommonPINVOKE.delete_ITCPCommunicatorProxy(this.swigCPtr);
                         // Only owned objects were registered through SwigDirectorConnect, so only
                         // they are unregistered here.
                         this.SwigDirectorDisconnect();
+                        TorvaDorCommonPINVOKE.delete_ITCPCommunicatorProxy(this.swigCPtr);
                     }
                     // Zeroing the handle makes later calls through swigCPtr pass a null native pointer
                     // instead of a freed one.

@@ -28,8 +28,8 @@ public class IDialInStatusListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_IDialInStatusListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_IDialInStatusListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

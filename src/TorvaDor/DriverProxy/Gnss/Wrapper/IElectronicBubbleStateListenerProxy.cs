@@ -44,10 +44,10 @@ public class IElectronicBubbleStateListenerProxy : global::System.IDisposable {
         // Dispose never deletes it twice.
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_IElectronicBubbleStateListenerProxy(swigCPtr);
           // Removes the callback registration while swigCPtr still holds the key it was added
           // under, so this must run before the handle is cleared.
           swigReleaseGCHandle();
+          NativeBridge.delete_IElectronicBubbleStateListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -39,10 +39,10 @@ public class IFileImportProgressListenerProxy : IDisposable {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          // The native object is released before the registry entry is removed, all under the
+          // The registry entry is removed before the native object is released, all under the
           // instance lock.
-          NativeBridge.delete_IFileImportProgressListenerProxy(swigCPtr);
           DisconnectDirector();
+          NativeBridge.delete_IFileImportProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

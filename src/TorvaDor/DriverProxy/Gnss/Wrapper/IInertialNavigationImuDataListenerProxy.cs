@@ -31,16 +31,16 @@ public partial class IInertialNavigationImuDataListenerProxy : IDisposable {
   }
 
   /// <summary>
-  /// Destroys the native object before removing the map entry, so no callback should arrive for a
-  /// handle already gone from the map.
+  /// Removes the map entry before destroying the native object, so a new object at the freed
+  /// address cannot collide with it.
   /// </summary>
   public virtual void Dispose() {
     lock(this) {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.IInertialNavigationImuDataListenerProxy_destroy(swigCPtr);
           SwigDirectoryDisconnect();
+          NativeBridge.IInertialNavigationImuDataListenerProxy_destroy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

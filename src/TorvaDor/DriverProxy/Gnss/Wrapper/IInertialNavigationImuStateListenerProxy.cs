@@ -38,10 +38,10 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                         // Ownership is cleared before the native dispose so a second call,
                         // including one from the finalizer, cannot free the object twice.
                         this.swigCMemOwn = false;
-                        NativeBridge.CSharp_IInertialNavigationImuStateListenerProxy_Dispose(this.swigCPtr);
                         // Removal uses the handle still held here, so it must run before the
                         // handle is reset to zero below.
                         UnregisterEvents();
+                        NativeBridge.CSharp_IInertialNavigationImuStateListenerProxy_Dispose(this.swigCPtr);
                     }
                     this.swigCPtr = new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero);
                 }

@@ -37,9 +37,9 @@ namespace TorvaDor.DriverProxy.Gnss.Wrapper
                         // Cleared first so a repeated dispose, or one from the finalizer, skips
                         // the native release.
                         this.swigCMemOwn = false;
-                        NativeBridge.CSharp_ILinkErrorListenerProxy_Dispose(this.swigCPtr);
                         // Must run while the handle is still set, since the table is keyed by it.
                         UnregisterEvents();
+                        NativeBridge.CSharp_ILinkErrorListenerProxy_Dispose(this.swigCPtr);
                     }
                     this.swigCPtr = new System.Runtime.InteropServices.HandleRef(null, System.IntPtr.Zero);
                 }

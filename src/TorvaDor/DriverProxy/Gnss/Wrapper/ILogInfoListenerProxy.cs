@@ -28,8 +28,8 @@ public class ILogInfoListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_ILogInfoListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_ILogInfoListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -28,8 +28,8 @@ public class IMountPointRequestCallbackProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_IMountPointRequestCallbackProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_IMountPointRequestCallbackProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

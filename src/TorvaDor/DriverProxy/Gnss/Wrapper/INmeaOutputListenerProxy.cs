@@ -35,8 +35,8 @@ public class INmeaOutputListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_INmeaOutputListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_INmeaOutputListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

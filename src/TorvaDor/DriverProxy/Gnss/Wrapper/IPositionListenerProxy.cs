@@ -28,8 +28,8 @@ public class IPositionListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_IPositionListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_IPositionListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

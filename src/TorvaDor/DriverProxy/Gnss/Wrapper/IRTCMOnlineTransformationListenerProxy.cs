@@ -34,8 +34,8 @@ public class IRTCMOnlineTransformationListenerProxy : IDisposable {
           swigCMemOwn = false;
           // Registry entries are removed only for owned objects; a non-owning wrapper never
           // registered callbacks through this constructor.
-          NativeBridge.delete_IRTCMOnlineTransformationListenerProxy(swigCPtr);
           _Dispose();
+          NativeBridge.delete_IRTCMOnlineTransformationListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

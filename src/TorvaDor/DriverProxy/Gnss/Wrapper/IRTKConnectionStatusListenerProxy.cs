@@ -32,8 +32,8 @@ public partial class IRTKConnectionStatusListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_IRTKConnectionStatusListenerProxy(swigCPtr);
           _Dispose();
+          NativeBridge.delete_IRTKConnectionStatusListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

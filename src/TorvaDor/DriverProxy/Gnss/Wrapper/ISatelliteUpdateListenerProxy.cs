@@ -28,8 +28,8 @@ public class ISatelliteUpdateListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_ISatelliteUpdateListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_ISatelliteUpdateListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -28,8 +28,8 @@ public class ITiltValuesListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBridge.delete_ITiltValuesListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          NativeBridge.delete_ITiltValuesListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -27,10 +27,10 @@ public class IInstrumentMovedSinceLastScanListenerProxy : global::System.IDispos
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          // Native deletion comes before unregistering. Both run only for an owning wrapper, so
+          // Unregistering comes before native deletion. Both run only for an owning wrapper, so
           // non-owning wrappers leave the table untouched.
-          ScannerNative.CSharp_delete_IInstrumentMovedSinceLastScanListenerProxy(swigCPtr);
           swigDirectorDisconnect();
+          ScannerNative.CSharp_delete_IInstrumentMovedSinceLastScanListenerProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }

@@ -38,8 +38,8 @@ public class IScanDataListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          ScannerNative.CSharp_delete_IScanDataListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          ScannerNative.CSharp_delete_IScanDataListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

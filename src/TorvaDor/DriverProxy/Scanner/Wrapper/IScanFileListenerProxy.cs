@@ -37,8 +37,8 @@ public class IScanFileListenerProxy : IDisposable {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::ProductInfo.ScannerNative.CSharp_delete_IScanFileListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          global::ProductInfo.ScannerNative.CSharp_delete_IScanFileListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -27,10 +27,10 @@ public class IScanProgressListenerProxy : global::System.IDisposable {
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          // Deletes the native object before dropping the table entry. A callback arriving in
-          // between can still find the entry, while swigCPtr still holds the handle.
-          ScannerNative.CSharp_delete_IScanProgressListenerProxy(swigCPtr);
+          // Drops the table entry before deleting the native object, while swigCPtr still holds the
+          // handle, so a new object at the freed address cannot collide with it.
           swigDirectorDisconnect();
+          ScannerNative.CSharp_delete_IScanProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }

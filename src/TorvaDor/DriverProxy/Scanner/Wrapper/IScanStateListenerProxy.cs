@@ -27,10 +27,10 @@ public class IScanStateListenerProxy : global::System.IDisposable {
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          // Native deletion comes before unregistering. Both run only for an owning wrapper, so
+          // Unregistering comes before native deletion. Both run only for an owning wrapper, so
           // non-owning wrappers leave the table untouched.
-          ScannerNative.CSharp_delete_IScanStateListenerProxy(swigCPtr);
           swigDirectorDisconnect();
+          ScannerNative.CSharp_delete_IScanStateListenerProxy(swigCPtr);
         }
         swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
       }

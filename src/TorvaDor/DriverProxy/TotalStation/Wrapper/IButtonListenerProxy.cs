@@ -38,8 +38,8 @@ public class IButtonListenerProxy : global::System.IDisposable {
       if(swigCPtr.Handle != global::System.IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          global::CalibrationBridge.NativeBindings.delete_IButtonListenerProxy(swigCPtr);
           SwigDirectorDisconnect();
+          global::CalibrationBridge.NativeBindings.delete_IButtonListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }

@@ -41,10 +41,10 @@ public class IDataListenerProxy : IDisposable {
           // Cleared before the native delete so a second Dispose, or the finalizer racing it,
           // never deletes twice.
           swigCMemOwn = false;
-          NativeBindings.CSharp_delete_IDataListenerProxy(swigCPtr);
           // Without this the static map keeps an entry for a freed pointer, and a later native
           // object at the same address would collide on Add.
           RemoveFromHandleMap();
+          NativeBindings.CSharp_delete_IDataListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

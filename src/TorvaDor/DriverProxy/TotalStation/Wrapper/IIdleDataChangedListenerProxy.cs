@@ -32,8 +32,8 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper {
           // callbacks and it always owns the native object.
           if(swigCMemOwn) {
             swigCMemOwn = false;
-            NativeBindings.CSharp_delete_IIdleDataChangedListenerProxy(swigCPtr);
             SwigDirectorDisconnect();
+            NativeBindings.CSharp_delete_IIdleDataChangedListenerProxy(swigCPtr);
           }
           swigCPtr = new HandleRef(null, IntPtr.Zero);
         }

@@ -35,10 +35,10 @@ public class IMeasurementStateChangedListenerProxy : global::System.IDisposable 
           // Cleared before the native delete so a repeated or concurrent Dispose cannot free the
           // native object twice.
           swigCMemOwn = false;
-          NativeBindings.delete_IMeasurementStateChangedListenerProxy(swigCPtr);
           // Must run while swigCPtr still holds the old handle, since that handle is the registry
           // key.
           swigReleaseWeakReferenceIMeasurementStateChangedListenerProxy();
+          NativeBindings.delete_IMeasurementStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
       }

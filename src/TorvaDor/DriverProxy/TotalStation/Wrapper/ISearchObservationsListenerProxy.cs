@@ -92,10 +92,10 @@ public class ISearchObservationsListenerProxy : IDisposable
 				if (swigCMemOwn)
 				{
 					swigCMemOwn = false;
-					NativeBindings.delete_ISearchObservationsListenerProxy(swigCPtr);
-					// Removes this listener from the callback map after the native object is
+					// Removes this listener from the callback map before the native object is
 					// deleted.
 					Cleanup();
+					NativeBindings.delete_ISearchObservationsListenerProxy(swigCPtr);
 				}
 				swigCPtr = new HandleRef(null, IntPtr.Zero);
 			}

@@ -38,8 +38,8 @@ public class ISearchProgressListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.CSharp_delete_ISearchProgressListenerProxy(swigCPtr);
           SwigRelease();
+          NativeBindings.CSharp_delete_ISearchProgressListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

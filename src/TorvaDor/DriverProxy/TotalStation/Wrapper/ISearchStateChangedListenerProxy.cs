@@ -38,8 +38,8 @@ public class ISearchStateChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if(swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.CSharp_delete_ISearchStateChangedListenerProxy(swigCPtr);
           SwigRelease();
+          NativeBindings.CSharp_delete_ISearchStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

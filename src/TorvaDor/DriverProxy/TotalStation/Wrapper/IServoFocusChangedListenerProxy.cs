@@ -37,10 +37,10 @@ public class IServoFocusChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IServoFocusChangedListenerProxy(swigCPtr);
-          // Removing the director entry after the delete stops later callbacks for this handle
+          // Removing the director entry before the delete stops later callbacks for this handle
           // from finding a collected target.
           SwigDirectorDisconnect();
+          NativeBindings.delete_IServoFocusChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

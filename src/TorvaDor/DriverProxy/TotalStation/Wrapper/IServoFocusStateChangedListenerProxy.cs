@@ -37,10 +37,10 @@ public class IServoFocusStateChangedListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          NativeBindings.delete_IServoFocusStateChangedListenerProxy(swigCPtr);
           // The dispatch entry is removed only when this wrapper owned the native object, because
           // only that path registered it through the public constructor.
           SwigDirectorDisconnect();
+          NativeBindings.delete_IServoFocusStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

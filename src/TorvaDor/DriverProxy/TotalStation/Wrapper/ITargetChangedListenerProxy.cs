@@ -63,10 +63,10 @@ public class ITargetChangedListenerProxy : IDisposable {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
 		      swigCMemOwn = false;
-          NativeBindings.delete_ITargetChangedListenerProxy(swigCPtr);
-          // Removes the callback mapping after the native listener is deleted, so later lookups
+          // Removes the callback mapping before the native listener is deleted, so later lookups
           // for this address find nothing.
           SwigDirectorDisconnect();
+          NativeBindings.delete_ITargetChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -38,10 +38,10 @@ public class ITiltChangedListenerProxy : IDisposable {
 				// Cleared before the native delete so a re-entrant Dispose cannot free the same
 				// object twice.
 				swigCMemOwn = false;
-        global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltChangedListenerProxy(swigCPtr);
         // Unregisters the handle so native callbacks can no longer find this instance once its
         // native object is gone.
         DestroyObject();
+        global::CalibrationBridge.NativeBindings.CSharp_delete_ITiltChangedListenerProxy(swigCPtr);
       }
       swigCPtr = new HandleRef(null, IntPtr.Zero);
     }

@@ -50,11 +50,11 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 	                    // The flag is cleared before the native delete, so a second call cannot
 	                    // delete again.
 	                    this.swigCMemOwn = false;
-	                    NativeBindings.run_SWIG_ITiltStateChangedListenerProxy_delete(this.swigCPtr);
-	                    // The mapping entry is removed after the native delete, while swigCPtr
+	                    // The mapping entry is removed before the native delete, while swigCPtr
 	                    // still holds the key. After this point callbacks for this pointer no
 	                    // longer find the object.
 	                    Remove ();
+	                    NativeBindings.run_SWIG_ITiltStateChangedListenerProxy_delete(this.swigCPtr);
 	                }
 	                
                     // Runs even when the pointer was not owned, so the object never keeps a handle

@@ -46,10 +46,10 @@ namespace TorvaDor.DriverProxy.TotalStation.Wrapper
 	                    // The flag is cleared before the delete, so a second call cannot free the
 	                    // object again.
 	                    this.swigCMemOwn = false;
-	                    NativeBindings.run_SWIG_ITrackingObservationsListenerProxy_delete(this.swigCPtr);
 	                    // Removal uses swigCPtr as its key, so it must run before the pointer is
 	                    // zeroed. After removal, callbacks for this pointer throw in the lookup.
 	                    Remove ();
+	                    NativeBindings.run_SWIG_ITrackingObservationsListenerProxy_delete(this.swigCPtr);
 	                }
 	                
                     this.swigCPtr = new HandleRef(null, IntPtr.Zero);

@@ -38,9 +38,9 @@ public class ITrackingStateChangedListenerProxy : global::System.IDisposable {
           // The flag is cleared before the native delete so a second Dispose cannot free the same
           // object twice.
           swigCMemOwn = false;
-          NativeBindings.CSharp_delete_ITrackingStateChangedListenerProxy(swigCPtr);
           // The director entry is removed only when this instance owned the native object.
           SwigDirectorDisconnect();
+          NativeBindings.CSharp_delete_ITrackingStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

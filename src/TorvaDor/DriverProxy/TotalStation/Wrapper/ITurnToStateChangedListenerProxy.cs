@@ -37,10 +37,10 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
           // Cleared before the native delete so a second Dispose, or the finalizer racing it,
           // cannot delete the same pointer twice.
           swigCMemOwn = false;
-          NativeBindings.delete_ITurnToStateChangedListenerProxy(swigCPtr);
           // Drops the callback map entry so a later native pointer reusing this address never
           // resolves to this wrapper.
           SwigDierctorDisconnectCSharp();
+          NativeBindings.delete_ITurnToStateChangedListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -30,7 +30,7 @@ using CalibrationBridge;
         }
 
         /// <summary>
-        /// The director entry is removed only for owned listeners, right after the native object is
+        /// The director entry is removed only for owned listeners, right before the native object is
         /// deleted, so no callback can find a freed pointer.
         /// </summary>
         public virtual void Dispose() {
@@ -38,8 +38,8 @@ using CalibrationBridge;
                 if(swigCPtr.Handle != IntPtr.Zero) {
                     if (swigCMemOwn) {
                         swigCMemOwn = false;
-                        NativeBindings.delete_ITurningStateChangedListener(swigCPtr);
                         SwigDirectorDisconnect();
+                        NativeBindings.delete_ITurningStateChangedListener(swigCPtr);
                     }
                     swigCPtr = new HandleRef(null, IntPtr.Zero);
                 }

@@ -38,15 +38,15 @@ public class IFocusChangedListenerProxy : IDisposable {
   }
 
   /// <summary>
-  /// When owned, the native object is deleted before the preserve entry is removed.
+  /// When owned, the preserve entry is removed before the native object is deleted.
   /// </summary>
   public virtual void Dispose() {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          VisionNativeMethods.CSharp_delete_IFocusChangedListenerProxy(swigCPtr); 
           SwigDirectorDisconnect();
+          VisionNativeMethods.CSharp_delete_IFocusChangedListenerProxy(swigCPtr); 
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -35,10 +35,10 @@ public class IFocusModeChangedListenerProxy : System.IDisposable {
 	  // first makes a second Dispose a no-op.
 	  if(swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
 	    swigCMemOwn = false;
-	    global::CaptureParameters.VisionNativeMethods.CSharp_delete_IFocusModeChangedListenerProxy(swigCPtr);
-	    // The callback map entry is removed after the native delete, so a callback arriving before
-	    // that point can still find its target.
+	    // The callback map entry is removed before the native delete, so a new object at the freed
+	    // address cannot collide with it.
 	    SwigDirectorDisconnect();
+	    global::CaptureParameters.VisionNativeMethods.CSharp_delete_IFocusModeChangedListenerProxy(swigCPtr);
 	  }
 	  swigCPtr = new HandleRef(null, IntPtr.Zero);
 	  GC.SuppressFinalize(this);

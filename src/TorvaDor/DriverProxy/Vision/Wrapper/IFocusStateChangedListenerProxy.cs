@@ -35,10 +35,10 @@ public class IFocusStateChangedListenerProxy : System.IDisposable {
 	  // first makes repeated Dispose calls harmless.
 	  if(swigCPtr.Handle != IntPtr.Zero && swigCMemOwn) {
 	    swigCMemOwn = false;
-	    global::CaptureParameters.VisionNativeMethods.CSharp_delete_IFocusStateChangedListenerProxy(swigCPtr);
-	    // The map entry is removed after the native delete, keyed by the handle that is still set
+	    // The map entry is removed before the native delete, keyed by the handle that is still set
 	    // at this point.
 	    SwigDirectorDisconnect();
+	    global::CaptureParameters.VisionNativeMethods.CSharp_delete_IFocusStateChangedListenerProxy(swigCPtr);
 	  }
 	  swigCPtr = new HandleRef(null, IntPtr.Zero);
 	  GC.SuppressFinalize(this);

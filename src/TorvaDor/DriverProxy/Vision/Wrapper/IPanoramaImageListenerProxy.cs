@@ -33,10 +33,10 @@ public class IPanoramaImageListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          VisionNativeMethods.CSharp_delete_IPanoramaImageListenerProxy(swigCPtr);
           // Removal happens only for owning wrappers, so a non-owning wrapper that was registered
           // stays in the map after Dispose.
           UnregisterDirector();
+          VisionNativeMethods.CSharp_delete_IPanoramaImageListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

@@ -34,10 +34,10 @@ public class IPanoramaStateListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          CaptureParameters.VisionNativeMethods.CSharp_delete_IPanoramaStateListenerProxy(swigCPtr);
-          // Runs after the native delete, so the callback map entry is removed once native code
-          // can no longer raise events for this pointer.
+          // Runs before the native delete, so the callback map entry is gone before native code can
+          // reuse this address.
           SwigDirectorDisconnect();
+          CaptureParameters.VisionNativeMethods.CSharp_delete_IPanoramaStateListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

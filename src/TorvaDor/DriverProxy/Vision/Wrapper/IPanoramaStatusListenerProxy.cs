@@ -34,10 +34,10 @@ public class IPanoramaStatusListenerProxy : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          CaptureParameters.VisionNativeMethods.CSharp_delete_IPanoramaStatusListenerProxy(swigCPtr);
-          // The callback map entry is removed only for owned objects, after the native listener is
+          // The callback map entry is removed only for owned objects, before the native listener is
           // deleted.
           SwigDirectorDisconnect();
+          CaptureParameters.VisionNativeMethods.CSharp_delete_IPanoramaStatusListenerProxy(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

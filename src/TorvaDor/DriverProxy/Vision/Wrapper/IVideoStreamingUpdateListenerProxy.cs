@@ -54,10 +54,10 @@ public class IVideoStreamingUpdateListenerProxy : IDisposable {
           // The flag is cleared before the native delete, so a later call cannot delete a second
           // time.
           swigCMemOwn = false;
-          VisionNativeMethods.CSharp_delete_IVideoStreamingUpdateListenerProxy(swigCPtr);
-          // The entry is removed after the native delete. Callbacks that arrive before removal can
-          // still find this wrapper.
+          // The entry is removed before the native delete, so a new object at the freed address
+          // cannot collide with it.
           swigDirectorDisconnect();
+          VisionNativeMethods.CSharp_delete_IVideoStreamingUpdateListenerProxy(swigCPtr);
         }
         // A zero handle marks the wrapper as disposed, and later Dispose calls skip all native
         // work.
