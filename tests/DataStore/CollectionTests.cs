@@ -146,6 +146,14 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void TheThirdRoundAdjustmentAngleIsOneHundredTwentyDegrees()
+        {
+            var conditions = new TsuikaiConditionCollection();
+            conditions.AddCondition(TsuikaiPointType.Takaku, TsuikaiCount.Three, TsuikaiCount.Three, TsuikaiCount.Three);
+            Assert.Equal(2 * Math.PI / 3, TsuikaiEntityCollection.NewCollection(conditions).AdjustmentAngle3r.Raw, 9);
+        }
+
+        [Fact]
         public void CrossSectionIsStoredReloadedExportedAndTrashed()
         {
             var collection = OdanEntityCollection.NewCollection(new OdanSectionConditionEntity("No.", (Distance)20d), "OD1");

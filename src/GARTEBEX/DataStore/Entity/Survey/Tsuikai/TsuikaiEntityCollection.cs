@@ -183,7 +183,7 @@ namespace GARTEBEX.DataStore.Entity.Survey.Tsuikai
         /// 以下全て 120°。  
         /// 規程外：対象観測が無い場合で1回 - (-0°5′00″)
         /// </summary>
-        public Angle AdjustmentAngle3r => Angle.Revert(AngleUnitType.Second, 120);
+        public Angle AdjustmentAngle3r => Angle.Revert(AngleUnitType.Degree, 120);
 
         /// <summary>
         /// エクスポート可能かどうかを取得する。
