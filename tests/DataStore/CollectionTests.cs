@@ -77,6 +77,17 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void ANameModeStakeoutExportWritesTheCoordinatesOfABacksightWithACommaInItsName()
+        {
+            StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByPointEntity(AddPoint(11, "B,1", 200, 200, 50)));
+            var point = new StakeoutPointEntity(AddPoint(12, "T", 150, 250, 50));
+            StakeoutEntityCollection.NewCollection(Info(), null, "SO1").AddStakeoutPoint(point);
+            point.Complete(Shot(100, 200, 51.5, 150, 250, 50));
+            new LegacyStakeoutExporter(AngleZeroDirection.NorthZero, AngleZeroDirection.ZenithZero, InputMode.Name).Export(OutFile("leg.txt"), Encoding.UTF8, new[] { StakeoutEntityCollection.Last() });
+            Assert.Contains("    2,B_1             ,     200.000,     200.000,      50.000", ReadLines("leg.txt"));
+        }
+
+        [Fact]
         public void StakeoutGuidesToThePointAndIsExported()
         {
             SetUpStation();

@@ -225,7 +225,6 @@ namespace GARTEBEX.DataStore.IO.Survey.Stakeout
 
             #region Prepare
 
-            stationName = ReplaceInvalidChar(stationName);
             var surveyName = ProjectManager.Current != null ? ProjectManager.Current.Name : string.Empty;
             // GetPoint can return the entry held in pointList itself, so filling missing
             // coordinates here also changes that entry for later lookups in this export.
