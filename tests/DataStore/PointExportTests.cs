@@ -45,6 +45,17 @@ namespace Tests.DataStore
         }
 
         [Fact]
+        public void ANameModeLegacySurveyExportWritesTheCoordinatesOfABacksightWithACommaInItsName()
+        {
+            StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByPointEntity(AddPoint(11, "B,1", 200, 300, 50)));
+            var info = new SurveyInfoEntity(WeatherState.Sunny, WindState.Calm, new Temperature(20), new Pressure(1013), "Sato", "TS", "7");
+            PointSurveyCollection.NewCollection(info, "PS1").AddPoint(AddPoint(12, "T", 150, 250, 50), Shot(100, 200, 51.5, 150, 250, 50));
+            new LegacyPointSurveyExporter(AngleZeroDirection.NorthZero, AngleZeroDirection.ZenithZero, InputMode.Name)
+                .Export(OutFile("ps.txt"), Encoding.UTF8, new[] { PointSurveyCollection.Last() });
+            Assert.Contains("    2,B_1             ,     200.000,     300.000,      50.000", ReadLines("ps.txt"));
+        }
+
+        [Fact]
         public void TheLegacySurveyExportSkipsAPointWhoseMeasurementIsCleared()
         {
             StationEntity.Setup(AddPoint(10, "S", 100, 200, 50), (Distance)1.5, new SetupByPointEntity(AddPoint(11, "B", 200, 300, 50)));

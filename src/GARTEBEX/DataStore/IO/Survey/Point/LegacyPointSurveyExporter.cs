@@ -224,8 +224,6 @@ namespace GARTEBEX.DataStore.IO.Survey.Point
                 backNo = rp.No;
                 backName = rp.Name;
             }
-            // The backsight name is cleaned before lookup, so name mode matches the cleaned name.
-            backName = ReplaceInvalidChar(backName);
 
             var modelName = ProjectManager.Current != null ? ProjectManager.Current.Name : string.Empty;
             var pointSt = GetPoint(station.No, station.Name, ref pointList);
