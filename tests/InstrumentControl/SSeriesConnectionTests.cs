@@ -120,6 +120,21 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void ReadsTheSSeriesDisplayStateAgainWhenTheFirstReadWasRefused()
+        {
+            WithSSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display));
+                // Refused while the instrument is inactive (a link down), then read from the lit display.
+                var unit = (BaseBrimetoInterfaceUnitControl)display;
+                unit.SetIsActive(false);
+                _ = display.DisplayState;
+                unit.SetIsActive(true);
+                Assert.Equal(DisplayState.On, display.DisplayState);
+            });
+        }
+
+        [Fact]
         public void SetsAndReadsBackTheSSeriesStatusLight()
         {
             WithSSeries(control =>

@@ -93,8 +93,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
             {
                 if (_isFirstDisplayState)
                 {
+                    // A failed or refused read keeps the flag set, so the next read tries again.
                     _displayState = GetCurrentDisplayState();
-                    _isFirstDisplayState = false;
                 }
                 return _displayState;
             }
@@ -494,7 +494,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
         }
 
         /// <summary>
-        /// On failure this returns default, and the DisplayState getter caches it as read.
+        /// On failure this returns default and leaves the first-read flag set; only a real read
+        /// clears it.
         /// </summary>
         private DisplayState GetCurrentDisplayState()
         {
@@ -506,7 +507,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
             try
             {
                 if (DisposedCheck())
-                    return _ssiDisplay.GetIllumination() ? DisplayState.On : DisplayState.Off;
+                {
+                    var displayState = _ssiDisplay.GetIllumination() ? DisplayState.On : DisplayState.Off;
+                    _isFirstDisplayState = false;
+                    return displayState;
+                }
             }
             catch
             {
