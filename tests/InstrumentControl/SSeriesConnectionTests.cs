@@ -187,6 +187,24 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void ClosingTheSSeriesSwitchesItsLitDisplayOff()
+        {
+            var log = new LogLines();
+            LoggingManager.StartLogging(log);
+            try
+            {
+                // The display, lit since the connection, is switched off by the close although its
+                // state was never read.
+                WithSSeries(control => Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display)));
+                Assert.True(SpinWait.SpinUntil(() => log.Lines.Contains("Set display state successfully."), 5000));
+            }
+            finally
+            {
+                LoggingManager.StopLogging(log);
+            }
+        }
+
+        [Fact]
         public void ReadsAndSetsTheSSeriesRadioConfigurationOverWifi()
         {
             WithSSeries(ReadsAndSetsTheRadioConfiguration);

@@ -162,7 +162,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                 // nulled.
                 _isTaskStop = true;
 
-                if (DisplayState == DisplayState.On)
+                // A state never read is read by SetDisplayState itself, as the getter's read would
+                // now be refused.
+                if (_isFirstDisplayState || DisplayState == DisplayState.On)
                 {
                     // Passes disposing true so the off command is sent even though Disposed is
                     // already set.
