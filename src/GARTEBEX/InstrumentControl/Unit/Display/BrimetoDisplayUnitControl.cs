@@ -210,8 +210,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
         // Interface(IDisplayUnitControl)
         public async void OnDraw()
         {
-            // Exits on stop, disposal, inactivity or a missing target unit; on any exit it sets
-            // _isTaskStop so the next DrawDisplay restarts it.
+            // Exits on stop, disposal, inactivity or a missing controller or target unit; on any
+            // exit it sets _isTaskStop so the next DrawDisplay restarts it.
             while (_isTaskStop == false)
             {
                 if (DisposedCheck() == false)
@@ -236,7 +236,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                 }
 
                 if (InstrumentManagement.ManagedControllers.Find(x => x.Id == ControllerId)
-                        .GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnit) == false)
+                        ?.GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnit) != true)
                 {
                     break;
                 }
