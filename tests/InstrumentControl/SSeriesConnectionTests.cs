@@ -205,6 +205,15 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void AClosedSSeriesLightUnitAnswersThatTheStatusLightIsNotSupported()
+        {
+            ILightUnitControl light = null;
+            WithSSeries(control => Assert.True(control.GetUnitControl(UnitType.Light, out light)));
+            // The close disposed the unit, which let go of the instrument's status light.
+            Assert.Throws<InvalidOperationException>(() => light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.On));
+        }
+
+        [Fact]
         public void ReadsAndSetsTheSSeriesRadioConfigurationOverWifi()
         {
             WithSSeries(ReadsAndSetsTheRadioConfiguration);

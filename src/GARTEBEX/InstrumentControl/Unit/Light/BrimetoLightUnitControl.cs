@@ -439,15 +439,22 @@ namespace GARTEBEX.InstrumentControl.Unit.Light
         /// </summary>
         private bool CheckSupported(StatusLightType statusLightType)
         {
+            if (CheckStatusLightSupported() == false)
+                return false;
+
             IEnumerable<StatusLight.IStatusLightConfiguration> statusLightConfig = _ssiStatusLight.GetStatusLightConfiguration();
             return (statusLightConfig.Any(x => x.LightType == BrimetoUtility.Convert(statusLightType)));
         }
 
         /// <summary>
-        /// A type with no configuration counts as not supporting any state.
+        /// A type with no configuration, or no status light interface, counts as not supporting any
+        /// state.
         /// </summary>
         private bool CheckSupported(StatusLightType statusLightType, StatusLightState statusLightState)
         {
+            if (CheckStatusLightSupported() == false)
+                return false;
+
             IEnumerable<StatusLight.IStatusLightConfiguration> statusLightConfig = _ssiStatusLight.GetStatusLightConfiguration();
             StatusLight.IStatusLightConfiguration matchConfig = statusLightConfig.FirstOrDefault(x => x.LightType == BrimetoUtility.Convert(statusLightType));
             if (matchConfig == null)
