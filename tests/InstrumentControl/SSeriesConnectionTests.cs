@@ -120,6 +120,21 @@ namespace Tests.InstrumentControl
         }
 
         [Fact]
+        public void ReadsTheSSeriesDisplayStateAgainWhenTheFirstReadWasRefused()
+        {
+            WithSSeries(control =>
+            {
+                Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display));
+                // Refused while the instrument is inactive (a link down), then read from the lit display.
+                var unit = (BaseBrimetoInterfaceUnitControl)display;
+                unit.SetIsActive(false);
+                _ = display.DisplayState;
+                unit.SetIsActive(true);
+                Assert.Equal(DisplayState.On, display.DisplayState);
+            });
+        }
+
+        [Fact]
         public void SetsAndReadsBackTheSSeriesStatusLight()
         {
             WithSSeries(control =>
@@ -169,6 +184,33 @@ namespace Tests.InstrumentControl
             {
                 LoggingManager.StopLogging(log);
             }
+        }
+
+        [Fact]
+        public void ClosingTheSSeriesSwitchesItsLitDisplayOff()
+        {
+            var log = new LogLines();
+            LoggingManager.StartLogging(log);
+            try
+            {
+                // The display, lit since the connection, is switched off by the close although its
+                // state was never read.
+                WithSSeries(control => Assert.True(control.GetUnitControl(UnitType.Display, out IDisplayUnitControl display)));
+                Assert.True(SpinWait.SpinUntil(() => log.Lines.Contains("Set display state successfully."), 5000));
+            }
+            finally
+            {
+                LoggingManager.StopLogging(log);
+            }
+        }
+
+        [Fact]
+        public void AClosedSSeriesLightUnitAnswersThatTheStatusLightIsNotSupported()
+        {
+            ILightUnitControl light = null;
+            WithSSeries(control => Assert.True(control.GetUnitControl(UnitType.Light, out light)));
+            // The close disposed the unit, which let go of the instrument's status light.
+            Assert.Throws<InvalidOperationException>(() => light.SetStatusLightState(StatusLightType.WhiteLED, StatusLightState.On));
         }
 
         [Fact]

@@ -93,8 +93,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
             {
                 if (_isFirstDisplayState)
                 {
+                    // A failed or refused read keeps the flag set, so the next read tries again.
                     _displayState = GetCurrentDisplayState();
-                    _isFirstDisplayState = false;
                 }
                 return _displayState;
             }
@@ -162,7 +162,9 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                 // nulled.
                 _isTaskStop = true;
 
-                if (DisplayState == DisplayState.On)
+                // A state never read is read by SetDisplayState itself, as the getter's read would
+                // now be refused.
+                if (_isFirstDisplayState || DisplayState == DisplayState.On)
                 {
                     // Passes disposing true so the off command is sent even though Disposed is
                     // already set.
@@ -208,8 +210,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
         // Interface(IDisplayUnitControl)
         public async void OnDraw()
         {
-            // Exits on stop, disposal, inactivity or a missing target unit; on any exit it sets
-            // _isTaskStop so the next DrawDisplay restarts it.
+            // Exits on stop, disposal, inactivity or a missing controller or target unit; on any
+            // exit it sets _isTaskStop so the next DrawDisplay restarts it.
             while (_isTaskStop == false)
             {
                 if (DisposedCheck() == false)
@@ -234,7 +236,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
                 }
 
                 if (InstrumentManagement.ManagedControllers.Find(x => x.Id == ControllerId)
-                        .GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnit) == false)
+                        ?.GetUnitControl(UnitType.Target, out BrimetoTargetUnitControl targetUnit) != true)
                 {
                     break;
                 }
@@ -494,7 +496,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
         }
 
         /// <summary>
-        /// On failure this returns default, and the DisplayState getter caches it as read.
+        /// On failure this returns default and leaves the first-read flag set; only a real read
+        /// clears it.
         /// </summary>
         private DisplayState GetCurrentDisplayState()
         {
@@ -506,7 +509,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Display
             try
             {
                 if (DisposedCheck())
-                    return _ssiDisplay.GetIllumination() ? DisplayState.On : DisplayState.Off;
+                {
+                    var displayState = _ssiDisplay.GetIllumination() ? DisplayState.On : DisplayState.Off;
+                    _isFirstDisplayState = false;
+                    return displayState;
+                }
             }
             catch
             {
