@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using GARTEBEX.Core;
 using GARTEBEX.DataStore.Computation.Data;
 using GARTEBEX.DataStore.Entity.Survey;
 using GARTEBEX.InstrumentControl;
@@ -88,6 +90,26 @@ namespace Tests.InstrumentControl
             Assert.InRange(first.SlopeDistance.Raw, nearest, farthest);
             Assert.True(SpinWait.SpinUntil(() => measurement.MeasurementState == MeasurementState.NotMeasuring, 5000));
             Assert.False(results.TryTake(out _, 1000));
+        }
+
+        [Theory]
+        // The fine start takes the lock shared by every measurement unit; while another holder
+        // keeps it past the lock's 15 s limit nothing starts.
+        [InlineData(MeasurementMode.Fine, "InternalLock")]
+        public void AStartThatCannotTakeItsLockReturnsFalse(MeasurementMode mode, string lockField)
+        {
+            var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);
+            var key = (string)measurement.GetType().GetField(lockField, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).GetValue(measurement);
+            Assert.True(SimpleMutex.Wait(key, 0));
+            try
+            {
+                Assert.False(measurement.StartMeasurement(mode));
+                Assert.Equal(MeasurementState.NotMeasuring, measurement.MeasurementState);
+            }
+            finally
+            {
+                SimpleMutex.Release(key);
+            }
         }
 
         [Fact]

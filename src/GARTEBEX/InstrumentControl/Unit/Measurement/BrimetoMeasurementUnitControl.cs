@@ -416,10 +416,12 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     return false;
                 }
 
+                bool started = true;
+
                 switch (measurementMode)
                 {
                     case MeasurementMode.Fine:
-                        this.StartFineMeasurement();
+                        started = this.StartFineMeasurement();
                         break;
 
                     case MeasurementMode.Coarse:
@@ -432,7 +434,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 success = true;
 
-                return success;
+                return started;
             }
             catch (Exception e)
             {
@@ -449,7 +451,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                 InternalLock.Release();
 
                 // In coarse mode the controller mutex is always released on return. In fine mode
-                // it is kept after success and released on the Idle notification.
+                // it is kept after success and released on the Idle notification, which a fine
+                // start that could not take the static lock reaches before it returns.
                 if (!success || success && measurementMode == MeasurementMode.Coarse)
                 {
                     this.ControllerId.Release();
@@ -460,10 +463,11 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
         }
 
         /// <summary>
-        /// Starts the fine-measure loop. The controller mutex is deliberately kept held on success
-        /// and is released only when the state reaches Idle.
+        /// Starts the fine-measure loop, or returns false if the static lock cannot be taken. The
+        /// controller mutex is deliberately kept held on success and is released only when the
+        /// state reaches Idle.
         /// </summary>
-        private void StartFineMeasurement()
+        private bool StartFineMeasurement()
         {
             this.NotifyMeasurementState(MeasurementState.Starting);
 
@@ -486,7 +490,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
                 this.ControllerId.Release();
 
-                return;
+                return false;
             }
 
             this._startFineMeasureTimer.Change(32000, -1);
@@ -510,6 +514,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             // This blocks until OnBeginStartMeasurementCompleted releases the static lock, so
             // StartMeasurement returns only after the first result or a failure.
             InternalLock.Wait(true);
+
+            return true;
         }
 
         /// <summary>
