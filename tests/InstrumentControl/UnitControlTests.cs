@@ -93,9 +93,10 @@ namespace Tests.InstrumentControl
         }
 
         [Theory]
-        // The fine start takes the lock shared by every measurement unit; while another holder
-        // keeps it past the lock's 15 s limit nothing starts.
+        // The fine start takes the lock shared by every measurement unit, the coarse one the
+        // unit's own; while another holder keeps it past the lock's 15 s limit nothing starts.
         [InlineData(MeasurementMode.Fine, "InternalLock")]
+        [InlineData(MeasurementMode.Coarse, "_internalLock")]
         public void AStartThatCannotTakeItsLockReturnsFalse(MeasurementMode mode, string lockField)
         {
             var measurement = Unit<IMeasurementUnitControl>(UnitType.Measurement);

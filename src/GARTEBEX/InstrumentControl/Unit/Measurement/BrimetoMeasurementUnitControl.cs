@@ -416,7 +416,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                     return false;
                 }
 
-                bool started = true;
+                bool started;
 
                 switch (measurementMode)
                 {
@@ -425,7 +425,7 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
                         break;
 
                     case MeasurementMode.Coarse:
-                        this.StartCoarseMeasurement();
+                        started = this.StartCoarseMeasurement();
                         break;
 
                     default:
@@ -520,13 +520,14 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
 
         /// <summary>
         /// The epoch values thin out the tracking stream: every 10th observation is published for
-        /// camera tracking, every 5th for fast tracking, and every one otherwise.
+        /// camera tracking, every 5th for fast tracking, and every one otherwise. Returns false if
+        /// the instance lock cannot be taken.
         /// </summary>
-        private void StartCoarseMeasurement()
+        private bool StartCoarseMeasurement()
         {
             if (!this._internalLock.Wait())
             {
-                return;
+                return false;
             }
 
             if (this._ssiTracking.IsSupported(TrackingMode.Camera))
@@ -553,6 +554,8 @@ namespace GARTEBEX.InstrumentControl.Unit.Measurement
             // This waits for OnBeginStartTrackingCompleted to release the instance lock, which it
             // does only after tracking reports Awake or 5 seconds pass.
             this._internalLock.Wait(true);
+
+            return true;
         }
 
         public async Task<bool> StartMeasurementAsync(MeasurementMode measurementMode, int measureCount = 0)
