@@ -341,10 +341,19 @@ namespace Messages
 
 		internal void StartCameras()
 		{
-			// A previous handle is disposed first, so restarting does not leave a second handle
-			// receiving frames.
+			// Cameras a disconnect left started (a shutdown, or a connect failing before the plummet
+			// camera started, skips StopCameras) ended with that session; this controller's handlers
+			// come off their old channels and the old handle is disposed, so they notify it no more.
 			if (PrimaryHandle != null)
 			{
+				angleChannel.Changed -= new NotificationHandler(this.ValidateNotification);
+				if (panoramaDevice != null)
+				{
+					panoramaDevice.Changed -= new NotificationHandler(this.OnNotification);
+					panoramaDevice = null;
+				}
+
+				PrimaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 				PrimaryHandle.Dispose();
 				PrimaryHandle = null;
 			}
@@ -416,8 +425,11 @@ namespace Messages
 
 		internal void StartPlummetCamera()
 		{
+			// As in StartCameras, a plummet camera left started comes off its old channel first.
 			if (SecondaryHandle != null)
 			{
+				pixelChannel.Changed -= new NotificationHandler(this.ValidateNotification);
+				SecondaryHandle.FrameReceived -= new CameraDevice.FrameDataHandler(this.EnqueueWork);
 				SecondaryHandle.Dispose();
 				SecondaryHandle = null;
 			}
