@@ -339,7 +339,12 @@ namespace Messages
 		internal void RegisterInstrumentManager()
 		{
 			// Opens channel 16 and subscribes to its events. UnregisterInstrumentManager undoes both steps and must
-			// be called only after this.
+			// be called only after this. A channel a shutdown left registered ended with its session;
+			// its events stop reaching this controller first, so they are not handled twice.
+			if (this.transferContext != null)
+			{
+				this.transferContext.Changed -= this.QueueEvent;
+			}
 			this.connection.Connection.RegisterPrimaryClient(16, 0U, out this.transferContext);
 			this.transferContext.Changed += this.QueueEvent;
 		}

@@ -253,6 +253,27 @@ namespace Tests.Drivers
         }
 
         [Fact]
+        public void AfterAShutdownAndAReconnectEachTrackedObservationIsReportedOnce()
+        {
+            using (var instrument = SxInstrument.Start(0))
+            using (var sensor = Create())
+            {
+                Connect(sensor, instrument);
+                ((TorvaDor.DriverCommon.SensorBase)sensor).Disconnect(DisconnectMode.Shutdown);
+                Connect(sensor, instrument);
+                var tracking = sensor.GetInterface<ISsiTracking>();
+                var ticks = new System.Collections.Concurrent.ConcurrentQueue<long>();
+                tracking.NewTrackingObservations += (s, e) => ticks.Enqueue(e.GetMeasurement().GetObservation<ITimeObservation>().TickCount);
+                tracking.StartTracking(TrackingMode.Distance);
+                Thread.Sleep(1000);
+                tracking.StopTracking();
+                Assert.NotEmpty(ticks);
+                Assert.Equal(ticks.Distinct().Count(), ticks.Count);
+                sensor.Disconnect();
+            }
+        }
+
+        [Fact]
         public void AnApplicationTheLicenceTableDoesNotEntitleGetsOnlyTheBaseFeatures()
         {
             using (var instrument = SxInstrument.Start(0))
