@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Tests.Drivers;
 using TorvaDor;
+using TorvaDor.Connection;
+using TorvaDor.DriverCommon;
+using TorvaDor.DriverCommon.Interfaces.Gnss.Rtk;
 using TorvaDor.Interfaces.Gnss.Positioning;
 using TorvaDor.Interfaces.Gnss.RadioConfigurationGnss;
 using TorvaDor.Interfaces.Gnss.Rtk;
@@ -128,6 +134,18 @@ namespace Tests.Gnss
         }
 
         [Fact]
+        public void TheSurveyMonitorAnswersTheCastersDigestChallengeWithTheWholeNonce()
+        {
+            var caster = new Caster();
+            using (var sensor = Host.Driver(Host.Manager(Host.Unrestricted), "BrimetoMockGnss").CreateSensor())
+            using (var monitor = new SurveyMonitor((SensorBase)sensor, (host, port) => caster))
+            {
+                monitor.CheckEnvironment("surveyor", "secret");
+            }
+            Assert.Contains("nonce=\"" + Caster.Nonce + "\"", caster.Requests.Last());
+        }
+
+        [Fact]
         public void TheRadioAndItsExternalLinkAreSetAndReadBack()
         {
             using (var sensor = Host.ConnectMockGnssProxy())
@@ -155,6 +173,33 @@ namespace Tests.Gnss
                 used.OutputPower = 3;
                 Assert.Throws<System.ArgumentException>(() => radio.SetRadioConfiguration(used));
                 Assert.Throws<System.ArgumentException>(() => radio.CreateRadioConfiguration(RadioProtocolType.TrimMark2));
+            }
+        }
+
+        /// <summary>A caster that challenges the first request for digest authentication with a 32-digit nonce.</summary>
+        private sealed class Caster : ITCPCommunicator
+        {
+            internal const string Nonce = "0123456789abcdef0123456789abcdef";
+
+            internal readonly List<string> Requests = new List<string>();
+
+            public event EventHandler<ConnectionStateChangedEventArgs> ConnectionStateChanged { add { } remove { } }
+
+            public EventHandler<MessageReceivedArgs> MessageReceived { get; set; }
+
+            public bool Connect() => true;
+
+            public bool CancelConnect() => true;
+
+            public bool Disconnect() => true;
+
+            public void PushMessage(byte[] message)
+            {
+                Requests.Add(Encoding.ASCII.GetString(message));
+                var answer = Encoding.ASCII.GetBytes(Requests.Count == 1
+                    ? "HTTP/1.1 401 Unauthorized\r\nWWW-Authenticate: Digest realm=\"AutoConnect\", qop=\"auth\", nonce=\"" + Nonce + "\"\r\n\r\n"
+                    : "HTTP/1.1 200 OK\r\n\r\n");
+                MessageReceived(this, new MessageReceivedArgs(answer, answer.Length));
             }
         }
     }

@@ -560,14 +560,9 @@ namespace TorvaDor.DriverCommon.Interfaces.Gnss.Rtk
 
 					if (nonceMatch.Success == true)
 					{
+						// The nonce is used as the server sent it, whatever its length, in the
+						// digest response and header.
 						_nonce = nonceMatch.Groups["nonce"].Value;
-
-						// A nonce longer than 31 characters is cut to its first 31 before it is
-						// used in the digest response and header.
-						if (_nonce.Length > 31)
-						{
-							_nonce = _nonce.Substring(0,31);
-						}
 					}
 				}
 				else if (errorCode == 404)
